@@ -1,0 +1,14 @@
+using UnityEngine;
+using PO.MVC;
+
+/// <summary>
+/// Holds no fields or behaviour, so attaching it has no effect.
+/// </summary>
+public class CheatConsole : MonoBehaviour
+{
+    
+    public CheatConsole()
+	{
+		
+	}
+}

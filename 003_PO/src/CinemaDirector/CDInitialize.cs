@@ -1,0 +1,88 @@
+using UnityEngine;
+using PO;
+using PO.UI;
+
+
+namespace CinemaDirector
+{
+	[CutsceneItem("ProjectOne", "Initialize", CutsceneItemGenre.GlobalItem)]
+	public sealed class CDInitialize : CinemaGlobalEvent
+	{
+		[SerializeField]
+		bool _movieFileCutScene;
+
+		public override void Trigger()
+		{
+			// Without a World instance nothing is locked or hidden.
+			if (World.Instance == null)
+				return;
+
+			World.Instance.LockEscapeKey(LockEscapeKeyType.CutscenePlaying);
+
+			// Movie cutscenes delay the setup until the movie reports ready, then wait a further
+			// 0.25 seconds. The fading cover stays shown until then.
+			if (_movieFileCutScene)
+			{
+				// Expects a CDPlayMovie under the parent. Its ready callback is replaced, not
+				// added to.
+				CDPlayMovie play_movie = transform.parent.GetComponentInChildren<CDPlayMovie>();
+				play_movie.OnMovieReady = () =>
+				{
+					CoroutineDelegate.Instance.startTimer(0.25f, () => { _Init(); });
+				};
+
+				Singleton<UI.Manager>.Instance.ShowFadingCover(false, 0f);
+			}
+			else
+			{
+				_Init();
+			}
+		}
+
+		public override void Reverse() { }
+
+		private void _Init()
+		{
+			Options.temporaryLimitRender(this, false, true);
+			SingletonMB<CameraAnchor>.Instance.Disable(this);
+			SingletonMB<CameraAnchor>.Instance.Deactivate(this);
+
+			Singleton<ChatManager>.Instance.BubbleManager.SetVisibleAllBubble(false);
+
+			WorldMainUI world_main_ui = Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>() as WorldMainUI;
+
+			world_main_ui.Hide();
+
+			world_main_ui.GetWindowManager().CloseWindowAll(WinID.PowerSave);
+
+			// Closing an open main menu returns here, so the detail windows, labels, markers,
+			// fading cover, damage text and popups below are left unchanged.
+			if (WigMainMenu.IsMenuOpen)
+			{
+				WigMainMenu wigMainMenu = world_main_ui.WigMainMenu;
+
+				if (wigMainMenu != null)
+				{
+					wigMainMenu.CloseMainMenu();
+					return;
+				}
+			}
+
+			Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<ItemDetailInfo>(UI.Manager.Layer.MIDDLE, "");
+			Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<PotionDetailInfo>(UI.Manager.Layer.MIDDLE, "");
+			
+			Singleton<UI.Manager>.Instance.UnitLabelManager.HideAll();
+			Singleton<UI.Manager>.Instance.QuestMarkManager.HideAll();
+			Singleton<UI.Manager>.Instance.SimpleTargetManager.Clear(true);
+			World.Instance.TargetUnitManager.Hide();
+			TalkBoxManager.Instance.CloseImmediately(eTalkBoxType.Bubble, false);
+
+			Singleton<UI.Manager>.Instance.HideFadingCover(0f);
+			Singleton<UI.Manager>.Instance.DamageFlotter.EnabledFlot = false;
+
+			Singleton<UI.Manager>.Instance.RefreshShieldHelper(null);
+
+			Singleton<UI.Manager>.Instance.AlarmPopupManager.Hide();
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace PO
+{
+    /// <summary>
+    /// Adds no behaviour; uses only the QuestBase defaults.
+    /// </summary>
+    public class Quest_SkillUse : QuestBase
+    {
+    }
+}

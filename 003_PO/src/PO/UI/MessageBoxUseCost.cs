@@ -1,0 +1,130 @@
+using UnityEngine;
+
+namespace PO.UI
+{
+    /// <summary>
+    /// Dialog asking to spend a currency amount, optionally with a sub line and a warning.
+    /// </summary>
+    public class MessageBoxUseCost : MessageBox
+    {
+		[SerializeField]
+		private UILabel costLabel;
+
+		[SerializeField]
+		private UITexture costIcon;
+
+		[SerializeField]
+		private UILabel subLabel;
+
+		[SerializeField]
+		private UITable costTable;
+
+		[SerializeField]
+		private GameObject warning;
+
+		protected override void Awake()
+		{
+			base.Awake();
+			// Starts with the warning hidden and the description laid out at full height.
+			this.SetWarning("", false);
+		}
+		/// <summary>
+		/// desc is a format string whose {0} receives the currency's display name.
+		/// </summary>
+		public void init(CurrencyType currencyType, int amount, string desc, bool costCheck = true, string subText = "")
+		{
+			PParam3.PParamData_One.Data_CostTypeInfo costTypeInfo = CurrencyContainer.GetCostTypeInfo(currencyType);
+			Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon(costTypeInfo.Icon);
+			bool flag = icon != null;
+			if (flag)
+			{
+				this.costIcon.mainTexture = icon;
+			}
+			this.costLabel.text = string.Format("{0}", amount.ToString("n0", Utility.GetCultureInfo()));
+			bool flag2 = costCheck;
+			if (flag2)
+			{
+				// Label turns red when the balance is below amount; with costCheck false its
+				// colour is left unchanged.
+				bool flag3 = !(Singleton<Account>.Instance.getCurrency(currencyType) < amount);
+				if (flag3)
+				{
+					this.costLabel.color = Utility.hexToColor("FFFFFF");
+				}
+				else
+				{
+					this.costLabel.color = Utility.hexToColor("FE5D5D");
+				}
+			}
+			base.setDesc(string.Format(desc, StringTable.GetString(costTypeInfo.Name)));
+			bool flag4 = !string.IsNullOrEmpty(subText);
+			if (flag4)
+			{
+				this.subLabel.gameObject.SetActive(true);
+				this.subLabel.text = subText;
+			}
+			else
+			{
+				this.subLabel.gameObject.SetActive(false);
+			}
+			this.costTable.Reposition();
+		}
+		/// <summary>
+		/// Icon is loaded by texture name; no currency lookup, balance check or name formatting is
+		/// done.
+		/// </summary>
+		public void init(string textureName, int amount, string desc, string subText = "")
+		{
+			Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon(textureName);
+			bool flag = icon != null;
+			if (flag)
+			{
+				this.costIcon.mainTexture = icon;
+			}
+			this.costLabel.text = string.Format("{0}", amount.ToString("n0", Utility.GetCultureInfo()));
+			base.setDesc(desc);
+			bool flag2 = !string.IsNullOrEmpty(subText);
+			if (flag2)
+			{
+				this.subLabel.gameObject.SetActive(true);
+				this.subLabel.text = subText;
+			}
+			else
+			{
+				this.subLabel.gameObject.SetActive(false);
+			}
+			this.costTable.Reposition();
+		}
+		public void SetCostTextColor(Color color)
+		{
+			this.costLabel.color = color;
+		}
+		/// <summary>
+		/// Moves and resizes the description to make room: hidden uses y 57 and height 200, shown
+		/// uses y 87 and height 111.
+		/// </summary>
+		public void SetWarning(string warningDesc, bool active = true)
+		{
+			this.warning.SetActive(active);
+			UIWidget component = this.objectDesc.GetComponent<UIWidget>();
+			bool flag = !active;
+			if (flag)
+			{
+				this.objectDesc.transform.SetLocalPositionY(57f);
+				component.height = 200;
+			}
+			else
+			{
+				this.objectDesc.transform.SetLocalPositionY(87f);
+				component.height = 111;
+				UILabel componentInChildren = this.warning.GetComponentInChildren<UILabel>(true);
+				UISprite componentInChildren2 = this.warning.GetComponentInChildren<UISprite>(true);
+				// The warning icon is hidden here, and the computed offsets are not applied.
+				componentInChildren2.gameObject.SetActive(false);
+				componentInChildren.text = warningDesc;
+				float num = (componentInChildren.printedSize.x + (float)componentInChildren2.width + 10f) / 2f;
+				float num2 = (float)componentInChildren.spacingY / 2f;
+			}
+		}
+	}
+}

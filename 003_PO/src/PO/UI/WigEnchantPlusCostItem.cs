@@ -1,0 +1,6 @@
+using UnityEngine;
+using PParam3.PParamData_One;
+
+namespace PO.UI
+{
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+namespace PO.WebSocketMessage
+{
+/// <summary>
+/// Carries one parsed websocket message to the receivers.
+/// </summary>
+public class MessageEventArgs : System.EventArgs
+{
+	public WebsocketMessage Data { get; private set; }
+
+	public MessageEventArgs(WebsocketMessage data)
+	{
+		Data = data; 
+	}
+}
+}
