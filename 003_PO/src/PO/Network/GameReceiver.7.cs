@@ -18,19 +18,6 @@ namespace PO.Network
     public sealed partial class GameReceiver : IReceiver
     {
         /// <summary>
-        /// Callbacks for shop-list replies wait in a queue, one per request sent. Each reply takes
-        /// the oldest entry, so replies must arrive in the order the requests went out. The
-        /// property starts out null and must be assigned before the first reply comes in.
-        /// </summary>
-        public static Queue<Action<Error_Shop, List<ShopGoods>, List<AdvertiseData>>> ResGetShopGoodsListCallback { 
-            get; set; } //default  is null
-        /// <summary>
-        /// Works like ResGetShopGoodsListCallback, with its own queue for the outlaw shop list.
-        /// Entries are removed only by ResGetShopGoodsListOutlaw.
-        /// </summary>
-        public static Queue<Action<Error_Shop, List<ShopGoods>>> ResGetShopGoodsListOutlawCallback {
-            get; set; }
-        /// <summary>
         /// The server pushes this without a request, so no response lock is released here.
         /// </summary>
         public bool SendStartSingleGame(HostID remote, RmiContext rmiContext, int dungeonPParamID)

@@ -13,10 +13,6 @@ namespace PO.Network
 {
     public sealed partial class GameReceiver : IReceiver
     {
-        public static System.Action<WingData, int> ResEnchantWingCallback;
-        public static System.Action<List<WingData>> ResEquipWingCallback;
-        public static System.Action<List<WingData>> ResUnEquipWingCallback;
-        public static System.Action<WingData, List<ItemData>, List<CostData>> ResPromotionWingCallback;
 
         public bool Res_OutlawField_StayRemainTime(HostID remote, RmiContext rmiContext, Outlaw_Message messageType, uint remainChangeTimeSec)
         {

@@ -213,30 +213,6 @@ namespace PO.Network.Synchronizer
 
 namespace PO.Skill
 {
-    public interface IActionObject
-    {
-        Shared.SkillActionType Type
-        {
-            get;
-        }
-
-        float Time
-        {
-            get;
-        }
-
-        bool IsStarted
-        {
-            get;
-        }
-
-        void update(float elapsed_time);
-
-        void start(SequenceObject sequence_object, Positions position_data, Targets target_data);
-
-        void finishProc(bool force);
-    }
-
     /// <summary>
     /// Values are fixed explicitly from 0 to 3, so reordering the lines keeps each kind's number.
     /// </summary>
@@ -308,11 +284,6 @@ namespace PO.UI
         string GetIconName();
 
         PParam3.PParamData_One._ID_TextTable GetTextID();
-    }
-
-    public interface IBackShieldHelper
-    {
-        UIBackShield.DisplayInfo GetDisplayInfo();
     }
 
     public interface IUpdatable
