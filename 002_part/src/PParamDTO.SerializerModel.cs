@@ -147,9 +147,13 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
                         value_type = global::PParamDTO.ValueType.boolean;
                         break;
                     case 11:
-                    case 12:
-                    case 13:
                         value_type = global::PParamDTO.ValueType.small_int;
+                        break;
+                    case 12:
+                        value_type = global::PParamDTO.ValueType.int8;
+                        break;
+                    case 13:
+                        value_type = global::PParamDTO.ValueType.character_sequence;
                         break;
                     case 14:
                         value_type = global::PParamDTO.ValueType.real_sequence;
@@ -689,9 +693,13 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
                         value_type = global::PParamDTO.ValueType.boolean;
                         break;
                     case 11:
-                    case 12:
-                    case 13:
                         value_type = global::PParamDTO.ValueType.small_int;
+                        break;
+                    case 12:
+                        value_type = global::PParamDTO.ValueType.int8;
+                        break;
+                    case 13:
+                        value_type = global::PParamDTO.ValueType.character_sequence;
                         break;
                     case 14:
                         value_type = global::PParamDTO.ValueType.real_sequence;
@@ -980,9 +988,13 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
                 chosen = global::PParamDTO.ValueType.boolean;
                 break;
             case 11:
-            case 12:
-            case 13:
                 chosen = global::PParamDTO.ValueType.small_int;
+                break;
+            case 12:
+                chosen = global::PParamDTO.ValueType.int8;
+                break;
+            case 13:
+                chosen = global::PParamDTO.ValueType.character_sequence;
                 break;
             case 14:
                 chosen = global::PParamDTO.ValueType.real_sequence;
