@@ -1,5 +1,4 @@
 using UnityEngine;
-using PO.MVC;
 
 /// <summary>
 /// Holds no fields or behaviour, so attaching it has no effect.

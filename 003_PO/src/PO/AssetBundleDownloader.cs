@@ -9,7 +9,7 @@ using System.Security.Cryptography;
 using Newtonsoft.Json;
 using JsonFx.Json;
 using UnityEngine.SceneManagement;
-using UI;
+using PO.UI;
 
 namespace PO
 {

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PO.UI;
-using PO.UI.CameraControlArea;
-using Comparer;
+using static PO.Comparer;
 
 namespace PO
 {

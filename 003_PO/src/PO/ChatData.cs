@@ -1,7 +1,6 @@
 namespace PO
 {
     using System;
-    using CodeStage.AntiCheat.ObscuredTypes;
     using UnityEngine;
 
     public class ChatData

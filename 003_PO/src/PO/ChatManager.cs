@@ -11,7 +11,6 @@ using PO.UI;
 using Shared;
 using PO;
 using PO.Logic;
-using PO.Network.ContentWebService;
 using ChatS2C;
 using SharedWeb;
 

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PParam;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Shared;
 using PO.UI;
 

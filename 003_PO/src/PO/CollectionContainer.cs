@@ -7,7 +7,6 @@ using System.Text;
 using UnityEngine;
 using PParam3;
 using Shared;
-using PO.Local;
 using PO;
 
 namespace PO

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PParam3.PParamData_One;
 
 namespace PO
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PParam3.PParamData_One;
-using PO.query;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SharedWeb;
 using Shared;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

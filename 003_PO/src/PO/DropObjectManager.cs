@@ -1,6 +1,6 @@
 namespace PO
 {
-    using Comparer;
+    using static PO.Comparer;
 	using System;
 	using System.Collections.Generic;
     using UnityEngine;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.UI;
 using Shared;
 using UnityEngine;

@@ -2,7 +2,7 @@ namespace PO
 {
     using JsonFx.Json;
     using Network;
-    using PParam3.PParamData_One;
+    using static PParam3.PParamData_One;
     using Shared;
     using SharedWeb;
     using System;

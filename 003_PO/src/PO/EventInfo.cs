@@ -1,5 +1,4 @@
 using PO;
-using PParam3.PParamData_One;
 using Shared;
 
 namespace PO

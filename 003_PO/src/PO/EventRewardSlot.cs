@@ -1,6 +1,5 @@
 using UnityEngine;
 using Shared;
-using PO.OutGame.Popup;
 using PO.UI;
 
 namespace PO

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Shared;
-using PParam3.PParamData_One;
 
 namespace PO
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
-using PParam3.PParamData_One;
-using DigitalOpus.MB.Core;
+using static PParam3.PParamData_One;
 using PParam3;
 using UnityEngine;
 

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using PO;
-using PO.Customizing;
-using PParam3.PParamData_One;
-using PParam3.PParamData_Data;
 using System.IO;
 
 namespace PO

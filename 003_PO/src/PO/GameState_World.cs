@@ -4,8 +4,6 @@ using UnityEngine.SceneManagement;
 using PO.UI;
 using PO.Network;
 using Shared;
-using Hive;
-using QY;
 using T = PParam3.PParamData_One._ID_TextTable;
 
 namespace PO

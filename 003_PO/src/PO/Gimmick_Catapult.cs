@@ -5,8 +5,6 @@ using PO.Logic;
 using PO.UI;
 using PParam3;
 using Shared;
-using PO.Option;
-using Session;
 
 namespace PO
 {

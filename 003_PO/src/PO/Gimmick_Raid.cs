@@ -4,8 +4,6 @@ using UnityEngine;
 using PParam3;
 using PO.UI;
 using Shared;
-using PO.Option;
-using Session;
 
 namespace PO
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Shared;
 using System.Text;
-using PParamData;
 using PParam3;
 
 

@@ -4,8 +4,6 @@ using System.Linq;
 using UnityEngine;
 using PParam3;
 using Shared;
-using GameMessage;
-using BLOCK2;
 using PO.Logic;
 using PO.Auto;
 

@@ -6,7 +6,6 @@ namespace PO {
 	using System.Collections.Generic;
 	using PO.Logic;
 	using UnityEngine;
-	using GameMessage;
 	using DateTime = System.DateTime;
 	using TimeSpan = System.TimeSpan;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using hive;
-using GameMessage;
 using PO.Logic;
 
 namespace PO {

@@ -1,5 +1,3 @@
-using Constants;
-using Hive;
 using hive;
 using static hive.AuthV4;
 using UnityEngine;
@@ -7,7 +5,6 @@ using UnityEngine;
 namespace PO {
 	using System.Collections;
 	using System.Collections.Generic;
-	using GameMessage;
 	using JsonFx.Json;
 	using Newtonsoft.Json;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using hive;
-using Comparer;
+using static PO.Comparer;
 using System;
 using UnityEngine;
 using UnityEngine.Networking;

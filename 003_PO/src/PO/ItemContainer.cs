@@ -6,9 +6,6 @@ using UnityEngine;
 using System.IO;
 using System.Text;
 using PO.UI;
-using TitleCondition;
-using PaySystem;
-using PO.UI.StatusInfo;
 using PParamData_One = PParam3.PParamData_One;
 
 

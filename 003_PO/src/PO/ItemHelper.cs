@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Shared;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PParamData_One = PParam3.PParamData_One;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using PO.PParam;
 using PO.UI;
 
 namespace PO

@@ -7,7 +7,6 @@ using Network = PO.Network;
 using PO.Logic;
 using Shared;
 using Newtonsoft.Json;
-using PO.Network.Events;
 using PO.Webman;
 
 namespace PO

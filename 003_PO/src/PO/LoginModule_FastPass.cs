@@ -9,7 +9,6 @@ using PO.Logic;
 using System.Collections.Generic;
 using Shared;
 using Newtonsoft.Json;
-using PO.Network.Events;
 
 namespace PO
 {

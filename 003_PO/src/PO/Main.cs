@@ -4,13 +4,11 @@ using ICSharpCode.SharpZipLib.Zip;
 using PO.UI;
 using PO.Network;
 using PO.Logic;
-using Minetia;
 using JsonFx.Json;
 using System.Collections;
 using System.Collections.Generic;
 using System;
 using PO;
-using Sentry;
 
 namespace PO
 {

@@ -1,4 +1,4 @@
-using PO.Comparer;
+using static PO.Comparer;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

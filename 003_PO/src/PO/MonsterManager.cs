@@ -8,9 +8,9 @@ using PO.Network.Synchronizer;
 using PO.Logic;
 using PO.Event;
 using PO.Skill;
-using PO.Skill.Object;
+using static PO.Skill.Object;
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 using PO.AI;
 using PO.UI;

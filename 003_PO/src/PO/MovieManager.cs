@@ -1,6 +1,6 @@
 using System.IO;
 using UnityEngine;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.UI;
 
 namespace PO

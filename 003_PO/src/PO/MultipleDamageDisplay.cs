@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Logic;
+using PO.Logic;
 using PParam3;
 using PO.Skill;
 using UnityEngine;

@@ -1,6 +1,5 @@
 namespace PO
 {
-    using Comparer;
     using PParam3;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

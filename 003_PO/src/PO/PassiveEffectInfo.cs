@@ -1,6 +1,6 @@
 namespace PO
 {
-    using Comparer;
+    using static PO.Comparer;
     using PParam3;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

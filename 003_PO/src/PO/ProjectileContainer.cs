@@ -1,4 +1,3 @@
-using Coffee.UIEffects;
 using System.Collections.Generic;
 using UnityEngine;
 

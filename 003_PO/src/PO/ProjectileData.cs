@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameDB;
-using PParamEnumProtocol;
 
 namespace PO
 {

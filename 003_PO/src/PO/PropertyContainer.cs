@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PParam3;
-using Comparer;
+using static PO.Comparer;
 using System.Linq;
 using PO.UI;
 

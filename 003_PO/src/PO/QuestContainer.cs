@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Comparer;
+using static PO.Comparer;
 using PO.UI;
 
 namespace PO {

@@ -1,5 +1,4 @@
-using PO.Const;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

@@ -1,4 +1,3 @@
-using PParam;
 using Shared;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using PParam;
 using UnityEngine;
 
 

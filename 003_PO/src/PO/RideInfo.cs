@@ -1,5 +1,3 @@
-using luaInterface;
-using PParam;
 using Shared;
 using System;
 using System.Collections.Generic;

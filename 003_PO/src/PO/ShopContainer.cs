@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Shared;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PParam3;
 
 namespace PO

@@ -1,7 +1,7 @@
 using System;
 using Shared;
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

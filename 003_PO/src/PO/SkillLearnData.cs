@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
-using PO.Comparer;
+using static PO.Comparer;
 
 namespace PO
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using System;
 using SWS;
-using Mecanim;
 
 namespace PO
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PParam3.PParamData_One;
 
 namespace PO
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PP.Net.Game;
-using PP.Net;
 using System;
 
 namespace PO

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PP.Net;
-using PP.Net.Game;
-using ProudNetClient;
 
 namespace PO
 {

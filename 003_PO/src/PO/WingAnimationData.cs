@@ -2,7 +2,6 @@ using JsonFx.Json;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UT;
 
 namespace PO
 {

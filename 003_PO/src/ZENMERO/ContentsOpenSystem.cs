@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ZENMERO;
-using ZENMERO.UI;
 
 namespace ZENMERO
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Shared;
 using PO.Logic;
 using UnityEngine;

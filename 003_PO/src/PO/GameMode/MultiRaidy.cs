@@ -6,7 +6,6 @@ using PParam3;
 using PO.UI;
 using PO.Logic;
 using PO;
-using PO.Net;
 using Shared;
 using UnityEngine;
 

@@ -1,20 +1,10 @@
-using GameStart;
-using N2.Net;
-using Network;
-using PO.GroundZero;
+using PO.Network;
 using PO.Logic;
-using PO.UI.UserInterface;
-using ProudNetClient;
-using ProudNetClient.PIDL;
-using ServerCommon;
 using Shared;
 using UnityEngine;
-using PO.UI.Hud.Base;
 using Event = PO.Logic.Event;
 using GamePlayEvent = PO.Logic.GamePlayEvent;
 using HudLib = PO.UI.Hud.HudLib;
-using GNet;
-using PO.Interactive;
 
 namespace PO.GameMode
 {

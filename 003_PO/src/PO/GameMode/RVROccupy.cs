@@ -4,7 +4,7 @@ using PParam3;
 using Shared;
 using PO.UI;
 using PO.Logic;
-using Skill;
+using PO.Skill;
 
 namespace PO.GameMode
 {

@@ -1,9 +1,6 @@
-using Cinemachine;
 using CinemaDirector;
-using Cysharp.Text;
 using Shared;
 using UnityEngine;
-using DraraVio.Input;
 using PO;
 using PO.Network;
 using PO.UI;

@@ -1,8 +1,6 @@
-using TWS;
 using PO.Logic;
 using PO.Network;
 using PO.UI;
-using SWS;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

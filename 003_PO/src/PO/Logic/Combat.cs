@@ -9,7 +9,7 @@ using Shared;
 using Network = PO.Network;
 using Config = PO.Config;
 
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PParamData_One = PParam3.PParamData_One;
 using PParam = PParam3.PParam_One;
 

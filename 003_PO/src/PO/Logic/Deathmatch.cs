@@ -5,7 +5,6 @@ using UnityEngine;
 using PO.UI;
 using PO.Network;
 using PO.GameMode;
-using Protocol;
 using System.Text;
 using PParam = PParam3.PParamData_One;
 using static PParam3.PParamData_One;

@@ -1,10 +1,7 @@
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.Network;
 using Shared;
-using Landezo.SUDO.Unity;
-using SUDO.UI;
-using SUDO.UI.Window;
 using System;
 using System.Collections.Generic;
 

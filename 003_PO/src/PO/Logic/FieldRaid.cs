@@ -1,6 +1,5 @@
 using System;
 using Shared;
-using PParam3.PParamData_One;
 
 namespace PO.Logic
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using PO.UI;
 using Shared;
 using PO.GameMode;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {

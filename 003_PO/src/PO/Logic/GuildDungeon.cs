@@ -5,7 +5,7 @@ using PO;
 using PO.UI;
 using PO.Network;
 using PO.Skill;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Newtonsoft.Json;
 using JsonFx.Json;
 using System.Text;

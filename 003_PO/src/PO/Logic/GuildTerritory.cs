@@ -7,7 +7,7 @@ using PO.UI;
 using PO.Network;
 using JsonFx.Json;
 using Shared;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System;
 
     /// <summary>

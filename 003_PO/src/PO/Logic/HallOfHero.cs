@@ -4,7 +4,7 @@ using System.Text;
 using Shared;
 using PO.UI;
 using PO.Network;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using UnityEngine;
 
 namespace PO.Logic

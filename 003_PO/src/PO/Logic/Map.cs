@@ -1,12 +1,10 @@
 using Shared;
-using StageGimmicks;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PO.Event;
 using PO.Network;
 using PO.UI;
-using ResourceEnum;
 using PO.GameMode;
 using PParam3;
 using Type = PO.GameMode.Type;

@@ -1,7 +1,6 @@
 using PO.Skill;
 using PO.UI;
-using PO.World;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System.Collections.Generic;
 
 using PO.Network;

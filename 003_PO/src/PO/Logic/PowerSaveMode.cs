@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using PParam3;
 using UnityEngine;
-using UTIL;
 using PO;
-using PO.World;
 using PO.UI;
 using Shared;
 

@@ -5,7 +5,7 @@ using System.IO;
 using UnityEngine;
 using Shared;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {

@@ -9,7 +9,6 @@ using PO.Network;
 using PO;
 using PO.Logic;
 
-using PELLANIX;
 using PO.Logic;
 
 namespace PO.Logic

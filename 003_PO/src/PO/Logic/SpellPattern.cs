@@ -1,4 +1,3 @@
-using PO.Generic;
 using PO.Network;
 using PParamDTO;
 using PParam3;

@@ -4,7 +4,6 @@ namespace PO.Logic
 	using PO.UI;
 	using System;
 	using System.Collections.Generic;
-	using UTIL;
 
 	public static class WareHouse
 	{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Shared;
 
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 using PO;
 using PO.GameMode;

@@ -1,4 +1,3 @@
-using MatchServer;
 using Nettention.Proud;
 using Shared;
 using System;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Nettention.Proud;
 using System;
-using MatchServer;
 using Shared;
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ namespace PO.Network
     using SharedWeb;
     using UnityEngine.Networking;
     using System.Collections;
-    using ContentWebService;
+    using static PO.Network.ContentWebService;
 
     /// <summary>
     /// One coroutine per request runs on this MonoBehaviour singleton, so callbacks fire on the

@@ -1,6 +1,6 @@
 using Nettention.Proud;
 using Shared;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

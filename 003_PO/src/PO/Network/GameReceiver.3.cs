@@ -1,20 +1,7 @@
 using UnityEngine;
 using Nettention.Proud;
 
-using PO.Item;
 using PO.Skill;
-using PO.Quest;
-using PO.Zone;
-using PO.Hero;
-using PO.Rank;
-using PO.ServerData;
-using PO.Fairy;
-using PO.Pvp;
-using PO.Equip;
-using PO.SpellPattern;
-using PO.ErrorlogUtil;
-using PO.CHProxy;
-using PO.Entity;
 
 namespace PO.Network {
     public sealed partial class GameReceiver : IReceiver

@@ -2,10 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using Shared;
 using PO.GameMode;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.Logic;
-using PO.GameMode.UnionRaidBoss;
-using PO.Engine;
 
 namespace PO.Network
 {

@@ -4,12 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Nettention.Proud;
 using Shared;
-using BackEnd;
-using PO.Network.Login;
-using PO.Misc;
 using PO.UI;
 
-using PO.UI.Popup;
 using PO.Logic;
 using Debug = UnityEngine.Debug;
 

@@ -1,9 +1,7 @@
-using Logic;
+using PO.Logic;
 using Nettention.Proud;
 using PO;
-using PO.Item;
 using PO.Logic;
-using PO.Widget;
 using Shared;
 using System;
 using System.Collections.Generic;

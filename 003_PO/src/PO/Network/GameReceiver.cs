@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Shared;
-using ProudNetSrc;
-using ProudNetClient;
 using PO;
-using PO.Scene;
 
 namespace PO.Network
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Nettention.Proud;
 using PParamDTO;
-using DTO;
 using UnityEngine;
 using Newtonsoft.Json;
-using jp.co.cyberz.fortee.notification_ppkg;
-using PaymentsLib;
 using Shared;
 
 

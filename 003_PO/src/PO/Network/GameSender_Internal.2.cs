@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using PParam3;
 using PParamDTO;
 using Shared;
-using PO.Network.Service.DTO;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -4,12 +4,10 @@ namespace PO.Network
     using System.Collections.Generic;
     using System.Linq;
 
-    using CommonTransferData;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 
     using PO;
-    using PO.Network.PParam;
 
     using Nettention.Proud;
     using UnityEngine;

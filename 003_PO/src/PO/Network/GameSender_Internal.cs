@@ -1,9 +1,5 @@
 using Nettention.Proud;
 using PO;
-using PO.EmoticonAction;
-using PO.NPCInventory;
-using PO.NPCInventory.UI;
-using PO.ResearchHistory;
 using PO.Skill;
 using Shared;
 using System;

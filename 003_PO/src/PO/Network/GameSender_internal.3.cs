@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Nettention.Proud;
-using PO.GameClientLogic;
-using Nettention.Proxy;
 using Shared;
-using PO.Character;
 using PO.GameMode;
-using PO.Message;
 using PParam3;
 
 namespace PO.Network

@@ -1,10 +1,4 @@
 using Newtonsoft.Json;
-using PO.CameraModule;
-using PO.Data;
-using PO.Network.Options;
-using ProudNetUnitySimple;
-using Syvenor;
-using Syvenor.Generic;
 using Shared;
 using System;
 using System.Collections.Generic;

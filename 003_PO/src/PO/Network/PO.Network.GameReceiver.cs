@@ -11,9 +11,6 @@ using System.Collections.Generic;
 
 using PO;
 using PO.Logic;
-using PO.UI.R_Notice;
-using PO.Auth;
-using PO.Time;
 
 namespace PO.Network
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
-using Comparer;
 using Shared;
 
 namespace PO.Network

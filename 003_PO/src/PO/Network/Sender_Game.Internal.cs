@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Shared;
 using Nettention.Proud;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
 

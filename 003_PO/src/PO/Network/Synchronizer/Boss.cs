@@ -1,5 +1,5 @@
 using System;
-using Logic;
+using PO.Logic;
 
 namespace PO.Network.Synchronizer
 {
