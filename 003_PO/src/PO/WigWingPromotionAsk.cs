@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PP.Net;
 using PP.Net.Game;
-using ProudNetClient;
 
 namespace PO
 {

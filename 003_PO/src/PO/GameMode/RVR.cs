@@ -4,8 +4,6 @@ using Network;
 using PO.GroundZero;
 using PO.Logic;
 using PO.UI.UserInterface;
-using ProudNetClient;
-using ProudNetClient.PIDL;
 using ServerCommon;
 using Shared;
 using UnityEngine;

@@ -5,7 +5,6 @@ using PO.Network;
 using Shared;
 using PO.UI;
 using PParam3;
-using ProudNetClient;
 
 namespace PO.Logic
 {

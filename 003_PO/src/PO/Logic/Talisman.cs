@@ -1,4 +1,3 @@
-using Proud;
 using PParam3;
 using Shared;
 using System;

@@ -180,7 +180,7 @@ namespace PO.Network
 			_c2s.Send_LeftGuild(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, serverId);
 		}
 
-		public void SendJoinArea(int serverId, int areaId, Guid modeId) {
+		public void SendJoinArea(int serverId, int areaId, System.Guid modeId) {
 			_logger("지역 가입 - {0} {1}", serverId, areaId);
 			_c2s.Send_JoinArea(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, serverId, areaId, modeId);
 		}

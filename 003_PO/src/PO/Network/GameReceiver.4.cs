@@ -86,7 +86,7 @@ namespace PO.Network
         }
 
         // 게임 로드 완료 ///////////////////////////////////////////////////////////
-        public bool Send_ServerLoadComplete(HostID remote, RmiContext rmiContext, HeroData heroData, Guid modeGuid)
+        public bool Send_ServerLoadComplete(HostID remote, RmiContext rmiContext, HeroData heroData, System.Guid modeGuid)
         {
             ResponseLock.Unlock(RmiID.ReliableRpc_ClientLoadComplete);
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Shared;
-using ProudNetSrc;
-using ProudNetClient;
 using PO;
 using PO.Scene;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using Nettention.Proud;
 using PO.GameClientLogic;
-using Nettention.Proxy;
 using Shared;
 using PO.Character;
 using PO.GameMode;

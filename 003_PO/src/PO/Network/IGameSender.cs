@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using PO.CameraModule;
 using PO.Data;
 using PO.Network.Options;
-using ProudNetUnitySimple;
 using Syvenor;
 using Syvenor.Generic;
 using Shared;

@@ -8,7 +8,6 @@ using PParamAutogen;
 using JsonFx.Json;
 using JsonFx.Json.Converters;
 using UT;
-using ProudNet;
 using PO;
 using Common;
 using PO.View;

@@ -7,7 +7,6 @@ using System;
 using JsonFx.Json;
 using JsonFx.Json.Converters;
 using UT;
-using ProudNet;
 using PO;
 using Common;
 using PO.View;

@@ -1,0 +1,39 @@
+// Stands in for the ProudNet client library (Nettention.Proud): a GUID, used for protocol versions.
+namespace Nettention.Proud
+{
+	public struct Guid
+	{
+		private System.Guid _value;
+
+		public Guid(System.Guid value)
+		{
+			_value = value;
+		}
+
+		/// <summary>Any form System.Guid.Parse takes, including "{0x...,0x...,0x...,{0x..,...}}".</summary>
+		public Guid(string text)
+		{
+			_value = System.Guid.Parse(text);
+		}
+
+		public System.Guid ToSystemGuid()
+		{
+			return _value;
+		}
+
+		public override string ToString()
+		{
+			return _value.ToString();
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Guid && ((Guid)obj)._value == _value;
+		}
+
+		public override int GetHashCode()
+		{
+			return _value.GetHashCode();
+		}
+	}
+}
