@@ -1,7 +1,7 @@
 // Stands in for the ProudNet client library (Nettention.Proud): error types and error info.
 namespace Nettention.Proud
 {
-	/// <summary>Outcome of a connection or a call. Each value is also named with an ErrorType_ prefix, as callers use both.</summary>
+	/// <summary>Outcome of a connection or a call. Callers name some values also with an ErrorType_ prefix.</summary>
 	public enum ErrorType
 	{
 		Ok = 0,
@@ -11,20 +11,12 @@ namespace Nettention.Proud
 		DisconnectFromLocal,
 		TimeOut,
 		AutoConnectionRecoveryFailed,
-		InvalidPacketFormat,
-		ProtocolVersionMismatch,
 		AlreadyConnected,
 
 		ErrorType_Ok = Ok,
-		ErrorType_Unexpected = Unexpected,
-		ErrorType_TCPConnectFailure = TCPConnectFailure,
 		ErrorType_DisconnectFromRemote = DisconnectFromRemote,
 		ErrorType_DisconnectFromLocal = DisconnectFromLocal,
 		ErrorType_TimeOut = TimeOut,
-		ErrorType_AutoConnectionRecoveryFailed = AutoConnectionRecoveryFailed,
-		ErrorType_InvalidPacketFormat = InvalidPacketFormat,
-		ErrorType_ProtocolVersionMismatch = ProtocolVersionMismatch,
-		ErrorType_AlreadyConnected = AlreadyConnected,
 	}
 
 	/// <summary>Finer reason that goes with an ErrorType.</summary>
@@ -32,8 +24,6 @@ namespace Nettention.Proud
 	{
 		None = 0,
 		Socket,
-		ReadPastEnd,
-		UnreadData,
 	}
 
 	/// <summary>What went wrong, handed to the join, leave, error, warning and information handlers.</summary>
@@ -41,7 +31,6 @@ namespace Nettention.Proud
 	{
 		public ErrorType errorType = ErrorType.Ok;
 		public ErrorDetailType detailType = ErrorDetailType.None;
-		public HostID remote = HostID.HostID_None;
 		public string comment = "";
 
 		public override string ToString()

@@ -3,7 +3,7 @@ namespace Nettention.Proud
 {
 	public struct Guid
 	{
-		private System.Guid _value;
+		private readonly System.Guid _value;
 
 		public Guid(System.Guid value)
 		{
@@ -16,24 +16,9 @@ namespace Nettention.Proud
 			_value = System.Guid.Parse(text);
 		}
 
-		public System.Guid ToSystemGuid()
-		{
-			return _value;
-		}
-
 		public override string ToString()
 		{
 			return _value.ToString();
-		}
-
-		public override bool Equals(object obj)
-		{
-			return obj is Guid && ((Guid)obj)._value == _value;
-		}
-
-		public override int GetHashCode()
-		{
-			return _value.GetHashCode();
 		}
 	}
 }

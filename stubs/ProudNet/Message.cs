@@ -23,15 +23,11 @@ namespace Nettention.Proud
 			_data = new byte[64];
 		}
 
-		public Message(byte[] data) : this(data, 0, data.Length)
+		/// <summary>A message holding a copy of data, read from its start.</summary>
+		public Message(byte[] data)
 		{
-		}
-
-		public Message(byte[] data, int offset, int count)
-		{
-			_data = new byte[Math.Max(count, 16)];
-			Buffer.BlockCopy(data, offset, _data, 0, count);
-			_length = count;
+			_data = (byte[])data.Clone();
+			_length = data.Length;
 		}
 
 		/// <summary>Set by proxies from their core; kept with the message, the encoding is the same either way.</summary>
@@ -165,10 +161,8 @@ namespace Nettention.Proud
 
 		public void Write(bool value) { WriteRaw(value ? 1UL : 0UL, 1); }
 		public void Write(byte value) { WriteRaw(value, 1); }
-		public void Write(sbyte value) { WriteRaw((byte)value, 1); }
 		public void Write(short value) { WriteRaw((ushort)value, 2); }
 		public void Write(ushort value) { WriteRaw(value, 2); }
-		public void Write(char value) { WriteRaw(value, 2); }
 		public void Write(int value) { WriteRaw((uint)value, 4); }
 		public void Write(uint value) { WriteRaw(value, 4); }
 		public void Write(long value) { WriteRaw((ulong)value, 8); }
@@ -176,7 +170,6 @@ namespace Nettention.Proud
 		public void Write(float value) { WriteRaw((uint)BitConverter.ToInt32(BitConverter.GetBytes(value), 0), 4); }
 		public void Write(double value) { WriteRaw((ulong)BitConverter.DoubleToInt64Bits(value), 8); }
 		public void Write(RmiID value) { Write((int)value); }
-		public void Write(HostID value) { Write((int)value); }
 
 		/// <summary>A string goes as its UTF-8 byte count, then the bytes; null goes as an empty string.</summary>
 		public void Write(string value)
@@ -186,36 +179,16 @@ namespace Nettention.Proud
 			WriteBytes(bytes, 0, bytes.Length);
 		}
 
-		/// <summary>A byte array goes as its count, then the bytes; null goes as an empty array.</summary>
-		public void Write(byte[] value)
-		{
-			value = value ?? new byte[0];
-			WriteScalar(value.Length);
-			WriteBytes(value, 0, value.Length);
-		}
-
-		public void Write(ByteArray value)
-		{
-			Write(value == null ? null : value.ToArray());
-		}
-
 		public void Write(System.Guid value)
 		{
 			byte[] bytes = value.ToByteArray();
 			WriteBytes(bytes, 0, bytes.Length);
 		}
 
-		public void Write(Guid value)
-		{
-			Write(value.ToSystemGuid());
-		}
-
 		public bool Read(out bool value) { ulong v; bool ok = ReadRaw(1, out v); value = v != 0; return ok; }
 		public bool Read(out byte value) { ulong v; bool ok = ReadRaw(1, out v); value = (byte)v; return ok; }
-		public bool Read(out sbyte value) { ulong v; bool ok = ReadRaw(1, out v); value = (sbyte)(byte)v; return ok; }
 		public bool Read(out short value) { ulong v; bool ok = ReadRaw(2, out v); value = (short)(ushort)v; return ok; }
 		public bool Read(out ushort value) { ulong v; bool ok = ReadRaw(2, out v); value = (ushort)v; return ok; }
-		public bool Read(out char value) { ulong v; bool ok = ReadRaw(2, out v); value = (char)v; return ok; }
 		public bool Read(out int value) { ulong v; bool ok = ReadRaw(4, out v); value = (int)(uint)v; return ok; }
 		public bool Read(out uint value) { ulong v; bool ok = ReadRaw(4, out v); value = (uint)v; return ok; }
 		public bool Read(out long value) { ulong v; bool ok = ReadRaw(8, out v); value = (long)v; return ok; }
@@ -223,7 +196,6 @@ namespace Nettention.Proud
 		public bool Read(out float value) { ulong v; bool ok = ReadRaw(4, out v); value = BitConverter.ToSingle(BitConverter.GetBytes((uint)v), 0); return ok; }
 		public bool Read(out double value) { ulong v; bool ok = ReadRaw(8, out v); value = BitConverter.Int64BitsToDouble((long)v); return ok; }
 		public bool Read(out RmiID value) { int v; bool ok = Read(out v); value = (RmiID)v; return ok; }
-		public bool Read(out HostID value) { int v; bool ok = Read(out v); value = (HostID)v; return ok; }
 
 		public bool Read(out string value)
 		{
@@ -242,32 +214,6 @@ namespace Nettention.Proud
 			return true;
 		}
 
-		public bool Read(out byte[] value)
-		{
-			value = new byte[0];
-			int start = _readOffset;
-			int count = 0;
-			if (!ReadScalar(ref count))
-				return false;
-			if (!Take(count))
-			{
-				_readOffset = start;
-				return false;
-			}
-			value = new byte[count];
-			Buffer.BlockCopy(_data, _readOffset, value, 0, count);
-			_readOffset += count;
-			return true;
-		}
-
-		public bool Read(out ByteArray value)
-		{
-			byte[] bytes;
-			bool ok = Read(out bytes);
-			value = new ByteArray(bytes);
-			return ok;
-		}
-
 		public bool Read(out System.Guid value)
 		{
 			value = System.Guid.Empty;
@@ -278,14 +224,6 @@ namespace Nettention.Proud
 			_readOffset += 16;
 			value = new System.Guid(bytes);
 			return true;
-		}
-
-		public bool Read(out Guid value)
-		{
-			System.Guid g;
-			bool ok = Read(out g);
-			value = new Guid(g);
-			return ok;
 		}
 	}
 }

@@ -223,14 +223,14 @@ namespace Nettention.Proud
 				{
 					_session = null;
 					if (JoinServerCompleteHandler != null)
-						JoinServerCompleteHandler(new ErrorInfo { errorType = ErrorType.TCPConnectFailure, detailType = ErrorDetailType.Socket, remote = HostID.HostID_Server, comment = e.Message }, new ByteArray());
+						JoinServerCompleteHandler(new ErrorInfo { errorType = ErrorType.TCPConnectFailure, detailType = ErrorDetailType.Socket, comment = e.Message }, new ByteArray());
 				});
 				return;
 			}
 			Post(session, () =>
 			{
 				if (JoinServerCompleteHandler != null)
-					JoinServerCompleteHandler(new ErrorInfo { errorType = ErrorType.Ok, remote = HostID.HostID_Server }, new ByteArray());
+					JoinServerCompleteHandler(new ErrorInfo { errorType = ErrorType.Ok }, new ByteArray());
 			});
 			Receive(session);
 		}
@@ -289,7 +289,7 @@ namespace Nettention.Proud
 			{
 				_session = null;
 				if (LeaveServerHandler != null)
-					LeaveServerHandler(new ErrorInfo { errorType = ErrorType.DisconnectFromRemote, detailType = ErrorDetailType.Socket, remote = HostID.HostID_Server, comment = comment });
+					LeaveServerHandler(new ErrorInfo { errorType = ErrorType.DisconnectFromRemote, detailType = ErrorDetailType.Socket, comment = comment });
 			});
 		}
 

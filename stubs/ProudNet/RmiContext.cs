@@ -2,6 +2,7 @@
 // a received one came from.
 namespace Nettention.Proud
 {
+	/// <summary>Kept with each call; this stand-in sends everything in the clear over TCP.</summary>
 	public enum EncryptMode
 	{
 		EM_None = 0,
@@ -9,21 +10,14 @@ namespace Nettention.Proud
 		EM_Fast,
 	}
 
+	/// <summary>Kept with each call; this stand-in sends nothing compressed.</summary>
 	public enum CompressMode
 	{
 		CM_None = 0,
-		CM_Zip,
-	}
-
-	public enum MessageReliability
-	{
-		MessageReliability_Reliable = 0,
-		MessageReliability_Unreliable,
 	}
 
 	public class RmiContext
 	{
-		public MessageReliability reliability = MessageReliability.MessageReliability_Reliable;
 		public EncryptMode encryptMode = EncryptMode.EM_None;
 		public CompressMode compressMode = CompressMode.CM_None;
 
@@ -32,19 +26,9 @@ namespace Nettention.Proud
 		public bool relayed;
 		public object hostTag;
 
-		public RmiContext()
-		{
-		}
-
-		public RmiContext(MessageReliability reliability, EncryptMode encryptMode)
-		{
-			this.reliability = reliability;
-			this.encryptMode = encryptMode;
-		}
-
-		public static readonly RmiContext ReliableSend = new RmiContext(MessageReliability.MessageReliability_Reliable, EncryptMode.EM_None);
-		public static readonly RmiContext SecureReliableSend = new RmiContext(MessageReliability.MessageReliability_Reliable, EncryptMode.EM_Secure);
-		public static readonly RmiContext FastEncryptedReliableSend = new RmiContext(MessageReliability.MessageReliability_Reliable, EncryptMode.EM_Fast);
+		public static readonly RmiContext ReliableSend = new RmiContext();
+		public static readonly RmiContext SecureReliableSend = new RmiContext { encryptMode = EncryptMode.EM_Secure };
+		public static readonly RmiContext FastEncryptedReliableSend = new RmiContext { encryptMode = EncryptMode.EM_Fast };
 	}
 
 	/// <summary>A message as it arrives, with where it came from.</summary>
@@ -58,8 +42,8 @@ namespace Nettention.Proud
 
 		public Message ReadOnlyMessage { get; private set; }
 		public HostID RemoteHostID { get; private set; }
-		public bool IsRelayed { get; set; }
-		public EncryptMode EncryptMode { get; set; }
-		public CompressMode CompressMode { get; set; }
+		public bool IsRelayed { get { return false; } }
+		public EncryptMode EncryptMode { get { return EncryptMode.EM_None; } }
+		public CompressMode CompressMode { get { return CompressMode.CM_None; } }
 	}
 }
