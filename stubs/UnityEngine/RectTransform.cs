@@ -1,0 +1,98 @@
+// Stands in for Unity's engine: RectTransform, the transform of UI objects (values kept; rect worked out from them).
+namespace UnityEngine
+{
+	public sealed class RectTransform : Transform
+	{
+		public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
+		public enum Axis { Horizontal = 0, Vertical = 1 }
+
+		Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
+		Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
+		Vector2 m_AnchoredPosition = Vector2.zero;
+		Vector2 m_SizeDelta = new Vector2(100f, 100f);
+		Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+
+		public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
+		public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
+		public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
+		public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
+		public Vector2 anchoredPosition
+		{
+			get { return m_AnchoredPosition; }
+			set
+			{
+				m_AnchoredPosition = value;
+				localPosition = new Vector3(value.x, value.y, localPosition.z);
+			}
+		}
+		public Vector3 anchoredPosition3D
+		{
+			get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, localPosition.z); }
+			set
+			{
+				m_AnchoredPosition = new Vector2(value.x, value.y);
+				localPosition = value;
+			}
+		}
+
+		Vector2 ParentSize
+		{
+			get
+			{
+				RectTransform p = parent as RectTransform;
+				return (object)p == null ? new Vector2(Screen.width, Screen.height) : p.rect.size;
+			}
+		}
+		public Rect rect
+		{
+			get
+			{
+				Vector2 ps = ParentSize;
+				Vector2 size = new Vector2((m_AnchorMax.x - m_AnchorMin.x) * ps.x + m_SizeDelta.x, (m_AnchorMax.y - m_AnchorMin.y) * ps.y + m_SizeDelta.y);
+				return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
+			}
+		}
+		public Vector2 offsetMin
+		{
+			get { return m_AnchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot); }
+			set
+			{
+				Vector2 d = value - offsetMin;
+				m_SizeDelta -= d;
+				anchoredPosition += Vector2.Scale(d, Vector2.one - m_Pivot);
+			}
+		}
+		public Vector2 offsetMax
+		{
+			get { return m_AnchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot); }
+			set
+			{
+				Vector2 d = value - offsetMax;
+				m_SizeDelta += d;
+				anchoredPosition += Vector2.Scale(d, m_Pivot);
+			}
+		}
+
+		public void SetSizeWithCurrentAnchors(Axis axis, float size)
+		{
+			Vector2 ps = ParentSize;
+			int i = (int)axis;
+			Vector2 sd = m_SizeDelta;
+			sd[i] = size - ps[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
+			m_SizeDelta = sd;
+		}
+		public void GetLocalCorners(Vector3[] fourCornersArray)
+		{
+			Rect r = rect;
+			fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
+			fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
+			fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
+			fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
+		}
+		public void GetWorldCorners(Vector3[] fourCornersArray)
+		{
+			GetLocalCorners(fourCornersArray);
+			for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
+		}
+	}
+}

@@ -1,0 +1,104 @@
+// Stands in for Unity's engine: Resources and TextAsset (real: files in the Resources folder beside the program;
+// art that is not there is a blank placeholder).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		byte[] m_Bytes;
+
+		public TextAsset() : this(string.Empty) { }
+		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? string.Empty); }
+		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+
+		public byte[] bytes { get { return m_Bytes; } }
+		public string text
+		{
+			get
+			{
+				int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+				return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+			}
+		}
+		public override string ToString() { return text; }
+	}
+
+	public class ResourceRequest : AsyncOperation
+	{
+		internal Object m_Asset;
+		public Object asset { get { return m_Asset; } }
+	}
+
+	public sealed class Resources
+	{
+		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
+		// The Resources folder beside the program.
+		internal static string Root { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"); } }
+
+		static string FindFile(string path)
+		{
+			string full = Path.Combine(Root, path.Replace('\\', '/'));
+			string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
+			if (!Directory.Exists(dir)) return null;
+			foreach (string f in Directory.GetFiles(dir, file + ".*"))
+				if (Path.GetFileNameWithoutExtension(f) == file && !f.EndsWith(".meta", StringComparison.Ordinal)) return f;
+			return File.Exists(full) ? full : null;
+		}
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			string key = systemTypeInstance.FullName + ":" + path;
+			Object cached;
+			if (s_Loaded.TryGetValue(key, out cached) && cached) return cached;
+			Object result = null;
+			string file = FindFile(path);
+			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+				result = new TextAsset(File.ReadAllBytes(file));
+			else
+				result = Placeholder(systemTypeInstance);
+			if ((object)result == null) return null;
+			result.name = Path.GetFileName(path);
+			s_Loaded[key] = result;
+			return result;
+		}
+		// Art the program has not got: a blank object of the asked type.
+		static Object Placeholder(Type type)
+		{
+			if (type == typeof(Object) || type == typeof(GameObject) || type == typeof(TextAsset) || type.IsAbstract) return null;
+			if (typeof(Component).IsAssignableFrom(type) || typeof(ScriptableObject).IsAssignableFrom(type)) return null;
+			if (type.Assembly != typeof(Object).Assembly) return null;
+			try { return (Object)Activator.CreateInstance(type, true); }
+			catch (MissingMethodException) { return null; }
+		}
+
+		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+		public static ResourceRequest LoadAsync(string path, Type type)
+		{
+			ResourceRequest req = new ResourceRequest();
+			req.m_Asset = Load(path, type);
+			req.Complete();
+			return req;
+		}
+
+		public static void UnloadAsset(Object assetToUnload)
+		{
+			foreach (KeyValuePair<string, Object> kv in new List<KeyValuePair<string, Object>>(s_Loaded))
+				if (ReferenceEquals(kv.Value, assetToUnload)) s_Loaded.Remove(kv.Key);
+		}
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.Complete();
+			return op;
+		}
+	}
+}

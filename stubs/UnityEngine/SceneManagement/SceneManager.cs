@@ -1,0 +1,134 @@
+// Stands in for Unity's engine: SceneManager and Scene (real: loading a scene by name clears the objects of the
+// scene before, keeps DontDestroyOnLoad ones, and raises sceneLoaded; scenes hold no stored content).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+	public enum LoadSceneMode
+	{
+		Single = 0,
+		Additive = 1
+	}
+
+	public struct Scene
+	{
+		internal readonly int m_Handle;
+		internal Scene(int handle) { m_Handle = handle; }
+
+		public int handle { get { return m_Handle; } }
+		public string name { get { return SceneManager.NameOf(m_Handle); } }
+		public string path { get { return name; } }
+		public int buildIndex { get { return -1; } }
+		public bool isLoaded { get { return SceneManager.IsLoaded(m_Handle); } }
+		public bool IsValid() { return m_Handle != 0; }
+		public int rootCount { get { return GetRootGameObjects().Length; } }
+		public GameObject[] GetRootGameObjects()
+		{
+			List<GameObject> list = new List<GameObject>();
+			foreach (GameObject go in GameObject.s_All)
+				if (!go.m_Destroyed && (object)go.transform.parent == null && go.scene.m_Handle == m_Handle) list.Add(go);
+			return list.ToArray();
+		}
+		public static bool operator ==(Scene lhs, Scene rhs) { return lhs.m_Handle == rhs.m_Handle; }
+		public static bool operator !=(Scene lhs, Scene rhs) { return lhs.m_Handle != rhs.m_Handle; }
+		public override bool Equals(object other) { return other is Scene && ((Scene)other).m_Handle == m_Handle; }
+		public override int GetHashCode() { return m_Handle; }
+	}
+
+	public class SceneManager
+	{
+		internal const int DontDestroyHandle = -1;
+		internal static int s_ActiveHandle = 1;
+		static int s_NextHandle = 2;
+		static readonly Dictionary<int, string> s_Names = new Dictionary<int, string> { { 1, "Main" }, { DontDestroyHandle, "DontDestroyOnLoad" } };
+		static readonly List<KeyValuePair<string, LoadSceneMode>> s_Pending = new List<KeyValuePair<string, LoadSceneMode>>();
+		static readonly List<AsyncOperation> s_PendingOps = new List<AsyncOperation>();
+
+		public static event Action<Scene, LoadSceneMode> sceneLoaded;
+		public static event Action<Scene> sceneUnloaded;
+		public static event Action<Scene, Scene> activeSceneChanged;
+
+		public static int sceneCount { get { return s_Names.Count - 1; } }
+
+		internal static string NameOf(int handle)
+		{
+			string n;
+			return s_Names.TryGetValue(handle, out n) ? n : null;
+		}
+		internal static bool IsLoaded(int handle) { return s_Names.ContainsKey(handle); }
+
+		public static Scene GetActiveScene() { return new Scene(s_ActiveHandle); }
+		public static bool SetActiveScene(Scene scene)
+		{
+			if (!IsLoaded(scene.m_Handle) || scene.m_Handle == DontDestroyHandle) return false;
+			Scene old = GetActiveScene();
+			s_ActiveHandle = scene.m_Handle;
+			Action<Scene, Scene> a = activeSceneChanged;
+			if (a != null) a(old, scene);
+			return true;
+		}
+		public static Scene GetSceneByName(string name)
+		{
+			foreach (KeyValuePair<int, string> kv in s_Names)
+				if (kv.Value == name && kv.Key != DontDestroyHandle) return new Scene(kv.Key);
+			return new Scene(0);
+		}
+
+		// The scene loads at the start of the next frame, as in the engine.
+		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+		public static void LoadScene(string sceneName, LoadSceneMode mode)
+		{
+			s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode));
+			s_PendingOps.Add(null);
+		}
+		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+		{
+			AsyncOperation op = new AsyncOperation();
+			s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode));
+			s_PendingOps.Add(op);
+			return op;
+		}
+		public static AsyncOperation UnloadSceneAsync(string sceneName)
+		{
+			AsyncOperation op = new AsyncOperation();
+			Scene s = GetSceneByName(sceneName);
+			if (s.IsValid()) Unload(s.m_Handle);
+			op.Complete();
+			return op;
+		}
+
+		static void Unload(int handle)
+		{
+			foreach (GameObject go in new Scene(handle).GetRootGameObjects()) go.DestroyNow();
+			s_Names.Remove(handle);
+			Action<Scene> a = sceneUnloaded;
+			if (a != null) a(new Scene(handle));
+		}
+
+		internal static void ProcessPending()
+		{
+			while (s_Pending.Count > 0)
+			{
+				KeyValuePair<string, LoadSceneMode> p = s_Pending[0];
+				AsyncOperation op = s_PendingOps[0];
+				s_Pending.RemoveAt(0);
+				s_PendingOps.RemoveAt(0);
+				if (p.Value == LoadSceneMode.Single)
+					foreach (int h in new List<int>(s_Names.Keys))
+						if (h != DontDestroyHandle) Unload(h);
+				int handle = s_NextHandle++;
+				s_Names[handle] = p.Key;
+				if (p.Value == LoadSceneMode.Single)
+				{
+					s_ActiveHandle = handle;
+					Time.s_LevelLoadTime = Time.s_Time;
+				}
+				Action<Scene, LoadSceneMode> a = sceneLoaded;
+				if (a != null) a(new Scene(handle), p.Value);
+				if (op != null) op.Complete();
+			}
+		}
+	}
+}
