@@ -10,6 +10,7 @@ using PO.AI;
 using PO.Auto;
 using Shared;
 using System;
+using ZENMERO;
 
 namespace PO
 {

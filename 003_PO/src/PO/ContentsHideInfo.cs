@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

@@ -4,6 +4,7 @@ using System.Resources;
 using static PParam3.PParamData_One;
 using PParam3;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO
 {

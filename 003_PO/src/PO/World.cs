@@ -15,6 +15,7 @@ using UnityEngine.AI;
 using PO.UI;
 using HeroVisibleData = Shared.HeroVisibleData;
 using Random = UnityEngine.Random;
+using ZENMERO;
 
 namespace PO {
 	public class World : SingletonMB<World> {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ZENMERO;
+using PO;
 
 namespace ZENMERO
 {

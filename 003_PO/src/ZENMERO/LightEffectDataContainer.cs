@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using PO;
 
 namespace ZENMERO { 
 	public class LightEffectDataContainer : HideSingletonMB<LightEffectDataContainer> {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using PO;
 
 namespace ZENMERO {
   /// <summary>

@@ -6,6 +6,7 @@ using static PParam3.PParamData_One;
 using PO.Network;
 using PO.UI;
 using Shared;
+using ZENMERO;
 
 namespace PO.Logic
 {

@@ -4,6 +4,7 @@ using PO.UI;
 using Shared;
 using UnityEngine;
 using UnityEngine.AI;
+using PO.Network;
 
 namespace PO.Logic
 {
