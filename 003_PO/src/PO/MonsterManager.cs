@@ -530,7 +530,7 @@ namespace PO
             Vector3 targetPos = Vector3.zero;
             // If no random nav point is found within the radius, the area centre is used and an
             // error is logged.
-            if ( !Utility.randomPosOnNavi(_target.getPosition(), radius, out targetPos))
+            if ( !Utility.randomPosOnNavi(_target.getPosition(), radius, ref targetPos))
 			{
 				// svr에서는 여기로 오지 않겠지만, 혹시나 다른 패치 문제로 오면 에러 커멘트를 남기자.
 				targetPos = _target.getPosition();
@@ -991,7 +991,7 @@ namespace PO
 			dir.Normalize();
 			Vector3 position = owner.get().getPosition() + dir * dist;
 			// The end point is snapped to the nav mesh within 10 units.
-			Utility.closestPointOnNavi( position, 10f, out position );
+			Utility.closestPointOnNavi( position, 10f, ref position );
 			return position;
 		}
 
