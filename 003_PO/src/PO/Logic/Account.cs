@@ -10,6 +10,11 @@ namespace PO.Logic
     static long _startExp, _endExp;
     static long _roundExp;
 
+    /// <summary>
+    /// The account singleton (PO.Account): the files of PO.Logic reach it as Account.Instance.
+    /// </summary>
+    public static PO.Account Instance { get { return Singleton<PO.Account>.Instance; } }
+
     public static void prepare()
     {
     }

@@ -9,7 +9,7 @@ namespace PO.Logic
 {
     /// <summary>
     /// Static entry point for charm requests to the game server; results are written into
-    /// Account.I.TalismanContainer, the item and currency containers, and the charm window.
+    /// Account.Instance.TalismanContainer, the item and currency containers, and the charm window.
     /// </summary>
     public static class Talisman
     {
@@ -50,16 +50,16 @@ namespace PO.Logic
                 List<TalismanData> list_equip = new List<TalismanData>();
                 List<TalismanData> list_inven = new List<TalismanData>();
 
-                Account.I.TalismanContainer.Input_Data(list_inven, list_equip);
+                Account.Instance.TalismanContainer.Input_Data(list_inven, list_equip);
 
-                Account.I.TalismanContainer.EquipSize = 25;
-                Account.I.TalismanContainer.InvenSize = 500;
+                Account.Instance.TalismanContainer.EquipSize = 25;
+                Account.Instance.TalismanContainer.InvenSize = 500;
 
                 foreach (var a in list_equip)
                 {
                     // 테스트
                     Item item = new Item(new ItemData { PParamID = a.PParamID, ItemIdx = a.ItemIdx });
-                    Account.I.ItemContainer.AddItem(item);
+                    Account.Instance.ItemContainer.AddItem(item);
                 }
 
                 OpenWindow();
@@ -74,9 +74,9 @@ namespace PO.Logic
             {
                 // Argument order here is (equip, inven); the UITest branch above passes (inven,
                 // equip), so which local list lands in which slot differs between the two paths.
-                Account.I.TalismanContainer.Input_Data(list_equip, list_inven);
-                Account.I.TalismanContainer.EquipSize = equipInvenSize;
-                Account.I.TalismanContainer.InvenSize = invenSize;
+                Account.Instance.TalismanContainer.Input_Data(list_equip, list_inven);
+                Account.Instance.TalismanContainer.EquipSize = equipInvenSize;
+                Account.Instance.TalismanContainer.InvenSize = invenSize;
             });
 
             // Called right after sending, not inside the response handler; callers cannot rely on
@@ -106,8 +106,8 @@ namespace PO.Logic
                 // and every equipped charm is added.
                 if (is_world_enter)
                 {
-                    Account.I.TalismanContainer.SetEquipPrvList();
-                    foreach (var talisman in Account.I.TalismanContainer.GetEquipList())
+                    Account.Instance.TalismanContainer.SetEquipPrvList();
+                    foreach (var talisman in Account.Instance.TalismanContainer.GetEquipList())
                     {
                         _ChangeStat(unitStat, bpUnitStat, talisman, is_add: true);
                     }
@@ -115,9 +115,9 @@ namespace PO.Logic
                 else
                 {
                     // 1. 장착 탈리스만중에 변경x, 이전 장착x, 새로운 장착 = 추가
-                    var equip = Account.I.TalismanContainer.GetEquipList();
+                    var equip = Account.Instance.TalismanContainer.GetEquipList();
                     // 2. 이전 장착 탈리스만중에 이전장착o, 새로운 장착x = 제거
-                    var prv_equip = Account.I.TalismanContainer.GetEquipPrvList();
+                    var prv_equip = Account.Instance.TalismanContainer.GetEquipPrvList();
 
                     // 1.
                     foreach (var talisman in equip)
@@ -142,7 +142,7 @@ namespace PO.Logic
 
                     // Must come after both loops: the saved list becomes the baseline for the next
                     // difference, and saving earlier would make every charm look unchanged.
-                    Account.I.TalismanContainer.SetEquipPrvList();
+                    Account.Instance.TalismanContainer.SetEquipPrvList();
                 }
 
                 // Recalculate once after all increases and decreases so derived values reflect the
@@ -225,8 +225,8 @@ namespace PO.Logic
                 {
                     case TalismanStorageType.Equip:
                         {
-                            List<TalismanData> invenTalismanList = Account.I.TalismanContainer.GetInvenList();
-                            List<TalismanData> equipTalismanList = Account.I.TalismanContainer.GetEquipList();
+                            List<TalismanData> invenTalismanList = Account.Instance.TalismanContainer.GetInvenList();
+                            List<TalismanData> equipTalismanList = Account.Instance.TalismanContainer.GetEquipList();
 
                             if (fromStorageType == TalismanStorageType.Inven)
                             {
@@ -259,7 +259,7 @@ namespace PO.Logic
                         break;
                     case TalismanStorageType.Inven:
                         {
-                            List<TalismanData> equipTalismanList = Account.I.TalismanContainer.GetEquipList();
+                            List<TalismanData> equipTalismanList = Account.Instance.TalismanContainer.GetEquipList();
                             foreach (var equip in equipTalismanList)
                             {
                                 if (moveItemUID == equip.ItemIdx)
@@ -307,14 +307,14 @@ namespace PO.Logic
                                     // 0이면 없앰
                                     if (data.StackCount == 0)
                                     {
-                                        Account.I.TalismanContainer.RemoveData(TalismanStorageType.Inven, data.ItemIdx);
+                                        Account.Instance.TalismanContainer.RemoveData(TalismanStorageType.Inven, data.ItemIdx);
                                     }
                                     else
                                     {
                                         // Battle power is read before ChangeData so the effect can
                                         // compare old and new values.
                                         int prev_battle_power = Talisman.GetPrevBattlePowerStat();
-                                        Account.I.TalismanContainer.ChangeData(data);
+                                        Account.Instance.TalismanContainer.ChangeData(data);
                                         Talisman.ShowBattlePowerStatFXByTalisman(prev_battle_power);
                                     }
                                 }
@@ -361,7 +361,7 @@ namespace PO.Logic
                                   // 0이면 없앰
                                   if (data.StackCount == 0)
                                   {
-                                      Account.I.TalismanContainer.RemoveData(TalismanStorageType.Inven, data.ItemIdx);
+                                      Account.Instance.TalismanContainer.RemoveData(TalismanStorageType.Inven, data.ItemIdx);
                                   }
                                   else
                                   {
@@ -369,7 +369,7 @@ namespace PO.Logic
                                       if (isSuccess == true)
                                       {
                                           int prev_battle_power = Talisman.GetPrevBattlePowerStat();
-                                          Account.I.TalismanContainer.ChangeData(data);
+                                          Account.Instance.TalismanContainer.ChangeData(data);
                                           Talisman.ShowBattlePowerStatFXByTalisman(prev_battle_power);
                                           mainWin.ChangeData(data);
                                       }
@@ -389,8 +389,8 @@ namespace PO.Logic
                                   Item item = new Item(itemData);
                                   // Remove then add so the item is replaced by the server's state
                                   // rather than stacked onto the old copy.
-                                  Account.I.ItemContainer.RemoveItem(itemData.ItemIdx);
-                                  Account.I.ItemContainer.AddItem(item);
+                                  Account.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+                                  Account.Instance.ItemContainer.AddItem(item);
                               }
 
                               Items.updateCurrency(costDatas, PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_SUCCESSION);
@@ -416,29 +416,29 @@ namespace PO.Logic
         /// </summary>
         public static void Req_TalismanDecompose(Action callback)
         {
-            List<long> selectTalismanUIDs = Account.I.TalismanContainer.GetSelectTalismanUIDsList();
+            List<long> selectTalismanUIDs = Account.Instance.TalismanContainer.GetSelectTalismanUIDsList();
             _game_sender.Req_TalismanDecompose(selectTalismanUIDs,
                 (TalismanMessage result, List<TalismanData> talismanDataList, List<ItemData> itemDataList, List<CostData> costDataList) =>
                 {
                     UI.Manager.I.HideNetworkResponse();
-                    Account.I.TalismanContainer.ClearSelectTalisman();
+                    Account.Instance.TalismanContainer.ClearSelectTalisman();
 
                     if (TalismanMessage.TALISMAN_SUCCESS == result)
                     {
-                        List<TalismanData> invenTalismanList = Account.I.TalismanContainer.GetInvenList();
+                        List<TalismanData> invenTalismanList = Account.Instance.TalismanContainer.GetInvenList();
 
                         foreach (var currentTalisman in talismanDataList)
                         {
                             var talisman = invenTalismanList.Find(v => v.ItemIdx == currentTalisman.ItemIdx);
                             if (talisman == null)
                             {
-                                Account.I.TalismanContainer.AddData(TalismanStorageType.Inven, currentTalisman);
+                                Account.Instance.TalismanContainer.AddData(TalismanStorageType.Inven, currentTalisman);
                             }
                             else
                             {
                                 if (currentTalisman.StackCount == 0)
                                 {
-                                    Account.I.TalismanContainer.RemoveData(TalismanStorageType.Inven, currentTalisman.ItemIdx);
+                                    Account.Instance.TalismanContainer.RemoveData(TalismanStorageType.Inven, currentTalisman.ItemIdx);
                                 }
                             }
                         }
@@ -448,7 +448,7 @@ namespace PO.Logic
                         List<ItemData> list = new List<ItemData>();
                         foreach (var currentItemData in itemDataList)
                         {
-                            Item item = Account.I.ItemContainer.GetItemByIdx(currentItemData.ItemIdx);
+                            Item item = Account.Instance.ItemContainer.GetItemByIdx(currentItemData.ItemIdx);
                             if (item != null)
                             {
                                 // The popup shows how much was gained: e.g. held 5, server now
@@ -479,7 +479,7 @@ namespace PO.Logic
                             else
                             {
                                 Item newItem = new Item(currentItemData);
-                                Account.I.ItemContainer.AddItem(newItem);
+                                Account.Instance.ItemContainer.AddItem(newItem);
                                 // A new item's full stack counts as gained.
                                 list.Add(currentItemData);
                             }
@@ -516,38 +516,38 @@ namespace PO.Logic
         /// </summary>
         public static void Req_TalismanSell(Action callback)
         {
-            List<long> selectTalismanUIDs = Account.I.TalismanContainer.GetSelectTalismanUIDsList();
+            List<long> selectTalismanUIDs = Account.Instance.TalismanContainer.GetSelectTalismanUIDsList();
             _game_sender.Req_TalismanSell(selectTalismanUIDs,
                 (TalismanMessage result, int gold, List<TalismanData> talismanDataList) =>
                 {
                     UI.Manager.I.HideNetworkResponse();
-                    Account.I.TalismanContainer.ClearSelectTalisman();
+                    Account.Instance.TalismanContainer.ClearSelectTalisman();
 
                     // 성공
                     if (TalismanMessage.TALISMAN_SUCCESS == result)
                     {
-                        List<TalismanData> invenTalismanList = Account.I.TalismanContainer.GetInvenList();
+                        List<TalismanData> invenTalismanList = Account.Instance.TalismanContainer.GetInvenList();
 
                         foreach (var currentTalisman in talismanDataList)
                         {
                             var talisman = invenTalismanList.Find(v => v.ItemIdx == currentTalisman.ItemIdx);
                             if (talisman == null)
                             {
-                                Account.I.TalismanContainer.AddData(TalismanStorageType.Inven, currentTalisman);
+                                Account.Instance.TalismanContainer.AddData(TalismanStorageType.Inven, currentTalisman);
                             }
                             else
                             {
                                 if (currentTalisman.StackCount == 0)
                                 {
-                                    Account.I.TalismanContainer.RemoveData(TalismanStorageType.Inven, currentTalisman.ItemIdx);
+                                    Account.Instance.TalismanContainer.RemoveData(TalismanStorageType.Inven, currentTalisman.ItemIdx);
                                 }
                             }
                         }
 
                         // Read before SetCurrency so the popup can show the earned amount: e.g.
                         // 1000 before, 1250 after, shows 250.
-                        int preCurrency = Account.I.CurrencyContainer.GetCurrency(CurrencyType.Gold);
-                        Account.I.CurrencyContainer.SetCurrency(CurrencyType.Gold, gold, PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_SELL); 
+                        int preCurrency = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold);
+                        Account.Instance.CurrencyContainer.SetCurrency(CurrencyType.Gold, gold, PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_SELL); 
                         // This notification receives the new total, not the difference.
                         ValueNotification.Notification(ValueNotification.Type.Gold, gold);
 
@@ -621,7 +621,7 @@ namespace PO.Logic
             {
                 foreach(var data in talismanDatas)
                 {
-                    Account.I.TalismanContainer.AddData(TalismanStorageType.Inven, data);
+                    Account.Instance.TalismanContainer.AddData(TalismanStorageType.Inven, data);
                 }
 
                 Talisman.SetTalismanBadge(BadgeState.New);
