@@ -11,6 +11,8 @@ namespace PO
 	using PParam3;
 
 	using UnityEngine;
+	using HeroData = Shared.HeroData;
+	using ItemData = Shared.ItemData;
 
 	public class Account : Singleton<Account>
 	{

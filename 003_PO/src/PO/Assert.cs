@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Text;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 namespace PO
 {

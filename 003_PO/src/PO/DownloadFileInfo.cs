@@ -2,7 +2,7 @@ namespace PO
 {
 	/// <summary>
 	/// One bundle file of a BundleVersionInfo list: its download group, name, patch versions, size,
-	/// write time and hash, as read from and written to the version info file.
+	/// write time and hash, and whether it comes from the streaming assets folder, as read from and written to the version info file.
 	/// </summary>
 	public class DownloadFileInfo
 	{
@@ -13,5 +13,9 @@ namespace PO
 		public long FileSize;
 		public long LastWriteTime;
 		public string FileHash;
+		/// <summary>
+		/// The file is taken from the streaming assets folder rather than downloaded.
+		/// </summary>
+		public bool FromStreamFolder;
 	}
 }

@@ -104,7 +104,8 @@ public abstract class GameState
         Title,
         Character,
         World,
-        ChangeAccount
+        ChangeAccount,
+        Error
     }
 
     private Type _type = Type.None;

@@ -11,6 +11,8 @@ using Shared;
 using SharedWeb;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using HeroData = SharedWeb.HeroData;
+using CostumeData = Shared.CostumeData;
 
 namespace PO
 {

@@ -129,7 +129,7 @@ namespace PO
         /// <summary>
         /// Only works from Hide; while a load is showing, another Show call is ignored.
         /// </summary>
-        public void Show(Type type, bool immediatlyShow, LoadingScreenData data = null)
+        public void Show(Type type, bool immediatlyShow = true, LoadingScreenData data = null)
         {
             if (_state != State.Hide)
             {

@@ -8,6 +8,7 @@ using PO.Network;
 using PParam3;
 using System.Collections.Generic;
 using static PParam3.PParamData_One._ID_TextTable;
+using HeroData = SharedWeb.HeroData;
 
 namespace PO
 {

@@ -15,6 +15,7 @@ using static PParam3.PParamData_One;
 using PO.AI;
 using PO.UI;
 using PO.GameMode;
+using Factory = PO.AI.Factory;
 
 namespace PO
 {

@@ -63,6 +63,13 @@ namespace PO
 		/// replacing them.
 		/// </summary>
 		WithAlwaysUpdate = 8,
+
+		/// <summary>
+		/// State bits the Updater keeps on a listener: in its lists, started, removal reserved.
+		/// </summary>
+		AddedFlagBit = 16,
+		StartedFlagBit = 32,
+		ReserveRemoveFlagBit = 64,
 	}
 
 	public interface IUpdateListener
@@ -221,6 +228,7 @@ namespace PO
 
 	public enum CI_State : int
 	{
+		None = -1,
 		FenteMex_CI = 0,
 		QuadaTo_CI,
 	}

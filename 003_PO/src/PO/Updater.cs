@@ -48,8 +48,8 @@ namespace PO
 
 		private void _Add(IUpdateListener listener)
 		{
-			// NoUpdate listeners are never listed, so add and remove do nothing for them.
-			if (listener.UpdateType == UpdateType.NoUpdate)
+			// Listeners of type None are never listed, so add and remove do nothing for them.
+			if (listener.UpdateType == UpdateType.None)
 				return;
 
 			if ((listener.UpdateType & IS_ADDED) == IS_ADDED)
@@ -86,7 +86,7 @@ namespace PO
 
 		private void _Remove(IUpdateListener listener)
 		{
-			if (listener.UpdateType == UpdateType.NoUpdate)
+			if (listener.UpdateType == UpdateType.None)
 				return;
 
 			// Removing something not added is a no-op, so double Remove is harmless.

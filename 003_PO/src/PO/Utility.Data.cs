@@ -242,7 +242,7 @@ namespace PO
 		/// <summary>
 		/// A hero of the account list (web form) as the game's simple hero data.
 		/// </summary>
-		public static HeroSimpleData2 converter(SharedWeb.HeroData hero)
+		public static HeroSimpleData2 converter(this SharedWeb.HeroData hero)
 		{
 			HeroSimpleData2 result = new HeroSimpleData2();
 			result.HIDX = hero.HIDX;

@@ -50,9 +50,9 @@ namespace PO
 			return result;
 		}
 
-		public static T stringToEnum<T>(string value)
+		public static T stringToEnum<T>(this string value, bool ignoreCase = true)
 		{
-			return (T)Enum.Parse(typeof(T), value, true);
+			return (T)Enum.Parse(typeof(T), value, ignoreCase);
 		}
 
 		/// <summary>

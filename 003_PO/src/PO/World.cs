@@ -16,6 +16,9 @@ using PO.UI;
 using HeroVisibleData = Shared.HeroVisibleData;
 using Random = UnityEngine.Random;
 using ZENMERO;
+using Action = System.Action;
+using Quest = PO.Logic.Quest;
+using Property = PO.Skill.Property;
 
 namespace PO {
 	public class World : SingletonMB<World> {

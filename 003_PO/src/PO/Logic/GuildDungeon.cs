@@ -11,6 +11,7 @@ using JsonFx.Json;
 using System.Text;
 using UnityEngine.SceneManagement;
 using Shared;
+using GimmickType = PO.GimmickType;
 
     /// <summary>
     /// Static client-side entry point for guild dungeon traffic. prepare() must run before any Req_

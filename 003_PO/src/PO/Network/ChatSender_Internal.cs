@@ -1,6 +1,7 @@
 using UnityEngine;
 using Shared;
 using SharedWeb;
+using ChatLogData = Shared.ChatLogData;
 
 namespace PO.Network
 {

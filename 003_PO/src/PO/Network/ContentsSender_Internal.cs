@@ -5,6 +5,7 @@ using Shared;
 
 using Nettention.Proud;
 using PParam3;
+using HeroData = SharedWeb.HeroData;
 
 
 namespace PO.Network

@@ -7,6 +7,8 @@ using SharedWeb;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ItemData = Shared.ItemData;
+using IntStringPair = Shared.IntStringPair;
 
 namespace PO.Network
 {

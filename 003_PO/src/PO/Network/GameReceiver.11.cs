@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using PO.Logic;
 using PO.UI;
+using Collection = PO.Logic.Collection;
 
 namespace PO.Network
 {

@@ -9,6 +9,7 @@ using Shared;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using HeadBattle = PO.GameMode.HeadBattle;
 
 namespace PO.Network
 {

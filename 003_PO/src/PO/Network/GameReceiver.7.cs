@@ -8,6 +8,7 @@ using PO.UI;
 
 using PO.Logic;
 using Debug = UnityEngine.Debug;
+using DeathMatchResult = Shared.DeathMatchResult;
 
 namespace PO.Network
 {

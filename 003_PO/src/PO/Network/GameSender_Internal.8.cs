@@ -12,6 +12,7 @@ namespace PO.Network
     using Nettention.Proud;
     using UnityEngine;
     using Shared;
+    using FriendState = PO.FriendState;
     public sealed partial class GameSender_Internal : IGameSender, ISender
     {
         /// <summary>

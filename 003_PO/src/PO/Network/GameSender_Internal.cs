@@ -5,6 +5,7 @@ using Shared;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Guid = System.Guid;
 
 namespace PO.Network
 {
