@@ -1,7 +1,7 @@
 namespace PO.UI
 {
     using Logic;
-    using PParam3.PParamData_One;
+    using static PParam3.PParamData_One;
 
     using Shared;
     using System;

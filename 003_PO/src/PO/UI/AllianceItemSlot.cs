@@ -1,6 +1,6 @@
 namespace PO.UI
 {
-    using PParam3.PParamData_One;
+    using static PParam3.PParamData_One;
     using UnityEngine;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Comparer;
+using static PO.Comparer;
 using UnityEngine;
 
 namespace PO.UI

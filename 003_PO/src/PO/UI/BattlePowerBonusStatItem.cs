@@ -1,4 +1,5 @@
 using UnityEngine;
+using PParam3;
 
 namespace PO.UI {
     public class BattlePowerBonusStatCellData : IReuseCellData {

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using PParam3;
 using PO.Logic;
+using ZENMERO;
 
 namespace PO.UI
 {

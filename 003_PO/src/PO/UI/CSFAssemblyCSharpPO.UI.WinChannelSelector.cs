@@ -3,6 +3,7 @@ using UnityEngine;
 using PParam3;
 using System;
 using PO.Logic;
+using Shared;
 
 namespace PO.UI
 {

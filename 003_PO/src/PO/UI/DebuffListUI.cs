@@ -3,7 +3,7 @@ using PO.Buff;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PParam;
+using static PParam;
 using PParam3;
 
 namespace PO.UI

@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 namespace PO.UI
 {
-	using PParam3.PParamData_One;
+	using static PParam3.PParamData_One;
 	using sead;
 	using BasicFrame;
 	using UnityEngine;

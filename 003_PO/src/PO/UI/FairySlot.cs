@@ -3,7 +3,7 @@ namespace PO.UI
 	using UnityEngine;
 	using System.Collections.Generic;
 	using System.Linq;
-	using PParam3.PParamData_One;
+	using static PParam3.PParamData_One;
 
 	/// <summary>
 	/// Reused scroll-list cell for one fairy; UpdateData must fully reset the cell, because the

@@ -1,3 +1,4 @@
+using static PParam3.PParamData_One;
 namespace PO.UI
 {
     using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Protocol_BM_ItemSimple;
 using Protocol_DO_Data;
 using PParamDTO;

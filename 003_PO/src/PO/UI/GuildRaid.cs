@@ -1,6 +1,7 @@
 using Barebones.MasterServer;
 using System;
 using UnityEngine;
+using Shared;
 
 namespace PO.UI
 {

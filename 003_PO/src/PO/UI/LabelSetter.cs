@@ -3,7 +3,7 @@ using PO;
 
 using PO.Loader;
 using PO.ResouceExtensions;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.UI;
 
 namespace PO.UI {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PO.Comparer;
+using static PO.Comparer;
 
 namespace PO.UI
 {

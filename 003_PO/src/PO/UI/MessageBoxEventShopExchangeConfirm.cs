@@ -1,5 +1,6 @@
 using UnityEngine;
 using PO.Shared;
+using Shared;
 
 namespace PO.UI
 {

@@ -1,5 +1,5 @@
-using PO.Comparer;
-using PO.FX;
+using static PO.Comparer;
+using static PO.FX;
 using UnityEngine;
 
 namespace PO.UI

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using PO;
 using PParam3;
 using Shared;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

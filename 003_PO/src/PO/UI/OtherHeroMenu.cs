@@ -2,8 +2,8 @@ namespace PO.UI
 {
     using System;
     using System.Collections.Generic;
-    using Comparer;
-    using PParam3.PParamData_One;
+    using static PO.Comparer;
+    using static PParam3.PParamData_One;
     using Shared;
     using UnityEngine;
 

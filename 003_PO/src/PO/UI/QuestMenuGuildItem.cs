@@ -1,3 +1,4 @@
+using Shared;
 namespace PO.UI {
 	using UnityEngine;
 	using UnityEngine.Serialization;

@@ -3,6 +3,7 @@ using PParam3;
 using Shared;
 using System.Collections.Generic;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO.UI
 {

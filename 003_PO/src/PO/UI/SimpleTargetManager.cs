@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using PO;
 using System;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PParam;
+using static PParam;
 using PParam3;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -6,6 +6,7 @@ using PO.RPC;
 using Shared;
 using UnityEngine;
 using static PParam3.PParamData_One;
+using PParam3;
 
 namespace PO.UI
 {

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using PParam3;
 using Shared;
+using static PParam3.PParamData_One;
 namespace PO.UI
 {
     /// <summary>

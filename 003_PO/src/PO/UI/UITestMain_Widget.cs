@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using PParamDTOSerializer;
+using static PParamDTOSerializer;
 
 namespace PO.UI
 {

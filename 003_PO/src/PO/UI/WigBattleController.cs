@@ -4,6 +4,7 @@ using PParam3;
 using PO;
 using PO.Skill;
 using PO.TownPartyGameDefine;
+using static PParam3.PParamData_One;
 
 
 namespace PO.UI

@@ -1,7 +1,8 @@
 using System;
 using UnityEngine;
-using PParam;
+using static PParam;
 using PO.Logic;
+using PParam3;
 
 namespace PO.UI
 {

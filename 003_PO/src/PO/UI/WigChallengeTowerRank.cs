@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PParam;
+using static PParam;
 
 namespace PO.UI
 {

@@ -1,5 +1,5 @@
 using System;
-using PParam;
+using static PParam;
 using PO.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,6 @@
 using System;
 using PO;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using SharedWeb;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using PO.Logic;
 using PO;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using PParam3;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO.UI
 {

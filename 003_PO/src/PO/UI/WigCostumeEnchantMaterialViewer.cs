@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PParam3;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO.UI
 {

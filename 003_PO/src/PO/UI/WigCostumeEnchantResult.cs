@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,7 +1,7 @@
 using GameDataBinding.Data;
 using PO;
 using PO.UI;
-using PParam;
+using static PParam;
 using PParam3;
 using UnityEngine;
 using System.Globalization;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using PO.Base;
 using PO.Logic;
 using PO.Net.Protocol;
-using PParam;
+using static PParam;
 using PParam3;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Utility_Ext;
 
 namespace PO.UI

@@ -1,7 +1,7 @@
 namespace PO.UI
 {
     using PO.Logic;
-    using PParam3.PParamData_One;
+    using static PParam3.PParamData_One;
     using Shared;
     using System;
     using System.Collections.Generic;

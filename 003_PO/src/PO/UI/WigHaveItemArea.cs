@@ -2,6 +2,7 @@ using PParam3;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Shared;
-using PParam;
+using static PParam;
+using PParam3;
 
 namespace PO.UI
 {

@@ -9,6 +9,7 @@ using Shared.CashShop;
 using gpm;
 using PO;
 using PParam3;
+using ZENMERO;
 namespace PO.UI
 {
     public class WigItemDetailInfo : Widget

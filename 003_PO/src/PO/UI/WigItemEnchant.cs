@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using UnityEngine;
 
 namespace PO.UI

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
-using PParam;
+using static PParam;
 using UnityEngine;
+using PParam3;
 
 namespace PO.UI
 {

@@ -2,7 +2,7 @@ namespace PO.UI {
 	using System;
 	using UnityEngine;
 	using PO;
-	using PParam3.PParamData_One;
+	using static PParam3.PParamData_One;
 
 	/// <summary>
 	///  전승 창을 위한 클래스 (기능은 소멸 및 할당창을 재사용)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Hive;
 using System;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PO.Logic;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -5,6 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using PO.UI;
 using System.Linq;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,5 +1,5 @@
 using Network.Handler;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Protocols;
 using System;
 using System.Collections.Generic;

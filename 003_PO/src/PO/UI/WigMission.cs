@@ -1,5 +1,5 @@
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Shared;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using PO.Logic;
+using ZENMERO;
 
 namespace PO.UI
 {

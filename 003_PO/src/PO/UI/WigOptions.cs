@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using PO;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using TalteNex;
 
 #pragma warning disable 0649

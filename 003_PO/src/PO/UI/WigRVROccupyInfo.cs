@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 namespace PO.UI
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using PParam3;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,7 +1,7 @@
 using PO;
 using PO.Logic;
 using PO.Skill;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System;
 using UnityEngine;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using PO;
 using PO.Logic;
 using PO.Skill;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -1,5 +1,5 @@
 using MovementEffects;
-using PParam;
+using static PParam;
 using PParam3;
 using System;
 using System.Collections.Generic;

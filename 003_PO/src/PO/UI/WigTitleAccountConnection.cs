@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using hive.AuthV4;
-using hive.ResultAPI;
+using static hive.AuthV4;
+using static hive.ResultAPI;
 
 namespace PO.UI
 {

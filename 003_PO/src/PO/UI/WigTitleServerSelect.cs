@@ -1,5 +1,5 @@
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using SharedWeb;
 using UnityEngine;
 

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System.Globalization;
 using System.Linq;
+using PO.Logic;
 
 namespace PO.UI
 {

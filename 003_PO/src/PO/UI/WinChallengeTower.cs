@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using PParam;
+using static PParam;
 
 using System.Text.RegularExpressions;
+using PParam3;
 
 namespace PO.UI
 {

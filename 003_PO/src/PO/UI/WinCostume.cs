@@ -3,9 +3,10 @@ using PO;
 using PO.UI;
 using UnityEngine;
 using Shared;
-using PParam;
+using static PParam;
 using PParam3;
 using UnityEngine.Serialization;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using PO.Logic;
 using UnityEngine;
 using Security;
+using PParam3;
 
 namespace PO.UI {
     /// <summary>

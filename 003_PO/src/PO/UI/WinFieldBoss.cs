@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -3,12 +3,12 @@ using PO.Battle;
 using PO.Event;
 using PO.Network;
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Shared;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using static PO.Logic;
+using PO.Logic;
 
 namespace PO.UI
 {

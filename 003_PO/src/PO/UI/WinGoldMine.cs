@@ -3,7 +3,7 @@ using ObserverPattern;
 using PO.GameMode;
 using PO.HeroEvent;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PParam3;
 using Shared.ServerProtocol;
 using Shared;

@@ -4,6 +4,7 @@ using PO.Logic;
 using PParam3;
 using UnityEngine;
 using System;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -7,6 +7,7 @@ using UnityEngine;
 
 using PParam3;
 using static PParam3.PParamData_One;
+using Shared;
 
 namespace PO.UI
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
 using PO.Logic;
+using Shared;
 
 namespace PO.UI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

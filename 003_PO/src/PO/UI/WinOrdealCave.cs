@@ -1,9 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PParam;
+using static PParam;
 using PParam3;
 using PO;
 using PO.Logic;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Shared;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Shared;
 using PP3Client;
-using PParamDTOSerializer;
+using static PParamDTOSerializer;
 using PParam3;
 using PO;
 using PO.Logic;

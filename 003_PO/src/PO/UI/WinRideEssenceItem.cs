@@ -2,9 +2,10 @@ using PParam3;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Comparer;
+using static PO.Comparer;
 
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

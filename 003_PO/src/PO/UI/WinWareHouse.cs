@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Shared;
+using ZENMERO;
 
 namespace PO.UI
 {

@@ -1,7 +1,7 @@
 using PO.Logic;
 using PO.Shared;
 using PO.Shared.TDO;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using Shared;
 using System;
 using System.Collections.Generic;

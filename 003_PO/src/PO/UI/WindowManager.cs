@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Comparer;
+using static PO.Comparer;
 
 
 /// <summary>
