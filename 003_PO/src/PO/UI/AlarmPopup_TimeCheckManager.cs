@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PaperPlaneTools;
 using UnityEngine;
 using ZENMERO;
 

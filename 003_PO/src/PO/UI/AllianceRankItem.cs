@@ -1,4 +1,3 @@
-using Mango;
 using PO.Logic;
 using UnityEngine;
 

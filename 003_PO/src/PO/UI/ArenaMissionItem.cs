@@ -1,4 +1,3 @@
-using Mango;
 using System;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PParamTable;
 using PParam3;
 
 namespace PO.UI

@@ -1,5 +1,4 @@
 using PO;
-using PO.Resource;
 using PO.UI;
 using System;
 using UnityEngine;

@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 namespace PO.UI
 {
-	using BasicFrame;
 	using UnityEngine;
 	using PO.Logic;
 

@@ -2,10 +2,7 @@
 namespace PO.UI
 {
 	using static PParam3.PParamData_One;
-	using sead;
-	using BasicFrame;
 	using UnityEngine;
-	using WebEndPoint;
 
 	/// <summary>
 	/// Popup tooltip for one fairy skill, placed beside a world position on the side facing the

@@ -1,16 +1,9 @@
 using System;
 using System.Text;
-using ClientCommon;
 using UnityEngine;
-using UTIL;
 using PParam3;
-using PParamAutogen;
 using JsonFx.Json;
-using JsonFx.Json.Converters;
-using UT;
 using PO;
-using Common;
-using PO.View;
 
 
 namespace PO.UI {

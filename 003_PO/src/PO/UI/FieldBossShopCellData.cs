@@ -1,15 +1,8 @@
-using ClientCommon;
 using UnityEngine;
-using UTIL;
 using PParam3;
-using PParamAutogen;
 using System;
 using JsonFx.Json;
-using JsonFx.Json.Converters;
-using UT;
 using PO;
-using Common;
-using PO.View;
 
 namespace PO.UI {
     /// <summary>

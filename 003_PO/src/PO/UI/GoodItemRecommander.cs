@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using static PParam3.PParamData_One;
-using Protocol_BM_ItemSimple;
-using Protocol_DO_Data;
 using PParamDTO;
 
-using PO.ItemResForm;
 
 using PO;
 

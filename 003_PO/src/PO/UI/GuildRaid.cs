@@ -1,4 +1,3 @@
-using Barebones.MasterServer;
 using System;
 using UnityEngine;
 using Shared;

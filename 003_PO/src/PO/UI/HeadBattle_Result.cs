@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using PO.Effect;
 using PO.GameMode;
 using PO.UI;
 using PParam3;
-using UI;
 using UnityEngine;
 
 namespace PO.UI

@@ -4,7 +4,6 @@ using Shared;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UI.Common;
 
 namespace PO.UI
 {

@@ -1,4 +1,3 @@
-using O3;
 using Shared;
 using UnityEngine;
 

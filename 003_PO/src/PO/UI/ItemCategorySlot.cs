@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PO.Resource;
 using PO;
 using PO.UI;
 using System.Collections;

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using jp.co.cyberz.fox.notify;
-using O3;
 using Shared;
-using PO.SceneCommon;
 using System.Text;
 
 namespace PO.UI

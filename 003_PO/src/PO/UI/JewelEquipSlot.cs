@@ -1,5 +1,4 @@
 using UnityEngine;
-using PParamOperation;
 
 namespace PO.UI
 {

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using PO;
 
-using MemoryDBData;
 
 namespace PO.UI
 {

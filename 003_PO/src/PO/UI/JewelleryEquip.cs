@@ -7,7 +7,6 @@ using System.Linq;
 namespace PO.UI
 {
 	using Logic;
-	using NetTransfer;
 
 	/// <summary>
 	/// Gem-fitting panel for one selected item. Sockets 1 and 2 are on the front face, and sockets

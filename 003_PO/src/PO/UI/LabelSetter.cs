@@ -1,8 +1,6 @@
 using UnityEngine;
 using PO;
 
-using PO.Loader;
-using PO.ResouceExtensions;
 using static PParam3.PParamData_One;
 using PO.UI;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PO.Shared;
 using Shared;
 
 namespace PO.UI

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PO.Shared;
-using PO.Enum;
 
 namespace PO.UI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PO;
-using PO.Skill.Effect;
 
 namespace PO.UI
 {

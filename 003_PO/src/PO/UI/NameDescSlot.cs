@@ -1,4 +1,3 @@
-using PO.Resource;
 using UnityEngine;
 
 namespace PO.UI

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using PParam3;
-using DataCenter;
 
 namespace PO.UI
 {

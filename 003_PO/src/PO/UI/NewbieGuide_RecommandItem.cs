@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PParam3;
-using DataCenter;
 
 namespace PO.UI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PParam3;
-using DataCenter;
 
 namespace PO.UI
 {

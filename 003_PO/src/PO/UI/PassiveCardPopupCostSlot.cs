@@ -1,6 +1,5 @@
 using PParam3;
 using PO;
-using PO.UI.Reusable;
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using PaperPlaneTools;
 using UnityEngine;
 
 namespace PO.UI {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PO;
-using PO.Loader;
 
 namespace PO.UI
 {

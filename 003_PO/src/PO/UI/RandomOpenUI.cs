@@ -1,7 +1,5 @@
 using PO;
 using PO.Logic;
-using PO.People;
-using PO.Quest;
 using PParam3;
 using Shared;
 using System;

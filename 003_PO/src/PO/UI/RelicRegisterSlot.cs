@@ -1,9 +1,6 @@
 namespace PO.UI
 {
-    using PO.Net.Data;
-    using PO.Net.Requests;
     using System;
-    using TNetSdk;
     using UnityEngine;
 
     /// <summary>유물창에 사용되는 슬롯 클래스</summary>

@@ -1,4 +1,3 @@
-using GameContents;
 using UnityEngine;
 using PO;
 

@@ -1,4 +1,3 @@
-using GameContents;
 using PO.Logic;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using PO.UI;
-using PO.Base;
 
 using FLOAT	= System.Single;
 using PLAYER_LV	= System.Int32;

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PO.UI;
-using PO.Base;
 
 using FLOAT = System.Single;
 using PLAYER_LV = System.Int32;

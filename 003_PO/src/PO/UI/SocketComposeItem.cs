@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
 
-using Network;
 using PO;
 using PO.UI;
-using CustomLog;
-using Network.ServerPacket;
 using PParam3;
 
 namespace PO.UI

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using PO.Logic;
-using PO.Net;
-using PO.Net.Talisman;
-using PO.RPC;
 using Shared;
 using UnityEngine;
 using static PParam3.PParamData_One;

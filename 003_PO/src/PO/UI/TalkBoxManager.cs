@@ -2,7 +2,6 @@ using UnityEngine;
 using PParam3;
 using System.Collections.Generic;
 using System;
-using Logic;
 using _ID_Talk = PParam3.PParamData_One._ID_Talk;
 
 namespace PO.UI

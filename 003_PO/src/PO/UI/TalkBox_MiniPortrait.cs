@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic;
 using _ID_Talk = PParam3.PParamData_One._ID_Talk;
 using _ID_Hero = PParam3.PParamData_One._ID_Hero;
 

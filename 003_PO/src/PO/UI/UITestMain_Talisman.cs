@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using PO.Logic;
-using PO.Logic.Share;
-using PO.Game.TutorialQuest;
 
 namespace PO.UI
 {

@@ -1,4 +1,3 @@
-using PO.Resource;
 
 namespace PO.UI
 {

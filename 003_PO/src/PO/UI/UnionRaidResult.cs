@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using PParam3;
-using PO.UI.Util;
 using PO.Logic;
 using Shared;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Projects.ObjectHandlerSystem;
 using static PParam3.PParamData_One;
 using Shared;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Projects.ObjectHandlerSystem;
 
 namespace PO.UI
 {

@@ -1,4 +1,3 @@
-using Projects.ObjectHandlerSystem;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Shared;
-using Tables.Message;
 using UnityEngine;
 using PO.Logic;
-using PO.DataStorage;
 using PParam3;
 
 namespace PO.UI {

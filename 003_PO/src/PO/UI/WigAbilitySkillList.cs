@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PO.Logic;
-using PO.DataStorage;
 using PParam3;
 using Shared;
-using Shared.Account.Data;
 using UnityEngine;
 
 namespace PO.UI {

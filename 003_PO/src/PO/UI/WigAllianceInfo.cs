@@ -1,4 +1,3 @@
-using Mango;
 using System;
 using System.Globalization;
 using UnityEngine;

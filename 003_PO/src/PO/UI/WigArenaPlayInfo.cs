@@ -1,6 +1,5 @@
 namespace PO.UI
 {
-    using PO.Data.StringTable;
     using PO.Logic;
     using PParam3;
 

@@ -3,7 +3,6 @@ namespace PO.UI
     using System;
     using System.Collections.Generic;
     using PO;
-    using PO.Data.StringTable;
     using PO.Logic;
     using PParam3;
     using Shared;

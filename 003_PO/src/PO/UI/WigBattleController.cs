@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PParam3;
 using PO;
 using PO.Skill;
-using PO.TownPartyGameDefine;
 using static PParam3.PParamData_One;
 
 

@@ -1,6 +1,3 @@
-using PO.Net;
-using PO.Net.Data;
-using PO.UI.AsyncTask;
 using System;
 using System.Collections.Generic;
 using System.Text;

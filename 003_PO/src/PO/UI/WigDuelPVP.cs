@@ -1,4 +1,3 @@
-using GameDataBinding.Data;
 using PO;
 using PO.UI;
 using static PParam;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HighlightingSystem;
 using UnityEngine;
 
 namespace PO.UI

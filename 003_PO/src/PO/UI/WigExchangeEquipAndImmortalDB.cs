@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using PO.Base;
 using PO.Logic;
-using PO.Net.Protocol;
 using static PParam;
 using PParam3;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Packet;
 using PParam3;
 using System.Collections.Generic;
 

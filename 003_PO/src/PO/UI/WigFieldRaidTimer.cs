@@ -1,4 +1,3 @@
-using Packet;
 using PO.Logic;
 using System;
 using UnityEngine;

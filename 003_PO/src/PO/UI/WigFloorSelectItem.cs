@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using static PParam3.PParamData_One;
-using Utility_Ext;
 
 namespace PO.UI
 {

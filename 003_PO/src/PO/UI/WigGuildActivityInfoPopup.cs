@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using PO;
 using PParam3;
-using UTIL;
 
 namespace PO.UI
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UTIL;
 using PO;
 namespace PO.UI
 {

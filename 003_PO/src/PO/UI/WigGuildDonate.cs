@@ -1,7 +1,6 @@
 using UnityEngine;
 using PParam3;
 using System.Collections.Generic;
-using UTIL;
 using PO;
 
 namespace PO.UI

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PO;
-using UTIL;
 
 namespace PO.UI
 {

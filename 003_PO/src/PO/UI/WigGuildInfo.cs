@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Shared;
-using PO.Camera;
 using PO.Skill;
-using Module.Log;
 
 namespace PO.UI
 {

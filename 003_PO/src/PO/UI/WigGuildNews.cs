@@ -1,11 +1,6 @@
-using Barebones.MasterServer;
 using System.Collections.Generic;
 using UnityEngine;
-using PO.QuestNoticeWebView;
 using System.Web;
-using PO.Web;
-using PO.Packet.Response;
-using PO.WebProtocol.Response;
 
 namespace PO.UI {
 	/// <summary>

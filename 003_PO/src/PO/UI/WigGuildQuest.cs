@@ -1,4 +1,3 @@
-using Proto;
 using Shared;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
-using Barebones.MasterServer;
 using System.Globalization;
 using UnityEngine;
-using PParamLibrary;
-using PP2;
 
 namespace PO.UI
 {

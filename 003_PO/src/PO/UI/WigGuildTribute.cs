@@ -1,4 +1,3 @@
-using Proto;
 using Shared;
 using UnityEngine;
 using PParam3;

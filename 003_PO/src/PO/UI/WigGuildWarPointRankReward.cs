@@ -1,11 +1,8 @@
 using System;
 using PO.Logic;
 using PO.UI;
-using SimpleJSON;
 using Shared;
-using Stage;
 using UnityEngine;
-using UI.Control.Data;
 
 namespace PO.UI
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using PO;
 using Shared;
 using PParam3;
-using UI;
 
 
 namespace PO.UI

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PParamTable;
 using PParam3;
 
 namespace PO.UI

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PO.Resource;
 using UnityEngine;
 
 namespace PO.UI

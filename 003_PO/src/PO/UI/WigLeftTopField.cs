@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hive;
 using System;
 using ZENMERO;
 

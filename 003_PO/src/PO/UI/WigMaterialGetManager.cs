@@ -1,6 +1,4 @@
-using Network.Handler;
 using static PParam3.PParamData_One;
-using Protocols;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using PO;
 using static PParam3.PParamData_One;
-using TalteNex;
 
 #pragma warning disable 0649
 

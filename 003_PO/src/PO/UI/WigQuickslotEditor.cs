@@ -2,7 +2,6 @@ using PO.UI.Internal;
 using System.Collections.Generic;
 using UnityEngine;
 using PO.Skill;
-using PO.DataType;
 using PParam3;
 
 namespace PO.UI

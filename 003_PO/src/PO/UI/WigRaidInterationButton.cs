@@ -5,7 +5,6 @@ namespace PO.UI
     using PO.Logic;
     using Shared;
     using PParam3;
-	using Singletons;
     /// <summary>
     /// Button that starts a raid or capture-point interaction on a gimmick; it is hidden whenever
     /// its state is Hide.

@@ -2,7 +2,6 @@ namespace PO.UI
 {
     using System;
     using System.Collections.Generic;
-    using TNetSdk;
     using UnityEngine;
 
     /// <summary>

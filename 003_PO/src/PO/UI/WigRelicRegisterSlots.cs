@@ -1,8 +1,5 @@
 namespace PO.UI
 {
-    using PO.Net;
-    using PO.Net.Data;
-    using PO.Utils;
     using System;
     using System.Collections.Generic;
     using UnityEngine;

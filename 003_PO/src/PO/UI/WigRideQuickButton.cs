@@ -1,7 +1,5 @@
 using PO;
 using PO.Logic;
-using PO.Net;
-using PO.Net.Shared;
 using System;
 using UnityEngine;
 

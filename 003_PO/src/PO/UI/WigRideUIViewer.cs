@@ -1,13 +1,7 @@
-using gu.lib2d;
-using gu.lib2d.gui;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using DataCodeDefine;
-using PResData;
-using PResAccessor;
-using PVillageData;
 using UnityEngine.UI;
 namespace PO.UI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using PO.Widget;
 using PO.Logic;
 using PParam3;
 namespace PO.UI

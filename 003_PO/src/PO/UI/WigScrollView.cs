@@ -2,7 +2,6 @@
 
 using UnityEngine;
 using System.Collections.Generic;
-using PO.Tutorial;
 using System;
 
 #endregion using

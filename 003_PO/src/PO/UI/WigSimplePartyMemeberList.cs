@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;
-using PO.Widget;
 
 namespace PO.UI
 {

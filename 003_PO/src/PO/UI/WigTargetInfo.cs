@@ -3,7 +3,6 @@ using PO;
 using System;
 using PO.Buff;
 using Shared;
-using static PO.MTool;
 
 namespace PO.UI
 {

@@ -1,4 +1,3 @@
-using MovementEffects;
 using static PParam;
 using PParam3;
 using System;

@@ -6,7 +6,6 @@ using PO.Skill;
 using System;
 using Skill = PO.Skill;
 using PParam3;
-using static PO.MTool;
 
 
 namespace PO.UI

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using MaterialUI;
 using PParam3;
 using System.Linq;
 using Debug = UnityEngine.Debug;

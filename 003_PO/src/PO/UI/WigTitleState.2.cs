@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MaterialUI;
 using PParam3;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using MaterialUI;
 using UnityEngine;
 
 namespace PO.UI

@@ -4,7 +4,6 @@ namespace PO.UI
     using System.Collections.Generic;
     using Logic;
     using Network;
-    using PreviewLabs;
     using Shared;
     using UnityEngine;
 

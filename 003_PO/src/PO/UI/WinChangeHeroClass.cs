@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 using Shared;
-using PO.Model;
 using PParam3;
 using static PParam3.PParamData_One;
 

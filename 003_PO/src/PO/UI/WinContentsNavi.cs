@@ -1,6 +1,5 @@
 using PO;
 using Newtonsoft.Json;
-using PO.Binding;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -2,7 +2,6 @@ using PParam3;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Server;
 using Shared;
 using JsonFx.Json;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PParamTable;
 using PParam3;
 using UnityEngine;
 using System;

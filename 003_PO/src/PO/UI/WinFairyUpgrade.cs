@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using PO.Logic;
 using UnityEngine;
-using Security;
 using PParam3;
 
 namespace PO.UI {

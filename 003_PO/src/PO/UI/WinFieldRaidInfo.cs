@@ -1,5 +1,3 @@
-using GameDataContainer_ForClient;
-using PO.Battle;
 using PO.Event;
 using PO.Network;
 using PParam3;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameDataSerialize;
 using PO.Logic;
 using PO.Network;
 using UnityEngine;

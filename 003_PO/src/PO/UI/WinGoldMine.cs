@@ -1,11 +1,8 @@
 using Newtonsoft.Json;
-using ObserverPattern;
 using PO.GameMode;
-using PO.HeroEvent;
 using PO.UI;
 using static PParam3.PParamData_One;
 using PParam3;
-using Shared.ServerProtocol;
 using Shared;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Shared;
 using System.Collections.Generic;
 using UnityEngine;
-using Proto;
 using System;
 
 namespace PO.UI

@@ -1,6 +1,5 @@
 using PO;
 using PO.Logic;
-using PP_LW;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

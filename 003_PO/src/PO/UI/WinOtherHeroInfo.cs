@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Shared;
-using PO.Model;
 using PParam3;
 using static PParam3.PParamData_One;
 

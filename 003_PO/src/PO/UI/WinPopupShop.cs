@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using PO;
-using PO.LocalPush;
 using PO.UI;
 using PParam.Log;
 

@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using PO.Logic;
 using PO;
-using static PO.UI.NpcCenter;
 
 namespace PO.UI
 {

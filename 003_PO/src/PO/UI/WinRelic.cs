@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Shared;
-using PP3Client;
 using static PParamDTOSerializer;
 using PParam3;
 using PO;
 using PO.Logic;
-using PP3CommonLibrary;
-using SecureTSharp;
 using UnityEngine;
-using Shared.SecureTypes;
 using Newtonsoft.Json;
 using static PParam3.PParamData_One;
 

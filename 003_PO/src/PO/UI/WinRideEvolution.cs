@@ -1,4 +1,4 @@
-using Comparer;
+using static PO.Comparer;
 using PO.Logic;
 using PParam3;
 using System.Collections.Generic;

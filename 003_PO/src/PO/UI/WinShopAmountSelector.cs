@@ -3,7 +3,6 @@ using System.Text;
 using PO.Logic;
 using PParam3;
 using UnityEngine;
-using PO.UI.Package;
 
 namespace PO.UI
 {

@@ -1,6 +1,4 @@
 using PO.Logic;
-using PO.Shared;
-using PO.Shared.TDO;
 using static PParam3.PParamData_One;
 using Shared;
 using System;

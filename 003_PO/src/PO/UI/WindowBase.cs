@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using PO.UI;
-using PO.UI.Constants;
 
 namespace PO.UI
 {
