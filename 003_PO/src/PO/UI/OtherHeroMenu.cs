@@ -660,7 +660,7 @@ namespace PO.UI
 
         private void _callback_PartySetting(long idx, string name, ButtonHandler btn)
         {
-            WinBase winBase = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.PartySetting);
+            WindowBase winBase = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.PartySetting);
             WinPartySetting winPartySetting = winBase as WinPartySetting;
             winPartySetting.Open();
 

@@ -300,7 +300,7 @@ namespace PO.UI
                 // label text each time the cell's data refreshes.
                 for (int i = 0; i < _gridRewardSlot.CellListData.Length; ++i)
                 {
-                    var _rewardSlot = ((SimpleReuseCell)_gridRewardSlot.CellListData[i]) as ItemSlot;
+                    var _rewardSlot = ((UIReuseScrollViewCell)_gridRewardSlot.CellListData[i]) as ItemSlot;
 
                     _rewardSlot.SetCallbackWhenUpdateData((itemSlot, cellData) =>
                     {

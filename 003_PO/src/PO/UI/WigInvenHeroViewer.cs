@@ -491,7 +491,7 @@ namespace PO.UI
             // skipped and no class camera values are applied.
             if (_invenHero.get() == null)
             {
-                IWindowManager windowManager = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindowManager();
+                WindowManager windowManager = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindowManager();
                 windowManager.IsActiveWindow(WinID.Bag);
                 return;
             }

@@ -878,7 +878,7 @@ namespace PO.UI
 			string desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKITEMSELL_FORMAT, price);
 
 			// #1. 메세지 팝업 : 판매 확인
-			MessageBoxConfirm message_box = SingletonMB<MessageBoxManager>.Instance.Show(
+			MessageBox message_box = SingletonMB<MessageBoxManager>.Instance.Show(
 				title, desc, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
 
 			message_box.setButtonInfo(MessageBox.ButtonType._1, () =>

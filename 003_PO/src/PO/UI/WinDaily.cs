@@ -253,7 +253,7 @@ namespace PO.UI
 
             for (int i = 0; i < _reuseGrid.CellListData.Length; i++)
             {
-                ISCROLLVIEW_ELEMENT ui = _reuseGrid.CellListData[i];
+                UIReuseScrollViewCell ui = _reuseGrid.CellListData[i];
 
                 // Assumes every grid cell is an ItemSlot; any other cell type would throw here.
                 ItemSlot slot = ui as ItemSlot;

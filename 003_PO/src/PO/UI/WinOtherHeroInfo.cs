@@ -206,7 +206,7 @@ namespace PO.UI
                             return;
                         }
 
-                        PeriodInfo periodInfo = equipedItem.GetPeridoInfo();
+                        ItemPeriodInfo periodInfo = equipedItem.GetPeridoInfo();
                         if (periodInfo != null)
                         {
                             // The period info is flagged for tooltip display before the detail
