@@ -4,6 +4,7 @@ namespace PO.UI
     using System.Collections.Generic;
     using PO;
     using PO.Logic;
+    using Account = PO.Account;
     using PParam3;
     using Shared;
     using UnityEngine;

@@ -164,7 +164,7 @@ namespace PO.UI
             SecondarySkillTitle.text = StringTable.GetString(34, 0, 173509);
 
             // The open button is destroyed at start; later code never references it.
-            Object.Destroy(openSecondButton);
+            UnityEngine.Object.Destroy(openSecondButton);
 
             ButtonHandler buttonHandler = ButtonHandler.Click(normalAttackSlot.gameObject, null);
             buttonHandler.UseSound = false;

@@ -3,6 +3,7 @@ namespace PO.UI
     using PParam3;
     using PO;
     using PO.Logic;
+    using Account = PO.Account;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

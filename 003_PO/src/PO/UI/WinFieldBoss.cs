@@ -24,7 +24,7 @@ namespace PO.UI
         /// Invoked only when the selected tab actually changes; reselecting the current tab does
         /// not call it.
         /// </summary>
-        public static Action ChangedTabCallback { private get; set; }
+        public static System.Action ChangedTabCallback { private get; set; }
 
         [SerializeField]
         private GameObject _tabBossInfo;
