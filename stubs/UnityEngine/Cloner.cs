@@ -159,6 +159,17 @@ namespace UnityEngine
 				}
 				return copy;
 			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+			{
+				IDictionary dict = (IDictionary)v;
+				IDictionary copy = (IDictionary)Activator.CreateInstance(t);
+				foreach (DictionaryEntry e in dict)
+				{
+					object val = CloneValue(e.Value, map, depth + 1);
+					copy[e.Key] = ReferenceEquals(val, Skip) ? e.Value : val;
+				}
+				return copy;
+			}
 			if (t.IsSerializable && !t.IsGenericType && !(v is IEnumerable))
 			{
 				object copy;

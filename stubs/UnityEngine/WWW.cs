@@ -26,6 +26,7 @@ namespace UnityEngine
 		public Dictionary<string, string> responseHeaders = new Dictionary<string, string>();
 		public float downloadProgress;
 		public ulong downloadedBytes;
+		public Action onDone;
 
 		public void Start()
 		{
@@ -99,6 +100,7 @@ namespace UnityEngine
 			}
 			downloadProgress = 1f;
 			done = true;
+			if (onDone != null) onDone();
 		}
 	}
 

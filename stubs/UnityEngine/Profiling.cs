@@ -1,0 +1,35 @@
+// Stands in for Unity's engine: Profiler (memory figures of this process) and Assert (checks that log, as in a player build).
+namespace UnityEngine.Profiling
+{
+	public sealed class Profiler
+	{
+		public static long GetMonoUsedSizeLong() { return System.GC.GetTotalMemory(false); }
+		public static long GetTotalAllocatedMemoryLong() { return System.Diagnostics.Process.GetCurrentProcess().WorkingSet64; }
+		public static long GetTotalReservedMemoryLong() { return System.Diagnostics.Process.GetCurrentProcess().VirtualMemorySize64; }
+		public static void BeginSample(string name) { }
+		public static void EndSample() { }
+	}
+}
+
+namespace UnityEngine.Assertions
+{
+	public static class Assert
+	{
+		public static void IsTrue(bool condition) { IsTrue(condition, null); }
+		public static void IsTrue(bool condition, string message)
+		{
+			if (!condition) Debug.LogAssertion("Assertion failure. Value was False" + (message != null ? "\n" + message : ""));
+		}
+		public static void IsFalse(bool condition) { IsTrue(!condition, null); }
+		public static void IsFalse(bool condition, string message) { IsTrue(!condition, message); }
+		public static void IsNotNull(object value) { IsNotNull(value, null); }
+		public static void IsNotNull(object value, string message)
+		{
+			if (value == null || (value is Object && !(Object)value)) Debug.LogAssertion("Assertion failure. Value was Null" + (message != null ? "\n" + message : ""));
+		}
+		public static void AreEqual<T>(T expected, T actual)
+		{
+			if (!Equals(expected, actual)) Debug.LogAssertion("Assertion failure. Values are not equal.\nExpected: " + expected + " == " + actual);
+		}
+	}
+}
