@@ -1,0 +1,11 @@
+// Stand-in for the hive SDK's hive.LocalPush: a local notification as the SDK hands it back. Nothing is scheduled.
+namespace hive
+{
+	public class LocalPush
+	{
+		public int noticeId;
+		public string title;
+		public string msg;
+		public long after;
+	}
+}
