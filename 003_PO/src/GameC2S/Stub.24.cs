@@ -26,26 +26,13 @@ namespace GameC2S
 		/// join says whether the request is accepted or refused. It does not add a second target.
 		/// </summary>
 		public delegate bool Req_AcceptToPartyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Boolean join, Int64 targetHIDX);
-		/// <summary>
-		/// This moves one item instance, chosen by its Int64 index, from one ItemState to another.
-		/// move_stack is the amount to move, so a partial stack can leave part behind.
-		/// </summary>
-		public delegate bool Req_AccountMoveItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ItemState in_item_state, Shared.ItemState out_item_state, Int64 move_item_idx, Int32 move_stack);
-		/// <summary>
-		/// Stackable items are named by their table PParamID plus EnchantLevel and Param1 rather
-		/// than by an instance index. Two stacks that differ in any of these three values are
-		/// addressed separately.
-		/// </summary>
-		public delegate bool Req_AccountMoveItem_StackableDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ItemState in_item_state, Shared.ItemState out_item_state, Int32 ItemPParamID, Int32 EnchantLevel, Int32 Param1, Int32 move_stack);
 		public delegate bool Req_ActiveCostumeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 costumePParamID);
 		public delegate bool Req_ActiveFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 fairyPParamID);
 		public delegate bool Req_ActiveGuildSkillDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 pparamID);
 		public delegate bool Req_ActiveRideDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 ridePParamID);
-		public delegate bool Req_AdvertiseSkipDataDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_AgentDatasDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_AllDeclineGuildApplicationDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_AllMatching_CancelDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_AllianceInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_AllianceMoveDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// UseDia is a plain flag. Index and Count are signed Int32, so a negative value is not
@@ -67,10 +54,6 @@ namespace GameC2S
 		/// PParamIDs, including none.
 		/// </summary>
 		public delegate bool Req_BossEventsDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Byte BossEventType, List<Int32> BossPParamIDList);
-		/// <summary>
-		/// Both the item and the resource are instance indexes. tableID is a table key.
-		/// </summary>
-		public delegate bool Req_BreakItemlimitDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 itemIdx, Int64 resourceItemIdx, Int32 tableID);
 		public delegate bool Req_CH_EventCouponInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_CH_PayRoleInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_CH_Use_Item_CouponDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, String CouponCode);
@@ -91,7 +74,6 @@ namespace GameC2S
 		public delegate bool Req_ChangeItemQuickSlotDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Int32> pparamIDs);
 		public delegate bool Req_ChangeSecondClassDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 secondClassID);
 		public delegate bool Req_ChangeSkillQuickSlotDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Int32> pparamIDs);
-		public delegate bool Req_ChangeUniqueItemOptionDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 itemIdx, Int64 materialIdx);
 		public delegate bool Req_ChannelInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// channelIndex is a UInt16, so it covers 0 to 65535 and can never be negative.
@@ -126,7 +108,6 @@ namespace GameC2S
 		public delegate bool Req_DeathMatch_SearchStepDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Byte searchStep);
 		public delegate bool Req_DeclineFriendRequestDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 targetHIDX);
 		public delegate bool Req_DeclineGuildApplicationDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 applicantHIDX);
-		public delegate bool Req_DecomposeItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Int64> itemIdxs);
 		public delegate bool Req_DeleteFriendDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 targetHIDX);
 		public delegate bool Req_DeployRankerBuffDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_DisbandGuildDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
@@ -140,28 +121,12 @@ namespace GameC2S
 		/// count is signed Int32. A value of zero or below is not excluded by the type.
 		/// </summary>
 		public delegate bool Req_EnchantFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 fairyIdx, Int32 count);
-		public delegate bool Req_EnchantItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 itemIdx, Int32 round);
-		public delegate bool Req_EnchantPlusItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 itemIdx);
 		public delegate bool Req_EnchantRideDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 rideIdx);
-		/// <summary>
-		/// deltaEther is a change amount, not a total.
-		/// </summary>
-		public delegate bool Req_EnchantWingDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 wingIdx, Int32 deltaEther);
 		/// <summary>
 		/// Unlike the confirmed variant above, this request sends materials as LongPair entries
 		/// rather than bare index lists.
 		/// </summary>
 		public delegate bool Req_Enchant_JewelDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 enchantJewelIdx, List<Shared.LongPair> stuffJewelList);
-		/// <summary>
-		/// adSerialKey goes with the AdvertiseData. choiceRewardID is a list, so more than one
-		/// choice, or none, can be sent.
-		/// </summary>
-		public delegate bool Req_EndAdvertiseDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.AdvertiseData advertiseData, Int32 adSerialKey, List<Int32> choiceRewardID);
-		/// <summary>
-		/// selectedIndex is Int64 here, while the other advertise end request carries a list of
-		/// reward IDs.
-		/// </summary>
-		public delegate bool Req_EndRestoreBeyondExpAdvertiseDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.AdvertiseData advertiseData, Int32 adSerialKey, Int64 selectedIndex, Shared.RestoreBeyondExpCostType costType);
 		/// <summary>
 		/// The session is named by account (AIDX) and hero (HIDX) together with loginKey. The
 		/// target zone is passed as a table PParamID.
@@ -176,7 +141,6 @@ namespace GameC2S
 		public delegate bool Req_EquipFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 fairyIdx);
 		public delegate bool Req_EquipItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 tryEquipItemIdx);
 		public delegate bool Req_EquipRideDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 try_equip_ride_idx);
-		public delegate bool Req_EquipWingDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 wingIdx);
 		public delegate bool Req_EscapeEmergencyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_EscapeGuildTerritoryDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_EvolutionFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 fairyIdx);
@@ -196,7 +160,6 @@ namespace GameC2S
 		/// unit is signed. The item_state argument selects which storage the extension applies to.
 		/// </summary>
 		public delegate bool Req_ExtandItemStorageDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ItemState item_state, Int32 unit);
-		public delegate bool Req_ExtandTimeSlotDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_ExtraExchangePurchaseInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_ExtraExchangedItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 ChangeIndex, Int32 ExchangeCount);
 		/// <summary>
@@ -211,11 +174,8 @@ namespace GameC2S
 		public delegate bool Req_GetAchievementList_OneDayDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetAchievementRewardDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 achievementPParamID);
 		public delegate bool Req_GetActivedGuildSkillDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetAdvertiseChoiceInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetAdvertiseInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.AdvertiseType advertiseMainType);
 		public delegate bool Req_GetAllActiveRankerBuffDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetAllianceMoveEventDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetAllianceRankDataListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 startNum, Int32 count);
 		/// <summary>
 		/// Many heroes can be queried at once. A list with duplicate HIDXs fits the type.
 		/// </summary>
@@ -224,7 +184,6 @@ namespace GameC2S
 		public delegate bool Req_GetEventAttendInfosDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetEventConnectedTimeInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetEventHotTimeBuffInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetEventJumpingInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetEventMissionInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// rewardPerDayFlags is a single Byte, so it fits at most eight flag bits. day and order
@@ -240,7 +199,6 @@ namespace GameC2S
 		public delegate bool Req_GetFriendInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetHeroTitleListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetMailListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetMyAllianceRankDataDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetMyGuildApplicantListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetMyGuildDonateInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetMyGuildInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
@@ -259,7 +217,6 @@ namespace GameC2S
 		public delegate bool Req_GetRecommendPartyHeroDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetRemainTimeFromDailyResetTimeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GetSaveChatListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetServerMailListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// The shop list requests take several indexes in one call. An empty list is a valid value
 		/// of this type.
@@ -269,7 +226,6 @@ namespace GameC2S
 		public delegate bool Req_GetShopGoodsListOutlawDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 npcPParamID);
 		public delegate bool Req_GetShopMissionListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Int32> indexs);
 		public delegate bool Req_GetSpellPatternsDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GetTimeSlotDatasDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// type is a Byte. The paging pair is starNum and count, as in the per-mode win count
 		/// request.
@@ -288,21 +244,7 @@ namespace GameC2S
 		public delegate bool Req_GradeUpRideEssenceDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 rideIdx, Int32 rideEssencePParamID, Int32 count);
 		public delegate bool Req_GreatBattle_BoardDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_GreatBattle_ResultDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GrowthItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 growthItemUID, Int64 resourceItemUID);
-		public delegate bool Req_GuildActiveEnchantDatasDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		public delegate bool Req_GuildActiveEnchantDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Byte enchantType);
-		/// <summary>
-		/// Quest requests pair the quest PParamID with a seasonIDX, so a quest is addressed within
-		/// a season.
-		/// </summary>
-		public delegate bool Req_GuildQuestCancelDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 questPParamID, Int32 seasonIDX);
 		public delegate bool Req_GuildQuestListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		/// <summary>
-		/// The distribution mode is a single Byte.
-		/// </summary>
-		public delegate bool Req_GuildQuestPointDistributeChangeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Byte guildPointDistribute);
-		public delegate bool Req_GuildQuestRegistDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 guildQuestPParamID, Int32 seasonIDX);
-		public delegate bool Req_GuildQuestRetrieveDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 questPParamID, Int32 seasonIDX);
 		public delegate bool Req_GuildRaidBossInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		/// <summary>
 		/// useDia is sent with the entry check. DungeonID is a table key.
@@ -335,11 +277,6 @@ namespace GameC2S
 		public delegate bool Req_HeroDuelInviteAcceptDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Boolean isAccept);
 		public delegate bool Req_HeroDuelInviteDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int64 HIDX);
 		public delegate bool Req_HollOfHerosDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
-		/// <summary>
-		/// selectedIndex is Int32 while the item is an Int64 index. stack is the amount to
-		/// identify.
-		/// </summary>
-		public delegate bool Req_IdentifyItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 selectedIndex, Int64 try_item_idx, Int32 stack);
 		public delegate bool Req_InfinityDungeonInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Req_Infinity_RankPageDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 startNum, Int32 count);
 		/// <summary>

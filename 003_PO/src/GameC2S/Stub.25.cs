@@ -18,9 +18,7 @@ namespace GameC2S
 		/// </summary>
 		public delegate bool Req_ItemListInInventoryDelegate(HostID remote, RmiContext rmiContext);
 
-		public delegate bool Req_ItemListInWarehouseDelegate(HostID remote, RmiContext rmiContext);
 
-		public delegate bool Req_ItemRandomOptionAllChangeDelegate(HostID remote, RmiContext rmiContext, long ItemUID);
 
 		/// <summary>
 		/// Unlike the all-change call, this one carries the id of a single option, so the handler
@@ -63,7 +61,6 @@ namespace GameC2S
 		/// </summary>
 		public delegate bool Req_JoinToPartyDelegate(HostID remote, RmiContext rmiContext, int party_uidx);
 
-		public delegate bool Req_JumpingEventDelegate(HostID remote, RmiContext rmiContext, bool isCostReward);
 
 		public delegate bool Req_LeaveFromPartyDelegate(HostID remote, RmiContext rmiContext, int partyUIDX);
 
@@ -79,15 +76,9 @@ namespace GameC2S
 
 		public delegate bool Req_LoadRideDelegate(HostID remote, RmiContext rmiContext, long try_load_ride_idx);
 
-		/// <summary>
-		/// One call covers both directions: is_lock picks whether every id in lock_item_idxs is
-		/// locked or unlocked.
-		/// </summary>
-		public delegate bool Req_LockItemsInInventoryDelegate(HostID remote, RmiContext rmiContext, bool is_lock, System.Collections.Generic.List<long> lock_item_idxs);
 
 		public delegate bool Req_LockSpellPatternDelegate(HostID remote, RmiContext rmiContext, byte pageNum, byte index, bool isLock);
 
-		public delegate bool Req_MakeUniqueItemDelegate(HostID remote, RmiContext rmiContext, long itemIdx, long materialIdx);
 
 		public delegate bool Req_MapTeleportDelegate(HostID remote, RmiContext rmiContext, int mapPParamID);
 
@@ -118,25 +109,10 @@ namespace GameC2S
 
 		public delegate bool Req_MoveHeroPortalDelegate(HostID remote, RmiContext rmiContext, int link_mapid, int portalidx);
 
-		/// <summary>
-		/// move_stack is an int, so a zero or negative count reaches the handler unchanged; the two
-		/// ItemState values give where the item comes from and goes to.
-		/// </summary>
-		public delegate bool Req_MoveItemDelegate(HostID remote, RmiContext rmiContext, Shared.ItemState in_item_state, Shared.ItemState out_item_state, long move_item_idx, int move_stack);
 
-		/// <summary>
-		/// Stackable items are found by content, not by unique id: the PParamID, EnchantLevel and
-		/// Param1 together pick the stack to move.
-		/// </summary>
-		public delegate bool Req_MoveItem_StackableDelegate(HostID remote, RmiContext rmiContext, Shared.ItemState in_item_state, Shared.ItemState out_item_state, int ItemPParamID, int EnchantLevel, int Param1, int move_stack);
 
 		public delegate bool Req_MoveZoneDelegate(HostID remote, RmiContext rmiContext, int zonePParamID, Shared.MoveZoneType moveZoneType);
 
-		/// <summary>
-		/// npcPParamID is a byte here and in the stackable sell call, but an int in the outlaw shop
-		/// purchase, so NPC ids above 255 cannot be passed through these two.
-		/// </summary>
-		public delegate bool Req_MultiSellItemDelegate(HostID remote, RmiContext rmiContext, System.Collections.Generic.List<long> sell_item_idxs, byte npcPParamID);
 
 		/// <summary>
 		/// fX and fZ give a position on the ground plane only; no height is sent, unlike the bomb
@@ -168,11 +144,6 @@ namespace GameC2S
 
 		public delegate bool Req_Occupy_Role_SelectDelegate(HostID remote, RmiContext rmiContext, Shared.Occupy_Role nSelectRoleID);
 
-		/// <summary>
-		/// useDia picks the paid path; the same flag appears on hero revival, while sub hero
-		/// revival passes an int dia amount instead.
-		/// </summary>
-		public delegate bool Req_OpenTimeSlotDelegate(HostID remote, RmiContext rmiContext, byte slotIdx, bool useDia);
 
 		public delegate bool Req_OpenedEventsDelegate(HostID remote, RmiContext rmiContext);
 
@@ -207,9 +178,7 @@ namespace GameC2S
 
 		public delegate bool Req_PassiveSkillLevelUpDelegate(HostID remote, RmiContext rmiContext, int ID);
 
-		public delegate bool Req_PromotionItemDelegate(HostID remote, RmiContext rmiContext, long itemIdx);
 
-		public delegate bool Req_PromotionWingDelegate(HostID remote, RmiContext rmiContext, long wingIdx);
 
 		public delegate bool Req_PurchasEventShopGoodsDelegate(HostID remote, RmiContext rmiContext, Shared.EventShopGoods goods);
 
@@ -271,9 +240,7 @@ namespace GameC2S
 		/// </summary>
 		public delegate bool Req_ReceiveMail_AllDelegate(HostID remote, RmiContext rmiContext, System.Collections.Generic.List<long> mailIdxs);
 
-		public delegate bool Req_ReceiveServerMailDelegate(HostID remote, RmiContext rmiContext, long mailIdx);
 
-		public delegate bool Req_ReceiveServerMail_AllDelegate(HostID remote, RmiContext rmiContext, System.Collections.Generic.List<long> mailIdxs);
 
 		public delegate bool Req_Receive_ContentNavigationDelegate(HostID remote, RmiContext rmiContext, byte GroupIndex, int BlockIndex);
 
@@ -297,7 +264,6 @@ namespace GameC2S
 
 		public delegate bool Req_RestoreBeyondExpListDelegate(HostID remote, RmiContext rmiContext);
 
-		public delegate bool Req_RevivalHeroDelegate(HostID remote, RmiContext rmiContext, bool useDia);
 
 		public delegate bool Req_RevivalSubHeroDelegate(HostID remote, RmiContext rmiContext, int dia);
 
@@ -322,7 +288,6 @@ namespace GameC2S
 
 		public delegate bool Req_SendFriendRequestDelegate(HostID remote, RmiContext rmiContext, long targetHIDX);
 
-		public delegate bool Req_SetItemInTimeSlotDelegate(HostID remote, RmiContext rmiContext, byte slotIdx, long itemIdx);
 
 		public delegate bool Req_SetPassiveSkillsDelegate(HostID remote, RmiContext rmiContext, System.Collections.Generic.List<int> IDs);
 
@@ -330,7 +295,6 @@ namespace GameC2S
 
 		public delegate bool Req_SkillLevelUpDelegate(HostID remote, RmiContext rmiContext, int skillPParamID);
 
-		public delegate bool Req_StartAdvertiseDelegate(HostID remote, RmiContext rmiContext, Shared.AdvertiseData advertiseData);
 
 		public delegate bool Req_StartAgentDelegate(HostID remote, RmiContext rmiContext, byte agentType);
 
@@ -401,7 +365,6 @@ namespace GameC2S
 
 		public delegate bool Req_UnEquipRideDelegate(HostID remote, RmiContext rmiContext, long try_unequip_ride_idx);
 
-		public delegate bool Req_UnEquipWingDelegate(HostID remote, RmiContext rmiContext, long wingIdx);
 
 		public delegate bool Req_UnLoadRideDelegate(HostID remote, RmiContext rmiContext, long try_unload_ride_idx);
 
@@ -440,7 +403,6 @@ namespace GameC2S
 
 		public delegate bool Req_WarMVPDatasDelegate(HostID remote, RmiContext rmiContext, byte warMvpType);
 
-		public delegate bool Req_WingListDelegate(HostID remote, RmiContext rmiContext);
 
 		/// <summary>
 		/// The city flight finish reports the final position as a Vector3 along with the route id.
@@ -480,7 +442,6 @@ namespace GameC2S
 
 		public delegate bool Send_ZoneLoadingStartDelegate(HostID remote, RmiContext rmiContext);
 
-		public delegate bool Sync_C2S_CompleteRevivalHeroDelegate(HostID remote, RmiContext rmiContext);
 
 		/// <summary>
 		/// key and UTime travel with each skill sync; unit_idx_List names every unit the attack

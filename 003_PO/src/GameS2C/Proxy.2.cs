@@ -5,7 +5,7 @@ namespace GameS2C
     /// declared order. The receiving stub must read them back in that same order, so reordering,
     /// adding or removing a Write here changes the wire format for every client.
     /// </summary>
-    public class Proxy : Nettention.Proud.RmiProxy
+    public partial class Proxy : Nettention.Proud.RmiProxy
     {
         /// <summary>
         /// Call IDs run 27001 to 27024 with one per call, and the receiving side dispatches on

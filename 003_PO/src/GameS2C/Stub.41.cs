@@ -82,18 +82,9 @@ namespace GameS2C
 		/// </summary>
 		public delegate bool Res_GuildRaidDungeonInfoDelegate(HostID remote,RmiContext rmiContext, bool firstReq , int DungeonID , int RemainTimeSec , int GuildTributePoint , int RewardCount , int enterCount );
 		public delegate bool Res_GuildRaidDungeonOpenDelegate(HostID remote,RmiContext rmiContext, Error_GuildRaidDungeon result );
-		public delegate bool Res_GuildRaidInfoDelegate(HostID remote,RmiContext rmiContext, Error_GuildRaidInfo error , GuildRaidInfo info );
-		public delegate bool Res_GuildRankBattlePowerDataDelegate(HostID remote,RmiContext rmiContext, int rank , int param );
-		/// <summary>
-		/// param is an int here, unlike the long param in the view rank reply.
-		/// </summary>
-		public delegate bool Res_GuildRankDatasDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< GuildRankData> datas , int rank , int param );
-		public delegate bool Res_GuildReNameDelegate(HostID remote,RmiContext rmiContext, Error_GuildRename Result );
 		public delegate bool Res_GuildTributeDonationPointDelegate(HostID remote,RmiContext rmiContext, Error_TributeResult result , System.Collections.Generic.List< CostData> costDatas , System.Collections.Generic.List< ItemData> itemDatas );
 		public delegate bool Res_GuildTributeInfoDelegate(HostID remote,RmiContext rmiContext, int TotalPoint , System.Collections.Generic.List< TributeDonationCount> donationList , System.Collections.Generic.List< GuildTributeDonationInfo> donationHeroInfos );
 		public delegate bool Res_GuildWarRankDatasDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< GuildWarRankData> datas , int myWarRank , int MyGuildWarPoint );
-		public delegate bool Res_GuildWar_EnterDelegate(HostID remote,RmiContext rmiContext, Error_GuildWar errorResult );
-		public delegate bool Res_GuildWar_MatchCountDelegate(HostID remote,RmiContext rmiContext, GuildWarMatchData ourData , GuildWarMatchData enemyData );
 		/// <summary>
 		/// Contents info arrives as byte pairs, with both values limited to 0 to 255.
 		/// </summary>
@@ -103,11 +94,7 @@ namespace GameS2C
 		public delegate bool Res_Guild_Occupy_RankPageDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< GuildOccupyRankData> datas );
 		public delegate bool Res_HeroDuelInviteAcceptDelegate(HostID remote,RmiContext rmiContext, Error_HeroDuel result );
 		public delegate bool Res_HeroDuelInviteDelegate(HostID remote,RmiContext rmiContext, Error_HeroDuel result );
-		public delegate bool Res_HollOfHerosDelegate(HostID remote,RmiContext rmiContext, HollOfHerosData data );
 		public delegate bool Res_IdentifyItemDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< ItemData> update_item_list , System.Collections.Generic.List< CostData> cost_datas , System.Collections.Generic.List< TalismanData> talisman_datas );
-		public delegate bool Res_InfinityDungeonInfoDelegate(HostID remote,RmiContext rmiContext, int stage , int battlePower );
-		public delegate bool Res_Infinity_RankPageDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< InfinityRankData> datas , int myRank , int myStage );
-		public delegate bool Res_Infinity_UseFairySkillDelegate(HostID remote,RmiContext rmiContext, ErrorResult error_result , int Energy );
 		public delegate bool Res_InviteToPartyDelegate(HostID remote,RmiContext rmiContext, Error_Party error , int joinable_party_uidx );
 		public delegate bool Res_ItemListInInventoryDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< ItemData> datas );
 		public delegate bool Res_ItemListInWarehouseDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< ItemData> datas );
@@ -200,10 +187,6 @@ namespace GameS2C
 		/// Rooms arrive as plain int indices only.
 		/// </summary>
 		public delegate bool Res_Observer_GameRoomListDelegate(HostID remote,RmiContext rmiContext, byte modeType , int zonePParamID , System.Collections.Generic.List< int> roomIndexList );
-		/// <summary>
-		/// Team points are int-to-byte pairs, so each team point is limited to 0 to 255.
-		/// </summary>
-		public delegate bool Res_Occupy_BoardDelegate(HostID remote,RmiContext rmiContext, Occupy_ModeState state , int remainTime , System.Collections.Generic.List< IntBytePair> teamPoint , System.Collections.Generic.List< Occupy_Board_Member> members );
 		public delegate bool Res_Occupy_BombAttackDelegate(HostID remote,RmiContext rmiContext, ErrorResult error_result , int nGimmickIdx , int nTargetPParamID , Vector3 position );
 		/// <summary>
 		/// changeHIDX is a long, wider than the int indices used elsewhere.
@@ -249,10 +232,6 @@ namespace GameS2C
 		public delegate bool Res_PassiveSkillLevelUpDelegate(HostID remote,RmiContext rmiContext, int passiveSkillpoint );
 		public delegate bool Res_PromotionItemDelegate(HostID remote,RmiContext rmiContext, System.Collections.Generic.List< ItemData> itemDatas , System.Collections.Generic.List< CostData> costDatas );
 		public delegate bool Res_PromotionWingDelegate(HostID remote,RmiContext rmiContext, WingData wingData , System.Collections.Generic.List< ItemData> itemDatas , System.Collections.Generic.List< CostData> costDatas );
-		/// <summary>
-		/// Event shop purchases report through Error_Event, not Error_Shop.
-		/// </summary>
-		public delegate bool Res_PurchasEventShopGoodsDelegate(HostID remote,RmiContext rmiContext, Error_Event error , bool toMail , EventShopGoods goods );
 		/// <summary>
 		/// toMail reports whether the purchase went to mail instead of straight into the inventory.
 		/// </summary>

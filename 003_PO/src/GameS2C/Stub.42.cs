@@ -38,7 +38,6 @@ namespace GameS2C
         /// Only the resulting friend point total is returned. No per-friend breakdown is included.
         /// </summary>
         public delegate bool Res_ReceiveAllFriendPointDelegate(HostID remote, RmiContext rmiContext, Error_Friend error, int friend_point);
-        public delegate bool Res_ReceiveAwakenRewardDelegate(HostID remote, RmiContext rmiContext, Error_HollOfHeros error, List<ItemData> itemDatas, List<CostData> costDatas);
         public delegate bool Res_ReceiveConnectedTimeRewardDelegate(HostID remote, RmiContext rmiContext, Error_Event error);
         public delegate bool Res_ReceiveEventAttendRewardDelegate(HostID remote, RmiContext rmiContext, Error_Event error);
         public delegate bool Res_ReceiveEventOfflineRewardDelegate(HostID remote, RmiContext rmiContext, Error_Event error);
@@ -72,12 +71,6 @@ namespace GameS2C
         public delegate bool Res_RestoreBeyondExpDelegate(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<ItemData> itemDatas, List<CostData> costDatas);
         public delegate bool Res_RestoreBeyondExpListDelegate(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<RestoreBeyondExpData> RestoreBeyondExpDataList, List<AdvertiseData> advertiseDataList);
         public delegate bool Res_RevivalHeroDelegate(HostID remote, RmiContext rmiContext, Error_Revival error, Vector3 Pos, byte dirAngle, int nCurHp);
-        public delegate bool Res_RevivalSubHeroDelegate(HostID remote, RmiContext rmiContext, Error_Revival error);
-        /// <summary>
-        /// When isMail is true, the rewards may be delivered by mail. The item and cost lists still
-        /// arrive in this call.
-        /// </summary>
-        public delegate bool Res_RewardAgentDelegate(HostID remote, RmiContext rmiContext, byte agentLevel, int agentExp, bool isMail, List<ItemData> itemDatas, List<CostData> costDatas);
         public delegate bool Res_RideListDelegate(HostID remote, RmiContext rmiContext, List<RideData> datas);
         public delegate bool Res_SearchGuildDelegate(HostID remote, RmiContext rmiContext, List<GuildData> datas);
         public delegate bool Res_SelectTitleDelegate(HostID remote, RmiContext rmiContext);
@@ -97,10 +90,6 @@ namespace GameS2C
         /// later reported.
         /// </summary>
         public delegate bool Res_StartAdvertiseDelegate(HostID remote, RmiContext rmiContext, AdvertiseMessage message, int adSerialKey);
-        public delegate bool Res_StartAgentDelegate(HostID remote, RmiContext rmiContext, List<CostData> costDatas, AgentData data);
-        public delegate bool Res_SubHeroDatasDelegate(HostID remote, RmiContext rmiContext, List<SubHeroData> infos);
-        public delegate bool Res_SuccessionExtraItemDelegate(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas);
-        public delegate bool Res_SuccessionItemDelegate(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas);
         /// <summary>
         /// The crown owner is an object index, and both team scores are sent on every sync.
         /// </summary>
@@ -151,7 +140,6 @@ namespace GameS2C
         public delegate bool Res_UnPaidRankRewardsDelegate(HostID remote, RmiContext rmiContext);
         public delegate bool Res_Unity_SkipPacketRecvTimeDelegate(HostID remote, RmiContext rmiContext);
         public delegate bool Res_UpdateChargedCostsDelegate(HostID remote, RmiContext rmiContext, List<CostData> chargedCostDatas);
-        public delegate bool Res_UseAwakenBonusExpDelegate(HostID remote, RmiContext rmiContext, Error_HollOfHeros error, int bonusExp, bool levelUp);
         public delegate bool Res_UseChangeCustomizingItemDelegate(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas);
         public delegate bool Res_UseChangeHeroNameItemDelegate(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas);
         public delegate bool Res_UseEmotionDelegate(HostID remote, RmiContext rmiContext);
@@ -185,20 +173,6 @@ namespace GameS2C
         public delegate bool Send_AdvertiseSkipDataDelegate(HostID remote, RmiContext rmiContext, AdvertiseSkipData advertiesSkipData);
         public delegate bool Send_AllMatching_CancelDelegate(HostID remote, RmiContext rmiContext, Error_GroupMatching error_result);
         public delegate bool Send_AllianceMoveEventDelegate(HostID remote, RmiContext rmiContext, EventAllianceMove info);
-        public delegate bool Send_Apply_Guild_ContentsDelegate(HostID remote, RmiContext rmiContext, Guild_Contents contents, bool apply);
-        public delegate bool Send_ArenaScoreDelegate(HostID remote, RmiContext rmiContext, byte alliance_type, int Score);
-        public delegate bool Send_Arena_ConnectStateDelegate(HostID remote, RmiContext rmiContext, long HIDX, ConnectState state);
-        /// <summary>
-        /// The list carries the current standings during play. Final results arrive through
-        /// Send_Arena_Result.
-        /// </summary>
-        public delegate bool Send_Arena_PlayingInfoDelegate(HostID remote, RmiContext rmiContext, List<ArenaResult> result_datas);
-        public delegate bool Send_Arena_Progress_StateDelegate(HostID remote, RmiContext rmiContext, Arena_ModeState nState, int nRemainSec);
-        public delegate bool Send_Arena_ResultDelegate(HostID remote, RmiContext rmiContext, string Guid, List<ArenaResult> result_datas, int playTimeSec);
-        /// <summary>
-        /// The reward amounts and the bonus experience are ints, while experience is a long.
-        /// </summary>
-        public delegate bool Send_AwakenInfoDelegate(HostID remote, RmiContext rmiContext, int level, long exp, int rewardLowAmount, int rewardHighAmount, int bonusExp);
         public delegate bool Send_BPRankHeroBuffDeployMsgNotifyDelegate(HostID remote, RmiContext rmiContext, byte alliance_type, byte bpRank, string hero_name, int buffID);
         public delegate bool Send_BPRankHeroEnterMsgNotifyDelegate(HostID remote, RmiContext rmiContext, byte alliance_type, byte bpRank, string hero_name);
         /// <summary>
@@ -211,9 +185,7 @@ namespace GameS2C
         /// directions.
         /// </summary>
         public delegate bool Send_BlockHeroDelegate(HostID remote, RmiContext rmiContext, bool block, long fromHIDX);
-        public delegate bool Send_BossEventDelegate(HostID remote, RmiContext rmiContext, BossEventData data);
         public delegate bool Send_BossEventEndMsgDelegate(HostID remote, RmiContext rmiContext, int BossEventID, bool isKilled);
-        public delegate bool Send_BossEventMsgNotifyDelegate(HostID remote, RmiContext rmiContext, int BossEventID, int RemainTimeSEC);
         public delegate bool Send_BuffList_ToAREADelegate(HostID remote, RmiContext rmiContext, int nBuff_Unit_IDX, BuffList kBuffList);
         public delegate bool Send_BuffList_ToMEDelegate(HostID remote, RmiContext rmiContext, BuffList kBuffList);
         public delegate bool Send_Buff_Stat_Dec_ToAreaDelegate(HostID remote, RmiContext rmiContext, int nUnit_IDX, Buff_StatData kData);
@@ -279,11 +251,6 @@ namespace GameS2C
         public delegate bool Send_EliteDungeonResultDelegate(HostID remote, RmiContext rmiContext, string Guid, byte clear_rank_type, int play_time, List<EliteDungeonResult> result_datas);
         public delegate bool Send_EliteDungeon_Progress_StateDelegate(HostID remote, RmiContext rmiContext, EliteDungeon_ModeState nState, int nRemainSec);
         public delegate bool Send_EliteDungeon_WaveInfoDelegate(HostID remote, RmiContext rmiContext, int waveLevel, EliteDungeon_WaveState nState);
-        /// <summary>
-        /// ip and port give the zone server to connect to, with zone_idx and the hero identity. The
-        /// two hero lists are separate arguments for each side.
-        /// </summary>
-        public delegate bool Send_EnterArenaDelegate(HostID remote, RmiContext rmiContext, string ip, int port, int zone_idx, byte mapType, long HIDX, int unit_idx, List<HeroSimpleData2> arkHero, List<HeroSimpleData2> belHero);
         /// <summary>
         /// The same connection fields as Send_EnterArena, but the map point comes before the hero
         /// list and HIDX and unit_idx come last.

@@ -22,7 +22,6 @@ namespace GameS2C
 		/// </summary>
 		public delegate bool Send_Enter_Leave_Remain_Sector_MonsterListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.MonsterSpawnData> add_datas, System.Collections.Generic.List<System.Int32> leave_datas, System.Collections.Generic.List<System.Int32> remain_datas);
 		public delegate bool Send_EquippedCostumeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.CostumeData equippedCoustume, System.Collections.Generic.List<Shared.ItemData> equippedItems);
-		public delegate bool Send_EquippedFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.FairyData equippedFairy);
 		public delegate bool Send_EquippedRideDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.RideData equippedRideData);
 		/// <summary>
 		/// Event dungeon results and party raid results below share the same shape: a guid string,
@@ -33,7 +32,6 @@ namespace GameS2C
 		public delegate bool Send_EventDungeon_WaveInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 waveLevel, Shared.EventDungeon_WaveState nState);
 		public delegate bool Send_EventPurchaseGoodsCumulateDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 eventRemainTimeSec, System.Collections.Generic.List<Shared.PurchaseGoodsCumulate> purchaseGoodsCumulateLists, System.Collections.Generic.List<System.Int32> completeIndexLists);
 		public delegate bool Send_ExpelErrorCodeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ClientExpelReason errorCode, System.String comment);
-		public delegate bool Send_Fairy_StartSkillDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.FairyAttackData attack_data);
 		public delegate bool Send_Gimmick_HitUpdateDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 nGimmickIdx, System.Int32 nTargetPParamID, System.Int32 nActorObj, System.Int32 nAddHit, System.Int32 nCurHit);
 		public delegate bool Send_GuildDungeonRaidResultDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildDungeonResult result_data);
 		public delegate bool Send_GuildQuestListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.GuildQuestData> questDatas, System.Int32 ResetRemainTimeSec, System.Byte RewardRemainCount, System.Int32 seasonIDX, System.Byte guildPointDistribute);
@@ -64,7 +62,6 @@ namespace GameS2C
 		public delegate bool Send_HeroDuelStartDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_HeroDuel result, System.Single DuelPosX, System.Single DuelkPosZ, System.Int32 remainSecond, System.Int64 FirstHIDX, System.Int64 SecondHIDX);
 		public delegate bool Send_HeroDuel_MessageDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.HeroDuel_Message messageType, System.Int32 Value);
 		public delegate bool Send_HeroTitleListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<System.Int32> titlePParamIDs);
-		public delegate bool Send_InfoOfDynamicChannelZonesDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.String info);
 		public delegate bool Send_InviteToPartyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.HeroZoneData applicant_hero_zone_data);
 		/// <summary>
 		/// The inventory can be delivered in several messages, each carrying a slice plus its
@@ -76,7 +73,6 @@ namespace GameS2C
 		public delegate bool Send_KillAssistInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 kill_unit_idx, System.Collections.Generic.List<System.Int32> assist_datas);
 		public delegate bool Send_LeaveSector_HeroListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.HeroLeaveSectorData> hero_datas);
 		public delegate bool Send_LeaveSector_MonsterListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<System.Int32> monster_datas);
-		public delegate bool Send_MapBuffNoticeMessageDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 messageID);
 		public delegate bool Send_MatchedGame_Start_InquireDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte modeType, System.Int32 zonePParamID, System.Int32 groupIndex, System.Int32 roomIndex, System.Boolean isImmediateStart);
 		/// <summary>
 		/// The member list comes with an error result. The list can describe who blocked entry
@@ -95,13 +91,6 @@ namespace GameS2C
 		public delegate bool Send_MatchingStateDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte mapType, System.Boolean bRegistMatch);
 		public delegate bool Send_Matching_CancelDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte modeType, System.Int32 zonePParamID, System.Int32 groupIndex, Shared.MatchGroupMemberInfo heroInfo);
 		public delegate bool Send_Matching_Cancel_InMatchingRoomDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte modeType, Shared.Error_GroupMatching error_result);
-		public delegate bool Send_Matching_Guild_ContentsDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Guild_Contents contents, Shared.Error_GuildWar error);
-		public delegate bool Send_MngNoticeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.String msg);
-		/// <summary>
-		/// The direction is sent as a single byte, so it is a quantised value and not a float in
-		/// degrees.
-		/// </summary>
-		public delegate bool Send_Mob_SetDirectionDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 nUnitIDX, System.Byte dirAngle);
 		public delegate bool Send_ModeCurrentStateDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte map_type, System.Int32 zone_idx, System.Byte zone_state, System.Int32 total_time, System.Int32 elapsed_time);
 		public delegate bool Send_ModeEndDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte map_type, System.Int32 zone_idx);
 		public delegate bool Send_ModePauseStateDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Byte MapType, System.Boolean bPause, System.Int32 nLeftTime, System.Int32 nConnectWaitTime);
@@ -198,16 +187,7 @@ namespace GameS2C
 		public delegate bool Send_RaidBossInfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 monsterPParamID, System.Int64 curHP, System.Int64 maxHP, System.Int64 arkandDamage, System.Int64 belzabueDamage);
 		public delegate bool Send_RaidBoss_ChangePhaseDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 unit_idx, System.Byte phase);
 		public delegate bool Send_RaidBoss_Dragon_HowlingDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 unit_idx, System.Int32 remain_damage);
-		/// <summary>
-		/// On reconnection the client gets one aggregated sync block rather than a replay of the
-		/// individual messages it missed.
-		/// </summary>
-		public delegate bool Send_ReConnectionSuccessfulDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ReConnectionSyncData syncList);
 		public delegate bool Send_ReceiveAbleFriendPointDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int64 friendHIDX);
-		/// <summary>
-		/// This message has no fields. It only triggers a refresh.
-		/// </summary>
-		public delegate bool Send_RefreshGuildinfoDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext);
 		public delegate bool Send_RefuseToPartyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Boolean join, System.Byte receiveType, System.String targetName);
 		/// <summary>
 		/// The area variant names the affected unit. The "to me" variant below leaves it out
@@ -247,12 +227,6 @@ namespace GameS2C
 		public delegate bool Send_Stat_Sync_ToMeDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.StatBase> kStatData);
 		public delegate bool Send_State_DoorListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.DoorState> doorList);
 		public delegate bool Send_State_GimmickListDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Collections.Generic.List<Shared.GimmickState> gimmickList);
-		/// <summary>
-		/// Only the display info pair for one item type changes. The other equipment is left as it
-		/// is.
-		/// </summary>
-		public delegate bool Send_SyncChangeDisplayItemDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.ItemType ItemType, Shared.IntShortPair DisplayInfo);
-		public delegate bool Send_SyncEnchantEvolutionFairyDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.FairyData enchantEvolutionFairy);
 		public delegate bool Send_SyncEquippedWingDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, System.Int32 actorUnitIdx, Shared.WingData equippedWingData);
 		/// <summary>
 		/// The option arrives as a byte flag and is switched on or off for one actor. Each message

@@ -73,25 +73,12 @@ namespace GameS2C
         /// index, so it reads as concerning the receiving client's own hero.
         /// </summary>
         public delegate bool Sync_HeroSkillStart_FailedDelegate(HostID remote, RmiContext rmiContext, int skillPParamID, Shared.FAILED_Skill result);
-        /// <summary>
-        /// The hero movement, jump and interaction messages all key on unit_idx, so a handler must
-        /// resolve the unit before applying the payload and decide what to do when that unit is not
-        /// loaded.
-        /// </summary>
-        public delegate bool Sync_HeroSyncData_ApproachConvertDashDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncApproachConvertDash syncApproachConvertDash);
-        public delegate bool Sync_HeroSyncData_ApproachStartDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncApproachStart syncApproachStart);
         public delegate bool Sync_HeroSyncData_ApproachStopDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncApproachStop syncApproachStop);
         public delegate bool Sync_HeroSyncData_ChangedStance_BattleToNormalDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncChangedStance_BattleToNormal syncChangedStance_BattleToNormal);
         public delegate bool Sync_HeroSyncData_InteractionDestroyDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncInteractionDestroy syncInteractionDestroy);
         public delegate bool Sync_HeroSyncData_InteractionFinishDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncInteractionFinish syncInteractionFinish);
         public delegate bool Sync_HeroSyncData_InteractionMountDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncInteractionMount syncInteractionMount);
         public delegate bool Sync_HeroSyncData_InteractionResearchDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncInteractionResearch syncInteractionResearch);
-        public delegate bool Sync_HeroSyncData_JumpStartDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncJumpStart syncJumpStart);
-        public delegate bool Sync_HeroSyncData_JumpStopDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncJumpStop syncJumpStop);
-        public delegate bool Sync_HeroSyncData_MoveDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncMove syncMove);
-        public delegate bool Sync_HeroSyncData_MoveStartDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncMoveStart syncMoveStart);
-        public delegate bool Sync_HeroSyncData_MoveStopDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncMoveStop syncMoveStop);
-        public delegate bool Sync_HeroSyncData_PrepareDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncPrepare syncPrepare);
         public delegate bool Sync_HeroSyncData_SpecialMoveStartDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncSpecialMoveStart syncSpecialMoveStart);
         public delegate bool Sync_HeroSyncData_SpecialMoveStopAndMoveDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncSpecialMoveStopAndMove syncSpecialMoveStopAndMove);
         public delegate bool Sync_HeroSyncData_SpecialMoveStopDelegate(HostID remote, RmiContext rmiContext, int unit_idx, Shared.SyncSpecialMoveStop syncSpecialMoveStop);

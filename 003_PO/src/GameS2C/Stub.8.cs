@@ -6,35 +6,6 @@ namespace GameS2C
 {
     public partial class Stub : RmiStub 
     {
-        /// <summary>
-        /// Called after each handler only when enableStubProfiling is set, with the elapsed
-        /// milliseconds measured around that handler alone.
-        /// </summary>
-        public RmiStub.AfterRmiInvocationDelegate AfterRmiInvocation;
-        /// <summary>
-        /// Called before each handler only when enableStubProfiling is set; its own running time is
-        /// not counted in the elapsed time, because the stopwatch starts after it returns.
-        /// </summary>
-        public RmiStub.BeforeRmiInvocationDelegate BeforeRmiInvocation;
-        /// <summary>
-        /// Handler slots assigned by the game. Each one returns true when it handled the message;
-        /// false makes the stub log a not-implemented warning.
-        /// </summary>
-        public Res_JoinToPartyDelegate Res_JoinToParty;
-        public Send_JoinToPartyDelegate Send_JoinToParty;
-        public Res_RefuseToPartyDelegate Res_RefuseToParty;
-        public Send_RefuseToPartyDelegate Send_RefuseToParty;
-        public Res_AcceptToPartyDelegate Res_AcceptToParty;
-        public Res_LeaveFromPartyDelegate Res_LeaveFromParty;
-        public Res_TurnOverPartyOwnerDelegate Res_TurnOverPartyOwner;
-        public Res_ExpelFromPartyDelegate Res_ExpelFromParty;
-        public Res_GetRecommendPartyHeroDelegate Res_GetRecommendPartyHero;
-        public Res_FindPartyHeroByNameDelegate Res_FindPartyHeroByName;
-        public Res_GetRecommendPartyDelegate Res_GetRecommendParty;
-        public Res_GetRecommendPartyByCommentDelegate Res_GetRecommendPartyByComment;
-        public Res_PartySettingDelegate Res_PartySetting;
-        public Send_PartySettingDataDelegate Send_PartySettingData;
-        public Send_SyncPartyMemberDelegate Send_SyncPartyMember;
 
         /// <summary>
         /// Message IDs run consecutively from 27125 to 27139, one per handler slot. They must equal

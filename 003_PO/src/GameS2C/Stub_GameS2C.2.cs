@@ -49,7 +49,6 @@ namespace GameS2C
 		/// do not affect the message, but callers using named arguments depend on them.
 		/// </summary>
 		public delegate bool Res_AdvertiseSkipDataDelegate(HostID remote, RmiContext rmiContext, Shared.AdvertiseSkipMessage message, Shared.AdvertiseSkipData advertiesSkipData);
-		public delegate bool Res_AgentDatasDelegate(HostID remote, RmiContext rmiContext, List<Shared.AgentData> datas);
 		public delegate bool Res_AllDeclineGuildApplicationDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Guild error);
 		public delegate bool Res_AllMatching_CancelDelegate(HostID remote, RmiContext rmiContext, Shared.Error_GroupMatching error_result);
 		public delegate bool Res_AllianceInfoDelegate(HostID remote, RmiContext rmiContext, Shared.AllianceData data);
@@ -60,13 +59,11 @@ namespace GameS2C
 		/// a success.
 		/// </summary>
 		public delegate bool Res_ApplyCollectionDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Collection Error, List<Shared.CostData> costDatas, List<Shared.ItemData> itemDatas, List<Shared.TalismanData> talismanDatas, List<Shared.Collection> datas);
-		public delegate bool Res_Apply_Guild_ContentsDelegate(HostID remote, RmiContext rmiContext, Shared.Error_GuildWar error);
 		public delegate bool Res_AttendEventSpecialDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Event error, int nextRemainTime);
 		public delegate bool Res_BPBonusAbilityIndexDelegate(HostID remote, RmiContext rmiContext, int BPBonusAbilityIndex);
 		public delegate bool Res_Beyond_Level_RankPageDelegate(HostID remote, RmiContext rmiContext, List<Shared.BeyondLevelRankData> datas, int rank, int beyondLevel);
 		public delegate bool Res_BlockHeroDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Remote error, Shared.BlockedData data);
 		public delegate bool Res_BlockedHeroesDelegate(HostID remote, RmiContext rmiContext, List<Shared.BlockedData> datas);
-		public delegate bool Res_BossEventsDelegate(HostID remote, RmiContext rmiContext, List<Shared.BossEventData> datas);
 		/// <summary>
 		/// This reply reports success as a plain bool rather than an error enum, unlike most
 		/// neighbouring replies.
@@ -82,7 +79,6 @@ namespace GameS2C
 		/// </summary>
 		public delegate bool Res_CancelRVRDelegate(HostID remote, RmiContext rmiContext, Shared.ErrorResult error_result, long HIDX, int unit_idx);
 		public delegate bool Res_ChallengeDungeonClearInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.DungeonClearData> dungeon_clear_datas);
-		public delegate bool Res_ChangeDisplayItemDelegate(HostID remote, RmiContext rmiContext, bool success);
 		public delegate bool Res_ChangeGuildAdminDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Guild error);
 		public delegate bool Res_ChangeGuildEmblemDelegate(HostID remote, RmiContext rmiContext, int guildPower);
 		public delegate bool Res_ChangeGuildInfomationDelegate(HostID remote, RmiContext rmiContext);
@@ -110,7 +106,6 @@ namespace GameS2C
 		public delegate bool Res_ClearIsNewFromFriendDelegate(HostID remote, RmiContext rmiContext);
 		public delegate bool Res_ClearSingleGameDelegate(HostID remote, RmiContext rmiContext, Shared.GameResult game_result);
 		public delegate bool Res_ClosiongContentsDatasDelegate(HostID remote, RmiContext rmiContext, Shared.ClosingContentsData info);
-		public delegate bool Res_CollaboEventsDelegate(HostID remote, RmiContext rmiContext, List<int> eventIDs);
 		/// <summary>
 		/// NextUpdateUnixTime is a Unix timestamp in seconds, not a remaining duration. Contrast it
 		/// with the remain-time fields elsewhere in this class.
@@ -130,16 +125,11 @@ namespace GameS2C
 		public delegate bool Res_DeleteFriendDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Friend error);
 		public delegate bool Res_DeployRankerBuffDelegate(HostID remote, RmiContext rmiContext, Shared.BPRankerBuffMessage message, List<Shared.BPRankHeroBuffData> BPRankHeroBuffDatas, List<Shared.BPRankMyHeroBuffData> BPRankMyHeroBuffDatas);
 		public delegate bool Res_DisbandGuildDelegate(HostID remote, RmiContext rmiContext);
-		/// <summary>
-		/// Each display slot is sent as a byte/long pair rather than a dedicated type.
-		/// </summary>
-		public delegate bool Res_DisplayItemInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.ByteLongPair> DisplayItemInfos);
 		public delegate bool Res_DonateGuildDelegate(HostID remote, RmiContext rmiContext, List<Shared.CostData> costDatas, int value);
 		public delegate bool Res_DragonBlood_SynthesisDelegate(HostID remote, RmiContext rmiContext, Shared.Error_DragonBlood errorResult, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas, List<Shared.ItemData> resultitemDatas);
 		public delegate bool Res_DungeonClearInfosDelegate(HostID remote, RmiContext rmiContext, List<Shared.DungeonClearData> dungeonClearDatas);
 		public delegate bool Res_DungeonRecodInfoDelegate(HostID remote, RmiContext rmiContext, Shared.DungeonRecodData dungeon_recod_data);
 		public delegate bool Res_EnchantCostumeDelegate(HostID remote, RmiContext rmiContext, Shared.CostumeData costumeData, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas);
-		public delegate bool Res_EnchantFairyDelegate(HostID remote, RmiContext rmiContext, Shared.FairyData fairyData, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas);
 		/// <summary>
 		/// Enchanting returns one byte result per attempt, so results may hold several entries for
 		/// a single reply. Jewel enchanting below uses the same shape.
@@ -164,19 +154,12 @@ namespace GameS2C
 		/// clearCount is a byte, so the value the server can send is capped at 255.
 		/// </summary>
 		public delegate bool Res_EnterSingleGameDelegate(HostID remote, RmiContext rmiContext, Shared.ErrorResult error_result, int dungeonPParamID, List<Shared.CostData> cost_datas, byte clearCount);
-		public delegate bool Res_EnterSingleGame_InfinityDelegate(HostID remote, RmiContext rmiContext, Shared.ErrorResult error_result, List<Shared.CostData> cost_datas);
 		public delegate bool Res_EquipCostumeDelegate(HostID remote, RmiContext rmiContext, List<Shared.CostumeData> costumeDatas);
 		public delegate bool Res_EquipFairyDelegate(HostID remote, RmiContext rmiContext, List<Shared.FairyData> FairyDatas);
 		public delegate bool Res_EquipItemDelegate(HostID remote, RmiContext rmiContext, List<Shared.ItemData> updateItemList);
 		public delegate bool Res_EquipRideDelegate(HostID remote, RmiContext rmiContext, List<Shared.RideData> updateRideDatas);
 		public delegate bool Res_EquipWingDelegate(HostID remote, RmiContext rmiContext, List<Shared.WingData> wingDatas);
-		/// <summary>
-		/// The emergency escape reply carries the new position, a facing angle packed into one
-		/// byte, and current HP. A handler can place the hero without a further request.
-		/// </summary>
-		public delegate bool Res_EscapeEmergencyDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Revival error, UnityEngine.Vector3 Pos, byte dirAngle, int nCurHp);
 		public delegate bool Res_EscapeGuildTerritoryDelegate(HostID remote, RmiContext rmiContext, Shared.ErrorResult error, int escapeZonePParamID);
-		public delegate bool Res_EvolutionFairyDelegate(HostID remote, RmiContext rmiContext, Shared.FairyData fairyData, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas);
 		public delegate bool Res_EvolutionRideDelegate(HostID remote, RmiContext rmiContext, List<Shared.RideData> updateRideDatas, List<Shared.ItemData> updateItemDatas, List<Shared.CostData> updateCostDatas);
 		public delegate bool Res_ExchangedPieceItemDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Exchange Error, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas);
 		public delegate bool Res_ExchangedPlusItemDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas);
@@ -190,7 +173,6 @@ namespace GameS2C
 		public delegate bool Res_ExtandTimeSlotDelegate(HostID remote, RmiContext rmiContext, Shared.TimeSlotData addSlot, List<Shared.CostData> costDatas);
 		public delegate bool Res_ExtraExchangePurchaseInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.ExtraExchangeHistory> datas);
 		public delegate bool Res_ExtraExchangedItemDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Exchange Error, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas, List<Shared.ExtraExchangeHistory> datas);
-		public delegate bool Res_FeedFairyDelegate(HostID remote, RmiContext rmiContext, List<Shared.FairyData> FairyDatas, List<Shared.ItemData> itemDatas);
 		public delegate bool Res_FindFriendByNameDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Friend error, List<Shared.FriendData> friend_data);
 		public delegate bool Res_FindPartyHeroByNameDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Party error, List<Shared.PartyHeroRecommendData> party_hero_recommned_data_list);
 		public delegate bool Res_FinishSingleGameDelegate(HostID remote, RmiContext rmiContext);
@@ -223,7 +205,6 @@ namespace GameS2C
 		/// sent the reply.
 		/// </summary>
 		public delegate bool Res_GetEventPurchaseGoodsCumulateDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Event error, int eventRemainTimeSec, List<Shared.PurchaseGoodsCumulate> lists);
-		public delegate bool Res_GetEventShopInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.IntPair> remainTimes, List<Shared.EventShopGoods> infos);
 		public delegate bool Res_GetEventSpecialDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Event error, List<Shared.AttendEventData> datas);
 		public delegate bool Res_GetFairyListDelegate(HostID remote, RmiContext rmiContext, List<Shared.FairyData> fairylist);
 		public delegate bool Res_GetFriendInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.FriendData> datas);
@@ -258,7 +239,6 @@ namespace GameS2C
 		/// per member.
 		/// </summary>
 		public delegate bool Res_GetPartyInfoDelegate(HostID remote, RmiContext rmiContext, Shared.Error_Party error, List<Shared.PartyMemberData> party_member_datas, int partyUIDX, Shared.PartyInfoBase info);
-		public delegate bool Res_GetRankPerModeWinCountListDelegate(HostID remote, RmiContext rmiContext, List<Shared.ViewRankData> datas, int rank, int winCount);
 		public delegate bool Res_GetRecommendFriendInfoDelegate(HostID remote, RmiContext rmiContext, List<Shared.FriendData> datas, int remain_time);
 		public delegate bool Res_GetRecommendGuildListDelegate(HostID remote, RmiContext rmiContext, List<Shared.GuildData> datas);
 	}
