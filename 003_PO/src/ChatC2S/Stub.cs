@@ -28,74 +28,74 @@ public class Stub : RmiStub
 			// them.
 			switch(rmiID)
 			{
-			case Common.RmiID.Req_Test:
+			case Common.Req_Test:
 				ProcessReceivedMessage_Req_Test(__msg, pa, hostTag, remote);
 				// Returning true means the message was taken by this stub. This holds even when
 				// the handler returns false, because that only produces a warning inside the
 				// per-message method.
 				return true;
 
-			case Common.RmiID.ReqEnterChat:
+			case Common.ReqEnterChat:
 				ProcessReceivedMessage_ReqEnterChat(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.ReqChat:
+			case Common.ReqChat:
 				ProcessReceivedMessage_ReqChat(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.ReqWhisperChat:
+			case Common.ReqWhisperChat:
 				ProcessReceivedMessage_ReqWhisperChat(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.SendProud:
+			case Common.SendProud:
 				ProcessReceivedMessage_SendProud(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Join:
+			case Common.Req_Join:
 				ProcessReceivedMessage_Req_Join(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Area:
+			case Common.Req_Area:
 				ProcessReceivedMessage_Req_Area(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Whisper:
+			case Common.Req_Whisper:
 				ProcessReceivedMessage_Req_Whisper(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Alliance:
+			case Common.Req_Alliance:
 				ProcessReceivedMessage_Req_Alliance(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Party:
+			case Common.Req_Party:
 				ProcessReceivedMessage_Req_Party(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_Guild:
+			case Common.Req_Guild:
 				ProcessReceivedMessage_Req_Guild(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Req_GuildChatLog:
+			case Common.Req_GuildChatLog:
 				ProcessReceivedMessage_Req_GuildChatLog(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Send_JoinParty:
+			case Common.Send_JoinParty:
 				ProcessReceivedMessage_Send_JoinParty(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Send_LeftParty:
+			case Common.Send_LeftParty:
 				ProcessReceivedMessage_Send_LeftParty(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Send_JoinGuild:
+			case Common.Send_JoinGuild:
 				ProcessReceivedMessage_Send_JoinGuild(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Send_LeftGuild:
+			case Common.Send_LeftGuild:
 				ProcessReceivedMessage_Send_LeftGuild(__msg, pa, hostTag, remote);
 				return true;
 
-			case Common.RmiID.Send_JoinArea:
+			case Common.Send_JoinArea:
 				ProcessReceivedMessage_Send_JoinArea(__msg, pa, hostTag, remote);
 				return true;
 
@@ -139,13 +139,13 @@ public class Stub : RmiStub
 		{
 			string rmiRoute = "";
 			rmiRoute += (ping as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Test, "Req_Test", rmiRoute);
+			NotifyCallFromStub(Common.Req_Test, "Req_Test", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Test;
+			summary.rmiID = Common.Req_Test;
 			summary.rmiName = "Req_Test";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -163,7 +163,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Test;
+			summary.rmiID = Common.Req_Test;
 			summary.rmiName = "Req_Test";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -214,13 +214,13 @@ public class Stub : RmiStub
 		{
 			string rmiRoute = "";
 			rmiRoute += (data as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.ReqEnterChat, "ReqEnterChat", rmiRoute);
+			NotifyCallFromStub(Common.ReqEnterChat, "ReqEnterChat", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.ReqEnterChat;
+			summary.rmiID = Common.ReqEnterChat;
 			summary.rmiName = "ReqEnterChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -234,7 +234,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.ReqEnterChat;
+			summary.rmiID = Common.ReqEnterChat;
 			summary.rmiName = "ReqEnterChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -278,13 +278,13 @@ public class Stub : RmiStub
 			rmiRoute += (chatType as System.Object).ToString() + ",";
 			rmiRoute += (channelType as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.ReqChat, "ReqChat", rmiRoute);
+			NotifyCallFromStub(Common.ReqChat, "ReqChat", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.ReqChat;
+			summary.rmiID = Common.ReqChat;
 			summary.rmiName = "ReqChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -298,7 +298,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.ReqChat;
+			summary.rmiID = Common.ReqChat;
 			summary.rmiName = "ReqChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -340,13 +340,13 @@ public class Stub : RmiStub
 			rmiRoute += (toHeroName as System.Object).ToString() + ",";
 			rmiRoute += (toHIDX as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.ReqWhisperChat, "ReqWhisperChat", rmiRoute);
+			NotifyCallFromStub(Common.ReqWhisperChat, "ReqWhisperChat", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.ReqWhisperChat;
+			summary.rmiID = Common.ReqWhisperChat;
 			summary.rmiName = "ReqWhisperChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -360,7 +360,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.ReqWhisperChat;
+			summary.rmiID = Common.ReqWhisperChat;
 			summary.rmiName = "ReqWhisperChat";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -405,13 +405,13 @@ public class Stub : RmiStub
 			rmiRoute += (SystemMessageType as System.Object).ToString() + ",";
 			rmiRoute += (value as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.SendProud, "SendProud", rmiRoute);
+			NotifyCallFromStub(Common.SendProud, "SendProud", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.SendProud;
+			summary.rmiID = Common.SendProud;
 			summary.rmiName = "SendProud";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -425,7 +425,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.SendProud;
+			summary.rmiID = Common.SendProud;
 			summary.rmiName = "SendProud";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -464,13 +464,13 @@ public class Stub : RmiStub
 			string rmiRoute = "";
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (data as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Join, "Req_Join", rmiRoute);
+			NotifyCallFromStub(Common.Req_Join, "Req_Join", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Join;
+			summary.rmiID = Common.Req_Join;
 			summary.rmiName = "Req_Join";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -484,7 +484,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Join;
+			summary.rmiID = Common.Req_Join;
 			summary.rmiName = "Req_Join";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -524,13 +524,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (areaId as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Area, "Req_Area", rmiRoute);
+			NotifyCallFromStub(Common.Req_Area, "Req_Area", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Area;
+			summary.rmiID = Common.Req_Area;
 			summary.rmiName = "Req_Area";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -544,7 +544,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Area;
+			summary.rmiID = Common.Req_Area;
 			summary.rmiName = "Req_Area";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -584,13 +584,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (hidx as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Whisper, "Req_Whisper", rmiRoute);
+			NotifyCallFromStub(Common.Req_Whisper, "Req_Whisper", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Whisper;
+			summary.rmiID = Common.Req_Whisper;
 			summary.rmiName = "Req_Whisper";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -604,7 +604,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Whisper;
+			summary.rmiID = Common.Req_Whisper;
 			summary.rmiName = "Req_Whisper";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -645,13 +645,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (alliance as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Alliance, "Req_Alliance", rmiRoute);
+			NotifyCallFromStub(Common.Req_Alliance, "Req_Alliance", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Alliance;
+			summary.rmiID = Common.Req_Alliance;
 			summary.rmiName = "Req_Alliance";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -665,7 +665,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Alliance;
+			summary.rmiID = Common.Req_Alliance;
 			summary.rmiName = "Req_Alliance";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -705,13 +705,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (partyId as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Party, "Req_Party", rmiRoute);
+			NotifyCallFromStub(Common.Req_Party, "Req_Party", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Party;
+			summary.rmiID = Common.Req_Party;
 			summary.rmiName = "Req_Party";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -725,7 +725,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Party;
+			summary.rmiID = Common.Req_Party;
 			summary.rmiName = "Req_Party";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -766,13 +766,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (guildId as System.Object).ToString() + ",";
 			rmiRoute += (content as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_Guild, "Req_Guild", rmiRoute);
+			NotifyCallFromStub(Common.Req_Guild, "Req_Guild", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Guild;
+			summary.rmiID = Common.Req_Guild;
 			summary.rmiName = "Req_Guild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -786,7 +786,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_Guild;
+			summary.rmiID = Common.Req_Guild;
 			summary.rmiName = "Req_Guild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -827,13 +827,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (guildId as System.Object).ToString() + ",";
 			rmiRoute += (chatIndex as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Req_GuildChatLog, "Req_GuildChatLog", rmiRoute);
+			NotifyCallFromStub(Common.Req_GuildChatLog, "Req_GuildChatLog", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Req_GuildChatLog;
+			summary.rmiID = Common.Req_GuildChatLog;
 			summary.rmiName = "Req_GuildChatLog";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -847,7 +847,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Req_GuildChatLog;
+			summary.rmiID = Common.Req_GuildChatLog;
 			summary.rmiName = "Req_GuildChatLog";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -885,13 +885,13 @@ public class Stub : RmiStub
 			string rmiRoute = "";
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (pidx as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Send_JoinParty, "Send_JoinParty", rmiRoute);
+			NotifyCallFromStub(Common.Send_JoinParty, "Send_JoinParty", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinParty;
+			summary.rmiID = Common.Send_JoinParty;
 			summary.rmiName = "Send_JoinParty";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -905,7 +905,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinParty;
+			summary.rmiID = Common.Send_JoinParty;
 			summary.rmiName = "Send_JoinParty";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -940,13 +940,13 @@ public class Stub : RmiStub
 		{
 			string rmiRoute = "";
 			rmiRoute += (serverId as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Send_LeftParty, "Send_LeftParty", rmiRoute);
+			NotifyCallFromStub(Common.Send_LeftParty, "Send_LeftParty", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Send_LeftParty;
+			summary.rmiID = Common.Send_LeftParty;
 			summary.rmiName = "Send_LeftParty";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -960,7 +960,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Send_LeftParty;
+			summary.rmiID = Common.Send_LeftParty;
 			summary.rmiName = "Send_LeftParty";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -997,13 +997,13 @@ public class Stub : RmiStub
 			string rmiRoute = "";
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (gidx as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Send_JoinGuild, "Send_JoinGuild", rmiRoute);
+			NotifyCallFromStub(Common.Send_JoinGuild, "Send_JoinGuild", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinGuild;
+			summary.rmiID = Common.Send_JoinGuild;
 			summary.rmiName = "Send_JoinGuild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -1017,7 +1017,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinGuild;
+			summary.rmiID = Common.Send_JoinGuild;
 			summary.rmiName = "Send_JoinGuild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -1051,13 +1051,13 @@ public class Stub : RmiStub
 		{
 			string rmiRoute = "";
 			rmiRoute += (serverId as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Send_LeftGuild, "Send_LeftGuild", rmiRoute);
+			NotifyCallFromStub(Common.Send_LeftGuild, "Send_LeftGuild", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Send_LeftGuild;
+			summary.rmiID = Common.Send_LeftGuild;
 			summary.rmiName = "Send_LeftGuild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -1071,7 +1071,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Send_LeftGuild;
+			summary.rmiID = Common.Send_LeftGuild;
 			summary.rmiName = "Send_LeftGuild";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -1113,13 +1113,13 @@ public class Stub : RmiStub
 			rmiRoute += (serverId as System.Object).ToString() + ",";
 			rmiRoute += (areaId as System.Object).ToString() + ",";
 			rmiRoute += (modeId as System.Object).ToString() + ",";
-			NotifyCallFromStub(Common.RmiID.Send_JoinArea, "Send_JoinArea", rmiRoute);
+			NotifyCallFromStub(Common.Send_JoinArea, "Send_JoinArea", rmiRoute);
 		}
 
 		if(enableStubProfiling)
 		{
 			BeforeRmiSummary summary = new BeforeRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinArea;
+			summary.rmiID = Common.Send_JoinArea;
 			summary.rmiName = "Send_JoinArea";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;
@@ -1133,7 +1133,7 @@ public class Stub : RmiStub
 		if(enableStubProfiling)
 		{
 			AfterRmiSummary summary = new AfterRmiSummary();
-			summary.rmiID = Common.RmiID.Send_JoinArea;
+			summary.rmiID = Common.Send_JoinArea;
 			summary.rmiName = "Send_JoinArea";
 			summary.hostID = remote;
 			summary.hostTag = hostTag;

@@ -21,7 +21,7 @@ public partial class Proxy : RmiProxy
 		// message built before the core's mode changes would otherwise be framed under the old
 		// mode.
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_PayRoleInfo;
+		RmiID __rmiID = Common.Req_CH_PayRoleInfo;
 		// The RMI id is always written first, ahead of any argument, so the receiver can pick the
 		// handler before reading the payload. Moving any Marshaler.Write above this line would
 		// shift every field the receiver reads.
@@ -31,7 +31,7 @@ public partial class Proxy : RmiProxy
 		HostID[] __sendTo = new HostID[1] {remote};
 		// The bool result comes straight from RmiSend and is passed to the caller unchanged. This
 		// method adds no retry and no check of its own.
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_CH_PayRoleInfo);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_CH_PayRoleInfo);
 	}
 	/// <summary>
 	/// This is the multicast form: one message is built once and handed to RmiSend with the whole
@@ -42,11 +42,11 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_PayRoleInfo;
+		RmiID __rmiID = Common.Req_CH_PayRoleInfo;
 		__msg.Write(__rmiID);
 		// The remotes array is passed through as given. What happens on a null, empty or duplicate
 		// array is left to RmiSend, since this method adds no check of its own.
-		return RmiSend( remotes, rmiContext, __msg, "", Common.RmiID.Req_CH_PayRoleInfo);
+		return RmiSend( remotes, rmiContext, __msg, "", Common.Req_CH_PayRoleInfo);
 	}
 
 	// Req_CH_Use_Item_Coupon
@@ -59,14 +59,14 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_Use_Item_Coupon;
+		RmiID __rmiID = Common.Req_CH_Use_Item_Coupon;
 		__msg.Write(__rmiID);
 		// The coupon code is the only argument and follows the RMI id. The receiving stub must
 		// read one string in this same position. Adding a field before it changes the wire layout
 		// for both sides.
 		Marshaler.Write(__msg, CouponCode);
 		HostID[] __sendTo = new HostID[1] {remote};
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_CH_Use_Item_Coupon);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_CH_Use_Item_Coupon);
 	}
 	/// <summary>
 	/// This is the multi-host form of the coupon request. The payload is the RMI id followed by the
@@ -76,10 +76,10 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_Use_Item_Coupon;
+		RmiID __rmiID = Common.Req_CH_Use_Item_Coupon;
 		__msg.Write(__rmiID);
 		Marshaler.Write(__msg, CouponCode);
-		return RmiSend( remotes, rmiContext, __msg, "", Common.RmiID.Req_CH_Use_Item_Coupon);
+		return RmiSend( remotes, rmiContext, __msg, "", Common.Req_CH_Use_Item_Coupon);
 	}
 
 	// Req_CH_EventCouponInfo
@@ -92,18 +92,18 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_EventCouponInfo;
+		RmiID __rmiID = Common.Req_CH_EventCouponInfo;
 		__msg.Write(__rmiID);
 		HostID[] __sendTo = new HostID[1] {remote};
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_CH_EventCouponInfo);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_CH_EventCouponInfo);
 	}
 	public bool Req_CH_EventCouponInfo( HostID[] remotes, RmiContext rmiContext)
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_CH_EventCouponInfo;
+		RmiID __rmiID = Common.Req_CH_EventCouponInfo;
 		__msg.Write(__rmiID);
-		return RmiSend( remotes, rmiContext, __msg, "", Common.RmiID.Req_CH_EventCouponInfo);
+		return RmiSend( remotes, rmiContext, __msg, "", Common.Req_CH_EventCouponInfo);
 	}
 
 	// Req_QuestList
@@ -116,18 +116,18 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_QuestList;
+		RmiID __rmiID = Common.Req_QuestList;
 		__msg.Write(__rmiID);
 		HostID[] __sendTo = new HostID[1] {remote};
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_QuestList);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_QuestList);
 	}
 	public bool Req_QuestList( HostID[] remotes, RmiContext rmiContext)
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_QuestList;
+		RmiID __rmiID = Common.Req_QuestList;
 		__msg.Write(__rmiID);
-		return RmiSend( remotes, rmiContext, __msg, "", Common.RmiID.Req_QuestList);
+		return RmiSend( remotes, rmiContext, __msg, "", Common.Req_QuestList);
 	}
 
 	// Req_QuestStart
@@ -141,7 +141,7 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_QuestStart;
+		RmiID __rmiID = Common.Req_QuestStart;
 		__msg.Write(__rmiID);
 		// The order here is category (one byte), then tableID (a 32-bit integer). The server reads
 		// them in that order, so swapping these two writes would make it see the wrong category
@@ -150,20 +150,20 @@ public partial class Proxy : RmiProxy
 		Marshaler.Write(__msg, category);
 		Marshaler.Write(__msg, tableID);
 		HostID[] __sendTo = new HostID[1] {remote};
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_QuestStart);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_QuestStart);
 	}
 	public bool Req_QuestStart( HostID[] remotes, RmiContext rmiContext, byte category, Int32 tableID)
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_QuestStart;
+		RmiID __rmiID = Common.Req_QuestStart;
 		__msg.Write(__rmiID);
 		// This must match the single-host overload above exactly: category first, then tableID.
 		// Both overloads share one RMI id, so the receiver cannot tell which one built the
 		// message.
 		Marshaler.Write(__msg, category);
 		Marshaler.Write(__msg, tableID);
-		return RmiSend( remotes, rmiContext, __msg, "", Common.RmiID.Req_QuestStart);
+		return RmiSend( remotes, rmiContext, __msg, "", Common.Req_QuestStart);
 	}
 
 	// Req_QuestComplete
@@ -175,14 +175,14 @@ public partial class Proxy : RmiProxy
 	{
 		Message __msg = new Message();
 		__msg.SimplePacketMode = core.IsSimplePacketMode();
-		RmiID __rmiID = Common.RmiID.Req_QuestComplete;
+		RmiID __rmiID = Common.Req_QuestComplete;
 		__msg.Write(__rmiID);
 		// This uses the same layout as Req_QuestStart, category then tableID, under its own RMI
 		// id. The server separates start from complete only by that id.
 		Marshaler.Write(__msg, category);
 		Marshaler.Write(__msg, tableID);
 		HostID[] __sendTo = new HostID[1] {remote};
-		return RmiSend( __sendTo, rmiContext, __msg, "", Common.RmiID.Req_QuestComplete);
+		return RmiSend( __sendTo, rmiContext, __msg, "", Common.Req_QuestComplete);
 	}
 
 	/// <summary>

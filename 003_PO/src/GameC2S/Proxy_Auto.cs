@@ -14,7 +14,7 @@ namespace GameC2S
 			// SimplePacketMode is copied from the core before anything is written, so the message
 			// uses the same packet mode as the connection that sends it.
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_SetPassiveSkills;
+			Nettention.Proud.RmiID __rmiID = Common.Req_SetPassiveSkills;
 			// The RmiID must be the first value in the message, because the receiver reads it to
 			// choose the handler that decodes the rest.
 			__msg.Write(__rmiID);
@@ -30,7 +30,7 @@ namespace GameC2S
 			// The result of RmiSend is returned unchanged, so the caller gets the send outcome and
 			// no reply data. The RmiID is passed again here, separately from the copy written into
 			// the message body.
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_SetPassiveSkills);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_SetPassiveSkills);
 		}
 
 		/// <summary>
@@ -42,11 +42,11 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_SetPassiveSkills;
+			Nettention.Proud.RmiID __rmiID = Common.Req_SetPassiveSkills;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, IDs);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_SetPassiveSkills);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_SetPassiveSkills);
 		}
 
 		/// <summary>
@@ -57,22 +57,22 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_ResetPassiveSkills;
+			Nettention.Proud.RmiID __rmiID = Common.Req_ResetPassiveSkills;
 			__msg.Write(__rmiID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_ResetPassiveSkills);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_ResetPassiveSkills);
 		}
 
 		public bool Req_ResetPassiveSkills(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext )
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_ResetPassiveSkills;
+			Nettention.Proud.RmiID __rmiID = Common.Req_ResetPassiveSkills;
 			__msg.Write(__rmiID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_ResetPassiveSkills);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ResetPassiveSkills);
 		}
 
 		/// <summary>
@@ -83,24 +83,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PassiveSkillLevelUp;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PassiveSkillLevelUp;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, ID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_PassiveSkillLevelUp);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_PassiveSkillLevelUp);
 		}
 
 		public bool Req_PassiveSkillLevelUp(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int ID)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PassiveSkillLevelUp;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PassiveSkillLevelUp;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, ID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_PassiveSkillLevelUp);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_PassiveSkillLevelUp);
 		}
 
 		/// <summary>
@@ -111,72 +111,72 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasePassiveSkillPoint;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasePassiveSkillPoint;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, point);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasePassiveSkillPoint);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_PurchasePassiveSkillPoint);
 		}
 
 		public bool Req_PurchasePassiveSkillPoint(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int point)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasePassiveSkillPoint;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasePassiveSkillPoint;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, point);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasePassiveSkillPoint);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_PurchasePassiveSkillPoint);
 		}
 
 		public bool Req_UseItem_MagicStone(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext , int itemPParamID)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_UseItem_MagicStone;
+			Nettention.Proud.RmiID __rmiID = Common.Req_UseItem_MagicStone;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, itemPParamID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_UseItem_MagicStone);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_UseItem_MagicStone);
 		}
 
 		public bool Req_UseItem_MagicStone(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int itemPParamID)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_UseItem_MagicStone;
+			Nettention.Proud.RmiID __rmiID = Common.Req_UseItem_MagicStone;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, itemPParamID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_UseItem_MagicStone);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_UseItem_MagicStone);
 		}
 
 		public bool Req_CityFlightStart(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext , int flightRoute)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_CityFlightStart;
+			Nettention.Proud.RmiID __rmiID = Common.Req_CityFlightStart;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, flightRoute);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_CityFlightStart);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_CityFlightStart);
 		}
 
 		public bool Req_CityFlightStart(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int flightRoute)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_CityFlightStart;
+			Nettention.Proud.RmiID __rmiID = Common.Req_CityFlightStart;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, flightRoute);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_CityFlightStart);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_CityFlightStart);
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Send_CityFlightFinished;
+			Nettention.Proud.RmiID __rmiID = Common.Send_CityFlightFinished;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, flightRoute);
 			// The Vector3 is marshaled by the Shared helper because its layout comes from that
@@ -197,19 +197,19 @@ namespace GameC2S
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Send_CityFlightFinished);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Send_CityFlightFinished);
 		}
 
 		public bool Send_CityFlightFinished(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int flightRoute, UnityEngine.Vector3 position)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Send_CityFlightFinished;
+			Nettention.Proud.RmiID __rmiID = Common.Send_CityFlightFinished;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, flightRoute);
 			Shared.Marshaler.Write(__msg, position);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Send_CityFlightFinished);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Send_CityFlightFinished);
 		}
 
 		/// <summary>
@@ -220,24 +220,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopGoodsList;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopGoodsList;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, tabIndexs);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopGoodsList);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_GetShopGoodsList);
 		}
 
 		public bool Req_GetShopGoodsList(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , System.Collections.Generic.List<int> tabIndexs)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopGoodsList;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopGoodsList;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, tabIndexs);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopGoodsList);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetShopGoodsList);
 		}
 
 		/// <summary>
@@ -248,26 +248,26 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasShopGoods;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasShopGoods;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, shopGoods);
 			Nettention.Proud.Marshaler.Write(__msg, shopGroup);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasShopGoods);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_PurchasShopGoods);
 		}
 
 		public bool Req_PurchasShopGoods(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , Shared.ShopGoods shopGoods, int shopGroup)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasShopGoods;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasShopGoods;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, shopGoods);
 			Nettention.Proud.Marshaler.Write(__msg, shopGroup);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasShopGoods);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_PurchasShopGoods);
 		}
 
 		/// <summary>
@@ -278,24 +278,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasShopGoods_Cash;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasShopGoods_Cash;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, shopGoods);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasShopGoods_Cash);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_PurchasShopGoods_Cash);
 		}
 
 		public bool Req_PurchasShopGoods_Cash(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , Shared.ShopGoods shopGoods)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_PurchasShopGoods_Cash;
+			Nettention.Proud.RmiID __rmiID = Common.Req_PurchasShopGoods_Cash;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, shopGoods);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_PurchasShopGoods_Cash);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_PurchasShopGoods_Cash);
 		}
 
 		/// <summary>
@@ -306,24 +306,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopMissionList;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopMissionList;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, indexs);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopMissionList);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_GetShopMissionList);
 		}
 
 		public bool Req_GetShopMissionList(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , System.Collections.Generic.List<int> indexs)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopMissionList;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopMissionList;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, indexs);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopMissionList);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetShopMissionList);
 		}
 
 		/// <summary>
@@ -333,22 +333,22 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_ShopMissionAttend;
+			Nettention.Proud.RmiID __rmiID = Common.Req_ShopMissionAttend;
 			__msg.Write(__rmiID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_ShopMissionAttend);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_ShopMissionAttend);
 		}
 
 		public bool Req_ShopMissionAttend(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext )
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_ShopMissionAttend;
+			Nettention.Proud.RmiID __rmiID = Common.Req_ShopMissionAttend;
 			__msg.Write(__rmiID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_ShopMissionAttend);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ShopMissionAttend);
 		}
 
 		/// <summary>
@@ -359,24 +359,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopGoodsListByIndex;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopGoodsListByIndex;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, indexs);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopGoodsListByIndex);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_GetShopGoodsListByIndex);
 		}
 
 		public bool Req_GetShopGoodsListByIndex(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , System.Collections.Generic.List<int> indexs)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_GetShopGoodsListByIndex;
+			Nettention.Proud.RmiID __rmiID = Common.Req_GetShopGoodsListByIndex;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, indexs);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_GetShopGoodsListByIndex);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetShopGoodsListByIndex);
 		}
 
 		/// <summary>
@@ -387,24 +387,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Role_Select;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Role_Select;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, nSelectRoleID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Role_Select);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_Role_Select);
 		}
 
 		public bool Req_Occupy_Role_Select(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , Shared.Occupy_Role nSelectRoleID)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Role_Select;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Role_Select;
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, nSelectRoleID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Role_Select);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_Role_Select);
 		}
 
 		/// <summary>
@@ -415,46 +415,46 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Change;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Change;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, changeHIDX);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Change);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_Leader_Change);
 		}
 
 		public bool Req_Occupy_Leader_Change(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , long changeHIDX)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Change;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Change;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, changeHIDX);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Change);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_Leader_Change);
 		}
 
 		public bool Req_Occupy_Leader_Require(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext )
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Require;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Require;
 			__msg.Write(__rmiID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Require);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_Leader_Require);
 		}
 
 		public bool Req_Occupy_Leader_Require(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext )
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Require;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Require;
 			__msg.Write(__rmiID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Require);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_Leader_Require);
 		}
 
 		/// <summary>
@@ -465,26 +465,26 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Require_Ans;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Require_Ans;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, newLeaderHIDX);
 			Nettention.Proud.Marshaler.Write(__msg, bAnswer);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Require_Ans);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_Leader_Require_Ans);
 		}
 
 		public bool Req_Occupy_Leader_Require_Ans(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , long newLeaderHIDX, bool bAnswer)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Leader_Require_Ans;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Leader_Require_Ans;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, newLeaderHIDX);
 			Nettention.Proud.Marshaler.Write(__msg, bAnswer);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Leader_Require_Ans);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_Leader_Require_Ans);
 		}
 
 		/// <summary>
@@ -495,7 +495,7 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Order;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Order;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nObj);
@@ -503,20 +503,20 @@ namespace GameC2S
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Order);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_Order);
 		}
 
 		public bool Req_Occupy_Order(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int nGimmickIdx, int nObj, Shared.Occupy_Order nOrder)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_Order;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_Order;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nObj);
 			Shared.Marshaler.Write(__msg, nOrder);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_Order);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_Order);
 		}
 
 		/// <summary>
@@ -527,7 +527,7 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Obj_Handling_Action;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Obj_Handling_Action;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nTargetPParamID);
@@ -539,14 +539,14 @@ namespace GameC2S
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Obj_Handling_Action);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Obj_Handling_Action);
 		}
 
 		public bool Req_Obj_Handling_Action(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int nGimmickIdx, int nTargetPParamID, Shared.Obj_Handing_Action eAction, float fX, float fZ)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Obj_Handling_Action;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Obj_Handling_Action;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nTargetPParamID);
@@ -554,31 +554,31 @@ namespace GameC2S
 			Nettention.Proud.Marshaler.Write(__msg, fX);
 			Nettention.Proud.Marshaler.Write(__msg, fZ);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Obj_Handling_Action);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Obj_Handling_Action);
 		}
 
 		public bool Req_Occupy_PlayPoint(Nettention.Proud.HostID remote,Nettention.Proud.RmiContext rmiContext , int objIdx)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_PlayPoint;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_PlayPoint;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, objIdx);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_PlayPoint);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_PlayPoint);
 		}
 
 		public bool Req_Occupy_PlayPoint(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int objIdx)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_PlayPoint;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_PlayPoint;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, objIdx);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_PlayPoint);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_PlayPoint);
 		}
 
 		/// <summary>
@@ -589,7 +589,7 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_BombAttack;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_BombAttack;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nTargetPParamID);
@@ -597,20 +597,20 @@ namespace GameC2S
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_BombAttack);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_Occupy_BombAttack);
 		}
 
 		public bool Req_Occupy_BombAttack(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int nGimmickIdx, int nTargetPParamID, UnityEngine.Vector3 position)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_Occupy_BombAttack;
+			Nettention.Proud.RmiID __rmiID = Common.Req_Occupy_BombAttack;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, nGimmickIdx);
 			Nettention.Proud.Marshaler.Write(__msg, nTargetPParamID);
 			Shared.Marshaler.Write(__msg, position);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_Occupy_BombAttack);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_Occupy_BombAttack);
 		}
 
 		/// <summary>
@@ -620,22 +620,22 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_OpenedEvents;
+			Nettention.Proud.RmiID __rmiID = Common.Req_OpenedEvents;
 			__msg.Write(__rmiID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_OpenedEvents);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_OpenedEvents);
 		}
 
 		public bool Req_OpenedEvents(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext )
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_OpenedEvents;
+			Nettention.Proud.RmiID __rmiID = Common.Req_OpenedEvents;
 			__msg.Write(__rmiID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_OpenedEvents);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_OpenedEvents);
 		}
 
 		/// <summary>
@@ -646,24 +646,24 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_UseItem_QuickSlot;
+			Nettention.Proud.RmiID __rmiID = Common.Req_UseItem_QuickSlot;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, itemPParamID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_UseItem_QuickSlot);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_UseItem_QuickSlot);
 		}
 
 		public bool Req_UseItem_QuickSlot(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int itemPParamID)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_UseItem_QuickSlot;
+			Nettention.Proud.RmiID __rmiID = Common.Req_UseItem_QuickSlot;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, itemPParamID);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_UseItem_QuickSlot);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_UseItem_QuickSlot);
 		}
 
 		/// <summary>
@@ -674,26 +674,26 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_MoveZone;
+			Nettention.Proud.RmiID __rmiID = Common.Req_MoveZone;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
 			Shared.Marshaler.Write(__msg, moveZoneType);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Req_MoveZone);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Req_MoveZone);
 		}
 
 		public bool Req_MoveZone(Nettention.Proud.HostID[] remotes,Nettention.Proud.RmiContext rmiContext , int zonePParamID, Shared.MoveZoneType moveZoneType)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Req_MoveZone;
+			Nettention.Proud.RmiID __rmiID = Common.Req_MoveZone;
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
 			Shared.Marshaler.Write(__msg, moveZoneType);
 
-			return RmiSend(remotes,rmiContext,__msg,"",GameC2S.RmiName.Req_MoveZone);
+			return RmiSend(remotes,rmiContext,__msg,"",Common.Req_MoveZone);
 		}
 
 		/// <summary>
@@ -704,12 +704,12 @@ namespace GameC2S
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = base.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = GameC2S.RmiName.Send_ZoneLoadingStart;
+			Nettention.Proud.RmiID __rmiID = Common.Send_ZoneLoadingStart;
 			__msg.Write(__rmiID);
 
 			Nettention.Proud.HostID[] __sendTo = new Nettention.Proud.HostID[1];
 			__sendTo[0] = remote;
-			return RmiSend(__sendTo,rmiContext,__msg,"",GameC2S.RmiName.Send_ZoneLoadingStart);
+			return RmiSend(__sendTo,rmiContext,__msg,"",Common.Send_ZoneLoadingStart);
 		}
 
 
