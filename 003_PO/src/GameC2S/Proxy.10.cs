@@ -21,7 +21,7 @@ public bool Req_TurnOverGuildMaster(HostID remote,RmiContext rmiContext,System.S
 	// The packet mode is copied from the core on every call, so a message is always framed the way
 	// the core currently expects.
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TurnOverGuildMaster;
+	RmiID __rmiID = Common.Req_TurnOverGuildMaster;
 	// The RMI id must be written first. The receiving side reads it before anything else to pick
 	// the handler and know how to parse the rest.
 	__msg.Write(__rmiID);
@@ -35,7 +35,7 @@ public bool Req_TurnOverGuildMaster(HostID remote,RmiContext rmiContext,System.S
 	HostID[] __enableP2P = new HostID[1]{remote};
 	// The result of RmiSend is returned unchanged. A false here only reports that sending failed
 	// locally. It says nothing about whether the server accepted the request.
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_TurnOverGuildMaster);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_TurnOverGuildMaster);
 }
 
 /// <summary>
@@ -46,34 +46,34 @@ public bool Req_TurnOverGuildMaster(HostID[] remotes,RmiContext rmiContext,Syste
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TurnOverGuildMaster;
+	RmiID __rmiID = Common.Req_TurnOverGuildMaster;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,prefix);
 	Marshaler.Write(__msg,memberHIDX);
 	// The RMI id is passed both inside the message and as the last argument. The two must name the
 	// same RMI.
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_TurnOverGuildMaster);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_TurnOverGuildMaster);
 }
 
 public bool Req_ChangeGuildAdmin(HostID remote,RmiContext rmiContext,System.Int64 memberHIDX)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ChangeGuildAdmin;
+	RmiID __rmiID = Common.Req_ChangeGuildAdmin;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,memberHIDX);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ChangeGuildAdmin);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ChangeGuildAdmin);
 }
 
 public bool Req_ChangeGuildAdmin(HostID[] remotes,RmiContext rmiContext,System.Int64 memberHIDX)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ChangeGuildAdmin;
+	RmiID __rmiID = Common.Req_ChangeGuildAdmin;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,memberHIDX);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ChangeGuildAdmin);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ChangeGuildAdmin);
 }
 
 /// <summary>
@@ -84,38 +84,38 @@ public bool Req_GetMyGuildNewsList(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetMyGuildNewsList;
+	RmiID __rmiID = Common.Req_GetMyGuildNewsList;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetMyGuildNewsList);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetMyGuildNewsList);
 }
 
 public bool Req_GetMyGuildNewsList(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetMyGuildNewsList;
+	RmiID __rmiID = Common.Req_GetMyGuildNewsList;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetMyGuildNewsList);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetMyGuildNewsList);
 }
 
 public bool Req_GetActivedGuildSkill(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetActivedGuildSkill;
+	RmiID __rmiID = Common.Req_GetActivedGuildSkill;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetActivedGuildSkill);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetActivedGuildSkill);
 }
 
 public bool Req_GetActivedGuildSkill(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetActivedGuildSkill;
+	RmiID __rmiID = Common.Req_GetActivedGuildSkill;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetActivedGuildSkill);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetActivedGuildSkill);
 }
 
 /// <summary>
@@ -126,40 +126,40 @@ public bool Req_ActiveGuildSkill(HostID remote,RmiContext rmiContext,System.Int3
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ActiveGuildSkill;
+	RmiID __rmiID = Common.Req_ActiveGuildSkill;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,pparamID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ActiveGuildSkill);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ActiveGuildSkill);
 }
 
 public bool Req_ActiveGuildSkill(HostID[] remotes,RmiContext rmiContext,System.Int32 pparamID)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ActiveGuildSkill;
+	RmiID __rmiID = Common.Req_ActiveGuildSkill;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,pparamID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ActiveGuildSkill);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ActiveGuildSkill);
 }
 
 public bool Req_GetMyGuildDonateInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetMyGuildDonateInfo;
+	RmiID __rmiID = Common.Req_GetMyGuildDonateInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetMyGuildDonateInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetMyGuildDonateInfo);
 }
 
 public bool Req_GetMyGuildDonateInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetMyGuildDonateInfo;
+	RmiID __rmiID = Common.Req_GetMyGuildDonateInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetMyGuildDonateInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetMyGuildDonateInfo);
 }
 
 /// <summary>
@@ -170,40 +170,40 @@ public bool Req_DonateGuild(HostID remote,RmiContext rmiContext,System.Int32 ppa
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DonateGuild;
+	RmiID __rmiID = Common.Req_DonateGuild;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,pparamID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_DonateGuild);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_DonateGuild);
 }
 
 public bool Req_DonateGuild(HostID[] remotes,RmiContext rmiContext,System.Int32 pparamID)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DonateGuild;
+	RmiID __rmiID = Common.Req_DonateGuild;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,pparamID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_DonateGuild);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_DonateGuild);
 }
 
 public bool Req_LevelUpGuild(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_LevelUpGuild;
+	RmiID __rmiID = Common.Req_LevelUpGuild;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_LevelUpGuild);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_LevelUpGuild);
 }
 
 public bool Req_LevelUpGuild(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_LevelUpGuild;
+	RmiID __rmiID = Common.Req_LevelUpGuild;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_LevelUpGuild);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_LevelUpGuild);
 }
 
 /// <summary>
@@ -214,42 +214,42 @@ public bool Req_ChangeGuildEmblem(HostID remote,RmiContext rmiContext,System.Int
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ChangeGuildEmblem;
+	RmiID __rmiID = Common.Req_ChangeGuildEmblem;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,symbolPParamID);
 	Marshaler.Write(__msg,backPParamID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ChangeGuildEmblem);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ChangeGuildEmblem);
 }
 
 public bool Req_ChangeGuildEmblem(HostID[] remotes,RmiContext rmiContext,System.Int32 symbolPParamID,System.Int32 backPParamID)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ChangeGuildEmblem;
+	RmiID __rmiID = Common.Req_ChangeGuildEmblem;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,symbolPParamID);
 	Marshaler.Write(__msg,backPParamID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ChangeGuildEmblem);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ChangeGuildEmblem);
 }
 
 public bool Req_GetEventMissionInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventMissionInfo;
+	RmiID __rmiID = Common.Req_GetEventMissionInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventMissionInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventMissionInfo);
 }
 
 public bool Req_GetEventMissionInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventMissionInfo;
+	RmiID __rmiID = Common.Req_GetEventMissionInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventMissionInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventMissionInfo);
 }
 
 /// <summary>
@@ -262,65 +262,65 @@ public bool Req_GetEventMissionReward(HostID remote,RmiContext rmiContext,System
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventMissionReward;
+	RmiID __rmiID = Common.Req_GetEventMissionReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,eventID);
 	Marshaler.Write(__msg,rewardPerDayFlags);
 	Marshaler.Write(__msg,day);
 	Marshaler.Write(__msg,order);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventMissionReward);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventMissionReward);
 }
 
 public bool Req_GetEventMissionReward(HostID[] remotes,RmiContext rmiContext,System.Int32 eventID,System.Byte rewardPerDayFlags,System.Byte day,System.Byte order)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventMissionReward;
+	RmiID __rmiID = Common.Req_GetEventMissionReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,eventID);
 	Marshaler.Write(__msg,rewardPerDayFlags);
 	Marshaler.Write(__msg,day);
 	Marshaler.Write(__msg,order);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventMissionReward);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventMissionReward);
 }
 
 public bool Req_GetEventHotTimeBuffInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventHotTimeBuffInfo;
+	RmiID __rmiID = Common.Req_GetEventHotTimeBuffInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventHotTimeBuffInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventHotTimeBuffInfo);
 }
 
 public bool Req_GetEventHotTimeBuffInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventHotTimeBuffInfo;
+	RmiID __rmiID = Common.Req_GetEventHotTimeBuffInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventHotTimeBuffInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventHotTimeBuffInfo);
 }
 
 public bool Req_GetEventOfflineReward(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventOfflineReward;
+	RmiID __rmiID = Common.Req_GetEventOfflineReward;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventOfflineReward);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventOfflineReward);
 }
 
 public bool Req_GetEventOfflineReward(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventOfflineReward;
+	RmiID __rmiID = Common.Req_GetEventOfflineReward;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventOfflineReward);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventOfflineReward);
 }
 
 /// <summary>
@@ -330,59 +330,59 @@ public bool Req_ReceiveEventOfflineReward(HostID remote,RmiContext rmiContext,Sy
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveEventOfflineReward;
+	RmiID __rmiID = Common.Req_ReceiveEventOfflineReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,index);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveEventOfflineReward);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ReceiveEventOfflineReward);
 }
 
 public bool Req_ReceiveEventOfflineReward(HostID[] remotes,RmiContext rmiContext,System.Int32 index)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveEventOfflineReward;
+	RmiID __rmiID = Common.Req_ReceiveEventOfflineReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,index);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveEventOfflineReward);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ReceiveEventOfflineReward);
 }
 
 public bool Req_UseChangeCustomizingItem(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_UseChangeCustomizingItem;
+	RmiID __rmiID = Common.Req_UseChangeCustomizingItem;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_UseChangeCustomizingItem);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_UseChangeCustomizingItem);
 }
 
 public bool Req_UseChangeCustomizingItem(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_UseChangeCustomizingItem;
+	RmiID __rmiID = Common.Req_UseChangeCustomizingItem;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_UseChangeCustomizingItem);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_UseChangeCustomizingItem);
 }
 
 public bool Req_GetEventAttendInfos(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventAttendInfos;
+	RmiID __rmiID = Common.Req_GetEventAttendInfos;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventAttendInfos);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventAttendInfos);
 }
 
 public bool Req_GetEventAttendInfos(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventAttendInfos;
+	RmiID __rmiID = Common.Req_GetEventAttendInfos;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventAttendInfos);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventAttendInfos);
 }
 
 /// <summary>
@@ -392,59 +392,59 @@ public bool Req_ReceiveEventAttendReward(HostID remote,RmiContext rmiContext,Sys
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveEventAttendReward;
+	RmiID __rmiID = Common.Req_ReceiveEventAttendReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,eventType);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveEventAttendReward);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ReceiveEventAttendReward);
 }
 
 public bool Req_ReceiveEventAttendReward(HostID[] remotes,RmiContext rmiContext,System.Byte eventType)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveEventAttendReward;
+	RmiID __rmiID = Common.Req_ReceiveEventAttendReward;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,eventType);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveEventAttendReward);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ReceiveEventAttendReward);
 }
 
 public bool Req_GetEventConnectedTimeInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventConnectedTimeInfo;
+	RmiID __rmiID = Common.Req_GetEventConnectedTimeInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventConnectedTimeInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_GetEventConnectedTimeInfo);
 }
 
 public bool Req_GetEventConnectedTimeInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_GetEventConnectedTimeInfo;
+	RmiID __rmiID = Common.Req_GetEventConnectedTimeInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_GetEventConnectedTimeInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_GetEventConnectedTimeInfo);
 }
 
 public bool Req_ReceiveConnectedTimeReward(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveConnectedTimeReward;
+	RmiID __rmiID = Common.Req_ReceiveConnectedTimeReward;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveConnectedTimeReward);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ReceiveConnectedTimeReward);
 }
 
 public bool Req_ReceiveConnectedTimeReward(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ReceiveConnectedTimeReward;
+	RmiID __rmiID = Common.Req_ReceiveConnectedTimeReward;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_ReceiveConnectedTimeReward);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_ReceiveConnectedTimeReward);
 }
 
 /// <summary>
@@ -455,40 +455,40 @@ public bool Send_Ping(HostID remote,RmiContext rmiContext,System.UInt64 UTime)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Send_Ping;
+	RmiID __rmiID = Common.Send_Ping;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,UTime);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Send_Ping);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Send_Ping);
 }
 
 public bool Send_Ping(HostID[] remotes,RmiContext rmiContext,System.UInt64 UTime)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Send_Ping;
+	RmiID __rmiID = Common.Send_Ping;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,UTime);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Send_Ping);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Send_Ping);
 }
 
 public bool Req_DeathMatch_MyInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_MyInfo;
+	RmiID __rmiID = Common.Req_DeathMatch_MyInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_MyInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_DeathMatch_MyInfo);
 }
 
 public bool Req_DeathMatch_MyInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_MyInfo;
+	RmiID __rmiID = Common.Req_DeathMatch_MyInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_MyInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_DeathMatch_MyInfo);
 }
 
 /// <summary>
@@ -500,23 +500,23 @@ public bool Req_DeathMatch_RankPage(HostID remote,RmiContext rmiContext,System.I
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_RankPage;
+	RmiID __rmiID = Common.Req_DeathMatch_RankPage;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,startNum);
 	Marshaler.Write(__msg,count);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_RankPage);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_DeathMatch_RankPage);
 }
 
 public bool Req_DeathMatch_RankPage(HostID[] remotes,RmiContext rmiContext,System.Int32 startNum,System.Int32 count)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_RankPage;
+	RmiID __rmiID = Common.Req_DeathMatch_RankPage;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,startNum);
 	Marshaler.Write(__msg,count);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_RankPage);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_DeathMatch_RankPage);
 }
 
 /// <summary>
@@ -526,40 +526,40 @@ public bool Req_DeathMatch_SearchStep(HostID remote,RmiContext rmiContext,System
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_SearchStep;
+	RmiID __rmiID = Common.Req_DeathMatch_SearchStep;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,searchStep);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_SearchStep);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_DeathMatch_SearchStep);
 }
 
 public bool Req_DeathMatch_SearchStep(HostID[] remotes,RmiContext rmiContext,System.Byte searchStep)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_DeathMatch_SearchStep;
+	RmiID __rmiID = Common.Req_DeathMatch_SearchStep;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,searchStep);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_DeathMatch_SearchStep);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_DeathMatch_SearchStep);
 }
 
 public bool Req_TOC_MyInfo(HostID remote,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TOC_MyInfo;
+	RmiID __rmiID = Common.Req_TOC_MyInfo;
 	__msg.Write(__rmiID);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_TOC_MyInfo);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_TOC_MyInfo);
 }
 
 public bool Req_TOC_MyInfo(HostID[] remotes,RmiContext rmiContext)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TOC_MyInfo;
+	RmiID __rmiID = Common.Req_TOC_MyInfo;
 	__msg.Write(__rmiID);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_TOC_MyInfo);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_TOC_MyInfo);
 }
 
 /// <summary>
@@ -570,23 +570,23 @@ public bool Req_TOC_RankPage(HostID remote,RmiContext rmiContext,System.Int32 st
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TOC_RankPage;
+	RmiID __rmiID = Common.Req_TOC_RankPage;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,startNum);
 	Marshaler.Write(__msg,count);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_TOC_RankPage);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_TOC_RankPage);
 }
 
 public bool Req_TOC_RankPage(HostID[] remotes,RmiContext rmiContext,System.Int32 startNum,System.Int32 count)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_TOC_RankPage;
+	RmiID __rmiID = Common.Req_TOC_RankPage;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,startNum);
 	Marshaler.Write(__msg,count);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Req_TOC_RankPage);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Req_TOC_RankPage);
 }
 
 /// <summary>
@@ -598,25 +598,25 @@ public bool Cheat_ReqChangeStats(HostID remote,RmiContext rmiContext,System.Int3
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Cheat_ReqChangeStats;
+	RmiID __rmiID = Common.Cheat_ReqChangeStats;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,ObjectIDX);
 	// How a null or empty stats list is encoded is decided by Shared.Marshaler, not here. The
 	// receiver has to read it with the matching overload.
 	Shared.Marshaler.Write(__msg,stats);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Cheat_ReqChangeStats);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Cheat_ReqChangeStats);
 }
 
 public bool Cheat_ReqChangeStats(HostID[] remotes,RmiContext rmiContext,System.Int32 ObjectIDX,System.Collections.Generic.List<Shared.IntPair> stats)
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Cheat_ReqChangeStats;
+	RmiID __rmiID = Common.Cheat_ReqChangeStats;
 	__msg.Write(__rmiID);
 	Marshaler.Write(__msg,ObjectIDX);
 	Shared.Marshaler.Write(__msg,stats);
-	return RmiSend(remotes,rmiContext,__msg,"",RmiID.RmiID_Cheat_ReqChangeStats);
+	return RmiSend(remotes,rmiContext,__msg,"",Common.Cheat_ReqChangeStats);
 }
 
 /// <summary>
@@ -626,13 +626,13 @@ public bool Req_ClosiongContentsDatas(HostID remote,RmiContext rmiContext,Shared
 {
 	Message __msg = new Message();
 	__msg.SimplePacketMode = core.IsSimplePacketMode();
-	RmiID __rmiID = RmiID.RmiID_Req_ClosiongContentsDatas;
+	RmiID __rmiID = Common.Req_ClosiongContentsDatas;
 	__msg.Write(__rmiID);
 	// The ClosingContentsType value is written through Shared.Marshaler. Its encoding therefore
 	// depends on that overload, not on the enum's underlying type directly.
 	Shared.Marshaler.Write(__msg,type);
 	HostID[] __enableP2P = new HostID[1]{remote};
-	return RmiSend(__enableP2P,rmiContext,__msg,"",RmiID.RmiID_Req_ClosiongContentsDatas);
+	return RmiSend(__enableP2P,rmiContext,__msg,"",Common.Req_ClosiongContentsDatas);
 }
 
 } 

@@ -22,7 +22,7 @@ namespace GameC2S
 
 			// The method's id is written before any argument so the receiver can pick the handler
 			// before reading the fields that follow.
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_DeployRankerBuff;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_DeployRankerBuff;
 			__msg.Write(__msgid);
 			// Returns the RmiSend result unchanged, so a false from the send reaches the caller
 			// here.
@@ -33,7 +33,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryBoxData;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryBoxData;
 			__msg.Write(__msgid);
 			// The single-host overload wraps the host in a one-element array and shares the
 			// multi-host send path.
@@ -45,7 +45,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryBoxData;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryBoxData;
 			__msg.Write(__msgid);
 			return this.RmiSend(remotes, rmiContext, __msg, string.Empty, __msgid);
 		}
@@ -54,7 +54,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryInsertBox;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryInsertBox;
 			__msg.Write(__msgid);
 			// ItemUID is written before Page; the reader must take the long first and then the
 			// single byte.
@@ -68,7 +68,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryInsertBox;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryInsertBox;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, ItemUID);
 			Marshaler.Write(__msg, Page);
@@ -79,7 +79,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryExtractBox;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryExtractBox;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, ItemUID);
 			HostID[] remotes = new HostID[]{remote};
@@ -90,7 +90,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryExtractBox;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryExtractBox;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, ItemUID);
 			return this.RmiSend(remotes, rmiContext, __msg, string.Empty, __msgid);
@@ -100,7 +100,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryBoxSizeUp;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryBoxSizeUp;
 			__msg.Write(__msgid);
 			// The size is written as a four-byte int; the receiver must read the same width.
 			Marshaler.Write(__msg, JewelleryBoxSize);
@@ -112,7 +112,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_JewelleryBoxSizeUp;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_JewelleryBoxSizeUp;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, JewelleryBoxSize);
 			return this.RmiSend(remotes, rmiContext, __msg, string.Empty, __msgid);
@@ -122,7 +122,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_Confirmed_Enchant_Jewel;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_Confirmed_Enchant_Jewel;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, enchantJewelIdx);
 			// The two id lists go after the jewel index, stuff list first; the receiver reads
@@ -138,7 +138,7 @@ namespace GameC2S
 			Message __msg = new Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
 
-			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)GameC2S.RmiID.Req_Confirmed_Enchant_Jewel;
+			Nettention.Proud.RmiID __msgid = (Nettention.Proud.RmiID)Common.Req_Confirmed_Enchant_Jewel;
 			__msg.Write(__msgid);
 			Marshaler.Write(__msg, enchantJewelIdx);
 			Shared.Marshaler.Write(__msg, enchantJewelStuffIdx);

@@ -1,6 +1,7 @@
 using System;
 using Nettention.Proud;
 using Shared;
+using Marshaler = Nettention.Proud.Marshaler;
 
 namespace GameC2S
 {

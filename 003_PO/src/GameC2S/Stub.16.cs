@@ -3,6 +3,7 @@ namespace GameC2S
 	using System.Collections.Generic;
 	using Nettention.Proud;
 	using Shared;
+	using Marshaler = Nettention.Proud.Marshaler;
 
 	public partial class Stub : RmiStub
 	{
@@ -41,7 +42,7 @@ namespace GameC2S
 				// and myIndex 12 give "3,12,".
 				s += type.ToString() + ","; 
 				s += myIndex.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_TOC_RankPage, "Req_TOC_RankPage", s);
+				NotifyCallFromStub(Common.Req_TOC_RankPage, "Req_TOC_RankPage", s);
 			}
 		
 			// The summary is built only when profiling is on. The flag is tested again after the
@@ -50,7 +51,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_TOC_RankPage;
+				a.rmiID = Common.Req_TOC_RankPage;
 				a.rmiName = "Req_TOC_RankPage";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -70,7 +71,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_TOC_RankPage;
+				a.rmiID = Common.Req_TOC_RankPage;
 				a.rmiName = "Req_TOC_RankPage";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -107,13 +108,13 @@ namespace GameC2S
 				// List<T>.ToString returns the type name, not the elements, so this log line shows
 				// no pair values.
 				s += props.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Cheat_ReqChangeStats, "Cheat_ReqChangeStats", s);
+				NotifyCallFromStub(Common.Cheat_ReqChangeStats, "Cheat_ReqChangeStats", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Cheat_ReqChangeStats;
+				a.rmiID = Common.Cheat_ReqChangeStats;
 				a.rmiName = "Cheat_ReqChangeStats";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -128,7 +129,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Cheat_ReqChangeStats;
+				a.rmiID = Common.Cheat_ReqChangeStats;
 				a.rmiName = "Cheat_ReqChangeStats";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -158,13 +159,13 @@ namespace GameC2S
 				// An enum's ToString gives the member name, or the plain number when no member
 				// matches.
 				s += type.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_ClosiongContentsDatas, "Req_ClosiongContentsDatas", s);
+				NotifyCallFromStub(Common.Req_ClosiongContentsDatas, "Req_ClosiongContentsDatas", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_ClosiongContentsDatas;
+				a.rmiID = Common.Req_ClosiongContentsDatas;
 				a.rmiName = "Req_ClosiongContentsDatas";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -179,7 +180,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_ClosiongContentsDatas;
+				a.rmiID = Common.Req_ClosiongContentsDatas;
 				a.rmiName = "Req_ClosiongContentsDatas";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -204,13 +205,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_GetAchievementList_OneDay, "Req_GetAchievementList_OneDay", s);
+				NotifyCallFromStub(Common.Req_GetAchievementList_OneDay, "Req_GetAchievementList_OneDay", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_GetAchievementList_OneDay;
+				a.rmiID = Common.Req_GetAchievementList_OneDay;
 				a.rmiName = "Req_GetAchievementList_OneDay";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -225,7 +226,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_GetAchievementList_OneDay;
+				a.rmiID = Common.Req_GetAchievementList_OneDay;
 				a.rmiName = "Req_GetAchievementList_OneDay";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -261,13 +262,13 @@ namespace GameC2S
 				// A bool prints as "True" or "False", so for example type 1, reqIdx 7, isQuick
 				// true give "1,7,True,".
 				s += isQuick.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_MatchingGroup_Create, "Req_MatchingGroup_Create", s);
+				NotifyCallFromStub(Common.Req_MatchingGroup_Create, "Req_MatchingGroup_Create", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Create;
+				a.rmiID = Common.Req_MatchingGroup_Create;
 				a.rmiName = "Req_MatchingGroup_Create";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -282,7 +283,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Create;
+				a.rmiID = Common.Req_MatchingGroup_Create;
 				a.rmiName = "Req_MatchingGroup_Create";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -319,13 +320,13 @@ namespace GameC2S
 				s += reqIdx.ToString() + ","; 
 				s += nameSeed.ToString() + ","; 
 				s += isCancel.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_MatchingGroup_Create_Inquire, "Req_MatchingGroup_Create_Inquire", s);
+				NotifyCallFromStub(Common.Req_MatchingGroup_Create_Inquire, "Req_MatchingGroup_Create_Inquire", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Create_Inquire;
+				a.rmiID = Common.Req_MatchingGroup_Create_Inquire;
 				a.rmiName = "Req_MatchingGroup_Create_Inquire";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -340,7 +341,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Create_Inquire;
+				a.rmiID = Common.Req_MatchingGroup_Create_Inquire;
 				a.rmiName = "Req_MatchingGroup_Create_Inquire";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -374,13 +375,13 @@ namespace GameC2S
 				s += matchingCancelType.ToString() + ","; 
 				s += groupId.ToString() + ","; 
 				s += channelNum.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_Matching_Cancel, "Req_Matching_Cancel", s);
+				NotifyCallFromStub(Common.Req_Matching_Cancel, "Req_Matching_Cancel", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_Matching_Cancel;
+				a.rmiID = Common.Req_Matching_Cancel;
 				a.rmiName = "Req_Matching_Cancel";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -395,7 +396,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_Matching_Cancel;
+				a.rmiID = Common.Req_Matching_Cancel;
 				a.rmiName = "Req_Matching_Cancel";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -436,13 +437,13 @@ namespace GameC2S
 				s += reqIdx.ToString() + ","; 
 				s += myIdx.ToString() + ","; 
 				s += accept.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_MatchedGame_Start_Accept, "Req_MatchedGame_Start_Accept", s);
+				NotifyCallFromStub(Common.Req_MatchedGame_Start_Accept, "Req_MatchedGame_Start_Accept", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchedGame_Start_Accept;
+				a.rmiID = Common.Req_MatchedGame_Start_Accept;
 				a.rmiName = "Req_MatchedGame_Start_Accept";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -457,7 +458,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchedGame_Start_Accept;
+				a.rmiID = Common.Req_MatchedGame_Start_Accept;
 				a.rmiName = "Req_MatchedGame_Start_Accept";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -481,13 +482,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_MatchingRoomList, "Req_MatchingRoomList", s);
+				NotifyCallFromStub(Common.Req_MatchingRoomList, "Req_MatchingRoomList", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchingRoomList;
+				a.rmiID = Common.Req_MatchingRoomList;
 				a.rmiName = "Req_MatchingRoomList";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -502,7 +503,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchingRoomList;
+				a.rmiID = Common.Req_MatchingRoomList;
 				a.rmiName = "Req_MatchingRoomList";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -530,13 +531,13 @@ namespace GameC2S
 			{
 				string s = "";
 				s += matchingType.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_MatchingGroup_Info, "Req_MatchingGroup_Info", s);
+				NotifyCallFromStub(Common.Req_MatchingGroup_Info, "Req_MatchingGroup_Info", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Info;
+				a.rmiID = Common.Req_MatchingGroup_Info;
 				a.rmiName = "Req_MatchingGroup_Info";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -551,7 +552,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchingGroup_Info;
+				a.rmiID = Common.Req_MatchingGroup_Info;
 				a.rmiName = "Req_MatchingGroup_Info";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -575,13 +576,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_AllMatching_Cancel, "Req_AllMatching_Cancel", s);
+				NotifyCallFromStub(Common.Req_AllMatching_Cancel, "Req_AllMatching_Cancel", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_AllMatching_Cancel;
+				a.rmiID = Common.Req_AllMatching_Cancel;
 				a.rmiName = "Req_AllMatching_Cancel";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -596,7 +597,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_AllMatching_Cancel;
+				a.rmiID = Common.Req_AllMatching_Cancel;
 				a.rmiName = "Req_AllMatching_Cancel";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -621,13 +622,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_GetRemainTimeFromDailyResetTime, "Req_GetRemainTimeFromDailyResetTime", s);
+				NotifyCallFromStub(Common.Req_GetRemainTimeFromDailyResetTime, "Req_GetRemainTimeFromDailyResetTime", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_GetRemainTimeFromDailyResetTime;
+				a.rmiID = Common.Req_GetRemainTimeFromDailyResetTime;
 				a.rmiName = "Req_GetRemainTimeFromDailyResetTime";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -642,7 +643,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_GetRemainTimeFromDailyResetTime;
+				a.rmiID = Common.Req_GetRemainTimeFromDailyResetTime;
 				a.rmiName = "Req_GetRemainTimeFromDailyResetTime";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -665,13 +666,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_CheckShopMissionRewardable, "Req_CheckShopMissionRewardable", s);
+				NotifyCallFromStub(Common.Req_CheckShopMissionRewardable, "Req_CheckShopMissionRewardable", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_CheckShopMissionRewardable;
+				a.rmiID = Common.Req_CheckShopMissionRewardable;
 				a.rmiName = "Req_CheckShopMissionRewardable";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -686,7 +687,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_CheckShopMissionRewardable;
+				a.rmiID = Common.Req_CheckShopMissionRewardable;
 				a.rmiName = "Req_CheckShopMissionRewardable";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -714,13 +715,13 @@ namespace GameC2S
 			{
 				string s = "";
 				s += matchingType.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_MatchingRule, "Req_MatchingRule", s);
+				NotifyCallFromStub(Common.Req_MatchingRule, "Req_MatchingRule", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_MatchingRule;
+				a.rmiID = Common.Req_MatchingRule;
 				a.rmiName = "Req_MatchingRule";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -735,7 +736,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_MatchingRule;
+				a.rmiID = Common.Req_MatchingRule;
 				a.rmiName = "Req_MatchingRule";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -763,13 +764,13 @@ namespace GameC2S
 			{
 				string s = "";
 				s += ticks.ToString() + ","; 
-				NotifyCallFromStub(RmiID_Req_TimeKey, "Req_TimeKey", s);
+				NotifyCallFromStub(Common.Req_TimeKey, "Req_TimeKey", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_TimeKey;
+				a.rmiID = Common.Req_TimeKey;
 				a.rmiName = "Req_TimeKey";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -785,7 +786,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_TimeKey;
+				a.rmiID = Common.Req_TimeKey;
 				a.rmiName = "Req_TimeKey";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -809,13 +810,13 @@ namespace GameC2S
 			if (enableNotifyCallFromStub)
 			{
 				string s = "";
-				NotifyCallFromStub(RmiID_Req_UnPaidRankRewards, "Req_UnPaidRankRewards", s);
+				NotifyCallFromStub(Common.Req_UnPaidRankRewards, "Req_UnPaidRankRewards", s);
 			}
 		
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary a = new BeforeRmiSummary();
-				a.rmiID = RmiID_Req_UnPaidRankRewards;
+				a.rmiID = Common.Req_UnPaidRankRewards;
 				a.rmiName = "Req_UnPaidRankRewards";
 				a.hostID = remote;
 				a.hostTag = hostTag;
@@ -830,7 +831,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary a = new AfterRmiSummary();
-				a.rmiID = RmiID_Req_UnPaidRankRewards;
+				a.rmiID = Common.Req_UnPaidRankRewards;
 				a.rmiName = "Req_UnPaidRankRewards";
 				a.hostID = remote;
 				a.hostTag = hostTag;

@@ -28,7 +28,7 @@ namespace GameC2S
 			Marshaler.Read(__msg,out reqExchangedPlus);
 			// This check runs after the last parameter read. Any new parameter must be read above
 			// it, or the check sees a partly consumed message.
-			core.PostCheckReadMessage(__msg, StubConstants.Req_ExchangedPlusItemName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_ExchangedPlusItem);
 		
 			// The log text is built only when call notification is on, so the string work costs
 			// nothing otherwise.
@@ -37,14 +37,14 @@ namespace GameC2S
 				string paramText="";
 				// Every value is followed by a comma, so a value of 42 is logged as "42,".
 				paramText+=reqExchangedPlus.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_ExchangedPlusItem, StubConstants.Req_ExchangedPlusItemName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_ExchangedPlusItem, RmiName_Req_ExchangedPlusItem, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ExchangedPlusItem;
-				beforeRmiSummary.rmiName = StubConstants.Req_ExchangedPlusItemName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ExchangedPlusItem;
+				beforeRmiSummary.rmiName = RmiName_Req_ExchangedPlusItem;
 				// Both summaries record the remote argument of this method, while the context
 				// takes its sender from pa.RemoteHostID.
 				beforeRmiSummary.hostID = remote;
@@ -61,14 +61,14 @@ namespace GameC2S
 			// A false return means no handler is set for this call. The stub then warns with the
 			// call name and still runs the after-profiling step.
 			if(!Req_ExchangedPlusItem(remote, rmiContext, reqExchangedPlus))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_ExchangedPlusItemName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_ExchangedPlusItem);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ExchangedPlusItem;
-				afterRmiSummary.rmiName = StubConstants.Req_ExchangedPlusItemName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ExchangedPlusItem;
+				afterRmiSummary.rmiName = RmiName_Req_ExchangedPlusItem;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				// This is the difference between two millisecond clock readings. For example, a
@@ -100,7 +100,7 @@ namespace GameC2S
 			// The wave is read second because the sender writes it after the grade. Reversing the
 			// reads would swap the two numbers silently, since both are ints.
 			Marshaler.Read(__msg,out clearWave);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_QuickClearSingleGame_InfinityName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_QuickClearSingleGame_Infinity);
 		
 			if(enableNotifyCallFromStub)
 			{
@@ -108,14 +108,14 @@ namespace GameC2S
 				paramText+=clearGrade.ToString()+",";
 				// With a grade of 2 and a wave of 15, the log text becomes "2,15,".
 				paramText+=clearWave.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_QuickClearSingleGame_Infinity, StubConstants.Req_QuickClearSingleGame_InfinityName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_QuickClearSingleGame_Infinity, RmiName_Req_QuickClearSingleGame_Infinity, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_QuickClearSingleGame_Infinity;
-				beforeRmiSummary.rmiName = StubConstants.Req_QuickClearSingleGame_InfinityName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_QuickClearSingleGame_Infinity;
+				beforeRmiSummary.rmiName = RmiName_Req_QuickClearSingleGame_Infinity;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -125,14 +125,14 @@ namespace GameC2S
 
 			// Arguments go to the handler in the order they were read.
 			if(!Req_QuickClearSingleGame_Infinity(remote, rmiContext, clearGrade, clearWave))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_QuickClearSingleGame_InfinityName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_QuickClearSingleGame_Infinity);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_QuickClearSingleGame_Infinity;
-				afterRmiSummary.rmiName = StubConstants.Req_QuickClearSingleGame_InfinityName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_QuickClearSingleGame_Infinity;
+				afterRmiSummary.rmiName = RmiName_Req_QuickClearSingleGame_Infinity;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -156,20 +156,20 @@ namespace GameC2S
 			// The channel number is read as a ushort, range 0 to 65535. The sender must write the
 			// same 16-bit unsigned type for the read to line up.
 			Marshaler.Read(__msg,out targetChannelNo);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_ChannelMoveName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_ChannelMove);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				paramText+=targetChannelNo.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_ChannelMove, StubConstants.Req_ChannelMoveName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_ChannelMove, RmiName_Req_ChannelMove, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChannelMove;
-				beforeRmiSummary.rmiName = StubConstants.Req_ChannelMoveName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChannelMove;
+				beforeRmiSummary.rmiName = RmiName_Req_ChannelMove;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -178,14 +178,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_ChannelMove(remote, rmiContext, targetChannelNo))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_ChannelMoveName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_ChannelMove);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChannelMove;
-				afterRmiSummary.rmiName = StubConstants.Req_ChannelMoveName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChannelMove;
+				afterRmiSummary.rmiName = RmiName_Req_ChannelMove;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -207,21 +207,21 @@ namespace GameC2S
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
 			// Nothing is read before this check, because this call carries no parameters.
-			core.PostCheckReadMessage(__msg, StubConstants.Req_ChannelInfoName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_ChannelInfo);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				// paramText stays empty for calls without parameters, so the log carries only the
 				// id and name.
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_ChannelInfo, StubConstants.Req_ChannelInfoName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_ChannelInfo, RmiName_Req_ChannelInfo, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChannelInfo;
-				beforeRmiSummary.rmiName = StubConstants.Req_ChannelInfoName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChannelInfo;
+				beforeRmiSummary.rmiName = RmiName_Req_ChannelInfo;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -230,14 +230,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_ChannelInfo(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_ChannelInfoName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_ChannelInfo);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChannelInfo;
-				afterRmiSummary.rmiName = StubConstants.Req_ChannelInfoName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChannelInfo;
+				afterRmiSummary.rmiName = RmiName_Req_ChannelInfo;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -260,20 +260,20 @@ namespace GameC2S
 			long TargetAuthIdx;
 			// TargetAuthIdx is read as a long, so the sender must write a 64-bit value.
 			Marshaler.Read(__msg,out TargetAuthIdx);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_HeroDuelInviteName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_HeroDuelInvite);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				paramText+=TargetAuthIdx.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_HeroDuelInvite, StubConstants.Req_HeroDuelInviteName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_HeroDuelInvite, RmiName_Req_HeroDuelInvite, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_HeroDuelInvite;
-				beforeRmiSummary.rmiName = StubConstants.Req_HeroDuelInviteName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_HeroDuelInvite;
+				beforeRmiSummary.rmiName = RmiName_Req_HeroDuelInvite;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -282,14 +282,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_HeroDuelInvite(remote, rmiContext, TargetAuthIdx))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_HeroDuelInviteName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_HeroDuelInvite);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_HeroDuelInvite;
-				afterRmiSummary.rmiName = StubConstants.Req_HeroDuelInviteName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_HeroDuelInvite;
+				afterRmiSummary.rmiName = RmiName_Req_HeroDuelInvite;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -311,7 +311,7 @@ namespace GameC2S
 			rmiContext.compressMode = pa.CompressMode;
 			bool BAccept;
 			Marshaler.Read(__msg,out BAccept);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_HeroDuelInviteAcceptName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_HeroDuelInviteAccept);
 		
 			if(enableNotifyCallFromStub)
 			{
@@ -319,14 +319,14 @@ namespace GameC2S
 				// bool.ToString() gives "True" or "False", so this entry logs as "True," or
 				// "False,".
 				paramText+=BAccept.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_HeroDuelInviteAccept, StubConstants.Req_HeroDuelInviteAcceptName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_HeroDuelInviteAccept, RmiName_Req_HeroDuelInviteAccept, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_HeroDuelInviteAccept;
-				beforeRmiSummary.rmiName = StubConstants.Req_HeroDuelInviteAcceptName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_HeroDuelInviteAccept;
+				beforeRmiSummary.rmiName = RmiName_Req_HeroDuelInviteAccept;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -335,14 +335,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_HeroDuelInviteAccept(remote, rmiContext, BAccept))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_HeroDuelInviteAcceptName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_HeroDuelInviteAccept);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_HeroDuelInviteAccept;
-				afterRmiSummary.rmiName = StubConstants.Req_HeroDuelInviteAcceptName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_HeroDuelInviteAccept;
+				afterRmiSummary.rmiName = RmiName_Req_HeroDuelInviteAccept;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -362,19 +362,19 @@ namespace GameC2S
 			rmiContext.hostTag = hostTag;
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
-			core.PostCheckReadMessage(__msg, StubConstants.Req_GetAllianceMoveEventName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_GetAllianceMoveEvent);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_GetAllianceMoveEvent, StubConstants.Req_GetAllianceMoveEventName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_GetAllianceMoveEvent, RmiName_Req_GetAllianceMoveEvent, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_GetAllianceMoveEvent;
-				beforeRmiSummary.rmiName = StubConstants.Req_GetAllianceMoveEventName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_GetAllianceMoveEvent;
+				beforeRmiSummary.rmiName = RmiName_Req_GetAllianceMoveEvent;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -383,14 +383,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_GetAllianceMoveEvent(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_GetAllianceMoveEventName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_GetAllianceMoveEvent);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_GetAllianceMoveEvent;
-				afterRmiSummary.rmiName = StubConstants.Req_GetAllianceMoveEventName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_GetAllianceMoveEvent;
+				afterRmiSummary.rmiName = RmiName_Req_GetAllianceMoveEvent;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -411,19 +411,19 @@ namespace GameC2S
 			rmiContext.hostTag = hostTag;
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
-			core.PostCheckReadMessage(__msg, StubConstants.Req_AllianceMoveName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_AllianceMove);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_AllianceMove, StubConstants.Req_AllianceMoveName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_AllianceMove, RmiName_Req_AllianceMove, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_AllianceMove;
-				beforeRmiSummary.rmiName = StubConstants.Req_AllianceMoveName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_AllianceMove;
+				beforeRmiSummary.rmiName = RmiName_Req_AllianceMove;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -432,14 +432,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_AllianceMove(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_AllianceMoveName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_AllianceMove);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_AllianceMove;
-				afterRmiSummary.rmiName = StubConstants.Req_AllianceMoveName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_AllianceMove;
+				afterRmiSummary.rmiName = RmiName_Req_AllianceMove;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -459,19 +459,19 @@ namespace GameC2S
 			rmiContext.hostTag = hostTag;
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
-			core.PostCheckReadMessage(__msg, StubConstants.Req_GetEventProbControlInfoName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_GetEventProbControlInfo);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_GetEventProbControlInfo, StubConstants.Req_GetEventProbControlInfoName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_GetEventProbControlInfo, RmiName_Req_GetEventProbControlInfo, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_GetEventProbControlInfo;
-				beforeRmiSummary.rmiName = StubConstants.Req_GetEventProbControlInfoName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_GetEventProbControlInfo;
+				beforeRmiSummary.rmiName = RmiName_Req_GetEventProbControlInfo;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -480,14 +480,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_GetEventProbControlInfo(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_GetEventProbControlInfoName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_GetEventProbControlInfo);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_GetEventProbControlInfo;
-				afterRmiSummary.rmiName = StubConstants.Req_GetEventProbControlInfoName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_GetEventProbControlInfo;
+				afterRmiSummary.rmiName = RmiName_Req_GetEventProbControlInfo;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -509,20 +509,20 @@ namespace GameC2S
 			rmiContext.compressMode = pa.CompressMode;
 			int secondClass;
 			Marshaler.Read(__msg,out secondClass);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_ChangeSecondClassName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_ChangeSecondClass);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				paramText+=secondClass.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_ChangeSecondClass, StubConstants.Req_ChangeSecondClassName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_ChangeSecondClass, RmiName_Req_ChangeSecondClass, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChangeSecondClass;
-				beforeRmiSummary.rmiName = StubConstants.Req_ChangeSecondClassName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChangeSecondClass;
+				beforeRmiSummary.rmiName = RmiName_Req_ChangeSecondClass;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -531,14 +531,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_ChangeSecondClass(remote, rmiContext, secondClass))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_ChangeSecondClassName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_ChangeSecondClass);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_ChangeSecondClass;
-				afterRmiSummary.rmiName = StubConstants.Req_ChangeSecondClassName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_ChangeSecondClass;
+				afterRmiSummary.rmiName = RmiName_Req_ChangeSecondClass;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -558,19 +558,19 @@ namespace GameC2S
 			rmiContext.hostTag = hostTag;
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
-			core.PostCheckReadMessage(__msg, StubConstants.Req_PassiveCardInfoName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_PassiveCardInfo);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_PassiveCardInfo, StubConstants.Req_PassiveCardInfoName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_PassiveCardInfo, RmiName_Req_PassiveCardInfo, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardInfo;
-				beforeRmiSummary.rmiName = StubConstants.Req_PassiveCardInfoName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardInfo;
+				beforeRmiSummary.rmiName = RmiName_Req_PassiveCardInfo;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -579,14 +579,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_PassiveCardInfo(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_PassiveCardInfoName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_PassiveCardInfo);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardInfo;
-				afterRmiSummary.rmiName = StubConstants.Req_PassiveCardInfoName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardInfo;
+				afterRmiSummary.rmiName = RmiName_Req_PassiveCardInfo;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -612,21 +612,21 @@ namespace GameC2S
 			// specialtyType must stay second. Both values are ints, so a swapped order would not
 			// fail to read and would silently exchange them.
 			Marshaler.Read(__msg,out specialtyType);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_PassiveCardActivationName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_PassiveCardActivation);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				paramText+=passiveId.ToString()+",";
 				paramText+=specialtyType.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_PassiveCardActivation, StubConstants.Req_PassiveCardActivationName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_PassiveCardActivation, RmiName_Req_PassiveCardActivation, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardActivation;
-				beforeRmiSummary.rmiName = StubConstants.Req_PassiveCardActivationName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardActivation;
+				beforeRmiSummary.rmiName = RmiName_Req_PassiveCardActivation;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -635,14 +635,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_PassiveCardActivation(remote, rmiContext, passiveId, specialtyType))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_PassiveCardActivationName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_PassiveCardActivation);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardActivation;
-				afterRmiSummary.rmiName = StubConstants.Req_PassiveCardActivationName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardActivation;
+				afterRmiSummary.rmiName = RmiName_Req_PassiveCardActivation;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -671,7 +671,7 @@ namespace GameC2S
 			// enchantId is the last of three ints. All three share a type, so any reordering on
 			// one side would pass the reads and hand the handler the wrong values.
 			Marshaler.Read(__msg,out enchantId);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_PassiveCardEnchantName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_PassiveCardEnchant);
 		
 			if(enableNotifyCallFromStub)
 			{
@@ -680,14 +680,14 @@ namespace GameC2S
 				paramText+=upCount.ToString()+",";
 				// With targetSkill 3, upCount 2 and enchantId 10, the log text becomes "3,2,10,".
 				paramText+=enchantId.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_PassiveCardEnchant, StubConstants.Req_PassiveCardEnchantName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_PassiveCardEnchant, RmiName_Req_PassiveCardEnchant, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardEnchant;
-				beforeRmiSummary.rmiName = StubConstants.Req_PassiveCardEnchantName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardEnchant;
+				beforeRmiSummary.rmiName = RmiName_Req_PassiveCardEnchant;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -696,14 +696,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_PassiveCardEnchant(remote, rmiContext, targetSkill, upCount, enchantId))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_PassiveCardEnchantName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_PassiveCardEnchant);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardEnchant;
-				afterRmiSummary.rmiName = StubConstants.Req_PassiveCardEnchantName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardEnchant;
+				afterRmiSummary.rmiName = RmiName_Req_PassiveCardEnchant;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -733,7 +733,7 @@ namespace GameC2S
 			// Shared.Marshaler rather than by the Marshaler used for the ints, so the sender must
 			// write it third with the matching type.
 			Shared.Marshaler.Read(__msg,out passiveCardResetType);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_PassiveCardResetName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_PassiveCardReset);
 		
 			if(enableNotifyCallFromStub)
 			{
@@ -744,14 +744,14 @@ namespace GameC2S
 				// matches no member. An unexpected value is therefore still logged rather than
 				// rejected here.
 				paramText+=passiveCardResetType.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_PassiveCardReset, StubConstants.Req_PassiveCardResetName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_PassiveCardReset, RmiName_Req_PassiveCardReset, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardReset;
-				beforeRmiSummary.rmiName = StubConstants.Req_PassiveCardResetName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardReset;
+				beforeRmiSummary.rmiName = RmiName_Req_PassiveCardReset;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -760,14 +760,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_PassiveCardReset(remote, rmiContext, passiveId, specialtyType, passiveCardResetType))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_PassiveCardResetName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_PassiveCardReset);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardReset;
-				afterRmiSummary.rmiName = StubConstants.Req_PassiveCardResetName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardReset;
+				afterRmiSummary.rmiName = RmiName_Req_PassiveCardReset;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -792,21 +792,21 @@ namespace GameC2S
 			Marshaler.Read(__msg,out passiveId);
 			int specialtyType;
 			Marshaler.Read(__msg,out specialtyType);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_PassiveCardChangeName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_PassiveCardChange);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
 				paramText+=passiveId.ToString()+",";
 				paramText+=specialtyType.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_PassiveCardChange, StubConstants.Req_PassiveCardChangeName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_PassiveCardChange, RmiName_Req_PassiveCardChange, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardChange;
-				beforeRmiSummary.rmiName = StubConstants.Req_PassiveCardChangeName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardChange;
+				beforeRmiSummary.rmiName = RmiName_Req_PassiveCardChange;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -815,14 +815,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_PassiveCardChange(remote, rmiContext, passiveId, specialtyType))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_PassiveCardChangeName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_PassiveCardChange);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_PassiveCardChange;
-				afterRmiSummary.rmiName = StubConstants.Req_PassiveCardChangeName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_PassiveCardChange;
+				afterRmiSummary.rmiName = RmiName_Req_PassiveCardChange;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -842,19 +842,19 @@ namespace GameC2S
 			rmiContext.hostTag = hostTag;
 			rmiContext.encryptMode = pa.EncryptMode;
 			rmiContext.compressMode = pa.CompressMode;
-			core.PostCheckReadMessage(__msg, StubConstants.Req_RestoreBeyondExpListName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_RestoreBeyondExpList);
 		
 			if(enableNotifyCallFromStub)
 			{
 				string paramText="";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExpList, StubConstants.Req_RestoreBeyondExpListName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_RestoreBeyondExpList, RmiName_Req_RestoreBeyondExpList, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExpList;
-				beforeRmiSummary.rmiName = StubConstants.Req_RestoreBeyondExpListName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_RestoreBeyondExpList;
+				beforeRmiSummary.rmiName = RmiName_Req_RestoreBeyondExpList;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -863,14 +863,14 @@ namespace GameC2S
 			beforeCallTime=Nettention.Proud.PreciseCurrentTime.GetTimeMs();
 
 			if(!Req_RestoreBeyondExpList(remote, rmiContext))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_RestoreBeyondExpListName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_RestoreBeyondExpList);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExpList;
-				afterRmiSummary.rmiName = StubConstants.Req_RestoreBeyondExpListName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_RestoreBeyondExpList;
+				afterRmiSummary.rmiName = RmiName_Req_RestoreBeyondExpList;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;
@@ -897,7 +897,7 @@ namespace GameC2S
 			// The cost type is read after the 64-bit hero index and through Shared.Marshaler.
 			// Swapping the two on either side breaks both values.
 			Shared.Marshaler.Read(__msg,out costFlag);
-			core.PostCheckReadMessage(__msg, StubConstants.Req_RestoreBeyondExpName);
+			core.PostCheckReadMessage(__msg, RmiName_Req_RestoreBeyondExp);
 		
 			if(enableNotifyCallFromStub)
 			{
@@ -906,14 +906,14 @@ namespace GameC2S
 				// The cost type logs as its enum member name, or as a number if the value matches
 				// no member.
 				paramText+=costFlag.ToString()+",";
-				NotifyCallFromStub((Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExp, StubConstants.Req_RestoreBeyondExpName, paramText); 
+				NotifyCallFromStub((Nettention.Proud.RmiID)Common.Req_RestoreBeyondExp, RmiName_Req_RestoreBeyondExp, paramText); 
 			}
 			
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary beforeRmiSummary=new BeforeRmiSummary();
-				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExp;
-				beforeRmiSummary.rmiName = StubConstants.Req_RestoreBeyondExpName;
+				beforeRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_RestoreBeyondExp;
+				beforeRmiSummary.rmiName = RmiName_Req_RestoreBeyondExp;
 				beforeRmiSummary.hostID = remote;
 				beforeRmiSummary.hostTag = hostTag;
 				BeforeRmiInvocation(beforeRmiSummary);
@@ -923,14 +923,14 @@ namespace GameC2S
 
 			// The hero index and cost type reach the handler in read order.
 			if(!Req_RestoreBeyondExp(remote, rmiContext, UseHeroAuthIdx, costFlag))
-				core.ShowNotImplementedRmiWarning(StubConstants.Req_RestoreBeyondExpName);
+				core.ShowNotImplementedRmiWarning(RmiName_Req_RestoreBeyondExp);
 			
 			
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary afterRmiSummary=new AfterRmiSummary();
-				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)RmiID.Req_RestoreBeyondExp;
-				afterRmiSummary.rmiName = StubConstants.Req_RestoreBeyondExpName;
+				afterRmiSummary.rmiID = (Nettention.Proud.RmiID)Common.Req_RestoreBeyondExp;
+				afterRmiSummary.rmiName = RmiName_Req_RestoreBeyondExp;
 				afterRmiSummary.hostID = remote;
 				afterRmiSummary.hostTag = hostTag;
 				afterRmiSummary.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-beforeCallTime;

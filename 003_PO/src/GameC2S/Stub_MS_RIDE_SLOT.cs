@@ -43,7 +43,7 @@ namespace GameC2S
 				string __text = "";
 				__text += stateItem.ToString() + ",";
 				__text += extandCount.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_ExtandItemStorage, RmiName_Req_ExtandItemStorage, __text);
+				NotifyCallFromStub(Common.Req_ExtandItemStorage, RmiName_Req_ExtandItemStorage, __text);
 			}
             
 			// The before-summary and after-summary carry the same RMI id, name, host and tag, so a
@@ -51,7 +51,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_ExtandItemStorage;
+				__before_summary.rmiID = Common.Req_ExtandItemStorage;
 				__before_summary.rmiName = RmiName_Req_ExtandItemStorage;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -72,7 +72,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_ExtandItemStorage;
+				__after_summary.rmiID = Common.Req_ExtandItemStorage;
 				__after_summary.rmiName = RmiName_Req_ExtandItemStorage;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -109,13 +109,13 @@ namespace GameC2S
 				string __text = "";
 				__text += enterDungeonID.ToString() + ",";
 				__text += chanceType.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_EnterSingleGame, RmiName_Req_EnterSingleGame, __text);
+				NotifyCallFromStub(Common.Req_EnterSingleGame, RmiName_Req_EnterSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_EnterSingleGame;
+				__before_summary.rmiID = Common.Req_EnterSingleGame;
 				__before_summary.rmiName = RmiName_Req_EnterSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -131,7 +131,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_EnterSingleGame;
+				__after_summary.rmiID = Common.Req_EnterSingleGame;
 				__after_summary.rmiName = RmiName_Req_EnterSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -160,13 +160,13 @@ namespace GameC2S
 			if(enableNotifyCallFromStub)
 			{
 				string __text = "";
-				NotifyCallFromStub(RmiID_Send_StartSingleGame, RmiName_Send_StartSingleGame, __text);
+				NotifyCallFromStub(Common.Send_StartSingleGame, RmiName_Send_StartSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Send_StartSingleGame;
+				__before_summary.rmiID = Common.Send_StartSingleGame;
 				__before_summary.rmiName = RmiName_Send_StartSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -182,7 +182,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Send_StartSingleGame;
+				__after_summary.rmiID = Common.Send_StartSingleGame;
 				__after_summary.rmiName = RmiName_Send_StartSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -209,13 +209,13 @@ namespace GameC2S
 			if(enableNotifyCallFromStub)
 			{
 				string __text = "";
-				NotifyCallFromStub(RmiID_Req_FinishSingleGame, RmiName_Req_FinishSingleGame, __text);
+				NotifyCallFromStub(Common.Req_FinishSingleGame, RmiName_Req_FinishSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_FinishSingleGame;
+				__before_summary.rmiID = Common.Req_FinishSingleGame;
 				__before_summary.rmiName = RmiName_Req_FinishSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -231,7 +231,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_FinishSingleGame;
+				__after_summary.rmiID = Common.Req_FinishSingleGame;
 				__after_summary.rmiName = RmiName_Req_FinishSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -267,13 +267,13 @@ namespace GameC2S
 				__text += clearGameLevel.ToString() + ",";
 				__text += reviveCount.ToString() + ",";
 				__text += chanceType.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_ClearSingleGame, RmiName_Req_ClearSingleGame, __text);
+				NotifyCallFromStub(Common.Req_ClearSingleGame, RmiName_Req_ClearSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_ClearSingleGame;
+				__before_summary.rmiID = Common.Req_ClearSingleGame;
 				__before_summary.rmiName = RmiName_Req_ClearSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -289,7 +289,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_ClearSingleGame;
+				__after_summary.rmiID = Common.Req_ClearSingleGame;
 				__after_summary.rmiName = RmiName_Req_ClearSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -319,13 +319,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += revieveCount.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_GiveUpSingleGame, RmiName_Req_GiveUpSingleGame, __text);
+				NotifyCallFromStub(Common.Req_GiveUpSingleGame, RmiName_Req_GiveUpSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_GiveUpSingleGame;
+				__before_summary.rmiID = Common.Req_GiveUpSingleGame;
 				__before_summary.rmiName = RmiName_Req_GiveUpSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -341,7 +341,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_GiveUpSingleGame;
+				__after_summary.rmiID = Common.Req_GiveUpSingleGame;
 				__after_summary.rmiName = RmiName_Req_GiveUpSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -375,13 +375,13 @@ namespace GameC2S
 				string __text = "";
 				__text += needQuickClearTicket.ToString() + ",";
 				__text += needQuickClearEventTicket.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_QuickClearSingleGame, RmiName_Req_QuickClearSingleGame, __text);
+				NotifyCallFromStub(Common.Req_QuickClearSingleGame, RmiName_Req_QuickClearSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_QuickClearSingleGame;
+				__before_summary.rmiID = Common.Req_QuickClearSingleGame;
 				__before_summary.rmiName = RmiName_Req_QuickClearSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -397,7 +397,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_QuickClearSingleGame;
+				__after_summary.rmiID = Common.Req_QuickClearSingleGame;
 				__after_summary.rmiName = RmiName_Req_QuickClearSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -426,13 +426,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += needResetTicket.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_ResetSingleGameLimitStartCount, RmiName_Req_ResetSingleGameLimitStartCount, __text);
+				NotifyCallFromStub(Common.Req_ResetSingleGameLimitStartCount, RmiName_Req_ResetSingleGameLimitStartCount, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_ResetSingleGameLimitStartCount;
+				__before_summary.rmiID = Common.Req_ResetSingleGameLimitStartCount;
 				__before_summary.rmiName = RmiName_Req_ResetSingleGameLimitStartCount;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -448,7 +448,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_ResetSingleGameLimitStartCount;
+				__after_summary.rmiID = Common.Req_ResetSingleGameLimitStartCount;
 				__after_summary.rmiName = RmiName_Req_ResetSingleGameLimitStartCount;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -478,13 +478,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += id.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_DungeonRecodInfo, RmiName_Req_DungeonRecodInfo, __text);
+				NotifyCallFromStub(Common.Req_DungeonRecodInfo, RmiName_Req_DungeonRecodInfo, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_DungeonRecodInfo;
+				__before_summary.rmiID = Common.Req_DungeonRecodInfo;
 				__before_summary.rmiName = RmiName_Req_DungeonRecodInfo;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -500,7 +500,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_DungeonRecodInfo;
+				__after_summary.rmiID = Common.Req_DungeonRecodInfo;
 				__after_summary.rmiName = RmiName_Req_DungeonRecodInfo;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -530,13 +530,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += monList.ToString() + ",";
-				NotifyCallFromStub(RmiID_Send_MonListSingleGame, RmiName_Send_MonListSingleGame, __text);
+				NotifyCallFromStub(Common.Send_MonListSingleGame, RmiName_Send_MonListSingleGame, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Send_MonListSingleGame;
+				__before_summary.rmiID = Common.Send_MonListSingleGame;
 				__before_summary.rmiName = RmiName_Send_MonListSingleGame;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -552,7 +552,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Send_MonListSingleGame;
+				__after_summary.rmiID = Common.Send_MonListSingleGame;
 				__after_summary.rmiName = RmiName_Send_MonListSingleGame;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -585,13 +585,13 @@ namespace GameC2S
 				string __text = "";
 				__text += hash.ToString() + ",";
 				__text += playerIndex.ToString() + ",";
-				NotifyCallFromStub(RmiID_Send_RemoveDamageImmuneTrigger_Single, RmiName_Send_RemoveDamageImmuneTrigger_Single, __text);
+				NotifyCallFromStub(Common.Send_RemoveDamageImmuneTrigger_Single, RmiName_Send_RemoveDamageImmuneTrigger_Single, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Send_RemoveDamageImmuneTrigger_Single;
+				__before_summary.rmiID = Common.Send_RemoveDamageImmuneTrigger_Single;
 				__before_summary.rmiName = RmiName_Send_RemoveDamageImmuneTrigger_Single;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -607,7 +607,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Send_RemoveDamageImmuneTrigger_Single;
+				__after_summary.rmiID = Common.Send_RemoveDamageImmuneTrigger_Single;
 				__after_summary.rmiName = RmiName_Send_RemoveDamageImmuneTrigger_Single;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -637,13 +637,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += itemSid.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_EquipRide, RmiName_Req_EquipRide, __text);
+				NotifyCallFromStub(Common.Req_EquipRide, RmiName_Req_EquipRide, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_EquipRide;
+				__before_summary.rmiID = Common.Req_EquipRide;
 				__before_summary.rmiName = RmiName_Req_EquipRide;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -659,7 +659,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_EquipRide;
+				__after_summary.rmiID = Common.Req_EquipRide;
 				__after_summary.rmiName = RmiName_Req_EquipRide;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -689,13 +689,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += itemSid.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_UnEquipRide, RmiName_Req_UnEquipRide, __text);
+				NotifyCallFromStub(Common.Req_UnEquipRide, RmiName_Req_UnEquipRide, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_UnEquipRide;
+				__before_summary.rmiID = Common.Req_UnEquipRide;
 				__before_summary.rmiName = RmiName_Req_UnEquipRide;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -711,7 +711,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_UnEquipRide;
+				__after_summary.rmiID = Common.Req_UnEquipRide;
 				__after_summary.rmiName = RmiName_Req_UnEquipRide;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -740,13 +740,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += itemSid.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_LoadRide, RmiName_Req_LoadRide, __text);
+				NotifyCallFromStub(Common.Req_LoadRide, RmiName_Req_LoadRide, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_LoadRide;
+				__before_summary.rmiID = Common.Req_LoadRide;
 				__before_summary.rmiName = RmiName_Req_LoadRide;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -762,7 +762,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_LoadRide;
+				__after_summary.rmiID = Common.Req_LoadRide;
 				__after_summary.rmiName = RmiName_Req_LoadRide;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -791,13 +791,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += itemSid.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_UnLoadRide, RmiName_Req_UnLoadRide, __text);
+				NotifyCallFromStub(Common.Req_UnLoadRide, RmiName_Req_UnLoadRide, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_UnLoadRide;
+				__before_summary.rmiID = Common.Req_UnLoadRide;
 				__before_summary.rmiName = RmiName_Req_UnLoadRide;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -813,7 +813,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_UnLoadRide;
+				__after_summary.rmiID = Common.Req_UnLoadRide;
 				__after_summary.rmiName = RmiName_Req_UnLoadRide;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;
@@ -843,13 +843,13 @@ namespace GameC2S
 			{
 				string __text = "";
 				__text += unitId.ToString() + ",";
-				NotifyCallFromStub(RmiID_Req_ActiveRide, RmiName_Req_ActiveRide, __text);
+				NotifyCallFromStub(Common.Req_ActiveRide, RmiName_Req_ActiveRide, __text);
 			}
             
 			if(enableStubProfiling)
 			{
 				BeforeRmiSummary __before_summary = new BeforeRmiSummary();
-				__before_summary.rmiID = RmiID_Req_ActiveRide;
+				__before_summary.rmiID = Common.Req_ActiveRide;
 				__before_summary.rmiName = RmiName_Req_ActiveRide;
 				__before_summary.hostID = remote;
 				__before_summary.hostTag = hostTag;
@@ -865,7 +865,7 @@ namespace GameC2S
 			if(enableStubProfiling)
 			{
 				AfterRmiSummary __after_summary = new AfterRmiSummary();
-				__after_summary.rmiID = RmiID_Req_ActiveRide;
+				__after_summary.rmiID = Common.Req_ActiveRide;
 				__after_summary.rmiName = RmiName_Req_ActiveRide;
 				__after_summary.hostID = remote;
 				__after_summary.hostTag = hostTag;

@@ -21,7 +21,7 @@ namespace GameS2C
 			// matches what the connection currently expects. A message built with the wrong mode
 			// would not be read correctly by the peer.
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_TurnOverPartyOwner;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_TurnOverPartyOwner;			
 			// The RMI id must be the first value in the body, because the receiving stub reads it
 			// first to choose the handler. Any parameter written before it would be taken as the
 			// id.
@@ -39,7 +39,7 @@ namespace GameS2C
 			// enum member that was written into the body, or the two will disagree. The bool
 			// result from RmiSend is handed straight back to the caller, who can use it to detect
 			// a send that did not go out.
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_TurnOverPartyOwner);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_TurnOverPartyOwner);
 		}
 
 		// boolean Res_TurnOverPartyOwner(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error);
@@ -51,7 +51,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_TurnOverPartyOwner;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_TurnOverPartyOwner;			
 			// As in the single-peer version, the id goes first so the receiver can dispatch the
 			// message before it reads any parameters.
 			__msg.Write(__rmiID);
@@ -59,7 +59,7 @@ namespace GameS2C
 			// The caller's array is passed through unchanged, so one message body is built once
 			// and sent to every listed peer. Duplicate or empty entries are left to RmiSend, with
 			// no check here.
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_TurnOverPartyOwner);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_TurnOverPartyOwner);
 		}
 
 		// boolean Res_ExpelFromParty(HostID remote, RmiContext rmiContext, Shared::Error_Party error);
@@ -73,7 +73,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_ExpelFromParty;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_ExpelFromParty;			
 			// Without the id first, the stub would pick its handler from the error field.
 			__msg.Write(__rmiID);
 			// This reply carries only the error code. A receiver expecting more fields would read
@@ -81,7 +81,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, error);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_ExpelFromParty);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_ExpelFromParty);
 		}
 
 		// boolean Res_ExpelFromParty(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error);
@@ -93,10 +93,10 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_ExpelFromParty;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_ExpelFromParty;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_ExpelFromParty);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_ExpelFromParty);
 		}
 
 		// boolean Res_GetRecommendPartyHero(HostID remote, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyHeroRecommendData> party_hero_recommned_data_list);
@@ -111,7 +111,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyHero;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyHero;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			// The list follows the error code. The stub must read it after the error, using the
@@ -120,7 +120,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, party_hero_recommned_data_list);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyHero);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyHero);
 		}
 
 		// boolean Res_GetRecommendPartyHero(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyHeroRecommendData> party_hero_recommned_data_list);
@@ -132,13 +132,13 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyHero;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyHero;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			// The order is error, then list, the same as the single-peer version, so both
 			// overloads produce identical bodies for the same arguments.
 			Shared.Marshaler.Write(__msg, party_hero_recommned_data_list);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyHero);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyHero);
 		}
 
 		// boolean Res_FindPartyHeroByName(HostID remote, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyHeroRecommendData> party_hero_recommned_data_list);
@@ -153,7 +153,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_FindPartyHeroByName;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_FindPartyHeroByName;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			// This has the same layout as the recommend-hero reply, error then hero list, but it
@@ -161,7 +161,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, party_hero_recommned_data_list);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_FindPartyHeroByName);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_FindPartyHeroByName);
 		}
 
 		// boolean Res_FindPartyHeroByName(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyHeroRecommendData> party_hero_recommned_data_list);
@@ -173,11 +173,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_FindPartyHeroByName;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_FindPartyHeroByName;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			Shared.Marshaler.Write(__msg, party_hero_recommned_data_list);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_FindPartyHeroByName);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_FindPartyHeroByName);
 		}
 
 		// boolean Res_GetRecommendParty(HostID remote, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyInfoData> party_data_info_list);
@@ -192,14 +192,14 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendParty;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendParty;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			// The party list is written by the Shared marshaler, after the error code.
 			Shared.Marshaler.Write(__msg, party_data_info_list);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendParty);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendParty);
 		}
 
 		// boolean Res_GetRecommendParty(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyInfoData> party_data_info_list);
@@ -211,11 +211,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendParty;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendParty;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			Shared.Marshaler.Write(__msg, party_data_info_list);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendParty);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendParty);
 		}
 
 		// boolean Res_GetRecommendPartyByComment(HostID remote, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyInfoData> party_data_info_list);
@@ -230,7 +230,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyByComment;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyByComment;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			// This has the same body layout as the plain recommend-party reply, and only the RMI
@@ -238,7 +238,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, party_data_info_list);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyByComment);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyByComment);
 		}
 
 		// boolean Res_GetRecommendPartyByComment(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error, List<Shared::PartyInfoData> party_data_info_list);
@@ -250,11 +250,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyByComment;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyByComment;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
 			Shared.Marshaler.Write(__msg, party_data_info_list);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_GetRecommendPartyByComment);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_GetRecommendPartyByComment);
 		}
 
 		// boolean Res_PartySetting(HostID remote, RmiContext rmiContext, Shared::Error_Party error);
@@ -268,14 +268,14 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_PartySetting;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_PartySetting;			
 			__msg.Write(__rmiID);
 			// The settings reply carries only an error code, while the settings themselves travel
 			// separately in the settings-data message.
 			Shared.Marshaler.Write(__msg, error);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_PartySetting);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_PartySetting);
 		}
 
 		// boolean Res_PartySetting(HostID[] remotes, RmiContext rmiContext, Shared::Error_Party error);
@@ -287,10 +287,10 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Res_PartySetting;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Res_PartySetting;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, error);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Res_PartySetting);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Res_PartySetting);
 		}
 
 		// boolean Send_PartySettingData(HostID remote, RmiContext rmiContext, Shared::PartyInfoBase Party_Info_Base);
@@ -304,14 +304,14 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_PartySettingData;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_PartySettingData;			
 			__msg.Write(__rmiID);
 			// The whole party info object is written by the Shared marshaler, so its field layout
 			// is defined there. Changing that type changes this message on the wire.
 			Shared.Marshaler.Write(__msg, Party_Info_Base);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_PartySettingData);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_PartySettingData);
 		}
 
 		// boolean Send_PartySettingData(HostID[] remotes, RmiContext rmiContext, Shared::PartyInfoBase Party_Info_Base);
@@ -323,10 +323,10 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_PartySettingData;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_PartySettingData;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, Party_Info_Base);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_PartySettingData);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_PartySettingData);
 		}
 
 		// boolean Send_SyncPartyMember(HostID remote, RmiContext rmiContext, long HIDX, short level, int curHP, int maxHP, int ZonePParamID, Vector3 position, int battlePower);
@@ -346,7 +346,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_SyncPartyMember;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_SyncPartyMember;			
 			__msg.Write(__rmiID);
 			// The fields are written in the order HIDX, level, curHP, maxHP, ZonePParamID,
 			// position, battlePower. The stub must read them in the same order and with the same
@@ -367,7 +367,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, battlePower);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_SyncPartyMember);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_SyncPartyMember);
 		}
 
 		// boolean Send_SyncPartyMember(HostID[] remotes, RmiContext rmiContext, long HIDX, short level, int curHP, int maxHP, int ZonePParamID, Vector3 position, int battlePower);
@@ -379,7 +379,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_SyncPartyMember;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_SyncPartyMember;			
 			__msg.Write(__rmiID);
 			// Same order as the single-peer overload: HIDX, level, curHP, maxHP, ZonePParamID,
 			// position, battlePower.
@@ -392,7 +392,7 @@ namespace GameS2C
 			// encoding.
 			Shared.Marshaler.Write(__msg, position);
 			Nettention.Proud.Marshaler.Write(__msg, battlePower);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_SyncPartyMember);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_SyncPartyMember);
 		}
 
 		// boolean Send_EliteDungeonEnterAsk(HostID remote, RmiContext rmiContext, long HIDX, byte zone_type, int zonePParamID, Shared::EliteDungeon_EnterType enter_type);
@@ -409,7 +409,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonEnterAsk;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonEnterAsk;			
 			__msg.Write(__rmiID);
 			// The body is HIDX, zone_type, zonePParamID, enter_type, in that order.
 			Nettention.Proud.Marshaler.Write(__msg, HIDX);
@@ -422,7 +422,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, enter_type);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonEnterAsk);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonEnterAsk);
 		}
 
 		// boolean Send_EliteDungeonEnterAsk(HostID[] remotes, RmiContext rmiContext, long HIDX, byte zone_type, int zonePParamID, Shared::EliteDungeon_EnterType enter_type);
@@ -434,13 +434,13 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonEnterAsk;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonEnterAsk;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, HIDX);
 			Nettention.Proud.Marshaler.Write(__msg, zone_type);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
 			Shared.Marshaler.Write(__msg, enter_type);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonEnterAsk);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonEnterAsk);
 		}
 
 		// boolean Send_EliteDungeonAnswer(HostID remote, RmiContext rmiContext, long HIDX, byte zone_type, int zonePParamID, Shared::EliteDungeon_EnterType enter_type, Shared::EliteDungeon_AcceptType accept_type);
@@ -458,7 +458,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonAnswer;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonAnswer;			
 			__msg.Write(__rmiID);
 			// The answer repeats the ask's first four fields and then appends accept_type. A
 			// receiver can parse the common prefix the same way for both messages.
@@ -471,7 +471,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, accept_type);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonAnswer);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonAnswer);
 		}
 
 		// boolean Send_EliteDungeonAnswer(HostID[] remotes, RmiContext rmiContext, long HIDX, byte zone_type, int zonePParamID, Shared::EliteDungeon_EnterType enter_type, Shared::EliteDungeon_AcceptType accept_type);
@@ -483,14 +483,14 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonAnswer;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonAnswer;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, HIDX);
 			Nettention.Proud.Marshaler.Write(__msg, zone_type);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
 			Shared.Marshaler.Write(__msg, enter_type);
 			Shared.Marshaler.Write(__msg, accept_type);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonAnswer);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonAnswer);
 		}
 
 		// boolean Send_EliteDungeonCancel(HostID remote, RmiContext rmiContext, byte zone_type, int zonePParamID);
@@ -505,14 +505,14 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonCancel;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonCancel;			
 			__msg.Write(__rmiID);
 			// A cancel identifies the zone only by zone_type and zonePParamID, with no HIDX.
 			Nettention.Proud.Marshaler.Write(__msg, zone_type);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonCancel);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonCancel);
 		}
 
 		// boolean Send_EliteDungeonCancel(HostID[] remotes, RmiContext rmiContext, byte zone_type, int zonePParamID);
@@ -524,11 +524,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonCancel;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonCancel;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, zone_type);
 			Nettention.Proud.Marshaler.Write(__msg, zonePParamID);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonCancel);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonCancel);
 		}
 
 		// boolean Send_EnterEliteDungeon(HostID remote, RmiContext rmiContext, string ip, int port, int zonePParamID, int zone_idx, long HIDX, int unit_idx);
@@ -547,7 +547,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEliteDungeon;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EnterEliteDungeon;			
 			__msg.Write(__rmiID);
 			// ip is the first field and is a string, so its length sits in the encoding and
 			// decides where port begins. The reader must take it first.
@@ -563,7 +563,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, unit_idx);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEliteDungeon);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EnterEliteDungeon);
 		}
 
 		// boolean Send_EnterEliteDungeon(HostID[] remotes, RmiContext rmiContext, string ip, int port, int zonePParamID, int zone_idx, long HIDX, int unit_idx);
@@ -575,7 +575,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEliteDungeon;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EnterEliteDungeon;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, ip);
 			Nettention.Proud.Marshaler.Write(__msg, port);
@@ -583,7 +583,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, zone_idx);
 			Nettention.Proud.Marshaler.Write(__msg, HIDX);
 			Nettention.Proud.Marshaler.Write(__msg, unit_idx);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEliteDungeon);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EnterEliteDungeon);
 		}
 
 		// boolean Send_EliteDungeonResult(HostID remote, RmiContext rmiContext, string Guid, byte clear_rank_type, int play_time, List<Shared::EliteDungeonResult> result_datas);
@@ -600,7 +600,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonResult;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonResult;			
 			__msg.Write(__rmiID);
 			// Guid is sent as a string, not a GUID type, so the receiver gets the text the server
 			// passed in.
@@ -614,7 +614,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, result_datas);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonResult);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonResult);
 		}
 
 		// boolean Send_EliteDungeonResult(HostID[] remotes, RmiContext rmiContext, string Guid, byte clear_rank_type, int play_time, List<Shared::EliteDungeonResult> result_datas);
@@ -626,13 +626,13 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonResult;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonResult;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, Guid);
 			Nettention.Proud.Marshaler.Write(__msg, clear_rank_type);
 			Nettention.Proud.Marshaler.Write(__msg, play_time);
 			Shared.Marshaler.Write(__msg, result_datas);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonResult);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonResult);
 		}
 
 		// boolean Send_EliteDungeonMatchingCancel(HostID remote, RmiContext rmiContext, int party_uidx);
@@ -646,13 +646,13 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonMatchingCancel;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonMatchingCancel;			
 			__msg.Write(__rmiID);
 			// Only the party index is carried. The stub reads a single int after the id.
 			Nettention.Proud.Marshaler.Write(__msg, party_uidx);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonMatchingCancel);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonMatchingCancel);
 		}
 
 		// boolean Send_EliteDungeonMatchingCancel(HostID[] remotes, RmiContext rmiContext, int party_uidx);
@@ -664,10 +664,10 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonMatchingCancel;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeonMatchingCancel;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, party_uidx);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeonMatchingCancel);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeonMatchingCancel);
 		}
 
 		// boolean Send_EliteDungeon_Progress_State(HostID remote, RmiContext rmiContext, Shared::EliteDungeon_ModeState nState, int nRemainSec);
@@ -682,7 +682,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_Progress_State;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeon_Progress_State;			
 			__msg.Write(__rmiID);
 			// The state enum is written before the remaining seconds, which is the reverse of the
 			// wave message, where the number comes before the enum.
@@ -692,7 +692,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, nRemainSec);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_Progress_State);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeon_Progress_State);
 		}
 
 		// boolean Send_EliteDungeon_Progress_State(HostID[] remotes, RmiContext rmiContext, Shared::EliteDungeon_ModeState nState, int nRemainSec);
@@ -704,11 +704,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_Progress_State;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeon_Progress_State;			
 			__msg.Write(__rmiID);
 			Shared.Marshaler.Write(__msg, nState);
 			Nettention.Proud.Marshaler.Write(__msg, nRemainSec);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_Progress_State);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeon_Progress_State);
 		}
 
 		// boolean Send_EliteDungeon_WaveInfo(HostID remote, RmiContext rmiContext, int waveLevel, Shared::EliteDungeon_WaveState nState);
@@ -723,7 +723,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_WaveInfo;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeon_WaveInfo;			
 			__msg.Write(__rmiID);
 			// waveLevel comes before the wave state, the opposite of the progress-state order.
 			// Readers must not share one parser for the two messages.
@@ -731,7 +731,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, nState);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_WaveInfo);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeon_WaveInfo);
 		}
 
 		// boolean Send_EliteDungeon_WaveInfo(HostID[] remotes, RmiContext rmiContext, int waveLevel, Shared::EliteDungeon_WaveState nState);
@@ -743,11 +743,11 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_WaveInfo;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EliteDungeon_WaveInfo;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, waveLevel);
 			Shared.Marshaler.Write(__msg, nState);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EliteDungeon_WaveInfo);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EliteDungeon_WaveInfo);
 		}
 
 		// boolean Send_EnterEventDungeon(HostID remote, RmiContext rmiContext, string ip, int port, int zonePParamID, int zone_idx, long HIDX, int unit_idx);
@@ -766,7 +766,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEventDungeon;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EnterEventDungeon;			
 			__msg.Write(__rmiID);
 			// The layout is identical to the elite-dungeon enter message; only the RMI id
 			// distinguishes an event-dungeon entry.
@@ -778,7 +778,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, unit_idx);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEventDungeon);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EnterEventDungeon);
 		}
 
 		// boolean Send_EnterEventDungeon(HostID[] remotes, RmiContext rmiContext, string ip, int port, int zonePParamID, int zone_idx, long HIDX, int unit_idx);
@@ -790,7 +790,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEventDungeon;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EnterEventDungeon;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, ip);
 			Nettention.Proud.Marshaler.Write(__msg, port);
@@ -798,7 +798,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, zone_idx);
 			Nettention.Proud.Marshaler.Write(__msg, HIDX);
 			Nettention.Proud.Marshaler.Write(__msg, unit_idx);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EnterEventDungeon);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EnterEventDungeon);
 		}
 
 		// boolean Send_EventDungeonResult(HostID remote, RmiContext rmiContext, string Guid, byte clear_rank_type, int play_time, List<Shared::EventDungeonResult> result_datas);
@@ -815,7 +815,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeonResult;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EventDungeonResult;			
 			__msg.Write(__rmiID);
 			// This has the same field order as the elite result, Guid, rank, time, list, but the
 			// list element type is EventDungeonResult, so the two bodies are not interchangeable.
@@ -826,7 +826,7 @@ namespace GameS2C
 			Shared.Marshaler.Write(__msg, result_datas);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeonResult);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EventDungeonResult);
 		}
 
 		// boolean Send_EventDungeonResult(HostID[] remotes, RmiContext rmiContext, string Guid, byte clear_rank_type, int play_time, List<Shared::EventDungeonResult> result_datas);
@@ -838,13 +838,13 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeonResult;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EventDungeonResult;			
 			__msg.Write(__rmiID);
 			Nettention.Proud.Marshaler.Write(__msg, Guid);
 			Nettention.Proud.Marshaler.Write(__msg, clear_rank_type);
 			Nettention.Proud.Marshaler.Write(__msg, play_time);
 			Shared.Marshaler.Write(__msg, result_datas);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeonResult);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EventDungeonResult);
 		}
 
 		// boolean Send_EventDungeon_Progress_State(HostID remote, RmiContext rmiContext, Shared::EventDungeon_ModeState nState, int nRemainSec);
@@ -859,7 +859,7 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeon_Progress_State;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EventDungeon_Progress_State;			
 			__msg.Write(__rmiID);
 			// The event progress state uses its own enum type but the same order as the elite
 			// version: state first, then seconds.
@@ -867,7 +867,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, nRemainSec);
 			Nettention.Proud.HostID[] __remoteArr = new Nettention.Proud.HostID[1];
 			__remoteArr[0] = remote;
-			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeon_Progress_State);
+			return RmiSend(__remoteArr, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EventDungeon_Progress_State);
 		}
 
 		// boolean Send_EventDungeon_Progress_State(HostID[] remotes, RmiContext rmiContext, Shared::EventDungeon_ModeState nState, int nRemainSec);
@@ -879,12 +879,12 @@ namespace GameS2C
 		{	
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeon_Progress_State;			
+			Nettention.Proud.RmiID __rmiID = (Nettention.Proud.RmiID)Common.Send_EventDungeon_Progress_State;			
 			__msg.Write(__rmiID);
 			// Same order as the single-peer version: state, then remaining seconds.
 			Shared.Marshaler.Write(__msg, nState);
 			Nettention.Proud.Marshaler.Write(__msg, nRemainSec);
-			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)GameS2C.RmiID.Send_EventDungeon_Progress_State);
+			return RmiSend(remotes, rmiContext, __msg, "", (Nettention.Proud.RmiID)Common.Send_EventDungeon_Progress_State);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using GNET;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -325,9 +325,11 @@ public partial class Stub : RmiStub
 		ctx.hostTag = hostTag;
 		ctx.encryptMode = pa.EncryptMode;
 		ctx.compressMode = pa.CompressMode;
+		// The proxy writes the target unit index first, then the single-target heal's layout, in
+		// which x and z take the place of theOwner and UniqueID. healType is again a single byte.
+		int unitIdx;
+		Marshaler.Read(__msg, out unitIdx);
 		int x;
-		// Same layout as the single-target heal, except x and z take the place of theOwner and
-		// UniqueID. healType is again a single byte.
 		Marshaler.Read(__msg, out x);
 		int z;
 		Marshaler.Read(__msg, out z);
@@ -369,7 +371,7 @@ public partial class Stub : RmiStub
 		__stopWatch = PreciseCurrentTime.GetTimeMs();
 
 		// Argument order matches the read order.
-		if(!Send_Heal_ToAREA(remote , ctx, x , z , HitType , healType , heal , buffs) )
+		if(!Send_Heal_ToAREA(remote , ctx, unitIdx , x , z , HitType , healType , heal , buffs) )
 		{
 			core.ShowNotImplementedRmiWarning("SC_Heal_ToAREA");
 		}

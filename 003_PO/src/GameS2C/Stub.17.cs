@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Nettention.Proud;
 using UnityEngine;
-using Protocol;
 
 namespace GameS2C
 {

@@ -29,7 +29,7 @@ namespace GameS2C
             // Parameters are read one after another from the same buffer, so the read order and
             // types here must match the order in which the sender wrote them; reordering or
             // retyping a read shifts every value after it.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out costumes);
+            Shared.Marshaler.Read(__msg, out costumes);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             // Logging only; the handler runs whether or not this flag is set.
@@ -96,13 +96,13 @@ namespace GameS2C
 
             // These three reads must stay in this order (costume, items, costData), since each one
             // continues from the buffer position the previous read left.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out costume);
+            Shared.Marshaler.Read(__msg, out costume);
             List<ItemData> items;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out items);
+            Shared.Marshaler.Read(__msg, out items);
             List<CostData> costData;
 
-            var mtemp2 = Shared.Marshaler.Read(__msg, out costData);
+            Shared.Marshaler.Read(__msg, out costData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -156,13 +156,13 @@ namespace GameS2C
 
             // The read order must match the sender's write order; the shape is the same as the
             // active-costume message, but the two are told apart only by their RmiID.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out costume);
+            Shared.Marshaler.Read(__msg, out costume);
             List<ItemData> items;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out items);
+            Shared.Marshaler.Read(__msg, out items);
             List<CostData> costData;
 
-            var mtemp2 = Shared.Marshaler.Read(__msg, out costData);
+            Shared.Marshaler.Read(__msg, out costData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -212,7 +212,7 @@ namespace GameS2C
             // 1. read parameter list
             List<CostumeData> costumes;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out costumes);
+            Shared.Marshaler.Read(__msg, out costumes);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -262,7 +262,7 @@ namespace GameS2C
             // 1. read parameter list
             List<CostumeData> costumes;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out costumes);
+            Shared.Marshaler.Read(__msg, out costumes);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -319,10 +319,10 @@ namespace GameS2C
             var mtemp0 = Nettention.Proud.Marshaler.Read(__msg, out heroId);
             CostumeData costume;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out costume);
+            Shared.Marshaler.Read(__msg, out costume);
             List<ItemData> items;
 
-            var mtemp2 = Shared.Marshaler.Read(__msg, out items);
+            Shared.Marshaler.Read(__msg, out items);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -376,33 +376,33 @@ namespace GameS2C
 
             // The update type comes first. All eight lists after it are read unconditionally, so
             // the sender must write every list, even one it has nothing to put in.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out type);
+            Shared.Marshaler.Read(__msg, out type);
             List<CostData> costData;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out costData);
+            Shared.Marshaler.Read(__msg, out costData);
             List<ItemData> itemData;
 
-            var mtemp2 = Shared.Marshaler.Read(__msg, out itemData);
+            Shared.Marshaler.Read(__msg, out itemData);
             List<WingData> wingData;
 
-            var mtemp3 = Shared.Marshaler.Read(__msg, out wingData);
+            Shared.Marshaler.Read(__msg, out wingData);
             List<RideData> rideData;
 
-            var mtemp4 = Shared.Marshaler.Read(__msg, out rideData);
+            Shared.Marshaler.Read(__msg, out rideData);
             List<CostumeData> costumeData;
 
-            var mtemp5 = Shared.Marshaler.Read(__msg, out costumeData);
+            Shared.Marshaler.Read(__msg, out costumeData);
             List<FairyData> fairyData;
 
-            var mtemp6 = Shared.Marshaler.Read(__msg, out fairyData);
+            Shared.Marshaler.Read(__msg, out fairyData);
             List<CostSet> costSets;
 
-            var mtemp7 = Shared.Marshaler.Read(__msg, out costSets);
+            Shared.Marshaler.Read(__msg, out costSets);
             List<TalismanData> talismanDatas;
 
             // This is the last read. PostCheckReadMessage runs only after it, so the check sees
             // the buffer position left by all nine reads.
-            var mtemp8 = Shared.Marshaler.Read(__msg, out talismanDatas);
+            Shared.Marshaler.Read(__msg, out talismanDatas);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -462,7 +462,7 @@ namespace GameS2C
             // 1. read parameter list
             List<BlockedData> heroIds;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out heroIds);
+            Shared.Marshaler.Read(__msg, out heroIds);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -516,10 +516,10 @@ namespace GameS2C
 
             // The error code is read before the data, so the sender must write them in that same
             // order.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out err);
+            Shared.Marshaler.Read(__msg, out err);
             BlockedData data;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out data);
+            Shared.Marshaler.Read(__msg, out data);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -625,7 +625,7 @@ namespace GameS2C
             // 1. read parameter list
             List<HeroConnectData> heroConnectData;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out heroConnectData);
+            Shared.Marshaler.Read(__msg, out heroConnectData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -675,7 +675,7 @@ namespace GameS2C
             // 1. read parameter list
             List<FairyData> fairyData;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out fairyData);
+            Shared.Marshaler.Read(__msg, out fairyData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -728,13 +728,13 @@ namespace GameS2C
 
             // The fairy must be read first, then items, then costData, matching the sender's write
             // order.
-            var mtemp0 = Shared.Marshaler.Read(__msg, out fairy);
+            Shared.Marshaler.Read(__msg, out fairy);
             List<ItemData> items;
 
-            var mtemp1 = Shared.Marshaler.Read(__msg, out items);
+            Shared.Marshaler.Read(__msg, out items);
             List<CostData> costData;
 
-            var mtemp2 = Shared.Marshaler.Read(__msg, out costData);
+            Shared.Marshaler.Read(__msg, out costData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -785,7 +785,7 @@ namespace GameS2C
             // 1. read parameter list
             List<FairyData> fairyData;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out fairyData);
+            Shared.Marshaler.Read(__msg, out fairyData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)
@@ -836,7 +836,7 @@ namespace GameS2C
             // 1. read parameter list
             List<FairyData> fairyData;
 
-            var mtemp0 = Shared.Marshaler.Read(__msg, out fairyData);
+            Shared.Marshaler.Read(__msg, out fairyData);
             // 2. check validity of parameters
             core.PostCheckReadMessage(__msg, "");
             if (enableNotifyCallFromStub == true)

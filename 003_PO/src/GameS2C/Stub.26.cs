@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Nettention.Proud;
-using Nettention.CsShared;
 
 namespace GameS2C
 {

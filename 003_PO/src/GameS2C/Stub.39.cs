@@ -1,9 +1,7 @@
 using Nettention.Proud;
 using PParamDTO;
 using System;
-using ProudServer;
 using System.Collections.Generic;
-using ProudDB;
 using Shared;
 
 namespace GameS2C

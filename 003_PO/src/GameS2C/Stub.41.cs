@@ -2,7 +2,6 @@ using Nettention.Proud;
 using System.Collections.Generic;
 using Shared;
 using UnityEngine;
-using DTO;
 
 
 namespace GameS2C

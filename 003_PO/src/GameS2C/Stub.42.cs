@@ -4,10 +4,7 @@ using UnityEngine;
 
 using Nettention.Proud;
 
-using GameData;
 using Shared;
-using PlayData;
-using ObjectDefine;
 using PParamDTO;
 using Newtonsoft.Json;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using Nettention.Proud;
 using UnityEngine;//UnityEngine에서 가져온 Vector3를 사용하기위함
-using PParam;
 
 namespace Shared
 {

@@ -736,6 +736,7 @@ namespace Shared
     /// </summary>
     public enum Error_Navigation
     {
+        None = 0,
         SUCCESS = 1,
         FAILED_ALREADY_RECEIVED = 2, //이미 수령한 보상
         FAILED_RECEIVE_POSSIBLE = 3, //수령 가능상태

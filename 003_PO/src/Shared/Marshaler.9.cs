@@ -1,6 +1,5 @@
 using System;
 using Nettention.Proud;
-using Nettention.Proud.Serializer;
 using System.Collections.Generic;
 
 

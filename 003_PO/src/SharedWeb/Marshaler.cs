@@ -1,4 +1,5 @@
 using Nettention.Proud;
+using UnityEngine;
 using System;
 using System.Collections.Generic;
 
