@@ -1,5 +1,3 @@
-using GameDB;
-using PBackendDataDefine;
 
 namespace PParam3
 {

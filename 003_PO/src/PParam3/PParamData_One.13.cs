@@ -1,5 +1,3 @@
-using Proud;
-using Google;
 using Newtonsoft.Json;
 using PParam3;
 using PParamDTO;

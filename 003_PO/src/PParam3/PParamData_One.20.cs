@@ -3,7 +3,7 @@ namespace PParam3 {
     /// Container type only; all it holds is the quest ID enum below. Code that wants a quest ID
     /// names it as PParamData_One._ID_QuestDaily_Belzebue.
     /// </summary>
-    public class PParamData_One {
+    public partial class PParamData_One {
         /// <summary>
         /// Each member's numeric value is an ID used to look up a quest record, so changing a value
         /// points the name at a different record. The underlying type is the default int, and the
