@@ -843,7 +843,9 @@ namespace PParam3
 			Dungeon_6th_21,
 			Dungeon_6th_22,
 			Dungeon_7th_21,
-			Dungeon_7th_22
+			Dungeon_7th_22,
+			DI_NONE = 0,
+			_Empty = 0,
 		}
 
 		/// <summary>

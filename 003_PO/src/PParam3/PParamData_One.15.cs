@@ -37,6 +37,8 @@ namespace PParam3
 			Guild_Donation_Dia_01 = 122907,
 			Guild_Donation_Dia_02 = 122908,
 			Guild_Donation_Dia_03 = 869038,
+			CreatureChest2,
+			CreatureChest3,
 		}
 
 		/// <summary>
@@ -437,6 +439,15 @@ namespace PParam3
 			H_Assassin = 1919,
 			H_Mage = 1920,
 			H_Gunslinger = 132237,
+			ASSASSIN = H_Assassin,
+			FRICK_WARRIOR,
+			GUNSLINER,
+			H_MainHero,
+			MAGE = H_Mage,
+			PHRAY_ASSASSIN,
+			WARRIOR = H_Warrior,
+			H_Empty = 0,
+			INVALID = 0,
 		}
 
 		/// <summary>

@@ -102,7 +102,15 @@ namespace PParam3
             WM_DemonSquare_07 = 884214,
             WM_DemonSquare_08 = 884215,
             WM_Swamp_02_Dark = 924739,
-            WM_B_Swamp_02_Dark = 924740
+            WM_B_Swamp_02_Dark = 924740,
+            ArkandTown_04_Alliance_01,
+            Dungeon_WarpHall,
+            GloriaTown_04_Alliance_01,
+            GrassA_FlameCity,
+            GrassB_FlameCity,
+            NONE = 0,
+            UNKNOWN = 0,
+            _Empty = 0,
         }
 
         /// <summary>

@@ -517,6 +517,12 @@ namespace PParam3
 			SLT_Season = 1,
 			SLT_Time = 2,
 			SLT_Server = 3,
+			SLT_Alarm,
+			SLT_AlarmServer,
+			SLT_Day,
+			SLT_Hour,
+			SLT_User,
+			SLT_World,
 		}
 
 		public enum ShopTabType
@@ -525,6 +531,10 @@ namespace PParam3
 			STT_Mission = 1,
 			STT_BuyAll = 2,
 			STT_Mission_Payback = 3,
+			CashNormal,
+			CashPremium,
+			Normal,
+			STT_Normal,
 		}
 
 		public enum ShortcutType
@@ -627,6 +637,8 @@ namespace PParam3
 			SET_MobGenerate = 8,
 			SET_TimeIncrese = 9,
 			SET_ADSkipIncrese = 10,
+			INVALID = 0,
+			None = 0,
 		}
 
 		public enum SkillKind
@@ -687,6 +699,7 @@ namespace PParam3
 			ST_CastingItem = 8,
 			ST_Action = 9,
 			ST_EventBuff = 10,
+			ST_Dodge,
 		}
 
 		public enum SkinType
@@ -743,6 +756,7 @@ namespace PParam3
 			SVT_Normal = 0,
 			SVT_Percent = 1,
 			SVT_Result = 2,
+			SVT_Per,
 		}
 
 		public enum StochasticTriggerType

@@ -1591,6 +1591,8 @@ namespace PParam3
 			/// Start/End pattern.
 			/// </summary>
 			BE_Fairy03_cv1_Skill02_CriUp = 930039,
+			None = 0,
+			_0 = 0,
 		}
 	}
 }

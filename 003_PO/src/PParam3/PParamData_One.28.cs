@@ -411,6 +411,9 @@ namespace PParam3
 			Wing_06_9 = 885837,
 			// Category Wing_07 
 			Wing_07_9 = 885838,
+			INVALID = 0,
+			Invalid = 0,
+			_0 = 0,
 		}
     }
 }

@@ -1045,6 +1045,7 @@ namespace PParam3
 			///	점프 가능
 			/// </summary>
 			BUFF_GrowthAttrbute_Attack_Increase_Jump	 = 924642 ,
+			B_None = 0,
 		}
 		#endregion
 		#region Table : choiceAD
@@ -1199,6 +1200,7 @@ namespace PParam3
 			CostTalismanSuccessionStone	 = 883566 ,
 			CostOpenTalismanInventorySlot	 = 883803 ,
 			CostOpenJewelleryBoxSlot	 = 924734 ,
+			CreateGuild,
 		}
 		#endregion
 

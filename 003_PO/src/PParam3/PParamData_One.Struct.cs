@@ -550,6 +550,9 @@ namespace PParam3
 			STAT_OutLawPointBoostBase                = 881292    ,
 			STAT_OutLawPointBoost                    = 881293   	 ,
 			STAT_OutLawPointBoostRatio               = 881294   	 ,
+			Empty = 0,
+			NONE = 0,
+			NULL = 0,
 		};
 		/// <summary>
 		/// Values are explicit IDs with gaps: 189770 and 189779 are unused. Declaration order is

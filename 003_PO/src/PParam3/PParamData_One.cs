@@ -143,7 +143,8 @@ namespace PParam3
 			GST_SphereColider_Multi,
 			GST_Door_Multi,
 			GST_MonsterSpawn,
-			GST_ExcuteSkill
+			GST_ExcuteSkill,
+			None = 0,
 		}
 
 		public enum GoodsLabelType
@@ -173,7 +174,9 @@ namespace PParam3
 			GAC_Conditional = 1,
 			GAC_ATK_Stat,
 			GAC_Def_Stat,
-			GAC_HeroSkill
+			GAC_HeroSkill,
+			GAC_Sacrifice,
+			GAC_Support,
 		}
 
 		/// <summary>
@@ -205,7 +208,8 @@ namespace PParam3
 		{
 			GET_Emblem,
 			GET_Back,
-			GET_Gonfalon
+			GET_Gonfalon,
+			Both,
 		}
 
 		public enum HeroSkillActionType
@@ -238,7 +242,10 @@ namespace PParam3
 			Star_6,
 			Star_7,
 			Star_8,
-			Star_9
+			Star_9,
+			Epic,
+			LEGEND,
+			Unique,
 		}
 
 		public enum ItemMainCategory
@@ -248,7 +255,11 @@ namespace PParam3
 			IC_Main_UseItem,
 			IC_Main_Consume,
 			IC_Main_Material,
-			IC_Main_Talisman
+			IC_Main_Talisman,
+			IC_MainSupplies,
+			IC_Main_Skill,
+			Material,
+			IMC_None = 0,
 		}
 
 		public enum ItemMapFactionType
@@ -334,7 +345,32 @@ namespace PParam3
 			IC_Middle_ChangeStone_Grade1,
 			IC_Middle_ChangeStone_Grade2,
 			IC_Middle_ChangeStone_Grade3,
-			IC_Middle_Non_PvP
+			IC_Middle_Non_PvP,
+			Armor,
+			IC_Middle_BuffConsumables,
+			IC_Middle_BuffPotion,
+			IC_Middle_EnchantSealStone,
+			IC_Middle_EnchantStone,
+			IC_Middle_ExchangeticketBonus,
+			IC_Middle_ExpandSkillSlot_Anger,
+			IC_Middle_ExpandSkillSlot_Base,
+			IC_Middle_ExpandSkillSlot_Hp,
+			IC_Middle_ImmortalAccessory,
+			IC_Middle_ImmortalArmor,
+			IC_Middle_ImmortalDragonBlood_MWea,
+			IC_Middle_ImmortalWeapon,
+			IC_Middle_Jewel,
+			IC_Middle_Jewelry,
+			IC_Middle_Pet,
+			IC_Middle_ProgressPotion,
+			IC_Middle_RestorePotion,
+			IC_Middle_UniqueCraftBuff,
+			IC_Middle_UseConsume,
+			IC_Middle_UseTimeLimitBuff,
+			IC_Middle_uniquecraft_iteload,
+			Robe,
+			Weapon,
+			IMIDC_None = 0,
 		}
 
 		public enum ItemPromotionType
@@ -496,7 +532,23 @@ namespace PParam3
 			IC_Sub_Brooch = 135,
 			IC_Sub_GrowthExpMaterial_Brooch = 136,
 			IC_Sub_GrowthAttribute_EnchantToken_04_Brooch = 137,
-			IC_Sub_jewellery_Octagon = 138
+			IC_Sub_jewellery_Octagon = 138,
+			Consume_Only_Fairy,
+			IC_Sub_BidStock,
+			IC_Sub_Costume,
+			IC_Sub_Dex,
+			IC_Sub_Earring = IC_Sub_EarRing,
+			IC_Sub_Etc_ExchangeMaterial,
+			IC_Sub_Immortal_Blood,
+			IC_Sub_Multitool,
+			IC_Sub_Potion,
+			IC_Sub_Shirt,
+			IC_Sub_Transcendence_Activation,
+			IC_Sub_Wristwatch,
+			Jewelry_High_Enchant,
+			Jewelry_Socket,
+			None = 0,
+			Unknown = 0,
 		}
 
 		/// <summary>
@@ -542,7 +594,10 @@ namespace PParam3
 			LT_Italian,
 			LT_Turkish,
 			LT_Arabic,
-			LT_Other
+			LT_Other,
+			KOREA,
+			LT_ETC,
+			LT_Unknown = 0,
 		}
 
 		public enum LoadingContentType
@@ -642,7 +697,10 @@ namespace PParam3
 			MT_EventEliteDungeon,
 			MT_PartyRaid,
 			MT_GuildDungeon,
-			MT_OutLawField
+			MT_OutLawField,
+			MT_Dungeon,
+			MT_MeetingRoom,
+			MT_Siege,
 		}
 
 		public enum MapWeatherType
@@ -713,7 +771,19 @@ namespace PParam3
 			MONSTER_BOSS,
 			MONSTER_RAID_BOSS,
 			MONSTER_FIELD_BOSS,
-			MONSTER_GUILD_BOSS
+			MONSTER_GUILD_BOSS,
+			Boss,
+			BossAgro,
+			BossBase,
+			BossCrush,
+			BossStun,
+			FieldRaidBoss,
+			MONSTER_RAID,
+			MONSTER_UNIQUE,
+			MONSTER_UNIQUE_INFECT,
+			MONSTER_YAGGI,
+			MT_MC,
+			MT_PC,
 		}
 
 		public enum MultiDoorType
@@ -843,7 +913,8 @@ namespace PParam3
 		public enum PurchaseGoodsType
 		{
 			PGT_ShopGoodsID,
-			PGT_InAppGoodsID
+			PGT_InAppGoodsID,
+			PGT_ShopGoodsIndex,
 		}
 
 		public enum PushType
@@ -958,7 +1029,15 @@ namespace PParam3
 			RT_GUILD_CHAR_MVP_SLAYER = 90,
 			RT_GUILD_CHAR_MVP_WARBRINGER = 100,
 			RT_BATTLE_POWER_RANK_REWARD = 110,
-			RT_RANKER_BUFF = 120
+			RT_RANKER_BUFF = 120,
+			BattlePower,
+			GuildCp,
+			GuildOccupy = RT_GUILD_OCCUPY,
+			GuildWarMVPSlayer,
+			GuildWarMVPWarbringer,
+			GuildWarPointScore,
+			RankBonusReward,
+			RankerBuff = RT_RANKER_BUFF,
 		}
 
 		public enum Ranker_Treatment
@@ -1018,7 +1097,8 @@ namespace PParam3
 		{
 			RewardType_None,
 			RewardType_Each,
-			RewardType_Sum
+			RewardType_Sum,
+			CostByValue,
 		}
 
 		public enum RewardViewType

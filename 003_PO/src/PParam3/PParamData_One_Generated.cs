@@ -623,6 +623,7 @@ public partial class PParamData_One
 		N_WM_BattleField_02_Anais = 880746 ,
 		N_WM_BattleField_02_Crystal = 880747 ,
 		N_WM_BattleField_02_Layla = 880748 ,
+		NONE = 0,
 	};
 }
 
