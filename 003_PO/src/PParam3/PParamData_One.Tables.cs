@@ -658,12 +658,12 @@ namespace PParam3
 		{
 			public int ButtonID;
 			public int HeroType;
-			public int Lobby_Boots_Alliance_1;
-			public int Lobby_Boots_Alliance_2;
-			public int Lobby_Chest_Alliance_1;
-			public int Lobby_Chest_Alliance_2;
-			public int Lobby_Gloves_Alliance_1;
-			public int Lobby_Gloves_Alliance_2;
+			public string Lobby_Boots_Alliance_1;
+			public string Lobby_Boots_Alliance_2;
+			public string Lobby_Chest_Alliance_1;
+			public string Lobby_Chest_Alliance_2;
+			public string Lobby_Gloves_Alliance_1;
+			public string Lobby_Gloves_Alliance_2;
 		}
 		public Data_CustomizingEquip GetData_CustomizingEquip(int id) { return _Row(GetAllData_CustomizingEquip(), id); }
 		public Dictionary<int, Data_CustomizingEquip> GetAllData_CustomizingEquip() { return _Table<Data_CustomizingEquip>(); }
@@ -1412,19 +1412,19 @@ namespace PParam3
 			public int LegLength;
 			public string LevelupFX_01;
 			public string LevelupFX_02;
-			public int Lobby_Boots_Alliance_1;
-			public int Lobby_Boots_Alliance_2;
-			public int Lobby_Chest_Alliance_1;
-			public int Lobby_Chest_Alliance_2;
-			public int Lobby_Gloves_Alliance_1;
-			public int Lobby_Gloves_Alliance_2;
-			public int Lobby_Head_Alliance_1;
-			public int Lobby_Head_Alliance_2;
-			public int Lobby_Weapon_Alliance_1;
-			public int Lobby_Weapon_Alliance_2;
-			public int Lobby_Weapon_EX_Alliance_1;
-			public int Lobby_Weapon_EX_Alliance_2;
-			public int Lobby_Weapon_EX2_Alliance_1;
+			public string Lobby_Boots_Alliance_1;
+			public string Lobby_Boots_Alliance_2;
+			public string Lobby_Chest_Alliance_1;
+			public string Lobby_Chest_Alliance_2;
+			public string Lobby_Gloves_Alliance_1;
+			public string Lobby_Gloves_Alliance_2;
+			public string Lobby_Head_Alliance_1;
+			public string Lobby_Head_Alliance_2;
+			public string Lobby_Weapon_Alliance_1;
+			public string Lobby_Weapon_Alliance_2;
+			public string Lobby_Weapon_EX_Alliance_1;
+			public string Lobby_Weapon_EX_Alliance_2;
+			public string Lobby_Weapon_EX2_Alliance_1;
 			public string Name;
 			public int NameTagHeight_Ride;
 			public int NameTagHeight_Stand;
