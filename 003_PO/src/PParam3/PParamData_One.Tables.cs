@@ -3248,11 +3248,11 @@ namespace PParam3
 		{
 			public int CasterFXAttachType;
 			public string CasterFXName;
-			public int CasterFXPosType;
+			public FXPosType CasterFXPosType;
 			public int SkillID;
 			public int TargetFXAttachType;
 			public string TargetFXName;
-			public int TargetFXPosType;
+			public FXPosType TargetFXPosType;
 		}
 		public Data_StochasticSkill GetData_StochasticSkill(int id) { return _Row(GetAllData_StochasticSkill(), id); }
 		public Dictionary<int, Data_StochasticSkill> GetAllData_StochasticSkill() { return _Table<Data_StochasticSkill>(); }
