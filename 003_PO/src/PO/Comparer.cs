@@ -2,15 +2,15 @@ using Nettention.Proud;
 using System.Collections;
 using System.Collections.Generic;
 using CinemaDirector;
-using HiveUtil;
-using PParam3.PParam;
-using PParam3.PParamData_One;
+using static PO.HiveUtil;
+using static PParam3.PParamData_One;
 using PO;
 using PO.UI;
 using PO.AI;
 using PO.Auto;
 using Shared;
 using System;
+using ZENMERO;
 
 namespace PO
 {

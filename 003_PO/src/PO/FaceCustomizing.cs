@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
-using PParam3.PParamData_One;
-using DigitalOpus.MB.Core;
+using static PParam3.PParamData_One;
 using PParam3;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Shared;
 using PO;
-using PO.Scene;
 
 namespace PO.Network
 {
