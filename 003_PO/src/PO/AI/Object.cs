@@ -4,7 +4,6 @@
 
 using PO.AI.Event;
 using PO.Skill;
-using PParam;
 using PParam3;
 using System;
 using System.Collections.Generic;

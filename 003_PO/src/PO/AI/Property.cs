@@ -1,5 +1,4 @@
 using PO.Skill;
-using PParam;
 using PParam3;
 using System.Collections.Generic;
 using UnityEngine;
@@ -326,7 +325,7 @@ namespace PO.AI
                     skill_data_list[i].Probability = data.Probability;
                     skill_data_list[i].RemainCooltime = data.Cooltime;
 
-                    var skill_data = PParam.PParam.Instance.GetData_Skill((int)data.ID);
+                    var skill_data = PParam.Instance.GetData_Skill((int)data.ID);
                     skill_data_list[i].MaxDist = skill_data.AttackMaxDist * Constants.DIVIDE_VALUE;
                     skill_data_list[i].IsNormalAttack = skill_data.AttackType == (int)_AttackType.Normal;
                     break;
@@ -598,7 +597,7 @@ namespace PO.AI
             // An ID of 0 marks an empty slot and is skipped.
             if (skill_id != 0)
             {
-                var skill_data = PParam.PParam.Instance.GetData_Skill(skill_id);
+                var skill_data = PParam.Instance.GetData_Skill(skill_id);
                 // The remaining cooldown starts full, and the probability is scaled by
                 // DIVIDE_VALUE like the other table values.
                 list.Add(new SkillData

@@ -1,4 +1,3 @@
-using Constants;
 using PO.UI;
 using PParam3;
 

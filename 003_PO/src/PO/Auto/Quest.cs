@@ -1,4 +1,3 @@
-using Constants;
 using PParam3;
 using PO.UI;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.Buff;
 using PO.Buff.Feature;
 using PO.Skill;

@@ -1,4 +1,4 @@
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 
 namespace PO.Buff

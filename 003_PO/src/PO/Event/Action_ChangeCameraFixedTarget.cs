@@ -1,4 +1,4 @@
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using System.Collections.Generic;
 using System.Linq;
 

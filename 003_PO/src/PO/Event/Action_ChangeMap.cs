@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using UnityEngine;
 using Shared;
 using PO.Logic;

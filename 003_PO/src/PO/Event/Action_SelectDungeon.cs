@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PO.UI;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.Event
 {
@@ -28,7 +28,7 @@ namespace PO.Event
         public override void PostCreated()
         {
             var spawnArea = Singleton<AreaManager>.Instance.getArea<Area_TriggerPortal>(_areaName);
-            var data_dungeonRepresent = PO.PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
+            var data_dungeonRepresent = PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
 
             // Cached once here, because _CheckPortalOpen needs it on every level, quest or guild
             // message and the lookup scans all dungeon info rows.
@@ -81,7 +81,7 @@ namespace PO.Event
 
             int heroLevel = triggerMessage.TriggerUnit.get().getLevel();
 
-            Data_DungeonRepresent representData = PO.PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
+            Data_DungeonRepresent representData = PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
             var dungeonIDList = DungeonHelper.GetDungeonIDList(representData);
             // Only the first dungeon of the represent group decides entry and supplies the failure
             // messages, so the group list must never be empty.
@@ -94,7 +94,7 @@ namespace PO.Event
 
             if (!enterableCheck)
             {
-                var data_firstDungeonInfo = PO.PParam.Instance.GetData_DungeonInfo((int)firstDungeonInfoID);
+                var data_firstDungeonInfo = PParam.Instance.GetData_DungeonInfo((int)firstDungeonInfoID);
 
                 for (int i = 0; i < failReasonList.Count; ++i)
                 {
@@ -118,7 +118,7 @@ namespace PO.Event
                     }
                     else if (failReasonList[i] == DungeonManager.EnterableFailReason.NotClearPreDungeon)
                     {
-                        var dungeonInfoData = PO.PParam.Instance.GetData_DungeonInfo(data_firstDungeonInfo.PreClearDungeon);
+                        var dungeonInfoData = PParam.Instance.GetData_DungeonInfo(data_firstDungeonInfo.PreClearDungeon);
                         string dungeonName = StringTable.GetString(dungeonInfoData.Name);
                         SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(298538, dungeonName);
                     }
@@ -148,7 +148,7 @@ namespace PO.Event
                     else
                     {
                         var story_firstDungeonInfoID = (int)firstDungeonInfoID;
-                        var data = PO.PParam.GetStoryDungeonListByDungeonInfoID(story_firstDungeonInfoID);
+                        var data = PParam.GetStoryDungeonListByDungeonInfoID(story_firstDungeonInfoID);
                         Singleton<UI.Manager>.Instance.GoToWindow(WinID.Story, WinID.DungeonSelectAdventure, data.Index, story_firstDungeonInfoID);
                     }
                     // Auto play is stopped for every type that opens a window except GuildDungeon.
@@ -244,7 +244,7 @@ namespace PO.Event
             var contentsOpenType = ContentsOpenType.COT_None;
             // Matched by scene name, so the first dungeon info with the same scene wins; with no
             // match the type stays COT_None.
-            var dungeonInfoData = PO.PParam.Instance.GetAllData_DungeonInfo().Find(x => x.Value.SceneName.Equals(representData.SceneName)).Value;
+            var dungeonInfoData = PParam.Instance.GetAllData_DungeonInfo().Find(x => x.Value.SceneName.Equals(representData.SceneName)).Value;
             if (dungeonInfoData != null)
             {
                 contentsOpenType = (ContentsOpenType)dungeonInfoData.ContentsOpenType;
@@ -259,7 +259,7 @@ namespace PO.Event
         /// </summary>
         private bool _GetEnterable(int level, List<DungeonManager.EnterableFailReason> failReasonList = null)
         {
-            var data_dungeonRepresent = PO.PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
+            var data_dungeonRepresent = PParam.Instance.GetData_DungeonRepresent(_target_dungeon_representIndex);
             var dungeonIDList = DungeonHelper.GetDungeonIDList(data_dungeonRepresent);
             var firstDungeonInfoID = dungeonIDList[0];
 

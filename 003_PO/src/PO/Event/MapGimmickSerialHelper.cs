@@ -1,5 +1,5 @@
 using UnityEngine;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 
 namespace PO.Event
 {

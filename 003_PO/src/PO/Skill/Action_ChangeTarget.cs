@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PO.Network;
-using PO.Network.sharedPacket;
 using Shared;
 
 namespace PO.Skill

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using PO.Network.sharedPacket;
 using Shared;
 
 namespace PO.Skill

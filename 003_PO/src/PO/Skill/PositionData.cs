@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using PParam3;
-using PO.Network.sharedPacket;
 using Shared;
 
 namespace PO.Skill

@@ -59,7 +59,7 @@ namespace PO.Skill
             base._updateInstant(elapsed_time);
         }
 
-        public override void customPoint(Skill.SkillCustomPoint point)
+        public override void customPoint(SkillCustomPoint point)
         {
             if(point.StringParam_1 == "MoveEnd")
                 _moveFront = false;

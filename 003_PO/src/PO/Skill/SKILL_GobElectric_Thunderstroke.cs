@@ -24,7 +24,7 @@ namespace PO.Skill
         private Vector3 _startTargetPos;
         private Vector3 _targetDir;
 
-        public SKILL_GobElectric_Thunderstroke(UnitRef caster, CastingInfo casting_info, Object.Property skill_property)
+        public SKILL_GobElectric_Thunderstroke(UnitRef caster, CastingInfo casting_info, Property skill_property)
             : base(caster, casting_info, skill_property)
         {
 

@@ -16,7 +16,7 @@ namespace PO.Skill
         const string LOOP_FX_NAME = "FX_Mon_GobGold_BarrierEnable";
         private const string BUFF_ANI = "barrierlmmune";
 
-        public SKILL_GobGold_DamageImmune(UnitRef caster, CastingInfo casting_info, Object.Property skill_property)
+        public SKILL_GobGold_DamageImmune(UnitRef caster, CastingInfo casting_info, Property skill_property)
             : base(caster, casting_info, skill_property)
         {
 

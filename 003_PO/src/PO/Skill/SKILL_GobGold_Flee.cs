@@ -38,7 +38,7 @@ namespace PO.Skill
             Stay
         }
 
-        public SKILL_GobGold_Flee(UnitRef caster, CastingInfo casting_info, Object.Property skill_property) 
+        public SKILL_GobGold_Flee(UnitRef caster, CastingInfo casting_info, Property skill_property) 
             : base(caster, casting_info, skill_property)
         {
 

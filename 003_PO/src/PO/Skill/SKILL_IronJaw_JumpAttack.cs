@@ -1,4 +1,3 @@
-using PO.Unit;
 using UnityEngine;
 
 namespace PO.Skill {

@@ -1,4 +1,3 @@
-using PO.Unit;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using PO.Unit;
 using PParam3;
 using System.Collections.Generic;
 using UnityEngine;

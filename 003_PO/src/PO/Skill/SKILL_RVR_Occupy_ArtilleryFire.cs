@@ -1,6 +1,6 @@
  using System;
 using System.Collections.Generic;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using UnityEngine;
 
 namespace PO.Skill

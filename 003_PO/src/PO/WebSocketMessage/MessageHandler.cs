@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using ZENMERO;
 using Unity.WebSockets;
 
 namespace PO.WebSocketMessage

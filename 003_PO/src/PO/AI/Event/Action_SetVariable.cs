@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using QuavaNor.Util;
 using PO;
 
 namespace PO.AI.Event

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using QuavaNor.Util;
 
 namespace PO.AI.Event
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using QuavaNor.Util;
 
 namespace PO.AI.Event
 {

@@ -1,4 +1,3 @@
-using QuavaNor.Util;
 
 namespace PO.AI.Event
 {

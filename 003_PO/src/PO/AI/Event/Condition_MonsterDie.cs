@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using QuavaNor.Util;
 
 namespace PO.AI.Event
 {

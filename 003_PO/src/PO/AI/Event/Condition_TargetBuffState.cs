@@ -1,5 +1,4 @@
 using UnityEngine;
-using QuavaNor.Util;
 
 namespace PO.AI.Event
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using PO.Skill.Object;
+using static PO.Skill.Object;
 
 namespace PO.Buff.Feature
 {
