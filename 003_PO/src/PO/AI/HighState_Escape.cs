@@ -16,7 +16,7 @@ namespace PO.AI {
       Unit owner = Property.Owner.get();
       // An idle agent means the spawn point was reached; stance returns to normal before patrol
       // starts.
-      if( owner.getMoveAgent().getState() == MoveAgent.State.Idle ) {
+      if( owner.getMoveAgent().getState() == MoveAgent.State.Staying ) {
         owner.setBattleStance( BattleStance.Normal );
         _change_high_state( HighState.Type.Patrol, false );
         return;

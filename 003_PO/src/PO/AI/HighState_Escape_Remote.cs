@@ -14,7 +14,7 @@ namespace PO.AI {
 
       // After the move finishes the low state drops back to idle while the high state stays in
       // escape.
-      if( Property.Owner.get().getMoveAgent().getState() == MoveAgent.State.Idle ) {
+      if( Property.Owner.get().getMoveAgent().getState() == MoveAgent.State.Staying ) {
         changeState( LowState.Type.Idle, false );
         return;
       }

@@ -13,7 +13,7 @@ namespace PO.AI
 		}
 		public override void update(float elapsed_time)
 		{
-			if (this.Property.Owner.get().getMoveAgent().getState() == MoveAgent.State.None)
+			if (this.Property.Owner.get().getMoveAgent().getState() == MoveAgent.State.Staying)
 			{
 				this._change_state(LowState.Type.Idle, false);
 				return;

@@ -17,7 +17,7 @@ namespace PO.AI
 		{
 			Unit unit = this.Property.Owner.get();
 			MoveAgent moveAgent = unit.getMoveAgent();
-			if (moveAgent.getState() == MoveAgent.State.None)
+			if (moveAgent.getState() == MoveAgent.State.Staying)
 			{
 				this._change_state(LowState.Type.Idle, false);
 				return;

@@ -87,7 +87,7 @@ namespace PO.AI
         /// </summary>
         /// <param name="type"> Low 인지 High 인지 </param>
         /// <param name="force"> 반드시 변경해야 하는 상황 </param>
-        public void changeState(HighState.Type type, bool force)
+        public void changeState(HighState.Type type, bool force = false)
         {
             // A request for the state already running is dropped unless force is set. With force,
             // the same state is left and entered again.

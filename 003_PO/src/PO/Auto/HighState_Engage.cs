@@ -324,7 +324,7 @@ namespace PO.Auto
 						_selectedQuickslotID = QuickslotID._0;
 						_property.Controller.PressQuickslot_ByAuto(_property.TargetUnit, _selectedQuickslotID);
 					}
-					else if(result == Executor.CheckResult.None)
+					else if(result == Executor.CheckResult.Null)
 					{
 						_property.Controller.PressQuickslot_ByAuto(_property.TargetUnit, _selectedQuickslotID);
 					}

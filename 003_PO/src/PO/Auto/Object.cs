@@ -70,7 +70,7 @@ namespace PO.Auto
 		public abstract void Disable();
 
 		// 무조건 상태변경은 내부구조상 막아뒀다.
-		public void changeState( HighState.Type type, bool force ) {
+		public void changeState( HighState.Type type, bool force = false ) {
 			// Without force, asking for the current state is ignored; force re-runs leave and
 			// enter on the same state.
 			if( force == false && _current_high_state != null && _current_high_state.ThisType == type ) {

@@ -1,3 +1,4 @@
+using PO.Skill;
 using UnityEngine;
 
 namespace PO.Auto

@@ -26,7 +26,7 @@ namespace PO.Event
 			// box.
 			if (_dungeonModeFlag == 0)
             {
-				Base baseUI = Singleton<PO.UI.Manager>.Instance.UIBase;
+				PO.UI.Base baseUI = Singleton<PO.UI.Manager>.Instance.UIBase;
 				if (baseUI != null)
 				{
 					WigRightTopDungeon wig = baseUI.GetWidget<WigRightTopDungeon>();

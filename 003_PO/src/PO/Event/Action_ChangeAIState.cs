@@ -39,7 +39,7 @@ namespace PO.Event
 				{
 					AI.Object monster_ai = monsters[i].@get().getAI();
 					if (monster_ai != null)
-						monster_ai.changeState(_state_type, reset: false);
+						monster_ai.changeState(_state_type, force: false);
 				}
 			}
 		}

@@ -177,13 +177,13 @@ namespace PO.Event
 					Data_DungeonInfo data = item.Value;
 					if(data.PairMapID == to_map.ID  )
 					{
-						if(MultiRaid.CheckEnterableAndPushMsg(data) == false)
+						if(Logic.MultiRaid.CheckEnterableAndPushMsg(data) == false)
 						{
 							return;
 						}
 
 						// 네트워크 동기화 할 시간 필요
-						if (MultiRaid.delayForMultiRaid >= UnityEngine.Time.realtimeSinceStartup)
+						if (Logic.MultiRaid.delayForMultiRaid >= UnityEngine.Time.realtimeSinceStartup)
 							return;
 
 						break;
@@ -223,9 +223,9 @@ namespace PO.Event
 				_checkingMoveCondition = true;
 				_changeConditionDealy = false;
 
-				OutLawField._Req_OutlawField_Time((isDay, remainChangeTimeSec) =>
+				Logic.OutLawField._Req_OutlawField_Time((isDay, remainChangeTimeSec) =>
 				{
-					OutLawField._Req_OutlawField_StayRemainTime((outlawMessage, stayRemainTimeSec) =>
+					Logic.OutLawField._Req_OutlawField_StayRemainTime((outlawMessage, stayRemainTimeSec) =>
 					{
 						var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(
 									StringTable.GetString(_ID_TextTable.T_WINDOW_TITLE_OUTLAW_ENTRANCE),
@@ -280,7 +280,7 @@ namespace PO.Event
 
 							// The stay time is asked for again because it may have changed while
 							// the popup was open.
-							OutLawField._Req_OutlawField_StayRemainTime( ( errorMessage, stayRemainTimeSec_Again ) =>
+							Logic.OutLawField._Req_OutlawField_StayRemainTime( ( errorMessage, stayRemainTimeSec_Again ) =>
 							{
 								if (stayRemainTimeSec_Again > 0)
 								{

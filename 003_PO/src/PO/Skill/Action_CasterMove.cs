@@ -23,7 +23,7 @@ namespace PO.Skill
 			if (_data.TimeMS > 0)
 			{
 				MoveAgent agent = _actor_unit.get().getMoveAgent();
-				if (agent != null && agent.getState() == MoveAgent.eState.Stopped)
+				if (agent != null && agent.getState() == MoveAgent.State.Staying)
 				{	this.finishProc(false);
 				}
 			}

@@ -26,7 +26,7 @@ namespace PO.Skill
 			_fx = HideSingletonMB<FXContainer>.Instance.getFX(_data.FxName, FXHelper.eFxLodLevel.High, false);
 
 			if(_fx != null) {
-				Skill skill = _actor_unit.get().getCurrentSkill();
+				Object skill = _actor_unit.get().getCurrentSkill();
 				if(skill != null) {
 					// When the skill's first effect applies at LOCAL_POINT, the effect sits at the
 					// caster facing the destination. Otherwise it sits at the destination.

@@ -28,7 +28,7 @@ namespace PO.Skill
                 MoveAgent move_agent = target_unit.get().getMoveAgent();
                 // The move ends once the agent drops back to Idle, so arrival finishes the action
                 // before the sequence does.
-                if (move_agent?.getState() == MoveAgent.State.Idle)
+                if (move_agent?.getState() == MoveAgent.State.Staying)
                 {
                     finishProc(false);
                 }

@@ -738,7 +738,7 @@ namespace PO.Skill
 
           // The result is applied before the evade check, so an evaded result still goes through
           // SkillEffectProcessor.
-          PO.Skill.SkillEffectProcessor.apply(caster, skillID, effect_result);
+          SkillEffectProcessor.apply(caster, skillID, effect_result);
 
           if (false == effect_result.IsEvade)
           {
@@ -824,7 +824,7 @@ namespace PO.Skill
             MultipleDamageDisplay.CurrentEffectID = (int)effect_result.EffectData.ID;
           }
 
-          PO.Skill.SkillEffectProcessor.apply(caster, skill_id, effect_result);
+          SkillEffectProcessor.apply(caster, skill_id, effect_result);
 
           if (false == effect_result.IsEvade)
           {
@@ -1882,7 +1882,7 @@ namespace PO.Skill
     /// animation's root movement is skipped. The range is 0.6 against heroes and 1.1 against
     /// others, plus both radii. Squared distances are compared, on the plane.
     /// </summary>
-    protected virtual string _playAni(int index, string ani_name, bool loop, float speed)
+    protected virtual string _playAni(int index, string ani_name, bool loop, float speed = 1.0f)
     {
       if (!Ref.check(_caster)) return string.Empty;
 

@@ -46,6 +46,16 @@ namespace PO.Skill
 
     public class Property
     {
+        /// <summary>
+        /// Index into the skill's animation list. Shot and Disappear both name the second entry, the
+        /// one the base finishInstant plays after the start animation.
+        /// </summary>
+        public enum ANIType
+        {
+            Shot = 1,
+            Disappear = 1,
+        }
+
         private PParam3.PParamData_One.Data_Skill _skill_data;
         private bool _isServerLock;
         private float _remain_cooltime;

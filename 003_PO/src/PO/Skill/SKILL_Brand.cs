@@ -294,7 +294,7 @@ namespace PO.Skill
                 }
                 startEffect(0);
                 Skill.EffectPParamData effect_data = Skill.Property.getEffects(getID(), 0)[0];
-                Skill.Target target = Skill.Target.make(_caster, _casting_info,
+                Target target = Target.make(_caster, _casting_info,
                         effect_data.ApplyType,
                         effect_data.ApplyScope,
                         effect_data.ApplyMaxCount,

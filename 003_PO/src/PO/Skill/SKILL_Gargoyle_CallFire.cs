@@ -58,7 +58,7 @@ namespace PO.Skill
                     _interval_timer = 0f;
 
                     var cast_info = CastingInfo.createForceTarget(_caster, UnitRef.Null, _target_position, _caster.get().getDirection());
-                    startEffect(0, cast_info);
+                    startEffect(0, cast_info, new System.Collections.Generic.List<int>());
 
                     _StartFX(DAMAGE_FX_NAME, _target_position, false);
 

@@ -50,7 +50,7 @@ namespace PO.Skill
                     _startFx = false;
 
                     var cast_info = CastingInfo.createForceTarget(_caster, UnitRef.Null, _target_position, _caster.get().getDirection());
-                    startEffect(0, cast_info);
+                    startEffect(0, cast_info, new System.Collections.Generic.List<int>());
                     _StartFX(DAMAGE_FX_NAME, _target_position, false);
 
                     _is_finished = true;

@@ -12,7 +12,7 @@ namespace PO.Skill
         /// </summary>
         public override void startInstant()
         {
-            Buff.Instance buff = _caster.get().getBuffManager().getBuff(PParamData_One._ID_Buff.BUFF_GodScrap_SwordRecover);
+            Buff.Base buff = _caster.get().getBuffManager().getBuff(PParamData_One._ID_Buff.BUFF_GodScrap_SwordRecover);
             if (buff != null)
             {
                 _state = State.Instant_End;

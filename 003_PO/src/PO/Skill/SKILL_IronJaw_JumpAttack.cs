@@ -83,7 +83,7 @@ namespace PO.Skill {
                         var move_agent = _caster.get().getMoveAgent();
                         // Waiting means the move agent has covered the full distance, and only
                         // then is the caster made searchable again with its normal speed.
-                        if( move_agent.getState() == MoveAgent.State.Waiting ) {
+                        if( move_agent.getState() == MoveAgent.State.Staying ) {
                             _caster.get().includeSearching(UnitExcludeKey.SKILL_IronJaw_JumpAttack);
                             move_agent.setSpeed(_caster.get().getMoveSpeed());
 

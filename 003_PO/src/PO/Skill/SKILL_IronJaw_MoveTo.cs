@@ -100,7 +100,7 @@ namespace PO.Skill {
                         var move_agent = _caster.get().getMoveAgent();
                         // The skill ends when the move agent reaches the point, not when the
                         // Release animation finishes.
-                        if( move_agent.getState() == MoveAgent.State.Waiting ) {
+                        if( move_agent.getState() == MoveAgent.State.Staying ) {
                             move_agent.setSpeed(_caster.get().getMoveSpeed());
                             _state = State.Instant_End;
                         }

@@ -153,7 +153,7 @@ namespace PO.Skill {
                 case DetailState.JumpEnd :
                     {
                         var move_agent = _caster.get().getMoveAgent();
-                        if( move_agent.getState() == MoveAgent.State.Waiting ) {
+                        if( move_agent.getState() == MoveAgent.State.Staying ) {
                             _caster.get().includeSearching(UnitExcludeKey.SKILL_IronJaw_MultiRush);
 
                             move_agent.setSpeed(_caster.get().getMoveSpeed());
@@ -219,7 +219,7 @@ namespace PO.Skill {
                         _damage();
                     }
 
-                    if( _caster.get().getMoveAgent().getState() == MoveAgent.State.Waiting ) {
+                    if( _caster.get().getMoveAgent().getState() == MoveAgent.State.Staying ) {
                         _cur_ani_name = _playAni((int)ActionType.Start, RUSH_END_ANI, false);
                         _detail_state = DetailState.RushEnd;
                     }

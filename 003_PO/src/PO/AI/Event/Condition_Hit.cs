@@ -17,7 +17,7 @@ namespace PO.AI.Event
         public override void prepare()
         {
             Singleton<MessageCenter>.Instance.Add<PO.Message_Hit>(
-                delegate(object sender, Message_Hit msg)
+                delegate(object sender, PO.Message_Hit msg)
                 {
                     // 공격자가 유효하지 않는 경우에는 위험하므로 체크
                     if (!Ref.check(msg.Attacker))
@@ -27,7 +27,7 @@ namespace PO.AI.Event
                     
                     executeActions();
                 }, 
-                delegate(object sender, Message_Hit msg)
+                delegate(object sender, PO.Message_Hit msg)
                 {
                     // 피격 자신이 아닌경우에는 체크하지 않는다
                     if (msg.Attacker.Equals(_ai_object.Property.Owner))
