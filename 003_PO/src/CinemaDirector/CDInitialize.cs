@@ -31,7 +31,7 @@ namespace CinemaDirector
 					CoroutineDelegate.Instance.startTimer(0.25f, () => { _Init(); });
 				};
 
-				Singleton<UI.Manager>.Instance.ShowFadingCover(false, 0f);
+				Singleton<PO.UI.Manager>.Instance.ShowFadingCover(false, 0f);
 			}
 			else
 			{
@@ -49,7 +49,7 @@ namespace CinemaDirector
 
 			Singleton<ChatManager>.Instance.BubbleManager.SetVisibleAllBubble(false);
 
-			WorldMainUI world_main_ui = Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>() as WorldMainUI;
+			WorldMainUI world_main_ui = Singleton<PO.UI.Manager>.Instance.GetUIBase<WorldMainUI>() as WorldMainUI;
 
 			world_main_ui.Hide();
 
@@ -68,21 +68,21 @@ namespace CinemaDirector
 				}
 			}
 
-			Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<ItemDetailInfo>(UI.Manager.Layer.MIDDLE, "");
-			Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<PotionDetailInfo>(UI.Manager.Layer.MIDDLE, "");
+			Singleton<PO.UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<ItemDetailInfo>(PO.UI.Manager.Layer.MIDDLE, "");
+			Singleton<PO.UI.Manager>.Instance.GetUIBase<WorldMainUI>().DestroyUI<PotionDetailInfo>(PO.UI.Manager.Layer.MIDDLE, "");
 			
-			Singleton<UI.Manager>.Instance.UnitLabelManager.HideAll();
-			Singleton<UI.Manager>.Instance.QuestMarkManager.HideAll();
-			Singleton<UI.Manager>.Instance.SimpleTargetManager.Clear(true);
+			Singleton<PO.UI.Manager>.Instance.UnitLabelManager.HideAll();
+			Singleton<PO.UI.Manager>.Instance.QuestMarkManager.HideAll();
+			Singleton<PO.UI.Manager>.Instance.SimpleTargetManager.Clear(true);
 			World.Instance.TargetUnitManager.Hide();
 			TalkBoxManager.Instance.CloseImmediately(eTalkBoxType.Bubble, false);
 
-			Singleton<UI.Manager>.Instance.HideFadingCover(0f);
-			Singleton<UI.Manager>.Instance.DamageFlotter.EnabledFlot = false;
+			Singleton<PO.UI.Manager>.Instance.HideFadingCover(0f);
+			Singleton<PO.UI.Manager>.Instance.DamageFlotter.EnabledFlot = false;
 
-			Singleton<UI.Manager>.Instance.RefreshShieldHelper(null);
+			Singleton<PO.UI.Manager>.Instance.RefreshShieldHelper(null);
 
-			Singleton<UI.Manager>.Instance.AlarmPopupManager.Hide();
+			Singleton<PO.UI.Manager>.Instance.AlarmPopupManager.Hide();
 		}
 	}
 }

@@ -131,7 +131,7 @@ public sealed class CDPlayMovie : CinemaGlobalEvent
         if (_movieLoadFailed)
         {
             // After a failed load the fading cover may remain on screen, so it is cleared here.
-            Singleton<PO.UI.Manager>.Instance.HideFadingCover();
+            Singleton<PO.UI.Manager>.Instance.HideFadingCover(0f);
         }
     }
 

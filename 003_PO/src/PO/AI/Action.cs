@@ -142,7 +142,7 @@ namespace PO.AI
                 UnitRef owner = _ai_object.Property.Owner;
                 // Keeps the id returned for the attached object so it can be read later through
                 // GetAttachedObjId.
-                _attachedObjId = owner.get().attachExtraObject(_prefabName, _dummyBoneName);
+                _attachedObjId = owner.get().attachExtraObject(_prefabName, _dummyBoneName, string.Empty);
 
                 return true;
             }

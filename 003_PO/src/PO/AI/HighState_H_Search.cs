@@ -44,7 +44,7 @@ namespace PO.AI {
       List<UnitRef> all = Singleton<UnitManager>.Instance.getAllUnits();
       List<UnitRef> hits = new List<UnitRef>();
       // Only units inside the search distance and not excluded from searching are collected.
-      Scanner.circle( Property.Owner.get().getPosition(), Property.SearchingDist, ~(int)UnitExcludeKey.UnitSearcherAll, all, out hits );
+      Scanner.circle( Property.Owner.get().getPosition(), Property.SearchingDist, ~(int)UnitExcludeKey.None, all, out hits );
 
       float nearest_dist = float.MaxValue;
       UnitRef nearest_unit = null;

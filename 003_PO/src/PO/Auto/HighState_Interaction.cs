@@ -184,7 +184,7 @@ namespace PO.Auto
 									_MoveToPortal( quest.GetTargetPParamID() );
 									break;
 
-								case QuestTargetType.DungeonFirstEnter:
+								case QuestTargetType.ModeEnter:
 								case QuestTargetType.ModeClear:
 									_MoveToDungeonGate( quest.GetTargetPParamID() );
 									break;

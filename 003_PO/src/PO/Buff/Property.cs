@@ -270,7 +270,7 @@ namespace PO.Buff {
 		/// </summary>
 		public Property(SelfProcessBuffType type) {
 			switch(type) {
-				case SelfProcessBuffType.HallOfHero: {
+				case SelfProcessBuffType.Awaken: {
 					// The hero hall bonus is kept through death and travel but removed on logout,
 					// and it never stacks beyond one.
 					ID = PParamData_One._ID_Buff.BUFF_Awaken_Bonus;

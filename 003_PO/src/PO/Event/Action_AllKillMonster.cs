@@ -34,15 +34,13 @@ namespace PO.Event
 				casting_end_time: int.MaxValue,
 				always_success: false);
 
-			// The skill runs immediately as a simulation. Its effects are processed the Self way,
+			// The skill runs immediately. Its effects are processed the Self way,
 			// with the hero as the caster.
 			PO.Skill.Executor.execute(
 				main_hero.asUnit(),
 				casting_info,
 				PParam3.PParamData_One._ID_Skill.SKILL_AllKillMonster,
-				simulate: true,
-				execute_imediate: true,
-				effect_process_type: PO.Skill.Object.EffectProcessType.Self);
+				processType: PO.Skill.Object.EffectProcessType.Self);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace PO.Event
             // updates. Mode and direction stay as they were.
             if(World.Instance.AutoReconnEnterZone == true)
             {
-                SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, moving: true);
+                SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: true);
                 SingletonMB<CameraAnchor>.Instance.setDofFocus(mainHero.get().getCachedBone("Head"));
                 SingletonMB<CameraAnchor>.Instance.enableUpdate();
                 return;
@@ -43,7 +43,7 @@ namespace PO.Event
 			// the parameter only has an effect through the Field check above.
 			_cameraMode = SingletonMB<CameraAnchor>.Instance.getLastCameraMode();
 			SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<Account>.Instance.CurrentHeroID, _cameraMode);
-			SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, moving: true);
+			SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: true);
 			SingletonMB<CameraAnchor>.Instance.setDofFocus(mainHero.get().getCachedBone("Head"));
 
 			// On the first camera the view looks opposite the hero's facing. Coming from Default,

@@ -106,7 +106,7 @@ namespace PO.Event
 				return;
 			}
 
-			if(_portalInfo.DedicatedPortal != AllianceType.Common
+			if(_portalInfo.DedicatedPortal != AllianceType.None
 				&& _portalInfo.DedicatedPortal != Singleton<Account>.Instance.CurrentAlliance)
 			{
 				World.Instance.SystemMsgDeliverer.PushMessage(109596);  		// 진영이 달라 이동할 수 없습니다

@@ -118,7 +118,7 @@ namespace PO.Event
                     UI.UnitLabelManager unitLabelManager = UI.Manager.Instance.UnitLabelManager;
                     unitLabelManager.AddLabel(findMonster.asUnit());
                     unitLabelManager.UpdateLabel(findMonster.get().GetUnitTagIdx(), UI.LabelType.Name, findMonster.get().Name);
-                    unitLabelManager.UpdateLabelColor(findMonster.get().GetUnitTagIdx(), UI.LabelType.TypeMonster);
+                    unitLabelManager.UpdateLabelColor(findMonster.get().GetUnitTagIdx());
                 }
                 //종료된 리스트에 추가하자
                 _finishMonsterIdList.Add(findMonster.get().UnitIdx);

@@ -71,11 +71,11 @@ namespace PO.Event
                 // With "none" no finish callback is passed, so nothing is posted afterwards.
                 if (_callbackName.ToLower() == "none")
                 {
-                    SingletonMB<World>.Instance.PlayCutscene(_cutscene_file_name, _cutscene_name);
+                    SingletonMB<World>.Instance.PlayCutscene(_cutscene_file_name, _cutscene_name, null, true);
                 }
                 else
                 {
-                    SingletonMB<World>.Instance.PlayCutscene(_cutscene_file_name, _cutscene_name, _CutsceneFinished);
+                    SingletonMB<World>.Instance.PlayCutscene(_cutscene_file_name, _cutscene_name, _CutsceneFinished, true);
                 }
             }
             else

@@ -98,7 +98,7 @@ namespace PO.Event
 
                 for (int i = 0; i < failReasonList.Count; ++i)
                 {
-                    if (failReasonList[i] == DungeonManager.EnterableFailReason.HeroLevel)
+                    if (failReasonList[i] == DungeonManager.EnterableFailReason.Level)
                     {
                         SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(204612, data_firstDungeonInfo.OpenHeroLevel);
                     }
@@ -138,7 +138,7 @@ namespace PO.Event
                         if (Logic.EventDungeon.IsExistsOpenEventDungeon())
                         {
                             var manager = Singleton<UI.Manager>.Instance;
-                            manager.GoToWindow(WinID.EventDungeon);
+                            manager.GoToWindow(WinID.EventDungeon, WinID.NONE);
                         }
                         else
                         {

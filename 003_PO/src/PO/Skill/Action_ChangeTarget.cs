@@ -22,7 +22,7 @@ namespace PO.Skill
 
 			UnitRef monster = target_data.getTarget(_data.TargetID);
 			if (Ref.check(monster) == false) return;
-			_actor_unit.get().getSynchronizer().receive(Synchronizer.DataType.Monster_TargetChanged, monster);
+			_actor_unit.get().getSynchronizer().receive(Network.Synchronizer.DataType.Monster_TargetChanged, monster);
 		}
 		public override void finishProc(bool force) {
 		}

@@ -36,14 +36,14 @@ namespace PO.Skill
         /// 특히 Server를 걷어내느라 PO모드 위해서 ReceivedSyncData서 Or로 만드는게 너무 낭비인것 같았다. @PO_M_Type_Decision을 보고 수정을
         /// 안한 부분이 있다면 이 것의 알림을 한번 보고 넘어가면 될 것 같다.
         /// </summary>
-        public static Skill.Object execute(UnitRef caster, CastingInfo casting_info, Property skill_property, bool startCoolTime, bool stop_moving = true, Skill.Object.EffectProcessType processType = Object.EffectProcessType.None)
+        public static Skill.Object execute(UnitRef caster, CastingInfo casting_info, Property skill_property, bool startCoolTime = true, bool stop_moving = true, Skill.Object.EffectProcessType processType = Object.EffectProcessType.None)
         {
             // Uses the shared StartedCooltimeCallback property, which may be null.
             return _execute(caster, casting_info, skill_property, startCoolTime, stop_moving, processType, true, Executor.StartedCooltimeCallback);
         }
 
         // 보스스킬이 사용할 함수. processType을 변경해 주지 않는다. 보스스킬은 보스가 시전하니까 상관은 없겠으나..
-        public static Skill.Object execute(UnitRef caster, CastingInfo casting_info, PParam3.PParamData_One._ID_Skill skill_id, bool startCoolTime, bool stop_moving = true, Skill.Object.EffectProcessType processType = Object.EffectProcessType.None, int ani_index = 0, Object.StartedCooltimeCallback started_cooltime_callback = null)
+        public static Skill.Object execute(UnitRef caster, CastingInfo casting_info, PParam3.PParamData_One._ID_Skill skill_id, bool startCoolTime = true, bool stop_moving = true, Skill.Object.EffectProcessType processType = Object.EffectProcessType.None, int ani_index = 0, Object.StartedCooltimeCallback started_cooltime_callback = null)
         {
             Property skill_property = new Property(PParam.Instance.GetData_Skill(((int)skill_id)));
             // Only this overload sets the sequence animation index; execute_NonCast keeps the
@@ -220,7 +220,7 @@ namespace PO.Skill
                 && skill_property.getSkillType() != PParam3.PParamData_One.SkillType.ST_EventBuff)
             {
                 HeroRef heroRef = caster.asHero();
-                if (Ref.check(heroRef) && heroRef.get().GetRideMode() == UnitState.RideMode.rider)
+                if (Ref.check(heroRef) && heroRef.get().GetRideMode() == UnitState.RideMode.On)
                 {
                     PO.Logic.Ride.UnLoadRide(caster, true);
                     if (SingletonMB<World>.Instance.isMyHero(caster))

@@ -2245,6 +2245,17 @@ namespace PO.Skill
     /// </summary>
     public delegate void EffectPointCallback(params object[] args);
 
+    /// <summary>
+    /// Index into the skill's animation list: start, release (the loop) and end, in the order the
+    /// base casting and charge steps play them.
+    /// </summary>
+    public enum ActionType
+    {
+      Start = 0,
+      Release = 1,
+      End = 2,
+    }
+
     // 스킬 이펙트 프로세스 타입
     public enum EffectProcessType
     {

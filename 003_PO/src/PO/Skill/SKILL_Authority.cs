@@ -87,7 +87,7 @@ namespace PO.Skill
             for (int i = 0; i < effect_data_list.Count; ++i)
             {
                 var effect_data = effect_data_list[i];
-                if (effect_data.EffectType == (int)PParamData_One.SkillEffectType.None)
+                if (effect_data.EffectType == (int)PParamData_One.SkillEffectType.SET_None)
                 { 
                     //- 잠시 None 타입은 처리하지 않자...
                     continue;

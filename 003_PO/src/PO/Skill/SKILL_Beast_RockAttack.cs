@@ -106,7 +106,8 @@ namespace PO.Skill
 				// With no right-hand bone, the step changes but no rock is made.
 				if (gbDummy == null) { return; }
 
-				_objRock = ResourceManager.Instance.Load(_prefabNameChopRock, is_clone: true) as GameObject;
+				UnityEngine.Object prefabRock = ResourceManager.Instance.Load(_prefabNameChopRock);
+				_objRock = prefabRock != null ? UnityEngine.Object.Instantiate(prefabRock) as GameObject : null;
 
 				if (_objRock != null)
 				{

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO.Skill
 {

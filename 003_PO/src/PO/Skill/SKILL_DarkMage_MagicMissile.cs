@@ -99,7 +99,7 @@ namespace PO.Skill
                     }
                 }
 
-                FXHelper fx = HideSingletonMB<FXContainer>.Instance.getFX("FX_Hit_DarkMage_MagicMissile");
+                FXHelper fx = HideSingletonMB<FXContainer>.Instance.getFX("FX_Hit_DarkMage_MagicMissile", FXHelper.eFxLodLevel.High);
                 if(fx != null)
                 {
                     fx.setPosition(target.get().getDummyPosition(DummyBone.DummyBoneType.Center));

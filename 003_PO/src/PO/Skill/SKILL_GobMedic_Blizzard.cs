@@ -1,6 +1,7 @@
 using PO;
 using PO.AI;
 using PO.Skill;
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill

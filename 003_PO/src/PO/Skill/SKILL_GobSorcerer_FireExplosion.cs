@@ -1,4 +1,5 @@
 using PO.Skill;
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill

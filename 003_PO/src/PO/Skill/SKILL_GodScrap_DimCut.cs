@@ -1,5 +1,6 @@
 using Newtonsoft.Json.Serialization;
 using PO.AI;
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PO.AI;
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill

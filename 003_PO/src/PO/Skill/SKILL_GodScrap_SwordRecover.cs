@@ -1,3 +1,4 @@
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PParam3;
 using UnityEngine;
 
 namespace PO.Skill
@@ -107,7 +108,7 @@ namespace PO.Skill
             HideSingletonMB<CoroutineDelegate>.Instance.startTimer(randomDelay, delegate
             {
                 _Launch(pos, projectileName);
-            }, true, false);
+            });
         }
         private void _Launch(Vector3 pos, string projectileName)
         {

@@ -51,7 +51,7 @@ namespace PO.Skill
             for ( int index_e = 0; index_e < effects.Count; ++index_e )
 			{
                 EffectPParamData effect = effects[ index_e ];
-                if (effect.EffectType == PParam3.PParamData_One.SkillEffectType.INVALID)
+                if (effect.EffectType == PParam3.PParamData_One.SkillEffectType.SET_None)
                     continue;
 
                 List< SkillEffectResult > one_effect_result_list = _calcOneEffectResult( caster, casting_info, exept_unit_handles, redundant_protection, effect );

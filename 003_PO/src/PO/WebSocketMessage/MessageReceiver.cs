@@ -33,7 +33,7 @@ public class MessageReceiver : Unity.WebSockets.DataReceiver
 			{
 				Singleton<ChatManager>.Instance.ReceivedMessageWhisper(chatData.FromHeroName, chatData.FromHIDX, chatData.Content);
 			}
-			else if (chatData.ChatType == Shared.ChatType.Notice)
+			else if (chatData.ChatType == Shared.ChatType.Notify)
 			{
 				World.Instance.SystemMsgDeliverer.PushNoticeMessageFromServer(chatData.Content, "", true, true, Config.SystemMessageRemainTime_FromServer);
 			}

@@ -48,7 +48,7 @@ public sealed class Fear : Base
 		switch (msg)
 		{
 		// values[0] must be a Vector3, or the unboxing cast throws InvalidCastException.
-		case Message.Fear_Refresh:
+		case Message.Fear_Point:
 			{ _refreshFearPoint((UnityEngine.Vector3)values[0]); }
 			break;
 		}

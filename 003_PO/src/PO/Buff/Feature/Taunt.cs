@@ -129,7 +129,7 @@ public sealed class Taunt : Base
             if (_owner.get().getType() == UnitType.Monster && _effect_process_type == EffectProcessType.Self)
 			{
 				// The monster is put back into Battle once the taunt ends.
-				PO.Logic.WorldSync.receivedMonsterStateChanged(_owner.get().UnitIdx, (int)UnitState.Type.Battle);
+				PO.Logic.WorldSync.receivedMonsterStateChanged(_owner.get().UnitIdx, (int)Shared.UnitAIState.Engage);
 			}
 		}
 
