@@ -30,9 +30,9 @@ namespace PO.Event
 			CastingInfo casting_info = CastingInfo.create(
 				main_hero.asUnit(),
 				main_hero.@get().getDirection(),
-				casting_start_time: int.MaxValue,
-				casting_end_time: int.MaxValue,
-				always_success: false);
+				check_dist: int.MaxValue,
+				check_height: int.MaxValue,
+				panFirstAndCircle: false);
 
 			// The skill runs immediately. Its effects are processed the Self way,
 			// with the hero as the caster.

@@ -77,7 +77,7 @@ namespace PO.Skill
                 // with the closest enemy.
                 if (_casting_info.PinnedPosition.sqrMagnitude == 0)
                 {
-                    _casting_info = CastingInfo.createForceTarget(_caster, _casting_info.ClosestEnemy, _target_pos);
+                    _casting_info = CastingInfo.createForceTarget(_caster, _casting_info.ClosestEnemy, _target_pos, _caster.get().getDirection());
                 }
                 else
                 {

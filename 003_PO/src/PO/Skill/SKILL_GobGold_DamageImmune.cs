@@ -29,7 +29,7 @@ namespace PO.Skill
             // Starts the immune effect; finishProc switches the buff off again.
             startEffect(0);
 
-            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero);
+            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero, FXHelper.eFxLodLevel.High);
         }
 
         public override void finishProc()

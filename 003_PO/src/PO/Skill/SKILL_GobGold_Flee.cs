@@ -50,7 +50,7 @@ namespace PO.Skill
 
             startEffect(0);
 
-            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero);
+            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero, FXHelper.eFxLodLevel.High);
         }
 
         public override void finishProc()
