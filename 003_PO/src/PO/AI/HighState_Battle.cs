@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using PO.Skill;
-using PO.Define;
 using PO.UI;
 
 namespace PO.AI {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PO.Define;
 
 namespace PO.AI {
   /// <summary>
