@@ -16,7 +16,7 @@ namespace CinemaDirector
 			for (int i = 0; i < list.Count; ++i)
 			{
 				// Only boss monsters move; Type is compared as an int.
-				if (list[i].get().getMonsterData().Type == (int)eMonsterType.BossMonster)
+				if (list[i].get().getMonsterData().Type == (int)PParam3.PParamData_One.MonsterType.MONSTER_BOSS)
 				{
 					// Lifts each boss 30 units straight up, for example y 2 becomes 32. Reverse
 					// does not move it back.

@@ -475,7 +475,7 @@ namespace PO.Auto
 			for (int i = 0; i < targetGimmickList.Count; ++i)
 			{
 				Gimmick element = targetGimmickList[i];
-				if (element.GetState() == GimmickState.Active)
+				if (element.GetState() == Gimmick.State.Active)
 				{
 					Vector3 onNaviPos = Vector3.zero;
 					if (Utility.closestPointOnNavi(element.getPosition(), element.GetInteractionRadius(), ref onNaviPos))
