@@ -173,7 +173,7 @@ public sealed class CDMoveChar : CinemaActorAction, IRevertable
 			Vector3 outPos = Vector3.zero;
 			// If no navmesh point is found within 1 unit, outPos stays zero and the actor's height
 			// becomes 0.
-			PO.Utility.closestPointOnNavi(nextPos, 1f, out outPos);
+			PO.Utility.closestPointOnNavi(nextPos, 1f, ref outPos);
 
 			nextPos.y = outPos.y;
 			actor.transform.position = nextPos;
@@ -187,7 +187,7 @@ public sealed class CDMoveChar : CinemaActorAction, IRevertable
 				// direction, e.g. target at (10,0,0) moving +X ends at (9.5,0,0).
 				nextPos = targetPos + (-moveDir * arrivalDis);
 
-				PO.Utility.closestPointOnNavi(nextPos, 1f, out outPos);
+				PO.Utility.closestPointOnNavi(nextPos, 1f, ref outPos);
 				nextPos.y = outPos.y;
 				actor.transform.position = nextPos;
 

@@ -616,7 +616,7 @@ namespace PO.Buff
                         for(int index = 0; index < effect_list.Count; index++)
                         {
                             EffectPParamData effect_pparam = effect_list[index];
-                            PO.Skill.Object.hitFXProc(_caster, target, effect_pparam.HitFX, effect_pparam.HitFXHasParent, effect_pparam.HitFXPosType, effect_pparam.HitFXRandomMinAngle, effect_pparam.HitFXRandomMaxAngle);
+                            PO.Skill.Object.hitFXProc(_caster, target, effect_pparam, false);
                             index_list.Add(target.get().UnitIdx);
                         }
                     }

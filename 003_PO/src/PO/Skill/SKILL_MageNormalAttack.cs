@@ -21,7 +21,7 @@ namespace PO.Skill
             _state = State.Instant_Start;
             // Picks the animation for the current step of the attack sequence.
             int sequential_ani_idx = Property.getSequentialAniIndex();
-            PParam3.PParamData_One.AniData ani_data = Property.getAniData(sequential_ani_idx);
+            AniData ani_data = Property.getAniData(sequential_ani_idx);
             string ani_name = ani_data.AniName;
             if (string.IsNullOrEmpty(ani_name) == false)
             {
