@@ -16,7 +16,7 @@ namespace PO.Skill
         const string LOOP_FX_NAME = "FX_Mon_GobGold_BarrierEnable";
         private const string BUFF_ANI = "barrierlmmune";
 
-        public SKILL_GobGold_DamageImmune(UnitRef caster, CastingInfo casting_info, Object.Property skill_property)
+        public SKILL_GobGold_DamageImmune(UnitRef caster, CastingInfo casting_info, Property skill_property)
             : base(caster, casting_info, skill_property)
         {
 
@@ -29,7 +29,7 @@ namespace PO.Skill
             // Starts the immune effect; finishProc switches the buff off again.
             startEffect(0);
 
-            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero);
+            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero, FXHelper.eFxLodLevel.High);
         }
 
         public override void finishProc()

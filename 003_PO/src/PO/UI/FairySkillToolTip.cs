@@ -1,11 +1,8 @@
 #pragma warning disable 1591
 namespace PO.UI
 {
-	using PParam3.PParamData_One;
-	using sead;
-	using BasicFrame;
+	using static PParam3.PParamData_One;
 	using UnityEngine;
-	using WebEndPoint;
 
 	/// <summary>
 	/// Popup tooltip for one fairy skill, placed beside a world position on the side facing the

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using PO.Logic;
-using PO.Net;
-using PO.Net.Talisman;
-using PO.RPC;
 using Shared;
 using UnityEngine;
 using static PParam3.PParamData_One;
+using PParam3;
 
 namespace PO.UI
 {

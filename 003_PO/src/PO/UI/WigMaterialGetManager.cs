@@ -1,6 +1,4 @@
-using Network.Handler;
-using PParam3.PParamData_One;
-using Protocols;
+using static PParam3.PParamData_One;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
