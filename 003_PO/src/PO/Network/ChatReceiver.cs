@@ -52,7 +52,7 @@ namespace PO.Network
 		/// </summary>
 		public bool ResEnterChat(HostID remote, RmiContext rmiContext, ErrorResult error_result)
 		{
-			ResponseLock.Unlock(RmiIdTable.ResEnterChat, true);
+			ResponseLock.Unlock(ChatS2C.Common.ResEnterChat, true);
 			ResEnterChatCallback(error_result);
 			ResEnterChatCallback = null;
 			return true;
@@ -60,7 +60,7 @@ namespace PO.Network
 
 		public bool ResJoin(HostID remote, RmiContext rmiContext, ErrorResult error_result, ChatConfigData config)
 		{
-			ResponseLock.Unlock(RmiIdTable.Res_Join, true);
+			ResponseLock.Unlock(ChatS2C.Common.Res_Join, true);
 			ResJoinChatCallback(error_result, config);
 			ResJoinChatCallback = null;
 			return true;
@@ -73,7 +73,7 @@ namespace PO.Network
 		/// </summary>
 		public bool ResChat(HostID remote, RmiContext rmiContext, ErrorResult error_result, string targetUserID)
 		{
-			ResponseLock.Unlock(RmiIdTable.ResChat, true);
+			ResponseLock.Unlock(ChatS2C.Common.ResChat, true);
 
 			// Returning false reports the RPC as not handled when ChatManager does not exist.
 			if (Singleton<ChatManager>.Instance == null)
@@ -113,7 +113,7 @@ namespace PO.Network
 
 		public bool ResWhisperChat(HostID remote, RmiContext rmiContext, ErrorResult error_result)
 		{
-			ResponseLock.Unlock(RmiIdTable.ResWhisperChat, true);
+			ResponseLock.Unlock(ChatS2C.Common.ResWhisperChat, true);
 
 			if (Singleton<ChatManager>.Instance == null)
 			{
@@ -177,7 +177,7 @@ namespace PO.Network
 		public bool ResGuildChatLog(HostID remote, RmiContext rmiContext, List<ChatLogData> list) {
 			_logger("채팅 서버 길드 채팅 히스토리 응답!! {0}", list.Count);
 			// Unlocks the Req_GuildChatLog id, the same id the sender locked for this request.
-			ResponseLock.Unlock(RmiIdTable.Req_GuildChatLog, true);
+			ResponseLock.Unlock(ChatS2C.Common.Res_GuildChatLog, true);
 			ResGuildChatLogCallback(list);
 			ResGuildChatLogCallback = null;
 			return true;

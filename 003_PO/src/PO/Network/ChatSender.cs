@@ -43,7 +43,7 @@ namespace PO.Network
 		}
 
 		public void ReqEnterChat(long accountIdx, long heroIdx, string heroName, AllianceType allianceType, int partyUID, long guildUID, int zonePParamID, byte languageType, System.Action<ErrorResult> resultCallback) {
-			if(IsRequestEnableCondition(RmiIdTable.ResEnterChat) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.ResEnterChat) == false) {
 				return;
 			}
 			_logger("채팅 서버 로그인 요청");
@@ -56,7 +56,7 @@ namespace PO.Network
 
 		public void ReqJoin(int serverId, long accountIdx, long heroIdx, string heroName, AllianceType allianceType, int partyUID, long guildUID, int zonePParamID, byte languageType, Action<ErrorResult, ChatConfigData> resultCallback)
 		{
-			if(IsRequestEnableCondition(RmiIdTable.Res_Join) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.Res_Join) == false) {
 				return;
 			}
 			_logger("채팅 서버 로그인 요청");
@@ -67,7 +67,7 @@ namespace PO.Network
 
 		public void ReqChat(ChatType chat_type, ChannelType channel_type, string content)
 		{
-			if(IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("일반 채팅메세지 전송 요청!! {0}", content);
@@ -76,7 +76,7 @@ namespace PO.Network
 
 		public void ReqWhisperChat(string to_hero_name, long to_hero_idx, string content)
 		{
-			if(IsRequestEnableCondition(RmiIdTable.ResWhisperChat) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.ResWhisperChat) == false) {
 				return;
 			}
 			_logger("귓속 채팅메세지 전송 요청!! {0} {1}", to_hero_name, content);
@@ -97,7 +97,7 @@ namespace PO.Network
 		/// of these is dropped until the first reply arrives.
 		/// </summary>
 		public void ReqArea(int serverId, int areaId, string content, Action<string> sendMessageCallback) {
-			if(IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("지역 채팅 전송 요청!! {0}", content);
@@ -107,7 +107,7 @@ namespace PO.Network
 		}
 
 		public void ReqWhisper(int serverId, long heroIdx, string content, Action<string> sendMessageCallback) {
-			if (IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if (IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("귓속말 채팅 전송 요청!! {0}", content);
@@ -116,7 +116,7 @@ namespace PO.Network
 		}
 
 		public void ReqAlliance(int serverId, byte alliance, string content, Action<string> sendMessageCallback) {
-			if (IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if (IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("연맹 채팅 전송 요청!! {0}", content);
@@ -125,7 +125,7 @@ namespace PO.Network
 		}
 
 		public void ReqParty(int serverId, int partyId, string content, Action<string> sendMessageCallback) {
-			if (IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if (IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("파티 채팅 전송 요청!! {0}", content);
@@ -134,7 +134,7 @@ namespace PO.Network
 		}
 
 		public void ReqGuild(int serverId, long guildId, string content, Action<string> sendMessageCallback) {
-			if (IsRequestEnableCondition(RmiIdTable.ResChat) == false) {
+			if (IsRequestEnableCondition(ChatS2C.Common.ResChat) == false) {
 				return;
 			}
 			_logger("길드 채팅 전송 요청!! {0}", content);
@@ -146,7 +146,7 @@ namespace PO.Network
 		/// A second history request is dropped while one is pending.
 		/// </summary>
 		public void ReqGuildChatLog(int serverId, long guildId, long chatIndex, Action<List<ChatLogData>> resultCallback) {
-			if(IsRequestEnableCondition(RmiIdTable.Req_GuildChatLog) == false) {
+			if(IsRequestEnableCondition(ChatS2C.Common.Res_GuildChatLog) == false) {
 				return;
 			}
 			_logger("채팅 서버 길드 채팅 히스토리 요청!! {0}", chatIndex);

@@ -76,7 +76,7 @@ namespace PO.Network
 		{
 			// The response lock for this RMI is released before any other work, so the callback
 			// may already send the next request of the same kind.
-			ResponseLock.Unlock(RmiID.Res_GetSpellPatterns);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetSpellPatterns);
 
 			if(spellPatternData == null)
 			{
@@ -96,7 +96,7 @@ namespace PO.Network
 
 		public bool Send_SpellPatternData(HostID remote, RmiContext rmiContext, SpellPatternData spellPatternData)
 		{
-			ResponseLock.Unlock(RmiID.Send_SpellPatternData);
+			ResponseLock.Unlock(GameS2C.Common.Send_SpellPatternData);
 			// The stats of the old pattern are removed before the data is replaced and the new
 			// ones are added after, so a pattern's bonuses are never counted twice.
 			SpellPattern.DecreaseStat();
@@ -110,7 +110,7 @@ namespace PO.Network
 
 		public bool Res_LockSpellPattern(HostID remote, RmiContext rmiContext, Error_SpellPattern error)
 		{
-			ResponseLock.Unlock(RmiID.Res_LockSpellPattern);
+			ResponseLock.Unlock(GameS2C.Common.Res_LockSpellPattern);
 			ResLockSpellPatternCallback(error);
 			ResLockSpellPatternCallback = null;
 			return true;
@@ -118,7 +118,7 @@ namespace PO.Network
 
 		public bool Res_TurnSpellPatterns(HostID remote, RmiContext rmiContext, SpellPatternData data, List<ItemData> itemDatas, List<CostData> costDatas)
 		{
-			ResponseLock.Unlock(RmiID.Res_TurnSpellPatterns);
+			ResponseLock.Unlock(GameS2C.Common.Res_TurnSpellPatterns);
 			// The same remove, replace, add order as in Send_SpellPatternData keeps stat totals
 			// consistent before the callback reads the items and costs.
 			SpellPattern.DecreaseStat();
@@ -136,7 +136,7 @@ namespace PO.Network
         /// </summary>
         public bool Res_JewelSocketOpen(HostID remote, RmiContext rmiContext, Error_Jewel error, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelSocketOpen);
+            ResponseLock.Unlock(GameS2C.Common.Res_Jewel_Socket_Open);
             ResJewelSocketOpenCallback(error, itemDatas, costDatas);
             ResJewelSocketOpenCallback = null;
             return true;
@@ -144,7 +144,7 @@ namespace PO.Network
 
         public bool Res_JewelInsertSocket(HostID remote, RmiContext rmiContext, Error_Jewel error, List<ItemData> itemDatas)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelInsertSocket);
+            ResponseLock.Unlock(GameS2C.Common.Res_Jewel_Insert_Socket);
             ResJewelInsertSocketCallback(error, itemDatas);
             ResJewelInsertSocketCallback = null;
             return true;
@@ -152,7 +152,7 @@ namespace PO.Network
 
         public bool Res_JewelItemExtract(HostID remote, RmiContext rmiContext, Error_Jewel error, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelItemExtract);
+            ResponseLock.Unlock(GameS2C.Common.Res_Jewel_Item_extract);
             ResJewelItemExtractCallback(error, itemDatas, costDatas);
             ResJewelItemExtractCallback = null;
             return true;
@@ -163,7 +163,7 @@ namespace PO.Network
         /// </summary>
         public bool ResEnchantJewel(HostID remote, RmiContext rmiContext, List<byte> errorResult, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResEnchantJewel);
+            ResponseLock.Unlock(GameS2C.Common.Res_Enchant_Jewel);
             ResEnchantJewelCallback(errorResult, itemDatas, costDatas);
             ResEnchantJewelCallback = null;
             return true;
@@ -171,7 +171,7 @@ namespace PO.Network
 
         public bool Res_JewelSynthesis(HostID remote, RmiContext rmiContext, Error_Jewel error, List<ItemData> itemDatas, List<CostData> costDatas, List<ItemData> resultItemData)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelSynthesis);
+            ResponseLock.Unlock(GameS2C.Common.Res_Jewel_Synthesis);
             ResJewelSynthesisCallback(error, itemDatas, costDatas, resultItemData);
             ResJewelSynthesisCallback = null;
             return true;
@@ -184,35 +184,35 @@ namespace PO.Network
         /// </summary>
         public bool Res_JewelleryBoxData(HostID remote, RmiContext rmiContext, List<JewellerySlotData> resultItemData, int invenSize)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelleryBoxData);
+            ResponseLock.Unlock(GameS2C.Common.Res_JewelleryBoxData);
             ResJewelleryBoxDataCallback(resultItemData, invenSize);
             ResJewelleryBoxDataCallback = null;
             return true;
         }
         public bool Res_JewelleryInsertBox(HostID remote, RmiContext rmiContext, JewelleryBoxMessage error, List<ItemData> itemDatas, List<JewellerySlotData> resultItemData)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelleryInsertBox);
+            ResponseLock.Unlock(GameS2C.Common.Res_JewelleryInsertBox);
             ResJewelleryInsertBoxCallback(error, itemDatas, resultItemData);
             ResJewelleryInsertBoxCallback = null;
             return true;
         }
         public bool Res_JewelleryExtractBox(HostID remote, RmiContext rmiContext, JewelleryBoxMessage error, List<ItemData> itemDatas, List<JewellerySlotData> resultItemData)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelleryExtractBox);
+            ResponseLock.Unlock(GameS2C.Common.Res_JewelleryExtractBox);
             ResJewelleryExtractBoxCallback(error, itemDatas, resultItemData);
             ResJewelleryExtractBoxCallback = null;
             return true;
         }
         public bool Res_JewelleryBoxSizeUp(HostID remote, RmiContext rmiContext, JewelleryBoxMessage error, int invenSize, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.Res_JewelleryBoxSizeUp);
+            ResponseLock.Unlock(GameS2C.Common.Res_JewelleryBoxSizeUp);
             ResJewelleryBoxSizeUpCallback(error, invenSize, costDatas);
             ResJewelleryBoxSizeUpCallback = null;
             return true;
         }
         public bool Res_ConfirmedEnchantJewel(HostID remote, RmiContext rmiContext, Error_Jewel errorResult, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.Res_ConfirmedEnchantJewel);
+            ResponseLock.Unlock(GameS2C.Common.Res_Confirmed_Enchant_Jewel);
             ResConfirmedEnchantJewelCallback(errorResult, itemDatas, costDatas);
             ResConfirmedEnchantJewelCallback = null;
             return true;
@@ -221,7 +221,7 @@ namespace PO.Network
 
         public bool ResUseItem_MagicStone(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ResUseItem_MagicStone);
+            ResponseLock.Unlock(GameS2C.Common.Res_UseItem_MagicStone);
             ResUseItem_MagicStoneCallback();
             ResUseItem_MagicStoneCallback = null;
             return true;
@@ -239,7 +239,7 @@ namespace PO.Network
 
         public bool ResCityFlightStart(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ResCityFlightStart);
+            ResponseLock.Unlock(GameS2C.Common.Res_CityFlightStart);
             ResCityFlightStartCallback();
             ResCityFlightStartCallback = null;
             return true;
@@ -310,7 +310,7 @@ namespace PO.Network
         #region TimeSlot
         public bool ResGetTimeSlotDatas(HostID remote, RmiContext rmiContext, List<TimeSlotData> slots)
         {
-            ResponseLock.Unlock(RmiID.ResGetTimeSlotDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetTimeSlotDatas);
             // Time slot replies hand their data to Items, which updates the slots and the
             // inventory.
             Items.ResGetTimeSlotDatas(slots);
@@ -320,7 +320,7 @@ namespace PO.Network
 
         public bool ResSetItemInTimeSlot(HostID remote, RmiContext rmiContext, TimeSlotData slot, List<ItemData> itemDatas)
         {
-            ResponseLock.Unlock(RmiID.ResSetItemInTimeSlot);
+            ResponseLock.Unlock(GameS2C.Common.Res_SetItemInTimeSlot);
             Items.ResSetTimeInItemSlot(slot, itemDatas);
 
             return true;
@@ -330,14 +330,14 @@ namespace PO.Network
         /// </summary>
         public bool ResExtandTimeSlot(HostID remote, RmiContext rmiContext, TimeSlotData addSlot, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResExtandTimeSlot);
+            ResponseLock.Unlock(GameS2C.Common.Res_ExtandTimeSlot);
             Items.ResExtandTimeSlot(addSlot, costDatas);
             return true;
         }
 
         public bool ResOpenTimeSlot(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResOpenTimeSlot);
+            ResponseLock.Unlock(GameS2C.Common.Res_OpenTimeSlot);
             Items.ResOpenTimeSlot(itemDatas, costDatas);
             return true;
         }
@@ -348,7 +348,7 @@ namespace PO.Network
         /// </summary>
         public bool ResRaidBossMyHeroDamage(HostID remote, RmiContext rmiContext, int BossEventID, int bossPParamID, int round, long damage)
         {
-            ResponseLock.Unlock(RmiID.ResRaidBossMyHeroDamage);
+            ResponseLock.Unlock(GameS2C.Common.Res_RaidBossMyHeroDamage);
             // The damage is recorded before the callback runs, so the callback reads the new
             // value.
             Logic.FieldRaid.Received_RaidBossMyHeroDamage(bossPParamID, round, damage);
@@ -371,7 +371,7 @@ namespace PO.Network
         /// </summary>
         public bool ResBlockedHeroes(HostID remote, RmiContext rmiContext, List<BlockedData> datas)
         {
-            ResponseLock.Unlock(RmiID.ResBlockedHeroes);
+            ResponseLock.Unlock(GameS2C.Common.Res_BlockedHeroes);
             ResBlockedHeroesCallback(datas);
             ResBlockedHeroesCallback = null;
             return true;
@@ -382,7 +382,7 @@ namespace PO.Network
         /// </summary>
         public bool ResBlockHero(HostID remote, RmiContext rmiContext, Error_Remote errorResult, BlockedData data)
         {
-            ResponseLock.Unlock(RmiID.ResBlockHero);
+            ResponseLock.Unlock(GameS2C.Common.Res_BlockHero);
             ResBlockHeroCallback(errorResult, data);
             ResBlockHeroCallback = null;
             return true;
@@ -402,7 +402,7 @@ namespace PO.Network
         #region Revival
         public bool ResRevivalHero(HostID remote, RmiContext rmiContext, Error_Revival errorResult, Vector3 Pos, byte dirAngle, int nCurHp)
         {
-            ResponseLock.Unlock(RmiID.ResRevivalHero);
+            ResponseLock.Unlock(GameS2C.Common.Res_RevivalHero);
 
             // The facing arrives packed into one byte and is expanded to a direction vector before
             // use.
@@ -509,7 +509,7 @@ namespace PO.Network
 
         public bool Res_SyncArena(HostID remote, RmiContext rmiContext, Arena_ModeState state, Int32 remainSec, Int32 crownOwnerOIDX, Int32 scoreA, Int32 scoreB)
         {
-            ResponseLock.Unlock(RmiID.Res_SyncArena);
+            ResponseLock.Unlock(GameS2C.Common.Res_SyncArena);
             // The full arena state is restored in one call: mode state, seconds remaining, crown
             // owner and both faction scores.
             Res_SyncArenaCallback(state, remainSec, crownOwnerOIDX, scoreA, scoreB);
@@ -559,7 +559,7 @@ namespace PO.Network
         /// </summary>
         public bool Res_MatchingGroup_Create(HostID remote, RmiContext rmiContext, byte modeType, int zonePParamID, Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchingGroup_Create);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingGroup_Create);
             Res_MatchingGroup_CreateCallback(error_result);
             Res_MatchingGroup_CreateCallback = null;
             return true;
@@ -582,7 +582,7 @@ namespace PO.Network
         #region 방 생성 확인창 조회
         public bool Res_MatchingGroup_Create_Inquire(HostID remote, RmiContext rmiContext, byte modeType, int zonePParamID, Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchingGroup_Create_Inquire);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingGroup_Create_Inquire);
             Res_MatchingGroup_Create_InquireCallback(error_result);
             Res_MatchingGroup_Create_InquireCallback = null;
             return true;
@@ -591,8 +591,8 @@ namespace PO.Network
         #region 참가자들 정보 조회
         public bool Res_MatchingGroup_Info(HostID remote, RmiContext rmiContext, byte modeType, List<MatchGroupMemberInfo> memberInfoList)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchingGroup_Info);
-            // The reply for RmiID.Res_MatchingGroup_Info goes to the callback stored as
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingGroup_Info);
+            // The reply for GameS2C.Common.Res_MatchingGroup_Info goes to the callback stored as
             // Req_MatchingGroup_InfoCallback.
             Req_MatchingGroup_InfoCallback(memberInfoList);
             Req_MatchingGroup_InfoCallback = null;
@@ -619,7 +619,7 @@ namespace PO.Network
         #region 입장 여부 확인창에서 입장 선택
         public bool Res_MatchedGame_Start_Accept(HostID remote, RmiContext rmiContext, Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchedGame_Start_Accept);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchedGame_Start_Accept);
             Res_MatchedGame_Start_AcceptCallback(error_result);
             Res_MatchedGame_Start_AcceptCallback = null;
             return true;
@@ -628,7 +628,7 @@ namespace PO.Network
         #region 매칭 취소
         public bool Res_Matching_Cancel(HostID remote, RmiContext rmiContext, byte modeType, int zonePParamID, int groupIndex, Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RmiID.Res_Matching_Cancel);
+            ResponseLock.Unlock(GameS2C.Common.Res_Matching_Cancel);
             Res_Matching_CancelCallback(error_result);
             Res_Matching_CancelCallback = null;
             return true;
@@ -645,7 +645,7 @@ namespace PO.Network
         #region 방리스트 갱신
         public bool Res_MatchingRoomList(HostID remote, RmiContext rmiContext, Int32 groupIndex, List<MatchingRoomData> roomDataList)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchingRoomList);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingRoomList);
             Res_MatchingRoomListCallback(groupIndex, roomDataList);
             Res_MatchingRoomListCallback = null;
             return true;
@@ -660,7 +660,7 @@ namespace PO.Network
         #region 전체 매칭 취소
         public bool Res_AllMatching_Cancel(HostID remote, RmiContext rmiContext, Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RmiID.Res_AllMatching_Cancel);
+            ResponseLock.Unlock(GameS2C.Common.Res_AllMatching_Cancel);
             Res_AllMatching_CancelCallback(error_result);
             Res_AllMatching_CancelCallback = null;
             return true;
@@ -691,7 +691,7 @@ namespace PO.Network
 
         public bool Res_MatchingRule(HostID remote, RmiContext rmiContext, List<MatchingRule> infos)
         {
-            ResponseLock.Unlock(RmiID.Res_MatchingRule);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingRule);
             Res_MatchingRuleCallback(infos);
             Res_MatchingRuleCallback = null;
             return true;
@@ -707,7 +707,7 @@ namespace PO.Network
 
         public bool ResQuestTutorial(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ResQuestTutorial);
+            ResponseLock.Unlock(GameS2C.Common.Res_QuestTutorial);
             ResQuestTutorialCallback();
             ResQuestTutorialCallback = null;
             return true;
@@ -729,7 +729,7 @@ namespace PO.Network
 
         public bool Res_TimeKey(HostID remote, RmiContext rmiContext, uint key, ulong utime)
         {
-            ResponseLock.Unlock(RmiID.Res_TimeKey);
+            ResponseLock.Unlock(GameS2C.Common.Res_TimeKey);
             // key and utime are handed to the callback as received.
             ResTimeKeyCallback(key, utime);
             ResTimeKeyCallback = null;
@@ -738,7 +738,7 @@ namespace PO.Network
 
         public bool Res_EscapeEmergency(HostID remote, RmiContext rmiContext, Error_Revival errorResult, Vector3 Pos, byte dirAngle, int nCurHp)
         {
-            ResponseLock.Unlock(RmiID.Res_EscapeEmergency);
+            ResponseLock.Unlock(GameS2C.Common.Res_EscapeEmergency);
             // The character is moved to the position the server sent, and the other reply fields
             // are not used here.
             Map.CharacterEscape(Pos);
@@ -747,7 +747,7 @@ namespace PO.Network
 
         public bool Res_GetSaveChatList(HostID remote, RmiContext rmiContext, List<IntStringPair> chatList)
         {
-            ResponseLock.Unlock(RmiID.Res_GetSaveChatList);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetSaveChatList);
             ResGetSaveChatListCallback(chatList);
             ResGetSaveChatListCallback = null;
             return true;

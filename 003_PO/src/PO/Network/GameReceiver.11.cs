@@ -51,7 +51,7 @@ namespace PO.Network
         {
             // The lock is released before the callback runs, so a callback that sends the same
             // request again is not blocked by its own pending lock.
-            ResponseLock.Unlock(RMI.RmiID.Res_CollaboEvents);
+            ResponseLock.Unlock(GameS2C.Common.Res_CollaboEvents);
 
             // This callback is optional. Unlike most handlers here, it runs before the event list
             // is stored, so inside the callback the container still holds the previous list.
@@ -121,7 +121,7 @@ namespace PO.Network
 
         public override bool Res_DisplayItemInfo(HostID remote, RmiContext rmiContext, List<ByteLongPair> DisplayItemInfos)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_DisplayItemInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_DisplayItemInfo);
 
             // The callback is invoked without a null check, so a request must have set it before
             // this response arrives. It is cleared afterwards so each callback serves exactly one
@@ -134,7 +134,7 @@ namespace PO.Network
 
         public override bool Res_ChangeDisplayItem(HostID remote, RmiContext rmiContext, bool success)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ChangeDisplayItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChangeDisplayItem);
 
             Res_ChangeDisplayItemCallback(success);
             Res_ChangeDisplayItemCallback = null;
@@ -173,7 +173,7 @@ namespace PO.Network
 
         public override bool Res_SubHeroDatas(HostID remote, RmiContext rmiContext, List<SubHeroData> subHeroInfos)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_SubHeroDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_SubHeroDatas);
 
             Res_SubHeroDatas_Callback(subHeroInfos);
             Res_SubHeroDatas_Callback = null;
@@ -182,7 +182,7 @@ namespace PO.Network
 
         public override bool Res_RevivalSubHero(HostID remote, RmiContext rmiContext, Error_Revival revivalResult)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_RevivalSubHero);
+            ResponseLock.Unlock(GameS2C.Common.Res_RevivalSubHero);
 
             // The result goes straight to game logic; there is no one-shot callback for this
             // response.
@@ -197,7 +197,7 @@ namespace PO.Network
 
         public override bool Res_InfinityDungeonInfo(HostID remote, RmiContext rmiContext, Int32 clearStage, Int32 battlePower)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_InfinityDungeonInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_InfinityDungeonInfo);
 
             // Game state is updated before the callback runs, so the callback reads the new clear
             // stage and battle power.
@@ -214,14 +214,14 @@ namespace PO.Network
         {
             // Only the lock is released here; the rank data, my rank and my stage are not passed
             // on.
-            ResponseLock.Unlock(RMI.RmiID.Res_Infinity_RankPage);
+            ResponseLock.Unlock(GameS2C.Common.Res_Infinity_RankPage);
 
             return true;
         }
 
         public override bool Res_EnterSingleGame_Infinity(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<CostData> cost_datas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_EnterSingleGame_Infinity);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnterSingleGame_Infinity);
 
             ResEnterSingleGameInfinity_Callback(error_result, cost_datas);
             ResEnterSingleGameInfinity_Callback = null;
@@ -230,7 +230,7 @@ namespace PO.Network
 
         public override bool Res_Infinity_UseFairySkill(HostID remote, RmiContext rmiContext, ErrorResult error_result, Int32 energy)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_Infinity_UseFairySkill);
+            ResponseLock.Unlock(GameS2C.Common.Res_Infinity_UseFairySkill);
 
             // The energy value is forwarded together with the error result; checking the result is
             // left to Fairy.
@@ -241,7 +241,7 @@ namespace PO.Network
 
         public override bool Res_QuickClearSingleGame_Infinity(HostID remote, RmiContext rmiContext, GameResult game_result, List<QuickClearReward> uiRewards)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_QuickClearSingleGame_Infinity);
+            ResponseLock.Unlock(GameS2C.Common.Res_QuickClearSingleGame_Infinity);
 
             Map.Received_QuickClearSingleGame_Infinity(game_result, uiRewards);
 
@@ -253,7 +253,7 @@ namespace PO.Network
 
         public override bool Res_UseEmotion(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_UseEmotion);
+            ResponseLock.Unlock(GameS2C.Common.Res_UseEmotion);
 
             ResUseEmotionCallback();
             ResUseEmotionCallback = null;
@@ -274,7 +274,7 @@ namespace PO.Network
 
         public override bool Res_ContentNavigationInfo(HostID remote, RmiContext rmiContext, List<NavigationRewardInfo> RewardInfos)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ContentNavigationInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_ContentNavigationInfo);
 
             Res_ContentNavigationInfoCallback(RewardInfos);
             Res_ContentNavigationInfoCallback = null;
@@ -284,7 +284,7 @@ namespace PO.Network
 
         public override bool Res_Receive_ContentNavigation(HostID remote, RmiContext rmiContext, Error_Navigation error)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_Receive_ContentNavigation);
+            ResponseLock.Unlock(GameS2C.Common.Res_Receive_ContentNavigation);
 
             Res_Receive_ContentNavigationCallback(error);
             Res_Receive_ContentNavigationCallback = null;
@@ -299,7 +299,7 @@ namespace PO.Network
 
         public override bool Res_MakeUniqueItem(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_MakeUniqueItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_MakeUniqueItem);
             Res_MakeUniqueItemCallback(itemDatas, costDatas);
             Res_MakeUniqueItemCallback = null;
             return true;
@@ -307,7 +307,7 @@ namespace PO.Network
 
         public override bool Res_ChangeUniqueItemOption(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ChangeUniqueItemOption);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChangeUniqueItemOption);
             Res_ChangeUniqueItemOptionCallback(itemDatas, costDatas);
             Res_ChangeUniqueItemOptionCallback = null;
             return true;
@@ -320,7 +320,7 @@ namespace PO.Network
         public override bool Res_Observer_GameRoomList(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
             List<Int32> roomIndexList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_Observer_GameRoomList);
+            ResponseLock.Unlock(GameS2C.Common.Res_Observer_GameRoomList);
 
             // The zone param ID is received but not forwarded; the callback gets only the mode
             // type and the room list.
@@ -332,7 +332,7 @@ namespace PO.Network
         public override bool Res_Observer_EnterZone(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
             Vector3 spawnPos, Error_MoveZone result)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_Observer_EnterZone);
+            ResponseLock.Unlock(GameS2C.Common.Res_Observer_EnterZone);
 
             // The zone param ID is not forwarded; the callback gets the mode type, the spawn
             // position and the move result.
@@ -347,7 +347,7 @@ namespace PO.Network
 
         public override bool Res_GetPParamVersion(HostID remote, RmiContext rmiContext, int major, int minor, int patch)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_GetPParamVersion);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetPParamVersion);
 
             Res_PParamVersion_Callback(major, minor, patch);
             Res_PParamVersion_Callback = null;
@@ -364,7 +364,7 @@ namespace PO.Network
 
         public override bool Res_MatchingRecruitInviteHero(HostID remote, RmiContext rmiContext, Shared.Error_GroupMatching error_result)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_MatchingRecruitInviteHero);
+            ResponseLock.Unlock(GameS2C.Common.Res_MatchingRecruitInviteHero);
             Res_MatchingRecruitInviteHeroCallback(error_result);
             Res_MatchingRecruitInviteHeroCallback = null;
             return true;
@@ -375,7 +375,7 @@ namespace PO.Network
 
         public override bool Res_EnchantPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_EnchantPlusItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnchantPlusItem);
             Res_EnchantPlusItemCallback(results, itemDatas, costDatas);
             Res_EnchantPlusItemCallback = null;
             return true;
@@ -383,7 +383,7 @@ namespace PO.Network
 
         public override bool Res_ExchangedPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ExchangedPlusItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_ExchangedPlusItem);
             Res_ExchangedPlusItemCallback(results, itemDatas, costDatas);
             Res_ExchangedPlusItemCallback = null;
             return true;
@@ -394,7 +394,7 @@ namespace PO.Network
 
         public override bool Res_DragonBlood_Synthesis(HostID remote, RmiContext rmiContext, Error_DragonBlood results, List<ItemData> itemDatas, List<CostData> costDatas, List<ItemData> resultItemDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_DragonBlood_Synthesis);
+            ResponseLock.Unlock(GameS2C.Common.Res_DragonBlood_Synthesis);
             Res_DragonBlood_SynthesisCallback(results, itemDatas, costDatas, resultItemDatas);
             Res_DragonBlood_SynthesisCallback = null;
             return true;
@@ -411,7 +411,7 @@ namespace PO.Network
         /// </summary>
         public override bool Res_HeroDuelInvite(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_HeroDuelInvite);
+            ResponseLock.Unlock(GameS2C.Common.Res_HeroDuelInvite);
             Res_HeroDuelInviteCallback(result);
             Res_HeroDuelInviteCallback = null;
             return true;
@@ -433,7 +433,7 @@ namespace PO.Network
         /// </summary>
         public override bool Res_HeroDuelInviteAccept(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_HeroDuelInviteAccept);
+            ResponseLock.Unlock(GameS2C.Common.Res_HeroDuelInviteAccept);
             Res_HeroDuelInviteAcceptCallback(result);
             Res_HeroDuelInviteAcceptCallback = null;
             return true;
@@ -477,7 +477,7 @@ namespace PO.Network
         /// </summary>
         public override bool Res_ChannelMove(HostID remote, RmiContext rmiContext, ChannelMoveResult result, UInt16 channelIndex)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ChannelMove);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChannelMove);
 
             // The lock is released before the callback runs, so the callback can request another
             // channel move right away.
@@ -488,7 +488,7 @@ namespace PO.Network
 
         public override bool Res_ChannelInfo(HostID remote, RmiContext rmiContext, ChannelInfoResult result, int zoneID, List<ChannelInfo> channelInfoList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ChannelInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChannelInfo);
 
             Res_ChannelInfoCallback(result, zoneID, channelInfoList);
             Res_ChannelInfoCallback = null;
@@ -506,7 +506,7 @@ namespace PO.Network
 
         public override bool Res_GetEventProbControlInfo(HostID remote, RmiContext rmiContext, List<int> activeEventIDs)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_GetEventProbControlInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventProbControlInfo);
 
             // Active event IDs are stored before the callback runs, so the callback sees the
             // updated set.
@@ -520,7 +520,7 @@ namespace PO.Network
         //for : 연합이벤트
         public override bool Res_GetAllianceMoveEvent(HostID remote, RmiContext rmiContext, EventAllianceMove info)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_GetAllianceMoveEvent);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAllianceMoveEvent);
 
             Res_GetAllianceMoveEventCallback(info);
             Res_GetAllianceMoveEventCallback = null;
@@ -530,7 +530,7 @@ namespace PO.Network
         //for : 연합이벤트
         public override bool Res_AllianceMove(HostID remote, RmiContext rmiContext, Error_AllianceMove result)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_AllianceMove);
+            ResponseLock.Unlock(GameS2C.Common.Res_AllianceMove);
 
             Res_AllianceMoveCallback(result);
             Res_AllianceMoveCallback = null;
@@ -549,7 +549,7 @@ namespace PO.Network
         #region 이형전직
         public override bool Res_ChangeSecondClass(HostID remote, RmiContext rmiContext, Error_ChangeSecondClass errInfo, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ChangeSecondClass);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChangeSecondClass);
 
             // There is no one-shot callback for this response; the outcome goes straight to
             // ChangeClass.
@@ -566,35 +566,35 @@ namespace PO.Network
         }
         public override bool Res_PassiveCardInfo(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_PassiveCardInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardInfo);
             Res_PassiveCardInfoCallback(passiveCardList);
             Res_PassiveCardInfoCallback = null;
             return true;
         }
         public override bool Res_PassiveCardActivation(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_PassiveCardActivation);
+            ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardActivation);
             Res_PassiveCardActivationCallback(passiveCardList, itemDataList, costDataList);
             Res_PassiveCardActivationCallback = null;
             return true;
         }
         public override bool Res_PassiveCardEnchant(HostID remote, RmiContext rmiContext, List<Shared.IntPair> resultList, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_PassiveCardEnchant);
+            ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardEnchant);
             Res_PassiveCardEnchantCallback(resultList, passiveCardList, itemDataList, costDataList);
             Res_PassiveCardEnchantCallback = null;
             return true;
         }
         public override bool Res_PassiveCardReset(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_PassiveCardReset);
+            ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardReset);
             Res_PassiveCardResetCallback(passiveCardList, itemDataList, costDataList);
             Res_PassiveCardResetCallback = null;
             return true;
         }
         public override bool Res_PassiveCardChange(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_PassiveCardChange);
+            ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardChange);
             Res_PassiveCardChangeCallback(passiveCardList);
             Res_PassiveCardChangeCallback = null;
             return true;
@@ -604,7 +604,7 @@ namespace PO.Network
         #region 초월 경험치 2배사용하기
         public override bool Res_RestoreBeyondExpList(HostID remote, RmiContext rmiContext, Shared.ErrorResult errorResult, List<Shared.RestoreBeyondExpData> restoreBeyondExpList, List<Shared.AdvertiseData> advertiseDataList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_RestoreBeyondExpList);
+            ResponseLock.Unlock(GameS2C.Common.Res_RestoreBeyondExpList);
             Res_RestoreBeyondExpListCallback(errorResult, restoreBeyondExpList, advertiseDataList);
             Res_RestoreBeyondExpListCallback = null;
             return true;
@@ -618,14 +618,14 @@ namespace PO.Network
         /// </summary>
         private bool Res_CollectionInfo(HostID remote, RmiContext rmiContext, List<Shared.Collection> datas, Int32 NextUpdateUnixTime)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_CollectionInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_CollectionInfo);
             Res_CollectionInfoCallback(datas, NextUpdateUnixTime);
             Res_CollectionInfoCallback = null;
             return true;
         }
         public override bool Res_ApplyCollection(HostID remote, RmiContext rmiContext, Error_Collection Error, List<CostData> costDatas, List<ItemData> itemDatas, List<TalismanData> talismanDatas, List<Shared.Collection> datas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_ApplyCollection);
+            ResponseLock.Unlock(GameS2C.Common.Res_ApplyCollection);
 
             // The callback runs only on success. It is cleared in both branches, so a failed apply
             // leaves no stale callback behind for the next request.
@@ -676,7 +676,7 @@ namespace PO.Network
         {
             // The lock is released first, so an empty or null result below still frees the
             // request.
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanMoveItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanMoveItem);
             // An empty or null talisman list returns false before any callback runs or any error
             // is logged.
             if (talismandatas == null || talismandatas.Count == 0)
@@ -698,7 +698,7 @@ namespace PO.Network
 
         public override bool Res_TalismanEnchant(HostID remote, RmiContext rmiContext, TalismanMessage message, List<Byte> results, List<TalismanData> talismandatas, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanEnchant);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanEnchant);
             // This callback is called without a null check and is not cleared, so it stays
             // registered for later enchant responses.
             Res_TalismanEnchantCallback(message, results, talismandatas, itemDatas, costDatas);
@@ -707,7 +707,7 @@ namespace PO.Network
 
         public override bool Res_TalismanSuccession(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanSuccessionResult> talismanSuccessionResults, List<TalismanData> talismandatas, List<ItemData> itemdatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanSuccession);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanSuccession);
             // This callback is called without a null check and is not cleared, so it stays
             // registered for later succession responses.
             Res_TalismanSuccessionCallback(message, talismanSuccessionResults, talismandatas, itemdatas, costDatas);
@@ -716,7 +716,7 @@ namespace PO.Network
 
         public override bool Res_TalismanExtendStorage(HostID remote, RmiContext rmiContext, TalismanMessage message, Int16 equipInvenSize, Int16 invenSize, List<CostData> cost_datas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanExtendStorage);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanExtendStorage);
             // An empty or null cost list returns false after the unlock, and the storage sizes are
             // not delivered.
             if (cost_datas == null || cost_datas.Count == 0)
@@ -738,7 +738,7 @@ namespace PO.Network
 
         public override bool Res_TalismanDecompose(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> equipInvenSize, List<ItemData> invenSize, List<CostData> cost_datas)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanDecompose);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanDecompose);
             // The parameters named equipInvenSize and invenSize carry the talisman list and the
             // item list, and they are forwarded in that order.
             Res_TalismanDecomposeCallback(message, equipInvenSize, invenSize, cost_datas);
@@ -748,7 +748,7 @@ namespace PO.Network
 
         public override bool Res_TalismanSell(HostID remote, RmiContext rmiContext, TalismanMessage message, Int32 gold, List<TalismanData> equipInvenSize)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanSell);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanSell);
             // The parameter named equipInvenSize carries the sold talisman list. The callback is
             // not cleared after it runs.
             Res_TalismanSellCallback(message, gold, equipInvenSize);
@@ -758,7 +758,7 @@ namespace PO.Network
 
         public override bool Res_TalismanLock(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> TalismanLockList)
         {
-            ResponseLock.Unlock(RMI.RmiID.Res_TalismanLock);
+            ResponseLock.Unlock(GameS2C.Common.Res_TalismanLock);
             // The callback is not cleared after it runs, so it stays registered for later lock
             // responses.
             Res_TalismanLockCallback(message, TalismanLockList);

@@ -68,7 +68,7 @@ namespace PO.Network
 			// The response lock is released before the callback runs, so the callback may send the
 			// same request again; the callback is cleared afterwards so each stored callback runs
 			// once per response.
-			ResponseLock.Unlock(RmiCommon.RestoreBeyondExp, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_RestoreBeyondExp, true);
 			Res_RestoreBeyondExpCallback(errorResult, itemDataList, costDataList);
 			// Clearing after the call means a response that arrives with no stored callback will
 			// throw on the call above.
@@ -78,7 +78,7 @@ namespace PO.Network
 
 		public bool Res_EndRestoreBeyondExpAdvertise(HostID remote, RmiContext rmiContext, AdvertiseMessage message, AdvertiseData advertiseData)
 		{
-			ResponseLock.Unlock(RmiCommon.EndRestoreBeyondExpAdvertise, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_EndRestoreBeyondExpAdvertise, true);
 			Res_EndRestoreBeyondExpAdvertiseCallback(message, advertiseData);
 			Res_EndRestoreBeyondExpAdvertiseCallback = null;
 			return true;
@@ -98,7 +98,7 @@ namespace PO.Network
         #region 출석 정보
         public bool Res_CH_PayRoleInfo(HostID remote, RmiContext rmiContext, PayRoleInfoMessage message, CH_PayRoleInfo payRoleInfo)
         {
-            ResponseLock.Unlock(RmiCommon.PayRoleInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_CH_PayRoleInfo, true);
             Res_CH_PayRoleInfoCallback(message, payRoleInfo);
             Res_CH_PayRoleInfoCallback = null;
             return true;
@@ -148,7 +148,7 @@ namespace PO.Network
 
 		public bool ResUseChangeCustomizingItem(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas)
 		{
-			ResponseLock.Unlock(RmiCommon.ReqUseChangeCustomizingItem, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_UseChangeCustomizingItem, true);
 			ResUseChangeCustomizingItemCallback(itemDatas);
 			ResUseChangeCustomizingItemCallback = null;
 			return true;
@@ -160,7 +160,7 @@ namespace PO.Network
 
 		public bool Res_UseChangeHeroNameItem(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas)
 		{
-			ResponseLock.Unlock(RmiCommon.Req_UseChangeHeroNameItem, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_UseChangeHeroNameItem, true);
 			ResUseChangeHeroNameItemCallback(itemDatas);
 			ResUseChangeHeroNameItemCallback = null;
 			return true;
@@ -190,7 +190,7 @@ namespace PO.Network
 		#region 아이템  : 에테르
 		public bool Res_UseItem_Ether(HostID remote, RmiContext rmiContext, ErrorResult error_result, int ether, List<ItemData> itemDatas)
 		{
-			ResponseLock.Unlock(RmiCommon.UseItem_Ether, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_UseItem_Ether, true);
 			ResUseEtherCallback(error_result, ether, itemDatas);
 			ResUseEtherCallback = null;
 			return true;
@@ -200,7 +200,7 @@ namespace PO.Network
 		#region 아이템  : 마스터리 스킬 포인트 초기화
 		public bool Res_UseItem_ResetSkillLevel(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, int point)
 		{
-			ResponseLock.Unlock(RmiCommon.UseItem_ResetSkillLevel, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_UseItem_ResetSkillLevel, true);
 			ResUseItemResetSkillLevelCallback(itemDatas, point);
 			ResUseItemResetSkillLevelCallback = null;
 			return true;

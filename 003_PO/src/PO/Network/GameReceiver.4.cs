@@ -48,7 +48,7 @@ namespace PO.Network
         {
             // The lock is released before the callback runs, so the callback already sees the
             // request slot as free.
-            ResponseLock.Unlock(RmiID.ReliableRpc_ReqEnterGame);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnterGame);
 
             // The callback is invoked without a null check, so one must be registered before the
             // enter request is sent. It is cleared right after, which makes each registration good
@@ -64,7 +64,7 @@ namespace PO.Network
         // 광장(Zone)에서 퇴장 응답 /////////////////////////////////////////
         public bool ResLeaveZone(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ReliableRpc_LeaveZone);
+            ResponseLock.Unlock(GameS2C.Common.Res_LeaveZone);
 
             // This is the same one-shot rule as the enter response: register before the request is
             // sent, and expect it to be cleared after use.
@@ -75,7 +75,7 @@ namespace PO.Network
 
         public bool ResMoveHeroPortal(HostID remote, RmiContext rmiContext, Error_MoveZone error_result, PortalType portal_type, Vector3 warp_pos, byte warpDirAngle, int zone_pparam_id)
         {
-            ResponseLock.Unlock(RmiID.ReliableRpc_ReqMoveHeroPortal);
+            ResponseLock.Unlock(GameS2C.Common.Res_MoveHeroPortal);
 
             // The portal result, the warp position, the byte angle and the zone id are all passed
             // through unchanged. The callback decides what a failed error_result means.
@@ -118,7 +118,7 @@ namespace PO.Network
         // 지역 이동에 관한 Receiver ///////////////////////////////////////////////////
         public bool Res_MoveZone(HostID remote, RmiContext rmiContext, Error_MoveZone error_result, SubError_MoveZone subError, int unit_idx)
         {
-            ResponseLock.Unlock(RmiID.Rpc_Req_MoveZone);
+            ResponseLock.Unlock(GameS2C.Common.Res_MoveZone);
 
             this.ResMoveZoneCallback(error_result, subError, unit_idx);
             this.ResMoveZoneCallback = null;

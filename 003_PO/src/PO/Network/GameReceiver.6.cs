@@ -73,7 +73,7 @@ namespace PO.Network
 		/// </summary>
 		public bool ResBossEvents(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.BossEventData> datas )
 		{
-			ResponseLock.Unlock(RMIID.A2C_ResBossEvents, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_BossEvents, true);
 			ResBossEventsCallback(datas);
 			// The callback is cleared after it runs, so each request gets at most one reply
 			// delivery and no earlier handler is reused.
@@ -209,7 +209,7 @@ namespace PO.Network
 
 		public bool Res_Occupy_Role_Select(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult nResultID, Shared.Occupy_Role nSelectRoleID )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Role_Select, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Role_Select, true);
 
 			ResOccupyRoleSelectCallback(nResultID, nSelectRoleID);
 			ResOccupyRoleSelectCallback = null;
@@ -240,7 +240,7 @@ namespace PO.Network
 
 		public bool Res_Occupy_Leader_Change(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult nResult, long nChangeHeroIdx )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Leader_Change, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Leader_Change, true);
 
 			Res_Occupy_Leader_ChangeCallback(nResult, nChangeHeroIdx);
 			Res_Occupy_Leader_ChangeCallback = null;
@@ -250,7 +250,7 @@ namespace PO.Network
 
 		public bool Res_Occupy_Leader_Require(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult nResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Leader_Require, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Leader_Require, true);
 
 			Res_Occupy_Leader_RequireCallback(nResult);
 			Res_Occupy_Leader_RequireCallback = null;
@@ -267,7 +267,7 @@ namespace PO.Network
 
 		public bool Res_Occupy_Leader_Require_Ans(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult nResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Leader_Require_Ans, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Leader_Require_Ans, true);
 
 			Res_Occupy_Leader_Require_AnsCallback(nResult);
 			Res_Occupy_Leader_Require_AnsCallback = null;
@@ -288,7 +288,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Res_Occupy_Order(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int nGimmickIdx, int nObj, Shared.Occupy_Order nOrder, Shared.ErrorResult bResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Order, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Order, true);
 
 			// As with every reply here, this callback must be set before the request goes out, or
 			// this line throws.
@@ -328,7 +328,7 @@ namespace PO.Network
 
 		public bool Res_Obj_Handling_Action(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int nGimmickIdx, int nTargetPParamID, Shared.Obj_Handing_Action eAction, Shared.ErrorResult nResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Obj_Handling_Action, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Obj_Handling_Action, true);
 
 			Res_Obj_Handling_ActionCallback(nResult);
 			Res_Obj_Handling_ActionCallback = null;
@@ -356,7 +356,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Res_Occupy_BombAttack(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult error_result, int nGimmickIdx, int nTargetPParamID, UnityEngine.Vector3 position )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_BombAttack, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_BombAttack, true);
 
 			Res_Occupy_BombAttackCallback(error_result, nGimmickIdx, nTargetPParamID, position);
 			Res_Occupy_BombAttackCallback = null;
@@ -373,7 +373,7 @@ namespace PO.Network
 
 		public bool Res_Occupy_PlayPoint(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult error_result, Shared.Occupy_PlayPoint playPoint )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_PlayPoint, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_PlayPoint, true);
 
 			Res_Occupy_PlayPointCallback(error_result, playPoint);
 			Res_Occupy_PlayPointCallback = null;
@@ -384,7 +384,7 @@ namespace PO.Network
 		// 연맹전 전황 보기.
 		public bool Res_Occupy_Board(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Occupy_ModeState state, int remainTime, List<Shared.IntBytePair> teamPoint, List<Shared.Occupy_Board_Member> members )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Occupy_Board, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Occupy_Board, true);
 
 			Res_Occupy_BoardCallback( state, remainTime, teamPoint, members);
 			Res_Occupy_BoardCallback = null;
@@ -408,7 +408,7 @@ namespace PO.Network
 
 		public bool Res_Guild_ContentsInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.BytePair> infos )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Guild_ContentsInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Guild_ContentsInfo, true);
 
 			Res_Guild_ContentsInfoCallback(infos);
 			Res_Guild_ContentsInfoCallback = null;
@@ -418,7 +418,7 @@ namespace PO.Network
 
 		public bool Res_Apply_Guild_Contents(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildWar error )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Apply_Guild_Contents, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Apply_Guild_Contents, true);
 
 			Res_Apply_Guild_ContentsCallback(error);
 			Res_Apply_Guild_ContentsCallback = null;
@@ -435,7 +435,7 @@ namespace PO.Network
 
 		public bool Res_GuildWar_MatchCount(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildWarMatchData ourData, Shared.GuildWarMatchData enemyData )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildWar_MatchCount, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildWar_MatchCount, true);
 
 			Res_GuildWar_MatchCountCallback(ourData, enemyData);
 			Res_GuildWar_MatchCountCallback = null;
@@ -445,7 +445,7 @@ namespace PO.Network
 
 		public bool Res_GuildWar_Enter(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildWar errorResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildWar_Enter, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildWar_Enter, true);
 
 			Res_GuildWar_EnterCallback(errorResult);
 			Res_GuildWar_EnterCallback = null;
@@ -455,7 +455,7 @@ namespace PO.Network
 
 		public bool Res_Guild_Occupy_Info(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildWar error, Shared.GuildOccupyData data )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Guild_Occupy_Info, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Guild_Occupy_Info, true);
 
 			Res_Guild_Occupy_InfoCallback(error, data);
 			Res_Guild_Occupy_InfoCallback = null;
@@ -472,7 +472,7 @@ namespace PO.Network
 
 		public bool Res_Guild_Occupy_RankPage(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.GuildOccupyRankData> datas )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Guild_Occupy_RankPage, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Guild_Occupy_RankPage, true);
 
 			Res_Guild_Occupy_RankPageCallback(datas);
 			Res_Guild_Occupy_RankPageCallback = null;
@@ -482,7 +482,7 @@ namespace PO.Network
 
 		public bool Res_Guild_Occupy_MyRank(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int rank, int param )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_Guild_Occupy_MyRank, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_Guild_Occupy_MyRank, true);
 
 			Res_Guild_Occupy_MyRankCallback(rank, param);
 			Res_Guild_Occupy_MyRankCallback = null;
@@ -494,7 +494,7 @@ namespace PO.Network
 
 		public bool Res_GuildRaidInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildRaidInfo error, Shared.GuildRaidInfo info )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildRaidInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildRaidInfo, true);
 			Res_GuildRaidInfoCallback(error, info);
 			Res_GuildRaidInfoCallback = null;
 
@@ -510,7 +510,7 @@ namespace PO.Network
 
 		public bool Res_EscapeGuildTerritory(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult error, int escapeZonePParamID )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_EscapeGuildTerritory, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_EscapeGuildTerritory, true);
 			ResEscapeGuildTerritoryCallback(error, escapeZonePParamID);
 			ResEscapeGuildTerritoryCallback = null;
 
@@ -533,7 +533,7 @@ namespace PO.Network
 
 		public bool Res_GuildRaidBossInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.GuildRaidBossInfo> infos )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildRaidBossInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildRaidBossInfo, true);
 			Res_GuildRaidBossInfoCallback(infos);
 			Res_GuildRaidBossInfoCallback = null;
 
@@ -542,7 +542,7 @@ namespace PO.Network
 
 		public bool Res_ForceSpawnGuildRaidBoss(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_ForceSpawnGuildRaid error )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_ForceSpawnGuildRaidBoss, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ForceSpawnGuildRaidBoss, true);
 			Res_ForceSpawnGuildRaidBossCallback(error);
 			Res_ForceSpawnGuildRaidBossCallback = null;
 
@@ -551,7 +551,7 @@ namespace PO.Network
 
 		public bool Res_GuildTributeInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int tributeTotalPoint, List<Shared.TributeDonationCount> donationCountList, List<Shared.GuildTributeDonationInfo> donationHeroInfoList)
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildTributeInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildTributeInfo, true);
 			Res_GuildTributeInfoCallback(tributeTotalPoint, donationCountList, donationHeroInfoList);
 			Res_GuildTributeInfoCallback = null;
 
@@ -560,7 +560,7 @@ namespace PO.Network
 
 		public bool Res_GuildTributeDonationPoint(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_TributeResult result, List<Shared.CostData> costDataList, List<Shared.ItemData> itemDataList)
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildTributeDonationPoint, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildTributeDonationPoint, true);
 			Res_GuildTributeDonationPointCallback(result, costDataList, itemDataList);
 			Res_GuildTributeDonationPointCallback = null;
 
@@ -568,7 +568,7 @@ namespace PO.Network
 		}
 		public bool Res_GuildRaidDungeonInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, bool resultReq, int dungeonID, int remainSecond, int guildTributePoint, int rewardCount, int enterCount )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildRaidDungeonInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildRaidDungeonInfo, true);
 			Res_GuildRaidDungeonInfoCallback(resultReq, dungeonID, remainSecond, guildTributePoint, rewardCount, enterCount);
 			Res_GuildRaidDungeonInfoCallback = null;
 
@@ -577,7 +577,7 @@ namespace PO.Network
 
 		public bool Res_GuildRaidDungeonOpen(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildRaidDungeon result )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildRaidDungeonOpen, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildRaidDungeonOpen, true);
 			Res_GuildRaidDungeonOpenCallback(result);
 			Res_GuildRaidDungeonOpenCallback = null;
 
@@ -586,7 +586,7 @@ namespace PO.Network
 		// 길드던전 입장가능 체크
 		public bool Res_GuildRaidDungeonEnterEnableCheck(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.Error_GuildRaidDungeon result, List<Shared.CostData> costDataList )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildRaidDungeonEnterEnableCheck, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildRaidDungeonEnterEnableCheck, true);
 			Res_GuildRaidDungeonEnterEnableCheckCallback(result, costDataList);
 			Res_GuildRaidDungeonEnterEnableCheckCallback = null;
 
@@ -599,7 +599,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_GuildDungeonRaidResult(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildDungeonResult guildDungeonResult )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_GuildDungeonRaidResult, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_GuildDungeonRaidResult, true);
 			PO.Logic.GuildDungeon.ReceivedGuildDungeonResult(guildDungeonResult);
 
 			return true;
@@ -610,7 +610,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_GuildRaidOpenInfo(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildDungeonOpenType openType, string heroName, int dungeonID )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_GuildRaidOpenInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_GuildRaidOpenInfo, true);
 			PO.Logic.GuildDungeon.ReceivedGuildRaidOpenInfo(openType, heroName, dungeonID);
 
 			return true;
@@ -620,7 +620,7 @@ namespace PO.Network
 
 		public bool Res_GuildQuestList(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.GuildQuestData> lists, int ResetRemainTimeSec, byte RewardRemainCount, int seasonIDX, byte guildPointDistribute )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildQuestList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestList, true);
 			Res_GuildQuestListCallback(lists, ResetRemainTimeSec, RewardRemainCount, seasonIDX, guildPointDistribute);
 			Res_GuildQuestListCallback = null;
 
@@ -634,7 +634,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_GuildQuestList(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.GuildQuestData> lists, int ResetRemainTimeSec, byte RewardRemainCount, int seasonIDX, byte guildPointDistribute )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_GuildQuestList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestList, true);
 
 			PO.Logic.Guild.Receive_GuildQuestList(lists, ResetRemainTimeSec, RewardRemainCount, seasonIDX, guildPointDistribute);
 
@@ -643,7 +643,7 @@ namespace PO.Network
 
 		public bool Res_GuildQuestRegist(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildQuestMessage message, int value, List<Shared.GuildQuestData> lists, int seasonIDX )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildQuestRegist, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestRegist, true);
 			Res_GuildQuestRegistCallback(message, value, lists, seasonIDX);
 			Res_GuildQuestRegistCallback = null;
 
@@ -652,7 +652,7 @@ namespace PO.Network
 
 		public bool Res_GuildQuestRetrieve(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildQuestMessage message, List<Shared.GuildQuestData> lists, int seasonIDX )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildQuestRetrieve, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestRetrieve, true);
 			Res_GuildQuestRetrieveCallback(message, lists, seasonIDX);
 			Res_GuildQuestRetrieveCallback = null;
 
@@ -661,7 +661,7 @@ namespace PO.Network
 
 		public bool Res_GuildQuestCancel(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildQuestMessage message, List<Shared.GuildQuestData> lists, int seasonIDX )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildQuestCancel, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestCancel, true);
 			Res_GuildQuestCancelCallback(message, lists, seasonIDX);
 			Res_GuildQuestCancelCallback = null;
 
@@ -673,7 +673,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_GuildQuest_Message(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildQuestMessage message, int value )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_GuildQuest_Message, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_GuildQuest_Message, true);
 			PO.Logic.Guild.Receive_GuildQuest_Message(message, value);
 
 			return true;
@@ -686,7 +686,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_GuildQuest_UpdateCostNItemDatas(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.CostData> costs, List<Shared.ItemData> items, int addedGuildActivePoint, int resultGuildActivePoint )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_GuildQuest_UpdateCostNItemDatas, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_GuildQuest_UpdateCostNItemDatas, true);
 
 			// Currency is updated before items. A change to item handling therefore sees the new
 			// currency totals.
@@ -698,7 +698,7 @@ namespace PO.Network
 
 		public bool Res_GuildQuestPointDistributeChange(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.GuildQuestMessage message, byte guildPointDistribute )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Res_GuildQuestPointDistributeChange, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildQuestPointDistributeChange, true);
 			Res_GuildQuestPointDistributeChangeCallback(message, guildPointDistribute);
 			Res_GuildQuestPointDistributeChangeCallback = null;
 
@@ -712,7 +712,7 @@ namespace PO.Network
 		/// </summary>
 		public bool Send_State_GimmickList(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.GimmickState> gimmickList )
 		{
-			ResponseLock.Unlock(RMIID.A2C_Send_State_GimmickList, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_State_GimmickList, true);
 
 			if(SingletonMB<World>.Instance.getCurrentGameModeType() == PO.GameMode.Type.MultiRaid)
 			{
@@ -729,7 +729,7 @@ namespace PO.Network
 
 		public bool ResCostDatas(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.CostData> cost_datas )
 		{
-			ResponseLock.Unlock(RMIID.A2C_ResCostDatas, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_CostDatas, true);
 			ResCostDataCallback(cost_datas);
 			ResCostDataCallback = null;
 
@@ -738,7 +738,7 @@ namespace PO.Network
 
 		public bool ResUpdateChargedCosts(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.CostData> charged_cost_datas )
 		{
-			ResponseLock.Unlock(RMIID.A2C_ResUpdateChargedCosts, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_UpdateChargedCosts, true);
 			ResUpdateChargedCostsCallback(charged_cost_datas);
 			ResUpdateChargedCostsCallback = null;
 
@@ -747,7 +747,7 @@ namespace PO.Network
 
 		public bool ResDungeonClearInfos(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<Shared.DungeonClearData> dungeon_clear_datas )
 		{
-			ResponseLock.Unlock(RMIID.A2C_ResDungeonClearInfos, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_DungeonClearInfos, true);
 			ResDungeonClearInfosCallback(dungeon_clear_datas);
 			ResDungeonClearInfosCallback = null;
 
@@ -760,7 +760,7 @@ namespace PO.Network
 		/// </summary>
 		public bool ResEnterSingleGame(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Shared.ErrorResult error_result, int dungeonPParamID, List<Shared.CostData> cost_datas, byte clearCount )
 		{
-			ResponseLock.Unlock(RMIID.A2C_ResEnterSingleGame, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_EnterSingleGame, true);
 			ResEnterSingleGameCallback(error_result, cost_datas, clearCount);
 			ResEnterSingleGameCallback = null;
 

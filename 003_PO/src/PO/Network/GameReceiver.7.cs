@@ -34,7 +34,7 @@ namespace PO.Network
         /// </summary>
         public bool ResFinishSingleGame(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqFinishSingleGame);
+            ResponseLock.Unlock(GameS2C.Common.Res_FinishSingleGame);
                 ResFinishSingleGameCallback(ErrorResult.SUCCESS);
                 ResFinishSingleGameCallback = null;
             return true;
@@ -42,7 +42,7 @@ namespace PO.Network
 
         public bool ResClearSingleGame(HostID remote, RmiContext rmiContext, GameResult game_result)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqClearSingleGame);
+            ResponseLock.Unlock(GameS2C.Common.Res_ClearSingleGame);
             ResClearSingleGameCallback(ErrorResult.SUCCESS, game_result);
             ResClearSingleGameCallback = null;
             return true;
@@ -50,7 +50,7 @@ namespace PO.Network
 
         public bool ResQuickClearSingleGame(HostID remote, RmiContext rmiContext, GameResult game_result, List<QuickClearReward> uiRewards)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqQuickClearSingleGame);
+            ResponseLock.Unlock(GameS2C.Common.Res_QuickClearSingleGame);
             ResQuickClearSingleGameCallback(ErrorResult.SUCCESS, game_result, uiRewards);
             ResQuickClearSingleGameCallback = null;
             return true;
@@ -58,7 +58,7 @@ namespace PO.Network
 
         public bool ResGiveUpSingleGame(HostID remote, RmiContext rmiContext, GameResult resultData)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqGiveUpSingleGame);
+            ResponseLock.Unlock(GameS2C.Common.Res_GiveUpSingleGame);
             ResGiveUpSingleGameCallback(ErrorResult.SUCCESS, resultData);
             ResGiveUpSingleGameCallback = null;
             return true;
@@ -71,7 +71,7 @@ namespace PO.Network
         /// </summary>
         public bool ResDungeonRecodInfo(HostID remote, RmiContext rmiContext, DungeonRecodData dungeon_record_data)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ResDungeonRecodInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_DungeonRecodInfo);
             if (ResDungeonRecodInfoCallback != null)
             {
                 ResDungeonRecodInfoCallback(ErrorResult.SUCCESS, dungeon_record_data.DungeonPParamID, dungeon_record_data.HeroPParamID, dungeon_record_data.HeroName, dungeon_record_data.Level, dungeon_record_data.ClearTime, dungeon_record_data.SecondClassID);
@@ -86,28 +86,28 @@ namespace PO.Network
         /// </summary>
         public bool ResResetSingleGameLimitStartCount(HostID remote, RmiContext rmiContext, int dungeon_pparam_id, List<CostData> cost_datas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqResetSingleGameLimitStartCount);
+            ResponseLock.Unlock(GameS2C.Common.Res_ResetSingleGameLimitStartCount);
             Map.ReceiveDungeonEnterCountInit(ErrorResult.SUCCESS, dungeon_pparam_id, cost_datas);
             return true;
         }
 
         public bool ResChangeSkillQuickSlot(HostID remote, RmiContext rmiContext, List<int> pparamIds)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqChangeSkillQuickSlot);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChangeSkillQuickSlot);
             ActiveSkill.ResChangeSkillQuickSlot(pparamIds);
             return true;
         }
 
         public bool ResSkillLevelUp(HostID remote, RmiContext rmiContext, List<CostData> costDatas, List<ItemData> itemDatas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqSkillLevelUp);
+            ResponseLock.Unlock(GameS2C.Common.Res_SkillLevelUp);
             ActiveSkill.ResSkillLevelUp(costDatas, itemDatas);
             return true;
         }
 
         public bool ResResetSkillLevel(HostID remote, RmiContext rmiContext, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqResetSkillLevel);
+            ResponseLock.Unlock(GameS2C.Common.Res_ResetSkillLevel);
             ActiveSkill.ResResetSkillLevel(costDatas);
             return true;
         }
@@ -122,7 +122,7 @@ namespace PO.Network
 
         public bool ResGetEventHotTimeBuffInfo(HostID remote, RmiContext rmiContext, List<IntPair> infos)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqGetEventHotTimeBuffInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventHotTimeBuffInfo);
             GameModeCommon.Received_GetEventHotTimeBuffInfo(infos);
             return true;
         }
@@ -133,7 +133,7 @@ namespace PO.Network
         /// </summary>
         public bool Res_GetRemainTimeFromDailyResetTime(HostID remote, RmiContext rmiContext, int remainTime, int localUnixTime, int tm_sec, int tm_min, int tm_hour, int tm_mday, int tm_mon, int tm_year)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetRemainTimeFromDailyResetTime);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetRemainTimeFromDailyResetTime);
             TimeContainer.ServerTimeInfo serverTimeInfo = new TimeContainer.ServerTimeInfo()
             {
                 RemainTimeDailyToReset = remainTime,
@@ -173,7 +173,7 @@ namespace PO.Network
 
         public bool Res_ExchangedPieceItem(HostID remote, RmiContext rmiContext, Error_Exchange result, List<ItemData> itemList, List<CostData> costData)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_ExchangedPieceItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_ExchangedPieceItem);
 
             Res_ExchangedPieceItemCallback(result, itemList, costData);
             Res_ExchangedPieceItemCallback = null;
@@ -184,7 +184,7 @@ namespace PO.Network
 
         public bool Res_ExtraExchangedItem(HostID remote, RmiContext rmiContext, Error_Exchange result, List<ItemData> itemDatas, List<CostData> costDatas, List<ExtraExchangeHistory> extra_exchange_hitstorys)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_ExtraExchangedItem);
+            ResponseLock.Unlock(GameS2C.Common.Res_ExtraExchangedItem);
 
             Req_ExtraExchangedItemCallback(result, itemDatas, costDatas, extra_exchange_hitstorys);
             Req_ExtraExchangedItemCallback = null;
@@ -207,7 +207,7 @@ namespace PO.Network
         /// </summary>
         public bool ResGetViewRankDates(HostID remote, RmiContext rmiContext, List<ViewRankData> datas, int rank, long param)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_ReqViewRankDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetViewRankDatas);
 
             Res_GetViewDatasCallback(datas, rank, param);
             Res_GetViewDatasCallback = null;
@@ -216,7 +216,7 @@ namespace PO.Network
 
         public bool ResGuildRankDatas(HostID remote, RmiContext rmiContext, List<GuildRankData> guildDatas, int myGuildRank, int param)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_ReqGuildRankDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_GuildRankDatas);
 
             Res_GuildRankDatasCallback(guildDatas, myGuildRank, param);
             Res_GuildRankDatasCallback = null;
@@ -225,7 +225,7 @@ namespace PO.Network
 
         public bool ResGetRankPerModeWinData(HostID remote, RmiContext rmiContext, List<ViewRankData> datas, int rank, int param)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_ReqRankData_PerModeWin);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetRankPerModeWinCountList);
 
             Res_GetRankPerModeWin(datas, rank, param);
             Res_GetRankPerModeWin = null;
@@ -252,7 +252,7 @@ namespace PO.Network
 
         public bool Res_GetViewRankReward(HostID remote, RmiContext rmiContext, int BPRankBonusAbilityIndex)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_Req_ViewRankReward);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetViewRankReward);
 
             Res_GetViewRankRewardCallback(BPRankBonusAbilityIndex);
             Res_GetViewRankRewardCallback = null;
@@ -265,7 +265,7 @@ namespace PO.Network
         /// </summary>
         public bool Res_RankerBuffList(HostID remote, RmiContext rmiContext, List<BPRankHeroBuffData> rankerBuffDataList, List<BPRankMyHeroBuffData> myBuffDataList)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_RankerBuffList);
+            ResponseLock.Unlock(GameS2C.Common.Res_RankerBuffList);
 
             Res_RankerBuffListCallback(rankerBuffDataList, myBuffDataList);
             Res_RankerBuffListCallback = null;
@@ -274,7 +274,7 @@ namespace PO.Network
 
         public bool Res_GetAllActiveRankerBuff(HostID remote, RmiContext rmiContext, BPRankerBuffMessage buffErrorMessage)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetAllActiveRankerBuff);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAllActiveRankerBuff);
 
             Res_GetAllActiveRankerBuffCallback(buffErrorMessage);
             Res_GetAllActiveRankerBuffCallback = null;
@@ -283,7 +283,7 @@ namespace PO.Network
 
         public bool Res_DeployRankerBuff(HostID remote, RmiContext rmiContext, BPRankerBuffMessage buffErrorMessage, List<BPRankHeroBuffData> rankerBuffDataList, List<BPRankMyHeroBuffData> myBuffDataList)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_DeployRankerBuff);
+            ResponseLock.Unlock(GameS2C.Common.Res_DeployRankerBuff);
 
             Res_DeployRankerBuffCallback(buffErrorMessage, rankerBuffDataList, myBuffDataList);
             Res_DeployRankerBuffCallback = null;
@@ -410,7 +410,7 @@ namespace PO.Network
         /// </summary>
         public bool ResGetShopGoodsList(HostID remote, RmiContext rmiContext, Error_Shop error_result, List<ShopGoods> shopGoodsList, List<AdvertiseData> advertiseDataList)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqGetShopGoodsList);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetShopGoodsList);
             ResGetShopGoodsListCallback.Dequeue()(error_result, shopGoodsList, advertiseDataList);
             return true;
         }
@@ -442,7 +442,7 @@ namespace PO.Network
         /// </summary>
         public bool ResGetShopGoodsListOutlaw(HostID remote, RmiContext rmiContext, Error_Shop errorResult, List<ShopGoods> shopGoodsList)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetShopGoodsListOutlaw);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetShopGoodsListOutlaw);
             ResGetShopGoodsListOutlawCallback.Dequeue()(errorResult, shopGoodsList);
             return true;
         }
@@ -459,7 +459,7 @@ namespace PO.Network
         }
         public bool ResGetShopMissionList(HostID remote, RmiContext rmiContext, List<ShopMissionData> shopMissionDatas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetShopMissionList);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetShopMissionList);
 
             ResGetShopMissionListCallback(shopMissionDatas);
             ResGetShopMissionListCallback = null;
@@ -472,7 +472,7 @@ namespace PO.Network
         /// </summary>
         public bool ResGetShopGoodsListByIndex(HostID remote, RmiContext rmiContextshopMissionDatas, Error_Shop error_result, List<ShopGoods> shopGoodsList)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ResGetShopGoodsListByIndex);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetShopGoodsListByIndex);
 
             ResGetShopGoodsListByIndexCallback(error_result, shopGoodsList);
             ResGetShopGoodsListByIndexCallback = null;
@@ -483,7 +483,7 @@ namespace PO.Network
         /// </summary>
         public bool ResShopMissionAttend(HostID remote, RmiContext rmiContext, Error_Shop errorResult)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqShopMissionAttend);
+            ResponseLock.Unlock(GameS2C.Common.Res_ShopMissionAttend);
 
             return true;
         }
@@ -498,7 +498,7 @@ namespace PO.Network
         }
         public bool Res_CheckShopMissionRewardable(HostID remote, RmiContext rmiContext, bool able)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_CheckShopMissionRewardable);
+            ResponseLock.Unlock(GameS2C.Common.Res_CheckShopMissionRewardable);
 
             Res_CheckShopMissionRewardableCallback(able);
             Res_CheckShopMissionRewardableCallback = null;
@@ -507,7 +507,7 @@ namespace PO.Network
 
         public bool ResMegaphone(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqMegaphone);
+            ResponseLock.Unlock(GameS2C.Common.Res_Megaphone);
             ResMegaphoneCallback(error_result, itemDatas, costDatas);
             ResMegaphoneCallback = null;
             return true;
@@ -548,14 +548,14 @@ namespace PO.Network
         /// </summary>
         public bool Res_UnPaidRankRewards(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_UnPaidRankRewards);
+            ResponseLock.Unlock(GameS2C.Common.Res_UnPaidRankRewards);
             Res_UnPaidRankRewardsCallback();
             Res_UnPaidRankRewardsCallback = null;
             return true;
         }
         public bool ResAllianceInfo(HostID remote, RmiContext rmiContext, AllianceData data)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_AllianceInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_AllianceInfo);
             ResAllianceInfoCallback(data);
             ResAllianceInfoCallback = null;
             return true;
@@ -563,7 +563,7 @@ namespace PO.Network
 
         public bool ResGetAllianceRankDataList(HostID remote, RmiContext rmiContext, List<AllianceRankData> datas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetAllianceRankDataList);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAllianceRankDataList);
             ResGetAllianceRankDataListCallback(datas);
             ResGetAllianceRankDataListCallback = null;
             return true;
@@ -575,7 +575,7 @@ namespace PO.Network
         /// </summary>
         public bool ResGetMyAllianceRankData(HostID remote, RmiContext rmiContext, int rank, int classesPParmaID, int lastHonor, int totalCount, int closingUnixTime)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_GetMyAllianceRankData);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetMyAllianceRankData);
             ResGetMyAllianceRankDataCallback(rank, classesPParmaID, lastHonor, totalCount, closingUnixTime);
             ResGetMyAllianceRankDataCallback = null;
             return true;
@@ -612,7 +612,7 @@ namespace PO.Network
         }
         public bool Res_TOC_MyInfo(HostID remote, RmiContext rmiContext, TOCData data)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqTOCMyInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_TOC_MyInfo);
 
             Res_TOC_MyInfoCallback(data);
             Res_TOC_MyInfoCallback = null;
@@ -621,7 +621,7 @@ namespace PO.Network
 
         public bool Res_TOC_RankPage(HostID remote, RmiContext rmiContext, List<TOCRankData> datas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqTOCRankPage);
+            ResponseLock.Unlock(GameS2C.Common.Res_TOC_RankPage);
             Res_TOC_RankPageCallback(datas);
             Res_TOC_RankPageCallback = null;
             return true;
@@ -636,14 +636,14 @@ namespace PO.Network
         }
         public bool Res_DeathMatch_MyInfo(HostID remote, RmiContext rmiContext, DeathMatchData data)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_DeathMatch_MyInfo);
+            ResponseLock.Unlock(GameS2C.Common.Res_DeathMatch_MyInfo);
             Res_DeathMatch_MyInfoCallback(data);
             Res_DeathMatch_MyInfoCallback = null;
             return true;
         }
         public bool Res_DeathMatch_RankPage(HostID remote, RmiContext rmiContext, List<DeathMatchRankData> datas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_DeathMatch_RankPage);
+            ResponseLock.Unlock(GameS2C.Common.Res_DeathMatch_RankPage);
             Res_DeathMatch_RankPageCallback(datas);
             Res_DeathMatch_RankPageCallback = null;
             return true;
@@ -674,7 +674,7 @@ namespace PO.Network
         }
         public bool Res_DeathMatch_SearchStep(HostID remote, RmiContext rmiContext, ErrorResult error)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_DeathMatch_SearchStep);
+            ResponseLock.Unlock(GameS2C.Common.Res_DeathMatch_SearchStep);
             Res_DeathMatch_SearchStepCallback(error);
             Res_DeathMatch_SearchStepCallback = null;
             return true;
@@ -685,7 +685,7 @@ namespace PO.Network
         /// </summary>
         public bool Res_OutlawField_Time(HostID remote, RmiContext rmiContext, bool isDay, uint remainChangeTimeSec)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_OutlawField_Time);
+            ResponseLock.Unlock(GameS2C.Common.Res_OutlawField_Time);
             Res_OutlawField_TimeCallback(isDay,remainChangeTimeSec);
             return true;
         }

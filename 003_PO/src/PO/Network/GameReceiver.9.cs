@@ -13,7 +13,7 @@ namespace PO.Network
 			// request of the same kind. The callback is then cleared so a later reply cannot
 			// invoke a stale handler. If no request registered a callback, the invocation here
 			// throws.
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResOtherCharacterLocationInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Send_ResOtherCharacterLocationInfo, true);
 			ResOtherCharacterLocationInfoCallback(ret, zonePParamId, destPosition);
 			ResOtherCharacterLocationInfoCallback = null;
 			// Clearing this flag after the callback lets the other-hero menu issue a new location
@@ -30,21 +30,21 @@ namespace PO.Network
 		/// </summary>
 		public bool ResGetMyGuildInfo(HostID remote, RmiContext rmiContext, Error_Guild error_result, GuildData guild_data,int apply_remain_sec)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetMyGuildInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetMyGuildInfo, true);
 			ResGetMyGuildInfoCallback(error_result, guild_data,apply_remain_sec);
 			ResGetMyGuildInfoCallback = null;
 			return true;
 		}
 		public bool ResGetRecommendGuildList(HostID remote, RmiContext rmiContext, List<GuildData> datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetRecommendGuildList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetRecommendGuildList, true);
 			ResGetRecommendGuildListCallback(datas);
 			ResGetRecommendGuildListCallback = null;
 			return true;
 		}
 		public bool ResSearchGuild(HostID remote, RmiContext rmiContext, List<GuildData> datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResSearchGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_SearchGuild, true);
 			ResSearchGuildCallback(datas);
 			ResSearchGuildCallback = null;
 			return true;
@@ -61,84 +61,84 @@ namespace PO.Network
 		}
 		public bool ResGetMyGuildMemberList(HostID remote, RmiContext rmiContext, List<GuildMemberData> datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetMyGuildMemberList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetMyGuildMemberList, true);
 			ResGetMyGuildMemberListCallback(datas);
 			ResGetMyGuildMemberListCallback = null;
 			return true;
 		}
 		public bool ResGetMyGuildApplicantList(HostID remote, RmiContext rmiContext, List<GuildMemberData> datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetMyGuildApplicantList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetMyGuildApplicantList, true);
 			ResGetMyGuildApplicantListCallback(datas);
 			ResGetMyGuildApplicantListCallback = null;
 			return true;
 		}
         public bool ResCreateGuild(HostID remote, RmiContext rmiContext, Error_Guild error_result,long new_guild_idx, List<CostData> cost_datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResCreateGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_CreateGuild, true);
 			ResCreateGuildCallback(error_result, new_guild_idx, cost_datas);
 			ResCreateGuildCallback = null;
 			return true;
 		}
         public bool ResJoinToGuild(HostID remote, RmiContext rmiContext, Error_Guild error_result, GuildData newGuild)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResJoinToGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_JoinToGuild, true);
 			ResJoinToGuildCallback(error_result, newGuild);
 			ResJoinToGuildCallback = null;
 			return true;
 		}
 		public bool ResAcceptGuildApplication(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResAcceptGuildApplication, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_AcceptGuildApplication, true);
 			ResAcceptGuildApplicationCallback(error_result);
 			ResAcceptGuildApplicationCallback = null;
 			return true;
 		}
 		public bool ResDeclineGuildApplication(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResDeclineGuildApplication, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_DeclineGuildApplication, true);
 			ResDeclineGuildApplicationCallback(error_result);
 			ResDeclineGuildApplicationCallback = null;
 			return true;
 		}
 		public bool ResAllDeclineGuildApplication(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResAllDeclineGuildApplication, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_AllDeclineGuildApplication, true);
 			ResAllDeclineGuildApplicationCallback(error_result);
 			ResAllDeclineGuildApplicationCallback = null;
 			return true;
 		}
 		public bool ResLeaveGuild(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResLeaveGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_LeaveGuild, true);
 			ResLeaveGuildCallback(error_result);
 			ResLeaveGuildCallback = null;
 			return true;
 		}
         public bool ResExpelGuildMember(HostID remote, RmiContext rmiContext, Error_Guild error_result, int guild_power, int remain_expel_count)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResExpelGuildMember, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ExpelGuildMember, true);
 			ResExpelGuildMemberCallback(error_result, guild_power, remain_expel_count);
 			ResExpelGuildMemberCallback = null;
 			return true;
 		}
 		public bool ResDisbandGuild(HostID remote, RmiContext rmiContext)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResDisbandGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_DisbandGuild, true);
 			ResDisbandGuildCallback();
 			ResDisbandGuildCallback = null;
 			return true;
 		}
 		public bool ResChangeGuildNotice(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResChangeGuildNotice, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ChangeGuildNotice, true);
 			ResChangeGuildNoticeCallback(error_result);
 			ResChangeGuildNoticeCallback = null;
 			return true;
 		}
 		public bool ResChangeGuildInfomation(HostID remote, RmiContext rmiContext)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResChangeGuildInfomation, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ChangeGuildInfomation, true);
 			ResChangeGuildInfomationCallback();
 			ResChangeGuildInfomationCallback = null;
 			return true;
@@ -146,14 +146,14 @@ namespace PO.Network
 		
 		public bool ResTurnOverGuildMaster(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResTurnOverGuildMaster, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_TurnOverGuildMaster, true);
 			ResTurnOverGuildMasterCallback(error_result);
 			ResTurnOverGuildMasterCallback = null;
 			return true;
 		}
 		public bool ResChangeGuildAdmin(HostID remote, RmiContext rmiContext, Error_Guild error_result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResChangeGuildAdmin, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ChangeGuildAdmin, true);
 			ResChangeGuildAdminCallback(error_result);
 			ResChangeGuildAdminCallback = null;
 			return true;
@@ -171,28 +171,28 @@ namespace PO.Network
 
 		public bool ResGetMyGuildNewsList(HostID remote, RmiContext rmiContext, List<GuildNewsData> datas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetMyGuildNewsList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetMyGuildNewsList, true);
 			ResGetMyGuildNewsListCallback(datas);
 			ResGetMyGuildNewsListCallback = null;
 			return true;
 		}
 		public bool ResGetActivedGuildSkill(HostID remote, RmiContext rmiContext, List<ActiveBuffData> activedSkills)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetActivedGuildSkill, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetActivedGuildSkill, true);
 			ResGetActivedGuildSkillCallback(activedSkills);
 			ResGetActivedGuildSkillCallback = null;
 			return true;
 		}
 		public bool ResActiveGuildSkill(HostID remote, RmiContext rmiContext, Error_Guild errorResult,int guildPower,ActiveBuffData activeBuffData)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResActiveGuildSkill, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ActiveGuildSkill, true);
 			ResActiveGuildSkillCallback(errorResult, guildPower, activeBuffData);
 			ResActiveGuildSkillCallback = null;
 			return true;
 		}
 		public bool ResGetMyGuildDonateInfo(HostID remote, RmiContext rmiContext, List<GuildDonationInfo> donationList,int remainTime)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetMyGuildDonateInfo, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetMyGuildDonateInfo, true);
 			ResGetMyGuildDonateInfoCallback(donationList, remainTime);
 			ResGetMyGuildDonateInfoCallback = null;
 			return true;
@@ -200,7 +200,7 @@ namespace PO.Network
 
 		public bool ResDonateGuild(HostID remote, RmiContext rmiContext, List<CostData> costDatas, int guildPower)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResDonateGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_DonateGuild, true);
 			ResDonateGuildCallback(costDatas, guildPower);
 			ResDonateGuildCallback = null;
 			return true;
@@ -215,14 +215,14 @@ namespace PO.Network
 		}
 		public bool ResLevelUpGuild(HostID remote, RmiContext rmiContext)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResLevelUpGuild, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_LevelUpGuild, true);
 			ResLevelUpGuildCallback();
 			ResLevelUpGuildCallback = null;
 			return true;
 		}
 		public bool ResChangeGuildEmblem(HostID remote, RmiContext rmiContext, int guildPower)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResChangeGuildEmblem, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ChangeGuildEmblem, true);
 			ResChangeGuildEmblemCallback(guildPower);
 			ResChangeGuildEmblemCallback = null;
 			return true;
@@ -240,7 +240,7 @@ namespace PO.Network
 
 		public bool ResCancelGuildApply( HostID remote, RmiContext rmiContext, Error_Guild error )
 		{
-            ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResCancelGuildApply, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_CancelGuildApply, true);
 			ResCancelGuildApplyCallback(error);
 			ResCancelGuildApplyCallback = null;
 			return true;
@@ -248,7 +248,7 @@ namespace PO.Network
 
         public bool Res_UsurpTheGuildMaster(HostID remote, RmiContext rmiContext, Error_Guild error, GuildData data)
         {
-            ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.Res_UsurpTheGuildMaster, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UsurpTheGuildMaster, true);
             ResUsurpTheGuildMasterCallback(error, data);
             ResUsurpTheGuildMasterCallback = null;
             return true;
@@ -256,14 +256,14 @@ namespace PO.Network
 
         public bool ResGuildRankBattlePowerData(HostID remote, RmiContext rmiContext, int rank, int param)
         {
-            ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGuildRankBattlePowerData, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GuildRankBattlePowerData, true);
             ResGuildRankBattlePowerDataCallback(rank, param);
             ResGuildRankBattlePowerDataCallback = null;
             return true;
         }
 		public bool Res_GuildReName(HostID remote, RmiContext rmiContext, Error_GuildRename Result)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.Res_GuildReName, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildReName, true);
 			ResGuildRenameCallback(Result);
 			ResGuildRenameCallback = null;
 			return true;
@@ -278,14 +278,14 @@ namespace PO.Network
 
 		public bool Res_GuildActiveEnchantDatas(HostID remote, RmiContext rmiContext, GuildActiveEnchantMessage message,int GuildActivePoint, List<GuildActiveEnchantData> guildActiveEnchantDatas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.Res_GuildActiveEnchantDatas, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildActiveEnchantDatas, true);
 			ResGuildActiveEnchantDatasCallback(message, GuildActivePoint ,guildActiveEnchantDatas);
 			ResGuildActiveEnchantDatasCallback = null;
 			return true;
 		}
 		public bool Res_GuildActiveEnchant(HostID remote, RmiContext rmiContext, GuildActiveEnchantMessage message,int GuildActivePoint, List<GuildActiveEnchantData> guildActiveEnchantDatas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.Res_GuildActiveEnchant, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GuildActiveEnchant, true);
 			ResGuildActiveEnchantCallback(message, GuildActivePoint, guildActiveEnchantDatas);
 			ResGuildActiveEnchantCallback = null;
 			return true;
@@ -294,7 +294,7 @@ namespace PO.Network
 		#region .. Title ..
 		public bool ResGetHeroTitleList(HostID remote, RmiContext rmiContext, List<int> titlePParamIDs, int selectedPParamID)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResGetHeroTitleList, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_GetHeroTitleList, true);
 			// The UI callback runs before the title list is stored. A callback that reads title
 			// state at this point still sees the previous list.
 			ResGetHeroTitleListCallback();
@@ -305,7 +305,7 @@ namespace PO.Network
 		}
 		public bool ResSelectTitle(HostID remote, RmiContext rmiContext)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResSelectTitle, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_SelectTitle, true);
 			ResSelectTitleCallback();
 			ResSelectTitleCallback = null;
 			return true;
@@ -389,7 +389,7 @@ namespace PO.Network
 
 		public bool ResSetPassiveSkills(HostID remote, RmiContext rmiContext, int passiveSkillPoint, List<PassiveData> passiveDatas)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResSetPassiveSkills, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_SetPassiveSkills, true);
 			ResSetPassiveSkillsCallback(passiveSkillPoint, passiveDatas);
 			ResSetPassiveSkillsCallback = null;
 
@@ -407,7 +407,7 @@ namespace PO.Network
 
 		public bool ResResetPassiveSkills(HostID remote, RmiContext rmiContext, int gold, int skillPoint)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResResetPassiveSkills, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_ResetPassiveSkills, true);
 			ResResetPassiveSkillsCallback(gold, skillPoint);
 			ResResetPassiveSkillsCallback = null;
 			return true;
@@ -415,7 +415,7 @@ namespace PO.Network
 
 		public bool ResPassiveSkillLevelUp(HostID remote, RmiContext rmiContext, int passiveSkillpoint)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResPassiveSkillLevelUp, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_PassiveSkillLevelUp, true);
 			ResPassiveSkillLevelUpCallback(passiveSkillpoint);
 			ResPassiveSkillLevelUpCallback = null;
 			return true;
@@ -423,7 +423,7 @@ namespace PO.Network
 
 		public bool ResPurchasePassiveSkillPoint(HostID remote, RmiContext rmiContext, int passiveSkillpoint, int dia)
 		{
-			ResponseLock.Unlock(RMI.GameServer.Stub.IGameServer.ResPurchasePassiveSkillPoint, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_PurchasePassiveSkillPoint, true);
 			ResPurchasePassiveSkillPointCallback(passiveSkillpoint, dia);
 			ResPurchasePassiveSkillPointCallback = null;
 			return true;

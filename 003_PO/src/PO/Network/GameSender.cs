@@ -101,7 +101,7 @@ namespace PO.Network
 		/// </summary>
 		public void ReqEnterGame(long accountIDX, long hero_idx, int zonePParamID, Action<ErrorResult, int> callback, Action<HeroData> ServerLoadCompleteCallback)
         { 
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnterGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnterGame))
 				return;
 					
 			Network.GameReceiver.ResEnterGameCallback = callback;
@@ -131,7 +131,7 @@ namespace PO.Network
             if (!this._connected())
                 return;
 
-			if (!IsRequestEnableCondition(GameRmiID.Req_LeaveZone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LeaveZone))
 				return;
 					
 			Network.GameReceiver.ResLeaveZoneCallback = leave_zone_callback;
@@ -143,7 +143,7 @@ namespace PO.Network
             if (!this._connected())
                 return;
 
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveHeroPortal))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveHeroPortal))
 			{
 				return;
 			}
@@ -157,7 +157,7 @@ namespace PO.Network
             if (!this._connected())
                 return;
 
-			if (!IsRequestEnableCondition(GameRmiID.Req_MapTeleport))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MapTeleport))
 				return;
 								
 			Network.GameReceiver.ResMapTeleportCallback = callback;
@@ -178,7 +178,7 @@ namespace PO.Network
 		/// </summary>
 		public void Req_MoveZone(int zonePParamID, Shared.MoveZoneType move_type, Action<Error_MoveZone, SubError_MoveZone, int> move_zone_callback, Action<HeroData> server_loadcompleted_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveZone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveZone))
 				return;
 			
 			Network.GameReceiver.ResMoveZoneCallback = move_zone_callback;
@@ -464,7 +464,7 @@ namespace PO.Network
 		//	Item
 		public void ReqEquipItem(long try_equip_item_idx, Action<List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EquipItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EquipItem))
 				return;
 
 			Network.GameReceiver.ResEquipItemCallback = callback;
@@ -473,7 +473,7 @@ namespace PO.Network
 
 		public void ReqUnEquipItem(long try_unequip_item_idx, Action<List<ItemData>> unequipItemCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnEquipItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnEquipItem))
 				return;
 
 			Network.GameReceiver.ResUnEquipItemCallback = unequipItemCallback;
@@ -482,7 +482,7 @@ namespace PO.Network
 
 		public void ReqChangeItemQuickSlot(List<int> link_ids)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeItemQuickSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeItemQuickSlot))
 				return;
 
 			this._c2s.Req_ChangeItemQuickSlot(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, link_ids);
@@ -490,7 +490,7 @@ namespace PO.Network
 
 		public void ReqSellItem(long sell_item_idx, int sell_item_stack, byte npc_pparam_id)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SellItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SellItem))
 				return;
 
 			// The item is looked up locally and not null-checked, so an idx missing from the
@@ -503,7 +503,7 @@ namespace PO.Network
 
 		public void ReqMultiSellItem(List<long> sell_item_idxs, byte npc_link_id)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MultiSellItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MultiSellItem))
 				return;
 
 			this._c2s.Req_MultiSellItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, sell_item_idxs, npc_link_id);
@@ -511,7 +511,7 @@ namespace PO.Network
 
 		public void ReqEnchnatItem(long try_enchant_item_idx, int count, Action<List<byte>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantItem))
 				return;
 
 			Network.GameReceiver.ResEnchantItemCallback = callback;
@@ -520,7 +520,7 @@ namespace PO.Network
 
 		public void ReqDecomposeItem(List<long> try_decompose_item_idx_list, Action<List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DecomposeItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DecomposeItem))
 				return;
 
 			Network.GameReceiver.ResDecomposeItemCallback = callback;
@@ -529,7 +529,7 @@ namespace PO.Network
 
 		public void ReqPromotionItem(long try_promotion_item_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PromotionItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PromotionItem))
 				return;
 
 			this._c2s.Req_PromotionItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, try_promotion_item_idx);
@@ -537,7 +537,7 @@ namespace PO.Network
 
 		public void ReqIdentifyItem(int selectedIdx, long try_item_idx, int stack, Action<List<ItemData>, List<CostData>, List<TalismanData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_IdentifyItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_IdentifyItem))
 				return;
 
 			Network.GameReceiver.ResIdentifyItemCallback = callback;
@@ -546,7 +546,7 @@ namespace PO.Network
 
 		public void ReqLockItemsInInventory(bool is_lock, List<long> lock_item_idxs, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LockItemsInInventory))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LockItemsInInventory))
 				return;
 
 			Network.GameReceiver.ResOLockItemsInInventoryCallback = callback;
@@ -555,7 +555,7 @@ namespace PO.Network
 
 		public void ReqUseItem(long use_item_idx, Action<List<ItemData>, ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseItem))
 				return;
 
 			Network.GameReceiver.ResUseItemCallback = callback;
@@ -564,7 +564,7 @@ namespace PO.Network
 
 		public void ReqUseItem_QuickSlot(int itemLinkID, Action<List<ItemData>, ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseItem_QuickSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseItem_QuickSlot))
 				return;
 
 			Network.GameReceiver.ResUseItem_QuickSlotCallback = callback;
@@ -573,7 +573,7 @@ namespace PO.Network
 
 		public void ReqBreakItemlimit(long itemIdx, long resourceItemIdx, int tableID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_BreakItemlimit))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_BreakItemlimit))
 				return;
 
 			this._c2s.Req_BreakItemlimit(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, itemIdx, resourceItemIdx, tableID);
@@ -582,7 +582,7 @@ namespace PO.Network
 		
 		public void ReqSuccessionItem(long itemIdx, long resourceItemIdx, bool useStone)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SuccessionItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SuccessionItem))
 				return;
 
 			this._c2s.Req_SuccessionItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, itemIdx, resourceItemIdx, useStone);
@@ -590,7 +590,7 @@ namespace PO.Network
 		
 		public void Req_SuccessionExtraItem(long itemIdx, long resourceItemIdx, bool useStone, bool keepState, bool keepBlood)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SuccessionExtraItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SuccessionExtraItem))
 				return;
 
 			this._c2s.Req_SuccessionExtraItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, 
@@ -599,7 +599,7 @@ namespace PO.Network
 
 		public void Req_GrowthItem(long growthItemUID, long resourceItemUID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GrowthItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GrowthItem))
 				return;
 
 			_c2s.Req_GrowthItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, growthItemUID, resourceItemUID);
@@ -607,7 +607,7 @@ namespace PO.Network
 
 		public void Req_ItemRandomOptionAllChange(long itemUID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ItemRandomOptionAllChange))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ItemRandomOptionAllChange))
 				return;
 
 			_c2s.Req_ItemRandomOptionAllChange(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, itemUID);
@@ -615,7 +615,7 @@ namespace PO.Network
 
 		public void Req_ItemRandomOptionSelectChange(long itemUID, int selectOptionID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ItemRandomOptionSelectChange))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ItemRandomOptionSelectChange))
 				return;
 
 			_c2s.Req_ItemRandomOptionSelectChange(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, itemUID, selectOptionID);
@@ -632,7 +632,7 @@ namespace PO.Network
 		//	Warehouse
 		public void ReqItemListInWarehouse()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ItemListInWarehouse))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ItemListInWarehouse))
 				return;
 
 			this._c2s.Req_ItemListInWarehouse(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -640,7 +640,7 @@ namespace PO.Network
 
 		public void ReqMoveItem(ItemState in_item_state, ItemState out_item_state, long move_item_idx, int move_stack)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveItem))
 				return;
 			
 			this._c2s.Req_MoveItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, in_item_state, out_item_state, move_item_idx, move_stack);
@@ -650,7 +650,7 @@ namespace PO.Network
 		{
 			// Uses the Req_MoveItem lock id, so this and ReqMoveItem block each other while either
 			// is pending.
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveItem))
 				return;
 
 			this._c2s.Req_AccountMoveItem(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, in_item_state, out_item_state, move_item_idx, move_stack);
@@ -658,7 +658,7 @@ namespace PO.Network
 
 		public void ReqMoveItem_Stackable(ItemState in_item_state, ItemState out_item_state, int pparamId, int enchantLevel, int param1, int move_stack)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveItem_Stackable))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveItem_Stackable))
 				return;
 
 			this._c2s.Req_MoveItem_Stackable(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, in_item_state, out_item_state, pparamId, enchantLevel, param1, move_stack);
@@ -667,7 +667,7 @@ namespace PO.Network
 		public void ReqAccountMoveItem_Stackable(ItemState in_item_state, ItemState out_item_state, int pparamId, int enchantLevel, int param1, int move_stack)
 		{
 			// Uses the same lock id as ReqMoveItem_Stackable, so the two block each other.
-			if (!IsRequestEnableCondition(GameRmiID.Req_MoveItem_Stackable))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MoveItem_Stackable))
 				return;
 
 			this._c2s.Req_AccountMoveItem_Stackable(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, in_item_state, out_item_state, pparamId, enchantLevel, param1, move_stack);
@@ -675,7 +675,7 @@ namespace PO.Network
 
 		public void ReqExtandItemStorage(ItemState item_state, int unit, Action<List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExtandItemStorage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExtandItemStorage))
 				return;
 
 			Network.GameReceiver.ResExtandItemStorageCallback = callback;
@@ -685,7 +685,7 @@ namespace PO.Network
 		//	Mail
 		public void ReqGetMailList(Action getMailInfoCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMailList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMailList))
 				return;
 
 			Network.GameReceiver.ResGetMailListCallback = getMailInfoCallback;
@@ -694,7 +694,7 @@ namespace PO.Network
 
 		public void ReqReceiveMail(long mail_idx, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveMail))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveMail))
 				return;
 
 			Network.GameReceiver.ResReceiveMailCallback = callback;
@@ -704,7 +704,7 @@ namespace PO.Network
 		//	Mail All
 		public void ReqReceiveMail_All(System.Collections.Generic.List<long> mailIdxs, System.Action<ErrorResult, List<long>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveMail_All))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveMail_All))
 				return;
 
 			Network.GameReceiver.ResReceiveMailAllCallback = callback;
@@ -714,7 +714,7 @@ namespace PO.Network
 		//	ServerMail
 		public void ReqGetServerMailList(Action getMailInfoCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetServerMailList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetServerMailList))
 				return;
 
 			Network.GameReceiver.ResGetServerMailListCallback = getMailInfoCallback;
@@ -723,7 +723,7 @@ namespace PO.Network
 
 		public void ReqReceiveServerMail(long mail_idx, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveServerMail))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveServerMail))
 				return;
 
 			Network.GameReceiver.ResReceiveServerMailCallback = callback;
@@ -733,7 +733,7 @@ namespace PO.Network
 		//	Server Mail All
 		public void ReqReceiveServerMail_All(System.Collections.Generic.List<long> mailIdxs, System.Action<ErrorResult, List<long>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveServerMail_All))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveServerMail_All))
 				return;
 
 			Network.GameReceiver.ResReceiveServerMailAllCallback = callback;
@@ -743,7 +743,7 @@ namespace PO.Network
 		//	ADVERTISE
 		public void Req_GetAdvertiseInfo(AdvertiseType advertiseType, Action<AdvertiseMessage, List<AdvertiseData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAdvertiseInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAdvertiseInfo))
 				return;
 
 			Network.GameReceiver.Res_GetAdvertiseInfoCallback = callback;
@@ -752,7 +752,7 @@ namespace PO.Network
 		
 		public void Req_StartAdvertise(AdvertiseData advertiseData, Action<AdvertiseMessage, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_StartAdvertise))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_StartAdvertise))
 				return;
 				
 			Network.GameReceiver.Res_StartAdvertiseCallback = callback;
@@ -761,7 +761,7 @@ namespace PO.Network
 
 		public void Req_EndAdvertise(AdvertiseData advertiseData, int adSerialKey, List<int> choiceRewardID, Action<AdvertiseMessage, AdvertiseData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EndAdvertise))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EndAdvertise))
 				return;
 				
 			Network.GameReceiver.Res_EndAdvertiseCallback = callback;
@@ -770,7 +770,7 @@ namespace PO.Network
 
 		public void Req_GetAdvertiseChoiceInfo(Action<AdvertiseMessage, List<AdvertiseChoiceData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAdvertiseChoiceInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAdvertiseChoiceInfo))
 				return;
 				
 			Network.GameReceiver.Res_GetAdvertiseChoiceInfoCallback = callback;
@@ -779,7 +779,7 @@ namespace PO.Network
 		
 		public void Req_AdvertiseSkipData(Action<AdvertiseSkipMessage, AdvertiseSkipData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AdvertiseSkipData))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AdvertiseSkipData))
 				return;
 
 			Network.GameReceiver.Res_AdvertiseSkipDataCallback = callback;
@@ -790,7 +790,7 @@ namespace PO.Network
 		//	Cost
 		public void ReqUpdateChargedCosts(Action<List<CostData>> updateChargedCostsCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UpdateChargedCosts))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UpdateChargedCosts))
 				return;
 
 			Network.GameReceiver.ResUpdateChargedCostsCallback = updateChargedCostsCallback;
@@ -799,7 +799,7 @@ namespace PO.Network
 
 		public void ReqCostDatas(Action<List<CostData>> costDataCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CostDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CostDatas))
 				return;
 
 			Network.GameReceiver.ResCostDataCallback = costDataCallback;
@@ -809,7 +809,7 @@ namespace PO.Network
 		// Inventory
 		public void ReqItemListInInventory(Action<List<ItemData>, int, int, int> send_item_list_ininventory_callback, Action res_item_list_ininventory_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ItemListInInventory))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ItemListInInventory))
 				return;
 				
 			// Two handlers are stored: one for each inventory slice message and one for the final
@@ -822,7 +822,7 @@ namespace PO.Network
 		//	Wing
 		public void ReqWingList(Action ItemListInWingCollectionCabllack)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_WingList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_WingList))
 				return;
 
 			Network.GameReceiver.ResItemListInWingCollectionCabllack = ItemListInWingCollectionCabllack;
@@ -831,7 +831,7 @@ namespace PO.Network
 
 		public void ReqEnchantWing(long wingIdx, int addEther, Action<WingData, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantWing))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantWing))
 				return;
 
 			Network.GameReceiver.ResEnchantWingCallback = callback;
@@ -840,7 +840,7 @@ namespace PO.Network
 
 		public void ReqEquipWing(long wingIdx, Action<List<WingData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EquipWing))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EquipWing))
 				return;
 
 			Network.GameReceiver.ResEquipWingCallback = callback;
@@ -849,7 +849,7 @@ namespace PO.Network
 
 		public void ReqUnEquipWing(long wingIdx, Action<List<WingData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnEquipWing))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnEquipWing))
 				return;
 
 			Network.GameReceiver.ResUnEquipWingCallback = callback;
@@ -858,7 +858,7 @@ namespace PO.Network
 
 		public void ReqPromotionWing(long wingIdx, Action<WingData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PromotionWing))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PromotionWing))
 				return;
 
 			Network.GameReceiver.ResPromotionWingCallback = callback;
@@ -868,7 +868,7 @@ namespace PO.Network
 		//	Costume
 		public void ReqGetCostumeList(Action getCostumeInfoListCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetCostumeList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetCostumeList))
 				return;
 
 			Network.GameReceiver.ResGetCostumeListCallback = getCostumeInfoListCallback;
@@ -877,7 +877,7 @@ namespace PO.Network
 
 		public void ReqActiveCostume(int costumePParamID, Action<CostumeData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ActiveCostume))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ActiveCostume))
 				return;
 
 			Network.GameReceiver.ResActiveCostumeCallback = callback;
@@ -886,7 +886,7 @@ namespace PO.Network
 
 		public void ReqEnchantCostume(long costmeIdx, Action<CostumeData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantCostume))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantCostume))
 				return;
 
 			Network.GameReceiver.ResEnchantCostumeCallback = callback;
@@ -895,7 +895,7 @@ namespace PO.Network
 
 		public void ReqEquipCostume(long costmeIdx, Action<List<CostumeData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EquipCostume))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EquipCostume))
 				return;
 
 			Network.GameReceiver.ResEquipCostumeCallback = callback;
@@ -904,7 +904,7 @@ namespace PO.Network
 
 		public void ReqUnEquipCostume(long costmeIdx, Action<List<CostumeData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnEquipCostume))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnEquipCostume))
 				return;
 
 			Network.GameReceiver.ResUnEquipCostumeCallback = callback;
@@ -914,7 +914,7 @@ namespace PO.Network
 		// Quest
 		public void ReqQuestList(Action<List<HeroQuestData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestList))
 				return;
 
 			Network.GameReceiver.ResQuestListCallback = callback;
@@ -923,7 +923,7 @@ namespace PO.Network
 
 		public void ReqQuestStart(QuestType questType, int questPParamID, Action<Error_Quest, byte, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestStart))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestStart))
 				return;
 
 			Network.GameReceiver.ResQuestStartCallback = callback;
@@ -932,7 +932,7 @@ namespace PO.Network
 
 		public void ReqQuestComplete(QuestType questType, int questPParamID, Action<Error_Quest> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestComplete))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestComplete))
 				return;
 
 			Network.GameReceiver.ResQuestCompleteCallback = callback;
@@ -943,7 +943,7 @@ namespace PO.Network
 		{
 			// Uses the Req_QuestComplete lock id, so a quick clear and a normal completion block
 			// each other.
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestComplete))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestComplete))
 				return;
 
 			Network.GameReceiver.ResQuickClearQuestCallback = callback;
@@ -952,7 +952,7 @@ namespace PO.Network
 
 		public void ReqQuestGiveUp(QuestType questType, int questPParamID, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestGiveUp))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestGiveUp))
 				return;
 
 			Network.GameReceiver.ResQuestGiveUpCallback = callback;
@@ -961,7 +961,7 @@ namespace PO.Network
 
 		public void ReqGimmick(int gimmickIDX, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Gimmick))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Gimmick))
 				return;
 
 			Network.GameReceiver.ResGimmickCallback = callback;
@@ -970,7 +970,7 @@ namespace PO.Network
 
 		public void ReqQuestNPCTalk(QuestType questType, int questPParamID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestNPCTalk))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestNPCTalk))
 				return;
 
 			this._c2s.Req_QuestNPCTalk(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, (byte)questType, questPParamID);
@@ -978,7 +978,7 @@ namespace PO.Network
 
 		public void ReqQuestMoveZone(QuestType questType, int questPParamID, Action<ErrorResult, int, string> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestMoveZone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestMoveZone))
 				return;
 
 			Network.GameReceiver.ResQuestMoveZoneCallback = callback;
@@ -987,7 +987,7 @@ namespace PO.Network
 
 		public void ReqQuestReturnZone(QuestType questType, int questPParamID, Action<int, UnityEngine.Vector3, UnityEngine.Vector3> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestReturnZone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestReturnZone))
 				return;
 
 			Network.GameReceiver.ResQuestReturnZoneCallback = callback;
@@ -996,7 +996,7 @@ namespace PO.Network
 
 		public void ReqBossEvents(byte bossEventType, List<int> bossPParamIdList, Action<List<BossEventData>> callback)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_BossEvents))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_BossEvents))
 				return;
 
 			Network.GameReceiver.ResBossEventsCallback = callback;
@@ -1005,7 +1005,7 @@ namespace PO.Network
   
 		public void Req_Occupy_Role_Select(Shared.Occupy_Role nSelectRoleID, Action<ErrorResult, Shared.Occupy_Role> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Role_Select))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Role_Select))
 				return;
 
 			Network.GameReceiver.ResOccupyRoleSelectCallback = callback;
@@ -1014,7 +1014,7 @@ namespace PO.Network
 
 		public void Req_Occupy_Leader_Change(long nLeaderHeroIdx, Action<ErrorResult, long> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Leader_Change))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Leader_Change))
 				return;
 
 			Network.GameReceiver.Res_Occupy_Leader_ChangeCallback = callback;
@@ -1023,7 +1023,7 @@ namespace PO.Network
 
 		public void Req_Occupy_Leader_Require(Action<ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Leader_Require))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Leader_Require))
 				return;
 
 			Network.GameReceiver.Res_Occupy_Leader_RequireCallback = callback;
@@ -1032,7 +1032,7 @@ namespace PO.Network
 
 		public void Req_Occupy_Leader_Require_Ans(long newLeaderHeroIdx, bool bAnswer, Action<ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Leader_Require_Ans))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Leader_Require_Ans))
 				return;
 
 			Network.GameReceiver.Res_Occupy_Leader_Require_AnsCallback = callback;
@@ -1041,7 +1041,7 @@ namespace PO.Network
 
 		public void Req_Occupy_Order(int nGimmickIdx, int nObj, Shared.Occupy_Order nOrder, Action<ErrorResult, int, int, Shared.Occupy_Order> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Order))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Order))
 				return;
 
 			Network.GameReceiver.Res_Occupy_OrderCallback = callback;
@@ -1050,7 +1050,7 @@ namespace PO.Network
 
 		public void Req_Obj_Handling_Action(int nGimmickIdx, int nTargetLinkID, Shared.Obj_Handing_Action eAction, float fX, float fZ, Action<ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Obj_Handling_Action))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Obj_Handling_Action))
 				return;
 
 			Network.GameReceiver.Res_Obj_Handling_ActionCallback = callback;
@@ -1059,7 +1059,7 @@ namespace PO.Network
 
 		public void Req_Occupy_BombAttack(int nGimmickIdx, int nTargetPParamID, UnityEngine.Vector3 position, Action<ErrorResult, int, int, UnityEngine.Vector3> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_BombAttack))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_BombAttack))
 				return;
 
 			Network.GameReceiver.Res_Occupy_BombAttackCallback = callback;
@@ -1068,7 +1068,7 @@ namespace PO.Network
 
 		public void Req_Occupy_PlayPoint(int objIdx, Action<ErrorResult, Shared.Occupy_PlayPoint> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_PlayPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_PlayPoint))
 				return;
 
 			Network.GameReceiver.Res_Occupy_PlayPointCallback = callback;
@@ -1077,7 +1077,7 @@ namespace PO.Network
 
 		public void Req_Occupy_Board(Action<Occupy_ModeState, int, List<IntBytePair>, List<Occupy_Board_Member>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Occupy_Board))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Occupy_Board))
 				return;
 
 			Network.GameReceiver.Res_Occupy_BoardCallback = callback;
@@ -1086,7 +1086,7 @@ namespace PO.Network
 
 		public void Req_Guild_ContentsInfo(Action<List<BytePair>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Guild_ContentsInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Guild_ContentsInfo))
 				return;
 
 			Network.GameReceiver.Res_Guild_ContentsInfoCallback = callback;
@@ -1095,7 +1095,7 @@ namespace PO.Network
 
 		public void Req_Apply_Guild_Contents(Guild_Contents contents, bool apply, Action<Error_GuildWar> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Apply_Guild_Contents))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Apply_Guild_Contents))
 				return;
 
 			Network.GameReceiver.Res_Apply_Guild_ContentsCallback = callback;
@@ -1104,7 +1104,7 @@ namespace PO.Network
 
 		public void Req_GuildWar_MatchCount(Shared.Guild_Contents contents, Action<GuildWarMatchData, GuildWarMatchData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildWar_MatchCount))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildWar_MatchCount))
 				return;
 
 			Network.GameReceiver.Res_GuildWar_MatchCountCallback = callback;
@@ -1113,7 +1113,7 @@ namespace PO.Network
 
 		public void Req_GuildWar_Enter(Guild_Contents contents, Action<Error_GuildWar> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildWar_Enter))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildWar_Enter))
 				return;
 
 			Network.GameReceiver.Res_GuildWar_EnterCallback = callback;
@@ -1122,7 +1122,7 @@ namespace PO.Network
 
 		public void Req_Guild_Occupy_Info(Action<Error_GuildWar, GuildOccupyData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Guild_Occupy_Info))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Guild_Occupy_Info))
 				return;
 
 			Network.GameReceiver.Res_Guild_Occupy_InfoCallback = callback;
@@ -1131,7 +1131,7 @@ namespace PO.Network
 
 		public void Req_Guild_Occupy_RankPage(int startNum, int count, Action<List<GuildOccupyRankData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Guild_Occupy_RankPage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Guild_Occupy_RankPage))
 				return;
 
 			Network.GameReceiver.Res_Guild_Occupy_RankPageCallback = callback;
@@ -1140,7 +1140,7 @@ namespace PO.Network
 
 		public void Req_Guild_Occupy_MyRank(Action<int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Guild_Occupy_MyRank))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Guild_Occupy_MyRank))
 				return;
 
 			Network.GameReceiver.Res_Guild_Occupy_MyRankCallback = callback;
@@ -1149,7 +1149,7 @@ namespace PO.Network
 
         public void Req_GuildRaidInfo(Action<Error_GuildRaidInfo, GuildRaidInfo> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GuildRaidInfo))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRaidInfo))
                 return;
 
             Network.GameReceiver.Res_GuildRaidInfoCallback = callback;
@@ -1158,7 +1158,7 @@ namespace PO.Network
 
         public void Req_GuildRaidBossInfo(Action<List<GuildRaidBossInfo>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GuildRaidBossInfo))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRaidBossInfo))
                 return;
 
             Network.GameReceiver.Res_GuildRaidBossInfoCallback = callback;
@@ -1167,7 +1167,7 @@ namespace PO.Network
 
         public void Req_ForceSpawnGuildRaidBoss(int guildRaidBossID, Action<Error_ForceSpawnGuildRaid> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_ForceSpawnGuildRaidBoss))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_ForceSpawnGuildRaidBoss))
                 return;
 
             Network.GameReceiver.Res_ForceSpawnGuildRaidBossCallback = callback;
@@ -1176,7 +1176,7 @@ namespace PO.Network
 
 		public void Req_GuildTributeInfo(Action<int, List<TributeDonationCount>, List<GuildTributeDonationInfo>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildTributeInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildTributeInfo))
 				return;
 
 			Network.GameReceiver.Res_GuildTributeInfoCallback = callback;
@@ -1185,7 +1185,7 @@ namespace PO.Network
 
 		public void Req_GuildTributeDonationPoint(TributeCostType costType, List<TributeItemData> tributeItemList, Action<Error_TributeResult, List<CostData>, List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildTributeDonationPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildTributeDonationPoint))
 				return;
 
 			Network.GameReceiver.Res_GuildTributeDonationPointCallback = callback;
@@ -1194,7 +1194,7 @@ namespace PO.Network
 
 		public void Req_GuildRaidDungeonInfo(bool firstReq, Action<bool, int, int, int, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRaidDungeonInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRaidDungeonInfo))
 				return;
 
 			Network.GameReceiver.Res_GuildRaidDungeonInfoCallback = callback;
@@ -1203,7 +1203,7 @@ namespace PO.Network
 
 		public void Req_GuildRaidDungeonOpen(int dungeonID, Action<Error_GuildRaidDungeon> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRaidDungeonOpen))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRaidDungeonOpen))
 				return;
 
 			Network.GameReceiver.Res_GuildRaidDungeonOpenCallback = callback;
@@ -1212,7 +1212,7 @@ namespace PO.Network
 
 		public void Req_GuildRaidDungeonEnterEnableCheck(int dungeonID, bool useDia, Action<Error_GuildRaidDungeon, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRaidDungeonEnterEnableCheck))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRaidDungeonEnterEnableCheck))
 				return;
 
 			Network.GameReceiver.Res_GuildRaidDungeonEnterEnableCheckCallback = callback;
@@ -1221,7 +1221,7 @@ namespace PO.Network
 
 		public void Req_GuildQuestList(Action<List<GuildQuestData>, int, byte, int, byte> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildQuestList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildQuestList))
 				return;
 
 			Network.GameReceiver.Res_GuildQuestListCallback = callback;
@@ -1230,7 +1230,7 @@ namespace PO.Network
 
 		public void Req_GuildQuestRegist(int guildQuestPParamID, int seasonIDX, Action<GuildQuestMessage, int, List<GuildQuestData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildQuestRegist))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildQuestRegist))
 				return;
 
 			Network.GameReceiver.Res_GuildQuestRegistCallback = callback;
@@ -1239,7 +1239,7 @@ namespace PO.Network
 
 		public void Req_GuildQuestRetrieve(int guildQuestPParamID, int seasonIDX, Action<GuildQuestMessage, List<GuildQuestData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildQuestRetrieve))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildQuestRetrieve))
 				return;
 
 			Network.GameReceiver.Res_GuildQuestRetrieveCallback = callback;
@@ -1248,7 +1248,7 @@ namespace PO.Network
 
 		public void Req_GuildQuestCancel(int questPParamID, int seasonIDX, Action<GuildQuestMessage, List<GuildQuestData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildQuestCancel))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildQuestCancel))
 				return;
 
 			Network.GameReceiver.Res_GuildQuestCancelCallback = callback;
@@ -1257,7 +1257,7 @@ namespace PO.Network
 
 		public void Req_GuildQuestPointDistributeChange(byte guildPointDistribute, Action<GuildQuestMessage, byte> callback)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_GuildQuestPointDistributeChange))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildQuestPointDistributeChange))
                 return;
 
             Network.GameReceiver.Res_GuildQuestPointDistributeChangeCallback = callback;
@@ -1280,7 +1280,7 @@ namespace PO.Network
 		/// </summary>
 		public void ReqRevivalHero(bool useDia)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_RevivalHero))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RevivalHero))
 				return;
 				
             if (!this._connected())
@@ -1291,7 +1291,7 @@ namespace PO.Network
 
 		public void ReqDungeonClearInfos(Action<List<DungeonClearData>> dungeonClearInfoCallback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_DungeonClearInfos))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DungeonClearInfos))
 				return;
 				
 			Network.GameReceiver.ResDungeonClearInfosCallback = dungeonClearInfoCallback;
@@ -1300,7 +1300,7 @@ namespace PO.Network
 
 		public void ReqEnterSingleGame(int dungeon_pparam_id, byte clearCount, Action<ErrorResult, List<CostData>, byte> enter_single_game_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnterSingleGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnterSingleGame))
 				return;
 				
 			Network.GameReceiver.ResEnterSingleGameCallback = enter_single_game_callback;
@@ -1319,7 +1319,7 @@ namespace PO.Network
 
 		public void ReqFinishSingleGame(Action<ErrorResult> finishSingleGameCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_FinishSingleGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_FinishSingleGame))
 				return;
 				
 			Network.GameReceiver.ResFinishSingleGameCallback = finishSingleGameCallback;
@@ -1328,7 +1328,7 @@ namespace PO.Network
 
 		public void ReqClearSingleGame(int dungeon_pparam_id, int selectFloor, byte clearRank, Action<ErrorResult, GameResult> clear_single_dungeon_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ClearSingleGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ClearSingleGame))
 				return;
 				
 			Network.GameReceiver.ResClearSingleGameCallback = clear_single_dungeon_callback;
@@ -1337,7 +1337,7 @@ namespace PO.Network
 
 		public void ReqQuickClearSingleGame(int dungeon_pparam_id, int round, Action<ErrorResult, GameResult, List<QuickClearReward>> quick_clear_single_dungeon_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuickClearSingleGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuickClearSingleGame))
 				return;
 				
 			Network.GameReceiver.ResQuickClearSingleGameCallback = quick_clear_single_dungeon_callback;
@@ -1346,7 +1346,7 @@ namespace PO.Network
 
 		public void ReqGiveUpSingleGame(int dungeon_pparam_id, Action<ErrorResult, GameResult> giveup_single_dungeon_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GiveUpSingleGame))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GiveUpSingleGame))
 				return;
 				
 			Network.GameReceiver.ResGiveUpSingleGameCallback = giveup_single_dungeon_callback;
@@ -1355,7 +1355,7 @@ namespace PO.Network
 
 		public void ReqDungeonRecodInfo(int dungeon_pparam_id, DungeonRecordRecvCallback dungeonRecodInfoCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DungeonRecodInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DungeonRecodInfo))
 				return;
 				
 			Network.GameReceiver.ResDungeonRecodInfoCallback = dungeonRecodInfoCallback;
@@ -1364,7 +1364,7 @@ namespace PO.Network
 
 		public void ReqResetSingleGameLimitStartCount(int dungeon_pparam_id)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ResetSingleGameLimitStartCount))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ResetSingleGameLimitStartCount))
 				return;
 				
 			_c2s.Req_ResetSingleGameLimitStartCount(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, dungeon_pparam_id);
@@ -1373,7 +1373,7 @@ namespace PO.Network
 		//	Time
 		public void Req_ClosiongContentsDatas(Shared.ClosingContentsType type, Action<ClosingContentsData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ClosiongContentsDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ClosiongContentsDatas))
 				return;
 
 			Network.GameReceiver.Res_ClosiongContentsDataCallback = callback;
@@ -1382,7 +1382,7 @@ namespace PO.Network
 
 		public void Req_UnPaidRankRewards(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnPaidRankRewards))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnPaidRankRewards))
 				return;
 
 			Network.GameReceiver.Res_UnPaidRankRewardsCallback = callback;
@@ -1391,7 +1391,7 @@ namespace PO.Network
 		//	Alliance
 		public void ReqAllianceInfo(Action<AllianceData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AllianceInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AllianceInfo))
 				return;
 				
 			Network.GameReceiver.ResAllianceInfoCallback = callback;
@@ -1400,7 +1400,7 @@ namespace PO.Network
 
 		public void ReqGetAllianceRankDataList(int start_num, int count, Action<List<AllianceRankData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAllianceRankDataList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAllianceRankDataList))
 				return;
 				
 			Network.GameReceiver.ResGetAllianceRankDataListCallback = callback;
@@ -1408,7 +1408,7 @@ namespace PO.Network
 		}
         public void ReqGetMyAllianceRankData(Action<int, int, int, int, int> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GetMyAllianceRankData))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyAllianceRankData))
                 return;
 
             Network.GameReceiver.ResGetMyAllianceRankDataCallback = callback;
@@ -1418,7 +1418,7 @@ namespace PO.Network
 		//	Challenge
 		public void ReqChallengeDungeonClearInfo(Action<List<DungeonClearData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChallengeDungeonClearInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChallengeDungeonClearInfo))
 				return;
 				
 			Network.GameReceiver.ResChallengeDungeonClearInfoCallback = callback;
@@ -1428,7 +1428,7 @@ namespace PO.Network
 		//	TOC
 		public void Req_TOC_MyInfo(Action<TOCData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TOC_MyInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TOC_MyInfo))
 				return;
 				
 			Network.GameReceiver.Res_TOC_MyInfoCallback = callback;
@@ -1437,7 +1437,7 @@ namespace PO.Network
 
 		public void Req_TOC_RankPage(int startNum, int count, Action<List<TOCRankData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TOC_RankPage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TOC_RankPage))
 				return;
 				
 			Network.GameReceiver.Res_TOC_RankPageCallback = callback;
@@ -1447,7 +1447,7 @@ namespace PO.Network
 		//	Death Match
 		public void ReqDeathMatchMyInfo(Action<DeathMatchData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeathMatch_MyInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeathMatch_MyInfo))
 				return;
 				
 			Network.GameReceiver.Res_DeathMatch_MyInfoCallback = callback;
@@ -1456,7 +1456,7 @@ namespace PO.Network
 
 		public void Req_DeathMatch_RankPage(int startNum, int count, Action<List<DeathMatchRankData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeathMatch_RankPage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeathMatch_RankPage))
 				return;
 				
 			Network.GameReceiver.Res_DeathMatch_RankPageCallback = callback;
@@ -1466,7 +1466,7 @@ namespace PO.Network
 
 		public void Req_DeathMatch_SearchStep(byte searchStep, Action<ErrorResult> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeathMatch_SearchStep))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeathMatch_SearchStep))
 				return;
 				
 			Network.GameReceiver.Res_DeathMatch_SearchStepCallback = callback;
@@ -1476,7 +1476,7 @@ namespace PO.Network
 		//	Outlaw Field
 		public void Req_OutlawField_Time(Action<bool, uint> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OutlawField_Time))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OutlawField_Time))
 				return;
 
 			Network.GameReceiver.Res_OutlawField_TimeCallback = callback;
@@ -1484,7 +1484,7 @@ namespace PO.Network
 		}
 		public void Req_OutlawField_StayRemainTime(Action<Outlaw_Message, uint> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OutlawField_StayRemainTime))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OutlawField_StayRemainTime))
 				return;
 
 			Network.GameReceiver.Res_OutlawField_StayRemainTimeCallback = callback;
@@ -1492,7 +1492,7 @@ namespace PO.Network
 		}
 		public void Req_OutlawField_OutlawPoint(Action<uint> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OutlawField_OutlawPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OutlawField_OutlawPoint))
 				return;
 
 			Network.GameReceiver.Res_OutlawField_OutlawPointCallback = callback;
@@ -1500,7 +1500,7 @@ namespace PO.Network
 		}
 		public void Req_OutlawField_Latest_Exchange_Point(Action<List<OutlawFieldExchangeItem>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OutlawField_Latest_Exchange_Point))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OutlawField_Latest_Exchange_Point))
 				return;
 
 			Network.GameReceiver.Res_OutlawField_Latest_Exchange_PointCallback = callback;
@@ -1508,7 +1508,7 @@ namespace PO.Network
 		}
 		public void Req_OutlawField_Point_Exchanged_Item_Info(Action<List<OutlawFieldPointExchangeItemInfo>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OutlawField_Point_Exchanged_Item_Info))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OutlawField_Point_Exchanged_Item_Info))
 				return;
 
 			Network.GameReceiver.Res_OutlawField_Point_Exchanged_Item_Info_PointCallback = callback;
@@ -1518,7 +1518,7 @@ namespace PO.Network
 		//	Event	
 		public void ReqGetEventAttendInfos(Action<List<EventAttendData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventAttendInfos))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventAttendInfos))
 				return;
 				
 			Network.GameReceiver.ResGetEventAttendInfosCallback = callback;
@@ -1527,7 +1527,7 @@ namespace PO.Network
 
 		public void ReqReceiveEventAttendReward(byte eventType, Action<Error_Event> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveEventAttendReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveEventAttendReward))
 				return;
 				
 			Network.GameReceiver.ResReceiveEventAttendRewardCallback = callback;
@@ -1536,7 +1536,7 @@ namespace PO.Network
 
 		public void ReqGetEventConnectedTimeInfo(Action<List<EventConnectedTimeData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventConnectedTimeInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventConnectedTimeInfo))
 				return;
 				
 			Network.GameReceiver.ResGetEventConnectedTimeInfoCallback = callback;
@@ -1545,7 +1545,7 @@ namespace PO.Network
 
 		public void ReqReceiveConnectedTimeReward(Action<Error_Event> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveConnectedTimeReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveConnectedTimeReward))
 				return;
 				
 			Network.GameReceiver.ResReceiveConnectedTimeRewardCallback = callback;
@@ -1554,7 +1554,7 @@ namespace PO.Network
 
 		public void ReqGetEventOfflineReward(Action<Error_Event, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventOfflineReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventOfflineReward))
 				return;
 				
 			Network.GameReceiver.ResGetEventOfflineRewardCallback = callback;
@@ -1563,7 +1563,7 @@ namespace PO.Network
 
 		public void ReqReceiveEventOfflineReward(int index, Action<Error_Event> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveEventOfflineReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveEventOfflineReward))
 				return;
 				
 			Network.GameReceiver.ResReceiveEventOfflineRewardCallback = callback;
@@ -1572,7 +1572,7 @@ namespace PO.Network
 
 		public void ReqGetEventMissionInfo(Action<List<EventMissionData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventMissionInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventMissionInfo))
 				return;
 				
 			Network.GameReceiver.ResGetEventMissionInfoCallback = callback;
@@ -1581,7 +1581,7 @@ namespace PO.Network
 
 		public void ReqGetEventMissionReward(int eventID, byte rewardPerDayFlags, byte day, byte order, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventMissionReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventMissionReward))
 				return;
 				
 			Network.GameReceiver.ResGetEventMissionRewardCallback = callback;
@@ -1590,7 +1590,7 @@ namespace PO.Network
 
 		public void ReqGetEventShopInfo(Action<List<IntPair>, List<EventShopGoods>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventShopInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventShopInfo))
 				return;
 				
 			Network.GameReceiver.ReqGetEventShopInfoCallback = callback;
@@ -1617,7 +1617,7 @@ namespace PO.Network
 
 		public void ReqPurchasEventShopGoods(EventShopGoods eventShopGoods, Action<Error_Event, bool, EventShopGoods> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PurchasEventShopGoods))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PurchasEventShopGoods))
 				return;
 
 			Network.GameReceiver.ReqPurchasEventShopGoodsCallback = callback;
@@ -1626,7 +1626,7 @@ namespace PO.Network
 
 		public void Req_GetEventSpecial(Action<Error_Event, List<AttendEventData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventSpecial))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventSpecial))
 				return;
 
 			Network.GameReceiver.Req_GetEventSpecialCallck = callback;
@@ -1635,7 +1635,7 @@ namespace PO.Network
 
         public void Req_AttendEventSpecial(int eventID, Action<Error_Event, int> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_AttendEventSpecial))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_AttendEventSpecial))
                 return;
 
             Network.GameReceiver.Req_AttendEventSpecialCallback = callback;
@@ -1644,7 +1644,7 @@ namespace PO.Network
 
 		public void Req_GetEventPurchaseGoodsCumulate(Action<Error_Event, int, List<PurchaseGoodsCumulate>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventPurchaseGoodsCumulate))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventPurchaseGoodsCumulate))
 				return;
 
 			Network.GameReceiver.Res_GetEventPurchaseGoodsCumulateCallback = callback;
@@ -1653,7 +1653,7 @@ namespace PO.Network
 
         public void Req_CH_EventCouponInfo(Action<Error_Event> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_CH_EventCouponInfo))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_CH_EventCouponInfo))
                 return;
 
             Network.GameReceiver.Res_CH_EventCouponInfoCallback = callback;
@@ -1662,7 +1662,7 @@ namespace PO.Network
 
         public void Req_CH_Use_Item_Coupon(string couponCode, Action<UseCouponResult> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_CH_Use_Item_Coupon))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_CH_Use_Item_Coupon))
                 return;
 
             Network.GameReceiver.Res_CH_Use_Item_CouponCallback = callback;
@@ -1673,7 +1673,7 @@ namespace PO.Network
         //	CharacterSkill
         public void ReqChangeSkillQuickSlot(List<int> pparamIDs)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeSkillQuickSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeSkillQuickSlot))
 				return;
 
 			this._c2s.Req_ChangeSkillQuickSlot(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, pparamIDs);
@@ -1681,7 +1681,7 @@ namespace PO.Network
 
 		public void ReqSkillLevelUp(int skillPParamID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SkillLevelUp))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SkillLevelUp))
 				return;
 
 			this._c2s.Req_SkillLevelUp(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, skillPParamID);
@@ -1689,7 +1689,7 @@ namespace PO.Network
 
 		public void ReqResetSkillLevel()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ResetSkillLevel))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ResetSkillLevel))
 				return;
 
 			this._c2s.Req_ResetSkillLevel(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -1703,7 +1703,7 @@ namespace PO.Network
 		//	Hall Of Heros
 		public void ReqHollOfHeros(Action<HollOfHerosData> callback)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_HollOfHeros))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_HollOfHeros))
                 return;
 
             Network.GameReceiver.ResHollOfHerosCallback = callback;
@@ -1712,7 +1712,7 @@ namespace PO.Network
 
 		public void ReqReceiveAwakenReward(int low, int high, Action<Error_HollOfHeros, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveAwakenReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveAwakenReward))
 				return;
 
 			Network.GameReceiver.ResReceiveAwakenRewardCallback = callback;
@@ -1721,7 +1721,7 @@ namespace PO.Network
 
 		public void ReqUseAwakenBonusExp(long heroIDX, int deltaExp, Action<Error_HollOfHeros, int, bool> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseAwakenBonusExp))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseAwakenBonusExp))
 				return;
 				
 			Network.GameReceiver.ResUseAwakenBonusExpCallback = callback;
@@ -1731,7 +1731,7 @@ namespace PO.Network
 		//	Achievement
 		public void ReqGetAchievementList(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAchievementList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAchievementList))
 				return;
 
 			Network.GameReceiver.ResGetAchievementListCallback = callback;
@@ -1740,7 +1740,7 @@ namespace PO.Network
 
 		public void ReqGetAchievementReward(int achievementPParamID, Network.AchievementRewardCallback callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAchievementReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAchievementReward))
 				return;
 
 			Network.GameReceiver.ResGetAchievementRewardCallback = callback;
@@ -1749,7 +1749,7 @@ namespace PO.Network
 
 		public void Req_GetAchievementList_OneDay(Action callback)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_GetAchievementList_OneDay))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAchievementList_OneDay))
                 return;
             
 			GameReceiver.ResGetAchievementListOneDayCallback = callback;
@@ -1760,7 +1760,7 @@ namespace PO.Network
 		//	Ride
 		public void ReqRideList(Action getRideListCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RideList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RideList))
 				return;
 
 			Network.GameReceiver.ResGetRideListCallback = getRideListCallback;
@@ -1769,7 +1769,7 @@ namespace PO.Network
 
 		public void ReqActiveRide(int id, Action<List<RideData>, List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ActiveRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ActiveRide))
 				return;
 				
 			Network.GameReceiver.ResActiveRideCallback = callback;
@@ -1778,7 +1778,7 @@ namespace PO.Network
 
 		public void ReqEnchantRide(long ride_idx, Action<List<RideData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantRide))
 				return;
 				
 			Network.GameReceiver.ResEnchantRideCallback = callback;
@@ -1787,7 +1787,7 @@ namespace PO.Network
 
 		public void ReqEvolutionRide(long ride_idx, Action<List<RideData>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EvolutionRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EvolutionRide))
 				return;
 
 			Network.GameReceiver.ResEvolutionRideCallback = callback;
@@ -1796,7 +1796,7 @@ namespace PO.Network
 
 		public void ReqGradeUpRideEssence(long ride_idx, int id, int count, Action<List<RideData>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GradeUpRideEssence))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GradeUpRideEssence))
 				return;
 				
 			Network.GameReceiver.ResGradeUpRideEssenceCallback = callback;
@@ -1805,7 +1805,7 @@ namespace PO.Network
 
 		public void ReqGradeUpRideElement(int ride_element_link_id, int count, Action<List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GradeUpRideElement))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GradeUpRideElement))
 				return;
 				
 			Network.GameReceiver.ResGradeUpRideElementCallback = callback;
@@ -1814,7 +1814,7 @@ namespace PO.Network
 
 		public void ReqEquipRide(long try_equip_ride_idx, Action<List<RideData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EquipRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EquipRide))
 				return;
 				
 			Network.GameReceiver.ResEquipRideCallback = callback;
@@ -1823,7 +1823,7 @@ namespace PO.Network
 
 		public void ReqUnEquipRide(long try_unequip_ride_idx, Action<List<RideData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnEquipRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnEquipRide))
 				return;
 				
 			Network.GameReceiver.ResUnEquipRideCallback = callback;
@@ -1832,7 +1832,7 @@ namespace PO.Network
 
 		public void ReqLoadRide(long try_load_ride_idx, Action<List<RideData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LoadRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LoadRide))
 				return;
 				
 			Network.GameReceiver.ResLoadRideCallback = callback;
@@ -1841,7 +1841,7 @@ namespace PO.Network
 
 		public void ReqUnLoadRide(long try_unload_ride_idx, Action<List<RideData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnLoadRide))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnLoadRide))
 				return;
 				
 			Network.GameReceiver.ResUnLoadRideCallback = callback;
@@ -1851,7 +1851,7 @@ namespace PO.Network
 		//	Fairy
 		public void ReqGetFairyList(Action<List<FairyData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetFairyList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetFairyList))
 				return;
 
 			Network.GameReceiver.ResGetFairyListCallback = callback;
@@ -1860,7 +1860,7 @@ namespace PO.Network
 
 		public void ReqActiveFairy(int fairyPParamID, Action<FairyData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ActiveFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ActiveFairy))
 				return;
 				
 			Network.GameReceiver.ResActiveFairyCallback = callback;
@@ -1869,7 +1869,7 @@ namespace PO.Network
 
 		public void ReqEquipFairy(long fairyIdx, Action<List<FairyData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EquipFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EquipFairy))
 				return;
 
 			Network.GameReceiver.ResEquipFairyCallback = callback;
@@ -1878,7 +1878,7 @@ namespace PO.Network
 
 		public void ReqUnEquipFairy(long fairyIdx, Action<List<FairyData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UnEquipFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UnEquipFairy))
 				return;
 
 			Network.GameReceiver.ResUnEquipFairyCallback = callback;
@@ -1887,7 +1887,7 @@ namespace PO.Network
 
 		public void ReqFeedFairy(long fairyIdx, System.Collections.Generic.List<FairyFeedItemData> fairyFeedItemDatas, Action<List<FairyData>, List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_FeedFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_FeedFairy))
 				return;
 				
 			Network.GameReceiver.ResFeedFairyCallback = callback;
@@ -1896,7 +1896,7 @@ namespace PO.Network
 
 		public void ReqEnchantFairy(long fairyIdx, int count, Action<FairyData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantFairy))
 				return;
 				
 			Network.GameReceiver.ResEnchantFairyCallback = callback;
@@ -1905,7 +1905,7 @@ namespace PO.Network
 
 		public void ReqEvolutionFairy(long fairyIdx, Action<FairyData, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EvolutionFairy))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EvolutionFairy))
 				return;
 
 			Network.GameReceiver.ResEvolutionFairyCallback = callback;
@@ -1915,7 +1915,7 @@ namespace PO.Network
 		//	Agent
 		public void ReqAgentDatas(Action<List<AgentData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AgentDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AgentDatas))
 				return;
 					
 			Network.GameReceiver.ResAgentDatasCallback = callback;
@@ -1924,7 +1924,7 @@ namespace PO.Network
 
 		public void ReqStartAgent(PParam3.PParamData_One.AgentType agentType, Action<List<CostData>, AgentData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_StartAgent))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_StartAgent))
 				return;
 					
 			Network.GameReceiver.ResStartAgentCallback = callback;
@@ -1933,7 +1933,7 @@ namespace PO.Network
 
 		public void ReqRewardAgent(PParam3.PParamData_One.AgentType agentType, Action<byte, int, bool, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RewardAgent))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RewardAgent))
 				return;
 					
 			Network.GameReceiver.ResRewardAgentCallback = callback;
@@ -1943,7 +1943,7 @@ namespace PO.Network
 		//	CityFlight
 		public void ReqCityFlightStart(int zoneIdx, int flightRoute, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CityFlightStart))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CityFlightStart))
 				return;
 
 			Network.GameReceiver.ResCityFlightStartCallback = callback;
@@ -1959,7 +1959,7 @@ namespace PO.Network
 		//	Guild
 		public void ReqGetMyGuildInfo(Action<Error_Guild, GuildData, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMyGuildInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyGuildInfo))
 				return;
 					
 			Network.GameReceiver.ResGetMyGuildInfoCallback = callback;
@@ -1968,7 +1968,7 @@ namespace PO.Network
 
 		public void ReqGetRecommendGuildList(Action<List<GuildData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRecommendGuildList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRecommendGuildList))
 				return;
 					
 			Network.GameReceiver.ResGetRecommendGuildListCallback = callback;
@@ -1977,7 +1977,7 @@ namespace PO.Network
 
 		public void ReqSearchGuild(string like_guild_name, Action<List<GuildData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SearchGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SearchGuild))
 				return;
 					
 			Network.GameReceiver.ResSearchGuildCallback = callback;
@@ -1986,7 +1986,7 @@ namespace PO.Network
 
 		public void ReqGetMyGuildMemberList(Action<List<GuildMemberData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMyGuildMemberList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyGuildMemberList))
 				return;
 					
 			Network.GameReceiver.ResGetMyGuildMemberListCallback = callback;
@@ -1995,7 +1995,7 @@ namespace PO.Network
 
 		public void ReqGetMyGuildApplicantList(Action<List<GuildMemberData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMyGuildApplicantList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyGuildApplicantList))
 				return;
 					
 			Network.GameReceiver.ResGetMyGuildApplicantListCallback = callback;
@@ -2004,7 +2004,7 @@ namespace PO.Network
 
 		public void ReqCreateGuild(string guild_name, int emblem_symbol, int emblem_background, Action<Error_Guild, long, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CreateGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CreateGuild))
 				return;
 					
 			Network.GameReceiver.ResCreateGuildCallback = callback;
@@ -2013,7 +2013,7 @@ namespace PO.Network
 
 		public void ReqJoinToGuild(long guild_idx, Action<Error_Guild, GuildData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_JoinToGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_JoinToGuild))
 				return;
 					
 			Network.GameReceiver.ResJoinToGuildCallback = callback;
@@ -2022,7 +2022,7 @@ namespace PO.Network
 
 		public void ReqAcceptGuildApplication(long applicant_idx, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AcceptGuildApplication))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AcceptGuildApplication))
 				return;
 					
 			Network.GameReceiver.ResAcceptGuildApplicationCallback = callback;
@@ -2031,7 +2031,7 @@ namespace PO.Network
 
 		public void ReqDeclineGuildApplication(long applicant_idx, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeclineGuildApplication))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeclineGuildApplication))
 				return;
 					
 			Network.GameReceiver.ResDeclineGuildApplicationCallback = callback;
@@ -2040,7 +2040,7 @@ namespace PO.Network
 
 		public void ReqAllDeclineGuildApplication(Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AllDeclineGuildApplication))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AllDeclineGuildApplication))
 				return;
 					
 			Network.GameReceiver.ResAllDeclineGuildApplicationCallback = callback;
@@ -2049,7 +2049,7 @@ namespace PO.Network
 
 		public void ReqLeaveGuild(Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LeaveGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LeaveGuild))
 				return;
 					
 			Network.GameReceiver.ResLeaveGuildCallback = callback;
@@ -2059,7 +2059,7 @@ namespace PO.Network
 
 		public void ReqDisbandGuild(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DisbandGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DisbandGuild))
 				return;
 					
 			Network.GameReceiver.ResDisbandGuildCallback = callback;
@@ -2068,7 +2068,7 @@ namespace PO.Network
 
 		public void ReqExpelGuildMember(long member_idx, Action<Error_Guild, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExpelGuildMember))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExpelGuildMember))
 				return;
 					
 			Network.GameReceiver.ResExpelGuildMemberCallback = callback;
@@ -2077,7 +2077,7 @@ namespace PO.Network
 
 		public void ReqChangeGuildNotice(string notice, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeGuildNotice))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeGuildNotice))
 				return;
 					
 			Network.GameReceiver.ResChangeGuildNoticeCallback = callback;
@@ -2086,7 +2086,7 @@ namespace PO.Network
 
 		public void ReqChangeGuildInfomation(bool auto_accept, int limit_level, string introduction, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeGuildInfomation))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeGuildInfomation))
 				return;
 					
 			Network.GameReceiver.ResChangeGuildInfomationCallback = callback;
@@ -2095,7 +2095,7 @@ namespace PO.Network
 
 		public void ReqTurnOverGuildMaster(string prefix, long admin_idx, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TurnOverGuildMaster))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TurnOverGuildMaster))
 				return;
 					
 			Network.GameReceiver.ResTurnOverGuildMasterCallback = callback;
@@ -2104,7 +2104,7 @@ namespace PO.Network
 
 		public void ReqChangeGuildAdmin(long member_idx, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeGuildAdmin))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeGuildAdmin))
 				return;
 					
 			Network.GameReceiver.ResChangeGuildAdminCallback = callback;
@@ -2113,7 +2113,7 @@ namespace PO.Network
 
 		public void ReqGetMyGuildNewsList(Action<List<GuildNewsData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMyGuildNewsList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyGuildNewsList))
 				return;
 					
 			Network.GameReceiver.ResGetMyGuildNewsListCallback = callback;
@@ -2122,7 +2122,7 @@ namespace PO.Network
 
 		public void ReqGetActivedGuildSkill(Action<List<ActiveBuffData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetActivedGuildSkill))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetActivedGuildSkill))
 				return;
 					
 			Network.GameReceiver.ResGetActivedGuildSkillCallback = callback;
@@ -2131,7 +2131,7 @@ namespace PO.Network
 
 		public void ReqActiveGuildSkill(int linkID, Action<Error_Guild, int, ActiveBuffData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ActiveGuildSkill))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ActiveGuildSkill))
 				return;
 					
 			Network.GameReceiver.ResActiveGuildSkillCallback = callback;
@@ -2140,7 +2140,7 @@ namespace PO.Network
 
 		public void ReqGetMyGuildDonateInfo(Action<List<GuildDonationInfo>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetMyGuildDonateInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetMyGuildDonateInfo))
 				return;
 					
 			Network.GameReceiver.ResGetMyGuildDonateInfoCallback = callback;
@@ -2149,7 +2149,7 @@ namespace PO.Network
 
 		public void ReqDonateGuild(int linkID, Action<List<CostData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DonateGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DonateGuild))
 				return;
 					
 			Network.GameReceiver.ResDonateGuildCallback = callback;
@@ -2158,7 +2158,7 @@ namespace PO.Network
 
 		public void ReqLevelUpGuild(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LevelUpGuild))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LevelUpGuild))
 				return;
 					
 			Network.GameReceiver.ResLevelUpGuildCallback = callback;
@@ -2167,7 +2167,7 @@ namespace PO.Network
 
 		public void ReqChangeGuildEmblem(int symbolPParamID, int backPParamID, Action<int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeGuildEmblem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeGuildEmblem))
 				return;
 					
 			Network.GameReceiver.ResChangeGuildEmblemCallback = callback;
@@ -2176,7 +2176,7 @@ namespace PO.Network
 
 		public void ReqCancelGuildApply(long guildIDX, Action<Error_Guild> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CancelGuildApply))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CancelGuildApply))
 				return;
 					
 			Network.GameReceiver.ResCancelGuildApplyCallback = callback;
@@ -2185,7 +2185,7 @@ namespace PO.Network
 
         public void Req_EscapeGuildTerritory(Action<ErrorResult, int> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_EscapeGuildTerritory))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_EscapeGuildTerritory))
                 return;
 
             GameReceiver.ResEscapeGuildTerritoryCallback = callback;
@@ -2194,7 +2194,7 @@ namespace PO.Network
 
         public void Req_UsurpTheGuildMaster(Action<Error_Guild, GuildData> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_UsurpTheGuildMaster))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_UsurpTheGuildMaster))
                 return;
 
             GameReceiver.ResUsurpTheGuildMasterCallback = callback;
@@ -2203,7 +2203,7 @@ namespace PO.Network
 
 		public void ReqGuildRankBattlePowerData(Action<int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRankBattlePowerData))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRankBattlePowerData))
 				return;
 
 			GameReceiver.ResGuildRankBattlePowerDataCallback = callback;
@@ -2212,7 +2212,7 @@ namespace PO.Network
 
 		public void ReqGuildRename(string newGuildName, Action<Error_GuildRename> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRename))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildReName))
 				return;
 
 			GameReceiver.ResGuildRenameCallback = callback;
@@ -2221,7 +2221,7 @@ namespace PO.Network
 
 		public void Req_GuildActiveEnchantDatas(Action<GuildActiveEnchantMessage, int, List<GuildActiveEnchantData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GuildActiveEnchantDatas))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildActiveEnchantDatas))
                 return;
 
             GameReceiver.ResGuildActiveEnchantDatasCallback = callback;
@@ -2230,7 +2230,7 @@ namespace PO.Network
 
         public void Req_GuildActiveEnchant(byte enchantType, Action<GuildActiveEnchantMessage, int, List<GuildActiveEnchantData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GuildActiveEnchant))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildActiveEnchant))
                 return;
 
             GameReceiver.ResGuildActiveEnchantCallback = callback;
@@ -2240,7 +2240,7 @@ namespace PO.Network
 		//	Party
 		public void ReqGetPartyInfo()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetPartyInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetPartyInfo))
 				return;
 
 			this._c2s.Req_GetPartyInfo(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -2248,7 +2248,7 @@ namespace PO.Network
 
 		public void ReqInviteToParty(long target_hero_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_InviteToParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_InviteToParty))
 				return;
 
 			this._c2s.Req_InviteToParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, target_hero_idx);
@@ -2256,7 +2256,7 @@ namespace PO.Network
 
 		public void ReqJoinToParty(int party_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_JoinToParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_JoinToParty))
 				return;
 
 			this._c2s.Req_JoinToParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, party_idx);
@@ -2264,7 +2264,7 @@ namespace PO.Network
 
 		public void ReqRefuseToParty(bool join, long target_hero_idx, byte receiveType)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RefuseToParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RefuseToParty))
 				return;
 
 			this._c2s.Req_RefuseToParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, join, target_hero_idx, receiveType);
@@ -2272,7 +2272,7 @@ namespace PO.Network
 
 		public void ReqAcceptToParty(bool join, long target_hero_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AcceptToParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AcceptToParty))
 				return;
 
 			this._c2s.Req_AcceptToParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, join, target_hero_idx);
@@ -2280,7 +2280,7 @@ namespace PO.Network
 
 		public void ReqLeaveFromParty(int partyUIDX)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LeaveFromParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LeaveFromParty))
 				return;
 
 			this._c2s.Req_LeaveFromParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, partyUIDX);
@@ -2288,7 +2288,7 @@ namespace PO.Network
 
 		public void ReqTurnOverPartyOwner(int partyUIDX, long target_hero_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TurnOverPartyOwner))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TurnOverPartyOwner))
 				return;
 
 			this._c2s.Req_TurnOverPartyOwner(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, partyUIDX, target_hero_idx);
@@ -2296,7 +2296,7 @@ namespace PO.Network
 
 		public void ReqExpelFromParty(int partyUIDX, long target_hero_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExpelFromParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExpelFromParty))
 				return;
 
 			this._c2s.Req_ExpelFromParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, partyUIDX, target_hero_idx);
@@ -2304,7 +2304,7 @@ namespace PO.Network
 
 		public void ReqGetRecommendPartyHero()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRecommendPartyHero))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRecommendPartyHero))
 				return;
 
 			this._c2s.Req_GetRecommendPartyHero(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -2312,7 +2312,7 @@ namespace PO.Network
 
 		public void ReqFindPartyHeroByName(string target_hero_name)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_FindPartyHeroByName))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_FindPartyHeroByName))
 				return;
 
 			this._c2s.Req_FindPartyHeroByName(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, target_hero_name);
@@ -2320,7 +2320,7 @@ namespace PO.Network
 
 		public void ReqGetRecommendParty()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRecommendParty))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRecommendParty))
 				return;
 
 			this._c2s.Req_GetRecommendParty(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -2328,7 +2328,7 @@ namespace PO.Network
 
 		public void ReqGetRecommendPartyByComment(string find_comment)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRecommendPartyByComment))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRecommendPartyByComment))
 				return;
 
 			this._c2s.Req_GetRecommendPartyByComment(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, find_comment);
@@ -2336,7 +2336,7 @@ namespace PO.Network
 
 		public void ReqPartySetting(int partyUIDX, PartyInfoBase Party_Info_Base)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PartySetting))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PartySetting))
 				return;
 
 			this._c2s.Req_PartySetting(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, partyUIDX, Party_Info_Base);
@@ -2345,7 +2345,7 @@ namespace PO.Network
 		//	Matching
 		public void Req_MatchingGroup_Create(byte modeType, int zonePParamID, bool isImmediateStart, Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingGroup_Create))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingGroup_Create))
 				return;
 
 			Network.GameReceiver.Res_MatchingGroup_CreateCallback = callback;
@@ -2354,7 +2354,7 @@ namespace PO.Network
 
 		public void Req_MatchingGroup_Create_Inquire(byte modeType, int zonePParamID, int prepareGroupID, bool isAccept, Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingGroup_Create_Inquire))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingGroup_Create_Inquire))
 				return;
 
 			Network.GameReceiver.Res_MatchingGroup_Create_InquireCallback = callback;
@@ -2363,7 +2363,7 @@ namespace PO.Network
 
 		public void Req_MatchingGroup_Info(byte modeType, Action<List<MatchGroupMemberInfo>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingGroup_Info))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingGroup_Info))
 				return;
 
 			Network.GameReceiver.Req_MatchingGroup_InfoCallback = callback;
@@ -2372,7 +2372,7 @@ namespace PO.Network
 
 		public void Req_MatchedGame_Start_Accept(byte modeType, int zonePParamID, int groupIndex, int roomIndex, bool isAccept, Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchedGame_Start_Accept))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchedGame_Start_Accept))
 				return;
 
 			Network.GameReceiver.Res_MatchedGame_Start_AcceptCallback = callback;
@@ -2381,7 +2381,7 @@ namespace PO.Network
 
 		public void Req_Matching_Cancel(byte modeType, int zonePParamID, int groupIndex, Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Matching_Cancel))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Matching_Cancel))
 				return;
 
 			Network.GameReceiver.Res_Matching_CancelCallback = callback;
@@ -2390,7 +2390,7 @@ namespace PO.Network
 
 		public void Req_MatchingRoomList(Action<int, List<MatchingRoomData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingRoomList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingRoomList))
 				return;
 
 			Network.GameReceiver.Res_MatchingRoomListCallback = callback;
@@ -2399,7 +2399,7 @@ namespace PO.Network
 
 		public void Req_AllMatching_Cancel(Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AllMatching_Cancel))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AllMatching_Cancel))
 				return;
 
 			Network.GameReceiver.Res_AllMatching_CancelCallback = callback;
@@ -2408,7 +2408,7 @@ namespace PO.Network
 
 		public void Req_MatchingRule(byte modeType, Action<List<MatchingRule>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingRule))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingRule))
 				return;
 
 			Network.GameReceiver.Res_MatchingRuleCallback = callback;
@@ -2428,7 +2428,7 @@ namespace PO.Network
 		//	Friend
 		public void ReqGetFriendInfo(Action getFriendInfoCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetFriendInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetFriendInfo))
 				return;
 
 			Network.GameReceiver.ResGetFriendInfoCallback = getFriendInfoCallback;
@@ -2437,7 +2437,7 @@ namespace PO.Network
 
 		public void ReqGetRecommendFriendInfo(Action<int> getRecommendFriendInfoCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRecommendFriendInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRecommendFriendInfo))
 				return;
 
 			Network.GameReceiver.ResGetRecommendFriendInfoCallback = getRecommendFriendInfoCallback;
@@ -2446,7 +2446,7 @@ namespace PO.Network
 
 		public void ReqSendFriendRequest(long target_hero_idx, Action<Error_Friend> sendFriendRequest)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SendFriendRequest))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SendFriendRequest))
 				return;
 
 			Network.GameReceiver.ResSendFriendRequestCallback = sendFriendRequest;
@@ -2455,7 +2455,7 @@ namespace PO.Network
 
 		public void ReqAcceptFriendRequest(long target_hero_idx, Action<Error_Friend> acceptFriendRequestCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AcceptFriendRequest))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AcceptFriendRequest))
 				return;
 
 			Network.GameReceiver.ResAcceptFriendRequestCallback = acceptFriendRequestCallback;
@@ -2464,7 +2464,7 @@ namespace PO.Network
 
 		public void ReqDeclineFriendRequest(long target_hero_idx, Action<Error_Friend> declineFriendRequestCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeclineFriendRequest))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeclineFriendRequest))
 				return;
 
 			Network.GameReceiver.ResDeclineFriendRequestCallback = declineFriendRequestCallback;
@@ -2473,7 +2473,7 @@ namespace PO.Network
 
 		public void ReqDeleteFriend(long target_hero_idx, Action<Error_Friend> deleteFriendCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeleteFriend))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeleteFriend))
 				return;
 
 			Network.GameReceiver.ResDeleteFriendCallback = deleteFriendCallback;
@@ -2482,7 +2482,7 @@ namespace PO.Network
 
 		public void ReqClearIsNewFromFriend(bool newFriend, bool newRequest, Action clearIsNewFromFriendCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ClearIsNewFromFriend))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ClearIsNewFromFriend))
 				return;
 
 			Network.GameReceiver.ResClearIsNewFromFriendCallback = clearIsNewFromFriendCallback;
@@ -2491,7 +2491,7 @@ namespace PO.Network
 
 		public void ReqSendFriendPoint(long target_hero_idx, Action<Error_Friend, int, int, int> sendFriendPointCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SendFriendPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SendFriendPoint))
 				return;
 
 			Network.GameReceiver.ResSendFriendPointCallback = sendFriendPointCallback;
@@ -2500,7 +2500,7 @@ namespace PO.Network
 
 		public void ReqSendAllFriendPoint(Action<Error_Friend, int, int> sendAllFriendPointCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SendAllFriendPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SendAllFriendPoint))
 				return;
 
 			Network.GameReceiver.ResSendAllFriendPointCallback = sendAllFriendPointCallback;
@@ -2509,7 +2509,7 @@ namespace PO.Network
 
 		public void ReqReceiveFriendPoint(long target_hero_idx, Action<Error_Friend, int, int> receiveFriendPointCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveFriendPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveFriendPoint))
 				return;
 
 			Network.GameReceiver.ResReceiveFriendPointCallback = receiveFriendPointCallback;
@@ -2518,7 +2518,7 @@ namespace PO.Network
 
 		public void ReqReceiveAllFriendPoint(Action<Error_Friend, int> receiveAllFriendPointCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ReceiveAllFriendPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ReceiveAllFriendPoint))
 				return;
 
 			Network.GameReceiver.ResReceiveAllFriendPointCallback = receiveAllFriendPointCallback;
@@ -2527,7 +2527,7 @@ namespace PO.Network
 
 		public void ReqFindFriendByName(string target_hero_name, Action<Error_Friend, List<FriendData>> findFriendByNameCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_FindFriendByName))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_FindFriendByName))
 				return;
 
 			Network.GameReceiver.ResFindFriendByNameCallback = findFriendByNameCallback;
@@ -2536,7 +2536,7 @@ namespace PO.Network
 
 		public void ReqGetConnectDatas(List<long> hero_idxs, Action<List<HeroConnectData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetConnectDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetConnectDatas))
 				return;
 
 			Network.GameReceiver.ResGetConnectDatasCallback = callback;
@@ -2546,7 +2546,7 @@ namespace PO.Network
 		//	Title
 		public void ReqGetHeroTitleList(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetHeroTitleList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetHeroTitleList))
 				return;
 
 			Network.GameReceiver.ResGetHeroTitleListCallback = callback;
@@ -2555,7 +2555,7 @@ namespace PO.Network
 
 		public void ReqSelectTitle(bool selected, int titlePParamID, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SelectTitle))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SelectTitle))
 				return;
 
 			Network.GameReceiver.ResSelectTitleCallback = callback;
@@ -2564,7 +2564,7 @@ namespace PO.Network
 
 		public void Req_ExchangedPieceItem(int consumePiece, int targetPiece, int exchangeCount, Action<Error_Exchange, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExchangedPieceItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExchangedPieceItem))
 				return;
 
 			Network.GameReceiver.Res_ExchangedPieceItemCallback = callback;
@@ -2572,7 +2572,7 @@ namespace PO.Network
 		}
 		public void Req_ExtraExchangedItem(int changeIndex, int exchangeCount, Action<Error_Exchange, List<ItemData>, List<CostData>, List<ExtraExchangeHistory>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExtraExchangedItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExtraExchangedItem))
 				return;
 
 			Network.GameReceiver.Req_ExtraExchangedItemCallback = callback;
@@ -2594,7 +2594,7 @@ namespace PO.Network
 
 		public void Req_GetViewRankDatas(byte type, int startCount, int endCount, Action<List<ViewRankData>, int, long> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetViewRankDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetViewRankDatas))
 				return;
 
 			Network.GameReceiver.Res_GetViewDatasCallback = callback;
@@ -2603,7 +2603,7 @@ namespace PO.Network
 
 		public void Req_GetRankPerModeWin(byte category, byte mapType, int startCount, int endCount, Action<List<ViewRankData>, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRankPerModeWinCountList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRankPerModeWinCountList))
 				return;
 
 			Network.GameReceiver.Res_GetRankPerModeWin = callback;
@@ -2612,7 +2612,7 @@ namespace PO.Network
 
 		public void Req_GuildRankDatas(int startCount, int endCount, Action<List<GuildRankData>, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildRankDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildRankDatas))
 				return;
 
 			Network.GameReceiver.Res_GuildRankDatasCallback = callback;
@@ -2621,7 +2621,7 @@ namespace PO.Network
 
 		public void Req_GuildWarRankDatas(int startCount, int endCount, Action<List<GuildWarRankData>, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GuildWarRankDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GuildWarRankDatas))
 				return;
 
 			Network.GameReceiver.Res_GuildWarPointRankDatasCallback = callback;
@@ -2630,7 +2630,7 @@ namespace PO.Network
 
 		public void Req_WarMvpDatas(WarMvpType mvpType, Action<List<WarMvpData>, byte, int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_WarMVPDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_WarMVPDatas))
 				return;
 
 			Network.GameReceiver.Res_GuildWarPointMvpRankDatasCallback = callback;
@@ -2639,7 +2639,7 @@ namespace PO.Network
 
 		public void Req_GetViewRankReward(Action<int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetViewRankReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetViewRankReward))
 				return;
 
 			Network.GameReceiver.Res_GetViewRankRewardCallback = callback;
@@ -2648,7 +2648,7 @@ namespace PO.Network
 
 		public void Req_RankerBuffList(Action<List<BPRankHeroBuffData>, List<BPRankMyHeroBuffData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RankerBuffList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RankerBuffList))
 				return;
 
 			Network.GameReceiver.Res_RankerBuffListCallback = callback;
@@ -2657,7 +2657,7 @@ namespace PO.Network
 
 		public void Req_GetAllActiveRankerBuff(Action<BPRankerBuffMessage> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAllActiveRankerBuff))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAllActiveRankerBuff))
 				return;
 
 			Network.GameReceiver.Res_GetAllActiveRankerBuffCallback = callback;
@@ -2666,7 +2666,7 @@ namespace PO.Network
 
 		public void Req_DeployRankerBuff(Action<BPRankerBuffMessage, List<BPRankHeroBuffData>, List<BPRankMyHeroBuffData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DeployRankerBuff))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DeployRankerBuff))
 				return;
 
 			Network.GameReceiver.Res_DeployRankerBuffCallback = callback;
@@ -2676,7 +2676,7 @@ namespace PO.Network
 		//	Opened Event
 		public void ReqOpenedEvents(Action<List<OpenEventData>, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OpenedEvents))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OpenedEvents))
 				return;
 
 			Network.GameReceiver.ResOpenedEventsCallback = callback;
@@ -2685,7 +2685,7 @@ namespace PO.Network
 
 		public void ReqGetEventHotTimeBuffInfo()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventHotTimeBuffInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventHotTimeBuffInfo))
 				return;
 
 			this._c2s.Req_GetEventHotTimeBuffInfo(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -2696,7 +2696,7 @@ namespace PO.Network
 		//	Shop
 		public void ReqGetShopGoodsList(List<int> tabIndices, Action<Error_Shop, List<ShopGoods>, List<AdvertiseData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetShopGoodsList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetShopGoodsList))
 				return;
 
 			// Shop list handlers are queued, not overwritten, so several requests can be pending
@@ -2711,7 +2711,7 @@ namespace PO.Network
 
         public void ReqPurchasShopGoods(ShopGoods shopGoods, int shopGroup, Network.GameReceiver.ResPurchasShopGoodsCallbackDelegate callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PurchasShopGoods))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PurchasShopGoods))
 				return;
 
 			Network.GameReceiver.ResPurchasShopGoodsCallback = callback;
@@ -2720,7 +2720,7 @@ namespace PO.Network
 
         public void ReqGetShopGoodsListOutlaw(int npcPParamID,Action<Error_Shop, List<ShopGoods>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GetShopGoodsListOutlaw))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GetShopGoodsListOutlaw))
                 return;
 
             // Same first-in-first-out queueing as the main shop list, but in a separate queue.
@@ -2737,7 +2737,7 @@ namespace PO.Network
 
         public void ReqPurchasShopGoodsOutlaw(int npcPParamID, ShopGoods shopGoods, int shopGroup, Network.GameReceiver.ResPurchasShopGoodsOutlawCallbackDelegate callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_PurchasShopGoodsOutlaw))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_PurchasShopGoodsOutlaw))
                 return;
 
             Network.GameReceiver.ResPurchasShopGoodsOutlawCallback = callback;
@@ -2765,7 +2765,7 @@ namespace PO.Network
 
         public void ReqPurchasShopGoods_Cash(ShopGoods shopGoods, Network.GameReceiver.ResPurchasShopGoodsCashCallbackDelegate callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_PurchasShopGoods_Cash))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_PurchasShopGoods_Cash))
                 return;
 
             Network.GameReceiver.ResPurchasShopGoodsCashCallback = callback;
@@ -2775,7 +2775,7 @@ namespace PO.Network
         //	Shop Mission
         public void ReqGetShopMissionList(List<int> shopGoodsGroupIndices, Network.GameReceiver.ResGetShopMissionListCallbackDelegate callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetShopMissionList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetShopMissionList))
 				return;
 
 			Network.GameReceiver.ResGetShopMissionListCallback = callback; 
@@ -2784,7 +2784,7 @@ namespace PO.Network
 
         public void ReqGetShopGoodsListByIndex( List<int> shopGoodsIndex, Network.GameReceiver.ResGetShopGoodsListByIndexCallbackDelegate callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_GetShopGoodsListByIndex))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GetShopGoodsListByIndex))
                 return;
 
             Network.GameReceiver.ResGetShopGoodsListByIndexCallback = callback;
@@ -2793,7 +2793,7 @@ namespace PO.Network
 
         public void ReqShopMissionAttend()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ShopMissionAttend))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ShopMissionAttend))
 				return;
 
 			this._c2s.Req_ShopMissionAttend(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -2801,7 +2801,7 @@ namespace PO.Network
 
 		public void Req_CheckShopMissionRewardable(Action<bool> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CheckShopMissionRewardable))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CheckShopMissionRewardable))
 				return;
 
 			Network.GameReceiver.Res_CheckShopMissionRewardableCallback = callback;
@@ -2811,7 +2811,7 @@ namespace PO.Network
 		//	Remote
 		public void ReqRemoteHeroInfo(long hero_idx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RemoteHeroInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RemoteHeroInfo))
 				return;
 
 
@@ -2821,7 +2821,7 @@ namespace PO.Network
 		//	Passive
 		public void ReqSetPassiveSkills(List<int> linkIDList, System.Action<int, List<PassiveData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SetPassiveSkills))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SetPassiveSkills))
 				return;
 
 			Network.GameReceiver.ResSetPassiveSkillsCallback = callback;
@@ -2830,7 +2830,7 @@ namespace PO.Network
 
 		public void ReqResetPassiveSkills(System.Action<int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ResetPassiveSkills))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ResetPassiveSkills))
 				return;
 
 			Network.GameReceiver.ResResetPassiveSkillsCallback = callback;
@@ -2839,7 +2839,7 @@ namespace PO.Network
 
 		public void ReqPassiveSkillLevelUp(int ID, System.Action<int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PassiveSkillLevelUp))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveSkillLevelUp))
 				return;
 
 			Network.GameReceiver.ResPassiveSkillLevelUpCallback = callback;
@@ -2848,7 +2848,7 @@ namespace PO.Network
 
 		public void ReqPurchasePassiveSkillPoint(int point, System.Action<int, int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PurchasePassiveSkillPoint))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PurchasePassiveSkillPoint))
 				return;
 
 			Network.GameReceiver.ResPurchasePassiveSkillPointCallback = callback;
@@ -2858,7 +2858,7 @@ namespace PO.Network
 		//	SpellPattern
 		public void ReqGetSpellPatternData(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetSpellPatterns))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetSpellPatterns))
 				return;
 
 			Network.GameReceiver.ResGetSpellPatternsCallback = callback;
@@ -2867,7 +2867,7 @@ namespace PO.Network
 
 		public void ReqLockSpellPattern(byte page, byte index, bool isLock, System.Action<Error_SpellPattern> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_LockSpellPattern))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_LockSpellPattern))
 				return;
 
 			Network.GameReceiver.ResLockSpellPatternCallback = callback;
@@ -2876,7 +2876,7 @@ namespace PO.Network
         
 		public void ReqTurnSpellPattern(byte page, SpellPatternCost costType, System.Action<List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TurnSpellPatterns))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TurnSpellPatterns))
 				return;
 
 			Network.GameReceiver.ResTurnSpellPatternsCallback = callback;
@@ -2885,7 +2885,7 @@ namespace PO.Network
 
         public void ReqJewelSocketOpen(long itemIdx, List<int> openSockets, System.Action<Error_Jewel, List<ItemData>, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Jewel_Socket_Open))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Jewel_Socket_Open))
                 return;
 
             Network.GameReceiver.ResJewelSocketOpenCallback = callback;
@@ -2894,7 +2894,7 @@ namespace PO.Network
 
         public void ReqJewelInsertSocket(long itemIdx, byte soket, long jewelIdx, System.Action<Error_Jewel, List<ItemData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Jewel_Insert_Socket))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Jewel_Insert_Socket))
                 return;
 
             Network.GameReceiver.ResJewelInsertSocketCallback = callback;
@@ -2903,7 +2903,7 @@ namespace PO.Network
 
         public void ReqJewelItemExtract(long itemIdx, long jewelIdx, System.Action<Error_Jewel, List<ItemData>, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Jewel_Item_extract))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Jewel_Item_extract))
                 return;
 
             Network.GameReceiver.ResJewelItemExtractCallback = callback;
@@ -2912,7 +2912,7 @@ namespace PO.Network
 
         public void ReqEnchantJewel(long enchantJewelIdx, List<LongPair> stuffJewelList, System.Action<List<byte>, List<ItemData>, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Enchant_Jewel))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Enchant_Jewel))
                 return;
 
             Network.GameReceiver.ResEnchantJewelCallback = callback;
@@ -2921,7 +2921,7 @@ namespace PO.Network
 
         public void ReqJewelSynthesis(List<long> JewelIdxList, System.Action<Error_Jewel, List<ItemData>, List<CostData>, List<ItemData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Jewel_Synthesis))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Jewel_Synthesis))
                 return;
 
             Network.GameReceiver.ResJewelSynthesisCallback = callback;
@@ -2930,7 +2930,7 @@ namespace PO.Network
 
         public void ReqJewelleryBoxData(System.Action<List<JewellerySlotData>, int> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_JewelleryBoxData))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_JewelleryBoxData))
                 return;
 
             Network.GameReceiver.ResJewelleryBoxDataCallback = callback;
@@ -2939,7 +2939,7 @@ namespace PO.Network
 
         public void ReqJewelleryInsertBox(long itemIdx, byte page, System.Action<JewelleryBoxMessage, List<ItemData>, List<JewellerySlotData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_JewelleryInsertBox))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_JewelleryInsertBox))
                 return;
 
             Network.GameReceiver.ResJewelleryInsertBoxCallback = callback;
@@ -2948,7 +2948,7 @@ namespace PO.Network
 
         public void ReqJewelleryExtractBox(long itemIdx, System.Action<JewelleryBoxMessage, List<ItemData>, List<JewellerySlotData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_JewelleryExtractBox))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_JewelleryExtractBox))
                 return;
 
             Network.GameReceiver.ResJewelleryExtractBoxCallback = callback;
@@ -2957,7 +2957,7 @@ namespace PO.Network
 
         public void ReqJewelleryBoxSizeUp(int jewelleryBoxPlusSize, System.Action<JewelleryBoxMessage, int, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_JewelleryBoxSizeUp))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_JewelleryBoxSizeUp))
                 return;
 
             Network.GameReceiver.ResJewelleryBoxSizeUpCallback = callback;
@@ -2966,7 +2966,7 @@ namespace PO.Network
 
         public void ReqConfirmedEnchantJewel(long jewelIdx, List<long> stuffJewelIdx, List<long> corrJewelIdx, System.Action<Error_Jewel, List<ItemData>, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_Confirmed_Enchant_Jewel))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Confirmed_Enchant_Jewel))
                 return;
 
             Network.GameReceiver.ResConfirmedEnchantJewelCallback = callback;
@@ -2975,7 +2975,7 @@ namespace PO.Network
 
 		public void ReqUseItem_MagicStone(int itemLinkID, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseItem_MagicStone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseItem_MagicStone))
 				return;
 
 			Network.GameReceiver.ResUseItem_MagicStoneCallback = callback;
@@ -2984,7 +2984,7 @@ namespace PO.Network
 
 		public void ReqGetTimeSlotDatas()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetTimeSlotDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetTimeSlotDatas))
 				return;
 
 			this._c2s.Req_GetTimeSlotDatas(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -3000,7 +3000,7 @@ namespace PO.Network
 
 		public void ReqExtandTimeSlot()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExtandTimeSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExtandTimeSlot))
 				return;
 
 			this._c2s.Req_ExtandTimeSlot(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -3008,7 +3008,7 @@ namespace PO.Network
         
 		public void ReqOpenTimeSlot(byte SlotIdx, bool useDia)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_OpenTimeSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_OpenTimeSlot))
 				return;
 
 			this._c2s.Req_OpenTimeSlot(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, SlotIdx, useDia);
@@ -3016,7 +3016,7 @@ namespace PO.Network
 
 		public void ReqRaidBossMyHeroDamage(int bossEventID, int bossPParamID, int round, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RaidBossMyHeroDamage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RaidBossMyHeroDamage))
 				return;
 				
 			Network.GameReceiver.ResRaidBossMyHeroDamageCallback = callback;
@@ -3027,7 +3027,7 @@ namespace PO.Network
 		
 		public void ReqBlockedHeroes(Action<List<BlockedData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_BlockedHeroes))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_BlockedHeroes))
 				return;
 
 			Network.GameReceiver.ResBlockedHeroesCallback = callback;
@@ -3036,7 +3036,7 @@ namespace PO.Network
 
 		public void ReqBlockHero(bool block, long heroIdx, Action<Error_Remote, BlockedData> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_BlockHero))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_BlockHero))
 				return;
 
 			Network.GameReceiver.ResBlockHeroCallback = callback;
@@ -3060,7 +3060,7 @@ namespace PO.Network
 
 		public void Req_SyncArena(Action<Arena_ModeState, int, int, int, int> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_SyncArena))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SyncArena))
 				return;
 
 			Network.GameReceiver.Res_SyncArenaCallback = callback;
@@ -3078,7 +3078,7 @@ namespace PO.Network
 
 		public void Send_ReqInfoOfDynamicChannelZones()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Send_ReqInfoOfDynamicChannelZones))
+			if (!IsRequestEnableCondition(GameS2C.Common.Send_InfoOfDynamicChannelZones))
 				return;
 				
 			_c2s.Send_ReqInfoOfDynamicChannelZones(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
@@ -3086,7 +3086,7 @@ namespace PO.Network
 
 		public void Send_ReqOtherCharacterLocationInfo(long otherHeroIdx, Action<Error_Remote, int, UnityEngine.Vector3> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Send_ReqOtherCharacterLocationInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Send_ResOtherCharacterLocationInfo))
 				return;
 					
 			Network.GameReceiver.ResOtherCharacterLocationInfoCallback = callback;
@@ -3095,7 +3095,7 @@ namespace PO.Network
 
 		public void ReqMegaphone(string content, Action<ErrorResult, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Megaphone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Megaphone))
 				return;
 
 			Network.GameReceiver.ResMegaphoneCallback = callback;
@@ -3104,7 +3104,7 @@ namespace PO.Network
 
 		public void ReqQuestTutorial(int questPParamID, byte lastStep, Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuestTutorial))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuestTutorial))
 				return;
 
 			Network.GameReceiver.ResQuestTutorialCallback = callback;
@@ -3113,7 +3113,7 @@ namespace PO.Network
 
 		public void ReqUseChangeCustomizingItem(Action<List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseChangeCustomizingItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseChangeCustomizingItem))
 				return;
 				
 			Network.GameReceiver.ResUseChangeCustomizingItemCallback = callback;
@@ -3122,7 +3122,7 @@ namespace PO.Network
 
 		public void ReqUseChangeHeroNameItem(Action<List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseChangeHeroNameItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseChangeHeroNameItem))
 				return;
 
 			Network.GameReceiver.ResUseChangeHeroNameItemCallback = callback;
@@ -3131,7 +3131,7 @@ namespace PO.Network
 
 		public void Req_GetRemainTimeFromDailyResetTime(System.Action<TimeContainer.ServerTimeInfo> callback) 
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetRemainTimeFromDailyResetTime))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetRemainTimeFromDailyResetTime))
 				return;
 					
 			Network.GameReceiver.Res_GetRemainTimeFromDailyResetTimeCallback = callback;
@@ -3140,7 +3140,7 @@ namespace PO.Network
 
 		public void Req_TimeKey(Action<uint, ulong> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_TimeKey))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TimeKey))
 				return;
 
 			Network.GameReceiver.ResTimeKeyCallback = callback;
@@ -3150,7 +3150,7 @@ namespace PO.Network
 
 		public void ReqEscapeEmergency()
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EscapeEmergency))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EscapeEmergency))
 				return;
 				
 			if (!this._connected())
@@ -3162,7 +3162,7 @@ namespace PO.Network
 		//	Save Chat
 		public void Req_GetSaveChatList(Action<List<IntStringPair>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetSaveChatList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetSaveChatList))
 				return;
 
 			Network.GameReceiver.ResGetSaveChatListCallback = callback;
@@ -3191,7 +3191,7 @@ namespace PO.Network
 		//	Display Item
 		public void Req_DisplayItemInfo(Action<List<ByteLongPair>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_DisplayItemInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DisplayItemInfo))
 				return;
 
 			Network.GameReceiver.Res_DisplayItemInfoCallback = callback;
@@ -3200,7 +3200,7 @@ namespace PO.Network
 
 		public void Req_ChangeDisplayItem(ItemType itemType, long DisplayItemIdx, Action<bool> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeDisplayItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeDisplayItem))
 				return;
 
 			Network.GameReceiver.Res_ChangeDisplayItemCallback = callback;
@@ -3210,7 +3210,7 @@ namespace PO.Network
 		//	Collaboration Event
 		public void Req_CollaboEvents(Action callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_CollaboEvents))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CollaboEvents))
 				return;
 
 			Network.GameReceiver.ResCollaboEventCallback = callback;
@@ -3220,7 +3220,7 @@ namespace PO.Network
 		//Sub Hero
 		public void Req_SubHeroDatas(Action<List<SubHeroData>> callback)
         {			
-			if (!IsRequestEnableCondition(GameRmiID.Req_SubHeroDatas))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SubHeroDatas))
 				return;
 
 			Network.GameReceiver.Res_SubHeroDatas_Callback = callback;
@@ -3229,7 +3229,7 @@ namespace PO.Network
 
 		public void Req_RevivalSubHero(int diaCost)
 		{			
-			if (!IsRequestEnableCondition(GameRmiID.Req_RevivalSubHero))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_RevivalSubHero))
 				return;
 
 			this._c2s.Req_RevivalSubHero(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, diaCost);            
@@ -3238,7 +3238,7 @@ namespace PO.Network
 		//	Infinity Dungeon
 		public void Req_InfinityDungeonInfo(Action callback)
         {		
-            if (!IsRequestEnableCondition(GameRmiID.Req_InfinityDungeonInfo))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_InfinityDungeonInfo))
                 return;
             
 			Network.GameReceiver.Res_InfinityDungeonnfo_Callback = callback;
@@ -3247,7 +3247,7 @@ namespace PO.Network
 
 		public void Req_Infinity_RankPage(int startNum, int count)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_Infinity_RankPage))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_Infinity_RankPage))
                 return;
 
             _c2s.Req_Infinity_RankPage(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, startNum, count);
@@ -3255,7 +3255,7 @@ namespace PO.Network
 
 		public void Req_EnterSingleGame_Infinity(int stage, Action<ErrorResult, List<CostData>> enter_single_game_callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnterSingleGame_Infinity))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnterSingleGame_Infinity))
 				return;
 
 			Network.GameReceiver.ResEnterSingleGameInfinity_Callback = enter_single_game_callback;
@@ -3264,7 +3264,7 @@ namespace PO.Network
 
 		public void Req_Infinity_UseFairySkill(int index, int skillID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Infinity_UseFairySkill))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Infinity_UseFairySkill))
 				return;
 
 			_c2s.Req_Infinity_UseFairySkill(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, index, skillID);
@@ -3272,7 +3272,7 @@ namespace PO.Network
 
 		public void Req_QuickClearSingleGame_Infinity(int dungeonPParamID, int stage)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_QuickClearSingleGame_Infinity))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_QuickClearSingleGame_Infinity))
 				return;
 
 			_c2s.Req_QuickClearSingleGame_Infinity(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, dungeonPParamID, stage);
@@ -3283,7 +3283,7 @@ namespace PO.Network
         //Emotion
         public void ReqUseEmotion(int emotionPParamID, Action callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_UseEmotion))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_UseEmotion))
 				return;
 				
 			Network.GameReceiver.ResUseEmotionCallback = callback;
@@ -3292,7 +3292,7 @@ namespace PO.Network
         
 		public void ReqUseItemEther(int pparamID, int stack, Action<ErrorResult, int, List<ItemData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_UseItemEther))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_UseItem_Ether))
                 return;
 
             Network.GameReceiver.ResUseEtherCallback = callback;
@@ -3302,7 +3302,7 @@ namespace PO.Network
 
         public void ReqUseItemResetSkillLevel(Action<List<ItemData>, int> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_UseItemResetSkillLevel))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_UseItem_ResetSkillLevel))
                 return;
 
             Network.GameReceiver.ResUseItemResetSkillLevelCallback = callback;
@@ -3313,7 +3313,7 @@ namespace PO.Network
 		//	Contents Navigation
 		public void Req_ContentNavigationInfo(Action<List<NavigationRewardInfo>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ContentNavigationInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ContentNavigationInfo))
 				return;
 
 			Network.GameReceiver.Res_ContentNavigationInfoCallback = callback;
@@ -3322,7 +3322,7 @@ namespace PO.Network
 
 		public void Req_Receive_ContentNavigation(int groupIndex, int blockIndex, Action<Error_Navigation> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Receive_ContentNavigation))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Receive_ContentNavigation))
 				return;
 
 			Network.GameReceiver.Res_Receive_ContentNavigationCallback = callback;
@@ -3333,7 +3333,7 @@ namespace PO.Network
 		//	UniqueItem
 		public void Req_MakeUniqueItem(long itemIdx, long materialIdx, Action<List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MakeUniqueItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MakeUniqueItem))
 				return;
 
 			Network.GameReceiver.Res_MakeUniqueItemCallback = callback;
@@ -3342,7 +3342,7 @@ namespace PO.Network
 
 		public void Req_ChangeUniqueItemOption(long itemIdx, long materialIdx, Action<List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeUniqueItemOption))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeUniqueItemOption))
 				return;
 
 			Network.GameReceiver.Res_ChangeUniqueItemOptionCallback = callback;
@@ -3352,7 +3352,7 @@ namespace PO.Network
 		//	Observer
 		public void Req_Observer_GameRoomList(byte ModeType, int zonePParamID, Action<byte, List<int>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_Observer_GameRoomList))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Observer_GameRoomList))
 				return;
 
 			Network.GameReceiver.Res_Observer_GameRoomListCallback = callback;
@@ -3361,7 +3361,7 @@ namespace PO.Network
 
 		public void Req_Observer_EnterZone(byte ModeType, int zonePParamID, int roomIndex, Action<byte, UnityEngine.Vector3, Error_MoveZone> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_Observer_EnterZone))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_Observer_EnterZone))
 				return;
 
 			Network.GameReceiver.Res_Observer_EnterZoneCallback = callback;
@@ -3371,7 +3371,7 @@ namespace PO.Network
 		//	PParam
 		public void Req_GetPParamVersion(Action<int, int, int> callback)
 		{
-            if (!IsRequestEnableCondition(GameRmiID.Req_GetPParamVersion))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_GetPParamVersion))
                 return;
 
             Network.GameReceiver.Res_PParamVersion_Callback = callback;
@@ -3381,7 +3381,7 @@ namespace PO.Network
 		//	MatchingRecruit
 		public void Req_MatchingRecruitInviteHero(byte modeType, int zonePParamID, bool isAccept, Action<Error_GroupMatching> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_MatchingRecruitInviteHero))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_MatchingRecruitInviteHero))
 				return;
 
 			Network.GameReceiver.Res_MatchingRecruitInviteHeroCallback = callback;
@@ -3391,7 +3391,7 @@ namespace PO.Network
 		//	Plus Item
 		public void Req_EnchantPlusItem(long try_enchant_item_idx, Action<Error_Extra, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_EnchantPlusItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_EnchantPlusItem))
 				return;
 
 			Network.GameReceiver.Res_EnchantPlusItemCallback = callback;
@@ -3400,7 +3400,7 @@ namespace PO.Network
 
 		public void Req_ExchangedPlusItem(long itemIdx, Action<Error_Extra, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ExchangedPlusItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ExchangedPlusItem))
 				return;
 
 			Network.GameReceiver.Res_ExchangedPlusItemCallback = callback;
@@ -3410,7 +3410,7 @@ namespace PO.Network
 		//	DragonBlood
 		public void Req_DragonBlood_Synthesis(List<long> dragoonblood_idx_list, Action<Error_DragonBlood, List<ItemData>, List<CostData>, List<ItemData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_DragonBlood_Synthesis))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_DragonBlood_Synthesis))
 				return;
 
 			Network.GameReceiver.Res_DragonBlood_SynthesisCallback = callback;
@@ -3420,7 +3420,7 @@ namespace PO.Network
 		//	Hero Duel
 		public void Req_HeroDuelInvite(long hIdx, Action<Error_HeroDuel> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_HeroDuelInvite))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_HeroDuelInvite))
 				return;
 
 			Network.GameReceiver.Res_HeroDuelInviteCallback = callback;
@@ -3429,7 +3429,7 @@ namespace PO.Network
 
 		public void Req_HeroDuelInviteAccept(bool isAccept, Action<Error_HeroDuel> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_HeroDuelInviteAccept))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_HeroDuelInviteAccept))
 				return;
 
 			Network.GameReceiver.Res_HeroDuelInviteAcceptCallback = callback;
@@ -3440,7 +3440,7 @@ namespace PO.Network
 		//	Dynamic Channel
 		public void ReqChannelMove(int channelIndex, Action<ChannelMoveResult, int> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChannelMove))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChannelMove))
 				return;
 
 			Network.GameReceiver.Res_ChannelMoveCallback = callback;
@@ -3450,7 +3450,7 @@ namespace PO.Network
 		}
 		public void ReqChannelInfo(Action<ChannelInfoResult, int, List<ChannelInfo>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChannelInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChannelInfo))
 				return;
 
 			Network.GameReceiver.Res_ChannelInfoCallback = callback;
@@ -3460,7 +3460,7 @@ namespace PO.Network
 		//	Event Special and Prob Control
 		public void Req_GetEventProbControlInfo(Action recvCallback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetEventProbControlInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventProbControlInfo))
 				return;
 				
 			Network.GameReceiver.Res_GetEventProbControlInfo_Callback = recvCallback;
@@ -3470,7 +3470,7 @@ namespace PO.Network
 		//	Alliance Move
 		public void ReqGetAllianceMoveEvent(Action<EventAllianceMove> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetAllianceMoveEvent))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetAllianceMoveEvent))
 				return;
 
 			Network.GameReceiver.Res_GetAllianceMoveEventCallback = callback;
@@ -3478,7 +3478,7 @@ namespace PO.Network
 		}
 		public void ReqAllianceMove(Action<Error_AllianceMove> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_AllianceMove))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_AllianceMove))
 				return;
 
 			Network.GameReceiver.Res_AllianceMoveCallback = callback;
@@ -3488,7 +3488,7 @@ namespace PO.Network
 		//	Second Class
 		public void Req_ChangeSecondClass(int secondClassID)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_ChangeSecondClass))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ChangeSecondClass))
 				return;
 				
 			this._c2s.Req_ChangeSecondClass(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, secondClassID);
@@ -3497,7 +3497,7 @@ namespace PO.Network
 		//	Passive Card
 		public void Req_PassiveCardInfo(Action<List<PassiveCard>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PassiveCardInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveCardInfo))
 				return;
 
 			Network.GameReceiver.Res_PassiveCardInfoCallback = callback;
@@ -3506,7 +3506,7 @@ namespace PO.Network
 
 		public void Req_PassiveCardActivation(int cardOrder, int cardDirection, Action<List<PassiveCard>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PassiveCardActivation))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveCardActivation))
 				return;
 
 			Network.GameReceiver.Res_PassiveCardActivationCallback = callback;
@@ -3515,7 +3515,7 @@ namespace PO.Network
 
 		public void Req_PassiveCardEnchant(int cardOrder, int cardDirection, int round, Action<List<IntPair>, List<PassiveCard>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PassiveCardEnchant))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveCardEnchant))
 				return;
 
 			Network.GameReceiver.Res_PassiveCardEnchantCallback = callback;
@@ -3524,7 +3524,7 @@ namespace PO.Network
 
 		public void Req_PassiveCardReset(int cardOrder, int cardDirection, PassiveCardResetType costType, Action<List<PassiveCard>, List<ItemData>, List<CostData>> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_PassiveCardReset))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveCardReset))
 				return;
 
 			Network.GameReceiver.Res_PassiveCardResetCallback = callback;
@@ -3533,7 +3533,7 @@ namespace PO.Network
 
         public void Req_PassiveCardChange(int cardOrder, int cardDirection, Action<List<PassiveCard>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_PassiveCardChange))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_PassiveCardChange))
                 return;
 
             Network.GameReceiver.Res_PassiveCardChangeCallback = callback;
@@ -3543,7 +3543,7 @@ namespace PO.Network
         //	Restore BeyondExp
         public void Req_RestoreBeyondExpList(Action<ErrorResult, List<RestoreBeyondExpData>, List<AdvertiseData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_RestoreBeyondExpList))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_RestoreBeyondExpList))
                 return;
 
             Network.GameReceiver.Res_RestoreBeyondExpListCallback = callback;
@@ -3552,7 +3552,7 @@ namespace PO.Network
 
 		public void Req_RestoreBeyondExp(long tableIndex, RestoreBeyondExpCostType costType, Action<ErrorResult, List<ItemData>, List<CostData>> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_RestoreBeyondExp))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_RestoreBeyondExp))
                 return;
 
             Network.GameReceiver.Res_RestoreBeyondExpCallback = callback;
@@ -3561,7 +3561,7 @@ namespace PO.Network
 
         public void Req_EndRestoreBeyondExpAdvertise(AdvertiseData adData, int serialKey, long selectIdx, RestoreBeyondExpCostType costType, Action<AdvertiseMessage, AdvertiseData> callback)
         {
-            if (!IsRequestEnableCondition(GameRmiID.Req_EndRestoreBeyondExpAdvertise))
+            if (!IsRequestEnableCondition(GameS2C.Common.Res_EndRestoreBeyondExpAdvertise))
                 return;
 
             Network.GameReceiver.Res_EndRestoreBeyondExpAdvertiseCallback = callback;
@@ -3571,7 +3571,7 @@ namespace PO.Network
 		//	Collection
 		public void Req_CollectionInfo(Action<List<Collection>, int> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_CollectionInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CollectionInfo))
 				return;
 
 			Network.GameReceiver.Res_CollectionInfoCallback = callback;
@@ -3580,7 +3580,7 @@ namespace PO.Network
 
 		public void Req_ApplyCollection(int Index, long ItemIDX, int Count, bool UseDia, Action<List<CostData>, List<ItemData>, List<TalismanData>, List<Collection>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_ApplyCollection))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_ApplyCollection))
 				return;
 
 			Network.GameReceiver.Req_ApplyCollectionCallback = callback;
@@ -3590,7 +3590,7 @@ namespace PO.Network
 		//	Talisman
 		public void Req_TalismanListInStorage(Action<TalismanMessage, List<TalismanData>, List<TalismanData>, short, short> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanListInStorage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanListInStorage))
 				return;
 
 			Network.GameReceiver.Res_TalismanListInStorageCallback = callback;
@@ -3599,7 +3599,7 @@ namespace PO.Network
 
 		public void Req_TalismanMoveItem(TalismanStorageType toStorageType, TalismanStorageType fromStorageType, int TalismanIndex, byte InvenPage, byte posX, byte posY, long moveItemUID, Action<TalismanMessage, List<TalismanData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanMoveItem))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanMoveItem))
 				return;
 
 			Network.GameReceiver.Res_TalismanMoveItemCallback = callback;
@@ -3608,7 +3608,7 @@ namespace PO.Network
 
 		public void Req_TalismanEnchant(long itemUID, List<long> materialList, int round, Action<TalismanMessage, List<byte>, List<TalismanData>, List<ItemData>, List<CostData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanEnchant))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanEnchant))
 				return;
 
 			Network.GameReceiver.Res_TalismanEnchantCallback = callback;
@@ -3617,7 +3617,7 @@ namespace PO.Network
 
 		public void Req_TalismanSuccession(long successionItemUID, long resourceItemUID, int successionProbUpItemUID, List<TalismanExchangeOptionData> talismanExchangeOptionDatas, Action<TalismanMessage, List<TalismanSuccessionResult>, List<TalismanData>, List<ItemData>, List<CostData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanSuccession))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanSuccession))
 				return;
 
 			Network.GameReceiver.Res_TalismanSuccessionCallback = callback;
@@ -3626,7 +3626,7 @@ namespace PO.Network
 
 		public void Req_TalismanDecompose(List<long> talismanUIDs, Action<TalismanMessage, List<TalismanData>, List<ItemData>, List<CostData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanDecompose))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanDecompose))
 				return;
 
 			Network.GameReceiver.Res_TalismanDecomposeCallback = callback;
@@ -3635,7 +3635,7 @@ namespace PO.Network
 
 		public void Req_TalismanSell(List<long> talismanUIDs, Action<TalismanMessage, int, List<TalismanData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanSell))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanSell))
 				return;
 
 			Network.GameReceiver.Res_TalismanSellCallback = callback;
@@ -3644,7 +3644,7 @@ namespace PO.Network
 
 		public void Req_TalismanExtendStorage(TalismanStorageType StorageType, ushort ExtendCount, Action<TalismanMessage, List<CostData>, short, short> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanExtendStorage))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanExtendStorage))
 				return;
 
 			Network.GameReceiver.Res_TalismanExtendStorageCallback = callback;
@@ -3653,7 +3653,7 @@ namespace PO.Network
 
 		public void Req_TalismanLock(bool isLock, List<long> talismanLockUIDs, Action<TalismanMessage, List<TalismanData>> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_TalismanLock))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_TalismanLock))
 				return;
 
 			Network.GameReceiver.Res_TalismanLockCallback = callback;
@@ -3663,7 +3663,7 @@ namespace PO.Network
 		#region - BP
 		public void Req_BPBonusAbilityIndex(Action<int> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_BPBonusAbilityIndex))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_BPBonusAbilityIndex))
 				return;
 
 			Network.GameReceiver.Res_BPBonusAbilityIndexCallback = callback;
@@ -3673,7 +3673,7 @@ namespace PO.Network
         //	Pay Role
         public void Req_CH_PayRoleInfo(Action<PayRoleInfoMessage, CH_PayRoleInfo> callback)
         {
-			if (!IsRequestEnableCondition(GameRmiID.Req_CH_PayRoleInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_CH_PayRoleInfo))
 				return;
 
 			Network.GameReceiver.Res_CH_PayRoleInfoCallback = callback;

@@ -22,7 +22,7 @@ namespace PO.Network
             // Every Res handler follows the same pattern. It first releases the request lock for
             // its RmiID, then runs the stored one-shot callback, then clears it. If no callback
             // was stored, invoking the null delegate throws NullReferenceException.
-            ResponseLock.Unlock(RmiID.GetAchievementList_OneDay, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAchievementList_OneDay, true);
 
             // The achievement list is stored first, so the callback reads the data from this
             // reply.
@@ -42,7 +42,7 @@ namespace PO.Network
         #region AttendEvent
         public bool ResGetEventAttendInfos(HostID remote, RmiContext rmiContext, List<EventAttendData> attends)
         {
-            ResponseLock.Unlock(RmiID.GetEventAttendInfos, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventAttendInfos, true);
 
             ResGetEventAttendInfosCallback(attends);
             ResGetEventAttendInfosCallback = null;
@@ -52,7 +52,7 @@ namespace PO.Network
 
         public bool ResReceiveEventAttendReward(HostID remote, RmiContext rmiContext, Error_Event error)
         {
-            ResponseLock.Unlock(RmiID.ReceiveEventAttendReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveEventAttendReward, true);
 
             ResReceiveEventAttendRewardCallback(error);
             ResReceiveEventAttendRewardCallback = null;
@@ -64,7 +64,7 @@ namespace PO.Network
         #region EventConnectedTime
         public bool ResGetEventConnectedTimeInfo(HostID remote, RmiContext rmiContext, List<EventConnectedTimeData> infos, int remainTime)
         {
-            ResponseLock.Unlock(RmiID.GetEventConnectedTimeInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventConnectedTimeInfo, true);
 
             ResGetEventConnectedTimeInfoCallback(infos, remainTime);
 
@@ -75,7 +75,7 @@ namespace PO.Network
 
         public bool ResReceiveConnectedTimeReward(HostID remote, RmiContext rmiContext, Error_Event error)
         {
-            ResponseLock.Unlock(RmiID.ReceiveConnectedTimeReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveConnectedTimeReward, true);
 
             ResReceiveConnectedTimeRewardCallback(error);
 
@@ -88,7 +88,7 @@ namespace PO.Network
         #region Event_OfflineReward
         public bool ResGetEventOfflineReward(HostID remote, RmiContext rmiContext, Error_Event error, Int32 index)
         {
-            ResponseLock.Unlock(RmiID.GetEventOfflineReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventOfflineReward, true);
 
             ResGetEventOfflineRewardCallback(error, index);
 
@@ -99,7 +99,7 @@ namespace PO.Network
 
         public bool ResReceiveEventOfflineReward(HostID remote, RmiContext rmiContext, Error_Event error)
         {
-            ResponseLock.Unlock(RmiID.ReceiveEventOfflineReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveEventOfflineReward, true);
 
             ResReceiveEventOfflineRewardCallback(error);
 
@@ -112,7 +112,7 @@ namespace PO.Network
         #region Event_MissionInfo
         public bool ResGetEventMissionInfo(HostID remote, RmiContext rmiContext, List<EventMissionData> infos)
         {
-            ResponseLock.Unlock(RmiID.GetEventMissionInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventMissionInfo, true);
             ResGetEventMissionInfoCallback(infos);
             ResGetEventMissionInfoCallback = null;
             return true;
@@ -120,7 +120,7 @@ namespace PO.Network
 
         public bool ResGetEventMissionReward(HostID remote, RmiContext rmiContext, Error_Event error)
         {
-            ResponseLock.Unlock(RmiID.GetEventMissionReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventMissionReward, true);
             ResGetEventMissionRewardCallback();
             ResGetEventMissionRewardCallback = null;
             return true;
@@ -140,7 +140,7 @@ namespace PO.Network
         #region RefreshShop
         public bool ResGetEventShopInfo(HostID remote, RmiContext rmiContext, List<IntPair> remainTimes, List<EventShopGoods> infos)
         {
-            ResponseLock.Unlock(RmiID.GetEventShopInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventShopInfo, true);
             ReqGetEventShopInfoCallback(remainTimes, infos);
             ReqGetEventShopInfoCallback = null;
             return true;
@@ -154,7 +154,7 @@ namespace PO.Network
         {
             // The lock is released before the error check. An unknown failure still frees the
             // request.
-            ResponseLock.Unlock(RmiID.GetEventJumpingInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventJumpingInfo, true);
 
             // FAILED_ETC is only logged, and the handler returns before the callback is invoked or
             // cleared.
@@ -194,7 +194,7 @@ namespace PO.Network
         #region PurchaseEvent
         public bool ResPurchasEventShopGoods(HostID remote, RmiContext rmiContext, Error_Event error, bool toMail, EventShopGoods eventShopGoods)
         {
-            ResponseLock.Unlock(RmiID.PurchasEventShopGoods, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_PurchasEventShopGoods, true);
             ReqPurchasEventShopGoodsCallback(error, toMail, eventShopGoods);
             ReqPurchasEventShopGoodsCallback = null;
             return true;
@@ -206,7 +206,7 @@ namespace PO.Network
         public bool Res_GetEventSpecial(HostID remote, RmiContext rmiContext, Error_Event error, List<AttendEventData> datas)
         {
             // The lock ID here is the request-side name Req_GetEventSpecial, not a Res_ name.
-            ResponseLock.Unlock(RmiID.Req_GetEventSpecial, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventSpecial, true);
             Req_GetEventSpecialCallck(error, datas);
             Req_GetEventSpecialCallck = null;
             return true;
@@ -214,7 +214,7 @@ namespace PO.Network
 
         public bool Res_AttendEventSpecial(HostID remote, RmiContext rmiContext, Error_Event error , int nextRemainTime)
         {
-            ResponseLock.Unlock(RmiID.Req_AttendEventSpecial, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_AttendEventSpecial, true);
             Req_AttendEventSpecialCallback(error, nextRemainTime);
             Req_AttendEventSpecialCallback = null;
             return true;
@@ -225,7 +225,7 @@ namespace PO.Network
         public bool Res_GetEventPurchaseGoodsCumulate(HostID remote, RmiContext rmiContext, Error_Event error, Int32 eventRemainTimeSec, List<PurchaseGoodsCumulate> lists)
         {
             // The lock ID here is the response-side name Res_GetEventPurchaseGoodsCumulate.
-            ResponseLock.Unlock(RmiID.Res_GetEventPurchaseGoodsCumulate, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetEventPurchaseGoodsCumulate, true);
             Res_GetEventPurchaseGoodsCumulateCallback(error, eventRemainTimeSec, lists);
             Res_GetEventPurchaseGoodsCumulateCallback = null;
             
@@ -247,7 +247,7 @@ namespace PO.Network
         #region CouponEvent
         public bool Res_CH_EventCouponInfo(HostID remote, RmiContext rmiContext, Error_Event error)
         {
-            ResponseLock.Unlock(RmiID.Res_CH_EventCouponInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_CH_EventCouponInfo, true);
             Res_CH_EventCouponInfoCallback(error);
             Res_CH_EventCouponInfoCallback = null;
             return true;
@@ -269,7 +269,7 @@ namespace PO.Network
 
         public bool ResGetMailList(HostID remote, RmiContext rmiContext, List<MailData> mailDatas, IntPair totalCount, List<AdvertiseMailData> advertiseMailDataList)
         {
-            ResponseLock.Unlock(RmiID.GetMailList, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetMailList, true);
 
             // The mail lists and total count are stored in Mail before the callback, so the
             // callback sees this reply's data.
@@ -283,7 +283,7 @@ namespace PO.Network
 
         public bool ResGetServerMailList(HostID remote, RmiContext rmiContext, List<ServerMailData> mailDatas, int totalCount)
         {
-            ResponseLock.Unlock(RmiID.GetServerMailList, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetServerMailList, true);
             // The server mail data is stored before the callback for the same reason as the
             // regular mail list.
             Mail.ReceiverServerMailDataList(mailDatas, totalCount);
@@ -309,7 +309,7 @@ namespace PO.Network
 
         public bool ResReceiveMail(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ReceiveMail, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveMail, true);
             ResReceiveMailCallback();
             ResReceiveMailCallback = null;
             return true;
@@ -321,7 +321,7 @@ namespace PO.Network
         /// </summary>
         public bool ResReceiveMail_All(HostID remote, RmiContext rmiContext, ErrorResult errorResult, List<long> successMailIdxs)
         {
-            ResponseLock.Unlock(RmiID.ReceiveMail_All, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveMail_All, true);
             ResReceiveMailAllCallback(errorResult, successMailIdxs);
             ResReceiveMailAllCallback = null;
             return true;
@@ -329,7 +329,7 @@ namespace PO.Network
 
         public bool ResReceiveServerMail(HostID remote, RmiContext rmiContext)
         {
-            ResponseLock.Unlock(RmiID.ReceiveServerMail, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveServerMail, true);
             ResReceiveServerMailCallback();
             ResReceiveServerMailCallback = null;
             return true;
@@ -337,7 +337,7 @@ namespace PO.Network
 
         public bool ResReceiveServerMail_All(HostID remote, RmiContext rmiContext, ErrorResult errorResult, List<long> successMailIdxs)
         {
-            ResponseLock.Unlock(RmiID.ReceiveServerMail_All, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveServerMail_All, true);
             ResReceiveServerMailAllCallback(errorResult, successMailIdxs);
             ResReceiveServerMailAllCallback = null;
             return true;
@@ -348,7 +348,7 @@ namespace PO.Network
 
         public bool Res_GetAdvertiseInfo(HostID remote, RmiContext rmiContext, AdvertiseMessage message, List<AdvertiseData> advertiseDataList)
         {
-            ResponseLock.Unlock(RmiID.Res_GetAdvertiseInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAdvertiseInfo, true);
             Res_GetAdvertiseInfoCallback(message, advertiseDataList);
             Res_GetAdvertiseInfoCallback = null;
             return true;
@@ -356,7 +356,7 @@ namespace PO.Network
 
         public bool Res_StartAdvertise(HostID remote, RmiContext rmiContext, AdvertiseMessage message, int adSerialKey)
         {
-            ResponseLock.Unlock(RmiID.Res_StartAdvertise, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_StartAdvertise, true);
             Res_StartAdvertiseCallback(message, adSerialKey);
             Res_StartAdvertiseCallback = null;
             return true;
@@ -364,7 +364,7 @@ namespace PO.Network
 
         public bool Res_EndAdvertise(HostID remote, RmiContext rmiContext, AdvertiseMessage message, AdvertiseData advertiseData)
         {
-            ResponseLock.Unlock(RmiID.Res_EndAdvertise, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EndAdvertise, true);
             Res_EndAdvertiseCallback(message, advertiseData);
             Res_EndAdvertiseCallback = null;
             return true;
@@ -372,7 +372,7 @@ namespace PO.Network
 
         public bool Res_GetAdvertiseChoiceInfo(HostID remote, RmiContext rmiContext, AdvertiseMessage message, List<AdvertiseChoiceData> choiceDataList)
         {
-            ResponseLock.Unlock(RmiID.Res_GetAdvertiseChoiceInfo, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetAdvertiseChoiceInfo, true);
             Res_GetAdvertiseChoiceInfoCallback(message, choiceDataList);
             Res_GetAdvertiseChoiceInfoCallback = null;
             return true;
@@ -380,7 +380,7 @@ namespace PO.Network
 
         public bool Res_AdvertiseSkipData(HostID remote, RmiContext rmiContext, AdvertiseSkipMessage skipMessage, AdvertiseSkipData adSkipData)
         {
-            ResponseLock.Unlock(RmiID.Res_AdvertiseSkipData, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_AdvertiseSkipData, true);
             Res_AdvertiseSkipDataCallback(skipMessage, adSkipData);
             Res_AdvertiseSkipDataCallback = null;
             return true;
@@ -406,7 +406,7 @@ namespace PO.Network
             // The lock is released and the callback runs before the new list is passed to Costume.
             // Code inside the callback therefore still sees the costume data from before this
             // reply.
-            ResponseLock.Unlock(RmiID.GetCostumeList, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetCostumeList, true);
 
             ResGetCostumeListCallback();
             ResGetCostumeListCallback = null;
@@ -429,7 +429,7 @@ namespace PO.Network
 
         public bool ResActiveCostume(HostID remote, RmiContext rmiContext, CostumeData costumeData, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ActiveCostume, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ActiveCostume, true);
 
             ResActiveCostumeCallback(costumeData, itemDatas, costDatas);
             ResActiveCostumeCallback = null;
@@ -440,7 +440,7 @@ namespace PO.Network
 
         public bool ResEnchantCostume(HostID remote, RmiContext rmiContext, CostumeData costumeData, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.EnchantCostume, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnchantCostume, true);
 
             ResEnchantCostumeCallback(costumeData, itemDatas, costDatas);
             ResEnchantCostumeCallback = null;
@@ -450,7 +450,7 @@ namespace PO.Network
 
         public bool ResEquipCostume(HostID remote, RmiContext rmiContext, List<CostumeData> costume_data_list)
         {
-            ResponseLock.Unlock(RmiID.EquipCostume, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EquipCostume, true);
 
             ResEquipCostumeCallback(costume_data_list);
             ResEquipCostumeCallback = null;
@@ -460,7 +460,7 @@ namespace PO.Network
 
         public bool ResUnEquipCostume(HostID remote, RmiContext rmiContext, List<CostumeData> costume_data_list)
         {
-            ResponseLock.Unlock(RmiID.UnEquipCostume, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UnEquipCostume, true);
             
             ResUnEquipCostumeCallback(costume_data_list);
             ResUnEquipCostumeCallback = null;
@@ -485,7 +485,7 @@ namespace PO.Network
 
         public bool ResHollOfHeros(HostID remote, RmiContext rmiContext, HollOfHerosData hallOfHeroData)
         {
-            ResponseLock.Unlock(RmiID.HollOfHero, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_HollOfHeros, true);
 
             ResHollOfHerosCallback(hallOfHeroData);
             ResHollOfHerosCallback = null;
@@ -496,7 +496,7 @@ namespace PO.Network
 
         public bool ResReceiveAwakenReward(HostID remote, RmiContext rmiContext, Error_HollOfHeros error, List<ItemData> itemDataList, List<CostData> costDataList)
         {
-            ResponseLock.Unlock(RmiID.ReceiveAwakenReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ReceiveAwakenReward, true);
 
             ResReceiveAwakenRewardCallback(error, itemDataList, costDataList);
             ResReceiveAwakenRewardCallback = null;
@@ -507,7 +507,7 @@ namespace PO.Network
 
         public bool ResUseAwakenBonusExp(HostID remote, RmiContext rmiContext, Error_HollOfHeros error, int exp, bool levelup)
         {
-            ResponseLock.Unlock(RmiID.UseAwakenBonusExp, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UseAwakenBonusExp, true);
 
             ResUseAwakenBonusExpCallback(error, exp, levelup);
             ResUseAwakenBonusExpCallback = null;
@@ -608,7 +608,7 @@ namespace PO.Network
         {
             // As with the costume list, the callback runs before Ride.UpdateRideDataList. Ride
             // data read inside the callback is not yet updated from this reply.
-            ResponseLock.Unlock(RmiID.RideList, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_RideList, true);
 
             ResGetRideListCallback();
             ResGetRideListCallback = null;
@@ -620,7 +620,7 @@ namespace PO.Network
 
         public bool ResActiveRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list, List<ItemData> update_item_list)
         {
-            ResponseLock.Unlock(RmiID.ActiveRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ActiveRide, true);
 
 
             ResActiveRideCallback(update_ride_list, update_item_list);
@@ -632,7 +632,7 @@ namespace PO.Network
 
         public bool ResEnchantRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list, List<CostData> update_cost_list)
         {
-            ResponseLock.Unlock(RmiID.EnchantRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnchantRide, true);
 
             ResEnchantRideCallback(update_ride_list, update_cost_list);
             ResEnchantRideCallback = null;
@@ -643,7 +643,7 @@ namespace PO.Network
 
         public bool ResEvolutionRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list, List<ItemData> update_item_list, List<CostData> update_cost_list)
         {
-            ResponseLock.Unlock(RmiID.EvolutionRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EvolutionRide, true);
 
             ResEvolutionRideCallback(update_ride_list, update_item_list, update_cost_list);
             ResEvolutionRideCallback = null;
@@ -654,7 +654,7 @@ namespace PO.Network
 
         public bool ResGradeUpRideEssence(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list, List<ItemData> update_item_list, List<CostData> update_cost_list)
         {
-            ResponseLock.Unlock(RmiID.GradeUpRideEssence, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GradeUpRideEssence, true);
 
             ResGradeUpRideEssenceCallback(update_ride_list, update_item_list, update_cost_list);
             ResGradeUpRideEssenceCallback = null;
@@ -665,7 +665,7 @@ namespace PO.Network
 
         public bool ResGradeUpRideElement(HostID remote, RmiContext rmiContext, List<ItemData> update_item_list, List<CostData> update_cost_list)
         {
-            ResponseLock.Unlock(RmiID.GradeUpRideElement, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GradeUpRideElement, true);
             
             ResGradeUpRideElementCallback(update_item_list, update_cost_list);
             ResGradeUpRideElementCallback = null;
@@ -675,7 +675,7 @@ namespace PO.Network
 
         public bool ResEquipRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list)
         {
-            ResponseLock.Unlock(RmiID.EquipRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EquipRide, true);
             
             ResEquipRideCallback(update_ride_list);
             ResEquipRideCallback = null;
@@ -685,7 +685,7 @@ namespace PO.Network
 
         public bool ResUnEquipRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list)
         {
-            ResponseLock.Unlock(RmiID.UnEquipRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UnEquipRide, true);
             
             ResUnEquipRideCallback(update_ride_list);
             ResUnEquipRideCallback = null;
@@ -695,7 +695,7 @@ namespace PO.Network
 
         public bool ResLoadRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list)
         {
-            ResponseLock.Unlock(RmiID.LoadRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_LoadRide, true);
             
             ResLoadRideCallback(update_ride_list);
             ResLoadRideCallback = null;
@@ -705,7 +705,7 @@ namespace PO.Network
 
         public bool ResUnLoadRide(HostID remote, RmiContext rmiContext, List<RideData> update_ride_list)
         {
-            ResponseLock.Unlock(RmiID.UnLoadRide, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UnLoadRide, true);
 
             ResUnLoadRideCallback(update_ride_list);
             ResUnLoadRideCallback = null;
@@ -737,7 +737,7 @@ namespace PO.Network
         public bool ResGetFairyList(HostID remote, RmiContext rmiContext, List<FairyData> fairyDatas)
         {
             // The fairy handlers unlock using RmiID names that start with Res.
-            ResponseLock.Unlock(RmiID.ResGetFairyList, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_GetFairyList, true);
 
             ResGetFairyListCallback(fairyDatas);
             ResGetFairyListCallback = null;
@@ -746,7 +746,7 @@ namespace PO.Network
 
         public bool ResActiveFairy(HostID remote, RmiContext rmiContext, FairyData fairyData, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResActiveFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_ActiveFairy, true);
 
             ResActiveFairyCallback(fairyData, itemDatas, costDatas);
             ResActiveFairyCallback = null;
@@ -756,7 +756,7 @@ namespace PO.Network
 
         public bool ResEquipFairy(HostID remote, RmiContext rmiContext, List<FairyData> fairyDatas)
         {
-            ResponseLock.Unlock(RmiID.ResEquipFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EquipFairy, true);
             
             ResEquipFairyCallback(fairyDatas);
             ResEquipFairyCallback = null;
@@ -766,7 +766,7 @@ namespace PO.Network
 
         public bool ResUnEquipFairy(HostID remote, RmiContext rmiContext, List<FairyData> fairyDatas)
         {
-            ResponseLock.Unlock(RmiID.ResUnEquipFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_UnEquipFairy, true);
             
             ResUnEquipFairyCallback(fairyDatas);
             ResUnEquipFairyCallback = null;
@@ -776,7 +776,7 @@ namespace PO.Network
 
         public bool ResFeedFairy(HostID remote, RmiContext rmiContext, List<FairyData> fairyDatas, List<ItemData> itemDatas)
         {
-            ResponseLock.Unlock(RmiID.ResFeedFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_FeedFairy, true);
             
             ResFeedFairyCallback(fairyDatas, itemDatas);
             ResFeedFairyCallback = null;
@@ -786,7 +786,7 @@ namespace PO.Network
 
         public bool ResEnchantFairy(HostID remote, RmiContext rmiContext, FairyData fairyData, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResEnchantFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EnchantFairy, true);
             
             ResEnchantFairyCallback(fairyData, itemDatas, costDatas);
             ResEnchantFairyCallback = null;
@@ -795,7 +795,7 @@ namespace PO.Network
         }
         public bool ResEvolutionFairy(HostID remote, RmiContext rmiContext, FairyData fairyData, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResEvolutionFairy, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_EvolutionFairy, true);
             
             ResEvolutionFairyCallback(fairyData, itemDatas, costDatas);
             ResEvolutionFairyCallback = null;
@@ -834,7 +834,7 @@ namespace PO.Network
         #region 요원
         public bool ResAgentDatas(HostID remote, RmiContext rmiContext, List<AgentData> agentDataList)
         {
-            ResponseLock.Unlock(RmiID.ResAgentDatas, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_AgentDatas, true);
 
             ResAgentDatasCallback(agentDataList);
             ResAgentDatasCallback = null;
@@ -844,7 +844,7 @@ namespace PO.Network
 
         public bool ResStartAgent(HostID remote, RmiContext rmiContext, List<CostData> costDatas, AgentData agentDatas)
         {
-            ResponseLock.Unlock(RmiID.ResStartAgent, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_StartAgent, true);
             
             ResStartAgentCallback(costDatas, agentDatas);
             ResStartAgentCallback = null;
@@ -858,7 +858,7 @@ namespace PO.Network
         /// </summary>
         public bool ResRewardAgent(HostID remote, RmiContext rmiContext, byte agentLevel, int agentExp, bool isMail, List<ItemData> itemDatas, List<CostData> costDatas)
         {
-            ResponseLock.Unlock(RmiID.ResRewardAgent, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_RewardAgent, true);
             
             ResRewardAgentCallback(agentLevel, agentExp, isMail, itemDatas, costDatas);
             ResRewardAgentCallback = null;
@@ -872,7 +872,7 @@ namespace PO.Network
         {
             // This push releases the lock for the ReqInfoOfDynamicChannelZones request. The info
             // string is not passed anywhere.
-            ResponseLock.Unlock(RmiID.ReqInfoOfDynamicChannelZones, true);
+            ResponseLock.Unlock(GameS2C.Common.Send_InfoOfDynamicChannelZones, true);
             return true;
         }
         #endregion
