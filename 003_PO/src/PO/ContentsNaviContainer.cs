@@ -18,13 +18,13 @@ namespace PO
                 return false;
 
             Func<int, bool> isContentsOpenEnough = (int contentsBlockID)=> {
-                PParam3.PParamData_One.Data_ContentsControll dataContentsControll = PParam.PParam.Instance.GetData_ContentsControll (contentsBlockID);
+                PParam3.PParamData_One.Data_ContentsControll dataContentsControll = PParam.Instance.GetData_ContentsControll (contentsBlockID);
 				return Singleton<ContentsVersionController>.Instance.IsOpenContents ((ContentsVersionController.ContentsType)dataContentsControll.ContentsType, false);
             };
 
             //콘텐츠 네비 그룹의 마지막 블럭인 경우
             if(pparam.ContentsBlockID == 0) {
-                foreach (var block in PParam.PParam.Instance.GetAllData_ContentsBlockInfo()) {
+                foreach (var block in PParam.Instance.GetAllData_ContentsBlockInfo()) {
                     if(block.Value.ContentsGroup == pparam.ContentsGroup && block.Value.Index != pparam.Index) {
                         if(!isContentsOpenEnough(block.Value.ContentsBlockID))
                             return false;
@@ -76,7 +76,7 @@ namespace PO
         /// </summary>
         public void Init () {
             //콘텐츠 네비를 그룹별로 분류함
-            foreach (var block in PParam.PParam.Instance.GetAllData_ContentsBlockInfo()) {
+            foreach (var block in PParam.Instance.GetAllData_ContentsBlockInfo()) {
                 ContentsNaviBlockInfo contentsNaviInfo = new ContentsNaviBlockInfo{
                     pparam = block.Value
                 };
@@ -98,8 +98,8 @@ namespace PO
                 // by list position.
                 group.Value.contentsNaviBlocks.Sort((ContentsNaviBlockInfo a, ContentsNaviBlockInfo b) =>
                 {
-                    var aData = PParam.PParam.Instance.GetData_ContentsBlockInfo(a.pparam.Index);
-                    var bData = PParam.PParam.Instance.GetData_ContentsBlockInfo(b.pparam.Index);
+                    var aData = PParam.Instance.GetData_ContentsBlockInfo(a.pparam.Index);
+                    var bData = PParam.Instance.GetData_ContentsBlockInfo(b.pparam.Index);
                     return aData.ContentsBlockIndex.CompareTo(bData.ContentsBlockIndex);
                 });
             }

@@ -160,7 +160,7 @@ namespace PO
                         {
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        data.ResponseCode,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_CANNOT_LOGIN_NETWORK_TIMEOUT,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_CANNOT_LOGIN_NETWORK_TIMEOUT,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -183,7 +183,7 @@ namespace PO
                             }
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        errorCode,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -320,7 +320,7 @@ namespace PO
                              */
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        error_code,
-                                                       PParam.PParamData_One._ID_TextTable.T_DUPLILOGIN_POPUP_DESC2,
+                                                       PParam3.PParamData_One._ID_TextTable.T_DUPLILOGIN_POPUP_DESC2,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -333,7 +333,7 @@ namespace PO
                              */
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        error_code,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
                                                        delegate ()
                             {
                                 Main.Restart();

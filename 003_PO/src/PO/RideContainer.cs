@@ -36,7 +36,7 @@ namespace PO
         {
             _rideInfos = new List<RideInfo>();
 
-            var enumerator = PParam.PParam.Instance.GetAllData_RideInfo().GetEnumerator();
+            var enumerator = PParam.Instance.GetAllData_RideInfo().GetEnumerator();
             while (enumerator.MoveNext())
             {
                 PParam3.PParamData_One.Data_RideInfo dataRideInfo = enumerator.Current.Value;
@@ -57,7 +57,7 @@ namespace PO
                 {
                     // Stops when the lookup returns null, which the top step's EvolutionRideID of
                     // 0 is taken to give.
-                    dataRideInfo = PParam.PParam.Instance.GetData_RideInfo(dataRideInfo.EvolutionRideID);
+                    dataRideInfo = PParam.Instance.GetData_RideInfo(dataRideInfo.EvolutionRideID);
                     if (dataRideInfo == null)
                     {
                         break;

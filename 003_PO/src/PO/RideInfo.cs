@@ -36,15 +36,15 @@ namespace PO
 
             PParam3.PParamData_One.Data_RideInfo rideInfo = CurrentDataRideInfo;
             RideEssenceInfo essenceInfo = new RideEssenceInfo();
-            essenceInfo.Init(this, PParam.PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID1));
+            essenceInfo.Init(this, PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID1));
             rideEssenceInfos.Add(essenceInfo);
 
             essenceInfo = new RideEssenceInfo();
-            essenceInfo.Init(this, PParam.PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID2));
+            essenceInfo.Init(this, PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID2));
             rideEssenceInfos.Add(essenceInfo);
 
             essenceInfo = new RideEssenceInfo();
-            essenceInfo.Init(this, PParam.PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID3));
+            essenceInfo.Init(this, PParam.Instance.GetData_RideEssence(rideInfo.StartEssenceID3));
             rideEssenceInfos.Add(essenceInfo);
 
             // One set per list so a stat type is listed once, at the first grade that unlocks it;
@@ -81,7 +81,7 @@ namespace PO
                 // would loop forever.
                 while (essenceID != 0)
                 {
-                    PParam3.PParamData_One.Data_RideEssence essenceData = PParam.PParam.Instance.GetData_RideEssence(essenceID);
+                    PParam3.PParamData_One.Data_RideEssence essenceData = PParam.Instance.GetData_RideEssence(essenceID);
                     AddStatOpenInfo.Invoke(essenceData.BasicStat1, essenceData.BasicStatValue1, essenceData.EssenceStar, equipStatOpenInfos[index], set);
                     AddStatOpenInfo.Invoke(essenceData.BasicStat2, essenceData.BasicStatValue2, essenceData.EssenceStar, equipStatOpenInfos[index], set);
 
@@ -122,7 +122,7 @@ namespace PO
 
             for (int i = 0; i < rideData.RideEssencePParamIDs.Count; i++)
             {
-                rideEssenceInfos[i].Update(PParam.PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
+                rideEssenceInfos[i].Update(PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
             }
         }
 
@@ -144,9 +144,9 @@ namespace PO
             rideData.IsEquipped = null != this.rideData && this.rideData.IsEquipped;
             rideData.IsLoad = null != this.rideData && this.rideData.IsLoad;
             rideData.RideEssencePParamIDs = new List<int>();
-            rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
-            rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
-            rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
+            rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
+            rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
+            rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
 
             RideInfo rideInfo = new RideInfo();
             rideInfo.rideData = rideData;
@@ -158,7 +158,7 @@ namespace PO
             for (int i = 0; i < rideData.RideEssencePParamIDs.Count; i++)
             {
                 RideEssenceInfo essenceInfo = new RideEssenceInfo();
-                essenceInfo.Init(rideInfo, PParam.PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
+                essenceInfo.Init(rideInfo, PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
                 rideInfo.rideEssenceInfos.Add(essenceInfo);
             }
 
@@ -188,9 +188,9 @@ namespace PO
                 rideData.IsEquipped = this.rideData.IsEquipped;
                 rideData.IsLoad = this.rideData.IsLoad;
                 rideData.RideEssencePParamIDs = new List<int>();
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
 
                 RideInfo rideInfo = new RideInfo();
                 rideInfo.rideData = rideData;
@@ -202,7 +202,7 @@ namespace PO
                 for (int i = 0; i < rideData.RideEssencePParamIDs.Count; i++)
                 {
                     RideEssenceInfo essenceInfo = new RideEssenceInfo();
-                    essenceInfo.Init(rideInfo, PParam.PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
+                    essenceInfo.Init(rideInfo, PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
                     rideInfo.rideEssenceInfos.Add(essenceInfo);
                 }
 
@@ -233,9 +233,9 @@ namespace PO
                 rideData.IsEquipped = this.rideData.IsEquipped;
                 rideData.IsLoad = this.rideData.IsLoad;
                 rideData.RideEssencePParamIDs = new List<int>();
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
-                rideData.RideEssencePParamIDs.Add(PParam.PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID1).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID2).ID);
+                rideData.RideEssencePParamIDs.Add(PParam.Instance.GetData_RideEssence(dataRideInfo.StartEssenceID3).ID);
 
                 RideInfo rideInfo = new RideInfo();
                 rideInfo.rideData = rideData;
@@ -247,7 +247,7 @@ namespace PO
                 for (int i = 0; i < rideData.RideEssencePParamIDs.Count; i++)
                 {
                     RideEssenceInfo essenceInfo = new RideEssenceInfo();
-                    essenceInfo.Init(rideInfo, PParam.PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
+                    essenceInfo.Init(rideInfo, PParam.Instance.GetData_RideEssence(rideData.RideEssencePParamIDs[i]));
                     rideInfo.rideEssenceInfos.Add(essenceInfo);
                 }
 

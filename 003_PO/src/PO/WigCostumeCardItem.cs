@@ -69,11 +69,11 @@ namespace PO
 
 				// Throws if the enchant group is missing from the dictionary; the first enchant
 				// step supplies the piece item's icon.
-				PParam.PParamData_One.Data_CoustumeEnchantInfo enchantInfo = Account.Instance.CostumeContainer.DicEnchantInfo[costumeCardItemData.pparamData.EnchantGroupID][0];
+				PParam3.PParamData_One.Data_CoustumeEnchantInfo enchantInfo = Account.Instance.CostumeContainer.DicEnchantInfo[costumeCardItemData.pparamData.EnchantGroupID][0];
 
 				if( enchantInfo != null )
 				{
-					PParam.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(enchantInfo.NeedItemID_1);
+					PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(enchantInfo.NeedItemID_1);
 
 					if( itemData != null )
 					{

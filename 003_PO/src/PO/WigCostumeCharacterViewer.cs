@@ -31,7 +31,7 @@ namespace PO
 				WingData wingData = Account.Instance.WingContainer.GetEquippedWing();
 				// With no equipped wing the hero is shown without one; initCallback still runs.
 				if(wingData != null)
-					PO.Logic.Wing.EquipWingObject(_wigInvenHeroViewer.GetHero(), (PParam._ID_WingInfo)wingData.PParamID, Account.Instance.WingContainer.DISPLAY_WING_ID, "RTT_Hero", null);
+					PO.Logic.Wing.EquipWingObject(_wigInvenHeroViewer.GetHero(), (PParam3.PParamData_One._ID_WingInfo)wingData.PParamID, Account.Instance.WingContainer.DISPLAY_WING_ID, "RTT_Hero", null);
 
 				if (initCallback != null) initCallback();
 			}

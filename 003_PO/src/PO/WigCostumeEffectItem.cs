@@ -27,13 +27,13 @@ namespace PO
 				}
 				else
 				{
-					if (costumeEffectData.statPParamID == (int)PParam._ID_StatInfo.STAT_BattlePower)
+					if (costumeEffectData.statPParamID == (int)PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower)
 					{
 						_imgIcon.gameObject.SetActive(true);
 						// The icon changes the table's contents, so it is laid out again.
 						_table.Reposition();
 					}
-					_StatInfo.SetInfo((PParam._ID_StatInfo)costumeEffectData.statPParamID, costumeEffectData.statValue);
+					_StatInfo.SetInfo((PParam3.PParamData_One._ID_StatInfo)costumeEffectData.statPParamID, costumeEffectData.statValue);
 				}
             }
 		}

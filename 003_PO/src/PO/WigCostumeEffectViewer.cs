@@ -66,7 +66,7 @@ namespace PO
 
 				battlePowerEffectItem.SetData(new CostumeEffectData()
 				{
-                    statPParamID = (int)PParam._ID_StatInfo.STAT_BattlePower,
+                    statPParamID = (int)PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower,
                     statValue = _GetCostumeEffectToalBattlePower()
                 });
             }
@@ -82,7 +82,7 @@ namespace PO
 				newItem_effectGroup.SetActive(true);
 				newItem_effectGroup.GetComponent<WigCostumeEffectItem>().SetData(new CostumeEffectData()
 				{
-					statPParamID = (int)PParam._ID_StatInfo.STAT_BattlePower,
+					statPParamID = (int)PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower,
 					statValue = _GetCostumeEffectToalBattlePower()
 				});
 
@@ -90,7 +90,7 @@ namespace PO
 				newItem_Bar.transform.SetParent(_unFoldingTable.transform, false);
 				newItem_Bar.SetActive(true);
 
-				List<PParam.PParamData_One.Data_StatInfo> listStatInfo = new List<PParam.PParamData_One.Data_StatInfo>();
+				List<PParam3.PParamData_One.Data_StatInfo> listStatInfo = new List<PParam3.PParamData_One.Data_StatInfo>();
 			
 				for(int i = 0; i < _listCostumeEffctData.Count; i++)
 				{
@@ -112,8 +112,8 @@ namespace PO
 				}
 
 				// These two indices mark the last stat of the main group and of the attack group.
-				int mainGroupLastIdx = PParam.Instance.GetData_StatInfo((int)PParam._ID_StatInfo.STAT_NotSync).Index;
-				int attackGroupLastIdx = PParam.Instance.GetData_StatInfo((int)PParam._ID_StatInfo.STAT_AttackPoint_NotSync).Index;
+				int mainGroupLastIdx = PParam.Instance.GetData_StatInfo((int)PParam3.PParamData_One._ID_StatInfo.STAT_NotSync).Index;
+				int attackGroupLastIdx = PParam.Instance.GetData_StatInfo((int)PParam3.PParamData_One._ID_StatInfo.STAT_AttackPoint_NotSync).Index;
 
 				int barCount = 0;
 				Action<int> insertBar = delegate (int index)
@@ -175,7 +175,7 @@ namespace PO
 
 					for (int i = 0; i < listPossessEffect.Count; i++)
 					{
-						PParam._ID_StatInfo statID = (PParam._ID_StatInfo)listPossessEffect[i].statPParamID;
+						PParam3.PParamData_One._ID_StatInfo statID = (PParam3.PParamData_One._ID_StatInfo)listPossessEffect[i].statPParamID;
 						int value = listPossessEffect[i].statValue;
 
 						// Removing each owned bonus from the copy gives the stats the hero would
@@ -190,12 +190,12 @@ namespace PO
 					BattlePower.CalculateBattlePower(synced, SingletonMB<World>.Instance.getSkillPropertyContainer(0), Singleton<Account>.Instance.CurrentHeroData.EquippedItemList);
 
 					// E.g. 15000 with costumes and 14200 without gives a gain of 800.
-					return (int)unsyncedAll.getStat(PParam._ID_StatInfo.STAT_BattlePower) - (int)synced.getStat(PParam._ID_StatInfo.STAT_BattlePower); ;
+					return (int)unsyncedAll.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower) - (int)synced.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower); ;
 				}
 				return 0;
             }
 
-            private CostumeEffectData _GetCostumeEffectData(PParam._ID_StatInfo statPParamID)
+            private CostumeEffectData _GetCostumeEffectData(PParam3.PParamData_One._ID_StatInfo statPParamID)
 			{
 				return _listCostumeEffctData.Find(x => x.statPParamID == (int)statPParamID);	
 			}

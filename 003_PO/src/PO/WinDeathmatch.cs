@@ -204,18 +204,18 @@ namespace PO
             {
                 // The mode cannot change while a deathmatch queue is active; the player is asked
                 // to cancel the queue first, and the toggle is not applied.
-                var matchingInfo = Singleton<Account>.Instance.MultiMatchContainer.HasMatching(PParam.MapType.MT_DeathMatch);
+                var matchingInfo = Singleton<Account>.Instance.MultiMatchContainer.HasMatching(PParam3.PParamData_One.MapType.MT_DeathMatch);
 
                 if (matchingInfo)
                 {
-                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam._ID_TextTable.T_MB_TITLE_NOTICE), StringTable.GetString(PParam._ID_TextTable.T_SYSTEM_MESSAGE_MATCHINGTYPE_CHANGE), eMessageBox.YesNo
+                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_MATCHINGTYPE_CHANGE), eMessageBox.YesNo
                     , "SndUI_Popup_01" // SND_CORRECT_ANSWER
                     , (byte)Cmd.SoundKind.KIND_UI, true, 980);
-                    msgBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam._ID_TextTable.T_COMMON_YES), delegate ()
+                    msgBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), delegate ()
                     {
-                        Logic.MultiMatch.Req_Matching_Cancel(PParam.MapType.MT_DeathMatch, null);
+                        Logic.MultiMatch.Req_Matching_Cancel(PParam3.PParamData_One.MapType.MT_DeathMatch, null);
                     });
-                    msgBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParam._ID_TextTable.T_COMMON_NO), null);
+                    msgBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NO), null);
                     return;
                 }
                 //MatchingMapType 0 랭킹1 매칭 0 , MatchingMapType 1 랭킹2 매칭1
@@ -315,13 +315,13 @@ namespace PO
                                                                                                         );
                 if (_isResetTime == false)
                 {
-                    string timeFormat = StringTable.GetString(PParam._ID_TextTable.T_DEATHMATCH_LEAGUE_REMAINTIME);
+                    string timeFormat = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DEATHMATCH_LEAGUE_REMAINTIME);
                     var strTimer = Utility.GetRemainTime(_remain_startTime);
                     // The localized format is used only if it has exactly one placeholder; a
                     // format with {1} would lack an argument, so the label is blanked instead.
                     if(timeFormat.Contains("{0}") && !timeFormat.Contains("{1}"))
                     {
-                        _leagueFinishTimeLabel.text = StringTable.GetString(PParam._ID_TextTable.T_DEATHMATCH_LEAGUE_REMAINTIME, strTimer);
+                        _leagueFinishTimeLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DEATHMATCH_LEAGUE_REMAINTIME, strTimer);
                     }
                     else
                     {
@@ -333,7 +333,7 @@ namespace PO
                 }
                 else
                 {
-                    _leagueFinishTimeLabel.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_SEASON_OVER);
+                    _leagueFinishTimeLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_SEASON_OVER);
                     _leagueFinishTimeSlider.value = 1;
                 }                
             }
@@ -448,10 +448,10 @@ namespace PO
                         return;
                     }
 
-                    string strRankCount = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_RANKCOUNT);
-                    string strBattleCount = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_BATTLECOUNT);
-                    string strPoint = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_POINT);
-                    string strStraightWinCount = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_STRAIGHTWIN);
+                    string strRankCount = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_RANKCOUNT);
+                    string strBattleCount = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_BATTLECOUNT);
+                    string strPoint = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_POINT);
+                    string strStraightWinCount = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_VALUE_STRAIGHTWIN);
 
                     // Placement progress is shown until the total of wins, losses and draws
                     // reaches the required count, e.g. 3 of 10.
@@ -461,7 +461,7 @@ namespace PO
                     {
                         _rankRegistRootGO.SetActive(true);
 
-                        string strRegisteProgress = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_LACK_PLAYCOUNT_PROGRESS);
+                        string strRegisteProgress = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_LACK_PLAYCOUNT_PROGRESS);
                         _label_ranking_regist.text = string.Format(strRegisteProgress
                                                                                         , totalPlayCount
                                                                                         , SharedConstants.DEATHMATCH_ABLE_CLOSING_PLAYED
@@ -485,7 +485,7 @@ namespace PO
                         _label_ranking_count.text = string.Format(strRankCount, (object)record.LastRank);
                     }
 
-                    string strLevel = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_LEVEL);
+                    string strLevel = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_RECORD_LEVEL);
 
                     _label_level.text = string.Format(strLevel, (object)Singleton<Account>.Instance.CurrentHeroData.Level);
 
@@ -574,7 +574,7 @@ namespace PO
                     }
                 }
 
-                string strTimeTable = string.Format(StringTable.GetString(PParam._ID_TextTable.T_DEATHMATCH_REWARD_INFO), rank, percent) + str;
+                string strTimeTable = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DEATHMATCH_REWARD_INFO), rank, percent) + str;
                 Singleton<Manager>.Instance.AlarmPopupManager.AddDeathmatchRewardAlaram(group, strTimeTable);
             }
 
@@ -653,13 +653,13 @@ namespace PO
                 }
                 bool enableBTN = false;
 
-                var openEventValue = Singleton<Account>.Instance.OpenEventContainer.IsOpendContents(PParam.OpenEventType.OET_Deathmatch);
+                var openEventValue = Singleton<Account>.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_Deathmatch);
                 if (openEventValue)
                 {
                     enableBTN = true;
                 }
 
-                var allTimeValue = Singleton<Account>.Instance.MultiMatchContainer.IsAllTimeOpen(PParam.MapType.MT_DeathMatch);
+                var allTimeValue = Singleton<Account>.Instance.MultiMatchContainer.IsAllTimeOpen(PParam3.PParamData_One.MapType.MT_DeathMatch);
                 if (allTimeValue)
                 {
                     enableBTN = true;
@@ -696,11 +696,11 @@ namespace PO
                 CurrencyType currency = CurrencyType.DeathMatchPVPTicket;
                 if (0 == Singleton<Account>.Instance.getCurrency(currency))
                 {
-                    string strCurrency = string.Format("{0}{1}", StringTable.GetString(PParam._ID_TextTable.T_CURRENCY_NAME_DEATHMATCH_PVP_TICKET), StringTable.GetString(PParam._ID_TextTable.T_COMMON_NAD_MSG_LACK_COST));
-                    string strLackCost = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_DEATHMATCH_INFO_LACK_COST);
+                    string strCurrency = string.Format("{0}{1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_CURRENCY_NAME_DEATHMATCH_PVP_TICKET), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NAD_MSG_LACK_COST));
+                    string strLackCost = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DEATHMATCH_INFO_LACK_COST);
                     strLackCost = string.Format(strLackCost, strCurrency);
                     
-                    string title = StringTable.GetString(PParam._ID_TextTable.T_COMMON_NOTICE);
+                    string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     MessageBox msgbox = SingletonMB<MessageBoxManager>.Instance.Show(title, strLackCost, eMessageBox.OK
                         , "SndUI_Popup_01" // SND_CORRECT_ANSWER
                         , (byte)Cmd.SoundKind.KIND_UI, true, 980);
@@ -716,7 +716,7 @@ namespace PO
                     _serachStepFlag = false;
                 }
 
-                Logic.Deathmatch.Req_MatchingDeathMatch(PParam.MapType.MT_DeathMatch, PParam._ID_Map.WM_Colosseum_01, ()=>
+                Logic.Deathmatch.Req_MatchingDeathMatch(PParam3.PParamData_One.MapType.MT_DeathMatch, PParam3.PParamData_One._ID_Map.WM_Colosseum_01, ()=>
                 {
                     // The window closes only when the matching request calls back.
                     Close();

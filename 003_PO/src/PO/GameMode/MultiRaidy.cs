@@ -167,7 +167,7 @@ namespace PO.GameMode
             _mainUI.GetWidget<WigRightTopDungeon>().SetExitConfirmAction(() =>{ Logic.MultiRaid.ExitMultiDungeon(); });
 
             MapCollider mc = SingletonMB<World>.Instance.GetMapCollider();
-            PParam.PParamData_One.Data_Map map = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.CurrentMapResourceID);
+            PParam3.PParamData_One.Data_Map map = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.CurrentMapResourceID);
 
             Logic.MultiRaid.SetCurrentDungeoID(map);
 

@@ -75,11 +75,11 @@ namespace PO.Logic
 
             // The container is sorted before filtering so the shown tab keeps the container's
             // order.
-            Singleton<Account>.Instance.AchievementContainer.Sort();
+            Singleton<PO.Account>.Instance.AchievementContainer.Sort();
             PParamData_One.AchievementCategory target_tab = windows.GetCurrentCategory();
             windows.ChangeTabWithToggle(target_tab);
 
-            var list = Singleton<Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Category == target_tab);
+            var list = Singleton<PO.Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Category == target_tab);
             windows.Refresh(list);
         }
 
@@ -163,9 +163,9 @@ namespace PO.Logic
             if ((type == GameMode.Type.MultiRaid) || (type == GameMode.Type.Dungeon_Guild))
                 return;
 
-            for (int i = 0; i < Singleton<Account>.Instance.AchievementContainer.GetList().Count; ++i)
+            for (int i = 0; i < Singleton<PO.Account>.Instance.AchievementContainer.GetList().Count; ++i)
             {
-                AchievementInfo info = Singleton<Account>.Instance.AchievementContainer.GetList()[i];
+                AchievementInfo info = Singleton<PO.Account>.Instance.AchievementContainer.GetList()[i];
                 // Daily entries give helper cards only while the daily content is open on the
                 // server; other categories always qualify.
                 if (info.Category != PParamData_One.AchievementCategory.AG_Oneday || IsOpenOnedayMission() == true)
@@ -254,9 +254,9 @@ namespace PO.Logic
                 List<AchievementInfo> list = new List<AchievementInfo>();
                 // The window gets an empty list when the hero's level is in no daily group, which
                 // clears any missions shown before.
-                if (_getOnedayGroup(Singleton<Account>.Instance.CurrentHeroData.Level + Singleton<Account>.Instance.CurrentHeroData.BeyondLevel) > 0)
+                if (_getOnedayGroup(Singleton<PO.Account>.Instance.CurrentHeroData.Level + Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel) > 0)
                 {
-                    list.AddRange(Singleton<Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0));
+                    list.AddRange(Singleton<PO.Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0));
                 }
 
                 windows.Refresh(list, sort);
@@ -277,9 +277,9 @@ namespace PO.Logic
             }
             
             bool isComplete = false;
-            if (_getOnedayGroup(Singleton<Account>.Instance.CurrentHeroData.Level + Singleton<Account>.Instance.CurrentHeroData.BeyondLevel) > 0)
+            if (_getOnedayGroup(Singleton<PO.Account>.Instance.CurrentHeroData.Level + Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel) > 0)
             {
-                isComplete = Singleton<Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0)
+                isComplete = Singleton<PO.Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0)
                                                               .Exists(v => v.State == AchievementState.Completed);
             }
 
@@ -312,13 +312,13 @@ namespace PO.Logic
                 AchievementInfo info = new AchievementInfo(data.PParamID, data.State, data.ProgressCount);
                 // Entries bound to another alliance are logged and not stored; entries with
                 // AllianceType None are stored for every alliance.
-                if (info != null && info.AllianceType != AllianceType.None && info.AllianceType != Singleton<Account>.Instance.CurrentAlliance)
+                if (info != null && info.AllianceType != AllianceType.None && info.AllianceType != Singleton<PO.Account>.Instance.CurrentAlliance)
                 {
                     Logger.error(" 서버가 다른연맹의 업적을 보냈다, 업적PParamID{0}", data.PParamID);
                 }
                 else
                 {
-                    Singleton<Account>.Instance.AchievementContainer.Add(info);
+                    Singleton<PO.Account>.Instance.AchievementContainer.Add(info);
                 }
             }
             
@@ -363,7 +363,7 @@ namespace PO.Logic
                 // are dropped from the local list here; repeating and daily entries stay so the
                 // server's next list can update them in place.
                 if(achievementData.ID != achievementData.RepeatID && achievementData.Group == 0)
-                    Singleton<Account>.Instance.AchievementContainer.Remove(pparamId);
+                    Singleton<PO.Account>.Instance.AchievementContainer.Remove(pparamId);
                 
                 // The helper card is removed even when the entry stays in the container, so a
                 // claimed reward no longer shows as a completed card until RefreshUI rebuilds it.
@@ -406,7 +406,7 @@ namespace PO.Logic
         {
             // A hero whose combined level falls in no daily group gets no request, but the
             // callback still runs so callers are not left waiting.
-            if (_getOnedayGroup(Singleton<Account>.Instance.CurrentHeroData.Level + Singleton<Account>.Instance.CurrentHeroData.BeyondLevel) == 0)
+            if (_getOnedayGroup(Singleton<PO.Account>.Instance.CurrentHeroData.Level + Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel) == 0)
             {
                 callback?.Invoke();
                 return;
@@ -415,10 +415,10 @@ namespace PO.Logic
             // All daily entries (Group > 0) are cleared locally, together with their helper cards,
             // before the new daily list is requested, so stale missions from the previous day
             // never mix with the fresh ones.
-            var list = Singleton<Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0);
+            var list = Singleton<PO.Account>.Instance.AchievementContainer.GetList().FindAll(v => v.Group > 0);
             for (int i = 0; i < list.Count; ++i)
             {
-                Singleton<Account>.Instance.AchievementContainer.Remove(list[i].PParamID);
+                Singleton<PO.Account>.Instance.AchievementContainer.Remove(list[i].PParamID);
 
                 _RemoveAchievementItem(list[i].PParamID);
             }
@@ -427,7 +427,7 @@ namespace PO.Logic
             {
                 // The fetch time is stamped with local UTC on response; CheckTimeOneday compares
                 // it against the reset time after adding MarginServerUtc.
-                Singleton<Account>.Instance.AchievementContainer.ReceivedOnedayTime = DateTime.UtcNow;
+                Singleton<PO.Account>.Instance.AchievementContainer.ReceivedOnedayTime = DateTime.UtcNow;
 
                 callback?.Invoke();
             });
@@ -445,7 +445,7 @@ namespace PO.Logic
             if (costType == CurrencyType.Item)
             {
                 // 아이템의 경우 비우기 필요한 칸수가 0 이하일 경우 리턴
-                if (Singleton<Account>.Instance.ItemContainer.GetRemainStorageCount(true) <= 0)
+                if (Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCount(true) <= 0)
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE), StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_FULLINVENTORY), PO.UI.eMessageBox.OK, "SndUI_Popup_01", 6);
                     return true;
@@ -456,7 +456,7 @@ namespace PO.Logic
                 PParamData_One.Data_CostTypeInfo costTypeInfo = CurrencyContainer.GetCostTypeInfo(costType);
                 if (null != costTypeInfo)
                 {
-                    if (Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(costType))
+                    if (Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(costType))
                     {
                         string costName = StringTable.GetString(costTypeInfo.Name);
                         SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_TITLE_RECEIPT_COSTOVER),
@@ -496,7 +496,7 @@ namespace PO.Logic
 
         private static void _PopupRewardItemConfirmByTitle(int titleID, bool byPost)
         {
-            TitleInfo info = Singleton<Account>.Instance.TitleContainer.GetTitleByID(titleID);
+            TitleInfo info = Singleton<PO.Account>.Instance.TitleContainer.GetTitleByID(titleID);
 
             string message_title = StringTable.GetString(_ID_TextTable.T_WINDOW_ACHIEVEMENT_REWARD_CONFIRM_TITLE);
             string message_desc = string.Empty;
@@ -528,12 +528,12 @@ namespace PO.Logic
         {
             // Daily entries are left out, so the main menu badge reflects only regular
             // achievements; daily completion drives its own badge in Refresh_Oneday_Badge.
-            return Singleton<Account>.Instance.AchievementContainer.GetList().Find(v=>v.State == AchievementState.Completed && v.Category != PParamData_One.AchievementCategory.AG_Oneday);
+            return Singleton<PO.Account>.Instance.AchievementContainer.GetList().Find(v=>v.State == AchievementState.Completed && v.Category != PParamData_One.AchievementCategory.AG_Oneday);
         }
 
         public static bool HasCompletedAchievement(PParamData_One.AchievementCategory category)
         {
-            return Singleton<Account>.Instance.AchievementContainer.GetList().Exists(v => v.Category == category && v.State == AchievementState.Completed);
+            return Singleton<PO.Account>.Instance.AchievementContainer.GetList().Exists(v => v.Category == category && v.State == AchievementState.Completed);
         }
 
         private static void _RemoveAchievementItem(int pparamId)
@@ -603,7 +603,7 @@ namespace PO.Logic
 
         public static void CheckTimeOneday(Action callback)
         {
-            DailyResetTimeInfo time = Singleton<Account>.Instance.TimeContainer.DailyResetTimeInfo;
+            DailyResetTimeInfo time = Singleton<PO.Account>.Instance.TimeContainer.DailyResetTimeInfo;
             if (time == null)
             {
                 Logger.error("일일업적 DailyResetTimeInfo 를 찾을수 없음");
@@ -612,7 +612,7 @@ namespace PO.Logic
             {
                 DateTime svrNow = time.ServerTimeNow;
                 DateTime dateTime = time.DailyResetTime;
-                DateTime oneday_time = Singleton<Account>.Instance.AchievementContainer.ReceivedOnedayTime;
+                DateTime oneday_time = Singleton<PO.Account>.Instance.AchievementContainer.ReceivedOnedayTime;
 
                 // A reload is due only when the last daily fetch, shifted by the server–UTC
                 // margin, falls before the reset time and the server clock is already past it.

@@ -75,7 +75,7 @@ namespace PO.Logic
             GameReceiver.Send_ServerLoadCompleteCallback = delegate (HeroData hero_data) {
                 // Player info is set up before the loading screen, which is given the same team
                 // lists.
-                Singleton<Account>.Instance.ArenaContainer.InitPlayerInfo(arkHero, belHero);
+                Singleton<PO.Account>.Instance.ArenaContainer.InitPlayerInfo(arkHero, belHero);
                 ArenaLoadingData data2 = new ArenaLoadingData {
                     TeamData_Arkand = arkHero,
                     TeamData_Belzabue = belHero
@@ -109,7 +109,7 @@ namespace PO.Logic
                 for (int j = 0; j < result_datas[i].ArenaHeroList.Count; j++)
                 {
                     ArenaHeroResult data = result_datas[i].ArenaHeroList[j];
-                    Singleton<Account>.Instance.ArenaContainer.UpdatePlayerInfo(data);
+                    Singleton<PO.Account>.Instance.ArenaContainer.UpdatePlayerInfo(data);
                 }
             }
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
@@ -122,7 +122,7 @@ namespace PO.Logic
             {
                 // The pre-match level, exp and awaken values are saved before the calibration
                 // below overwrites the level.
-                gameMode.SetEnterPriviousLevelAndExp(mainHero.get().getLevel(), mainHero.get().getExp(), mainHero.get().getBeyondExp(), Singleton<Account>.Instance.AwakenData.AwakenLevel, Singleton<Account>.Instance.AwakenData.AwakenExp);
+                gameMode.SetEnterPriviousLevelAndExp(mainHero.get().getLevel(), mainHero.get().getExp(), mainHero.get().getBeyondExp(), Singleton<PO.Account>.Instance.AwakenData.AwakenLevel, Singleton<PO.Account>.Instance.AwakenData.AwakenExp);
             }
             // Every hero is forced to the same calibrated level, and HP is reset so it fits the
             // new maximum.
@@ -240,7 +240,7 @@ namespace PO.Logic
         {
             // The research cancel and complete steps below run only when the action belongs to the
             // local player's own unit.
-            bool flag = unitIdx == Singleton<Account>.Instance.CurrentUnitIdx;
+            bool flag = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
             Gimmick_Strategy gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(gimmickIdx, gimmickPParamId);
             // The gimmick shows every action, whoever performed it; START needs nothing more from
             // the local hero.

@@ -23,7 +23,7 @@ namespace PO.Logic
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
             _game_sender.ReqChallengeDungeonClearInfo(delegate (List<DungeonClearData> clearList) {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
-                DungeonManager dungeonManager = Singleton<Account>.Instance.DungeonManager;
+                DungeonManager dungeonManager = Singleton<PO.Account>.Instance.DungeonManager;
                 // An empty list clears the stored tower list, because an update loop alone would
                 // keep stale entries.
                 if (clearList.Count == 0)
@@ -48,10 +48,10 @@ namespace PO.Logic
             // page is kept.
             _game_sender.Req_TOC_RankPage(1, 100, delegate (List<TOCRankData> dataList) {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
-                Singleton<Account>.Instance.RankContainer.ClearChallengeTowerRankList();
+                Singleton<PO.Account>.Instance.RankContainer.ClearChallengeTowerRankList();
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    Singleton<Account>.Instance.RankContainer.AddChallengeTowerRankData(dataList[i]);
+                    Singleton<PO.Account>.Instance.RankContainer.AddChallengeTowerRankData(dataList[i]);
                 }
                 if (callback != null)
                 {
@@ -65,7 +65,7 @@ namespace PO.Logic
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
             _game_sender.Req_TOC_MyInfo(delegate (TOCData data) {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
-                Singleton<Account>.Instance.RankContainer.SetMyChallengeTowerData(data);
+                Singleton<PO.Account>.Instance.RankContainer.SetMyChallengeTowerData(data);
                 if (callback != null)
                 {
                     callback();
@@ -82,7 +82,7 @@ namespace PO.Logic
         {
             // Old records are cleared up front so the window never shows data from a previous
             // visit.
-            Singleton<Account>.Instance.DungeonManager.ClearChallengeTowerRecords();
+            Singleton<PO.Account>.Instance.DungeonManager.ClearChallengeTowerRecords();
             _Req_TOC_MyInfo(delegate {
                 _Req_ChallengeDungeonClearInfo(delegate (List<DungeonClearData> clearList) {
                     _Req_ChallengeDungeonRankList(delegate {

@@ -14,7 +14,7 @@ namespace PO.Logic
         public static void prepare()
         {
             _game_Sender = Network.Interface.sender<Network.IGameSender>();
-            Singleton<Account>.Instance.ContentsNaviContainer.Init();
+            Singleton<PO.Account>.Instance.ContentsNaviContainer.Init();
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace PO.Logic
                 var isAllCompleteds = new List<bool>();
                 for(int i=0; i< list.Count; i++)
                 {
-                    Singleton<Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward((int)list[i].Group, (int)list[i].Index, (isAllCompleted)=>
+                    Singleton<PO.Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward((int)list[i].Group, (int)list[i].Index, (isAllCompleted)=>
                     {
                         isAllCompleteds.Add(isAllCompleted);
                     });
@@ -38,7 +38,7 @@ namespace PO.Logic
 
                 // Any group whose update reports not-complete clears AllCompleted. An empty server
                 // list leaves no results, so AllCompleted becomes true.
-                Singleton<Account>.Instance.ContentsNaviContainer.AllCompleted = !isAllCompleteds.Any(x =>!x);
+                Singleton<PO.Account>.Instance.ContentsNaviContainer.AllCompleted = !isAllCompleteds.Any(x =>!x);
 
                 if(callback != null) callback();
             });
@@ -52,7 +52,7 @@ namespace PO.Logic
                 UI.Manager.Instance.HideNetworkResponse();
                 if(error == Error_Navigation.SUCCESS)
                 {
-                    var group = Singleton<Account>.Instance.ContentsNaviContainer.ContentsNaviGroups[groupIndex];
+                    var group = Singleton<PO.Account>.Instance.ContentsNaviContainer.ContentsNaviGroups[groupIndex];
                     // Capture the first block past the completed range before the update, so the
                     // window can animate from there to the new end. For example, an end index of 2
                     // gives before = 3, and claiming block 3 moves next to 3.
@@ -60,13 +60,13 @@ namespace PO.Logic
 
                     // A null callback is passed because the completion result is only gathered
                     // when the whole list is loaded.
-                    Singleton<Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward(groupIndex, blockIndex, null);
+                    Singleton<PO.Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward(groupIndex, blockIndex, null);
                     var next = group.endCompletedContentsBlockIndex;
                     UI.Manager.Instance.GetUIBase<UI.WorldMainUI>().GetWindow<UI.WinContentsNavi>(UI.WinID.ContentsNavi).UpdateReceiveContentNavigation(before, next);
 
                     // The badge is refreshed from the container after the claim, so it clears once
                     // nothing else is rewardable.
-                    if(RefreshUI.ContentsNaviBadge != null)RefreshUI.ContentsNaviBadge(Singleton<Account>.Instance.ContentsNaviContainer.IsRewardable()? UI.BadgeState.pip_new : UI.BadgeState.None);
+                    if(RefreshUI.ContentsNaviBadge != null)RefreshUI.ContentsNaviBadge(Singleton<PO.Account>.Instance.ContentsNaviContainer.IsRewardable()? UI.BadgeState.pip_new : UI.BadgeState.None);
 
                     // The reward popup opens one second after the window update rather than with
                     // it. The reward shown comes from the caller's arguments, not from the server

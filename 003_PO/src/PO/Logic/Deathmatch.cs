@@ -184,7 +184,7 @@ namespace PO.Logic
         /// Creates a non-party match group for the map. The main menu is closed and the callback is
         /// run only on success; failure results are dropped here.
         /// </summary>
-        public static void Req_MatchingDeathMatch(PParam.MapType mapType, PParam._ID_Map mapId
+        public static void Req_MatchingDeathMatch(PParam3.PParamData_One.MapType mapType, PParam3.PParamData_One._ID_Map mapId
             , Action sucessCallback)
         {
             MultiMatch.Req_MatchingGroup_Create(mapType, (int)mapId, false, (errorResult) =>
@@ -471,7 +471,7 @@ namespace PO.Logic
                                 CameraMode.DungeonFinish, World.Instance.getMainHero(), World.Instance.getMainHero().asUnit(), 0.0f, true);
                             SingletonMB<CameraAnchor>.Instance.SetFocusDirectionAtCombatResult(CameraOffset_DungeonFinish.FOCUS_DIRECTION.LEFT);
 
-                            Heroes.PlayDeathMatchAnimation((PParam.GameClearType)result_deta.ClearType);
+                            Heroes.PlayDeathMatchAnimation((PParam3.PParamData_One.GameClearType)result_deta.ClearType);
                         }
                         else
                         {
@@ -500,7 +500,7 @@ namespace PO.Logic
         /// the first failure is shown. A map type other than the two arena types leaves the
         /// currency as None, so the ticket check runs against None.
         /// </summary>
-        private static bool _checkCondition(PParam.MapType matchType)
+        private static bool _checkCondition(PParam3.PParamData_One.MapType matchType)
         {
             string matchName = MultiMatch.GetMatchingName(matchType);
 
@@ -537,9 +537,9 @@ namespace PO.Logic
 
             // 입장 티켓 확인
             CurrencyType deathMatchCurrency = CurrencyType.None;
-            if (matchType == PParam.MapType.MT_DeathMatch)
+            if (matchType == PParam3.PParamData_One.MapType.MT_DeathMatch)
                 deathMatchCurrency = CurrencyType.DeathMatchPVPTicket;
-            else if (matchType == PParam.MapType.MT_DeathMatchAI)
+            else if (matchType == PParam3.PParamData_One.MapType.MT_DeathMatchAI)
                 deathMatchCurrency = CurrencyType.DeathMatchAITicket;
 
             if (Account.Instance.getCurrency(deathMatchCurrency) <= 0)
@@ -565,7 +565,7 @@ namespace PO.Logic
         /// </summary>
         public static bool Check_MatchingGroupCreate()
         {
-            string matchName = MultiMatch.GetMatchingName(PParam.MapType.MT_DeathMatch);
+            string matchName = MultiMatch.GetMatchingName(PParam3.PParamData_One.MapType.MT_DeathMatch);
 
             // 파티장인지 체크
             if (Account.Instance.PartyDataContainer.GetMemberDataList().Count > 0)

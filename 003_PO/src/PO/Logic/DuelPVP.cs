@@ -193,7 +193,7 @@ namespace PO.Logic
                     float Timer = SharedConstants.FIELD_DUEL_REQUEST_WAIT_TIME * Constants.DIVIDE_VALUE;
                     helperNoticeInvite.SetRemainTime(Timer, Timer);
 
-                    bool bIsQuickMessageExisted = Singleton<Account>.Instance.PartyDataContainer.RemainQuickMsg();
+                    bool bIsQuickMessageExisted = Singleton<PO.Account>.Instance.PartyDataContainer.RemainQuickMsg();
                     helperNoticeInvite.SetAlarmIcon(bIsQuickMessageExisted);
 
                     helperNoticeInvite.ActionAccept = delegate ()
@@ -245,7 +245,7 @@ namespace PO.Logic
                 {
                     // Someone who cannot be found counts as the same alliance, so their name,
                     // which will be empty, uses the friendly colour.
-                    bIsCheckedSameAlliance = (Singleton<Account>.Instance.CurrentAlliance == hero.get().GetAllianceType());
+                    bIsCheckedSameAlliance = (Singleton<PO.Account>.Instance.CurrentAlliance == hero.get().GetAllianceType());
                     strHeroName = hero.get().Name;
                 }
             }
@@ -361,7 +361,7 @@ namespace PO.Logic
         {
             _ShowDuelEndMessage(isDraw, _GetHeroName(WinHIDX), _GetHeroName(LoseHIDX));
 
-            if (Singleton<Account>.Instance.ConnectedHeroIdx == WinHIDX || Singleton<Account>.Instance.ConnectedHeroIdx == LoseHIDX)
+            if (Singleton<PO.Account>.Instance.ConnectedHeroIdx == WinHIDX || Singleton<PO.Account>.Instance.ConnectedHeroIdx == LoseHIDX)
             {
                 _isDuel = false;
 
@@ -406,7 +406,7 @@ namespace PO.Logic
 
             // Any result where the current hero is not the winner, including a draw, picks the
             // loser's hero for the gesture.
-            if (Singleton<Account>.Instance.CurrentHeroData.HIDX == WinHIDX)
+            if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == WinHIDX)
             {
                 isWin = true;
                 targetHero = winHero;
@@ -521,7 +521,7 @@ namespace PO.Logic
         {
             //true일 경우 내가 이긴거 , false일 경우 내가 진거
             bool isWin = false;
-            if (Singleton<Account>.Instance.CurrentHeroData.HIDX == WinHIDX)
+            if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == WinHIDX)
             {
                 isWin = true;
             }
@@ -569,7 +569,7 @@ namespace PO.Logic
         {
             long EnemyHIDX = FirstHIDX;
             // If neither index matches the current hero, FirstHIDX is treated as the enemy.
-            if (FirstHIDX == Singleton<Account>.Instance.CurrentHeroData.HIDX)
+            if (FirstHIDX == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX)
             {
                 EnemyHIDX = SecondHIDX;
             }

@@ -33,7 +33,7 @@ namespace PO.Logic
             // UI에서 이벤트 버튼 클릭 시 callback 등록
             UI.HelperCard_Event.ClickHelperCallback = _EventBannerClickCallback;
 
-            Singleton<Account>.Instance.CollaboEventContainer.AddEventCallback(_RerefshByCollaboEvent);
+            Singleton<PO.Account>.Instance.CollaboEventContainer.AddEventCallback(_RerefshByCollaboEvent);
 
             AddOnOffEventCallback(_RerefshByOnOffEvent);
         }
@@ -51,7 +51,7 @@ namespace PO.Logic
             if (UI.Manager.Instance.IsReadyWorldUI() == false)
                 return;
 
-            List<CollaboEventContainer.CollaboEventStatus> list = Singleton<Account>.Instance.CollaboEventContainer.GetCollaboEventList();
+            List<CollaboEventContainer.CollaboEventStatus> list = Singleton<PO.Account>.Instance.CollaboEventContainer.GetCollaboEventList();
             for (int i = 0; i < list.Count; i++)
             {
                 CollaboEventContainer.CollaboEventStatus status = list[i];
@@ -89,7 +89,7 @@ namespace PO.Logic
         {
             if (event_type == EventType.EventType_MissionType)
             {
-                List<CollaboEventContainer.CollaboEventStatus> list = Singleton<Account>.Instance.CollaboEventContainer.GetCollaboEventList();
+                List<CollaboEventContainer.CollaboEventStatus> list = Singleton<PO.Account>.Instance.CollaboEventContainer.GetCollaboEventList();
                 for (int i = 0; i < list.Count; i++)
                 {
                     PParamData_One.Data_EventCollabo eventData = PParam.Instance.GetData_EventCollabo(list[i].EventIdx);
@@ -106,7 +106,7 @@ namespace PO.Logic
 
             if (event_type == EventType.EventType_Shop)
             {
-                List<CollaboEventContainer.CollaboEventStatus> list = Singleton<Account>.Instance.CollaboEventContainer.GetCollaboEventList();
+                List<CollaboEventContainer.CollaboEventStatus> list = Singleton<PO.Account>.Instance.CollaboEventContainer.GetCollaboEventList();
                 for (int i = 0; i < list.Count; i++)
                 {
                     PParamData_One.Data_EventCollabo eventData = PParam.Instance.GetData_EventCollabo(list[i].EventIdx);
@@ -230,7 +230,7 @@ namespace PO.Logic
 
                         // On an event-off failure the local flag is turned off and the badge and
                         // UI are refreshed before the failure message appears.
-                        Singleton<Account>.Instance.EventContainer.CurrentAllianceMoveEventInfo.OnOff = false;
+                        Singleton<PO.Account>.Instance.EventContainer.CurrentAllianceMoveEventInfo.OnOff = false;
                         RefreshData = true;
                         _checkBadge_AllianceMove();
 
@@ -262,7 +262,7 @@ namespace PO.Logic
             // replaces the callback of the first.
             Events.GetAllianceMoveEventInfoCallback = callback;
 
-            Account userInfo = Singleton<Account>.Instance;
+            Account userInfo = Singleton<PO.Account>.Instance;
 
             if (userInfo.EventContainer == null)
             {
@@ -290,14 +290,14 @@ namespace PO.Logic
         {
             // The badge state is cast from 1 or 0, so this relies on the numeric values of
             // BadgeState for shown and hidden.
-            Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Alliance_Change, 0, (UI.BadgeState)(Singleton<Account>.Instance.EventContainer.IsAllianceMoveEnable() ? 1 : 0));
+            Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Alliance_Change, 0, (UI.BadgeState)(Singleton<PO.Account>.Instance.EventContainer.IsAllianceMoveEnable() ? 1 : 0));
             RefreshBadge();
         }
 
 
         public static void SendAllianceMoveEvent(Shared.EventAllianceMove info)
         {
-            Account userInfo = Singleton<Account>.Instance;
+            Account userInfo = Singleton<PO.Account>.Instance;
 
             userInfo.EventContainer.InitAllianceMoveEvent(info);
             
@@ -321,14 +321,14 @@ namespace PO.Logic
             {
                 UI.Manager.Instance.HideNetworkResponse();
 
-                List<EventAttendData> oldList = Singleton<Account>.Instance.EventContainer.GetAttendDataList();
+                List<EventAttendData> oldList = Singleton<PO.Account>.Instance.EventContainer.GetAttendDataList();
                 // Event types missing from the server list lose their badge; both removed and new
                 // types set RefreshData so the event list is rebuilt. The loop over createList
                 // only sets that flag.
                 List<EventAttendData> removeList = oldList.FindAll(v => attends.Exists(n => n.EventType == v.EventType) == false);
                 for (int i = 0; i < removeList.Count; i++)
                 {
-                    Singleton<Account>.Instance.EventContainer.RemoveEventBadge((EventType)removeList[i].EventType, 0);
+                    Singleton<PO.Account>.Instance.EventContainer.RemoveEventBadge((EventType)removeList[i].EventType, 0);
                     Events.RefreshData = true;
                 }
                 List<EventAttendData> createList = attends.FindAll(v => oldList.Exists(o => o.EventType == v.EventType) == false);
@@ -336,7 +336,7 @@ namespace PO.Logic
                 {
                     Events.RefreshData = true;
                 }
-                Singleton<Account>.Instance.EventContainer.UpdateAttendData(attends);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateAttendData(attends);
 
                 _checkBadge_Attend();
 
@@ -359,7 +359,7 @@ namespace PO.Logic
 
                 if (error == Shared.Error_Event.SUCCESS)
                 {
-                    EventAttendData attendData = Singleton<Account>.Instance.EventContainer.GetAttendData(event_type);
+                    EventAttendData attendData = Singleton<PO.Account>.Instance.EventContainer.GetAttendData(event_type);
                     // Assumes the event type is still in the local attend list; a null entry
                     // throws here. The count is raised locally, matching what the server accepted,
                     // rather than fetched again.
@@ -389,11 +389,11 @@ namespace PO.Logic
         private static void _checkBadge_Attend()
         {
             // 출석 전체 뱃지
-            List<EventAttendData> list = Singleton<Account>.Instance.EventContainer.GetAttendDataList();
+            List<EventAttendData> list = Singleton<PO.Account>.Instance.EventContainer.GetAttendDataList();
             for (int i = 0; i < list.Count; i++)
             {
                 UI.BadgeState state = list[ i ].AttendAble ? UI.BadgeState.New : UI.BadgeState.Hide;
-                Singleton<Account>.Instance.EventContainer.UpdateEventBadge((EventType)list[ i ].EventType, 0, state);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge((EventType)list[ i ].EventType, 0, state);
             }
 
             RefreshBadge();
@@ -406,7 +406,7 @@ namespace PO.Logic
             // The connected-time countdown is stopped during the request and restarts only if the
             // server reports remaining time. An empty list with no remaining time means the event
             // is off, so the callback runs without updating data or badges.
-            Singleton<Account>.Instance.EventContainer.ConnectedTime_Stop = true;
+            Singleton<PO.Account>.Instance.EventContainer.ConnectedTime_Stop = true;
 
             UI.Manager.Instance.ShowNetworkResponse();
 
@@ -417,9 +417,9 @@ namespace PO.Logic
                 // The event counts as on if there are rewards left in the list or there is
                 // remaining time; RefreshData is set only when that on/off state changes.
                 bool isOff = infos.Count == 0 && !(remainTime > 0);
-                if (Singleton<Account>.Instance.EventContainer.ConndectedTime_OnOff != !isOff)
+                if (Singleton<PO.Account>.Instance.EventContainer.ConndectedTime_OnOff != !isOff)
                     Events.RefreshData = true;
-                Singleton<Account>.Instance.EventContainer.ConndectedTime_OnOff = !isOff;
+                Singleton<PO.Account>.Instance.EventContainer.ConndectedTime_OnOff = !isOff;
 
                 if (isOff == true)
                 {
@@ -429,14 +429,14 @@ namespace PO.Logic
                     return;
                 }
 
-                Singleton<Account>.Instance.EventContainer.UpdateConnectedTimeData(infos);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateConnectedTimeData(infos);
 
                 if (remainTime > 0)
                 {
                     // The next reward time uses local DateTime.Now, unlike the purchase-goods
                     // expiry which uses UtcNow, so compare it only with local time.
-                    Singleton<Account>.Instance.EventContainer.ConnectedTime_NextTime = DateTime.Now + new TimeSpan(0, 0, remainTime);
-                    Singleton<Account>.Instance.EventContainer.ConnectedTime_Stop = false;
+                    Singleton<PO.Account>.Instance.EventContainer.ConnectedTime_NextTime = DateTime.Now + new TimeSpan(0, 0, remainTime);
+                    Singleton<PO.Account>.Instance.EventContainer.ConnectedTime_Stop = false;
                 }
 
                 _checkBadge_ConnectedTime();
@@ -467,7 +467,7 @@ namespace PO.Logic
 
                 if (error == Shared.Error_Event.SUCCESS)
                 {
-                    List<EventConnectedTimeData> infos = Singleton<Account>.Instance.EventContainer.GetConnectedTimeDataList();
+                    List<EventConnectedTimeData> infos = Singleton<PO.Account>.Instance.EventContainer.GetConnectedTimeDataList();
                     for(int i = 0; i < indexList.Count; ++i)
                     {
                         // Each index is expected in the cached list; an index not found gives null
@@ -494,11 +494,11 @@ namespace PO.Logic
 
         private static void _checkBadge_ConnectedTime()
         {
-            List<EventConnectedTimeData> list = Singleton<Account>.Instance.EventContainer.GetConnectedTimeDataList();
+            List<EventConnectedTimeData> list = Singleton<PO.Account>.Instance.EventContainer.GetConnectedTimeDataList();
             bool isRemainReward = list.Exists(v => !v.Rewarded);
 
             UI.BadgeState state = isRemainReward ? UI.BadgeState.New : UI.BadgeState.Hide;
-            Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_ConnectedTime, 0, state);
+            Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_ConnectedTime, 0, state);
             RefreshBadge();
         }
         #endregion //
@@ -514,23 +514,23 @@ namespace PO.Logic
 
                 if (error == Shared.Error_Event.SUCCESS)
                 {
-                    Singleton<Account>.Instance.EventContainer.OfflineEventOnOff = true;
+                    Singleton<PO.Account>.Instance.EventContainer.OfflineEventOnOff = true;
                     // A reward index from the server is stored only while the reward has not been
                     // received, so an index already received is not replaced.
-                    if (Singleton<Account>.Instance.EventContainer.IsReceiveOfflineReward == false)
-                        Singleton<Account>.Instance.EventContainer.OfflineRewardIndex = index;
+                    if (Singleton<PO.Account>.Instance.EventContainer.IsReceiveOfflineReward == false)
+                        Singleton<PO.Account>.Instance.EventContainer.OfflineRewardIndex = index;
                 }
                 else
                 {
                     if (error == Shared.Error_Event.FAILED_EVENT_OFF)
                     {
-                        Singleton<Account>.Instance.EventContainer.OfflineEventOnOff = false;
+                        Singleton<PO.Account>.Instance.EventContainer.OfflineEventOnOff = false;
                     }
                     else if (error == Shared.Error_Event.FAILED_ALREADY_RECEIVED)
                     {
-                        Singleton<Account>.Instance.EventContainer.OfflineEventOnOff = true;
-                        Singleton<Account>.Instance.EventContainer.IsReceiveOfflineReward = true;
-                        Singleton<Account>.Instance.EventContainer.OfflineRewardIndex = index;
+                        Singleton<PO.Account>.Instance.EventContainer.OfflineEventOnOff = true;
+                        Singleton<PO.Account>.Instance.EventContainer.IsReceiveOfflineReward = true;
+                        Singleton<PO.Account>.Instance.EventContainer.OfflineRewardIndex = index;
                     }
                 }
 
@@ -554,7 +554,7 @@ namespace PO.Logic
 
                 if (error == Shared.Error_Event.SUCCESS)
                 {
-                    Singleton<Account>.Instance.EventContainer.IsReceiveOfflineReward = true;
+                    Singleton<PO.Account>.Instance.EventContainer.IsReceiveOfflineReward = true;
 
                     _checkBadge_Offline();
 
@@ -565,7 +565,7 @@ namespace PO.Logic
                 {
                     if (error == Shared.Error_Event.FAILED_EVENT_OFF)
                     {
-                        Singleton<Account>.Instance.EventContainer.OfflineEventOnOff = false;
+                        Singleton<PO.Account>.Instance.EventContainer.OfflineEventOnOff = false;
 
                         _checkBadge_Offline();
                     }
@@ -575,14 +575,14 @@ namespace PO.Logic
 
         private static void _checkBadge_Offline()
         {
-            bool isEventOnOff = Singleton<Account>.Instance.EventContainer.OfflineEventOnOff;
-            bool isRecieveReward = Singleton<Account>.Instance.EventContainer.IsReceiveOfflineReward;
-            int rewardIndex = Singleton<Account>.Instance.EventContainer.OfflineRewardIndex;
+            bool isEventOnOff = Singleton<PO.Account>.Instance.EventContainer.OfflineEventOnOff;
+            bool isRecieveReward = Singleton<PO.Account>.Instance.EventContainer.IsReceiveOfflineReward;
+            int rewardIndex = Singleton<PO.Account>.Instance.EventContainer.OfflineRewardIndex;
 
             // The offline badge shows only when the event is on, the reward has not been received,
             // and the stored index is positive; an index of 0 means there is nothing to claim.
             UI.BadgeState state = (isEventOnOff && isRecieveReward == false && rewardIndex > 0) ? UI.BadgeState.New : UI.BadgeState.Hide;
-            Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Offline, 0, state);
+            Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Offline, 0, state);
             RefreshBadge();
         }
         #endregion //
@@ -598,12 +598,12 @@ namespace PO.Logic
                 
                 // Badges for mission events the server no longer returns are removed before the
                 // data is replaced, so no stale badge stays.
-                List<EventMissionData> removeList = Singleton<Account>.Instance.EventContainer.GetMissionDataList().FindAll(v => infos.Exists(n => n.EventID == v.EventID) == false);
+                List<EventMissionData> removeList = Singleton<PO.Account>.Instance.EventContainer.GetMissionDataList().FindAll(v => infos.Exists(n => n.EventID == v.EventID) == false);
                 for (int i = 0; i < removeList.Count; i++)
                 {
-                    Singleton<Account>.Instance.EventContainer.RemoveEventBadge(EventType.EventType_MissionType, removeList[i].EventID);
+                    Singleton<PO.Account>.Instance.EventContainer.RemoveEventBadge(EventType.EventType_MissionType, removeList[i].EventID);
                 }
-                Singleton<Account>.Instance.EventContainer.UpdateMissionData(infos);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateMissionData(infos);
 
                 _checkBadge_Mission();
 
@@ -628,7 +628,7 @@ namespace PO.Logic
                 // already-claimed days stay set.
                 if (rewardPerDayFlags == 0)
                 {
-                    EventMissionSyncData syncData = Singleton<Account>.Instance.EventContainer.GetMissionSyncData(eventID, day, order);
+                    EventMissionSyncData syncData = Singleton<PO.Account>.Instance.EventContainer.GetMissionSyncData(eventID, day, order);
                     if (syncData != null)
                         syncData.State = AchievementState.Received;
                 }
@@ -638,7 +638,7 @@ namespace PO.Logic
                     {
                         // Assumes mission data for eventID is present; a null result here throws
                         // inside the response handler.
-                        Singleton<Account>.Instance.EventContainer.GetMissionData(eventID).RewardPerDayFlags |= rewardPerDayFlags;
+                        Singleton<PO.Account>.Instance.EventContainer.GetMissionData(eventID).RewardPerDayFlags |= rewardPerDayFlags;
                     }
                 }
 
@@ -658,7 +658,7 @@ namespace PO.Logic
         {
             MercuryEventInfoCallback = callback;
 
-            if (Singleton<Account>.Instance.EventContainer == null)
+            if (Singleton<PO.Account>.Instance.EventContainer == null)
             {
                 MercuryEventInfoCallback.Invoke();
                 return;
@@ -667,9 +667,9 @@ namespace PO.Logic
             // The waiting flag is set and cleared around a synchronous call, so it is false again
             // before the callback runs. The callback must not be null, since it is invoked without
             // a check.
-            Singleton<Account>.Instance.EventContainer.IsReqMercuryEventInfoWaitting = true;
-            Singleton<Account>.Instance.EventContainer.InitMercuryEvent(null);
-            Singleton<Account>.Instance.EventContainer.IsReqMercuryEventInfoWaitting = false;
+            Singleton<PO.Account>.Instance.EventContainer.IsReqMercuryEventInfoWaitting = true;
+            Singleton<PO.Account>.Instance.EventContainer.InitMercuryEvent(null);
+            Singleton<PO.Account>.Instance.EventContainer.IsReqMercuryEventInfoWaitting = false;
             MercuryEventInfoCallback.Invoke();
         }
 
@@ -680,7 +680,7 @@ namespace PO.Logic
             // refreshed once, even if several of its missions changed.
             for (int i = 0, size = datas.Count; i < size; ++i)
             {
-                EventMissionSyncData missionSyncData = Singleton<Account>.Instance.EventContainer.GetMissionSyncData(datas[i].EventID, datas[i].Day, datas[i].Order);
+                EventMissionSyncData missionSyncData = Singleton<PO.Account>.Instance.EventContainer.GetMissionSyncData(datas[i].EventID, datas[i].Day, datas[i].Order);
                 if (missionSyncData != null)
                 {
                     missionSyncData.State = datas[i].State;
@@ -705,7 +705,7 @@ namespace PO.Logic
 
         private static void _checkBadge_Mission()
         {
-            List<EventMissionData> eventlist = Singleton<Account>.Instance.EventContainer.GetMissionDataList();
+            List<EventMissionData> eventlist = Singleton<PO.Account>.Instance.EventContainer.GetMissionDataList();
             for (int event_index = 0, event_size = eventlist.Count; event_index < event_size; ++event_index)
             {
                 PParamData_One.Data_EventMissionTitle titleData = PParam.Instance.GetData_EventMissionTitle(eventlist[event_index].EventID);
@@ -744,7 +744,7 @@ namespace PO.Logic
                 }
 
                 UI.BadgeState state = newReward ? UI.BadgeState.New : UI.BadgeState.Hide;
-                Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_MissionType, eventlist[event_index].EventID, state);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_MissionType, eventlist[event_index].EventID, state);
             }
 
             RefreshBadge();
@@ -762,7 +762,7 @@ namespace PO.Logic
 
                 // The callback runs before the shop badges are recomputed, so UI built inside it
                 // sees the old badge states until RefreshBadge runs.
-                Singleton<Account>.Instance.EventContainer.UpdateEvnetShopInfo(remainTimes, infos);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateEvnetShopInfo(remainTimes, infos);
 
                 if (callback != null)
                     callback.Invoke();
@@ -771,7 +771,7 @@ namespace PO.Logic
 
                 if(Events.RefreshUICallback != null)
                 {
-                    List<EventInfo> infos_ = Singleton<Account>.Instance.EventContainer.GetCurrentEvents();
+                    List<EventInfo> infos_ = Singleton<PO.Account>.Instance.EventContainer.GetCurrentEvents();
                     for(int i = 0; i < infos_.Count; ++i)
                     {
                         if (infos_[i].EventType == EventType.EventType_Shop)
@@ -791,7 +791,7 @@ namespace PO.Logic
 
             // When the target currency is already full the purchase is not sent; a popup names the
             // currency and returns.
-            bool _is_currency_over = Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType);
+            bool _is_currency_over = Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType);
 
             if (_is_currency_over == true)
             {
@@ -875,7 +875,7 @@ namespace PO.Logic
 
                     if (Events.RefreshUICallback != null)
                     {
-                        List<EventInfo> infos_ = Singleton<Account>.Instance.EventContainer.GetCurrentEvents();
+                        List<EventInfo> infos_ = Singleton<PO.Account>.Instance.EventContainer.GetCurrentEvents();
                         for(int i = 0; i < infos_.Count; ++i)
                         {
                             if (infos_[i].EventType == EventType.EventType_Shop)
@@ -942,10 +942,10 @@ namespace PO.Logic
 
         public static void CheckBadge_Shop()
         {
-            foreach(var info in Singleton<Account>.Instance.EventContainer.EventShopInfos)
+            foreach(var info in Singleton<PO.Account>.Instance.EventContainer.EventShopInfos)
             {
                 UI.BadgeState state = info.Value.IsBuyAble ? UI.BadgeState.New : UI.BadgeState.Hide;
-                Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Shop, info.Key, state);
+                Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Shop, info.Key, state);
             }
 
             RefreshBadge();
@@ -964,7 +964,7 @@ namespace PO.Logic
 
                 if (error == Shared.Error_Event.FAILED_EVENT_OFF)
                 {
-                    Singleton<Account>.Instance.EventContainer.ClearPurchaseGoodsEventInfo();
+                    Singleton<PO.Account>.Instance.EventContainer.ClearPurchaseGoodsEventInfo();
 
                     if (callback != null)
                         callback.Invoke();
@@ -980,12 +980,12 @@ namespace PO.Logic
                     return;
                 }
 
-                Singleton<Account>.Instance.EventContainer.UpdatePurchaseGoodsEventInfo(list);
+                Singleton<PO.Account>.Instance.EventContainer.UpdatePurchaseGoodsEventInfo(list);
                 // Expiry is UtcNow plus remainTime seconds; for example 3600 gives one hour from
                 // now in UTC.
                 var expiryTime = System.DateTime.UtcNow;
                 expiryTime = expiryTime.AddSeconds((double)remainTime);
-                Singleton<Account>.Instance.EventContainer.ExpireTime_CumulateEvent = expiryTime;
+                Singleton<PO.Account>.Instance.EventContainer.ExpireTime_CumulateEvent = expiryTime;
 
                 _checkBadge_Accumulate();
 
@@ -1047,7 +1047,7 @@ namespace PO.Logic
 
         private static void _checkBadge_Accumulate()
         {
-            var dic = Singleton<Account>.Instance.EventContainer.GetPurchaseGoodsCumulateDic();
+            var dic = Singleton<PO.Account>.Instance.EventContainer.GetPurchaseGoodsCumulateDic();
             UI.BadgeState state = UI.BadgeState.Hide;
 
             foreach (var item in dic)
@@ -1061,7 +1061,7 @@ namespace PO.Logic
                 }
             }
 
-            Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_PurchaseGoods, 0, state);
+            Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_PurchaseGoods, 0, state);
             RefreshBadge();
         }
         #endregion //
@@ -1078,12 +1078,12 @@ namespace PO.Logic
                 // The event is on only when the server reports success. The callback runs before
                 // the completion flag and badge are updated, so it sees the previous completion
                 // state.
-                Singleton<Account>.Instance.EventContainer.JumpingEvent_OnOff = (eventResult == Error_Event.SUCCESS);
+                Singleton<PO.Account>.Instance.EventContainer.JumpingEvent_OnOff = (eventResult == Error_Event.SUCCESS);
 
                 if (callback != null)
                     callback.Invoke();
                 
-                Singleton<Account>.Instance.EventContainer.JumpingEvent_IsJumpingComplete = isJumpingComplete;
+                Singleton<PO.Account>.Instance.EventContainer.JumpingEvent_IsJumpingComplete = isJumpingComplete;
                 CheckBadge_JumpingEvent();
             });
         }
@@ -1104,9 +1104,9 @@ namespace PO.Logic
         public static void CheckBadge_JumpingEvent()
         {
             // The badge stays New until the jumping event is complete, even when the event is off.
-            UI.BadgeState state = Singleton<Account>.Instance.EventContainer.JumpingEvent_IsJumpingComplete ?
+            UI.BadgeState state = Singleton<PO.Account>.Instance.EventContainer.JumpingEvent_IsJumpingComplete ?
                                   UI.BadgeState.Hide : UI.BadgeState.New;
-            Singleton<Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Jumping, 0, state);
+            Singleton<PO.Account>.Instance.EventContainer.UpdateEventBadge(EventType.EventType_Jumping, 0, state);
 
             RefreshBadge();
         }
@@ -1120,11 +1120,11 @@ namespace PO.Logic
                 switch (error)
                 {
                     case Error_Event.SUCCESS:
-                        Singleton<Account>.Instance.EventContainer.CouponEvent_OnOff = true;
+                        Singleton<PO.Account>.Instance.EventContainer.CouponEvent_OnOff = true;
                         break;
 
                     case Error_Event.FAILED_EVENT_OFF:
-                        Singleton<Account>.Instance.EventContainer.CouponEvent_OnOff = false;
+                        Singleton<PO.Account>.Instance.EventContainer.CouponEvent_OnOff = false;
                         break;
 
                     // These errors are handled like the event being off, and are also logged.
@@ -1132,7 +1132,7 @@ namespace PO.Logic
                     case Error_Event.FAILED_DATA_EXPIRED:
                     case Error_Event.FAILED_ALREADY_RECEIVED:
                     case Error_Event.FAILED_ETC:
-                        Singleton<Account>.Instance.EventContainer.CouponEvent_OnOff = false;
+                        Singleton<PO.Account>.Instance.EventContainer.CouponEvent_OnOff = false;
                         Logger.error(string.Format("쿠폰 이벤트 진행 현황을 불러오는데 실패, error : {0} 이벤트 off", error));
                         break;
 
@@ -1284,7 +1284,7 @@ namespace PO.Logic
         public static void RefreshBadge()
         {
                 UI.BadgeState state = UI.BadgeState.Hide;
-            Dictionary<EventInfo, UI.BadgeState> events = Singleton<Account>.Instance.EventContainer.GetEventBadgeDic();
+            Dictionary<EventInfo, UI.BadgeState> events = Singleton<PO.Account>.Instance.EventContainer.GetEventBadgeDic();
             foreach (var value in events)
             {
                 if (value.Value != UI.BadgeState.Hide)
@@ -1294,7 +1294,7 @@ namespace PO.Logic
                 }
             }
 
-            Dictionary<int, UI.BadgeState> mercuryEvents = Singleton<Account>.Instance.EventContainer.GetMercuryEventBadgeDic();
+            Dictionary<int, UI.BadgeState> mercuryEvents = Singleton<PO.Account>.Instance.EventContainer.GetMercuryEventBadgeDic();
             foreach (var value in mercuryEvents)
             {
                 if (value.Value != UI.BadgeState.Hide)
@@ -1326,7 +1326,7 @@ namespace PO.Logic
         /// </summary>
         public static bool IsCloseEvent(EventType type, int id, bool popup = true)
         {
-            bool exists = Singleton<Account>.Instance.EventContainer.GetCurrentEvents().Exists(v => v.EventType == type && v.EventID == id);
+            bool exists = Singleton<PO.Account>.Instance.EventContainer.GetCurrentEvents().Exists(v => v.EventType == type && v.EventID == id);
             if (exists == false)
             {
                 if (popup == true)
@@ -1401,18 +1401,18 @@ namespace PO.Logic
             return ((SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.Field ||
                      SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.RVROccupyTutorial ||
                      SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.GuildTerritory) &&
-                    Singleton<Account>.Instance.EventContainer.GetEventBannerList().Exists(v => v.PParamData.EventType == (int)eventType && v.IsEnabled));
+                    Singleton<PO.Account>.Instance.EventContainer.GetEventBannerList().Exists(v => v.PParamData.EventType == (int)eventType && v.IsEnabled));
         }
 
         public static void UpdateEventBanner(PParamData_One.EventType eventType, bool enable)
         {
-            var list = Singleton<Account>.Instance.EventContainer.GetEventBannerList();
+            var list = Singleton<PO.Account>.Instance.EventContainer.GetEventBannerList();
             // Banners are built lazily the first time they are needed; if no table entry matches,
             // the call changes nothing.
             if (list.Count == 0)
-                Singleton<Account>.Instance.EventContainer.InitEventBanner();
+                Singleton<PO.Account>.Instance.EventContainer.InitEventBanner();
 
-            EventBannerInfo bannerInfo = Singleton<Account>.Instance.EventContainer.GetEventBannerList().Find(v => v.PParamData.EventType == (int)eventType);
+            EventBannerInfo bannerInfo = Singleton<PO.Account>.Instance.EventContainer.GetEventBannerList().Find(v => v.PParamData.EventType == (int)eventType);
             if (bannerInfo != null)
             {
                 bannerInfo.IsEnabled = enable;
@@ -1421,11 +1421,11 @@ namespace PO.Logic
 
         public static void UpdateShopBanner(Shared.ShopGoods goods)
         {
-            var list = Singleton<Account>.Instance.EventContainer.GetEventBannerList();
+            var list = Singleton<PO.Account>.Instance.EventContainer.GetEventBannerList();
             if (list.Count == 0)
-                Singleton<Account>.Instance.EventContainer.InitEventBanner();
+                Singleton<PO.Account>.Instance.EventContainer.InitEventBanner();
 
-            EventBannerInfo bannerInfo = Singleton<Account>.Instance.EventContainer.GetEventBannerList().Find(v => v.PParamData.ShopTabIndex == goods.TabIndex);
+            EventBannerInfo bannerInfo = Singleton<PO.Account>.Instance.EventContainer.GetEventBannerList().Find(v => v.PParamData.ShopTabIndex == goods.TabIndex);
             if (bannerInfo != null)
             {
                 if (goods.BuyLimitType == 2 || goods.BuyLimitType == 3 || goods.BuyLimitType == 4 || goods.BuyLimitType == 1)//구매수량제한, 계정당구매수량제한, 캐릭당구매수량제한, 서버당구매수량제한
@@ -1509,7 +1509,7 @@ namespace PO.Logic
         /// </summary>
         public static void Received_GetEventProbControlInfo(List<int> activeEventIDs)
         {
-            Singleton<Account>.Instance.EventContainer.ClearEventProbData();
+            Singleton<PO.Account>.Instance.EventContainer.ClearEventProbData();
 
             // Each ID is cast directly to ProbControlType, so the server IDs must be values of
             // that enum.
@@ -1522,7 +1522,7 @@ namespace PO.Logic
                     UI.BadgeManager.EventProbData data = new UI.BadgeManager.EventProbData();
                     data.EventType = (PParamData_One.ProbControlType)activeEventIDs[ i ];
 
-                    Singleton<Account>.Instance.EventContainer.UpdateEventProbData(data);
+                    Singleton<PO.Account>.Instance.EventContainer.UpdateEventProbData(data);
 
                     UI.BadgeManager.NotifyEventProbChange(data);
                 }

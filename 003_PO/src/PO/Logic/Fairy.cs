@@ -34,7 +34,7 @@ namespace PO.Logic
             _game_Sender = PO.Network.Interface.sender<PO.Network.IGameSender>();
 
             // 나의 전체 수호요정 ParamData 초기화
-            Singleton<Account>.Instance.FairyContainer.Init();
+            Singleton<PO.Account>.Instance.FairyContainer.Init();
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace PO.Logic
         /// </summary>
         public static void CheckBadge()
         {
-            List<FairyInfo> fairyInfos = Singleton<Account>.Instance.FairyContainer.FairyInfos;
+            List<FairyInfo> fairyInfos = Singleton<PO.Account>.Instance.FairyContainer.FairyInfos;
             bool hasActiveFairy = fairyInfos.Exists(v => v.IsActiveBadge);
             bool hasNewFairy = fairyInfos.Exists(v => v.IsNewBadge);
 
@@ -280,7 +280,7 @@ namespace PO.Logic
                     // instead of updated.
                     if (itemData.ItemStack <= 0)
                     {
-                        Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+                        Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
                         Items.RefreshBagBadge();
                     }
                     else
@@ -401,7 +401,7 @@ namespace PO.Logic
                     Shared.ItemData itemData = itemDatas[i];
                     if (itemData.ItemStack <= 0)
                     {
-                        Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+                        Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
                         Items.RefreshBagBadge();
                     }
                     else
@@ -450,7 +450,7 @@ namespace PO.Logic
                     Shared.ItemData itemData = itemDatas[i];
                     if (itemData.ItemStack <= 0)
                     {
-                        Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+                        Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
                         Items.RefreshBagBadge();
                     }
                     else
@@ -502,7 +502,7 @@ namespace PO.Logic
                     Shared.ItemData itemData = itemDatas[i];
                     if (itemData.ItemStack <= 0)
                     {
-                        Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+                        Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
                         Items.RefreshBagBadge();
                     }
                     else
@@ -714,9 +714,9 @@ namespace PO.Logic
             }
 
             // 에너지 양을 동기화 시킨다
-            if(Singleton<Account>.Instance.FairyContainer.EquippedFairyInfo.DBData.energy != energy)
+            if(Singleton<PO.Account>.Instance.FairyContainer.EquippedFairyInfo.DBData.energy != energy)
             {
-                Singleton<Account>.Instance.FairyContainer.EquippedFairyInfo.DBData.energy = energy;
+                Singleton<PO.Account>.Instance.FairyContainer.EquippedFairyInfo.DBData.energy = energy;
             }
         }
 

@@ -205,7 +205,7 @@ namespace PO.Logic
             // The dialogue depends on the player's faction and on whether gameClearType is 6. Only
             // 6 picks a victory line; every other value plays the defeat line.
             PParam3.PParamData_One._ID_Talk startTalkID = 0;
-            if(Singleton<Account>.Instance.CurrentFactionType == PParam3.PParamData_One.FactionGroupType.FGT_PC_1)
+            if(Singleton<PO.Account>.Instance.CurrentFactionType == PParam3.PParamData_One.FactionGroupType.FGT_PC_1)
             {// 타락자
                 if(gameClearType == 6)
 					startTalkID = PParam3.PParamData_One._ID_Talk.T_GreatBattle_Arkend_End_Victory;
@@ -580,7 +580,7 @@ namespace PO.Logic
 			PParam3.PParamData_One.FactionRelationType relation = Target.checkRelation(SingletonMB<World>.Instance.getMainHero().asUnit(), bossUnit);
 			// 적대라는 표시는 다른 팩션이다 이거 빼고는 관계가 없으니 주의
 			bool isEnemyBossHP = relation == PParam3.PParamData_One.FactionRelationType.None || relation == PParam3.PParamData_One.FactionRelationType.FRT_Friendly;
-			bool isCheonsa = Singleton<Account>.Instance.CurrentFactionType == PParam3.PParamData_One.FactionGroupType.FGT_PC_1;
+			bool isCheonsa = Singleton<PO.Account>.Instance.CurrentFactionType == PParam3.PParamData_One.FactionGroupType.FGT_PC_1;
 			// 대천사 HP는 우측에, 타락자 HP는 좌측에 표시한다.
 			bool isLeftPos = true;
 			// For FGT_PC_1, enemy HP goes left and own HP goes right. Other factions use the
@@ -632,7 +632,7 @@ namespace PO.Logic
                 List<PointInfo> rightDatas = mode.GetPointDataTeamList(false);
 
                 // 타락자일때는 왼쪽이 타락진영 / 대천사일때는 왼쪽이 대천진영으로 정의함
-                PParam3.PParamData_One.FactionGroupType myGroupType = Singleton<Account>.Instance.CurrentFactionType;
+                PParam3.PParamData_One.FactionGroupType myGroupType = Singleton<PO.Account>.Instance.CurrentFactionType;
                 // FGT_PC_1 passes team lists in (left, right) order. Other factions swap them, so
                 // the player's own team keeps a fixed slot.
                 if (myGroupType == PParam3.PParamData_One.FactionGroupType.FGT_PC_1)
@@ -650,7 +650,7 @@ namespace PO.Logic
             if(wigHeadBattleState_Info != null)
             { 
                 // When the player has no point entry, every field is shown as zero.
-                PointInfo myInfo = mode.GetPointInfoData(Singleton<Account>.Instance.CurrentUnitIdx);
+                PointInfo myInfo = mode.GetPointInfoData(Singleton<PO.Account>.Instance.CurrentUnitIdx);
                 if(myInfo != null)
                 { 
                     wigHeadBattleState_Info.SetPointInfo(myInfo.PointPlayerKill, myInfo.PointPlayerAssist,

@@ -41,11 +41,11 @@ namespace PO.Logic
 
             // For the player's own hero, the local account data is used instead of asking the
             // server.
-            if (heroIdx == Singleton<Account>.Instance.CurrentHeroData.HIDX) // 나
+            if (heroIdx == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX) // 나
             {
-                HeroSimpleData2 findHeroData = Singleton<Account>.Instance.CurrentHeroList.Find(x => x.HIDX == heroIdx);
-                byte showHelmet = Items.IsHelmetViewing(Singleton<Account>.Instance.CurrentUnitIdx) ? (byte)1 : (byte)0;
-                ReceiveOtherHeroInfo(Error_Remote.SUCCESS, findHeroData, Singleton<Account>.Instance.TitleContainer.CurrentTitlePParamID, Singleton<Account>.Instance.CurrentHeroData.GuildSimpleData.GuildName, showHelmet);
+                HeroSimpleData2 findHeroData = Singleton<PO.Account>.Instance.CurrentHeroList.Find(x => x.HIDX == heroIdx);
+                byte showHelmet = Items.IsHelmetViewing(Singleton<PO.Account>.Instance.CurrentUnitIdx) ? (byte)1 : (byte)0;
+                ReceiveOtherHeroInfo(Error_Remote.SUCCESS, findHeroData, Singleton<PO.Account>.Instance.TitleContainer.CurrentTitlePParamID, Singleton<PO.Account>.Instance.CurrentHeroData.GuildSimpleData.GuildName, showHelmet);
             }
             else
             {
@@ -142,7 +142,7 @@ namespace PO.Logic
             winOtherHero.SetOtherHero(hero_simple_data, item_list, stat, titleName, strGuildName , showHelmechoose);
 
             // 나인 경우
-            if (hero_simple_data.HIDX == Singleton<Account>.Instance.CurrentHeroData.HIDX)
+            if (hero_simple_data.HIDX == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX)
             {
                 // For the player's own hero, the live battle power is shown instead of the value
                 // stored in the hero list.
@@ -235,7 +235,7 @@ namespace PO.Logic
                 stat.setStat(statInfoID, statValue);
             }
 
-            TitleInfo titleInfo = Singleton<Account>.Instance.TitleContainer.GetTitleByID(remote_hero_data.EquippedTitle);
+            TitleInfo titleInfo = Singleton<PO.Account>.Instance.TitleContainer.GetTitleByID(remote_hero_data.EquippedTitle);
             string titleName = (titleInfo != null) ? titleInfo.Name : "- - -";
 
             winOtherHero.SetWindowTitle(remote_hero_data.HeroName);
@@ -254,7 +254,7 @@ namespace PO.Logic
                 refreshMainHeroLevelAndExp();
             }
 
-            Singleton<Account>.Instance.CurrentHeroData.Exp = total_exp;
+            Singleton<PO.Account>.Instance.CurrentHeroData.Exp = total_exp;
         }
 
         public static bool heroLevelup(int unit_idx, int level, bool isShowFX = true)
@@ -371,18 +371,18 @@ namespace PO.Logic
                 // first, then written and sent to the server.
                 if ((int)level == 20)
                 {
-                    if (Singleton<Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level20) == false)
+                    if (Singleton<PO.Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level20) == false)
                     {
                         HiveTracking.send("Level20");
-                        Singleton<Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_Level20, true);
+                        Singleton<PO.Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_Level20, true);
                     }
                 }
                 else if ((int)level == 40)
                 {
-                    if (Singleton<Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level40) == false)
+                    if (Singleton<PO.Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level40) == false)
                     {
                         HiveTracking.send("Level40");
-                        Singleton<Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_Level40, true);
+                        Singleton<PO.Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_Level40, true);
                     }
                 }
 
@@ -432,12 +432,12 @@ namespace PO.Logic
             if (SingletonMB<World>.Instance.isMyHero(unit))
             {
                 // Duplicate or lower awaken levels are ignored for the main hero.
-                if (Singleton<Account>.Instance.AwakenData.AwakenLevel >= level)
+                if (Singleton<PO.Account>.Instance.AwakenData.AwakenLevel >= level)
                 {
                     return;
                 }
 
-                Singleton<Account>.Instance.AwakenData.AwakenLevel = level;
+                Singleton<PO.Account>.Instance.AwakenData.AwakenLevel = level;
                 Account.CalculateAwakenExp(level);
                 HallOfHero.UpdateAwakenLevelUI(level, exp);
                 HallOfHero.UpdateHallOfHeroSlotsUI();
@@ -697,7 +697,7 @@ namespace PO.Logic
                 {
                     if (SingletonMB<World>.Instance.isMyHero(dieHero) == true)
                     {
-                        RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+                        RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
                         if (rideData != null)
                         {
                             Ride.ReqUnLoadRideImmediate(rideData.Idx);
@@ -772,7 +772,7 @@ namespace PO.Logic
 
                 WinQuestInfo winQuestInfo = WorldMainUI.GetWindow<WinQuestInfo>(WinID.QuestInfo);
                 winQuestInfo.Close(false);
-                Singleton<Account>.Instance.QuestContainer.ClearHoldQuest();
+                Singleton<PO.Account>.Instance.QuestContainer.ClearHoldQuest();
                 SingletonMB<PO.UI.TalkBoxManager>.Instance.CloseImmediatelyAll(false);
 
                 OtherHeroMenu otherHeroMenu = Singleton<PO.UI.Manager>.Instance.GetUIBase<PO.UI.WorldMainUI>().GetUI<OtherHeroMenu>(PO.UI.Manager.Layer.MIDDLE, "UIPrefab_OtherHeroMenu");
@@ -789,10 +789,10 @@ namespace PO.Logic
                     heroPortrait.HeroDieTextureHeroFaceColorChange(false);
                 }
 
-                if (Singleton<Account>.Instance.readFlag(DBFlagPerAccount.FLAG_First_Death) == false)
+                if (Singleton<PO.Account>.Instance.readFlag(DBFlagPerAccount.FLAG_First_Death) == false)
                 {
                     HiveTracking.send("First_Death");
-                    Singleton<Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_First_Death, true);
+                    Singleton<PO.Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_First_Death, true);
                 }
             }
             else
@@ -1098,7 +1098,7 @@ namespace PO.Logic
                     }
                     else
                     {
-                        Map.prepareChangeField((PParam3.PParamData_One._ID_Map)Singleton<Account>.Instance.LastZonePParamID);
+                        Map.prepareChangeField((PParam3.PParamData_One._ID_Map)Singleton<PO.Account>.Instance.LastZonePParamID);
                     }
                 }
                 else if (currentGameMode == PO.GameMode.Type.Dungeon_Guild)
@@ -1175,7 +1175,7 @@ namespace PO.Logic
             // GetOriginalLevel.
             int totalLevel = heroData.HeroLevel + heroData.BeyondLevel;
             
-            if (heroData.ObjectIdx != Singleton<Account>.Instance.CurrentUnitIdx)
+            if (heroData.ObjectIdx != Singleton<PO.Account>.Instance.CurrentUnitIdx)
             {
                 // For other players, awakening is applied only when heroLevelup returns false.
                 // That happens when the level did not rise or the unit could not be resolved.
@@ -1186,11 +1186,11 @@ namespace PO.Logic
                 return;
             }
             
-            Singleton<Account>.Instance.CurrentHeroData.Level = (short)heroData.HeroLevel;
-            Singleton<Account>.Instance.CurrentHeroData.BeyondLevel = heroData.BeyondLevel;
-            Singleton<Account>.Instance.CurrentHeroData.Exp = heroData.HeroExp;
-            Singleton<Account>.Instance.CurrentHeroData.BeyondExp = heroData.BeyondExp;
-            var hero = Singleton<Account>.Instance.CurrentHeroList.Find(v => v.PParamID == Singleton<Account>.Instance.CurrentHeroData.PParamID);
+            Singleton<PO.Account>.Instance.CurrentHeroData.Level = (short)heroData.HeroLevel;
+            Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel = heroData.BeyondLevel;
+            Singleton<PO.Account>.Instance.CurrentHeroData.Exp = heroData.HeroExp;
+            Singleton<PO.Account>.Instance.CurrentHeroData.BeyondExp = heroData.BeyondExp;
+            var hero = Singleton<PO.Account>.Instance.CurrentHeroList.Find(v => v.PParamID == Singleton<PO.Account>.Instance.CurrentHeroData.PParamID);
             if (hero != null)
             {
                 hero.Exp = heroData.HeroExp;  // 개인성향 ui에 경험치 갱신 시키기 위해서.
@@ -1202,7 +1202,7 @@ namespace PO.Logic
             HeroRef heroRef = SingletonMB<World>.Instance.getMainHero();
             heroRef.get().setExp(heroData.HeroExp);
             heroRef.get().setBeyondExp(heroData.BeyondExp);
-            Singleton<Account>.Instance.AwakenData.AwakenExp = heroData.AwakenExp;
+            Singleton<PO.Account>.Instance.AwakenData.AwakenExp = heroData.AwakenExp;
             HallOfHero.UpdateAwakenLevelUI(heroData.AwakenLevel, heroData.AwakenExp);
             HallOfHero.UpdateHallOfHeroSlotsUI();
 
@@ -1357,7 +1357,7 @@ namespace PO.Logic
             // ReviveAutoTime is scaled by DIVIDE_VALUE_THOUSAND before being used as seconds.
             displayInfo.AutoReviveTimeSec = questionInfo.ReviveAutoTime * Constants.DIVIDE_VALUE_THOUSAND;
             displayInfo.ReviveCost = questionInfo.ReviveCost;
-            displayInfo.HaveReviveCurrentAmount = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Dia);
+            displayInfo.HaveReviveCurrentAmount = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Dia);
 
             if (SingletonMB<World>.Instance.CurrentMapInfo.MapType == MapType.Field)
             {
@@ -1636,13 +1636,13 @@ namespace PO.Logic
         public static bool CheckGameOptionType(long heroIdx, PParam3.PParamData_One.GameOptionType gameOptionType)
         {
             // Always returns false when the hero is the player's own hero.
-            if (heroIdx == Singleton<Account>.Instance.CurrentHeroData.HIDX)
+            if (heroIdx == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX)
                 return false;
 
             int optionValue = Options.GetOptionValue(gameOptionType);
 
-            bool isFriend = Singleton<Account>.Instance.FriendContainer.IsFriend(heroIdx);
-            bool isGuildMember = Singleton<Account>.Instance.GuildContainer.IsGuildMember(heroIdx);
+            bool isFriend = Singleton<PO.Account>.Instance.FriendContainer.IsFriend(heroIdx);
+            bool isGuildMember = Singleton<PO.Account>.Instance.GuildContainer.IsGuildMember(heroIdx);
 
             // The option value is a bit mask: 0x01 means everyone, 0x02 means friends and 0x04
             // means guild members. Someone who is both a friend and a guild member needs both
@@ -1679,8 +1679,8 @@ namespace PO.Logic
             }
             
             int oldHeroCount = Singleton<UnitManager>.Instance.getAllHeroes().Count;
-            PParam3.PParamData_One._ID_Hero currentHeroId = (PParam3.PParamData_One._ID_Hero)Singleton<Account>.Instance.CurrentHeroData.PParamID;
-            List<HeroSimpleData2> sortedHeroList = SortAndComplete(currentHeroId, Singleton<Account>.Instance.CurrentHeroList);
+            PParam3.PParamData_One._ID_Hero currentHeroId = (PParam3.PParamData_One._ID_Hero)Singleton<PO.Account>.Instance.CurrentHeroData.PParamID;
+            List<HeroSimpleData2> sortedHeroList = SortAndComplete(currentHeroId, Singleton<PO.Account>.Instance.CurrentHeroList);
 
             // SortAndComplete always puts the current hero first, so removing index 0 leaves only
             // the sub-hero candidates. If the current hero is missing from the list, slot 0 holds
@@ -1720,7 +1720,7 @@ namespace PO.Logic
                 int unitIdx = -999999 + i + oldHeroCount;
                 PParam3.PParamData_One._ID_Hero sortedHeroId = (PParam3.PParamData_One._ID_Hero)sortedSubHeroDatas[i].PParamID;
 
-                HeroSimpleData2 heroInfoData = Singleton<Account>.Instance.CurrentHeroList.Find(v => v.PParamID == (int)sortedHeroId);
+                HeroSimpleData2 heroInfoData = Singleton<PO.Account>.Instance.CurrentHeroList.Find(v => v.PParamID == (int)sortedHeroId);
                 if (heroInfoData != null)
                 {
                     HeroData hero_data = new HeroData();
@@ -1752,7 +1752,7 @@ namespace PO.Logic
 
                     Vector3 pos = Vector3.zero;
                     Vector3 dir = Vector3.zero;
-                    Area_Point startPoint = Singleton<AreaManager>.Instance.getStartPoint(Singleton<Account>.Instance.CurrentAlliance);
+                    Area_Point startPoint = Singleton<AreaManager>.Instance.getStartPoint(Singleton<PO.Account>.Instance.CurrentAlliance);
                     if (startPoint == null)
                     {
                         Logger.error("서브 히어로를 위치시킬 start point를 찾지 못함");
@@ -1765,7 +1765,7 @@ namespace PO.Logic
 
                     String name = "Hero";
                     int area_mask = Utility.GetAreaMask((PParam3.PParamData_One.FactionGroupType)hero_data.FactionGroupType);
-                    AllianceType alliance_type = Singleton<Account>.Instance.CurrentAlliance;
+                    AllianceType alliance_type = Singleton<PO.Account>.Instance.CurrentAlliance;
                     MoveAgent.CollidePriority priority = MoveAgent.CollidePriority.Low;
                     ObstacleAvoidanceType avoidanceType = ObstacleAvoidanceType.NoObstacleAvoidance;
                     WingData wingData = heroInfoData.EquippedWingData;
@@ -1859,7 +1859,7 @@ namespace PO.Logic
                     // Per-hero display choices are stored in PlayerPrefs under account, hero and
                     // option name. They default to 1, which shows the item.
                     int hideWing = PlayerPrefs.GetInt(string.Format("{0}_{1}_{2}",
-                        Singleton<Account>.Instance.AccountIDX,
+                        Singleton<PO.Account>.Instance.AccountIDX,
                         spawnHero.get().HeroID,
                         PParam3.PParamData_One.GameOptionType.Option_Game_WingView.ToString()),
                         (int)1);
@@ -1867,7 +1867,7 @@ namespace PO.Logic
                     Wing.SetWingViewing(spawnHero.get().UnitIdx, hideWing == (int)1 ? true : false);
                         
                     int hideHelmetType = PlayerPrefs.GetInt(string.Format("{0}_{1}_{2}",
-                        Singleton<Account>.Instance.AccountIDX,
+                        Singleton<PO.Account>.Instance.AccountIDX,
                         spawnHero.get().HeroID,
                         PParam3.PParamData_One.GameOptionType.Option_Game_HelmetView.ToString()),
                         (int)1);
@@ -1898,15 +1898,15 @@ namespace PO.Logic
                 // The server sends the last cleared stage, so the floor to play next is one
                 // higher. It is capped at the tower's final floor; for example, clearing the last
                 // floor keeps the current floor at the last floor.
-                Singleton<Account>.Instance.CurrentInfinityTowerFloor = clearStage + 1;
+                Singleton<PO.Account>.Instance.CurrentInfinityTowerFloor = clearStage + 1;
 
                 int finalFloor = PParam.FindLastFloor_InifintyTower();
-                if(finalFloor < Singleton<Account>.Instance.CurrentInfinityTowerFloor)
+                if(finalFloor < Singleton<PO.Account>.Instance.CurrentInfinityTowerFloor)
                 {
-                    Singleton<Account>.Instance.CurrentInfinityTowerFloor = finalFloor;
+                    Singleton<PO.Account>.Instance.CurrentInfinityTowerFloor = finalFloor;
                 }
 
-                Singleton<Account>.Instance.TotalCharacterBattlePower = battlePower;
+                Singleton<PO.Account>.Instance.TotalCharacterBattlePower = battlePower;
             }
         }
 
@@ -2046,7 +2046,7 @@ namespace PO.Logic
                         // The dia amount is checked on the client before sending. The revival is
                         // then played locally right away with full HP, without waiting for
                         // Received_RevivalSubHero, which only logs a failure.
-                        if (Singleton<Account>.Instance.getCurrency(CurrencyType.Dia) >= needDia)
+                        if (Singleton<PO.Account>.Instance.getCurrency(CurrencyType.Dia) >= needDia)
                         {
                             _game_sender.Req_RevivalSubHero(needDia);
 
@@ -2298,7 +2298,7 @@ namespace PO.Logic
             // The mode corrections are applied again after the buff changes.
             UnitStat.ApplyCorrectionPerModeData(hero, SingletonMB<World>.Instance.CurrentMapInfo.MapType, SingletonMB<World>.Instance.CurrentMapResourceID);
 
-            if (objectIDX == Singleton<Account>.Instance.CurrentUnitIdx)
+            if (objectIDX == Singleton<PO.Account>.Instance.CurrentUnitIdx)
             {
                 RefreshUI.RefreshInvenHeroBaseStat();
             }

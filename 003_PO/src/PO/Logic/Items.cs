@@ -1088,7 +1088,7 @@ namespace PO.Logic
 		/// <summary>
 		/// 주의사항
 		/// 1. Gold 정보만 CurrencyContainer.SetCurrency(CurrencyType.Gold, totalGold, ...)로 갱신
-		/// 2. Singleton<Account>.Instance.ItemContainer.UpdateItems(update_item_list);를 호출하지 않음. UpdateItems 메서드 호출시 mUsingSelectedItemCount 값을 Sync에 맞게 수정해주지 않으면 판매시 아이템 남아있어도 판매됨. 판매하는 메서드에서 갱신됨.
+		/// 2. Singleton<PO.Account>.Instance.ItemContainer.UpdateItems(update_item_list);를 호출하지 않음. UpdateItems 메서드 호출시 mUsingSelectedItemCount 값을 Sync에 맞게 수정해주지 않으면 판매시 아이템 남아있어도 판매됨. 판매하는 메서드에서 갱신됨.
 		/// </summary>
 		public static void ReceiveSellItem(int totalGold, List<Shared.ItemData> update_item_list, bool refreshUI = true)
 		{

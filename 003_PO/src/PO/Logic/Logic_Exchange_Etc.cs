@@ -24,7 +24,7 @@ namespace PO.Logic
 
             // The source item's sub-grade is read before the reply, because updateItems may
             // replace or remove it.
-            var item = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(itemIdx);
+            var item = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(itemIdx);
             // Sub-grade 2 marks the plus state; it decides below whether the result counts as a
             // fresh upgrade.
             bool sourcePlus = item.SubGrade == 2;
@@ -58,7 +58,7 @@ namespace PO.Logic
                                 Items.updateCurrency(costs, IMS_Action_ID.IMS_ACTION_ITEM_EXCHANGED);
                                 Items.updateItems(items, true);
 
-                                var dest_item = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(items[new_item_index].ItemIdx);
+                                var dest_item = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(items[new_item_index].ItemIdx);
                                 if (dest_item != null)
                                 {
                                     // The chat announcement is sent only when a non-plus source
@@ -133,7 +133,7 @@ namespace PO.Logic
                                 Items.updateItems(items, true);
                                 // Read after items are applied but before resultItems, so the
                                 // callback gets the item found from the first list.
-                                Item newItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(items[new_item_index].ItemIdx);
+                                Item newItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(items[new_item_index].ItemIdx);
 
                                 Items.updateItems(resultItems, true);
 
@@ -171,7 +171,7 @@ namespace PO.Logic
             for (int i = 0; i < items.Count; i++)
             {
                 var item_data = items[i];
-                if (Singleton<Account>.Instance.ItemContainer.IsNewItem(item_data))
+                if (Singleton<PO.Account>.Instance.ItemContainer.IsNewItem(item_data))
                 {
                     return i;
                 }

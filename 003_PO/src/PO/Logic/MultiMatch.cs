@@ -48,7 +48,7 @@ namespace PO.Logic
                 result_window.IsActive() == true)
             {
                 // An empty list closes the window instead of showing an empty list.
-                List<MultiMatchInfo> match_list = Singleton<Account>.Instance.MultiMatchContainer.GetMatchingList();
+                List<MultiMatchInfo> match_list = Singleton<PO.Account>.Instance.MultiMatchContainer.GetMatchingList();
                 if (match_list.Count == 0)
                 {
                     result_window.Close(false);
@@ -135,10 +135,10 @@ namespace PO.Logic
         /// </summary>
         public static void CheckMatchingCancel_ModeEnter(Action<Error_GroupMatching> callback)
         {
-            if (Singleton<Account>.Instance.MultiMatchContainer.HasMatching())
+            if (Singleton<PO.Account>.Instance.MultiMatchContainer.HasMatching())
             {
                 // A solo player gets no callback if they choose No in the prompt.
-                if (Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList().Count > 0)
+                if (Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberDataList().Count > 0)
                 {
                     string title_string = StringTable.GetString(14835); //공지
                     string desc_string = StringTable.GetString(317524);//파티 중일 때 다른 모드에 참여하려면 모든 파티원이 다른 모드에 참여하지 않은 상태여야 합니다.
@@ -190,7 +190,7 @@ namespace PO.Logic
             string title = GetMatchingName(mapType);
 
             //중복 체크
-            if (Singleton<Account>.Instance.MultiMatchContainer.HasMatching(mapType))
+            if (Singleton<PO.Account>.Instance.MultiMatchContainer.HasMatching(mapType))
             {
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(204453, title); // 이미 %s 중입니다.
 
@@ -215,7 +215,7 @@ namespace PO.Logic
                 default: Logger.error("준비 되지 않은 그룹 매칭 타입을 그룹 생성, {0}", mapType); break;
             }
 
-            PartyDataContainer party_data = Singleton<Account>.Instance.PartyDataContainer;
+            PartyDataContainer party_data = Singleton<PO.Account>.Instance.PartyDataContainer;
             if (party_data.GetMemberDataList().Count > 0 && party_data.IsPartyLeader() == false)
             {
                 // 같은 파티원이라면 파티장만 매칭신청할 수 있습니다.
@@ -238,7 +238,7 @@ namespace PO.Logic
                 return;
             }
 
-            if(Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(CurrencyType.Gold))
+            if(Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(CurrencyType.Gold))
             {
                 //영웅 보유 골드가 최대치여서 %s에 참여할 수 없습니다.
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(182430, title);
@@ -248,7 +248,7 @@ namespace PO.Logic
                 return;
             }
 
-            if (Singleton<Account>.Instance.ItemContainer.GetRemainStorageCount(true) == 0)
+            if (Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCount(true) == 0)
             {
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(182429, title);
                 if (callback != null)
@@ -278,7 +278,7 @@ namespace PO.Logic
                 if (error_result == Error_GroupMatching.SUCCESS)
                 {
                     // 2. 그룹 생성이 완료되었으므로 WORK_END
-                    Singleton<Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Joined);
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Joined);
                 }
                 else if (error_result == Error_GroupMatching.FAILED_ONLY_LEADER_CAN_REQUEST_GROUP_MATCH)
                 {
@@ -317,12 +317,12 @@ namespace PO.Logic
 
             string matching_name = GetMatchingName(mapType);
 
-            MultiMatchInfo entry_matching = Singleton<Account>.Instance.MultiMatchContainer.FindMatching(mapType);
+            MultiMatchInfo entry_matching = Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType);
             // 나에게 통지 왔을 경우는 이미 업데이트 되어있을 수 있음
             if (entry_matching == null ||
                 entry_matching.MatchState != MatchState.CreateGroup_Joined)
             {
-                entry_matching = Singleton<Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Ask);
+                entry_matching = Singleton<PO.Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Ask);
             }
 
             // The leader (already Joined) gets a card with no timer and no buttons; other members
@@ -330,7 +330,7 @@ namespace PO.Logic
             bool is_asking = entry_matching.MatchState == MatchState.CreateGroup_Ask;
             // The party size is the denominator shown on the card, and the count starts at 1, so a
             // party of 4 first reads "1/4".
-            int max_count = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList().Count;
+            int max_count = Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberDataList().Count;
             HelperCard_AskIntention helpa_card = _Create_JoinCard(mapType, is_asking, 1, max_count, immediatelyStart);
             // Without a card the member cannot answer, so the client refuses on their behalf
             // rather than leave the server waiting for a reply.
@@ -348,7 +348,7 @@ namespace PO.Logic
             // CreateInfo notice draws this card without buttons.
             Action invite_accept = () =>
             {
-                entry_matching = Singleton<Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Joined);
+                entry_matching = Singleton<PO.Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.CreateGroup_Joined);
                 _Req_MatchingGroup_Create_Inquire(mapType, zonePParamID, prepareGroupId, true);
             };
 
@@ -409,7 +409,7 @@ namespace PO.Logic
         /// </summary>
         public static void Received_MatchingGroup_CreateInfo(MapType mapType, int zonePParamID, int prepareGroupId, int curAcceptCount, int maxAcceptCount, bool immediatelyStart)
         {
-            MultiMatchInfo entry_matching = Singleton<Account>.Instance.MultiMatchContainer.FindMatching(mapType);
+            MultiMatchInfo entry_matching = Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType);
             //모르는 대상이거나, 나 혼자 질문중일 때만 가능
             bool is_asking = entry_matching == null || entry_matching.MatchState == MatchState.CreateGroup_Ask;
             _Create_JoinCard(mapType, is_asking, curAcceptCount, maxAcceptCount, immediatelyStart);
@@ -430,7 +430,7 @@ namespace PO.Logic
 
                 if (isAccept == false)
                 {
-                    Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
                 }
 
                 _RefreshUI();
@@ -445,7 +445,7 @@ namespace PO.Logic
             {
                 // On success the entry moves to Group_RoomSearch with the start time set now,
                 // which Received_MatchingRoomList later carries over when it rebuilds the list.
-                Singleton<Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.Group_RoomSearch, 0, 0, groupIndex).SetStartTime(DateTime.UtcNow);
+                Singleton<PO.Account>.Instance.MultiMatchContainer.MatchingInfoUpdate(mapType, zonePParamID, MatchState.Group_RoomSearch, 0, 0, groupIndex).SetStartTime(DateTime.UtcNow);
 
                 //XX 결정으로 매칭을 신청했습니다.
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(194378, matching_name);
@@ -455,7 +455,7 @@ namespace PO.Logic
                 // On any failure the whole group attempt is dropped locally; the first member in
                 // the list is taken as the one who caused it, and an empty list gives an empty
                 // name.
-                Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
 
                 string target_hero_name = memberInfoList.Count > 0 ? memberInfoList[0].HeroName : string.Empty;
 
@@ -508,7 +508,7 @@ namespace PO.Logic
         /// </summary>
         public static void Req_MatchingGroup_Info(MapType mapType)
         {
-            if (Singleton<Account>.Instance.MultiMatchContainer.FindMatching(mapType) == null)
+            if (Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType) == null)
             {
                 Logger.error("매칭 그룹정보 요청 - 찾을수없는 매칭타입을 요청함, {0}", mapType);
                 return;
@@ -534,7 +534,7 @@ namespace PO.Logic
 
             string matching_name = GetMatchingName(mapType);
 
-            if (Singleton<Account>.Instance.MultiMatchContainer.FindMatching(mapType) == null)
+            if (Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType) == null)
             {
                 Logger.error("매칭 입장 - 찾을수없는 매칭타입을 매칭완료시킴 일단은 서버응답대로 입장처리, {0}", mapType);
             }
@@ -558,7 +558,7 @@ namespace PO.Logic
             }
 
             // Marks the account as waiting to enter; every cancel or failure path below resets it.
-            Singleton<Account>.Instance.IsWaitEnterMultiMatch = true;
+            Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch = true;
 
             // %s 입장 준비 완료
             string title = StringTable.GetString(204410);
@@ -605,13 +605,13 @@ namespace PO.Logic
             // closes, so a lost server reply cannot leave the player stuck.
             msgBox.SetCallbackForLongTimePopup(10f, () =>
             {
-                if (Singleton<Account>.Instance.MultiMatchContainer.HasMatching(mapType))
+                if (Singleton<PO.Account>.Instance.MultiMatchContainer.HasMatching(mapType))
                 {
-                    Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
                 }
-                if (Singleton<Account>.Instance.IsWaitEnterMultiMatch)
+                if (Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch)
                 {
-                    Singleton<Account>.Instance.IsWaitEnterMultiMatch = false;
+                    Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch = false;
                 }
                 if (Manager.Instance.IsWaitingNetworkResponse())
                 {
@@ -651,7 +651,7 @@ namespace PO.Logic
                 // 입장 취소
                 if (isAccept == false)
                 {
-                    Singleton<Account>.Instance.IsWaitEnterMultiMatch = false;
+                    Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch = false;
 
                     //XX 매칭이 취소됩니다.
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(194379, matching_name); 
@@ -699,20 +699,20 @@ namespace PO.Logic
 
                     msgBox.setTitleAndDesc(title, desc);
 
-                    if (Singleton<Account>.Instance.MultiMatchContainer.HasMatching(mapType))
+                    if (Singleton<PO.Account>.Instance.MultiMatchContainer.HasMatching(mapType))
                     {
-                        Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                        Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
                     }
 
-                    if (Singleton<Account>.Instance.IsWaitEnterMultiMatch)
+                    if (Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch)
                     {
-                        Singleton<Account>.Instance.IsWaitEnterMultiMatch = false;
+                        Singleton<PO.Account>.Instance.IsWaitEnterMultiMatch = false;
                     }
                 }
 
                 // The entry is removed on every outcome, including success, because after
                 // answering the match has become an entry and no longer a queue item.
-                Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
 
                 // 이동 보호, 이동 불가 보호용
                 Singleton<HeroController>.Instance.enable(false);
@@ -759,7 +759,7 @@ namespace PO.Logic
 
             SingletonMB<MessageBoxManager>.Instance.Clear();
 
-            Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+            Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
 
             // 이동 보호, 이동 불가 보호용
             Singleton<HeroController>.Instance.enable(false);
@@ -788,7 +788,7 @@ namespace PO.Logic
                     {
                         // The message is skipped while the entry timer popup is on top, so the
                         // player does not get two failure messages for the same entry.
-                        if (Singleton<Account>.Instance.MultiMatchContainer.GetMatchingList().Count > 0 &&
+                        if (Singleton<PO.Account>.Instance.MultiMatchContainer.GetMatchingList().Count > 0 &&
                             roomDataList.Count == 0 && !(SingletonMB<MessageBoxManager>.Instance.GetTop() is MessageBoxGameModeTimer)) // 보이스던전 입장하려했으나 실패, 입장실패는 규칙요청에서함(즉, 보이스면 이건 기본패닉이었엇는데 규칙요청이 실패해서 규칙요청 안됬으니 이건 보내면 안됨, 아니면 이제 2개가 뜸)
                         {
                             // 영웅들의 이동으로 매칭을 신청한 그룹 매칭 방이 사라졌습니다. 매칭이 모두 취소됩니다.
@@ -814,17 +814,17 @@ namespace PO.Logic
             // The old entries are copied before Clear so their start times can still be read
             // afterward.
             List<MultiMatchInfo> prev_info = new List<MultiMatchInfo>();
-            prev_info.From(Singleton<Account>.Instance.MultiMatchContainer.GetMatchingList());
+            prev_info.From(Singleton<PO.Account>.Instance.MultiMatchContainer.GetMatchingList());
 
             // Clearing first also drops any CreateGroup entry that the server no longer reports.
-            Singleton<Account>.Instance.MultiMatchContainer.Clear();
+            Singleton<PO.Account>.Instance.MultiMatchContainer.Clear();
 
             for (int i = 0; i < roomDataList.Count; ++i)
             {
                 MatchingRoomData data = roomDataList[i];
 
                 MatchState state = data.isSearching ? MatchState.Group_RoomSearch : MatchState.Group_Room;
-                MultiMatchInfo info = Singleton<Account>.Instance.MultiMatchContainer.MatchingInfoUpdate((MapType)data.modeType, data.zonePParamID, state, data.count_A, data.count_B, groupIndex);
+                MultiMatchInfo info = Singleton<PO.Account>.Instance.MultiMatchContainer.MatchingInfoUpdate((MapType)data.modeType, data.zonePParamID, state, data.count_A, data.count_B, groupIndex);
 
                 MultiMatchInfo find_info = prev_info.Find(v => v.MapType == info.MapType && (v.MatchState == MatchState.Group_Room || v.MatchState == MatchState.Group_RoomSearch));
                 if (find_info != null)
@@ -838,7 +838,7 @@ namespace PO.Logic
 
         public static void Req_Matching_Cancel(MapType mapType, Action<Error_GroupMatching> callback)
         {
-            MultiMatchInfo matching_info = Singleton<Account>.Instance.MultiMatchContainer.FindMatching(mapType);
+            MultiMatchInfo matching_info = Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType);
 
             if (matching_info == null)
             {
@@ -856,7 +856,7 @@ namespace PO.Logic
             }
 
             // In a party only the leader can cancel; members get a message and nothing is sent.
-            PartyDataContainer party_data = Singleton<Account>.Instance.PartyDataContainer;
+            PartyDataContainer party_data = Singleton<PO.Account>.Instance.PartyDataContainer;
             if (party_data.GetMemberDataList().Count > 0 && party_data.IsPartyLeader() == false)
             {
                 // 같은 파티원이라면 파티장만 취소할 수 있습니다.
@@ -873,7 +873,7 @@ namespace PO.Logic
                 // Local state is removed only on success; popups are cleared either way.
                 if (error_result == Error_GroupMatching.SUCCESS)
                 {
-                    Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
                 }
                 else
                 {
@@ -900,7 +900,7 @@ namespace PO.Logic
             // %s님이 %s 신청을 취소했습니다.
             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(317198, heroInfo.HeroName, matching_name);
 
-            Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+            Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
 
             _RefreshUI();
         }
@@ -922,7 +922,7 @@ namespace PO.Logic
 
                 if (error_result == Error_GroupMatching.SUCCESS)
                 {
-                    Singleton<Account>.Instance.MultiMatchContainer.Clear();
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.Clear();
                 }
                 else
                 {
@@ -946,21 +946,21 @@ namespace PO.Logic
 
             if (error_result == Error_GroupMatching.FAILED_MATCH_CANCEL_PARTY_JOIN)
             {
-                Singleton<Account>.Instance.MultiMatchContainer.Clear();
+                Singleton<PO.Account>.Instance.MultiMatchContainer.Clear();
 
                 // 302_Mode_Universal_Matching_System_251 파티 가입으로 인하여 모든 매칭 신청이 취소됨
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(250613);
             }
             else if (error_result == Error_GroupMatching.FAILED_MATCH_CANCEL_PARTY_LEAVE)
             {
-                Singleton<Account>.Instance.MultiMatchContainer.Clear();
+                Singleton<PO.Account>.Instance.MultiMatchContainer.Clear();
 
                 // 파티 탈퇴로 인하여 모든 매칭 신청이 취소됨
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(319670);
             }
             else if (error_result == Error_GroupMatching.FAILED_MATCH_CANCEL_PARTY_HERO_GAME_LEAVE)
             {
-                Singleton<Account>.Instance.MultiMatchContainer.Clear();
+                Singleton<PO.Account>.Instance.MultiMatchContainer.Clear();
 
                 // 다른 파티원의 게임 종료 또는 로그아웃으로 모든 매칭 신청이 취소되었습니다.
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(319957);
@@ -985,7 +985,7 @@ namespace PO.Logic
 
             SingletonMB<MessageBoxManager>.Instance.Clear();
 
-            Singleton<Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
+            Singleton<PO.Account>.Instance.MultiMatchContainer.RemoveMatching(mapType);
 
             if (error_result == Error_GroupMatching.FAILED_NOT_ENABLE_MATCHING_TIME)
             {
@@ -1016,7 +1016,7 @@ namespace PO.Logic
 
                 for (int i = 0; i < infos.Count; ++i)
                 {
-                    Singleton<Account>.Instance.MultiMatchContainer.UpdateMatchingRule(infos[i]);
+                    Singleton<PO.Account>.Instance.MultiMatchContainer.UpdateMatchingRule(infos[i]);
                 }
 
                 _RefreshMatchingRuleInfo();
@@ -1035,7 +1035,7 @@ namespace PO.Logic
             for (int i = 0; i < infos.Count; ++i)
             {
                 MatchingRule rule = infos[i];
-                Singleton<Account>.Instance.MultiMatchContainer.UpdateMatchingRule(rule);
+                Singleton<PO.Account>.Instance.MultiMatchContainer.UpdateMatchingRule(rule);
             }
 
             _RefreshMatchingRuleInfo();
@@ -1165,7 +1165,7 @@ namespace PO.Logic
             card.SetActiveButtons(isAsking);
 
             // 퀵메시지 알림
-            bool hasNewFastMessage = Singleton<Account>.Instance.PartyDataContainer.RemainQuickMsg();
+            bool hasNewFastMessage = Singleton<PO.Account>.Instance.PartyDataContainer.RemainQuickMsg();
             card.SetAlarmIcon(hasNewFastMessage);
 
             return card;

@@ -93,7 +93,7 @@ namespace PO.Logic
 		}
 		public static void Received_Obj_Handling_Action(int unitIdx, int gimmickIdx, int gimmickPParamId, Shared.Obj_Handing_Action actionType)
 		{
-			bool bMyGimmick = unitIdx == Singleton<Account>.Instance.CurrentUnitIdx;
+			bool bMyGimmick = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
 			var gimmickObj = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Raid>( gimmickIdx, gimmickPParamId );
 			bool isBasePoint = gimmickObj.GetGimmickType() == GimmickType.BasePoint;
 
@@ -172,7 +172,7 @@ namespace PO.Logic
 			}
 
 			var data_DungeonInfo = PO.PParam.Instance.GetData_DungeonInfo((int)CurrentPairIDInfo.DungeonID);
-			int movePPramID = Singleton<Account>.Instance.LastZonePParamID;
+			int movePPramID = Singleton<PO.Account>.Instance.LastZonePParamID;
 			// Without dungeon data the hero returns to the last field zone.
 			if (data_DungeonInfo != null)
 			{
@@ -198,7 +198,7 @@ namespace PO.Logic
 			{
 				// Start always begins in the playing state with nothing elapsed.
 				gameMode.SetModeState(zone_type, zone_idx, play_time, (byte)Zone.ZoneState.Playing, 0);
-				var dungeonManager = Singleton<Account>.Instance.DungeonManager;
+				var dungeonManager = Singleton<PO.Account>.Instance.DungeonManager;
 				if (dungeonManager != null)
 				{
 					dungeonManager.InitDungeonLimitTime(play_time);
@@ -222,7 +222,7 @@ namespace PO.Logic
 			if (gameMode != null)
 			{
 				gameMode.SetModeState(mapType, zoneIDX, total_time, zone_state, elapsed_time);
-				DungeonManager dungeonManager = Singleton<Account>.Instance.DungeonManager;
+				DungeonManager dungeonManager = Singleton<PO.Account>.Instance.DungeonManager;
 
 				var rightTopDungeonUI = SingletonMB<World>.Instance.getMainUI().GetWidget<WigRightTopDungeon>();
 
@@ -329,24 +329,24 @@ namespace PO.Logic
 				raidResultData.StartExp = gameMode.WhenEndGameStartExp;
 				raidResultData.BoundExp = gameMode.WhenEndGameBoundExp;
 				raidResultData.DungeonID = (int)CurrentPairIDInfo.DungeonID;
-				raidResultData.CurrentAwakenLv		= Singleton<Account>.Instance.AwakenData.AwakenLevel;
+				raidResultData.CurrentAwakenLv		= Singleton<PO.Account>.Instance.AwakenData.AwakenLevel;
 				raidResultData.IsPreMaxLevel		= gameMode.WhenEndGameLevel >= Account.GetHeroMaxLevel();
 			}
 
 			var dungeonData = PO.PParam.Instance.GetData_DungeonInfo(raidResultData.DungeonID);
 			var remainCurrencyType = CurrencyContainer.ConvertToCurrencyType(PParam3.PParamData_One.CostType.CT_ModeTicket, dungeonData.EnterCost);
-			raidResultData.CurrentRemainCurrency = Singleton<Account>.Instance.CurrencyContainer.GetCurrency( remainCurrencyType );
+			raidResultData.CurrentRemainCurrency = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency( remainCurrencyType );
 
 			List<DungeonResult_MultiRaid.RankInfo> rankInfoList = new List<DungeonResult_MultiRaid.RankInfo>();
 			for (int i = 0; i < result_datas.Count; i++)
 			{
-				bool bMyInfo = Singleton<Account>.Instance.ConnectedHeroIdx == result_datas[i].HIDX;
+				bool bMyInfo = Singleton<PO.Account>.Instance.ConnectedHeroIdx == result_datas[i].HIDX;
 				// With several entries, only the local hero and party members are ranked, whether
 				// found in the party container or in the mode's own member list. With a single
 				// entry it is always kept and expected to be the local hero.
 				if (result_datas.Count > 1)
 				{
-					PartyData partyData_ = Singleton<Account>.Instance.PartyDataContainer.GetMemberData(result_datas[i].HIDX);
+					PartyData partyData_ = Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberData(result_datas[i].HIDX);
 					bool isPartyMember = gameMode != null ? gameMode.IsPartyMember(result_datas[i].HIDX) : false;
 
 					if (partyData_ == null && false == isPartyMember && (bMyInfo == false))
@@ -354,7 +354,7 @@ namespace PO.Logic
 				}
 				else
 				{
-					if (Singleton<Account>.Instance.CurrentHeroData.HIDX != result_datas[i].HIDX)
+					if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX != result_datas[i].HIDX)
 						Logger.error("나 혼자 했는데 결과정보에 내 hIdx가 아니다? Idx:{0}, Name:{1}", result_datas[i].HIDX, result_datas[i].HeroName);
 				}
 
@@ -405,7 +405,7 @@ namespace PO.Logic
 					for (int j = 0; j < gainItemDatas.Count; j++)
 					{
 						var itemData = gainItemDatas[j];
-						var beforeItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx( itemData.ItemIdx );
+						var beforeItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx( itemData.ItemIdx );
 						if (beforeItem == null)
 						{
 							raidResultData.GainItemList.Add(itemData);
@@ -439,7 +439,7 @@ namespace PO.Logic
 						// Items gathered during the run are pushed to the account first. The
 						// server item list and currency are applied after that, so the account
 						// ends up with the server values.
-						Singleton<Account>.Instance.ItemContainer.UpdateItems( gameMode.GetItems_Total() );
+						Singleton<PO.Account>.Instance.ItemContainer.UpdateItems( gameMode.GetItems_Total() );
 						Items.updateItems(result_datas[i].ItemDatas, true);
 						Items.updateCurrency(result_datas[i].CostDatas, (_ID_IMS_Action_ID)dungeonData.Action_id);
 					}
@@ -458,18 +458,18 @@ namespace PO.Logic
 
 				// The bonus member index is taken from the first ranked entry. It is looked up
 				// among party members first, then matched against the local hero.
-				var luckyMemberData = Singleton<Account>.Instance.PartyDataContainer.GetMemberData(rankInfoList[0].LuckyIdx);
+				var luckyMemberData = Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberData(rankInfoList[0].LuckyIdx);
 				if (luckyMemberData != null)
 				{
 					LastBonusMemberInfo.PPramId = luckyMemberData.heroType;
 					LastBonusMemberInfo.name = luckyMemberData.heroName;
 					LastBonusMemberInfo.SecondClassId = luckyMemberData.partyInfo.OwnerHeroSecondClassID;
 				}
-				else if (Singleton<Account>.Instance.CurrentHeroData.HIDX == rankInfoList[0].LuckyIdx)
+				else if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == rankInfoList[0].LuckyIdx)
 				{
-					LastBonusMemberInfo.PPramId = (int)Singleton<Account>.Instance.CurrentHeroID;
-					LastBonusMemberInfo.name = Singleton<Account>.Instance.CurrentHeroData.HeroName;
-					LastBonusMemberInfo.SecondClassId = Singleton<Account>.Instance.CurrentHeroData.SecondClassID;
+					LastBonusMemberInfo.PPramId = (int)Singleton<PO.Account>.Instance.CurrentHeroID;
+					LastBonusMemberInfo.name = Singleton<PO.Account>.Instance.CurrentHeroData.HeroName;
+					LastBonusMemberInfo.SecondClassId = Singleton<PO.Account>.Instance.CurrentHeroData.SecondClassID;
 				}
 				else
 				{
@@ -505,7 +505,7 @@ namespace PO.Logic
 				// The equipped ride is unloaded only when the hero is not currently mounted.
 				if( main_hero.get().GetRideMode() == UnitRideType.None )
 				{
-					Shared.RideData equipRideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+					Shared.RideData equipRideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 					if (equipRideData != null)
 					{
 
@@ -526,7 +526,7 @@ namespace PO.Logic
 							}
 
 							SingletonMB<CameraAnchor>.Instance.changeMode(
-								Singleton<Account>.Instance.CurrentHeroID,
+								Singleton<PO.Account>.Instance.CurrentHeroID,
 								CameraMode.DungeonFinish,
 								SingletonMB<World>.Instance.getMainHero(),
 								SingletonMB<World>.Instance.getMainHero().asUnit(),
@@ -562,7 +562,7 @@ namespace PO.Logic
 		public static bool CheckEnterableAndPushMsg(PParam3.PParamData_One.Data_DungeonInfo dungeonData)
 		{
 			//입장시도 : 입장가능횟수 , 입장권부족한지, 레벨연동.
-			DungeonManager.EnterableDungeonInfo enterableDungeonInfo = Singleton<Account>.Instance.DungeonManager.GetEnterableDungeonInfo((_ID_DungeonInfo)dungeonData.ID);
+			DungeonManager.EnterableDungeonInfo enterableDungeonInfo = Singleton<PO.Account>.Instance.DungeonManager.GetEnterableDungeonInfo((_ID_DungeonInfo)dungeonData.ID);
 			var modeDataForUI = PParam.Instance.GetData_DungeonInfo(dungeonData.ID);
 			// Entry checks run in a fixed order: remaining entries, then tickets, then level and
 			// combat power. Only the first failing rule shows a message.
@@ -573,7 +573,7 @@ namespace PO.Logic
 			}
 
 			var remainCurrencyType = CurrencyContainer.ConvertToCurrencyType(PParam3.PParamData_One.CostType.CT_ModeTicket, dungeonData.EnterCost);
-			if (Singleton<Account>.Instance.getCurrency(remainCurrencyType) < dungeonData.EnterCostAmount)
+			if (Singleton<PO.Account>.Instance.getCurrency(remainCurrencyType) < dungeonData.EnterCostAmount)
 			{
 				SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(813129); //던전 입장권이 부족합니다.
 				return false;
@@ -581,22 +581,22 @@ namespace PO.Logic
 
 			// The three level and power checks together mean entry needs both the required level
 			// and the required combat power. Each combination of shortfalls gets its own message.
-			if (Singleton<Account>.Instance.CurrentHeroData.Level < dungeonData.OpenHeroLevel
-				&& Singleton<Account>.Instance.CurrentHeroData.BattlePower < dungeonData.OpenCombatPower)
+			if (Singleton<PO.Account>.Instance.CurrentHeroData.Level < dungeonData.OpenHeroLevel
+				&& Singleton<PO.Account>.Instance.CurrentHeroData.BattlePower < dungeonData.OpenCombatPower)
 			{
 				SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(813132); //현재 영웅에게 레벨과 전투력이 부족합니다!
 				return false;
 			}
 
-			if (Singleton<Account>.Instance.CurrentHeroData.Level < dungeonData.OpenHeroLevel
-				&& Singleton<Account>.Instance.CurrentHeroData.BattlePower >= dungeonData.OpenCombatPower)
+			if (Singleton<PO.Account>.Instance.CurrentHeroData.Level < dungeonData.OpenHeroLevel
+				&& Singleton<PO.Account>.Instance.CurrentHeroData.BattlePower >= dungeonData.OpenCombatPower)
 			{
 				SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(813130); //현재 영웅에게 레벨이 부족합니다!
 				return false;
 			}
 
-			if (Singleton<Account>.Instance.CurrentHeroData.Level >= dungeonData.OpenHeroLevel
-				&& Singleton<Account>.Instance.CurrentHeroData.BattlePower < dungeonData.OpenCombatPower)
+			if (Singleton<PO.Account>.Instance.CurrentHeroData.Level >= dungeonData.OpenHeroLevel
+				&& Singleton<PO.Account>.Instance.CurrentHeroData.BattlePower < dungeonData.OpenCombatPower)
 			{
 				SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(813131); //현재 영웅에게 전투력이 부족합니다!
 				return false;
@@ -644,12 +644,12 @@ namespace PO.Logic
 
 		public static bool CheckBelongAnotherDungeon()
 		{
-			List<PartyData> memberList = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList();
+			List<PartyData> memberList = Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberDataList();
 			if( memberList.Count == 0 )
 				return false;
 
 			// When the local hero created the party, there is never another dungeon to belong to.
-			if( Singleton<Account>.Instance.ConnectedHeroIdx == _leaderIdxAtCreated ) //새로만든사람이 나인 경우는
+			if( Singleton<PO.Account>.Instance.ConnectedHeroIdx == _leaderIdxAtCreated ) //새로만든사람이 나인 경우는
 				return false;
 
 			for (int i = 0; i < memberList.Count; i++)
@@ -714,7 +714,7 @@ namespace PO.Logic
 			if( SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.MultiRaid )
 				return false;
 
-			List<PartyData> memberList = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList();
+			List<PartyData> memberList = Singleton<PO.Account>.Instance.PartyDataContainer.GetMemberDataList();
 			for (int i = 0; i < memberList.Count; i++)
 			{
 				if( targetIdx == memberList[i].heroIdx )

@@ -41,7 +41,7 @@ public static class NPC
 		}
 
 		ui.EnterNpc();
-		SingletonMB<World>.Instance.getMainUI().WigNpcJobController.SetJobButtons(npc.get().GetJobInfoList(), Singleton<Account>.Instance.CurrentHeroData.Level);
+		SingletonMB<World>.Instance.getMainUI().WigNpcJobController.SetJobButtons(npc.get().GetJobInfoList(), Singleton<PO.Account>.Instance.CurrentHeroData.Level);
 	}
 
 	public static void closeNpcJob()
@@ -208,30 +208,30 @@ public static class NPC
 		}
 		else
 		{
-			QuestBase quest = Singleton<Account>.Instance.QuestContainer.FindNpcQuestOne(Singleton<NpcManager>.Instance.FocusedNpc.get().GetPParamID(), true);
+			QuestBase quest = Singleton<PO.Account>.Instance.QuestContainer.FindNpcQuestOne(Singleton<NpcManager>.Instance.FocusedNpc.get().GetPParamID(), true);
 
 			// 퀘스트가 있는 npc
 			if (quest != null && quest.GetState() == QuestState.Achieve)
 			{
 				// 퀘스트 달성완료 상태
-				Singleton<Account>.Instance.QuestContainer.PlayOrHoldQuest(quest.GetSimpleInfo(), QuestState.Achieve, delegate
+				Singleton<PO.Account>.Instance.QuestContainer.PlayOrHoldQuest(quest.GetSimpleInfo(), QuestState.Achieve, delegate
 				{
 					// If Show returns null the talk never opened, so the hold placed by
 					// PlayOrHoldQuest is released here or the quest would stay held.
 					if (SingletonMB<TalkBoxManager>.Instance.Show(quest.GetCompleteTalkID(), Singleton<NpcManager>.Instance.FocusedNpc.get().getHandle(), quest.GetSimpleInfo()) == null)
 					{
-						Singleton<Account>.Instance.QuestContainer.ReleaseHoldingQuest(quest.GetSimpleInfo());
+						Singleton<PO.Account>.Instance.QuestContainer.ReleaseHoldingQuest(quest.GetSimpleInfo());
 					}
 				});
 			}
 			else if (quest != null && quest.GetState() == QuestState.Ready)
 			{
 				// 퀘스트 수령 상태
-				Singleton<Account>.Instance.QuestContainer.PlayOrHoldQuest(quest.GetSimpleInfo(), QuestState.Ready, delegate
+				Singleton<PO.Account>.Instance.QuestContainer.PlayOrHoldQuest(quest.GetSimpleInfo(), QuestState.Ready, delegate
 				{
 					if (SingletonMB<TalkBoxManager>.Instance.Show(quest.GetStartTalkID(), Singleton<NpcManager>.Instance.FocusedNpc.get().getHandle(), quest.GetSimpleInfo()) == null)
 					{
-						Singleton<Account>.Instance.QuestContainer.ReleaseHoldingQuest(quest.GetSimpleInfo());
+						Singleton<PO.Account>.Instance.QuestContainer.ReleaseHoldingQuest(quest.GetSimpleInfo());
 					}
 				});
 			}
@@ -241,7 +241,7 @@ public static class NPC
 				SingletonMB<TalkBoxManager>.Instance.Show(Singleton<NpcManager>.Instance.FocusedNpc.get().GetBaseTalkID(), Singleton<NpcManager>.Instance.FocusedNpc.get().getHandle());
 
 				// NPC 의 퀘스트 리스팅 처리
-				List<QuestBase> npcQuestList = Singleton<Account>.Instance.QuestContainer.GetNpcQuestList(Singleton<NpcManager>.Instance.FocusedNpc.get().GetPParamID());
+				List<QuestBase> npcQuestList = Singleton<PO.Account>.Instance.QuestContainer.GetNpcQuestList(Singleton<NpcManager>.Instance.FocusedNpc.get().GetPParamID());
 				// The quest list window opens only when the NPC has at least one quest; an empty
 				// list skips it.
 				if (npcQuestList.Count > 0)
@@ -482,7 +482,7 @@ public static class NPC
 		if (hide_ui == true)
 			_HideUIByTalk(true);
 
-		SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<Account>.Instance.CurrentHeroID, CameraMode.Npc);
+		SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<PO.Account>.Instance.CurrentHeroID, CameraMode.Npc);
 
 		PParam3.PParamData_One.Data_Npc pparam_npc = PParam.Instance.GetData_Npc(npc.get().PParamID);
 		if (pparam_npc == null)
@@ -522,7 +522,7 @@ public static class NPC
 	{
 		HeroRef hero = SingletonMB<World>.Instance.getMainHero();
 
-		SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<Account>.Instance.CurrentHeroID, SingletonMB<CameraAnchor>.Instance.getLastCameraMode());
+		SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<PO.Account>.Instance.CurrentHeroID, SingletonMB<CameraAnchor>.Instance.getLastCameraMode());
 		SingletonMB<CameraAnchor>.Instance.setFollowTarget(hero, true);
 		SingletonMB<CameraAnchor>.Instance.setDofHeroFocus(hero.get());
 		SingletonMB<CameraAnchor>.Instance.setDirection(hero.get().getDirection());

@@ -45,7 +45,7 @@ namespace PO.Logic
             {
                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
                 // Replaces the whole cached list; grade and stat code reads only this cached copy.
-                Singleton<Account>.Instance.PassiveCardList = passiveCardList;
+                Singleton<PO.Account>.Instance.PassiveCardList = passiveCardList;
                 if (callback != null)
                     callback();
             });
@@ -431,7 +431,7 @@ namespace PO.Logic
             HeroRef hero = SingletonMB<World>.Instance.getMainHero();
             UnitStat origin_stat = hero.get().getStat();
             UnitStat origin_stat_for_battle_power = hero.get().GetStatForBattlePower();
-            List<Shared.PassiveCard> passive_card_list = Singleton<Account>.Instance.PassiveCardList;
+            List<Shared.PassiveCard> passive_card_list = Singleton<PO.Account>.Instance.PassiveCardList;
 
             int superior_count = 0;
             int higher_count = 0;
@@ -593,7 +593,7 @@ namespace PO.Logic
             UnitStat modified_stat = origin_stat.clone();
             UnitStat origin_stat2 = origin_stat.clone();
 
-            foreach (Shared.PassiveCard data in Singleton<Account>.Instance.PassiveCardList)
+            foreach (Shared.PassiveCard data in Singleton<PO.Account>.Instance.PassiveCardList)
             {
                 if (data.IsUsed)
                 {
@@ -658,7 +658,7 @@ namespace PO.Logic
 
             // Battle power is recomputed only for modified_stat; origin_stat2 keeps the battle
             // power the hero has now.
-            BattlePower.CalculateBattlePower(modified_stat, SingletonMB<World>.Instance.getSkillPropertyContainer(0), Singleton<Account>.Instance.CurrentHeroData.EquippedItemList);
+            BattlePower.CalculateBattlePower(modified_stat, SingletonMB<World>.Instance.getSkillPropertyContainer(0), Singleton<PO.Account>.Instance.CurrentHeroData.EquippedItemList);
 
             int after_battle_power = (int)origin_stat2.getStat(_ID_StatInfo.STAT_BattlePower);
             int diff_battle_power = (int)modified_stat.getStat(_ID_StatInfo.STAT_BattlePower);
@@ -685,7 +685,7 @@ namespace PO.Logic
             List<Data_PassiveCardInfo> tmp_data_list_passive_card_info = PParam.FindDataList(PParam.Instance.GetAllData_PassiveCardInfo(),
                 v =>
                 {
-                    if (v.TargetHero != (int)Singleton<Account>.Instance.CurrentHeroID)
+                    if (v.TargetHero != (int)Singleton<PO.Account>.Instance.CurrentHeroID)
                         return false;
 
                     return true;
@@ -695,10 +695,10 @@ namespace PO.Logic
             higher_count = 0;
             middle_count = 0;
             Shared.PassiveCard tmp_passive_card = null;
-            int passiveCardListCount = Singleton<Account>.Instance.PassiveCardList.Count;
+            int passiveCardListCount = Singleton<PO.Account>.Instance.PassiveCardList.Count;
             for (int i = 0; i < passiveCardListCount; i++)
             {
-                tmp_passive_card = Singleton<Account>.Instance.PassiveCardList[i];
+                tmp_passive_card = Singleton<PO.Account>.Instance.PassiveCardList[i];
                 // Only cards at or above the set level are graded; lower cards add nothing to any
                 // count.
                 if (tmp_passive_card.Lv >= SharedConstants.PASSIVE_CARD_SET_LEVEL)
@@ -762,11 +762,11 @@ namespace PO.Logic
         {
             // Both Find calls return null when no card or info row matches, and the level check
             // below then throws.
-            Shared.PassiveCard target_passive_card = Singleton<Account>.Instance.PassiveCardList.Find(v => { return v.CardOrder == cardOrder && v.Direction == cardDirection; });
+            Shared.PassiveCard target_passive_card = Singleton<PO.Account>.Instance.PassiveCardList.Find(v => { return v.CardOrder == cardOrder && v.Direction == cardDirection; });
             Data_PassiveCardInfo data_passive_card_info = PParam.FindDataList(PParam.Instance.GetAllData_PassiveCardInfo(),
                 v =>
                 {
-                    if (v.TargetHero != (int)Singleton<Account>.Instance.CurrentHeroID)
+                    if (v.TargetHero != (int)Singleton<PO.Account>.Instance.CurrentHeroID)
                         return false;
 
                     return true;

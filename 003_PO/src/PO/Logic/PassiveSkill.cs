@@ -42,18 +42,18 @@ namespace PO.Logic
 
 			// After the set is confirmed, a slot tap only selects the passive for display. Before
 			// confirmation, a tap on a filled slot removes that passive from the pending set.
-			if (Singleton<Account>.Instance.PassiveContainer.PassiveApplyComplete)
-				Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo = new PassiveInfo(PassiveType.Stat, passiveData.ID, passiveData.Level, passiveData.AddLevel);
+			if (Singleton<PO.Account>.Instance.PassiveContainer.PassiveApplyComplete)
+				Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo = new PassiveInfo(PassiveType.Stat, passiveData.ID, passiveData.Level, passiveData.AddLevel);
 			else
 			{
 				// Below the unlock level the pending set cannot be edited, but the window is still
 				// refreshed below.
-				if (Singleton<Account>.Instance.CurrentHeroData.Level < SharedConstants.PASSIVE_USE_HERO_LEVEL) return;
+				if (Singleton<PO.Account>.Instance.CurrentHeroData.Level < SharedConstants.PASSIVE_USE_HERO_LEVEL) return;
 
-				PassiveData foundPassive = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == passiveData.ID);
+				PassiveData foundPassive = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == passiveData.ID);
 				if(foundPassive != null)
 				{
-					Singleton<Account>.Instance.CurrentHeroData.PassiveDataList.Remove(foundPassive);
+					Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList.Remove(foundPassive);
 				}
 			}
 
@@ -67,7 +67,7 @@ namespace PO.Logic
 			int level = 0, AddLevel = 0;
 			if (type == PassiveType.Stat)
 			{
-				var foundPassive = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == value);
+				var foundPassive = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == value);
 				if (foundPassive != null)
 				{
 					level = foundPassive.Level;
@@ -76,15 +76,15 @@ namespace PO.Logic
 			}
 
 			// The selection is always updated, even when the pending set cannot be edited.
-			Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo = new PassiveInfo(type, value, level, AddLevel);
+			Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo = new PassiveInfo(type, value, level, AddLevel);
 
 			// Toggling is allowed only while unconfirmed, at or above the unlock level, and for
 			// stat passives.
-			if (Singleton<Account>.Instance.PassiveContainer.PassiveApplyComplete == false &&
-				Singleton<Account>.Instance.CurrentHeroData.Level >= SharedConstants.PASSIVE_USE_HERO_LEVEL &&
+			if (Singleton<PO.Account>.Instance.PassiveContainer.PassiveApplyComplete == false &&
+				Singleton<PO.Account>.Instance.CurrentHeroData.Level >= SharedConstants.PASSIVE_USE_HERO_LEVEL &&
 				type == PassiveType.Stat)
 			{
-				List<PassiveData> passives = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+				List<PassiveData> passives = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 				var removedPassive = passives.Find(x => x.ID == value);
 				if (removedPassive != null)
 				{
@@ -108,7 +108,7 @@ namespace PO.Logic
 
 				// Find returns the same list object, so this assignment only stores the same
 				// reference again.
-				Singleton<Account>.Instance.CurrentHeroData.PassiveDataList = passives;
+				Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList = passives;
 			}
 
 			RefreshSkillWindowUI();
@@ -144,7 +144,7 @@ namespace PO.Logic
 			}
 			else
 			{
-				Singleton<Account>.Instance.PassiveContainer.RemovePassiveEffectInfo(heroRef);
+				Singleton<PO.Account>.Instance.PassiveContainer.RemovePassiveEffectInfo(heroRef);
 
 				//Reset Party Skill if exist
 				if (SingletonMB<World>.Instance.isMyHero(heroRef) == true)
@@ -230,7 +230,7 @@ namespace PO.Logic
 				}
 			}
 
-			Singleton<Account>.Instance.PassiveContainer.SetPassiveEffectInfo(heroRef, passiveEffectInfo);
+			Singleton<PO.Account>.Instance.PassiveContainer.SetPassiveEffectInfo(heroRef, passiveEffectInfo);
 		}
 
 		/// <summary>
@@ -249,7 +249,7 @@ namespace PO.Logic
 			}
 
 
-			PassiveEffectInfo passiveEffectInfo = Singleton<Account>.Instance.PassiveContainer.GetPassiveEffectInfo(heroRef);
+			PassiveEffectInfo passiveEffectInfo = Singleton<PO.Account>.Instance.PassiveContainer.GetPassiveEffectInfo(heroRef);
 
 			// With no recorded effect the stats are left as they are, but the party skill is still
 			// cleared below.
@@ -274,7 +274,7 @@ namespace PO.Logic
 					heroRef.get().getBuffManager().deactivate(passiveEffectInfo.buffID, 0);
 				}
 
-				Singleton<Account>.Instance.PassiveContainer.RemovePassiveEffectInfo(heroRef);
+				Singleton<PO.Account>.Instance.PassiveContainer.RemovePassiveEffectInfo(heroRef);
 			}
 
 			//Reset Party Skill if exist
@@ -291,7 +291,7 @@ namespace PO.Logic
 		/// </summary>
 		public static void ReqSetPassiveSkills(Action callback)
 		{
-			List<PassiveData> passiveDataList = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+			List<PassiveData> passiveDataList = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 			if (passiveDataList.Count != SharedConstants.PASSIVE_SET_COUNT)
 			{
 				// The log text is in Korean. Both guards return without showing a dialog or
@@ -300,7 +300,7 @@ namespace PO.Logic
 				return;
 			}
 
-			int pointAmount = Singleton<Account>.Instance.getCurrency(CurrencyType.PassiveSkillPoint);
+			int pointAmount = Singleton<PO.Account>.Instance.getCurrency(CurrencyType.PassiveSkillPoint);
 			if (pointAmount < SharedConstants.PASSIVE_SET_COUNT)
 			{
 				Logger.error("패시브 스킬 셋팅 오류 - 패시브 스킬 포인트가 {0}개 보다 더 적게 있다. 현재 패시브 스킬포인트 : {1},", SharedConstants.PASSIVE_SET_COUNT, pointAmount);
@@ -331,7 +331,7 @@ namespace PO.Logic
 				{
 					Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-					var passiveDatas = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+					var passiveDatas = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 					for (int i = 0; i < passiveDatas.Count; i++)
 					{
 						// Every confirmed passive moves from level 0 to 1 locally. The server
@@ -341,13 +341,13 @@ namespace PO.Logic
 					// The apply pass runs before SetPassiveAddLevelDataSync(passives) below, so
 					// the AddLevel from the server is not reflected in stats until the next apply.
 					SetPassiveSkillEffect(SingletonMB<World>.Instance.getMainHero(), passiveDatas, true);
-					Singleton<Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SET);
+					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SET);
 
 					UI.ValueNotification.Notification(UI.ValueNotification.Type.PassiveSkillPoint, skillPoint);
 
 					// Confirmation locks the set. Slot taps now select instead of removing.
-					Singleton<Account>.Instance.PassiveContainer.PassiveApplyComplete = true;
-					Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo = null;
+					Singleton<PO.Account>.Instance.PassiveContainer.PassiveApplyComplete = true;
+					Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo = null;
 
 					SetPassiveAddLevelDataSync(passives);
 
@@ -397,14 +397,14 @@ namespace PO.Logic
 		{
 			// The cost is fixed when the dialog opens. The hero's level at that moment decides the
 			// price.
-			int needCurrency = _calcResetGold(Singleton<Account>.Instance.CurrentHeroData.Level);
+			int needCurrency = _calcResetGold(Singleton<PO.Account>.Instance.CurrentHeroData.Level);
 
 			var msgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBoxUseCost>(PO.UI.eMessageBox.UseCost, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 			msgBox.setTitle(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_T_WINDOW_SKILL_RESETPASSIVESKILL));
 			msgBox.init(PO.CurrencyType.Gold, needCurrency, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_T_WINDOW_SKILL_RESETPASSIVESKILL), true);
 
 			Color color = Color.white;
-			if (needCurrency > Singleton<Account>.Instance.getCurrency(CurrencyType.Gold))
+			if (needCurrency > Singleton<PO.Account>.Instance.getCurrency(CurrencyType.Gold))
 			{
 				color = Color.red;
 			}
@@ -413,14 +413,14 @@ namespace PO.Logic
 			msgBox.SetCallbackOpenFinished(() =>
 			{
 				// 재화가 부족하면 갯수 부분이 빨간색으로 표시 된다.
-				msgBox.setButtonEnabledWithColor(PO.UI.MessageBox.ButtonType._1, needCurrency <= Singleton<Account>.Instance.getCurrency(CurrencyType.Gold));
+				msgBox.setButtonEnabledWithColor(PO.UI.MessageBox.ButtonType._1, needCurrency <= Singleton<PO.Account>.Instance.getCurrency(CurrencyType.Gold));
 			});
 
 			msgBox.setButtonInfo(PO.UI.MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_CONFIRM), () =>
 			{
 				// Gold is checked again on confirm, because it may change while the dialog is
 				// open.
-				if (needCurrency > Singleton<Account>.Instance.getCurrency(CurrencyType.Gold))
+				if (needCurrency > Singleton<PO.Account>.Instance.getCurrency(CurrencyType.Gold))
 				{
 					return;
 				}
@@ -430,18 +430,18 @@ namespace PO.Logic
 				{
 					Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-					Singleton<Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.Gold, gold, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL_RESET);
+					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.Gold, gold, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL_RESET);
 					UI.ValueNotification.Notification(UI.ValueNotification.Type.Gold, gold);
 
-					Singleton<Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillpoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL_RESET);
+					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillpoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL_RESET);
 					UI.ValueNotification.Notification(UI.ValueNotification.Type.PassiveSkillPoint, skillpoint);
 
-					Singleton<Account>.Instance.PassiveContainer.PassiveApplyComplete = false;
-					Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo = null;
+					Singleton<PO.Account>.Instance.PassiveContainer.PassiveApplyComplete = false;
+					Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo = null;
 
 					// The list is cleared before ResetPassiveSkillEffect. The reset uses the
 					// stored effect info, not this list, so the order is safe.
-					Singleton<Account>.Instance.CurrentHeroData.PassiveDataList.Clear();
+					Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList.Clear();
 					ResetPassiveSkillEffect(SingletonMB<World>.Instance.getMainHero());
 
 					// The callback is nulled after its first call. The confirm, cancel and close
@@ -492,12 +492,12 @@ namespace PO.Logic
 				Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
 				// This throws if the passive is no longer in the list when the reply arrives.
-				Singleton<Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == pparamID).Level++;
+				Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList.Find(x => x.ID == pparamID).Level++;
 				// The selection's level is raised whatever passive is selected, not only pparamID.
-				if (Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo != null) Singleton<Account>.Instance.PassiveContainer.PassiveSelectInfo.Level++;
+				if (Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo != null) Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo.Level++;
 				// The full reset and reapply avoid double-counting the old level's stats.
-				SetPassiveSkillEffect(SingletonMB<World>.Instance.getMainHero(), Singleton<Account>.Instance.CurrentHeroData.PassiveDataList, true);
-				Singleton<Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL);
+				SetPassiveSkillEffect(SingletonMB<World>.Instance.getMainHero(), Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList, true);
+				Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SKILL);
 
 				UI.ValueNotification.Notification(UI.ValueNotification.Type.PassiveSkillPoint, skillPoint);
 
@@ -527,7 +527,7 @@ namespace PO.Logic
 		public static int CalcPurchaseablePoint()
 		{
 			int usePoint = 0;
-			List<PassiveData> passiveDataList = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+			List<PassiveData> passiveDataList = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 			for (int i = 0; i < passiveDataList.Count; i++)
 			{
 				usePoint += passiveDataList[i].Level;
@@ -536,7 +536,7 @@ namespace PO.Logic
 			int limitPoint = CalcLimitPoint();
 			int buyablePoint = limitPoint - usePoint;
 
-			int retainedPoint = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.PassiveSkillPoint);
+			int retainedPoint = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.PassiveSkillPoint);
 
 			return Mathf.Clamp(buyablePoint - retainedPoint, 0, Int32.MaxValue);
 		}
@@ -545,11 +545,11 @@ namespace PO.Logic
 		{
 			int purchasePointSum = 0;
 
-			if (Singleton<Account>.Instance.CurrentHeroData.Level < SharedConstants.PASSIVE_USE_HERO_LEVEL)
+			if (Singleton<PO.Account>.Instance.CurrentHeroData.Level < SharedConstants.PASSIVE_USE_HERO_LEVEL)
 				return purchasePointSum;
 
 			int usePoint = 0;
-			List<PassiveData> passiveDataList = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+			List<PassiveData> passiveDataList = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 			for (int i = 0; i < passiveDataList.Count; i++)
 			{
 				usePoint += passiveDataList[i].Level;
@@ -558,7 +558,7 @@ namespace PO.Logic
 			int levelUpPoint = 0;
 			List<PParam3.PParamData_One.Data_HeroLevelPerReward> currenHeroRewardDatas =
 				PParam.FindDataList<int, PParam3.PParamData_One.Data_HeroLevelPerReward>(PParam.Instance.GetAllData_HeroLevelPerReward(),
-					x => x.Level <= Singleton<Account>.Instance.CurrentHeroData.Level);
+					x => x.Level <= Singleton<PO.Account>.Instance.CurrentHeroData.Level);
 			for (int i = 0; i < currenHeroRewardDatas.Count; i++)
 			{
 				levelUpPoint += currenHeroRewardDatas[i].PassiveSkillPointAmount;
@@ -566,7 +566,7 @@ namespace PO.Logic
 
 			// Purchased points are inferred as spent plus held minus those earned from level
 			// rewards up to the current level.
-			purchasePointSum = usePoint + Singleton<Account>.Instance.getCurrency(CurrencyType.PassiveSkillPoint) - levelUpPoint;
+			purchasePointSum = usePoint + Singleton<PO.Account>.Instance.getCurrency(CurrencyType.PassiveSkillPoint) - levelUpPoint;
 
 			return purchasePointSum;
 		}
@@ -604,7 +604,7 @@ namespace PO.Logic
 			foreach (var data in passiveSkillPurchaseDatas)
 			{
 				PParam3.PParamData_One.Data_PurchasePassiveSkillPoint purchaseData = data.Value;
-				if (Singleton<Account>.Instance.CurrentHeroData.Level >= purchaseData.Level)
+				if (Singleton<PO.Account>.Instance.CurrentHeroData.Level >= purchaseData.Level)
 				{
 					limitPoint = purchaseData.LimitPoint;
 				}
@@ -618,7 +618,7 @@ namespace PO.Logic
 			int buyLimitPoint = CalcLimitPoint();
 
 			List<PParam3.PParamData_One.Data_HeroLevelPerReward> heroRewardDatas = PParam.FindDataList<int, PParam3.PParamData_One.Data_HeroLevelPerReward>(PParam.Instance.GetAllData_HeroLevelPerReward(),
-				x => x.Level <= Singleton<Account>.Instance.CurrentHeroData.Level);
+				x => x.Level <= Singleton<PO.Account>.Instance.CurrentHeroData.Level);
 			for (int i = 0; i < heroRewardDatas.Count; i++)
 			{
 				buyLimitPoint -= heroRewardDatas[i].PassiveSkillPointAmount;
@@ -656,7 +656,7 @@ namespace PO.Logic
 
 				// The cost is the amount times CostAmount in whichever currency the cost table
 				// names. The shop that opens, however, is always Dia.
-				if (purchasePointAmount * costInfo.CostAmount > Singleton<Account>.Instance.getCurrency(currencyType))
+				if (purchasePointAmount * costInfo.CostAmount > Singleton<PO.Account>.Instance.getCurrency(currencyType))
 				{
 					PO.UI.MessageBox insufficientMsgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBox>(PO.UI.eMessageBox.YesNo, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 					insufficientMsgBox.setTitleAndDesc(PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
@@ -704,7 +704,7 @@ namespace PO.Logic
 			int skillIdx = 9 + groupIdx - 1;
 			int heroConstIdx = 0;
 
-			switch (Singleton<Account>.Instance.CurrentHeroID)
+			switch (Singleton<PO.Account>.Instance.CurrentHeroID)
 			{
 				case PParam3.PParamData_One._ID_Hero.H_Warrior: heroConstIdx = 0; break;
 				case PParam3.PParamData_One._ID_Hero.H_Assassin: heroConstIdx = 1; break;
@@ -810,7 +810,7 @@ namespace PO.Logic
 		/// </summary>
 		public static void SetPassiveAddLevelDataSync(List<PassiveData> passiveDataList)
 		{
-			List<PassiveData> passiveDatas = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
+			List<PassiveData> passiveDatas = Singleton<PO.Account>.Instance.CurrentHeroData.PassiveDataList;
 			for (int i = 0; i < passiveDatas.Count; i++)
 			{
 				PassiveData findPassive = passiveDataList.Find(x => x.ID == passiveDatas[i].ID);

@@ -37,7 +37,7 @@ namespace PO.Logic
             // Creates a matching group for the occupy map type. Only the OK result closes the main
             // menu and runs the success callback. Any other result is dropped silently, with no
             // message to the player.
-            MultiMatch.Req_MatchingGroup_Create(PParam.MapType.MT_Occupy, 84463, false, (errorResult) =>
+            MultiMatch.Req_MatchingGroup_Create(PParam3.PParamData_One.MapType.MT_Occupy, 84463, false, (errorResult) =>
             {
                 if (errorResult == Shared.Error_GroupMatching.Error_GroupMatching_OK)
                 {
@@ -59,21 +59,21 @@ namespace PO.Logic
             SingletonMB<MessageBoxManager>.Instance.Clear();
             // The guild flag is set here, before the load callback runs, so that later code sees
             // which contents this match belongs to.
-            Singleton<Account>.Instance.GuildWarContainer.IsGuildOccupyMode = contents == Shared.Guild_Contents.Occupy;
+            Singleton<PO.Account>.Instance.GuildWarContainer.IsGuildOccupyMode = contents == Shared.Guild_Contents.Occupy;
 
             // Entry is deferred until the server reports load complete and supplies the hero data.
             // This method only registers the callback; it enters nothing itself.
             GameReceiver.Send_ServerLoadCompleteCallback = (Shared.HeroData hero_data) =>
             {
-                GameMode.Type gameMode_Type = GameModeCommon.GetGameModeType((PParam.MapType)mapType);
+                GameMode.Type gameMode_Type = GameModeCommon.GetGameModeType((PParam3.PParamData_One.MapType)mapType);
 
                 // The default map is set and then set again in both branches. The outcome is the
                 // guild map for Occupy contents and the normal RVR map for everything else.
-                PParam._ID_Map mapIDType = PParam._ID_Map.WM_RVR_02;
+                PParam3.PParamData_One._ID_Map mapIDType = PParam3.PParamData_One._ID_Map.WM_RVR_02;
                 if (contents == Shared.Guild_Contents.Occupy)
-                    mapIDType = PParam._ID_Map.WM_Guild_RVR;
+                    mapIDType = PParam3.PParamData_One._ID_Map.WM_Guild_RVR;
                 else
-                    mapIDType = PParam._ID_Map.WM_RVR_02;
+                    mapIDType = PParam3.PParamData_One._ID_Map.WM_RVR_02;
                 NormalLoadingData d = new NormalLoadingData();
                 d.DestinationMapID = (int)mapIDType;
                 SingletonMB<Loading>.Instance.Show(Loading.Type.Normal, true, d);
@@ -135,7 +135,7 @@ namespace PO.Logic
                 z_wigMainMenu.SetRVRBadge(BadgeState.Normal);
         }
         //------------------------------------------------------------------------------------------------------------------
-        public static void Received_DragonBloodPoint(PParam.FactionGroupType factionType, int point)
+        public static void Received_DragonBloodPoint(PParam3.PParamData_One.FactionGroupType factionType, int point)
         {
             // This assumes the current mode is RVROccupy. In any other mode getGameMode returns
             // null and this throws.
@@ -257,7 +257,7 @@ namespace PO.Logic
         /// </summary>
         public static void Received_Obj_Handling_Action(int unitIdx, int gimmickIdx, int gimmickPParamId, Shared.Obj_Handing_Action actionType)
         {
-            bool isMainHero = unitIdx == Singleton<Account>.Instance.CurrentUnitIdx;
+            bool isMainHero = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
             var gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(gimmickIdx, gimmickPParamId);
             bool isGimmick_Base = (gimmick.GetGimmickType() == GimmickType.BasePoint);
             // The gimmick handles the event before any mode lookup, so gimmick state is updated
@@ -283,9 +283,9 @@ namespace PO.Logic
 
                 // Relation is judged from the main hero's side. The enemy branch reveals the
                 // handler; the friendly branch only marks the base as clicked.
-                PParam.FactionRelationType z_FactionRelationType = Target.checkRelation(z_MainHeroRef.asUnit(), z_HandlerUnitRef);
+                PParam3.PParamData_One.FactionRelationType z_FactionRelationType = Target.checkRelation(z_MainHeroRef.asUnit(), z_HandlerUnitRef);
 
-                if (z_FactionRelationType == PParam.FactionRelationType.FRT_Enemy)
+                if (z_FactionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_Enemy)
                 {
                     if (isGimmick_Base == true)
                         gameMode_RVR.ShowGimmickClicked(gimmickIdx, gimmickPParamId, true);
@@ -296,7 +296,7 @@ namespace PO.Logic
                     if (gimmick.GetGimmickType() != GimmickType.CatapultSupply)
                         gameMode_RVR.ShowMinimapObject_EnemyUnit(unitIdx, 9999f);
                 }
-                else if (z_FactionRelationType == PParam.FactionRelationType.FRT_Friendly || z_FactionRelationType == PParam.FactionRelationType.FRT_First)
+                else if (z_FactionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_Friendly || z_FactionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_First)
                 {
                     if (isGimmick_Base == true)
                         gameMode_RVR.ShowGimmickClicked(gimmickIdx, gimmickPParamId, false);
@@ -356,7 +356,7 @@ namespace PO.Logic
         /// Applies the server's state for a gimmick, such as who holds it, the faction, the
         /// handling state and the remaining seconds, and then refreshes the related UI.
         /// </summary>
-        public static void Received_Obj_StateUpdate(int gimmickIdx, int gimmickPParamId, int unitIdx, PParam.FactionGroupType factionType, Shared.Obj_Handing_State handingState, int remainSec)
+        public static void Received_Obj_StateUpdate(int gimmickIdx, int gimmickPParamId, int unitIdx, PParam3.PParamData_One.FactionGroupType factionType, Shared.Obj_Handing_State handingState, int remainSec)
         {
             var z_Gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(gimmickIdx, gimmickPParamId);
             if (z_Gimmick == null)
@@ -407,7 +407,7 @@ namespace PO.Logic
                 CastingInfo castingInfo = CastingInfo.createForceTarget(SingletonMB<World>.Instance.getMainHero().asUnit(), null, position, Vector3.zero);
                 // Self effect processing applies the skill's effect on the client, because there
                 // is no server in the tutorial.
-                PO.Skill.Object z_SkillObject = Executor.execute(SingletonMB<World>.Instance.getMainHero().asUnit(), castingInfo, PParam._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
+                PO.Skill.Object z_SkillObject = Executor.execute(SingletonMB<World>.Instance.getMainHero().asUnit(), castingInfo, PParam3.PParamData_One._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
                 z_SkillObject.setEffectProcessType(PO.Skill.Object.EffectProcessType.Self);
                 z_SkillObject.delegateTargetCollecting();
 
@@ -422,13 +422,13 @@ namespace PO.Logic
                 // The catapult is shown as boarded with 10 seconds remaining, using the same path
                 // as a server state update. After 10 seconds the timer resets it to NONE with 0.
                 Received_Obj_StateUpdate(catapult.GetGimmickIdx(), catapult.GetGimmickPParamID(),
-                    Singleton<Account>.Instance.CurrentUnitIdx, Singleton<Account>.Instance.CurrentFactionType,
+                    Singleton<PO.Account>.Instance.CurrentUnitIdx, Singleton<PO.Account>.Instance.CurrentFactionType,
                     Shared.Obj_Handing_State.BOARD, 10);
 
                 HideSingletonMB<CoroutineDelegate>.Instance.startTimer(10f, () =>
                 {
                     Received_Obj_StateUpdate(catapult.GetGimmickIdx(), catapult.GetGimmickPParamID(),
-                        Singleton<Account>.Instance.CurrentUnitIdx, Singleton<Account>.Instance.CurrentFactionType,
+                        Singleton<PO.Account>.Instance.CurrentUnitIdx, Singleton<PO.Account>.Instance.CurrentFactionType,
                         Shared.Obj_Handing_State.NONE, 0);
                 });
                 #endregion
@@ -446,7 +446,7 @@ namespace PO.Logic
                 if (errorResult == Shared.ErrorResult.OK)
                 {
                     CastingInfo castingInfo = CastingInfo.createForceTarget(SingletonMB<World>.Instance.getMainHero().asUnit(), null, position, Vector3.zero);
-                    PO.Skill.Object z_SkillObject = Executor.execute(SingletonMB<World>.Instance.getMainHero().asUnit(), castingInfo, PParam._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
+                    PO.Skill.Object z_SkillObject = Executor.execute(SingletonMB<World>.Instance.getMainHero().asUnit(), castingInfo, PParam3.PParamData_One._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
                     z_SkillObject.setEffectProcessType(PO.Skill.Object.EffectProcessType.Server);
                     z_SkillObject.delegateTargetCollecting();
 
@@ -474,7 +474,7 @@ namespace PO.Logic
                 return;
 
             CastingInfo castingInfo = CastingInfo.createForceTarget(z_FirerUnitRef, null, attackPos, Vector3.zero);
-            PO.Skill.Object z_SkillObject = Executor.execute(z_FirerUnitRef, castingInfo, PParam._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
+            PO.Skill.Object z_SkillObject = Executor.execute(z_FirerUnitRef, castingInfo, PParam3.PParamData_One._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
             z_SkillObject.setEffectProcessType(PO.Skill.Object.EffectProcessType.None);
         }
         //------------------------------------------------------------------------------------------------------------------
@@ -510,9 +510,9 @@ namespace PO.Logic
                     return;
 
                 widget.AddKillLog("icon_33",
-                    Heroes.GetHeroPortraitIconName((PParam._ID_Hero)killHeroRef.get().PParamID, killHeroRef.get().SecondClassID),
+                    Heroes.GetHeroPortraitIconName((PParam3.PParamData_One._ID_Hero)killHeroRef.get().PParamID, killHeroRef.get().SecondClassID),
                     Utility.GetUnitNameWithColor_ForKillLog(killHeroRef.asUnit()),
-                    Heroes.GetHeroPortraitIconName((PParam._ID_Hero)deathHeroRef.get().PParamID, deathHeroRef.get().SecondClassID),
+                    Heroes.GetHeroPortraitIconName((PParam3.PParamData_One._ID_Hero)deathHeroRef.get().PParamID, deathHeroRef.get().SecondClassID),
                     Utility.GetUnitNameWithColor_ForKillLog(deathHeroRef.asUnit())
                 );
             }
@@ -524,7 +524,7 @@ namespace PO.Logic
         private static void _Req_OccupyPlayPoint()
         {
             // The point update assumes the occupy mode is still loaded when the response arrives.
-            _gameSender.Req_Occupy_PlayPoint(Singleton<Account>.Instance.CurrentUnitIdx, (errorResult, playPoint) =>
+            _gameSender.Req_Occupy_PlayPoint(Singleton<PO.Account>.Instance.CurrentUnitIdx, (errorResult, playPoint) =>
             {
                 if (errorResult == Shared.ErrorResult.OK)
                     SingletonMB<World>.Instance.getGameMode<GameMode.RVROccupy>().PlayPointUpdate(playPoint);
@@ -561,7 +561,7 @@ namespace PO.Logic
                     if (z_Gimmick != null)
                     {
                         z_Gimmick.HitPointUpdate(z_GimmickSimpleData.handingObjIdx, 0, z_GimmickSimpleData.nHitPoint);
-                        z_Gimmick.StateUpdate(z_GimmickSimpleData.handingObjIdx, (PParam.FactionGroupType)z_GimmickSimpleData.OccupyAllianceType, z_GimmickSimpleData.handingState, z_GimmickSimpleData.remain);
+                        z_Gimmick.StateUpdate(z_GimmickSimpleData.handingObjIdx, (PParam3.PParamData_One.FactionGroupType)z_GimmickSimpleData.OccupyAllianceType, z_GimmickSimpleData.handingState, z_GimmickSimpleData.remain);
 
                         // 아이콘 업데이트 (고대의 힘의 경우 유닛의 상속에 종속되지 않기 때문에 로직을 별도로 수행한다.)
                         if (z_Gimmick.GetGimmickType() != GimmickType.AncientPower)
@@ -586,7 +586,7 @@ namespace PO.Logic
             GameMode.RVROccupy gameMode = SingletonMB<World>.Instance.getGameMode<GameMode.RVROccupy>();
             if (gameMode != null)
                 gameMode.SetEnterPriviousLevel(z_HeroRef.get().getLevel(), z_HeroRef.get().getExp(),
-                                               Singleton<Account>.Instance.AwakenData.AwakenLevel, Singleton<Account>.Instance.AwakenData.AwakenExp);
+                                               Singleton<PO.Account>.Instance.AwakenData.AwakenLevel, Singleton<PO.Account>.Instance.AwakenData.AwakenExp);
 
             // The level correction runs before the HP reset and the UI refresh, so both use the
             // corrected stats.
@@ -649,7 +649,7 @@ namespace PO.Logic
             z_RVR.ChangeMinimapRoot_WinRVR();
             z_RVR.UIRefreshNow();
 
-            z_RVRWindow.EnableLeaderMark(z_RVR.IsLeader(Singleton<Account>.Instance.CurrentHeroData.HIDX));
+            z_RVRWindow.EnableLeaderMark(z_RVR.IsLeader(Singleton<PO.Account>.Instance.CurrentHeroData.HIDX));
         }
         // 난입결과
         public static void OpenRVRFinalResultWindow(string guid_matchid, List<Shared.OccupyResult> result, int playTimeSec, bool isGuildWar)
@@ -768,11 +768,11 @@ namespace PO.Logic
                         if (gimmick.IsOurPinnedUnionType() && gimmick.GetHitPoint() > 0)
                         {
                             Received_Obj_StateUpdate(gimmick.GetGimmickIdx(), gimmick.GetGimmickPParamID(),
-                                        Singleton<Account>.Instance.CurrentUnitIdx, Singleton<Account>.Instance.CurrentFactionType,
+                                        Singleton<PO.Account>.Instance.CurrentUnitIdx, Singleton<PO.Account>.Instance.CurrentFactionType,
                                         Shared.Obj_Handing_State.NONE, 0);
 
                             Received_Gimmick_HitUpdate(gimmick.GetGimmickIdx(), gimmick.GetGimmickPParamID(),
-                                 Singleton<Account>.Instance.CurrentUnitIdx, 0, 0);
+                                 Singleton<PO.Account>.Instance.CurrentUnitIdx, 0, 0);
                         }
                     }
                 }
@@ -859,7 +859,7 @@ namespace PO.Logic
             // Order로 변경됨
             else
             {
-                if (z_gameMode.IsLeader(Singleton<Account>.Instance.CurrentHeroData.HIDX) == false)
+                if (z_gameMode.IsLeader(Singleton<PO.Account>.Instance.CurrentHeroData.HIDX) == false)
                     return;
 
                 if (z_gameMode.GetLeaderCooltimeByRatio() > 0.0f)
@@ -942,11 +942,11 @@ namespace PO.Logic
         #region 리더시스템 관련
         public static void Req_Occupation_Change_Leader(long heroIdx, string targetName)
         {
-            string ment = string.Format(StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_SET_MSG), targetName);
-            string title = StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_SET_TITLE);
+            string ment = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_SET_MSG), targetName);
+            string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_SET_TITLE);
             MessageBox z_msgBox = SingletonMB<MessageBoxManager>.Instance.Show(title, ment, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
-            z_msgBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParam._ID_TextTable.T_COMMON_NO), null);
-            z_msgBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam._ID_TextTable.T_COMMON_YES), () =>
+            z_msgBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NO), null);
+            z_msgBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
             {
                 Singleton<Manager>.Instance.ShowNetworkResponse();
                 _gameSender.Req_Occupy_Leader_Change(heroIdx, (result, idx) =>
@@ -980,8 +980,8 @@ namespace PO.Logic
                 {
                     var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", 6, false, 980);
 
-                    string title = StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_REQUEST_TITLE);
-                    string ment1 = string.Format(StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_REQUEST_SENDER), leaderName);
+                    string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_REQUEST_TITLE);
+                    string ment1 = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_REQUEST_SENDER), leaderName);
                     // The second line is left empty for the sender. The receiver fills it with the
                     // answer prompt.
                     string message = string.Format("{0}\n\n[708FD0]{1}[-]", ment1, string.Empty);
@@ -1084,7 +1084,7 @@ namespace PO.Logic
             });
         }
 
-        public static void Received_Occupy_Leader_Set(long leaderHeroIdx, PParam.FactionGroupType factionType)
+        public static void Received_Occupy_Leader_Set(long leaderHeroIdx, PParam3.PParamData_One.FactionGroupType factionType)
         {
             // SetLeader runs even if the hero is not loaded. The announcement is made only for our
             // faction, only when the leader changed, and only when the hero is found.
@@ -1093,7 +1093,7 @@ namespace PO.Logic
             if (Ref.check(leaderHero) == false)
                 return;
 
-            if (factionType == Singleton<Account>.Instance.CurrentFactionType && isSet == true)
+            if (factionType == Singleton<PO.Account>.Instance.CurrentFactionType && isSet == true)
             {
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(92556, leaderHero.get().Name);
             }
@@ -1107,9 +1107,9 @@ namespace PO.Logic
 
             MessageBoxGameModeTimer msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", 6, true, 980);
 
-            string title = StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_REQUEST_TITLE);
-            string ment1 = string.Format(StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_REQUEST_RECEIVER), reqeustHero.get().Name);
-            string ment2 = StringTable.GetString(PParam._ID_TextTable.T_RVR_LEADER_REQUEST_ANS);
+            string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_REQUEST_TITLE);
+            string ment1 = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_REQUEST_RECEIVER), reqeustHero.get().Name);
+            string ment2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RVR_LEADER_REQUEST_ANS);
             string message = string.Format("{0}\n\n[708FD0]{1}[-]", ment1, ment2);
 
             msgBox.SetInfo(title, message, SharedConstants.RVR_OCCUPY_TIME_LEADER_REQUEST, true, true);
@@ -1225,7 +1225,7 @@ namespace PO.Logic
         //------------------------------------------------------------------------------------------------------------------
         public static bool Check_MatchingGroupCreate()
         {
-            string matchingName = MultiMatch.GetMatchingName(PParam.MapType.MT_Occupy);
+            string matchingName = MultiMatch.GetMatchingName(PParam3.PParamData_One.MapType.MT_Occupy);
             // Returns false and tells the player when occupy contents are closed. The true
             // argument is passed through to IsOpenContents.
             if (Singleton<ContentsVersionController>.Instance.IsOpenContents(ContentsVersionController.ContentsType.MT_RVROccupy, true) == false)

@@ -142,8 +142,8 @@ namespace PO.Logic
             WigHeroDetailInfo GoldAndDiaUI = SingletonMB<World>.Instance.getMainUI().GetWidget<WigHeroDetailInfo>();
             if (GoldAndDiaUI != null)
             {
-                GoldAndDiaUI.SetAmountGold(Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold));
-                GoldAndDiaUI.SetAmountDiamond(Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Dia));
+                GoldAndDiaUI.SetAmountGold(Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold));
+                GoldAndDiaUI.SetAmountDiamond(Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Dia));
             }
         }
 
@@ -293,7 +293,7 @@ namespace PO.Logic
                 // nonzero buff or skill ID. With no effect info, the icon is also cleared.
                 default:
                     // 패시브 연맹스킬이 있으면 활성화
-                    PassiveEffectInfo passiveEffectInfo = Singleton<Account>.Instance.PassiveContainer.GetPassiveEffectInfo(SingletonMB<World>.Instance.getMainHero());
+                    PassiveEffectInfo passiveEffectInfo = Singleton<PO.Account>.Instance.PassiveContainer.GetPassiveEffectInfo(SingletonMB<World>.Instance.getMainHero());
                     if (passiveEffectInfo == null)
                     {
                         wud.clearPartySkillQuickslotIcon();
@@ -382,7 +382,7 @@ namespace PO.Logic
             List<float> secondaryCooltimeList = protoContainer.getSkillRemainCooltimeList(secondarySkills);
             wud.setSecondaryQuickslotIcon(secondarySkills, secondaryCooltimeList);
 
-            PassiveEffectInfo passiveEffectInfo = Singleton<Account>.Instance.PassiveContainer.GetPassiveEffectInfo(SingletonMB<World>.Instance.getMainHero());
+            PassiveEffectInfo passiveEffectInfo = Singleton<PO.Account>.Instance.PassiveContainer.GetPassiveEffectInfo(SingletonMB<World>.Instance.getMainHero());
             // The buff ID takes priority over the skill ID. Only the skill form carries a
             // remaining cooldown, which defaults to 0 when no entry comes back.
             if (passiveEffectInfo == null) wud.clearPartySkillQuickslotIcon();
@@ -429,7 +429,7 @@ namespace PO.Logic
             RVROccupy.RefreshBadge();
 
             FieldRaid.RefreshBadge();
-            Singleton<Account>.Instance.DungeonManager.RefreshBadge();
+            Singleton<PO.Account>.Instance.DungeonManager.RefreshBadge();
             Events.RefreshBadge();
 
             Alliance.RefreshBadge();
@@ -459,7 +459,7 @@ namespace PO.Logic
         {
             // The player's own dead hero gets no menu. The check compares the account's hero index
             // with heroIdx, not the unit.
-            if (Singleton<Account>.Instance.CurrentHeroData.HIDX == heroIdx && SingletonMB<World>.Instance.getMainHero().get().isCorpse())
+            if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == heroIdx && SingletonMB<World>.Instance.getMainHero().get().isCorpse())
             {
                 // 죽은 상태의 ( 혹은 URC 등으로 동기화 지연이 있는 상태의 ) 자기자신은 메뉴 대상이 되지 않는다.
                 return;

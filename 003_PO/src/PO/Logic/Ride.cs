@@ -57,7 +57,7 @@ namespace PO.Logic
 			_game_Sender = PO.Network.Interface.sender<PO.Network.IGameSender>();
 
 			// 탈것 데이터를 초기화한다
-			Singleton<Account>.Instance.RideContainer.Init();
+			Singleton<PO.Account>.Instance.RideContainer.Init();
 		}
 
 
@@ -81,7 +81,7 @@ namespace PO.Logic
 			}
 
 			// 새로 갱신된 탈것 정보를 저장한다
-			Singleton<Account>.Instance.RideContainer.UpdateRideDataList(rideDataList);
+			Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(rideDataList);
 
 			// 메인 UI가 생성되어 있는 상태라면 갱신한다. 
 			// 보유내역 조회 응답을 받기 전에 UI가 생성되는 경우가 있으므로 UI가 존재하지 않으면
@@ -156,7 +156,7 @@ namespace PO.Logic
 				DeleteRideLimitFlag(RideLimitFlag.PacketProcess);
 
 				Singleton<Manager>.Instance.HideNetworkResponse();
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
 
 				for (int i = 0; i < updateItemList.Count; i++)
 				{
@@ -164,7 +164,7 @@ namespace PO.Logic
 
 					if (itemData.ItemStack <= 0)
 					{
-						Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+						Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
 
 						// 가방 뱃지를 갱신한다.
 						Items.RefreshBagBadge();
@@ -202,7 +202,7 @@ namespace PO.Logic
 				DeleteRideLimitFlag(RideLimitFlag.PacketProcess);
 
 				Singleton<Manager>.Instance.HideNetworkResponse();
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
 
 				for (int i = 0; i < updateItemList.Count; ++i)
 				{
@@ -210,7 +210,7 @@ namespace PO.Logic
 
 					if (itemData.ItemStack <= 0)
 					{
-						Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+						Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
 					} else {
 						ItemHelper.ReplaceSharedItem(itemData);
 					}
@@ -223,15 +223,15 @@ namespace PO.Logic
 				// recomputed.
 				ApplyStat( true, true, true, true );
 
-				RideInfo rideInfo = Singleton<Account>.Instance.RideContainer.EquippedRideInfo;
+				RideInfo rideInfo = Singleton<PO.Account>.Instance.RideContainer.EquippedRideInfo;
 
 				// When the evolved ride is the one on display, the hero's display info is reloaded
 				// so the new form is used.
-				if( Singleton<Account>.Instance.RideContainer.DisplayRideIdx == rideIdx )
+				if( Singleton<PO.Account>.Instance.RideContainer.DisplayRideIdx == rideIdx )
 				{
 					HeroRef displayHero = World.Instance.getMainHero();
 					UnitRef unitRef = Singleton<UnitManager>.Instance.getUnit(displayHero.get().getHandle());
-					displayHero.get().SetDisplayRideInfo(Singleton<Account>.Instance.RideContainer.GetDisplayRidePParamID());
+					displayHero.get().SetDisplayRideInfo(Singleton<PO.Account>.Instance.RideContainer.GetDisplayRidePParamID());
 				}
 				
 				if(rideInfo != null){
@@ -240,7 +240,7 @@ namespace PO.Logic
 						// Only a hero who is already riding is remounted. The old model is
 						// detached first because LoadRide returns early when the prefab name is
 						// unchanged.
-						if( rideInfo.rideData.Idx == rideIdx || Singleton<Account>.Instance.RideContainer.DisplayRideIdx == rideIdx )
+						if( rideInfo.rideData.Idx == rideIdx || Singleton<PO.Account>.Instance.RideContainer.DisplayRideIdx == rideIdx )
 						{
 							HeroRef equippedHero = World.Instance.getMainHero();
 							UnitRef unitRef = Singleton<UnitManager>.Instance.getUnit(equippedHero.get().getHandle());
@@ -278,7 +278,7 @@ namespace PO.Logic
 				DeleteRideLimitFlag(RideLimitFlag.PacketProcess);
 
 				Singleton<Manager>.Instance.HideNetworkResponse();
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(upateRideList);
 
 				for (int i = 0; i < updateItemList.Count; ++i)
 				{
@@ -286,7 +286,7 @@ namespace PO.Logic
 
 					if (itemData.ItemStack <= 0)
 					{
-						Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+						Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
 
 					} else {
 
@@ -325,7 +325,7 @@ namespace PO.Logic
 
 					if (itemData.ItemStack <= 0)
 					{
-						Singleton<Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
+						Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(itemData.ItemIdx);
 
 					} else {
 
@@ -335,7 +335,7 @@ namespace PO.Logic
 						if( replacedItem == null )
 						{
 							Item item = new Item(itemData);
-							Singleton<Account>.Instance.ItemContainer.AddItem(item);
+							Singleton<PO.Account>.Instance.ItemContainer.AddItem(item);
 						}
 					}
 				}
@@ -395,7 +395,7 @@ namespace PO.Logic
 				// reply arrives, not when the request is sent.
 				activeToggleEquipTime = DateTime.Now.AddSeconds(Config.ActiveToggleEquipRideTime);
 				
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(equipRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(equipRideList);
 				
 				// Possession is unchanged by equipping, so only the equip and load groups are
 				// recomputed.
@@ -437,7 +437,7 @@ namespace PO.Logic
 				Singleton<Manager>.Instance.HideNetworkResponse();
 				activeToggleEquipTime = DateTime.Now.AddSeconds(Config.ActiveToggleEquipRideTime);
 				
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(unequipRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(unequipRideList);
 
 				ApplyStat(false, true, true, true);
 
@@ -464,19 +464,19 @@ namespace PO.Logic
 				// 서버에서 UI를 막아놨으므로 실패를 받아도 UI체크는 하지 않도록 처리
 				Singleton<Manager>.Instance.HideNetworkResponse();
 
-				Singleton<Account>.Instance.RideContainer.DisplayRideIdx = rideItemIdx;
+				Singleton<PO.Account>.Instance.RideContainer.DisplayRideIdx = rideItemIdx;
 				Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow<WinRideUI>(WinID.Ride).UpdateDisplay();
 				activeToggleDisplayTime = DateTime.Now.AddSeconds(Config.ActiveToggleDisplayRideTime);
 
 				HeroRef hero = World.Instance.getMainHero();
 
-				hero.get().SetDisplayRideInfo(Singleton<Account>.Instance.RideContainer.GetDisplayRidePParamID());
+				hero.get().SetDisplayRideInfo(Singleton<PO.Account>.Instance.RideContainer.GetDisplayRidePParamID());
 
 				// The model is swapped at once only while mounted; otherwise the new display ride
 				// is used the next time the hero mounts.
 				if( hero.get().GetRideMode() == UnitState.RideMode.On )
 				{
-					RideInfo rideInfo = Singleton<Account>.Instance.RideContainer.EquippedRideInfo;
+					RideInfo rideInfo = Singleton<PO.Account>.Instance.RideContainer.EquippedRideInfo;
 					if( rideInfo == null ) return;
 					
 					LoadRide(hero.asUnit(), rideInfo.CurrentDataRideInfo, hero.get().GetDisplayRideInfo(), false);
@@ -494,17 +494,17 @@ namespace PO.Logic
 				Singleton<Manager>.Instance.HideNetworkResponse();
 
 				// Zero marks that no ride is on display.
-				Singleton<Account>.Instance.RideContainer.DisplayRideIdx = 0;
+				Singleton<PO.Account>.Instance.RideContainer.DisplayRideIdx = 0;
 				Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow<WinRideUI>(WinID.Ride).UpdateDisplay();
 				activeToggleDisplayTime = DateTime.Now.AddSeconds(Config.ActiveToggleDisplayRideTime);
 
 				HeroRef hero = World.Instance.getMainHero();
 
-				hero.get().SetDisplayRideInfo(Singleton<Account>.Instance.RideContainer.GetDisplayRidePParamID());
+				hero.get().SetDisplayRideInfo(Singleton<PO.Account>.Instance.RideContainer.GetDisplayRidePParamID());
 
 				if( hero.get().GetRideMode() == UnitState.RideMode.On )
 				{
-					RideInfo rideInfo = Singleton<Account>.Instance.RideContainer.EquippedRideInfo;
+					RideInfo rideInfo = Singleton<PO.Account>.Instance.RideContainer.EquippedRideInfo;
 					if( rideInfo == null ) return;
 					
 					LoadRide(hero.asUnit(), rideInfo.CurrentDataRideInfo, hero.get().GetDisplayRideInfo(), false);
@@ -523,13 +523,13 @@ namespace PO.Logic
 				DeleteRideLimitFlag( RideLimitFlag.PacketProcess );
 				Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(loadRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(loadRideList);
 
 				ApplyStat( false, false, true, true );
 				
 				// If no ride is equipped after the reply, the stats are already applied but no
 				// model is loaded.
-				RideData equippedRideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+				RideData equippedRideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 				if( equippedRideData == null ) return;
 
 				Data_RideInfo equippedDataRideInfo = PParam.Instance.GetData_RideInfo( equippedRideData.PParamID );
@@ -554,7 +554,7 @@ namespace PO.Logic
 				DeleteRideLimitFlag( RideLimitFlag.PacketProcess );
 				Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-				Singleton<Account>.Instance.RideContainer.UpdateRideDataList(unloadRideList);
+				Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(unloadRideList);
 
 				ApplyStat( false, false, true, true );
 				
@@ -574,12 +574,12 @@ namespace PO.Logic
 		static public void ReqUnLoadRideImmediate(long rideIdx)
 		{
 			// The ride is taken to be present; a null result here would throw when IsLoad is set.
-			Shared.RideData data = Singleton<Account>.Instance.RideContainer.FindRideDataByServerIdx(rideIdx);
+			Shared.RideData data = Singleton<PO.Account>.Instance.RideContainer.FindRideDataByServerIdx(rideIdx);
 			// Dismounting happens locally, before the server replies, so the hero is on foot even
 			// if the request is slow. The later reply only clears the flag and the wait indicator.
 			data.IsLoad = false;
 			List<Shared.RideData> rideDataList = new List<Shared.RideData>() { data };
-			Singleton<Account>.Instance.RideContainer.UpdateRideDataList(rideDataList);
+			Singleton<PO.Account>.Instance.RideContainer.UpdateRideDataList(rideDataList);
 
 			ApplyStat(false, false, true, true );
 
@@ -795,9 +795,9 @@ namespace PO.Logic
 		{
 			// Clears only the cached totals, not the hero stats. Use it only when the hero's stats
 			// don't hold these values, otherwise the old values are never subtracted.
-			Singleton<Account>.Instance.RideContainer.TotalPossessionStat.Clear();
-			Singleton<Account>.Instance.RideContainer.EquipStat.Clear();
-			Singleton<Account>.Instance.RideContainer.LoadStat.Clear();
+			Singleton<PO.Account>.Instance.RideContainer.TotalPossessionStat.Clear();
+			Singleton<PO.Account>.Instance.RideContainer.EquipStat.Clear();
+			Singleton<PO.Account>.Instance.RideContainer.LoadStat.Clear();
 		}
 
 		// 탈것 스탯 적용
@@ -811,15 +811,15 @@ namespace PO.Logic
 			if( applyPossessionStat )
 			{
 				// 소유후 액티브했던 것에 의한 스탯 적용
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.TotalPossessionStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.TotalPossessionStat )
 				{
 					hero.get().getStat().decrease(_pair.Key, _pair.Value );
 					hero.get().GetStatForBattlePower().decrease(_pair.Key, _pair.Value );
 				}
 
-				Singleton<Account>.Instance.RideContainer.CalcTotalPossessionStat();
+				Singleton<PO.Account>.Instance.RideContainer.CalcTotalPossessionStat();
 
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.TotalPossessionStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.TotalPossessionStat )
 				{
 					hero.get().getStat().increase(_pair.Key, _pair.Value );
 					hero.get().GetStatForBattlePower().increase(_pair.Key, _pair.Value );
@@ -829,15 +829,15 @@ namespace PO.Logic
 			if( applyEquipStat )
 			{
 				// 장착중인 탈것에 의한 스탯 적용
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.EquipStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.EquipStat )
 				{
 					hero.get().getStat().decrease(_pair.Key, _pair.Value );
 					hero.get().GetStatForBattlePower().decrease(_pair.Key, _pair.Value );
 				}
 
-				Singleton<Account>.Instance.RideContainer.CaleEquipStat();
+				Singleton<PO.Account>.Instance.RideContainer.CaleEquipStat();
 
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.EquipStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.EquipStat )
 				{
 					hero.get().getStat().increase(_pair.Key, _pair.Value );
 					hero.get().GetStatForBattlePower().increase(_pair.Key, _pair.Value );
@@ -847,16 +847,16 @@ namespace PO.Logic
 			if( applyLoadStat )
 			{
 				// 장착후 승차중인 탈것에 의한 스탯 적용
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.LoadStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.LoadStat )
 				{
 					// Load stats change only the live stat, not the battle-power stat, so riding
 					// does not change the battle power shown.
 					hero.get().getStat().decrease(_pair.Key, _pair.Value );
 				}
 
-				Singleton<Account>.Instance.RideContainer.CaleLoadStat();
+				Singleton<PO.Account>.Instance.RideContainer.CaleLoadStat();
 
-				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<Account>.Instance.RideContainer.LoadStat )
+				foreach ( KeyValuePair<_ID_StatInfo, int> _pair in Singleton<PO.Account>.Instance.RideContainer.LoadStat )
 				{
 					hero.get().getStat().increase(_pair.Key, _pair.Value );
 				}
@@ -908,7 +908,7 @@ namespace PO.Logic
 		/// </summary>
 		static public void RefreshBadge()
 		{
-			List<RideInfo> rideList = Singleton<Account>.Instance.RideContainer.RideInfos;
+			List<RideInfo> rideList = Singleton<PO.Account>.Instance.RideContainer.RideInfos;
 			if (rideList == null)
 				return;
 			bool isActiveBadge = rideList.Exists(v => v.IsActiveBadge);
@@ -960,7 +960,7 @@ namespace PO.Logic
 				// 탈 것에서 하차시킨다
 				if( World.Instance.getMainHero().check() && World.Instance.getMainHero().get().GetRideMode() == UnitState.RideMode.On )
 				{
-					RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+					RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 					if( rideData != null )
 					{
 						ReqUnLoadRideImmediate(rideData.Idx);
@@ -1036,7 +1036,7 @@ namespace PO.Logic
 					return false;
 				}
 			
-				RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+				RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 				if( rideData == null )
 				{
 					return false;
@@ -1076,7 +1076,7 @@ namespace PO.Logic
 				return true;
 			})())
 			{
-				RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+				RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 				if (rideData != null)
 				{
 					Ride.ReqLoadRide(rideData.Idx);

@@ -57,7 +57,7 @@ namespace PO.Logic
             LogHiveAccount.Log(" Shop.prepare()\n" + Environment.StackTrace);
 #endif
             // 망령마을 리뉴얼 Collabo갱신 정책으로 인해 서버의 EventCollabo ContainerChanged가 넘어오지 않는다.
-            Singleton<Account>.Instance.CollaboEventContainer.AddEventCallback(_RerefshByCollaboEvent);
+            Singleton<PO.Account>.Instance.CollaboEventContainer.AddEventCallback(_RerefshByCollaboEvent);
         }
 
         static void _RerefshByCollaboEvent()
@@ -75,7 +75,7 @@ namespace PO.Logic
             else
                 return;
             
-            var collaboEventList = Singleton<Account>.Instance.CollaboEventContainer.GetCollaboEventList();
+            var collaboEventList = Singleton<PO.Account>.Instance.CollaboEventContainer.GetCollaboEventList();
             for (int j = 0; j < collaboEventList.Count; j++)
             {
                 CollaboEventContainer.CollaboEventStatus status = collaboEventList[j];
@@ -154,7 +154,7 @@ namespace PO.Logic
 #if UNITY_EDITOR
             LogHiveAccount.Log("Shop._openShop() :" + shopID.ToString() + StackTraceUtility.ExtractStackTrace());
 #endif
-            Singleton<Account>.Instance.ShopDataContainer.Clear();//.InitShopTabList()
+            Singleton<PO.Account>.Instance.ShopDataContainer.Clear();//.InitShopTabList()
 
             List<int> nonRenewaltabIDs = new List<int>();
             List<int> renewaltabIDs = new List<int>();
@@ -205,7 +205,7 @@ namespace PO.Logic
                         List<int> shopMissionTabIdxList = new List<int>();
                         for (int i = 0; i < missiontabIDs.Count; i++)
                         {
-                            ShopTabInfo tabInfo = Singleton<Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
+                            ShopTabInfo tabInfo = Singleton<PO.Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
 
                             if (null == tabInfo || tabInfo.goodsInfoList.Count <= 0)
                                 continue;
@@ -225,11 +225,11 @@ namespace PO.Logic
                         _game_sender.ReqGetShopMissionList(shopMissionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                         {
                             Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                            Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
                             Shop.ReqGetShopGoodsCallback();
 
-                            Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
                             RefreshPremiumShopBadge();
                         });
                         return;
@@ -275,7 +275,7 @@ namespace PO.Logic
                             List<int> shopMissionTabIdxList = new List<int>();
                             for (int i = 0; i < missiontabIDs.Count; i++)
                             {
-                                ShopTabInfo tabInfo = Singleton<Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
+                                ShopTabInfo tabInfo = Singleton<PO.Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
 
                                 if (null == tabInfo || tabInfo.goodsInfoList.Count <= 0)
                                     continue;
@@ -295,11 +295,11 @@ namespace PO.Logic
                             _game_sender.ReqGetShopMissionList(shopMissionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                             {
                                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                                Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                                Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
                                 Shop.ReqGetShopGoodsCallback();
 
-                                Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                                Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
                                 RefreshPremiumShopBadge();
                             });
                         });
@@ -311,7 +311,7 @@ namespace PO.Logic
                     List<int> missionTabIdxList = new List<int>();
                     for (int i = 0; i < missiontabIDs.Count; i++)
                     {
-                        ShopTabInfo tabInfo = Singleton<Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
+                        ShopTabInfo tabInfo = Singleton<PO.Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
 
                         if (null == tabInfo || tabInfo.goodsInfoList.Count <= 0)
                             continue;
@@ -331,11 +331,11 @@ namespace PO.Logic
                     _game_sender.ReqGetShopMissionList(missionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                     {
                         Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                        Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                        Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
                         Shop.ReqGetShopGoodsCallback();
 
-                        Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                        Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
                         RefreshPremiumShopBadge();
                     });
                 });
@@ -363,7 +363,7 @@ namespace PO.Logic
                         List<int> missionTabIdxList = new List<int>();
                         for (int i = 0; i < missiontabIDs.Count; i++)
                         {
-                            ShopTabInfo tabInfo = Singleton<Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
+                            ShopTabInfo tabInfo = Singleton<PO.Account>.Instance.ShopDataContainer.GetShopTabInfo(missiontabIDs[i]);
 
                             if (null == tabInfo || tabInfo.goodsInfoList.Count <= 0)
                                 continue;
@@ -383,11 +383,11 @@ namespace PO.Logic
                         _game_sender.ReqGetShopMissionList(missionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                         {
                             Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                            Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
                             Shop.ReqGetShopGoodsCallback();
 
-                            Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
                             RefreshPremiumShopBadge();
                         });
                     });
@@ -658,7 +658,7 @@ namespace PO.Logic
             CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param);
 
             //입수제한(입수제한이 있는 아이템은 재화량에 따라 이미 보유가 불가능할수 있습니다.
-            if (Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
+            if (Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
             {
                 string toCostName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param).Name);
                 string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_TITLE_BUY_COSTOVER);
@@ -783,9 +783,9 @@ namespace PO.Logic
                 _game_sender.ReqGetShopMissionList(shopMissionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                 {
                     Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                    Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                    Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
-                    Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                    Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
 
                     _ResPurchasShopGoods(toMail, shopGoods);
                     RefreshPremiumShopBadge();
@@ -799,7 +799,7 @@ namespace PO.Logic
 
         static void _ResPurchasShopGoods(bool toMail, ShopGoods shopGoods)
         {
-            Singleton<Account>.Instance.ShopDataContainer.UpdateShopGoods(shopGoods);
+            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopGoods(shopGoods);
 
             //가챠템 보유할 수 있는 곳이 없변 보유하지 못한다.
             if (shopGoods.IsAutoOpen && !toMail)
@@ -833,7 +833,7 @@ namespace PO.Logic
                         }
 
                         CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)shopGoods.PriceInfo.Type, shopGoods.PriceInfo.Param);
-                        int currencyAmount = Singleton<Account>.Instance.getCurrency(currencyType); // 현재 유저가 가진 재화량
+                        int currencyAmount = Singleton<PO.Account>.Instance.getCurrency(currencyType); // 현재 유저가 가진 재화량
                         int cost = shopGoods.PriceInfo.Amount + _deliveryFee;   // 구매 비용
 
                         //상품만료 되거나 돈보다 구매하려는 금액이 많으면 리롤링 버튼 숨김
@@ -979,7 +979,7 @@ namespace PO.Logic
             {
                 foreach (ItemData itemData in _resultPurchasItems)
                 {
-                    Item item = Singleton<Account>.Instance.ItemContainer.GetItemByPParam(itemData.PParamID);
+                    Item item = Singleton<PO.Account>.Instance.ItemContainer.GetItemByPParam(itemData.PParamID);
                     PParam3.PParamData_One.Data_Item itemPParamData = PParam.Instance.GetData_Item(itemData.PParamID);
                     int getCnt = 0;
 
@@ -1100,11 +1100,11 @@ namespace PO.Logic
                 _game_sender.ReqGetShopMissionList(shopMissionTabIdxList, (List<ShopMissionData> shopMissionDatas) =>
                 {
                     Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                    Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+                    Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
                     ResPurchasShopGoods(error_result, false, shopGoods);
 
-                    Singleton<Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
+                    Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMissionRewardAble();
 
                     WinShop winShop = Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow<WinShop>(WinID.Shop);
                     if (null != winShop)
@@ -1129,12 +1129,12 @@ namespace PO.Logic
 
         public static void UpdateShopGoodsList(List<ShopGoods> shopGoodsList, bool isAdd, List<AdvertiseData> advertiseDatas = null)
         {
-            Singleton<Account>.Instance.ShopDataContainer.UpdateShopGoodsList(shopGoodsList, isAdd);
+            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopGoodsList(shopGoodsList, isAdd);
 
             if (null != advertiseDatas)
-                Singleton<Account>.Instance.ShopDataContainer.UpdateShopAdGoodsDatas(advertiseDatas);
+                Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopAdGoodsDatas(advertiseDatas);
 
-            List<ShopGoods> freeShopGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetFreeShopGoods();
+            List<ShopGoods> freeShopGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetFreeShopGoods();
             for (int i = 0; i < freeShopGoodsList.Count; i++)
             {
                 for (int j = 0; j < shopGoodsList.Count; j++)
@@ -1148,7 +1148,7 @@ namespace PO.Logic
         public static void ReqGetAdvertiseGoods(AdvertiseData advertiseData, ShopGoods shopGoods, System.Action<AdvertiseData> callback = null)
         {
             CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param);
-            if (Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
+            if (Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
             {
                 string toCostName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param).Name);
                 string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_TITLE_BUY_COSTOVER);
@@ -1343,7 +1343,7 @@ namespace PO.Logic
             CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param);
 
             //입수제한(입수제한이 있는 아이템은 재화량에 따라 이미 보유가 불가능할수 있습니다.
-            if (Singleton<Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
+            if (Singleton<PO.Account>.Instance.CurrencyContainer.IsCurrencyFull(currencyType))
             {
                 string toCostName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo((PParam3.PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param).Name);
                 string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_TITLE_BUY_COSTOVER);
@@ -1493,7 +1493,7 @@ namespace PO.Logic
 
         public static void Update(float delta_time)
         {
-            if (null == Singleton<Account>.Instance.TimeContainer.DailyResetTimeInfo)
+            if (null == Singleton<PO.Account>.Instance.TimeContainer.DailyResetTimeInfo)
                 return;
 
             _checkTimer -= delta_time;
@@ -1503,7 +1503,7 @@ namespace PO.Logic
                 RefreshBadge();
             }
 
-            if (_shopMissionResetTime <= Singleton<Account>.Instance.TimeContainer.DailyResetTimeInfo.ServerTimeNow)
+            if (_shopMissionResetTime <= Singleton<PO.Account>.Instance.TimeContainer.DailyResetTimeInfo.ServerTimeNow)
             {
                 _shopMissionResetTime = _shopMissionResetTime.AddSeconds(SendShopMissionAttendIntervalTime);
                 _game_sender.ReqShopMissionAttend();
@@ -1621,7 +1621,7 @@ namespace PO.Logic
 
         public static bool CheckGrowthMission(int GroupIndex)
         {
-            List<PParam3.PParamData_One.Data_PrimiumShopMissionList> data = Singleton<Account>.Instance.ShopDataContainer.GetPparamDataShopMissions(GroupIndex);
+            List<PParam3.PParamData_One.Data_PrimiumShopMissionList> data = Singleton<PO.Account>.Instance.ShopDataContainer.GetPparamDataShopMissions(GroupIndex);
 
             if (null != data && data.Count > 0)
             {
@@ -1638,7 +1638,7 @@ namespace PO.Logic
 
         public static bool CheckAwakenMission(int GroupIndex)
         {
-            List<PParam3.PParamData_One.Data_PrimiumShopMissionList> data = Singleton<Account>.Instance.ShopDataContainer.GetPparamDataShopMissions(GroupIndex);
+            List<PParam3.PParamData_One.Data_PrimiumShopMissionList> data = Singleton<PO.Account>.Instance.ShopDataContainer.GetPparamDataShopMissions(GroupIndex);
 
             if (null != data && data.Count > 0)
             {
@@ -1661,7 +1661,7 @@ namespace PO.Logic
         /// </summary>
         public static void SetupShopGoods(System.Action callback)////발동되면 상점 무료 상품 정보 리스트를 갱신한다.
         {
-            Singleton<Account>.Instance.ShopDataContainer.Clear();//.InitShopTabList()
+            Singleton<PO.Account>.Instance.ShopDataContainer.Clear();//.InitShopTabList()
 
             List<int> renewaltabIDs = new List<int>();
 
@@ -1674,11 +1674,11 @@ namespace PO.Logic
             }
 
 
-            List<ShopGoods> freeShopGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetFreeShopGoods();
+            List<ShopGoods> freeShopGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetFreeShopGoods();
             freeShopGoodsList.Clear();
 
             List<PParam3.PParamData_One.Data_ShopGoods> badgeGoodsDataList = PParam.FindDataList<int, PParam3.PParamData_One.Data_ShopGoods>(PParam.Instance.GetAllData_ShopGoods(), v => v.ShowBadge == 1);
-            List<BadgeShopGoods> badgeGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
+            List<BadgeShopGoods> badgeGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
             badgeGoodsList.Clear();
 
             Singleton<UI.Manager>.Instance.ShowNetworkResponse();
@@ -1796,7 +1796,7 @@ namespace PO.Logic
             {
                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
 
-                Singleton<Account>.Instance.ShopDataContainer.ShopMissionRewardable = able;
+                Singleton<PO.Account>.Instance.ShopDataContainer.ShopMissionRewardable = able;
                 RefreshPremiumShopBadge();
 
                 if (callback != null)
@@ -1813,11 +1813,11 @@ namespace PO.Logic
 
             BadgeState showBadge_ = BadgeState.Hide;
 
-            List<ShopGoods> freeShopGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetFreeShopGoods();
+            List<ShopGoods> freeShopGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetFreeShopGoods();
 
             if (0 < freeShopGoodsList.Count)
             {
-                List<int> tabIndexs = Singleton<Account>.Instance.ShopDataContainer.GetShopTabsWithFreeShopGoods();
+                List<int> tabIndexs = Singleton<PO.Account>.Instance.ShopDataContainer.GetShopTabsWithFreeShopGoods();
                 tabIndexs.Clear();
 
                 for (int i = 0; i < freeShopGoodsList.Count; i++)
@@ -1834,7 +1834,7 @@ namespace PO.Logic
                 }
             }
 
-            List<BadgeShopGoods> badgeGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
+            List<BadgeShopGoods> badgeGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
 
             if (badgeGoodsList.Exists(v => v.Show))
                 showBadge_ = BadgeState.Always;
@@ -1852,7 +1852,7 @@ namespace PO.Logic
 
         public static void CheckBadge()
         {
-            List<BadgeShopGoods> badgeGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
+            List<BadgeShopGoods> badgeGoodsList = Singleton<PO.Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
 
             if (0 == badgeGoodsList.Count)
                 return;
@@ -1862,7 +1862,7 @@ namespace PO.Logic
                 ShopGoods goods = badgeGoodsList[i].Goods;
 
                 CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)goods.PriceInfo.Type, goods.PriceInfo.Param);
-                int currencyAmount = Singleton<Account>.Instance.getCurrency(currencyType); // 현재 유저가 소지한 재화량
+                int currencyAmount = Singleton<PO.Account>.Instance.getCurrency(currencyType); // 현재 유저가 소지한 재화량
 
                 badgeGoodsList[i].Show = (0 < goods.PriceInfo.Amount && goods.PriceInfo.Amount <= currencyAmount);
             }
@@ -1889,7 +1889,7 @@ namespace PO.Logic
 
             BadgeState state = BadgeState.Hide;
 
-            if (Singleton<Account>.Instance.ShopDataContainer.ShopMissionRewardable)
+            if (Singleton<PO.Account>.Instance.ShopDataContainer.ShopMissionRewardable)
             {
                 state = BadgeState.Always;
             }
@@ -1914,14 +1914,14 @@ namespace PO.Logic
 
         public static void InitShopMissionResetTime()
         {
-            _shopMissionResetTime = Singleton<Account>.Instance.TimeContainer.DailyResetTimeInfo.DailyResetTime;
+            _shopMissionResetTime = Singleton<PO.Account>.Instance.TimeContainer.DailyResetTimeInfo.DailyResetTime;
         }
 
         #endregion
 
         public static void SendUpdateShopMissionList(List<ShopMissionData> shopMissionDatas)
         {
-            Singleton<Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
+            Singleton<PO.Account>.Instance.ShopDataContainer.UpdateShopMission(shopMissionDatas);
 
             WorldMainUI wmui = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>();
 
@@ -1959,8 +1959,8 @@ namespace PO.Logic
         {
             msg = String.Empty;
 
-            int remainInvenCount = Singleton<Account>.Instance.ItemContainer.GetRemainStorageCountbyState(ItemState.Inven);
-            int remainJewelBoxCount = Singleton<Account>.Instance.ItemContainer.GetRemainStorageCountbyState(ItemState.JewelBox);
+            int remainInvenCount = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(ItemState.Inven);
+            int remainJewelBoxCount = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(ItemState.JewelBox);
 
             if (null != targetItem)
             {

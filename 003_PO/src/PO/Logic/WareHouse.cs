@@ -26,7 +26,7 @@ namespace PO.Logic
 		{
 			// Once the container is prepared, the cached list is shown again without another
 			// server round trip.
-			if (Singleton<Account>.Instance.WareHouseContainer.Prepared)
+			if (Singleton<PO.Account>.Instance.WareHouseContainer.Prepared)
 			{
 				ReceiveDoneItemListInWarehouse();
 				return;
@@ -41,11 +41,11 @@ namespace PO.Logic
 		/// </summary>
 		public static void ReceiveItemListInWarehouse(List<Shared.ItemData> item_list)
 		{
-			if (Singleton<Account>.Instance.WareHouseContainer.TemporaryList == null)
+			if (Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList == null)
 			{
-				Singleton<Account>.Instance.WareHouseContainer.TemporaryList = new List<Shared.ItemData>();
+				Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList = new List<Shared.ItemData>();
 			}
-			Singleton<Account>.Instance.WareHouseContainer.TemporaryList.AddRange(item_list);
+			Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList.AddRange(item_list);
 		}
 
 		public static void ReceiveDoneItemListInWarehouse()
@@ -53,20 +53,20 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.HideNetworkResponse();
 			// A later done call sees Prepared already set and only refreshes, so items are never
 			// prepared twice.
-			if (!Singleton<Account>.Instance.WareHouseContainer.Prepared)
+			if (!Singleton<PO.Account>.Instance.WareHouseContainer.Prepared)
 			{
-				List<Shared.ItemData> item_list = Singleton<Account>.Instance.WareHouseContainer.TemporaryList;
+				List<Shared.ItemData> item_list = Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList;
 				if (item_list != null)
 				{
 					// A done message with no chunks before it leaves the container unprepared, and
 					// the next open requests the list again.
-					Singleton<Account>.Instance.WareHouseContainer.Prepare(item_list);
-					Singleton<Account>.Instance.WareHouseContainer.TemporaryList.Clear();
+					Singleton<PO.Account>.Instance.WareHouseContainer.Prepare(item_list);
+					Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList.Clear();
 				}
 				// The list is set to null after Clear so the next load starts a new list instead
 				// of adding onto old chunks.
-				Singleton<Account>.Instance.WareHouseContainer.TemporaryList = null;
-				List<Item> list2 = Singleton<Account>.Instance.WareHouseContainer.GetHaveItemList();
+				Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList = null;
+				List<Item> list2 = Singleton<PO.Account>.Instance.WareHouseContainer.GetHaveItemList();
 				if (list2 != null)
 				{
 					int count = list2.Count;
@@ -100,38 +100,38 @@ namespace PO.Logic
 			switch (in_item_state)
 			{
 				case Shared.ItemState.Warehouse:
-					remainCount = Singleton<Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_TITLE);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 					break;
 				case Shared.ItemState.AcountWarehouse:
-					remainCount = Singleton<Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 					break;
 				case Shared.ItemState.JewelWarehouse:
-					remainCount = Singleton<Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_JEWELLERY_TITLE);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 					break;
 				case Shared.ItemState.AcountJewelWarehouse:
-					remainCount = Singleton<Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE__JEWELLERY_TITLE);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 					break;
 				case Shared.ItemState.Inven:
-					remainCount = Singleton<Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.WareHouseContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.WareHouseContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_BAG);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 					break;
 				case Shared.ItemState.JewelBox:
-					remainCount = Singleton<Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, true);
-					moveItem = Singleton<Account>.Instance.WareHouseContainer.GetItemByIdx(move_item_idx);
+					remainCount = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, true);
+					moveItem = Singleton<PO.Account>.Instance.WareHouseContainer.GetItemByIdx(move_item_idx);
 					storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_BAG_JEWELLERY);
 					message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 					break;
@@ -200,17 +200,17 @@ namespace PO.Logic
 				// Passing false here gives a different count from the true used by
 				// RequestMoveItem. The stack check below decides together with it whether the
 				// request is sent.
-				num = Singleton<Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, false);
+				num = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, false);
 				_ = selectItem.Data.MaxStack;
 				// FindItemByState leaves out equipped copies and copies in other states, so only
 				// stacks that can take the moved amount are counted.
-				itemList = FindItemByState(Singleton<Account>.Instance.WareHouseContainer.GetAllItemByPParam(selectItem.PParamID), in_item_state);
+				itemList = FindItemByState(Singleton<PO.Account>.Instance.WareHouseContainer.GetAllItemByPParam(selectItem.PParamID), in_item_state);
 			}
 			else if ((in_item_state == Shared.ItemState.Inven) || (in_item_state == Shared.ItemState.JewelBox))
 			{
-				num = Singleton<Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, false);
+				num = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, false);
 				_ = selectItem.Data.MaxStack;
-				itemList = FindItemByState(Singleton<Account>.Instance.ItemContainer.GetAllItemByPParam(selectItem.PParamID), in_item_state);
+				itemList = FindItemByState(Singleton<PO.Account>.Instance.ItemContainer.GetAllItemByPParam(selectItem.PParamID), in_item_state);
 			}
 			if (itemList != null)
 			{
@@ -355,20 +355,20 @@ namespace PO.Logic
 				{
 					Shared.CostData data = cost_datas[j];
 					CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType) data.CostSet.Type, data.CostSet.Param);
-					Singleton<Account>.Instance.CurrencyContainer.SetCurrency(type, data.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_WAREHOUSE_EXPANSION, 0);
+					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(type, data.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_WAREHOUSE_EXPANSION, 0);
 					ValueNotification.Notification((ValueNotification.Type) type, data.CostSet.Amount);
 				}
 				// Any state other than the bag shows the success text for the character warehouse
 				// or, for every other state, the account warehouse, along with that size.
 				if (item_state == Shared.ItemState.Inven)
 				{
-					SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_SUCCESS, new object[] { Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize) }), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980).ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
+					SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_SUCCESS, new object[] { Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize) }), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980).ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
 				}
 				else
 				{
 					string str = (item_state == Shared.ItemState.Warehouse) ? StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_TITLE) : StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE);
 					CurrencyType currencyType = (item_state == Shared.ItemState.Warehouse) ? CurrencyType.WarehouseSize : CurrencyType.AccountWarehouseBoxSize;
-					SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND_SUCCESS, new object[] { str, Singleton<Account>.Instance.CurrencyContainer.GetCurrency(currencyType) }), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980).ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
+					SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND_SUCCESS, new object[] { str, Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(currencyType) }), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980).ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
 				}
 				WorldMainUI uIBase = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>();
 				// The window is refreshed only if it is open, because the expansion can finish
@@ -395,8 +395,8 @@ namespace PO.Logic
 				{
 					// The new-item flag is ORed over the whole batch, so a single new entry is
 					// enough to request the refresh option.
-					_isNewItemInsertedInWareHouse |= Singleton<Account>.Instance.WareHouseContainer.UpdateItem(item_list[i]);
-					Item item = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(item_list[i].ItemIdx);
+					_isNewItemInsertedInWareHouse |= Singleton<PO.Account>.Instance.WareHouseContainer.UpdateItem(item_list[i]);
+					Item item = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(item_list[i].ItemIdx);
 					// Only these categories are removed from the source container when they move.
 					// Other categories can have copies in both containers, for example a stack
 					// that was only partly moved.
@@ -410,13 +410,13 @@ namespace PO.Logic
 						|| (item.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Unique_Immortal_Acc)
 						|| (item.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Unique_Immortal_ComPoseMaterial)))
 					{
-						Singleton<Account>.Instance.ItemContainer.RemoveItem(item);
+						Singleton<PO.Account>.Instance.ItemContainer.RemoveItem(item);
 					}
 				}
 				else if ((item_list[i].ItemState == Shared.ItemState.Inven) || (item_list[i].ItemState == Shared.ItemState.JewelBox))
 				{
-					_isNewItemInsertedInInven |= Singleton<Account>.Instance.ItemContainer.UpdateItem(item_list[i]);
-					Item item2 = Singleton<Account>.Instance.WareHouseContainer.GetItemByIdx(item_list[i].ItemIdx);
+					_isNewItemInsertedInInven |= Singleton<PO.Account>.Instance.ItemContainer.UpdateItem(item_list[i]);
+					Item item2 = Singleton<PO.Account>.Instance.WareHouseContainer.GetItemByIdx(item_list[i].ItemIdx);
 					if ((item2 != null) && ((item2.MainCategory == PParam3.PParamData_One.ItemMainCategory.IC_Main_Equipment)
 						|| (item2.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_PackageBox)
 						|| (item2.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_RandomizeBox)
@@ -427,11 +427,11 @@ namespace PO.Logic
 						|| (item2.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Unique_Immortal_Acc)
 						|| (item2.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Unique_Immortal_ComPoseMaterial)))
 					{
-						Singleton<Account>.Instance.WareHouseContainer.RemoveItem(item2);
+						Singleton<PO.Account>.Instance.WareHouseContainer.RemoveItem(item2);
 					}
 					// The item is looked up again after UpdateItem so that auto equip or consume
 					// works on the entry the bag container now holds.
-					Item itemByIdx = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(item_list[i].ItemIdx);
+					Item itemByIdx = Singleton<PO.Account>.Instance.ItemContainer.GetItemByIdx(item_list[i].ItemIdx);
 					if (itemByIdx != null)
 					{
 						Logic.Items.AutoEquipConsume(itemByIdx);
@@ -447,8 +447,8 @@ namespace PO.Logic
 			{
 				return;
 			}
-			List<Item> list = Singleton<Account>.Instance.ItemContainer.GetHaveItemList();
-			List<Item> _warehouse = Singleton<Account>.Instance.WareHouseContainer.GetHaveItemList();
+			List<Item> list = Singleton<PO.Account>.Instance.ItemContainer.GetHaveItemList();
+			List<Item> _warehouse = Singleton<PO.Account>.Instance.WareHouseContainer.GetHaveItemList();
 			bool flag = false;
 			// The badge shows New if either the bag or the storage has at least one new item. Both
 			// lists must be non-null here.
@@ -489,22 +489,22 @@ namespace PO.Logic
 			switch (state)
 			{
 				case Shared.ItemState.AcountJewelWarehouse:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountJewelBoxSize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountJewelBoxSize);
 					break;
 				case Shared.ItemState.JewelWarehouse:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseJewelBoxSize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseJewelBoxSize);
 					break;
 				case Shared.ItemState.AcountWarehouse:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountWarehouseBoxSize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountWarehouseBoxSize);
 					break;
 				case Shared.ItemState.Warehouse:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseSize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseSize);
 					break;
 				case Shared.ItemState.Inven:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
 					break;
 				case Shared.ItemState.JewelBox:
-					num = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.JewelBoxSize);
+					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.JewelBoxSize);
 					break;
 			}
 			return num;

@@ -661,7 +661,7 @@ namespace PO.Logic
         // 버튼을 누르고 있는 동안 에테르 채우기.
         static void _addEther(int wingPparamID)
         {
-            WingData wingData = Singleton<Account>.Instance.WingContainer.GetWingDataByPparamID(wingPparamID);
+            WingData wingData = Singleton<PO.Account>.Instance.WingContainer.GetWingDataByPparamID(wingPparamID);
             if (wingData == null)
             {
                 return;
