@@ -9,6 +9,7 @@ using PParam3;
 using System.Collections.Generic;
 using static PParam3.PParamData_One._ID_TextTable;
 using HeroData = SharedWeb.HeroData;
+using ZENMERO;
 
 namespace PO
 {

@@ -9,6 +9,7 @@ using PO.Logic;
 using System.Collections.Generic;
 using Shared;
 using Newtonsoft.Json;
+using ZENMERO;
 
 namespace PO
 {
@@ -304,7 +305,7 @@ namespace PO
                             Account.Instance.CurrentAccountData = result.AccountDataList[0];
                             Account.Instance.AwakenData.AwakenLevel = Account.Instance.CurrentAccountData.AwakenLevel;
                             Account.Instance.AwakenData.AwakenExp = Account.Instance.CurrentAccountData.AwakenExp;
-                            Account.CalculateAwakenExp(Account.Instance.CurrentAccountData.AwakenLevel);
+                            Logic.Account.CalculateAwakenExp(Account.Instance.CurrentAccountData.AwakenLevel);
                             // The server sends this flag as an integer; only 1 counts as true.
                             Account.Instance.IsPreOpenCustomize = (result.IsPreOpenCustomize == 1) ? true : false;
                             Singleton<ContentsVersionController>.Instance.Init();

@@ -77,7 +77,7 @@ namespace PO
                     PO.Logic.MaintenancePopup.ShowPopup(
                         PO.UI.MessageBoxErrorLogOK.Sector.Login,
                         0,
-                        PO.PParam.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_EMPTY_PLAYER_TOKEN,
+                        PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_EMPTY_PLAYER_TOKEN,
                         null);
                 }
                 if (this._autoReloginListner != null)

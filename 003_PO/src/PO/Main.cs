@@ -9,6 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using PO;
+using ZENMERO;
 
 namespace PO
 {

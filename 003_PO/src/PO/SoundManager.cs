@@ -149,7 +149,7 @@ namespace PO
                 if (_old_bgm != null)
                 {
                     _old_bgm.volume(0);
-                    Destroy(_old_bgm.gameObject);
+                    GameObject.Destroy(_old_bgm.gameObject);
                     _old_bgm = null;
                 }
 
@@ -185,7 +185,7 @@ namespace PO
                     if (end_fade_effect)
                     {
                         _old_bgm.volume(0);
-                        Destroy(_old_bgm.gameObject);
+                        GameObject.Destroy(_old_bgm.gameObject);
                         _old_bgm = null;
                     }
                     else
@@ -343,7 +343,7 @@ namespace PO
                 if (_old_bgm != null)
                 {
                     _old_bgm.stop();
-                    Destroy(_old_bgm.gameObject);
+                    GameObject.Destroy(_old_bgm.gameObject);
                     _old_bgm = null;
                 }
             }
@@ -374,7 +374,7 @@ namespace PO
                 if (_old_bgm != null)
                 {
                     _old_bgm.stop();
-                    Destroy(_old_bgm.gameObject);
+                    GameObject.Destroy(_old_bgm.gameObject);
                     _old_bgm = null;
                 }
 

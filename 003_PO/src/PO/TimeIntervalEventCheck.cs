@@ -85,7 +85,7 @@ namespace PO
 				{
 					foreach ( TimeIntervalData data in _icollection_cheker_value )
 					{
-						if ( data._sc_type == TimeIntervalType.SC_ORIENTATION )
+						if ( data._sc_type == TimeIntervalType.Orientation )
 							data._i_callee.OnTimeIntervalChanged();
 					}
 				}

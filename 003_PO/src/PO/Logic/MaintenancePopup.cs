@@ -19,7 +19,7 @@ namespace PO.Logic{
 		/// メンテハーフポップアップ（クローズで次へ行く）
 		/// </summary>
 		/// <param name="close_callback">クローズ時に呼ばれるコールバック</param>
-		public static MessageBox ShowPopup(MessageBoxErrorLogOK.Sector sector, object error_code, PParamData_One._ID_TextTable text_id, Action close_callback)
+		public static MessageBox ShowPopup(MessageBoxErrorLogOK.Sector sector, object error_code, PParamData_One._ID_TextTable text_id, Action close_callback = null)
 		{
 			// Only one maintenance popup is tracked at a time, so any earlier one is cleared
 			// before a new one is shown.
