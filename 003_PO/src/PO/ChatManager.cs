@@ -13,6 +13,7 @@ using PO;
 using PO.Logic;
 using ChatS2C;
 using SharedWeb;
+using ZENMERO;
 
 namespace PO
 {

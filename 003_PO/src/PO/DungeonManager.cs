@@ -6,6 +6,7 @@ using PO.UI;
 using Shared;
 using UnityEngine;
 using Logger = UTLogger.Logger;
+using ZENMERO;
 
 namespace PO
 {

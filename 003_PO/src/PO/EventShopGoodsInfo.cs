@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Shared;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

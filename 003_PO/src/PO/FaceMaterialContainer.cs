@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using PO;
 using System.IO;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

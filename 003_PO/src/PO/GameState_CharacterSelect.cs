@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using HeroData = SharedWeb.HeroData;
 using CostumeData = Shared.CostumeData;
+using ZENMERO;
 
 namespace PO
 {

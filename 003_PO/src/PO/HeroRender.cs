@@ -1,5 +1,6 @@
 using PO;
 using UnityEngine;
+using ZENMERO;
 
 namespace PO
 {

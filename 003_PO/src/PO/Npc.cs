@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using PParam3;
+using ZENMERO;
 
 namespace PO
 {

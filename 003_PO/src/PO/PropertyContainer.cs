@@ -4,6 +4,7 @@ using PParam3;
 using static PO.Comparer;
 using System.Linq;
 using PO.UI;
+using static PParam3.PParamData_One;
 
 namespace PO
 {

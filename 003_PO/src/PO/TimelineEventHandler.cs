@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using PO;
+using ZENMERO;
 
 
 namespace PO

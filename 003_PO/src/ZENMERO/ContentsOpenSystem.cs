@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ZENMERO;
 using PO;
+using PO.UI;
 
 namespace ZENMERO
 {
@@ -27,8 +28,8 @@ namespace ZENMERO
                 // whatever the current hero's level is.
                 if (dataContentsControll.OpenLV_02 > 0)
                 {
-                    List<Shared.HeroSimpleData2> heroList = ZENMERO.Singleton<Account>.Instance.CurrentHeroList;
-                    var currentHeroPParamID = ZENMERO.Singleton<Account>.Instance.CurrentHeroData.PParamID;
+                    List<Shared.HeroSimpleData2> heroList = PO.Singleton<PO.Account>.Instance.CurrentHeroList;
+                    var currentHeroPParamID = PO.Singleton<PO.Account>.Instance.CurrentHeroData.PParamID;
                     for (int i = 0; i < heroList.Count; i++)
                     {
                         if (heroList[i].PParamID != currentHeroPParamID && (heroList[i].Level + heroList[i].BeyondLevel) >= dataContentsControll.OpenLV_02)
@@ -38,7 +39,7 @@ namespace ZENMERO
                     }
                 }
 
-                var myLevel = ZENMERO.Singleton<Account>.Instance.CurrentHeroData.Level + ZENMERO.Singleton<Account>.Instance.CurrentHeroData.BeyondLevel;
+                var myLevel = PO.Singleton<PO.Account>.Instance.CurrentHeroData.Level + PO.Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel;
                 // When OpenLV_03 is set, the current hero needs OpenLV, or OpenLV_03 once another
                 // hero has reached OpenLV. Example: OpenLV 60, OpenLV_03 40, another hero at 62,
                 // current hero at 45 gives true.
@@ -47,8 +48,8 @@ namespace ZENMERO
                     if (dataContentsControll.OpenLV <= myLevel) return true;
 
                     var otherPPL = false;
-                    List<Shared.HeroSimpleData2> heroDataList = ZENMERO.Singleton<Account>.Instance.CurrentHeroList;
-                    var currentPPL = ZENMERO.Singleton<Account>.Instance.CurrentHeroData.PParamID;
+                    List<Shared.HeroSimpleData2> heroDataList = PO.Singleton<PO.Account>.Instance.CurrentHeroList;
+                    var currentPPL = PO.Singleton<PO.Account>.Instance.CurrentHeroData.PParamID;
                     for (int i = 0; i < heroDataList.Count; i++)
                     {
                         if (heroDataList[i].PParamID != currentPPL && (heroDataList[i].Level + heroDataList[i].BeyondLevel) >= dataContentsControll.OpenLV)
@@ -69,13 +70,13 @@ namespace ZENMERO
                 // rule applies it decides alone and OpenLV is not checked.
                 if (dataContentsControll.OpenGuildLV > 0)
                 {
-                    if (ZENMERO.Singleton<Account>.Instance.GuildContainer.MyGuildData == null) return false;
+                    if (PO.Singleton<PO.Account>.Instance.GuildContainer.MyGuildData == null) return false;
                     // A GIDX of 0 counts the same as having no guild.
-                    if (ZENMERO.Singleton<Account>.Instance.GuildContainer.MyGuildData.GIDX == 0) return false;
-                    if (ZENMERO.Singleton<Account>.Instance.GuildContainer.MyGuildData.GuildLevel < dataContentsControll.OpenGuildLV) return false;
+                    if (PO.Singleton<PO.Account>.Instance.GuildContainer.MyGuildData.GIDX == 0) return false;
+                    if (PO.Singleton<PO.Account>.Instance.GuildContainer.MyGuildData.GuildLevel < dataContentsControll.OpenGuildLV) return false;
                     return true;
                 }
-                return dataContentsControll.OpenLV <= ZENMERO.Singleton<Account>.Instance.CurrentHeroData.Level + ZENMERO.Singleton<Account>.Instance.CurrentHeroData.BeyondLevel;
+                return dataContentsControll.OpenLV <= PO.Singleton<PO.Account>.Instance.CurrentHeroData.Level + PO.Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel;
             }
         }
         /// <summary>
@@ -87,14 +88,14 @@ namespace ZENMERO
         {
             get
             {
-                var myLevel = ZENMERO.Singleton<Account>.Instance.CurrentHeroData.Level + ZENMERO.Singleton<Account>.Instance.CurrentHeroData.BeyondLevel;
+                var myLevel = PO.Singleton<PO.Account>.Instance.CurrentHeroData.Level + PO.Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel;
                 if (dataContentsControll.OpenLV_03 > 0)
                 {
                     if (dataContentsControll.OpenLV <= myLevel) return dataContentsControll.OpenLV; // 이미 포원 레벨보다 높기 때문에 체크안함
 
                     var otherPPL = false;
-                    List<Shared.HeroSimpleData2> heroDataList = ZENMERO.Singleton<Account>.Instance.CurrentHeroList;
-                    var currentPPL = ZENMERO.Singleton<Account>.Instance.CurrentHeroData.PParamID;
+                    List<Shared.HeroSimpleData2> heroDataList = PO.Singleton<PO.Account>.Instance.CurrentHeroList;
+                    var currentPPL = PO.Singleton<PO.Account>.Instance.CurrentHeroData.PParamID;
                     for (int i = 0; i < heroDataList.Count; i++)
                     {
                         if (heroDataList[i].PParamID != currentPPL && (heroDataList[i].Level + heroDataList[i].BeyondLevel) >= dataContentsControll.OpenLV)
@@ -128,7 +129,7 @@ namespace ZENMERO
             get
             {
                 // Every alliance other than Arkand uses the Belzebue quest column.
-                if (ZENMERO.Singleton<Account>.Instance.CurrentAlliance != AllianceType.Arkand)
+                if (PO.Singleton<PO.Account>.Instance.CurrentAlliance != AllianceType.Arkand)
                 {
                     return dataContentsControll.OpenQuest_ID_Belzebue;
                 }
@@ -308,9 +309,9 @@ namespace ZENMERO
                             _alertList.Enqueue(item.Key);
                             item.Value.isChanged = true;
 
-                            ZENMERO.UI.BadgeManager.AddBadge(ZENMERO.UI.BadgeType.Contents, (int)item.Key);
+                            PO.UI.BadgeManager.AddBadge(PO.UI.BadgeType.Contents, (int)item.Key);
                         
-                            if (Logic.RefreshUI.MainMenuBadge != null) Logic.RefreshUI.MainMenuBadge(ZENMERO.UI.BadgeState.New);
+                            if (Logic.RefreshUI.MainMenuBadge != null) Logic.RefreshUI.MainMenuBadge(PO.UI.BadgeState.New);
                         }
                     }
                 }
@@ -319,7 +320,7 @@ namespace ZENMERO
                 // over from earlier calls.
                 if (_alertList.Count > 0)
                 {
-                    ZENMERO.UI.BadgeManager.SaveData(BadgeType.Contents);
+                    PO.UI.BadgeManager.SaveData(BadgeType.Contents);
                 }
             }
             else
@@ -370,7 +371,7 @@ namespace ZENMERO
             // dropped, not put back.
             if (alert == ContentsType.AccountWarehouse && ContentsFilter.IsBlock_Contents(CONTENTS_BLOCK_TYPE.ACCOUNT_WAREHOUSE)) return;
 
-            ZENMERO.Singleton<ZENMERO.UI.Manager>.Instance.AlarmPopupManager.AddContentsOpenAlarm(
+            PO.Singleton<PO.UI.Manager>.Instance.AlarmPopupManager.AddContentsOpenAlarm(
                 info.dataContentsControll.Icon,
                 StringTable.GetString((PParam3.PParamData_One._ID_TextTable)info.dataContentsControll.MenuName), 
                 StringTable.GetString((PParam3.PParamData_One._ID_TextTable)info.dataContentsControll.ContentsName), 

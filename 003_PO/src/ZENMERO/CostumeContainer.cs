@@ -60,8 +60,8 @@ namespace ZENMERO {
 
 				// The current EnchantLevel is used as the list index, so level 0 reads the first
 				// entry. isEnchantMax must already exclude the last level.
-				Data_CoustumeEnchantInfo enchantInfo = ZENMERO.Singleton<Account>.Instance.CostumeContainer.DicEnchantInfo[pparamData.EnchantGroupID][(int)costumeData.EnchantLevel];
-				if (ZENMERO.Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) < enchantInfo.NeedGold) // 강화에 필요한 머니가 부족한 경우
+				Data_CoustumeEnchantInfo enchantInfo = PO.Singleton<PO.Account>.Instance.CostumeContainer.DicEnchantInfo[pparamData.EnchantGroupID][(int)costumeData.EnchantLevel];
+				if (PO.Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) < enchantInfo.NeedGold) // 강화에 필요한 머니가 부족한 경우
 					return false;
 
 				bool check = true;
@@ -78,7 +78,7 @@ namespace ZENMERO {
 
 					// A shortage does not end the loop; the remaining slots are still read before
 					// returning false.
-					if (ZENMERO.Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(needItemID) < needItemAmount)
+					if (PO.Singleton<PO.Account>.Instance.ItemContainer.GetItemTotalCount(needItemID) < needItemAmount)
 						check = false;
 				}
 				return check;
@@ -102,7 +102,7 @@ namespace ZENMERO {
 				if(null == costumeData || false == isActive )
 					return false;
 				else
-					return ZENMERO.UI.BadgeManager.Contain(ZENMERO.UI.BadgeType.Costume, costumeData.PParamID );
+					return PO.UI.BadgeManager.Contain(PO.UI.BadgeType.Costume, costumeData.PParamID );
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace ZENMERO {
 				// The enchant test applies only once the hero's effective level reaches
 				// Config.CostumeBadgeLevel. Obtainability counts at any level.
 				bool enchatbable = false;
-				if ((ZENMERO.Singleton<Account>.Instance.CurrentHeroData.Level + ZENMERO.Singleton<Account>.Instance.CurrentHeroData.BeyondLevel) >= Config.CostumeBadgeLevel)
+				if ((PO.Singleton<PO.Account>.Instance.CurrentHeroData.Level + PO.Singleton<PO.Account>.Instance.CurrentHeroData.BeyondLevel) >= Config.CostumeBadgeLevel)
 				{
 					enchatbable = IsEnchantable;
 				}
@@ -485,7 +485,7 @@ namespace ZENMERO {
 				v => v.pparamData.Type == (type == ListShowType.Dress ? (int)CostumeType.CT_Body : (int)CostumeType.CT_Weapon) && v.IsNewBadge);
 			for (int i = 0; i < itemDatas.Count; ++i)
 			{
-				ZENMERO.UI.BadgeManager.RemoveBadge(ZENMERO.UI.BadgeType.Costume, itemDatas[i].pparamData.ID);
+				PO.UI.BadgeManager.RemoveBadge(PO.UI.BadgeType.Costume, itemDatas[i].pparamData.ID);
 			}
 		}
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using _ID_TextTable = PParam3.PParamData_One._ID_TextTable;
+using ZENMERO;
 
 namespace PO.Logic
 {

@@ -1,3 +1,4 @@
+using ZENMERO;
 namespace PO.Logic
 {
     using PO.GameMode;

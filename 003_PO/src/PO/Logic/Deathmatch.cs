@@ -8,6 +8,7 @@ using PO.GameMode;
 using System.Text;
 using PParam = PParam3.PParamData_One;
 using static PParam3.PParamData_One;
+using ZENMERO;
 
 
 namespace PO.Logic

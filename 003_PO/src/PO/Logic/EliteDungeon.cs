@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
+using ZENMERO;
 
 namespace PO.Logic
 {

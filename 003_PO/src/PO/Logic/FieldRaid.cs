@@ -1,5 +1,6 @@
 using System;
 using Shared;
+using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {

@@ -4,6 +4,7 @@ using UnityEngine;
 using PO.Network;
 using System;
 using PO.UI;
+using ZENMERO;
 
 namespace PO.Logic
 {

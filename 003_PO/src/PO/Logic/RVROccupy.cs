@@ -5,6 +5,7 @@ using PO.Skill;
 using PO.UI;
 using System.Collections.Generic;
 using System;
+using ZENMERO;
 
 namespace PO.Logic
 {
