@@ -1138,21 +1138,21 @@ namespace PO
             {
                 case TimelineEventType.FX:
                     {
-                        Timeline.FX fx = (Timeline.FX)evt;
+                        PO.FX fx = (PO.FX)evt;
                         boneName = fx.BoneName;
                         boneNameHash = fx.Hash_BoneName;
                     }
                     break;
                 case TimelineEventType.ChangeFXByItem:
                     {
-                        Timeline.ChangeFXByItem changefx = (Timeline.ChangeFXByItem)evt;
+                        PO.ChangeFXByItem changefx = (PO.ChangeFXByItem)evt;
                         boneName = changefx.BoneName;
                         boneNameHash = changefx.Hash_BoneName;
                     }
                     break;
                 case TimelineEventType.ManagedFX:
                     {
-                        Timeline.ManagedFX managedfx = (Timeline.ManagedFX)evt;
+                        PO.ManagedFX managedfx = (PO.ManagedFX)evt;
                         boneName = managedfx.BoneName;
                         boneNameHash = managedfx.Hash_BoneName;
                     }
