@@ -1298,7 +1298,7 @@ namespace PO
 		}
 
 		// hero
-		public void setFollowTarget( HeroRef hero, bool immediately_slap )
+		public void setFollowTarget( HeroRef hero, bool immediately_slap = false )
 		{
 			if(!(Ref.check( hero )))
 			{
@@ -1431,7 +1431,7 @@ namespace PO
 		}
 
 		// position
-		public void setFollowTarget( Vector3 position, bool immediately_slap )
+		public void setFollowTarget( Vector3 position, bool immediately_slap = false )
 		{
 			_target_position = position;
 			_follow_target_type = FollowTargetType.Position;

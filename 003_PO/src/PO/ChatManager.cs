@@ -1669,7 +1669,7 @@ namespace PO
                         }
                         if (macroIndex > -1)
                         {
-                            messageResult = StringTable.GetString((int)StringTable.ID_TableID.T_MACRO_CHAT, 0, macroIndex);
+                            messageResult = StringTable.GetString((int)PParam._Table_ID.MacroChat, 0, macroIndex);
                         }
                         else
                         {
@@ -1841,7 +1841,7 @@ namespace PO
                         int gradeIndex = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)PParam.Instance.GetData_Item(itemPParamID).Grade);
                         int itemPParamID_2 = 0;
                         int.TryParse(valueList[1], out itemPParamID_2);
-                        string itemPParamName = StringTable.GetString((int)StringTable.ID_TableID.T_ITEM_NAME, 0, itemPParamID_2);
+                        string itemPParamName = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemPParamID_2);
                         destChatData.srcMessage = string.Format(
                             StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_CLIENT_GETITEM),
                             tempPatternList[1], valueList[1], tempPatternList[2], valueList[2], 
@@ -1887,7 +1887,7 @@ namespace PO
                             {
                                 gradeIndex = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)itemPParamData.Grade);
                             }
-                            string itemPParamName = StringTable.GetString((int)StringTable.ID_TableID.T_ITEM_NAME, 0, pparmID);                            
+                            string itemPParamName = StringTable.GetString((int)PParam._Table_ID.Item, 0, pparmID);                            
                             PParam3.PParamData_One._ID_TextTable messageId = (PParam3.PParamData_One._ID_TextTable)0;
                             if (eventType == 1) //prodcut_balance
                             {
@@ -1993,7 +1993,7 @@ namespace PO
                         {
                             gradeIndex = (spellPatternInfo.Grade/2); // SpellPattern Grade Setting 과 Index를 맞춰주기 위한 작업..
                         }
-                        string spellPatternName = StringTable.GetString((int)StringTable.ID_TableID.T_SP_NAME, 0, spellPatternPParamIndex);
+                        string spellPatternName = StringTable.GetString((int)PParam._Table_ID.SpellPattern, 0, spellPatternPParamIndex);
                         destChatData.srcMessage = string.Format(
                             StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SM_SPELLPATTERN_GET_GRADE),
                             tempPatternList[1], valueList[1], nameColorCode, destChatData.senderName,
@@ -2026,7 +2026,7 @@ namespace PO
                             SharedConstants.PASSIVE_CARD_SET_LEVEL,
                             StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_PASSIVE_CARD_SUPERIOR_NAME), // 최상급 이라는 텍스트 색상처리만 하지 않고 텍스트만 넘겨주고 있던것을 그대로 적용
                             percentage,
-                            StringTable.GetString((int)StringTable.ID_TableID.T_PASSIVECARDINFO_NAME, 0, passiveCardPParamIndex)
+                            StringTable.GetString((int)PParam._Table_ID.PassiveCardInfo, 0, passiveCardPParamIndex)
                         );
 
                         destChatData.srcMessage = string.Format(
@@ -2104,7 +2104,7 @@ namespace PO
         {
             string name = string.Empty;
 
-            string itemName = StringTable.GetString((int)StringTable.ID_TableID.T_ITEM_NAME, 0, itemData.ID);
+            string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
             if (enchantLV > 0)
             {
                 name = "+" + enchantLV + " " + itemName;
@@ -2124,7 +2124,7 @@ namespace PO
 
         public static string ConvertSpellPatternLinkString_MiniChat(PParam3.PParamData_One.Data_SpellPattern patternData)
         {
-            string spellPatternName = StringTable.GetString((int)StringTable.ID_TableID.T_SP_NAME, 0, patternData.ID);
+            string spellPatternName = StringTable.GetString((int)PParam._Table_ID.SpellPattern, 0, patternData.ID);
             return string.Format("[{0}]", spellPatternName);
         }       
         public static string ConvertPassiveCardLinkString(PParam3.PParamData_One.Data_PassiveCardInfo passiveCardData)
@@ -2133,7 +2133,7 @@ namespace PO
         }
         public static string ConvertPassiveCardLinkString_MiniChat(PParam3.PParamData_One.Data_PassiveCardInfo passiveCardData)
         {
-            string passiveCardName = StringTable.GetString((int)StringTable.ID_TableID.T_PASSIVECARDINFO_NAME, 0, passiveCardData.Index);
+            string passiveCardName = StringTable.GetString((int)PParam._Table_ID.PassiveCardInfo, 0, passiveCardData.Index);
             return string.Format("[{0}]", passiveCardName);
         }
         public static string ConvertPositionLinkString(int mapID, Vector3 position)
@@ -2143,7 +2143,7 @@ namespace PO
 
         public static string ConvertPositionLinkString_MiniChat(int mapID, Vector3 position)
         {
-            string mapName = StringTable.GetString((int)StringTable.ID_TableID.T_MAP_NAME, 0, mapID);
+            string mapName = StringTable.GetString((int)PParam._Table_ID.Map, 0, mapID);
             return string.Format("[{0}]", mapName);
         }
 
@@ -2492,7 +2492,7 @@ namespace PO
                         tmp_macro_chat_node.IsGeneralTypeMacro = true;
                         tmp_macro_chat_node.Index = pparam_data_macro_chat_pair.Current.Value.Index;
                         tmp_macro_chat_node.ChatOrder = pparam_data_macro_chat_pair.Current.Value.ChatOrder;
-                        tmp_macro_chat_node.MacroText = StringTable.GetString((int)StringTable.ID_TableID.T_MACRO_CHAT, 0, pparam_data_macro_chat_pair.Current.Value.Index);
+                        tmp_macro_chat_node.MacroText = StringTable.GetString((int)PParam._Table_ID.MacroChat, 0, pparam_data_macro_chat_pair.Current.Value.Index);
                         macro_text_list.Add(tmp_macro_chat_node);
                     }
 
@@ -2505,7 +2505,7 @@ namespace PO
                                     tmp_macro_chat_node = new MacroChatNode();
                                     tmp_macro_chat_node.Index = pparam_data_macro_chat_pair.Current.Value.Index;
                                     tmp_macro_chat_node.ChatOrder = pparam_data_macro_chat_pair.Current.Value.ChatOrder;
-                                    tmp_macro_chat_node.MacroText = StringTable.GetString((int)StringTable.ID_TableID.T_MACRO_CHAT, 0, pparam_data_macro_chat_pair.Current.Value.Index);
+                                    tmp_macro_chat_node.MacroText = StringTable.GetString((int)PParam._Table_ID.MacroChat, 0, pparam_data_macro_chat_pair.Current.Value.Index);
                                     macro_text_list.Add(tmp_macro_chat_node);
                                 }
                             }
@@ -2517,7 +2517,7 @@ namespace PO
                                     tmp_macro_chat_node = new MacroChatNode();
                                     tmp_macro_chat_node.Index = pparam_data_macro_chat_pair.Current.Value.Index;
                                     tmp_macro_chat_node.ChatOrder = pparam_data_macro_chat_pair.Current.Value.ChatOrder;
-                                    tmp_macro_chat_node.MacroText = StringTable.GetString((int)StringTable.ID_TableID.T_MACRO_CHAT, 0, pparam_data_macro_chat_pair.Current.Value.Index);
+                                    tmp_macro_chat_node.MacroText = StringTable.GetString((int)PParam._Table_ID.MacroChat, 0, pparam_data_macro_chat_pair.Current.Value.Index);
                                     macro_text_list.Add(tmp_macro_chat_node);
                                 }
                             }

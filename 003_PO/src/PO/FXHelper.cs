@@ -715,7 +715,7 @@ namespace PO {
 		}
 
 
-		public static FXHelper startFX (string name, Vector3 position, eFxLodLevel lodLevel, bool force = false)
+		public static FXHelper startFX (string name, Vector3 position, eFxLodLevel lodLevel = eFxLodLevel.High, bool force = false)
 		{
             if (force == false && PO.Logic.PowerSaveMode.IsPowerSaveModeOn() == true)
             {

@@ -535,7 +535,7 @@ namespace PO
 
                             // With the bag as the top window, relic registration is left to the
                             // bag itself, so the equip button is removed.
-                            var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                            var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                             var relicWindow = wndMain.GetWindowManager().GetTopWindow() as WinBag;
                             if (relicWindow != null)
                             {
@@ -568,7 +568,7 @@ namespace PO
                             // window, the warehouse, enchantability, equipped state and the
                             // content flag. Each can only disable, never re-enable, so their order
                             // does not matter.
-                            var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                            var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                             var jewellryWindow = wndMain.GetWindowManager().GetTopWindow() as WinJewellery;
                             if (jewellryWindow != null)
                             {
@@ -926,8 +926,8 @@ namespace PO
 				{
 					if(PParam.Instance.GetData_Skill(skillId) != null)
 					{
-						var material_name = string.Format("[FFD908]{0}[-]", global::StringTable.GetString(32, 0, skillId));
-						var material_info = global::StringTable.GetString(32, 1, skillId);
+						var material_name = string.Format("[FFD908]{0}[-]", PO.StringTable.GetString(32, 0, skillId));
+						var material_info = PO.StringTable.GetString(32, 1, skillId);
 
 						SetUniqueOrImmortalDBMaterial(material_name, material_info);
 					}
@@ -1085,7 +1085,7 @@ namespace PO
 				_itemInfoSlot.SetCountLabel(0, "FFFFFFFF", false);
 
 				// 이름
-				string strName = global::StringTable.GetString(36, 0, titleData.ID);
+				string strName = PO.StringTable.GetString(36, 0, titleData.ID);
 				SetPotionName(strName, 0);
 				SetPotionDescription(titleData.Desc);
 				SetPotionCooltime(0);
@@ -1143,9 +1143,9 @@ namespace PO
             /// </summary>
             public void SetRelicNeedTime(int remainTime)
             {
-                _labelCooltime.text = global::StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_OPEN_TIME);
+                _labelCooltime.text = PO.StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_OPEN_TIME);
 
-                string strTime = string.Format("[ff8a00]{0}[-]{1}", remainTime, global::StringTable.GetString(_ID_TextTable.T_COMMON_HOUR));
+                string strTime = string.Format("[ff8a00]{0}[-]{1}", remainTime, PO.StringTable.GetString(_ID_TextTable.T_COMMON_HOUR));
                 Utility.SetLabelValue(_labelCooltime, "LabelValue", strTime);
             }
 
@@ -1182,7 +1182,7 @@ namespace PO
                 }
 
                 _labelCooltime.gameObject.SetActive(true);
-                _labelCooltime.text = global::StringTable.GetString(_ID_TextTable.T_COMMON_COOLTIME);
+                _labelCooltime.text = PO.StringTable.GetString(_ID_TextTable.T_COMMON_COOLTIME);
 
                 Utility.SetLabelValue(_labelCooltime, "LabelValue", Utility.GetRemainTime(coolTime));
             }
@@ -1192,7 +1192,7 @@ namespace PO
             /// </summary>
             public void _SetLabelPotionUse()
             {
-                m_labelUse.text = global::StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_POTION_USE);
+                m_labelUse.text = PO.StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_POTION_USE);
             }
 
             /// <summary>
@@ -1231,7 +1231,7 @@ namespace PO
                 int sellAmount = currentItem.ItemStack;
                 if (currentItem.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_jewellery) // 보석이면
                 {
-                    var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                    var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                     if (wndMain != null)
                     {
                         var jewellryWindow = wndMain.GetWindowManager().GetTopWindow() as WinJewellery;
@@ -1250,7 +1250,7 @@ namespace PO
 
                 _closeWidgetItemInfo();
                 OnTouchEscapeKey();
-                var wnd = SingletonMB<global::World>.Instance.getMainUI().GetWindow<WinAmountSelector>(WinID.AmountSelector);
+                var wnd = SingletonMB<PO.World>.Instance.getMainUI().GetWindow<WinAmountSelector>(WinID.AmountSelector);
                 wnd.Open(WinID.NONE, true);
                 wnd.SetMaxValue(sellAmount);
                 wnd.SetItemInfo(currentItem);
@@ -1290,12 +1290,12 @@ namespace PO
                 if (isBigPrice || IsRelicBox || isEnchantJewel)
                 {
                     int gardeIndex = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)currentItem.Data.Grade);
-                    string itemName = global::StringTable.GetString(14, 0, currentItem.Data.ID);
+                    string itemName = PO.StringTable.GetString(14, 0, currentItem.Data.ID);
                     string name = string.Format("[{0}]{1}[-]", Config.TxtGradeColors[gardeIndex], itemName);
-                    message = global::StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_ITEM_INFO, name);
+                    message = PO.StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_ITEM_INFO, name);
                 }
                 else
-                    message = global::StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_QUESTION);
+                    message = PO.StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_QUESTION);
                 MessageBoxUseCost msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxUseCost>(eMessageBox.UseCost, "SndUI_Popup_01", 6, true);
                 msg_box.setTitle(StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SELL_ITEM));
                 msg_box.init(CurrencyType.Gold, totalGold, message);
@@ -1323,14 +1323,14 @@ namespace PO
                     // gets its own message, and the popup closes either way.
                     if(firstEmptyIndex == -1)
                     {
-                        SingletonMB<MessageBoxManager>.Instance.Show(global::StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER), global::StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_REGISTER_ERROR_SLOT_NOT_ENOUGH));
+                        SingletonMB<MessageBoxManager>.Instance.Show(PO.StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER), PO.StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_REGISTER_ERROR_SLOT_NOT_ENOUGH));
                         var mainUI = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>();
                         mainUI.DestroyUI<PotionDetailInfo>(Manager.Layer.MIDDLE, "PotionDetailInfo_Have");
                         return;
                     }
                     else if (firstEmptyIndex == -2)
                     {
-                        SingletonMB <global::MessageBoxManager>.Instance.Show(global::StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER), global::StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_REGISTER_ERROR_SLOT_FULL));
+                        SingletonMB <PO.UI.MessageBoxManager>.Instance.Show(PO.StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER), PO.StringTable.GetString(_ID_TextTable.T_WINDOW_RELIC_REGISTER_ERROR_SLOT_FULL));
                         var mainUI = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>();
                         mainUI.DestroyUI<PotionDetailInfo>(Manager.Layer.MIDDLE, "PotionDetailInfo_Have");
                         return;
@@ -1342,7 +1342,7 @@ namespace PO
                 }
                 else if(currentItem.SubCategory == PParam3.PParamData_One.ItemSubCategory.IC_Sub_LimitBreaker)
                 {
-                    var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                    var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                     if (wndMain != null)
                     {
                         (wndMain.GetWindow(WinID.ItemWork) as WinItemWork).RegisterItem(currentItem);
@@ -1355,7 +1355,7 @@ namespace PO
                          currentItem.SubCategory == PParam3.PParamData_One.ItemSubCategory.IC_Sub_GrowthExpMaterial_Acc ||
                          currentItem.SubCategory == PParam3.PParamData_One.ItemSubCategory.IC_Sub_GrowthExpMaterial_Brooch)
                 {
-                    var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                    var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                     if (wndMain != null)
                     {
                         (wndMain.GetWindow(WinID.EquipGrowth) as WinEquipGrowth).RegisterItem(currentItem);
@@ -1429,7 +1429,7 @@ namespace PO
             /// </summary>
             void OnTouchRelease(ButtonHandler touchedButton)
             {
-                var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                 var jewellryWindow = wndMain.GetWindowManager().GetTopWindow() as WinJewellery;
                 if (jewellryWindow != null && jewellryWindow.CurrentMenuCategory == WinJewellery.eMenuTabCategory.JewelleryBox)
                 {
@@ -1471,7 +1471,7 @@ namespace PO
 
                 if (currentItem.MainCategory == global::PParam3.PParamData_One.ItemMainCategory.IC_Main_UseItem)
                 {
-                    Singleton<global::HeroController>.Instance.UseItemFromBag(currentItem, (item) =>
+                    Singleton<PO.HeroController>.Instance.UseItemFromBag(currentItem, (item) =>
                     {
                         // The callback looks the popup up again, because this instance may already
                         // be destroyed when the use result comes back.
@@ -1533,7 +1533,7 @@ namespace PO
                             _closeWidgetItemInfo();
                             OnTouchEscapeKey();
 
-                            var amountWin = SingletonMB<global::World>.Instance.getMainUI().GetWindow<WinAmountSelector>(WinID.AmountSelector);
+                            var amountWin = SingletonMB<PO.World>.Instance.getMainUI().GetWindow<WinAmountSelector>(WinID.AmountSelector);
                             amountWin.Open(WinID.NONE, true);
                             amountWin.SetMaxValue(currentItem.ItemStack);
                             amountWin.SetItemInfo(currentItem);
@@ -1554,7 +1554,7 @@ namespace PO
             /// </summary>
             void OnTouchEnchant(ButtonHandler touchedButton)
             {
-                var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+                var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
                 if (wndMain != null)
                 {
                     var jewellryWindow = wndMain.GetWindowManager().GetTopWindow() as WinJewellery;
@@ -1765,7 +1765,7 @@ namespace PO
 					// 메시지박스 닫기
 					// 컬렉션창 그룹창 닫기
 					msg_box.Close();
-					SingletonMB<global::World>.Instance.getMainUI().GetWindowManager().CloseWindowAll();
+					SingletonMB<PO.World>.Instance.getMainUI().GetWindowManager().CloseWindowAll();
 
 					// 컬렉션 오픈
 					WindowBase window_base = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow(WinID.Collection);
@@ -1774,7 +1774,7 @@ namespace PO
 						window_base.Open(WinID.NONE, true);
 					}
 
-					WorldMainUI wndMain = SingletonMB<global::World>.Instance.getMainUI();
+					WorldMainUI wndMain = SingletonMB<PO.World>.Instance.getMainUI();
 					WinCollectionDetail wnd = null;
 					if (wndMain != null)
 					{
@@ -1885,7 +1885,7 @@ namespace PO
 						isShow = false;
 					}
 
-					var wndMain = SingletonMB<global::World>.Instance.getMainUI();
+					var wndMain = SingletonMB<PO.World>.Instance.getMainUI();
 					var jewellryWindow = wndMain.GetWindowManager().GetTopWindow() as WinJewellery;
 					if(jewellryWindow != null)
 					{

@@ -83,8 +83,8 @@ namespace PO
 					RecommandLv = pparamData.RecommandLv;
 					// The string table column is 1, 2 and 3 for title, description and target text
 					// here, while the daily and event sheets use 0, 1 and 2.
-					Title = StringTable.GetString(StringTableSheet.QuestMain_Arkand, 1, questPParamId);
-					Desc = StringTable.GetString(StringTableSheet.QuestMain_Arkand, 2, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, 1, questPParamId);
+					Desc = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, 2, questPParamId);
 					QuestNum = pparamData.QuestNum;
 					StartMapID = pparamData.StartMapID;
 					StartNpcID = (_ID_Npc)pparamData.StartNpcID;
@@ -95,7 +95,7 @@ namespace PO
 					TargetPParamID = pparamData.TargetPParamID;
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
-					TargetDesc = StringTable.GetString(StringTableSheet.QuestMain_Arkand, 3, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, 3, questPParamId);
 					TargetMoveType = (QuestMoveType) pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					CompleteMapID = pparamData.CompleteMapID;
@@ -126,8 +126,8 @@ namespace PO
 					OpenLevel = pparamData.OpenLevel;
 					OpenLevelMax = Logic.Account.GetHeroMaxLevel();
 					RecommandLv = pparamData.RecommandLv;
-					Title = StringTable.GetString(StringTableSheet.QuestMain_Belzebue, 1, questPParamId);
-					Desc = StringTable.GetString(StringTableSheet.QuestMain_Belzebue, 2, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, 1, questPParamId);
+					Desc = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, 2, questPParamId);
 					QuestNum = pparamData.QuestNum;
 					StartMapID = pparamData.StartMapID;
 					StartNpcID = (_ID_Npc)pparamData.StartNpcID;
@@ -138,7 +138,7 @@ namespace PO
 					TargetPParamID = pparamData.TargetPParamID;
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
-					TargetDesc = StringTable.GetString(StringTableSheet.QuestMain_Belzebue, 3, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, 3, questPParamId);
 					TargetMoveType = (QuestMoveType)pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					CompleteMapID = pparamData.CompleteMapID;
@@ -174,8 +174,8 @@ namespace PO
 					OpenLevel = pparamData.OpenLevelMin;
 					OpenLevelMax = pparamData.OpenLevelMax;
 					RecommandLv = pparamData.RecommandLv;
-					Title = StringTable.GetString(StringTableSheet.QuestDaily_Arkand, 0, questPParamId);
-					Desc = StringTable.GetString(StringTableSheet.QuestDaily_Arkand, 1, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Arkand, 0, questPParamId);
+					Desc = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Arkand, 1, questPParamId);
 					// QuestNum is not set for daily or repeat quests and stays null.
 					StartMapID = pparamData.StartMapID;
 					StartNpcID = (_ID_Npc)pparamData.StartNpcID;
@@ -186,7 +186,7 @@ namespace PO
 					TargetPParamID = pparamData.TargetPParamID;
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
-					TargetDesc = StringTable.GetString(StringTableSheet.QuestDaily_Arkand, 2, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Arkand, 2, questPParamId);
 					TargetMoveType = (QuestMoveType)pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					CompleteMapID = pparamData.CompleteMapID;
@@ -215,8 +215,8 @@ namespace PO
 					OpenLevel = pparamData.OpenLevelMin;
 					OpenLevelMax = pparamData.OpenLevelMax;
 					RecommandLv = pparamData.RecommandLv;
-					Title = StringTable.GetString(StringTableSheet.QuestDaily_Belzebue, 0, questPParamId);
-					Desc = StringTable.GetString(StringTableSheet.QuestDaily_Belzebue, 1, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Belzebue, 0, questPParamId);
+					Desc = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Belzebue, 1, questPParamId);
 					StartMapID = pparamData.StartMapID;
 					StartNpcID = (_ID_Npc)pparamData.StartNpcID;
 					AcceptType = (QuestAcceptType)pparamData.AcceptType;
@@ -226,7 +226,7 @@ namespace PO
 					TargetPParamID = pparamData.TargetPParamID;
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
-					TargetDesc = StringTable.GetString(StringTableSheet.QuestDaily_Belzebue, 2, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.QuestDaily_Belzebue, 2, questPParamId);
 					TargetMoveType = (QuestMoveType)pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					CompleteMapID = pparamData.CompleteMapID;
@@ -258,8 +258,8 @@ namespace PO
 				OpenLevel = pparamData.OpenLevel;
 				OpenLevelMax = Logic.Account.GetHeroMaxLevel();
 				RecommandLv = pparamData.RecommandLv;
-				Title = StringTable.GetString(StringTableSheet.QuestEvent, 0, questPParamId);
-				Desc = StringTable.GetString(StringTableSheet.QuestEvent, 1, questPParamId);
+				Title = StringTable.GetString((int)PParam._Table_ID.QuestEvent, 0, questPParamId);
+				Desc = StringTable.GetString((int)PParam._Table_ID.QuestEvent, 1, questPParamId);
 				QuestNum = pparamData.QuestNum;
 				StartMapID = pparamData.StartMapID;
 				StartNpcID = (_ID_Npc)pparamData.StartNpcID;
@@ -270,7 +270,7 @@ namespace PO
 				TargetPParamID = pparamData.TargetPParamID;
 				TargetValue = pparamData.TargetValue;
 				TargetPercent = pparamData.TargetPercent;
-				TargetDesc = StringTable.GetString(StringTableSheet.QuestEvent, 2, questPParamId);
+				TargetDesc = StringTable.GetString((int)PParam._Table_ID.QuestEvent, 2, questPParamId);
 				TargetMoveType = (QuestMoveType) pparamData.TargetMoveType;
 				TargetOptionID = pparamData.TargetOption1;
 				CompleteMapID = pparamData.CompleteMapID;
@@ -297,7 +297,7 @@ namespace PO
 					Index = pparamData.ID;
 					// OpenLevel holds the required guild level here, not a hero level.
 					OpenLevel = pparamData.DemandGuildLevel;
-					Title = StringTable.GetString(StringTableSheet.GuildQuestTitle_Arkand, 0, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Arkand, 0, questPParamId);
 					// Guild quests start on their target map, so both map IDs are the same value.
 					StartMapID = pparamData.TargetMapID;
 					TargetMapID = pparamData.TargetMapID;
@@ -306,7 +306,7 @@ namespace PO
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
 					// Title and target text come from two different sheets, at columns 0 and 1.
-					TargetDesc = StringTable.GetString(StringTableSheet.GuildQuestDesc_Arkand, 1, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Arkand, 1, questPParamId);
 					TargetMoveType = (QuestMoveType) pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					RewardIndex = pparamData.RewardID;
@@ -322,14 +322,14 @@ namespace PO
 					QuestPParamID = pparamData.ID;
 					Index = pparamData.ID;
 					OpenLevel = pparamData.DemandGuildLevel;
-					Title = StringTable.GetString(StringTableSheet.GuildQuestTitle_Belzebue, 0, questPParamId);
+					Title = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Belzebue, 0, questPParamId);
 					StartMapID = pparamData.TargetMapID;
 					TargetMapID = pparamData.TargetMapID;
 					TargetType = (QuestTargetType)pparamData.TargetType;
 					TargetPParamID = pparamData.TargetPParamID;
 					TargetValue = pparamData.TargetValue;
 					TargetPercent = pparamData.TargetPercent;
-					TargetDesc = StringTable.GetString(StringTableSheet.GuildQuestDesc_Belzebue, 1, questPParamId);
+					TargetDesc = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Belzebue, 1, questPParamId);
 					TargetMoveType = (QuestMoveType)pparamData.TargetMoveType;
 					TargetOptionID = pparamData.TargetOption1;
 					RewardIndex = pparamData.RewardID;

@@ -471,7 +471,7 @@ namespace PO
         #endregion
 
         #region statics
-        static public SoundHelper startSound(string name, GameObject parent, Vector3 world_pos, bool allow_short_cycle_play = false, float duckingRatio = 0f, bool ignoreInCutScene = true, bool ignoreCalmDown = true)
+        static public SoundHelper startSound(string name, GameObject parent = null, Vector3 world_pos = default(Vector3), bool allow_short_cycle_play = false, float duckingRatio = 0f, bool ignoreInCutScene = true, bool ignoreCalmDown = true)
         {
             if (Main.EnableSound == false)
             {

@@ -359,12 +359,12 @@ namespace PO
                         // The name is looked up on every comparison. Equal names fall back to the
                         // default order, so the result is the same between runs.
                         string aName = StringTable.GetString(
-                        StringTable.UISTRINGTABLE_COLUMN.ItemString,
+                        (int)PParam._Table_ID.Item,
                         0,
                         PParam.Instance.GetData_Item(a.PParamID).ID);
 
                         string bName = StringTable.GetString(
-                            StringTable.UISTRINGTABLE_COLUMN.ItemString,
+                            (int)PParam._Table_ID.Item,
                             0,
                             PParam.Instance.GetData_Item(b.PParamID).ID);
 
@@ -379,12 +379,12 @@ namespace PO
                     _list_db_data_inven.Sort((a, b) =>
                     {
                         string aName = StringTable.GetString(
-                        StringTable.UISTRINGTABLE_COLUMN.ItemString,
+                        (int)PParam._Table_ID.Item,
                         0,
                         PParam.Instance.GetData_Item(a.PParamID).ID);
 
                         string bName = StringTable.GetString(
-                            StringTable.UISTRINGTABLE_COLUMN.ItemString,
+                            (int)PParam._Table_ID.Item,
                             0,
                             PParam.Instance.GetData_Item(b.PParamID).ID);
 

@@ -1417,7 +1417,7 @@ namespace PO
         /// <summary>
         /// Re-entering the current state is a no-op unless force is set.
         /// </summary>
-        virtual public void setState(UnitState.Type state, bool force, UnitStateData state_data = null)
+        virtual public void setState(UnitState.Type state, bool force = false, UnitStateData state_data = null)
         {
             if (getStateType() == state && force == false)
                 return;
@@ -1668,7 +1668,7 @@ namespace PO
             return _animatorAgent.OriginalController;
         }
 
-        virtual public void playAni(string name, bool loop, float speed = 1.0f, bool force = false, bool no_blend = false, Action ani_finished_callback = null, float time = 0f)
+        virtual public void playAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool no_blend = false, Action ani_finished_callback = null, float time = 0f)
         {            
             _playAni(name, loop, speed, force, no_blend, ani_finished_callback, time);
             _animatorAgent.ClearReservedNextAni();

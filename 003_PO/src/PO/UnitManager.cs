@@ -623,7 +623,7 @@ namespace PO
 		/// <summary>
 		/// A null wrapper and a dead target are treated the same way.
 		/// </summary>
-		public static bool check(UnitRef reference)
+		public static bool check(this UnitRef reference)
 		{
 			if (reference != null)
 			{
@@ -635,7 +635,7 @@ namespace PO
 			return false;
 		}
 
-		public static bool check(HeroRef reference)
+		public static bool check(this HeroRef reference)
 		{
 			if (reference != null)
 			{
@@ -647,7 +647,7 @@ namespace PO
 			return false;
 		}
 
-		public static bool check(MonsterRef reference)
+		public static bool check(this MonsterRef reference)
 		{
 			if (reference != null)
 			{
@@ -659,7 +659,7 @@ namespace PO
 			return false;
 		}
 
-		public static bool check(NpcRef reference)
+		public static bool check(this NpcRef reference)
 		{
 			if (reference != null)
 			{
@@ -671,7 +671,7 @@ namespace PO
 			return false;
 		}
 
-		public static bool check(TrapRef reference)
+		public static bool check(this TrapRef reference)
 		{
 			if (reference != null)
 			{

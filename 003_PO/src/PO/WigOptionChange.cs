@@ -265,7 +265,7 @@ namespace PO
             {
                 // Grades start at 1, so grade 1 picks the first color; a grade of 0 would index
                 // out of range.
-                _lblItemName.text = string.Format("[" + Config.TxtGradeColors[registItem.Data.Grade - 1] + "]" + StringTable.GetString(StringTable.eTextDBType.Item, 0, registItem.PParamID) + "[-]" );
+                _lblItemName.text = string.Format("[" + Config.TxtGradeColors[registItem.Data.Grade - 1] + "]" + StringTable.GetString((int)PParam._Table_ID.Item, 0, registItem.PParamID) + "[-]" );
                 var paramData = PParam.Instance.GetAllData_ItemRandOptionChange().Values.Find(x => x.ItemGrade == registItem.Data.Grade && x.ItemMiddleCategory == (int)registItem.MiddleCategory);
                 // Remaining tries are the table maximum minus the count already used, so a maximum
                 // of 5 with 2 used shows 3.
@@ -296,8 +296,8 @@ namespace PO
                 var cost02Format = _GetCostValueFormat(have02, cost02);
                 var cost03Format = _GetCostValueFormat(haveMeso, mesoNeed);
 
-                _costItems[0].SetInfo(dataItemRandOptionChange.MaterialItem01, "· " + StringTable.GetString(StringTable.eTextDBType.Item, 0,  dataItemRandOptionChange.MaterialItem01), cost01Format);
-                _costItems[1].SetInfo(dataItemRandOptionChange.MaterialItem02, "· " + StringTable.GetString(StringTable.eTextDBType.Item, 0,  dataItemRandOptionChange.MaterialItem02), cost02Format);
+                _costItems[0].SetInfo(dataItemRandOptionChange.MaterialItem01, "· " + StringTable.GetString((int)PParam._Table_ID.Item, 0,  dataItemRandOptionChange.MaterialItem01), cost01Format);
+                _costItems[1].SetInfo(dataItemRandOptionChange.MaterialItem02, "· " + StringTable.GetString((int)PParam._Table_ID.Item, 0,  dataItemRandOptionChange.MaterialItem02), cost02Format);
                 // The third slot is always gold and shows the fixed icon id 768 instead of a table
                 // item.
                 _costItems[2].SetInfo(768, "· " + StringTable.GetString(_ID_TextTable.T_COMMON_GOLD), cost03Format);

@@ -105,7 +105,7 @@ namespace PO
         public void SetPreview(bool isSelect, Item registItem)
         {
             _lblTitle.text = StringTable.GetString(_ID_TextTable.T_POPUP_TITLE_RANDOM_OPTION_CHANGE_01);
-            _lblItemName.text = string.Format("[" + Config.TxtGradeColors[registItem.Data.Grade - 1] + "]" + StringTable.GetString(StringTable.eTextDBType.Item, 0, registItem.PParamID) + "[-]");
+            _lblItemName.text = string.Format("[" + Config.TxtGradeColors[registItem.Data.Grade - 1] + "]" + StringTable.GetString((int)PParam._Table_ID.Item, 0, registItem.PParamID) + "[-]");
             
             _itemSlot.SetInfo(registItem.Data,0, registItem.EnchantLV, registItem.ExtraLevel,false);
             _itemSlot.SetNowEquip(registItem.IsEquipped());

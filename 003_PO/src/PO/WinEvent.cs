@@ -414,7 +414,7 @@ namespace PO
                 {
                     PParamData_One.Data_ConnectedTimeReward rewardData = pair.Value;
                     CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)rewardData.RewardType, rewardData.RewardParam);
-                    string slotName = StringTable.GetString(StringCategory.StringCategory_EventConnectedTime, 0, rewardData.Index);
+                    string slotName = StringTable.GetString((int)PParam._Table_ID.ConnectedTimeReward, 0, rewardData.Index);
                     var find = list.Find(v => v.Index == rewardData.Index);
                     bool reward_bool = false;
                     if (find != null)
@@ -543,7 +543,7 @@ namespace PO
                             // Mission tab names come from the mission string category indexed by
                             // event id.
                             var data = PParam.Instance.GetData_EventMissionTitle(eventId); //event id로 이벤트 타이틀 얻는다.미션에만 존재
-                            event_name = StringTable.GetString(StringCategory.StringCategory_EventMission, 0, eventId);
+                            event_name = StringTable.GetString((int)PParam._Table_ID.EventMission, 0, eventId);
                         }
                         break;
                     case PParamData_One.EventType.EventType_Offline:
@@ -554,7 +554,7 @@ namespace PO
                             // Shop tab names use the Index of the PParam shop row found for this
                             // event id, not the event id itself.
                             var data = Logic.Events.FindPParamEventShopByEventID(eventId);
-                            event_name = StringTable.GetString(StringCategory.StringCategory_EventShop, 0, data.Index);
+                            event_name = StringTable.GetString((int)PParam._Table_ID.EventShop, 0, data.Index);
                         }
                         break;
                     case PParamData_One.EventType.EventType_Alliance_Change:

@@ -3750,7 +3750,7 @@ namespace PO {
 
 				if (!_disconnectedWhileLoading && Quest.IsFirstMainQuestReady())
 				{
-					if (global::Main.IntroSkip)
+					if (PO.Main.IntroSkip)
 					{
 						// Play cutscene without intro movie.
 						_OnEndIntroCutScene();

@@ -242,7 +242,7 @@ namespace PO.Logic
 
                 data.EventCollaboIndex = pair.Value.Index;
                 data.EventDungeonIndex = pair.Value.EventDungeonIndex;
-                data.EventTitle = StringTable.GetString(StringCategory.CollaboEvent, 0, pair.Value.Index);
+                data.EventTitle = StringTable.GetString((int)PParam._Table_ID.EventCollabo, 0, pair.Value.Index);
                 data.EventDungeonTabPrefabName = pair.Value.EventDungeonTabPrefabName;
                 data.StageCount = eventDungeonInfoCategoryList.Count;
                 data.StageDungeonIDList = new List<int>();
@@ -380,7 +380,7 @@ namespace PO.Logic
                         message = StringTable.GetString(182428, StringTable.GetString(costTypeInfo.Name));
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotItem: // \"{0}\"을(를) 제공할 수 없습니다.
-                        string item_name = StringTable.GetString(StringCategory.Item, 0, dungeontInfo.EnterCost);
+                        string item_name = StringTable.GetString((int)PParam._Table_ID.Item, 0, dungeontInfo.EnterCost);
                         message = StringTable.GetString(182428, item_name);
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotEnterCount:
@@ -708,7 +708,7 @@ namespace PO.Logic
                             messageIdx = 764810;
 
                         if (messageIdx != 0)
-                            SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(messageIdx, StringTable.GetString(StringCategory.CollaboEvent, 0, CollaboEventStatusList[i].EventIdx));
+                            SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(messageIdx, StringTable.GetString((int)PParam._Table_ID.EventCollabo, 0, CollaboEventStatusList[i].EventIdx));
                     }
                 }
             }
@@ -802,12 +802,12 @@ namespace PO.Logic
             // 아칸
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand &&
                 PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
-                returnValue = StringTable.GetString(StringCategory.Quest_Main_Arkand, PParamStringFieldCategory.NAME, arkand_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, PParamStringFieldCategory.NAME, arkand_questID);
 
             // 벨제뷔
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue &&
                 PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
-                returnValue = StringTable.GetString(StringCategory.Quest_Main_Belzebue, PParamStringFieldCategory.NAME, belzabue_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, PParamStringFieldCategory.NAME, belzabue_questID);
 
             return returnValue;
         }
@@ -839,7 +839,7 @@ namespace PO.Logic
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotItem: // 입장 비용이 부족합니다.
                         var itemInfo = PParam.Instance.GetData_Item(dungeontInfo.EnterCost);
-                        string item_name = StringTable.GetString(StringCategory.Item, 0, dungeontInfo.EnterCost);
+                        string item_name = StringTable.GetString((int)PParam._Table_ID.Item, 0, dungeontInfo.EnterCost);
                         message = StringTable.GetString(182428, item_name);
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotEnterCount:	//입장 가능 횟수가 부족합니다
@@ -903,7 +903,7 @@ namespace PO.Logic
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotItem: // 입장 비용이 부족합니다.
                         var itemInfo = PParam.Instance.GetData_Item(dungeontInfo.EnterCost);
-                        string itemName = StringTable.GetString(StringCategory.Item, 0, dungeontInfo.EnterCost);
+                        string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, dungeontInfo.EnterCost);
                         message = StringTable.GetString(182428, itemName);
                         break;
                     case DungeonManager.ResultCantEnter.HaveNotEnterCount:	//입장 가능 횟수가 부족합니다

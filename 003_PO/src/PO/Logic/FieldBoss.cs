@@ -320,7 +320,7 @@ namespace PO.Logic
             {
                 if (eventInfo.StartMessageID > 0)
                 {
-                    string name = StringTable.GetString(StringTable.TableId.TI_Monster, 0, eventInfo.MonsterID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, eventInfo.MonsterID);
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(eventInfo.StartMessageID, name);
 
                     // The spawn sound depends on the notice message ID, not the start message ID.
@@ -351,7 +351,7 @@ namespace PO.Logic
 
             if (eventInfo.NoticeMessageID > 0)
             {
-                string name = StringTable.GetString(StringTable.TableId.TI_Monster, 0, eventInfo.MonsterID);
+                string name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, eventInfo.MonsterID);
                 // remainSec is an int, so the division truncates before Floor. For example, 150
                 // seconds gives 2 minutes and 59 seconds gives 0.
                 int min = (int)Mathf.Floor(remainSec / 60);
@@ -385,7 +385,7 @@ namespace PO.Logic
             {
                 if (eventInfo.EndMessageID > 0)
                 {
-                    string name = StringTable.GetString(StringTable.TableId.TI_Monster, 0, eventInfo.MonsterID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, eventInfo.MonsterID);
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(eventInfo.EndMessageID, name);
                 }
             }
@@ -393,7 +393,7 @@ namespace PO.Logic
             {
                 if (eventInfo.RunawayMessageID > 0)
                 {
-                    string name = StringTable.GetString(StringTable.TableId.TI_Monster, 0, eventInfo.MonsterID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, eventInfo.MonsterID);
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(eventInfo.RunawayMessageID, name);
                 }
             }

@@ -2897,7 +2897,7 @@ namespace PO.Logic
 						recheckBadge_Shop = true;
 					}
 
-					string itemName = StringTable.GetString(StringCategory.ST_CATEGORY_ITEM_NAME, 0, item.Data.ID);
+					string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, item.Data.ID);
 				}
 				else
 				{
@@ -2925,7 +2925,7 @@ namespace PO.Logic
 						recheckBadge_Shop = true;
 					}
 
-					string itemName = StringTable.GetString(StringCategory.ST_CATEGORY_ITEM_NAME, 0, newItem.Data.ID);
+					string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, newItem.Data.ID);
 				}
 
 				if (show == 1)
