@@ -546,7 +546,7 @@ namespace PO.Logic
 			switch(info.EventType)
 			{
 				case OpenEventType.OET_Occupy:
-					if(info.EventState == Shared.OpenEventState.Close && Account.Instance.MultiMatchContainer.HasMatching(MapType.MT_Occupy))
+					if(info.EventState == Shared.OpenEventState.Close && Account.Instance.MultiMatchContainer.HasMatching(PParam3.PParamData_One.MapType.MT_Occupy))
 					{
 						World.Instance.SystemMsgDeliverer.PushMessage(114872);
 					}

@@ -204,13 +204,13 @@ namespace PO.Logic
             {
                 // These per-mode checks mirror the server's own rules; a failing check returns
                 // with no callback.
-                case MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
-                case MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
-                case MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_DeathMatch:
-                case MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_DeathMatch:
+                case PParam3.PParamData_One.MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) return; break;
                 // An unknown mode is only logged and the request still goes ahead.
                 default: Logger.error("준비 되지 않은 그룹 매칭 타입을 그룹 생성, {0}", mapType); break;
             }
@@ -370,13 +370,13 @@ namespace PO.Logic
                 bool accept = true;
                 switch (entry_matching.MapType)
                 {
-                    case MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
-                    case MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
-                    case MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_DeathMatch:
-                    case MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_DeathMatch:
+                    case PParam3.PParamData_One.MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) accept = false; break;
                     // An unknown mode is only logged and still counts as accepted.
                     default: Logger.error("준비 되지 않은 그룹 매칭 타입을 그룹 생성 수락시킴, {0}", entry_matching.MapType); break;
                 }
@@ -549,7 +549,7 @@ namespace PO.Logic
             bool is_enter = true;
             // Occupy keeps a closable popup that Esc and Enter can confirm; every other mode uses
             // the auto-enter countdown, and letting it run out accepts entry.
-            if (mapType != MapType.MT_Occupy)
+            if (mapType != PParam3.PParamData_One.MapType.MT_Occupy)
             {
                 is_voice = true;
                 is_close = false;
@@ -1192,18 +1192,18 @@ namespace PO.Logic
         {
             switch (mapType)
             {
-                case MapType.MT_DeathMatch: return StringTable.GetString(38534);
-                case MapType.MT_DeathMatchAI:
+                case PParam3.PParamData_One.MapType.MT_DeathMatch: return StringTable.GetString(38534);
+                case PParam3.PParamData_One.MapType.MT_DeathMatchAI:
                     return StringTable.GetString(38534);
-                case MapType.MT_EventEliteDungeon: return StringTable.GetString(764808); //sv db 에서 해도 되는걸 찾았습니다 일단 신규는 하드코딩
-                case MapType.MT_EliteDungeon:
+                case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: return StringTable.GetString(764808); //sv db 에서 해도 되는걸 찾았습니다 일단 신규는 하드코딩
+                case PParam3.PParamData_One.MapType.MT_EliteDungeon:
                     return StringTable.GetString(38533);
-                case MapType.MT_Occupy:
+                case PParam3.PParamData_One.MapType.MT_Occupy:
                     return StringTable.GetString(85062);
-                case MapType.MT_RVR:
+                case PParam3.PParamData_One.MapType.MT_RVR:
                     return StringTable.GetString(85061);
-                case MapType.MT_Arena: return StringTable.GetString(38535);
-                case MapType.MT_GreatBattle: return StringTable.GetString(756895);
+                case PParam3.PParamData_One.MapType.MT_Arena: return StringTable.GetString(38535);
+                case PParam3.PParamData_One.MapType.MT_GreatBattle: return StringTable.GetString(756895);
                 default: return string.Empty;
             }
         }
