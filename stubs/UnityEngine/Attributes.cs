@@ -16,6 +16,7 @@ namespace UnityEngine
 
 	public abstract class PropertyAttribute : Attribute
 	{
+		public int order { get; set; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
@@ -127,5 +128,13 @@ namespace UnityEngine.Serialization
 	{
 		public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
 		public string oldName { get; }
+	}
+}
+
+namespace Unity.Collections
+{
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Parameter)]
+	public sealed class ReadOnlyAttribute : Attribute
+	{
 	}
 }

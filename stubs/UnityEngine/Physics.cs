@@ -155,6 +155,7 @@ namespace UnityEngine
 	public sealed class TerrainData : Object
 	{
 		public Vector3 size { get; set; } = new Vector3(1000f, 600f, 1000f);
+		public Color wavingGrassTint { get; set; } = Color.white;
 		public float GetInterpolatedHeight(float x, float y) { return 0f; }
 	}
 

@@ -224,6 +224,8 @@ namespace UnityEngine
 		public int renderQueue { get; set; } = -1;
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+		public Vector2 mainTextureOffset { get { return GetVector("_MainTex_Offset"); } set { SetVector("_MainTex_Offset", value); } }
+		public Vector2 mainTextureScale { get { return m_Sheet.Get(Shader.PropertyToID("_MainTex_Scale"), Vector4.one); } set { SetVector("_MainTex_Scale", value); } }
 
 		public bool HasProperty(string name) { return m_Sheet.values.ContainsKey(Shader.PropertyToID(name)); }
 		public bool HasProperty(int nameID) { return m_Sheet.values.ContainsKey(nameID); }
@@ -323,6 +325,7 @@ namespace UnityEngine
 			format = textureFormat;
 			m_Pixels = new Color[Math.Max(0, width * height)];
 		}
+		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
 		internal Texture2D() : this(2, 2) { }
 
 		public TextureFormat format { get; private set; }
@@ -369,6 +372,7 @@ namespace UnityEngine
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
+		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 		public bool Resize(int width, int height)
 		{
 			m_Width = width;
