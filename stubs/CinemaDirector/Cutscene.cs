@@ -42,6 +42,12 @@ namespace CinemaDirector
 
 		public void Optimize() { }
 
+		// Readies the track groups and caches what revertable items will change, before Play.
+		public void Start()
+		{
+			if (!initialized) Initialize();
+		}
+
 		public void Initialize()
 		{
 			revertCache.Clear();

@@ -115,9 +115,11 @@ public class UILabel : UIWidget
 		return end < 0 ? null : mText.Substring(start + 5, end - start - 5);
 	}
 
+	public void ProcessText(bool legacyMode, bool full) { ProcessText(); }
+
 	// Wraps the text into the label's width (unless it resizes freely), measures it, and resizes the
 	// label where its overflow method says so.
-	void ProcessText()
+	public void ProcessText()
 	{
 		UpdateNGUIText();
 		string visible = mEncoding ? NGUIText.StripSymbols(mText) : mText;

@@ -75,6 +75,9 @@ public class UIPanel : UIRect
 		}
 	}
 
+	public float width { get { return GetViewSize().x; } }
+	public float height { get { return GetViewSize().y; } }
+
 	public Vector2 GetViewSize()
 	{
 		if (mClipping != UIDrawCall.Clipping.None) return new Vector2(mClipRange.z, mClipRange.w);

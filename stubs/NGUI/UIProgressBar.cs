@@ -42,7 +42,7 @@ public class UIProgressBar : UIWidgetContainer
 		}
 	}
 
-	public void Set(float val, bool notify)
+	public void Set(float val, bool notify = true)
 	{
 		val = Mathf.Clamp01(val);
 		if (mValue == val) return;

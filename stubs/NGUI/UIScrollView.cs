@@ -26,6 +26,8 @@ public class UIScrollView : MonoBehaviour
 	protected UIPanel mPanel;
 	protected bool mPressed = false;
 	protected bool mDragStarted = false;
+	protected Vector3 mMomentum = Vector3.zero;
+	protected float mScroll = 0f;
 
 	public UIPanel panel
 	{
@@ -149,6 +151,12 @@ public class UIScrollView : MonoBehaviour
 		return true;
 	}
 
+	// The mouse wheel: turned into movement on the next frames.
+	public void Scroll(float delta)
+	{
+		if (enabled && shouldMove) mScroll += delta;
+	}
+
 	public void DisableSpring()
 	{
 		SpringPanel sp = GetComponent<SpringPanel>();
@@ -184,15 +192,18 @@ public class UIScrollView : MonoBehaviour
 			if (!shouldMove) return;
 			mPressed = true;
 			mDragStarted = false;
+			mMomentum = Vector3.zero;
+			mScroll = 0f;
 			DisableSpring();
 		}
 		else if (mPressed)
 		{
 			mPressed = false;
-			if (restrictWithinPanel) RestrictWithinBounds(dragEffect == DragEffect.None);
+			if (dragEffect == DragEffect.None) mMomentum = Vector3.zero;
+			if (restrictWithinPanel && mMomentum == Vector3.zero) RestrictWithinBounds(dragEffect == DragEffect.None);
 			if (mDragStarted && onDragFinished != null) onDragFinished();
 			mDragStarted = false;
-			if (onStoppedMoving != null) onStoppedMoving();
+			if (mMomentum == Vector3.zero && onStoppedMoving != null) onStoppedMoving();
 		}
 	}
 
@@ -207,7 +218,31 @@ public class UIScrollView : MonoBehaviour
 		}
 		Vector3 move = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
 		if (movement == Movement.Custom) move = new Vector3(delta.x * customMovement.x, delta.y * customMovement.y, 0f);
+		mMomentum = move;
 		MoveRelative(move);
+	}
+
+	// After a drag (or a wheel turn) the content keeps moving, slowing down, then settles inside the panel.
+	protected virtual void LateUpdate()
+	{
+		if (mPressed) return;
+		if (mScroll != 0f)
+		{
+			Vector3 wheel = canMoveVertically ? new Vector3(0f, -mScroll * momentumAmount, 0f) : new Vector3(mScroll * momentumAmount, 0f, 0f);
+			mMomentum += wheel;
+			mScroll = 0f;
+		}
+		if (mMomentum == Vector3.zero) return;
+		if (mMomentum.sqrMagnitude < 0.0001f)
+		{
+			mMomentum = Vector3.zero;
+			if (restrictWithinPanel) RestrictWithinBounds(false);
+			if (onStoppedMoving != null) onStoppedMoving();
+			return;
+		}
+		MoveRelative(mMomentum);
+		mMomentum *= Mathf.Exp(-9f * Time.unscaledDeltaTime);
+		if (onMomentumMove != null) onMomentumMove();
 	}
 }
 

@@ -39,6 +39,13 @@ public class UIWidget : UIRect
 		set { mPivot = value; }
 	}
 
+	// The pivot itself, changed without moving the widget (nothing here moves with the pivot anyway).
+	public Pivot rawPivot
+	{
+		get { return mPivot; }
+		set { mPivot = value; }
+	}
+
 	public virtual int width
 	{
 		get { return mWidth; }
@@ -172,6 +179,11 @@ public abstract class UIBasicSprite : UIWidget
 	public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
 	public bool invert { get { return mInvert; } set { mInvert = value; } }
 	public Flip flip { get { return mFlip; } set { mFlip = value; } }
+
+	// Shown in grey (a disabled look) or in its own colours.
+	public bool isGray { get; private set; }
+
+	public void SetGray(bool gray) { isGray = gray; }
 }
 
 public class UISprite : UIBasicSprite

@@ -36,6 +36,16 @@ namespace PO.UI
 			}
 		}
 
+		/// <summary>
+		/// Stops any movement still going on after a drag or a spring.
+		/// </summary>
+		public void StopScroll()
+		{
+			mMomentum = Vector3.zero;
+			mScroll = 0f;
+			DisableSpring();
+		}
+
 		public override Bounds bounds
 		{
 			get
