@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 using Shared;
 using System.Text;
-using PParamData;
 using PParam3;
+using static PParam3.PParamData_One;
 
 
 namespace PO

@@ -184,7 +184,7 @@ namespace PO.Auto
 									_MoveToPortal( quest.GetTargetPParamID() );
 									break;
 
-								case QuestTargetType.DungeonFirstEnter:
+								case QuestTargetType.ModeEnter:
 								case QuestTargetType.ModeClear:
 									_MoveToDungeonGate( quest.GetTargetPParamID() );
 									break;
@@ -475,7 +475,7 @@ namespace PO.Auto
 			for (int i = 0; i < targetGimmickList.Count; ++i)
 			{
 				Gimmick element = targetGimmickList[i];
-				if (element.GetState() == GimmickState.Active)
+				if (element.GetState() == Gimmick.State.Active)
 				{
 					Vector3 onNaviPos = Vector3.zero;
 					if (Utility.closestPointOnNavi(element.getPosition(), element.GetInteractionRadius(), ref onNaviPos))

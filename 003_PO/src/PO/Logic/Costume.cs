@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using PParam3;
-using PParam3.PParamData_One;
+using static PParam3.PParamData_One;
 using PO.Network;
 using PO.UI;
 using Shared;
+using ZENMERO;
 
 namespace PO.Logic
 {

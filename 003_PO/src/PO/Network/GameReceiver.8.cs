@@ -1,9 +1,7 @@
-using Logic;
+using PO.Logic;
 using Nettention.Proud;
 using PO;
-using PO.Item;
 using PO.Logic;
-using PO.Widget;
 using Shared;
 using System;
 using System.Collections.Generic;
@@ -13,10 +11,6 @@ namespace PO.Network
 {
     public sealed partial class GameReceiver : IReceiver
     {
-        public static System.Action<WingData, int> ResEnchantWingCallback;
-        public static System.Action<List<WingData>> ResEquipWingCallback;
-        public static System.Action<List<WingData>> ResUnEquipWingCallback;
-        public static System.Action<WingData, List<ItemData>, List<CostData>> ResPromotionWingCallback;
 
         public bool Res_OutlawField_StayRemainTime(HostID remote, RmiContext rmiContext, Outlaw_Message messageType, uint remainChangeTimeSec)
         {

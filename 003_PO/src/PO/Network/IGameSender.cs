@@ -1,9 +1,4 @@
 using Newtonsoft.Json;
-using PO.CameraModule;
-using PO.Data;
-using PO.Network.Options;
-using Syvenor;
-using Syvenor.Generic;
 using Shared;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using PO.Shared;
+using Shared;
 
 namespace PO.UI
 {

@@ -2,8 +2,8 @@ namespace PO.UI
 {
     using System;
     using System.Collections.Generic;
-    using Comparer;
-    using PParam3.PParamData_One;
+    using static PO.Comparer;
+    using static PParam3.PParamData_One;
     using Shared;
     using UnityEngine;
 
@@ -660,7 +660,7 @@ namespace PO.UI
 
         private void _callback_PartySetting(long idx, string name, ButtonHandler btn)
         {
-            WinBase winBase = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.PartySetting);
+            WindowBase winBase = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.PartySetting);
             WinPartySetting winPartySetting = winBase as WinPartySetting;
             winPartySetting.Open();
 

@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using PO;
-using PParam3.PParamData_One;
-using TalteNex;
+using static PParam3.PParamData_One;
 
 #pragma warning disable 0649
 
