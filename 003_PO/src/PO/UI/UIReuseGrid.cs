@@ -134,8 +134,14 @@ namespace PO.UI
 			{
 				if (keepPosition)
 					m_ReuseScrollView.RestrictWithinBounds(true);
-				else
+				else if (_dataList.Count > 0)
 					m_ReuseScrollView.ResetPosition();
+				else if (m_ReuseScrollView.panel != null)
+				{
+					// With no rows there is nothing to align to: the view goes back to where it started.
+					Vector2 offset = m_ReuseScrollView.panel.clipOffset;
+					m_ReuseScrollView.MoveRelative(new Vector3(offset.x, offset.y, 0f));
+				}
 			}
 			_firstLine = -1;
 			RefreshVisibleCells();
