@@ -16,7 +16,7 @@ namespace RenderHeads.Media.AVProVideo
 
 	public class MediaPlayerEvent
 	{
-		public enum EventType { MetaDataReady, ReadyToPlay, Started, FirstFrameReady, FinishedPlaying, Closing, Error, SubtitleChange, Stalled, Unstalled }
+		public enum EventType { Started, FirstFrameReady, FinishedPlaying, Error, SubtitleChange }
 
 		public delegate void Handler(MediaPlayer mp, EventType et, ErrorCode errorCode);
 
@@ -25,7 +25,6 @@ namespace RenderHeads.Media.AVProVideo
 		public bool HasListeners() { return mListeners.Count > 0; }
 		public void AddListener(Handler call) { mListeners.Add(call); }
 		public void RemoveListener(Handler call) { mListeners.Remove(call); }
-		public void RemoveAllListeners() { mListeners.Clear(); }
 
 		public void Invoke(MediaPlayer mp, EventType et, ErrorCode errorCode)
 		{
@@ -35,11 +34,10 @@ namespace RenderHeads.Media.AVProVideo
 
 	public class MediaPlayer : MonoBehaviour
 	{
-		public enum FileLocation { AbsolutePathOrURL, RelativeToProjectFolder, RelativeToStreamingAssetsFolder, RelativeToDataFolder, RelativeToPeristentDataFolder }
+		public enum FileLocation { AbsolutePathOrURL, RelativeToStreamingAssetsFolder }
 
 		public bool m_Loop = false;
 		public float m_Volume = 1f;
-		public bool m_AutoStart = true;
 
 		readonly MediaPlayerEvent mEvents = new MediaPlayerEvent();
 		readonly Playback mPlayback = new Playback();
@@ -51,17 +49,11 @@ namespace RenderHeads.Media.AVProVideo
 		public IMediaProducer TextureProducer { get { return mOpened ? mPlayback : null; } }
 		public IMediaSubtitles Subtitles { get { return mPlayback; } }
 		public bool VideoOpened { get { return mOpened; } }
-		public string m_VideoPath { get; private set; }
 
-		public static string GetFilePath(string path, FileLocation location)
+		static string GetFilePath(string path, FileLocation location)
 		{
-			switch (location)
-			{
-				case FileLocation.RelativeToStreamingAssetsFolder: return Path.Combine(Application.streamingAssetsPath, path);
-				case FileLocation.RelativeToDataFolder: return Path.Combine(Application.dataPath, path);
-				case FileLocation.RelativeToPeristentDataFolder: return Path.Combine(Application.persistentDataPath, path);
-				default: return path;
-			}
+			if (location == FileLocation.RelativeToStreamingAssetsFolder) return Path.Combine(Application.streamingAssetsPath, path);
+			return path;
 		}
 
 		// Opens the clip; the outcome arrives through Events on the next frames.
@@ -69,16 +61,14 @@ namespace RenderHeads.Media.AVProVideo
 		{
 			if (string.IsNullOrEmpty(path)) return false;
 			CloseVideo();
-			m_VideoPath = GetFilePath(path, location);
-			bool isUrl = m_VideoPath.Contains("://");
-			if (!isUrl && !File.Exists(m_VideoPath))
+			string file = GetFilePath(path, location);
+			bool isUrl = file.Contains("://");
+			if (!isUrl && !File.Exists(file))
 			{
 				mPending.Enqueue(new KeyValuePair<MediaPlayerEvent.EventType, ErrorCode>(MediaPlayerEvent.EventType.Error, ErrorCode.LoadFailed));
 				return true;
 			}
 			mOpened = true;
-			Raise(MediaPlayerEvent.EventType.MetaDataReady);
-			Raise(MediaPlayerEvent.EventType.ReadyToPlay);
 			if (autoPlay) Play();
 			return true;
 		}
@@ -102,7 +92,6 @@ namespace RenderHeads.Media.AVProVideo
 
 		public void CloseVideo()
 		{
-			if (mOpened) mEvents.Invoke(this, MediaPlayerEvent.EventType.Closing, ErrorCode.None);
 			mOpened = false;
 			mPending.Clear();
 		}

@@ -6,18 +6,15 @@ namespace Gpm.WebView
 {
 	public enum GpmWebViewStyle { POPUP, FULLSCREEN }
 
-	public enum GpmOrientation { UNSPECIFIED, PORTRAIT, LANDSCAPE }
+	public enum GpmOrientation { UNSPECIFIED }
 
 	public class GpmWebViewError
 	{
-		public string domain;
-		public int code;
-		public string message;
 	}
 
 	public static class GpmWebViewCallback
 	{
-		public enum CallbackType { Open, Close, PageLoad, MultiWindowOpen, MultiWindowClose, Scheme, GoBack, GoForward, ExecuteJavascript }
+		public enum CallbackType { Open, Close }
 
 		public delegate void GpmWebViewDelegate(CallbackType callbackType, string data, GpmWebViewError error);
 	}
@@ -69,14 +66,11 @@ namespace Gpm.WebView
 		static bool sActive;
 		static GpmWebViewCallback.GpmWebViewDelegate sCallback;
 
-		public static string CurrentUrl { get; private set; }
-
 		public static bool IsActive() { return sActive; }
 
 		public static void ShowUrl(string url, GpmWebViewRequest.Configuration configuration, GpmWebViewCallback.GpmWebViewDelegate callback, List<string> schemeList)
 		{
 			sActive = true;
-			CurrentUrl = url;
 			sCallback = callback;
 			if (callback != null) callback(GpmWebViewCallback.CallbackType.Open, url, null);
 		}
@@ -85,7 +79,6 @@ namespace Gpm.WebView
 		{
 			if (!sActive) return;
 			sActive = false;
-			CurrentUrl = null;
 			GpmWebViewCallback.GpmWebViewDelegate callback = sCallback;
 			sCallback = null;
 			if (callback != null) callback(GpmWebViewCallback.CallbackType.Close, null, null);

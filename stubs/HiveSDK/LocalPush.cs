@@ -3,9 +3,5 @@ namespace hive
 {
 	public class LocalPush
 	{
-		public int noticeId;
-		public string title;
-		public string msg;
-		public long after;
 	}
 }

@@ -12,9 +12,6 @@ namespace RogoDigital.Lipsync
 		float mTime;
 		bool mPlaying;
 
-		public bool IsPlaying { get { return mPlaying; } }
-		public LipSyncData CurrentClip { get { return mClip; } }
-
 		public void Play(LipSyncData data)
 		{
 			mClip = data;

@@ -6,9 +6,6 @@ public static class NGUITools
 	public static AudioSource audioSource;
 	public static float soundVolume = 1f;
 
-	public static AudioSource PlaySound(AudioClip clip) { return PlaySound(clip, 1f, 1f); }
-	public static AudioSource PlaySound(AudioClip clip, float volume) { return PlaySound(clip, volume, 1f); }
-
 	public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
 	{
 		volume *= soundVolume;
@@ -51,23 +48,6 @@ public static class NGUITools
 			Object.Destroy(child.gameObject);
 		}
 	}
-
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
-	{
-		GameObject go = Object.Instantiate(prefab) as GameObject;
-		if (go != null && parent != null)
-		{
-			Transform t = go.transform;
-			t.parent = parent.transform;
-			t.localPosition = Vector3.zero;
-			t.localRotation = Quaternion.identity;
-			t.localScale = Vector3.one;
-			go.layer = parent.layer;
-		}
-		return go;
-	}
-
-	public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 
 	// Sizes the object's box collider to its widget, or to the widgets under it.
 	public static void UpdateWidgetCollider(GameObject go)

@@ -22,8 +22,6 @@ public class UICamera : MonoBehaviour
 	public static MouseOrTouch currentTouch = new MouseOrTouch();
 	public static Camera currentCamera;
 	public static Vector3 lastWorldPosition = Vector3.zero;
-	public static Vector2 lastEventPosition = Vector2.zero;
-	public static GameObject hoveredObject;
 
 	static GameObject mSelected;
 	static readonly HashSet<GameObject> mPressed = new HashSet<GameObject>();

@@ -70,8 +70,6 @@ public class UIInput : UIWidgetContainer
 		Raise(onSubmit);
 	}
 
-	public void RemoveFocus() { isSelected = false; }
-
 	void Awake()
 	{
 		if (label == null) label = GetComponentInChildren<UILabel>();

@@ -101,8 +101,6 @@ public class UILabel : UIWidget
 		NGUIText.alignment = mAlignment;
 	}
 
-	public override void MarkAsChanged() { ProcessText(); }
-
 	// The link ([url=...]) of the text when the point lies on the label; there is no glyph layout to pick a single word by.
 	public string GetUrlAtPosition(Vector3 worldPos)
 	{

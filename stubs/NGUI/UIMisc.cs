@@ -26,7 +26,7 @@ public class UIButtonOffset : MonoBehaviour
 	{
 		if (!enabled) return;
 		Start();
-		TweenPosition.Begin(tweenTarget.gameObject, duration, isPressed ? mPos + pressed : mPos).method = UITweener.Method.EaseInOut;
+		TweenPosition.Begin(tweenTarget.gameObject, duration, isPressed ? mPos + pressed : mPos).method = UITweener.Method.SineInOut;
 	}
 }
 

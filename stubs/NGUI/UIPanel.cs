@@ -85,7 +85,6 @@ public class UIPanel : UIRect
 	}
 
 	public void Refresh() { }
-	public void SortWidgets() { }
 
 	protected void OnEnable() { if (!list.Contains(this)) list.Add(this); }
 	protected void OnDisable() { list.Remove(this); }

@@ -27,15 +27,8 @@ public abstract class UIRect : MonoBehaviour
 
 	public AnchorPoint leftAnchor = new AnchorPoint();
 	public AnchorPoint rightAnchor = new AnchorPoint(1f);
-	public AnchorPoint bottomAnchor = new AnchorPoint();
-	public AnchorPoint topAnchor = new AnchorPoint(1f);
 
 	public abstract float alpha { get; set; }
-
-	public bool isAnchored
-	{
-		get { return leftAnchor.target != null || rightAnchor.target != null || bottomAnchor.target != null || topAnchor.target != null; }
-	}
 
 	// The widget's own alpha times that of the panel it sits under.
 	public virtual float finalAlpha
@@ -52,9 +45,4 @@ public abstract class UIRect : MonoBehaviour
 	public void ResetAnchors() { }
 	public void UpdateAnchors() { }
 	public void ResetAndUpdateAnchors() { ResetAnchors(); UpdateAnchors(); }
-
-	public void SetAnchor(Transform t)
-	{
-		leftAnchor.target = t; rightAnchor.target = t; topAnchor.target = t; bottomAnchor.target = t;
-	}
 }

@@ -29,6 +29,8 @@ public class UIScrollView : MonoBehaviour
 	protected Vector3 mMomentum = Vector3.zero;
 	protected float mScroll = 0f;
 
+	public bool isDragging { get { return mPressed && mDragStarted; } }
+
 	public UIPanel panel
 	{
 		get
@@ -37,8 +39,6 @@ public class UIScrollView : MonoBehaviour
 			return mPanel;
 		}
 	}
-
-	public bool isDragging { get { return mPressed && mDragStarted; } }
 
 	public virtual bool canMoveHorizontally
 	{
@@ -83,15 +83,7 @@ public class UIScrollView : MonoBehaviour
 			co.y -= relative.y;
 			p.clipOffset = co;
 		}
-		UpdateScrollbars();
-	}
-
-	public void MoveAbsolute(Vector3 absolute)
-	{
-		Transform t = transform;
-		Vector3 a = t.InverseTransformPoint(absolute);
-		Vector3 b = t.InverseTransformPoint(Vector3.zero);
-		MoveRelative(a - b);
+		UpdateScrollbars(false);
 	}
 
 	// Shows the part of the content at (x, y): (0, 0) is its top-left end, (1, 1) its bottom-right end.
@@ -122,8 +114,6 @@ public class UIScrollView : MonoBehaviour
 	{
 		SetDragAmount(0f, 0f, false);
 	}
-
-	public void UpdatePosition() { }
 
 	// Keeps the content inside the clipped area; returns whether it had to move.
 	public bool RestrictWithinBounds(bool instant)
@@ -162,8 +152,6 @@ public class UIScrollView : MonoBehaviour
 		SpringPanel sp = GetComponent<SpringPanel>();
 		if (sp != null) sp.enabled = false;
 	}
-
-	public void UpdateScrollbars() { UpdateScrollbars(true); }
 
 	// Sets the scroll bars to how far the content is scrolled (0 at the top-left end, 1 at the bottom-right end).
 	public virtual void UpdateScrollbars(bool recalculateBounds)

@@ -34,13 +34,6 @@ public class UIToggle : UIWidgetContainer
 		return mLastSetGroup;
 	}
 
-	public static UIToggle GetActiveToggle(int group)
-	{
-		foreach (UIToggle t in list)
-			if (t != null && t.group == group && t.mIsActive) return t;
-		return null;
-	}
-
 	void OnEnable() { if (!list.Contains(this)) list.Add(this); }
 	void OnDisable() { list.Remove(this); }
 

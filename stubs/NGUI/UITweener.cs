@@ -8,8 +8,7 @@ public abstract class UITweener : MonoBehaviour
 {
 	public enum Method
 	{
-		Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut,
-		SineIn, SineOut, SineInOut, CubicIn, CubicOut, CubicInOut, QuarticIn, QuarticOut, QuarticInOut
+		Linear, EaseIn, EaseOut, BounceIn, BounceOut, SineOut, SineInOut, CubicIn, CubicOut, QuarticIn
 	}
 	public enum Style { Once, Loop, PingPong }
 
@@ -105,17 +104,13 @@ public abstract class UITweener : MonoBehaviour
 		{
 			case Method.EaseIn: val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val)); break;
 			case Method.EaseOut: val = Mathf.Sin(0.5f * Mathf.PI * val); break;
-			case Method.EaseInOut: case Method.SineInOut: val = 0.5f - 0.5f * Mathf.Cos(Mathf.PI * val); break;
-			case Method.SineIn: val = 1f - Mathf.Cos(0.5f * Mathf.PI * val); break;
+			case Method.SineInOut: val = 0.5f - 0.5f * Mathf.Cos(Mathf.PI * val); break;
 			case Method.SineOut: val = Mathf.Sin(0.5f * Mathf.PI * val); break;
 			case Method.BounceIn: val = 1f - Bounce(1f - val); break;
 			case Method.BounceOut: val = Bounce(val); break;
 			case Method.CubicIn: val = val * val * val; break;
 			case Method.CubicOut: { float f = 1f - val; val = 1f - f * f * f; break; }
-			case Method.CubicInOut: val = val < 0.5f ? 4f * val * val * val : 1f - Mathf.Pow(-2f * val + 2f, 3f) * 0.5f; break;
 			case Method.QuarticIn: val = val * val * val * val; break;
-			case Method.QuarticOut: { float f = 1f - val; val = 1f - f * f * f * f; break; }
-			case Method.QuarticInOut: val = val < 0.5f ? 8f * val * val * val * val : 1f - Mathf.Pow(-2f * val + 2f, 4f) * 0.5f; break;
 		}
 		OnUpdate(animationCurve != null && animationCurve.length > 0 ? animationCurve.Evaluate(val) : val, isFinished);
 	}

@@ -126,8 +126,6 @@ public class UIWidget : UIRect
 
 	public UIPanel panel { get { return GetComponentInParent<UIPanel>(); } }
 
-	public bool isVisible { get { return enabled && gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
-
 	public void SetDimensions(int w, int h)
 	{
 		mWidth = Mathf.Max(w, minWidth);
@@ -141,8 +139,6 @@ public class UIWidget : UIRect
 		pos.x = Mathf.Round(pos.x); pos.y = Mathf.Round(pos.y); pos.z = Mathf.Round(pos.z);
 		transform.localPosition = pos;
 	}
-
-	public virtual void MarkAsChanged() { }
 
 	public void ResizeCollider()
 	{

@@ -13,8 +13,8 @@ namespace PELLANIX
 		public static string PlatformId = string.Empty;
 		public static string TimeStamp = string.Empty;
 
-		public static HivePlayerInfo LastRoleInfo { get; private set; }
-		public static HivePlayerInfo.QYInfoType LastRoleInfoType { get; private set; }
+		static HivePlayerInfo sRoleInfo;
+		static HivePlayerInfo.QYInfoType sRoleInfoType;
 
 		// Calls back only when a user is signed in; otherwise the sign-in never completes.
 		public static void Login(Action onLogin)
@@ -35,8 +35,8 @@ namespace PELLANIX
 
 		public static void SetRoleInfo(HivePlayerInfo info, HivePlayerInfo.QYInfoType type)
 		{
-			LastRoleInfo = info;
-			LastRoleInfoType = type;
+			sRoleInfo = info;
+			sRoleInfoType = type;
 		}
 	}
 }

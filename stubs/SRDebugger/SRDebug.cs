@@ -4,14 +4,6 @@ namespace SRDebugger
 {
 	public class InfoEntry
 	{
-		public string Title;
-		public object Value;
-
-		public InfoEntry(string title, object value)
-		{
-			Title = title;
-			Value = value;
-		}
 	}
 }
 
@@ -23,9 +15,6 @@ namespace SRDebugger.Services
 
 	public class BugReport
 	{
-		public string UserEmailAddress;
-		public string UserDescription;
-		public byte[] ScreenshotData;
 	}
 }
 

@@ -17,8 +17,6 @@ namespace SWS
 
 		public Transform GetWaypoint(int index) { return waypoints[index]; }
 
-		public int GetWaypointCount() { return waypoints.Length; }
-
 		// Takes the waypoints again from the children of parent (of this object when null), in order.
 		public void Create(Transform parent)
 		{

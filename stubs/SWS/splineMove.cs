@@ -23,8 +23,6 @@ namespace SWS
 		bool mMoving;
 		int mDirection = 1;
 
-		public bool IsMoving() { return mMoving; }
-
 		void Start()
 		{
 			if (onStart) StartMove();
@@ -57,9 +55,6 @@ namespace SWS
 			mMoving = false;
 			currentPoint = 0;
 		}
-
-		public void Pause() { mMoving = false; }
-		public void Resume() { if (mPoints != null) mMoving = true; }
 
 		public void ChangeSpeed(float value) { speed = value; }
 
