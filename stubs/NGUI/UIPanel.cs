@@ -75,6 +75,9 @@ public class UIPanel : UIRect
 		}
 	}
 
+	public float width { get { return GetViewSize().x; } }
+	public float height { get { return GetViewSize().y; } }
+
 	public Vector2 GetViewSize()
 	{
 		if (mClipping != UIDrawCall.Clipping.None) return new Vector2(mClipRange.z, mClipRange.w);
@@ -82,7 +85,6 @@ public class UIPanel : UIRect
 	}
 
 	public void Refresh() { }
-	public void SortWidgets() { }
 
 	protected void OnEnable() { if (!list.Contains(this)) list.Add(this); }
 	protected void OnDisable() { list.Remove(this); }
