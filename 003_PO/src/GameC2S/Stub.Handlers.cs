@@ -5,8 +5,6 @@ namespace GameC2S
 {
 	public partial class Stub : Nettention.Proud.RmiStub
 	{
-		public Nettention.Proud.RmiStub.BeforeRmiInvocationDelegate BeforeRmiInvocation = delegate {};
-		public Nettention.Proud.RmiStub.AfterRmiInvocationDelegate AfterRmiInvocation = delegate {};
 		public Req_CH_PayRoleInfoDelegate Req_CH_PayRoleInfo = delegate { return false; };
 		public Req_CH_Use_Item_CouponDelegate Req_CH_Use_Item_Coupon = delegate { return false; };
 		public Req_CH_EventCouponInfoDelegate Req_CH_EventCouponInfo = delegate { return false; };

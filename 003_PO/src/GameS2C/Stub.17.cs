@@ -38,7 +38,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27262;
 			_elapsedTimeArg.rmiName = "Send_RaidBossClearInfo";
 			_elapsedTimeArg.hostID = remote;
@@ -56,7 +56,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27262;
 			_elapsedTimeArg.rmiName = "Send_RaidBossClearInfo";
 			_elapsedTimeArg.hostID = remote;
@@ -89,7 +89,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27263;
 			_elapsedTimeArg.rmiName = "Send_RaidBossClearInfo_UnionRaidType";
 			_elapsedTimeArg.hostID = remote;
@@ -106,7 +106,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27263;
 			_elapsedTimeArg.rmiName = "Send_RaidBossClearInfo_UnionRaidType";
 			_elapsedTimeArg.hostID = remote;
@@ -138,7 +138,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27264;
 			_elapsedTimeArg.rmiName = "Send_UnionRaidBossClearInfo";
 			_elapsedTimeArg.hostID = remote;
@@ -152,7 +152,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27264;
 			_elapsedTimeArg.rmiName = "Send_UnionRaidBossClearInfo";
 			_elapsedTimeArg.hostID = remote;
@@ -185,7 +185,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27265;
 			_elapsedTimeArg.rmiName = "Draw_Point";
 			_elapsedTimeArg.hostID = remote;
@@ -199,7 +199,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27265;
 			_elapsedTimeArg.rmiName = "Draw_Point";
 			_elapsedTimeArg.hostID = remote;
@@ -232,7 +232,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27266;
 			_elapsedTimeArg.rmiName = "Res_WingList";
 			_elapsedTimeArg.hostID = remote;
@@ -246,7 +246,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27266;
 			_elapsedTimeArg.rmiName = "Res_WingList";
 			_elapsedTimeArg.hostID = remote;
@@ -278,7 +278,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27267;
 			_elapsedTimeArg.rmiName = "Send_WingList";
 			_elapsedTimeArg.hostID = remote;
@@ -292,7 +292,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27267;
 			_elapsedTimeArg.rmiName = "Send_WingList";
 			_elapsedTimeArg.hostID = remote;
@@ -329,7 +329,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27268;
 			_elapsedTimeArg.rmiName = "Res_EnchantWing";
 			_elapsedTimeArg.hostID = remote;
@@ -343,7 +343,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27268;
 			_elapsedTimeArg.rmiName = "Res_EnchantWing";
 			_elapsedTimeArg.hostID = remote;
@@ -383,7 +383,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27269;
 			_elapsedTimeArg.rmiName = "Res_PromotionWing";
 			_elapsedTimeArg.hostID = remote;
@@ -397,7 +397,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27269;
 			_elapsedTimeArg.rmiName = "Res_PromotionWing";
 			_elapsedTimeArg.hostID = remote;
@@ -428,7 +428,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27270;
 			_elapsedTimeArg.rmiName = "Res_EquipWing";
 			_elapsedTimeArg.hostID = remote;
@@ -442,7 +442,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27270;
 			_elapsedTimeArg.rmiName = "Res_EquipWing";
 			_elapsedTimeArg.hostID = remote;
@@ -473,7 +473,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27271;
 			_elapsedTimeArg.rmiName = "Res_UnEquipWing";
 			_elapsedTimeArg.hostID = remote;
@@ -487,7 +487,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27271;
 			_elapsedTimeArg.rmiName = "Res_UnEquipWing";
 			_elapsedTimeArg.hostID = remote;
@@ -523,7 +523,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27272;
 			_elapsedTimeArg.rmiName = "Send_SyncEquippedWing";
 			_elapsedTimeArg.hostID = remote;
@@ -537,7 +537,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27272;
 			_elapsedTimeArg.rmiName = "Send_SyncEquippedWing";
 			_elapsedTimeArg.hostID = remote;
@@ -568,7 +568,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27273;
 			_elapsedTimeArg.rmiName = "Res_GetTimeSlotDatas";
 			_elapsedTimeArg.hostID = remote;
@@ -582,7 +582,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27273;
 			_elapsedTimeArg.rmiName = "Res_GetTimeSlotDatas";
 			_elapsedTimeArg.hostID = remote;
@@ -618,7 +618,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27274;
 			_elapsedTimeArg.rmiName = "Res_SetItemInTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -632,7 +632,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27274;
 			_elapsedTimeArg.rmiName = "Res_SetItemInTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -668,7 +668,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27275;
 			_elapsedTimeArg.rmiName = "Res_OpenTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -682,7 +682,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27275;
 			_elapsedTimeArg.rmiName = "Res_OpenTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -718,7 +718,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27276;
 			_elapsedTimeArg.rmiName = "Res_ExtandTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -732,7 +732,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27276;
 			_elapsedTimeArg.rmiName = "Res_ExtandTimeSlot";
 			_elapsedTimeArg.hostID = remote;
@@ -763,7 +763,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			BeforeRmiSummary _elapsedTimeArg;
+			BeforeRmiSummary _elapsedTimeArg = new BeforeRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27277;
 			_elapsedTimeArg.rmiName = "Res_GetCostumeList";
 			_elapsedTimeArg.hostID = remote;
@@ -779,7 +779,7 @@ public partial class Stub : Nettention.Proud.RmiStub
 		}
 		if (enableStubProfiling)
 		{
-			AfterRmiSummary _elapsedTimeArg;
+			AfterRmiSummary _elapsedTimeArg = new AfterRmiSummary();
 			_elapsedTimeArg.rmiID = (RmiID)27277;
 			_elapsedTimeArg.rmiName = "Res_GetCostumeList";
 			_elapsedTimeArg.hostID = remote;
