@@ -1,4 +1,3 @@
-using Google;
 using Newtonsoft.Json;
 using PParam3;
 using PParamDTO;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using ZENMERO;
-using ZENMERO.UI;
+using PO;
 
 namespace ZENMERO
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PO.Network;
-using PO.Network.sharedPacket;
 using Shared;
 
 namespace PO.Skill
@@ -23,7 +22,7 @@ namespace PO.Skill
 
 			UnitRef monster = target_data.getTarget(_data.TargetID);
 			if (Ref.check(monster) == false) return;
-			_actor_unit.get().getSynchronizer().receive(Synchronizer.DataType.Monster_TargetChanged, monster);
+			_actor_unit.get().getSynchronizer().receive(Network.Synchronizer.DataType.Monster_TargetChanged, monster);
 		}
 		public override void finishProc(bool force) {
 		}

@@ -3,8 +3,8 @@ namespace PO.UI
     using System;
     using System.Collections.Generic;
     using PO;
-    using PO.Data.StringTable;
     using PO.Logic;
+    using Account = PO.Account;
     using PParam3;
     using Shared;
     using UnityEngine;

@@ -3,12 +3,10 @@ using System;
 using System.Collections.Generic;
 using Shared;
 using UnityEngine;
-using Shared.Controllers.TransactionTracking;
 using Newtonsoft.Json;
-using Shared.CashShop;
-using gpm;
 using PO;
 using PParam3;
+using ZENMERO;
 namespace PO.UI
 {
     public class WigItemDetailInfo : Widget
