@@ -756,7 +756,7 @@ namespace PParam3
 			SVT_Normal = 0,
 			SVT_Percent = 1,
 			SVT_Result = 2,
-			SVT_Per,
+			SVT_Per = SVT_Percent,
 		}
 
 		public enum StochasticTriggerType

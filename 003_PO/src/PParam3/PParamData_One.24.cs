@@ -489,12 +489,12 @@ public partial class PParamData_One
     /// stored key wider than int would need the backing type changed for every user of these enums.
     /// </summary>
     BMPOPUP_DISABLE_TIME = 929991, // 비매너 팝업 비활성화 시간
-    PassiveCard_OpenLevel = PASSIVE_CARD_OPEN_LEVEL,
     SPELL_PATTERN_CHARGE_COST_COUNT_VALUE,
     SPELL_PATTERN_LOCK_COUNT,
     SPELL_PATTERN_OPEN_PAGE_2_LV,
     SPELL_PATTERN_OPEN_PAGE_3_LV,
     SUB_SKILL_CHARGING_FACTOR,
+    PassiveCard_OpenLevel = PASSIVE_CARD_OPEN_LEVEL,
   }
 
 

@@ -1200,7 +1200,7 @@ namespace PParam3
 			CostTalismanSuccessionStone	 = 883566 ,
 			CostOpenTalismanInventorySlot	 = 883803 ,
 			CostOpenJewelleryBoxSlot	 = 924734 ,
-			CreateGuild,
+			CreateGuild = CostCreateGuild,
 		}
 		#endregion
 

@@ -582,7 +582,7 @@ namespace PParam3
 
 		public enum _DATA_ID_ETC
 		{
-			GuildCreateCost,
+			GuildCreateCost = _ID_ContentsCostInfo.CostCreateGuild,
 		}
 
 		public enum _ID_AIData

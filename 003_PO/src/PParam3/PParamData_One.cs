@@ -258,7 +258,7 @@ namespace PParam3
 			IC_Main_Talisman,
 			IC_MainSupplies,
 			IC_Main_Skill,
-			Material,
+			Material = IC_Main_Material,
 			IMC_None = 0,
 		}
 
@@ -346,7 +346,6 @@ namespace PParam3
 			IC_Middle_ChangeStone_Grade2,
 			IC_Middle_ChangeStone_Grade3,
 			IC_Middle_Non_PvP,
-			Armor,
 			IC_Middle_BuffConsumables,
 			IC_Middle_BuffPotion,
 			IC_Middle_EnchantSealStone,
@@ -369,7 +368,8 @@ namespace PParam3
 			IC_Middle_UseTimeLimitBuff,
 			IC_Middle_uniquecraft_iteload,
 			Robe,
-			Weapon,
+			Armor = IC_Middle_Armor,
+			Weapon = IC_Middle_Weapon,
 			IMIDC_None = 0,
 		}
 
@@ -537,7 +537,6 @@ namespace PParam3
 			IC_Sub_BidStock,
 			IC_Sub_Costume,
 			IC_Sub_Dex,
-			IC_Sub_Earring = IC_Sub_EarRing,
 			IC_Sub_Etc_ExchangeMaterial,
 			IC_Sub_Immortal_Blood,
 			IC_Sub_Multitool,
@@ -547,6 +546,7 @@ namespace PParam3
 			IC_Sub_Wristwatch,
 			Jewelry_High_Enchant,
 			Jewelry_Socket,
+			IC_Sub_Earring = IC_Sub_EarRing,
 			None = 0,
 			Unknown = 0,
 		}
@@ -595,8 +595,8 @@ namespace PParam3
 			LT_Turkish,
 			LT_Arabic,
 			LT_Other,
-			KOREA,
 			LT_ETC,
+			KOREA = LT_Korean,
 			LT_Unknown = 0,
 		}
 
@@ -1032,11 +1032,11 @@ namespace PParam3
 			RT_RANKER_BUFF = 120,
 			BattlePower,
 			GuildCp,
-			GuildOccupy = RT_GUILD_OCCUPY,
 			GuildWarMVPSlayer,
 			GuildWarMVPWarbringer,
 			GuildWarPointScore,
 			RankBonusReward,
+			GuildOccupy = RT_GUILD_OCCUPY,
 			RankerBuff = RT_RANKER_BUFF,
 		}
 
