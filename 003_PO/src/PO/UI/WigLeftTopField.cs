@@ -1,6 +1,6 @@
 using UnityEngine;
-using Hive;
 using System;
+using ZENMERO;
 
 namespace PO.UI
 {

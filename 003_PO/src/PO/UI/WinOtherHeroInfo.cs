@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Shared;
-using PO.Model;
 using PParam3;
 using static PParam3.PParamData_One;
 
@@ -207,7 +206,7 @@ namespace PO.UI
                             return;
                         }
 
-                        PeriodInfo periodInfo = equipedItem.GetPeridoInfo();
+                        ItemPeriodInfo periodInfo = equipedItem.GetPeridoInfo();
                         if (periodInfo != null)
                         {
                             // The period info is flagged for tooltip display before the detail
