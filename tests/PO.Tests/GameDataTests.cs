@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.IO;
+using PParam3;
+using PParamDTO;
+using Xunit;
+
+namespace PO.Tests
+{
+    // The job "load the game data": PParamData_One.Init, which PParam.InitByBytes calls, fills the tables from a package.
+    public class GameDataTests
+    {
+        const int StoryDungeon = 8001, DailyDungeon = 8002, MissingDungeon = 8999, StoryList = 31;
+
+        static byte[] Package(int major)
+        {
+            var data = new PParamData
+            {
+                header = new HeaderDTO { major_version = major, minor_version = 4, patch_version = 7 },
+                tables = new List<TableDTO>
+                {
+                    new TableDTO
+                    {
+                        id_string = "DungeonInfo", no_rows = 2,
+                        fields = new List<FieldDTO> { new FieldDTO { id_string = "ID", key_value = 1 }, new FieldDTO { id_string = "Type" }, new FieldDTO { id_string = "SceneName" } },
+                        content = new[]
+                        {
+                            StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, 501,
+                            DailyDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY + 1, 502,
+                        },
+                    },
+                    new TableDTO
+                    {
+                        id_string = "StoryDungeonList", no_rows = 1,
+                        fields = new List<FieldDTO> { new FieldDTO { id_string = "Index", key_value = 1 }, new FieldDTO { id_string = "Normal" }, new FieldDTO { id_string = "Nightmare" }, new FieldDTO { id_string = "Hell" } },
+                        content = new[] { StoryList, StoryDungeon, 0, 0 },
+                    },
+                },
+                resources = new List<ResourceDTO>
+                {
+                    new ResourceDTO { id = 501, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Story_01" },
+                    new ResourceDTO { id = 502, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Daily_01" },
+                },
+            };
+            var stream = new MemoryStream();
+            new PParamDTOSerializer().Serialize(stream, data);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void PackageFillsTheTables()
+        {
+            var one = new PParamData_One();
+            one.Init(new MemoryStream(Package(2)));
+
+            Assert.Equal((2, 4, 7), (one.major_version, one.minor_version, one.patch_version));
+            var story = one.GetData_DungeonInfo(StoryDungeon);
+            Assert.Equal((StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, "Story_01"), (story.ID, story.Type, story.SceneName));
+            Assert.Equal("Daily_01", one.GetData_DungeonInfo(DailyDungeon).SceneName);
+            Assert.Equal(new[] { StoryDungeon, DailyDungeon }, one.GetAllData_DungeonInfo().Keys);
+            Assert.Null(one.GetData_DungeonInfo(MissingDungeon));
+            Assert.Equal(StoryDungeon, one.GetData_StoryDungeonList(StoryList).Normal);
+        }
+    }
+}
