@@ -114,8 +114,10 @@ namespace PParam3
 		public class Data_AgentInfo
 		{
 			public int CompleteTime_1;
+			public int CompleteTime_2;
 			public int CompleteTime_3;
 			public int Level;
+			public int RequireExp;
 			public int Type;
 		}
 		public Data_AgentInfo GetData_AgentInfo(int id) { return _Row(GetAllData_AgentInfo(), id); }
@@ -274,6 +276,8 @@ namespace PParam3
 
 		public class Data_BattlePowerBonusReward
 		{
+			public int BattlePowerBonusType;
+			public int Index;
 		}
 		public Data_BattlePowerBonusReward GetData_BattlePowerBonusReward(int id) { return _Row(GetAllData_BattlePowerBonusReward(), id); }
 		public Dictionary<int, Data_BattlePowerBonusReward> GetAllData_BattlePowerBonusReward() { return _Table<Data_BattlePowerBonusReward>(); }
@@ -451,7 +455,14 @@ namespace PParam3
 		public class Data_CollectionInfo
 		{
 			public int CollectionType;
+			public int Demand_ItemBreak;
+			public int Demand_ItemEnchant;
 			public int Demand_ItemID;
+			public int Demand_ItemID_02;
+			public int Demand_ItemID_03;
+			public int Demand_ItemPlusEnchant;
+			public int DemandValue;
+			public int DiaValue;
 			public int GroupIndex;
 			public int GroupType;
 			public int Index;
@@ -491,6 +502,9 @@ namespace PParam3
 
 		public class Data_ContentHide
 		{
+			public int ContentName;
+			public int ContentOnOff;
+			public int CustomValue1;
 		}
 		public Data_ContentHide GetData_ContentHide(int id) { return _Row(GetAllData_ContentHide(), id); }
 		public Dictionary<int, Data_ContentHide> GetAllData_ContentHide() { return _Table<Data_ContentHide>(); }
@@ -780,7 +794,10 @@ namespace PParam3
 		public class Data_DungeonClearInfo
 		{
 			public int FirstClear_RewardGroup;
+			public int ID;
+			public int RandomRewardGroup;
 			public int Rank_C_RewardGroup;
+			public int Rank_S_RewardGroup;
 		}
 		public Data_DungeonClearInfo GetData_DungeonClearInfo(int id) { return _Row(GetAllData_DungeonClearInfo(), id); }
 		public Dictionary<int, Data_DungeonClearInfo> GetAllData_DungeonClearInfo() { return _Table<Data_DungeonClearInfo>(); }
@@ -816,6 +833,7 @@ namespace PParam3
 			public int OpenQuestID_Belzebue;
 			public int PairMapID;
 			public int PreClearDungeon;
+			public int QuickClearItemAmount;
 			public int QuickClearItemID;
 			public int RecommandAttack;
 			public int RecommandLevel;
@@ -897,7 +915,11 @@ namespace PParam3
 		public class Data_EventBanner
 		{
 			public string Desc;
+			public int EventType;
+			public int Index;
 			public int PopupOrder;
+			public string PrefabName;
+			public int ShopTabIndex;
 			public int ShowTime;
 		}
 		public Data_EventBanner GetData_EventBanner(int id) { return _Row(GetAllData_EventBanner(), id); }
@@ -928,8 +950,14 @@ namespace PParam3
 
 		public class Data_EventMission
 		{
+			public int ConditionAmount;
 			public int Day;
 			public int EventID;
+			public int Index;
+			public int Order;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 			public string Title;
 		}
 		public Data_EventMission GetData_EventMission(int id) { return _Row(GetAllData_EventMission(), id); }
@@ -939,6 +967,9 @@ namespace PParam3
 		{
 			public int Day;
 			public int EventGroupID;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_EventMissionDay GetData_EventMissionDay(int id) { return _Row(GetAllData_EventMissionDay(), id); }
 		public Dictionary<int, Data_EventMissionDay> GetAllData_EventMissionDay() { return _Table<Data_EventMissionDay>(); }
@@ -1131,6 +1162,16 @@ namespace PParam3
 
 		public class Data_FieldUnionRaidReward
 		{
+			public int AllItemID1;
+			public int AllItemID2;
+			public int AllItemID3;
+			public int AttackItemID1;
+			public int AttackItemID2;
+			public int AttackItemID3;
+			public int DefeatUnionReward;
+			public int DefenseItemID1;
+			public int DefenseItemID2;
+			public int DefenseItemID3;
 		}
 		public Data_FieldUnionRaidReward GetData_FieldUnionRaidReward(int id) { return _Row(GetAllData_FieldUnionRaidReward(), id); }
 		public Dictionary<int, Data_FieldUnionRaidReward> GetAllData_FieldUnionRaidReward() { return _Table<Data_FieldUnionRaidReward>(); }
@@ -1156,6 +1197,11 @@ namespace PParam3
 
 		public class Data_GraphicOption
 		{
+			public int Background;
+			public int Character;
+			public int Effect;
+			public int GraphicQuality;
+			public int Shadow;
 		}
 		public Data_GraphicOption GetData_GraphicOption(int id) { return _Row(GetAllData_GraphicOption(), id); }
 		public Dictionary<int, Data_GraphicOption> GetAllData_GraphicOption() { return _Table<Data_GraphicOption>(); }
@@ -1242,6 +1288,7 @@ namespace PParam3
 			public string Desc;
 			public string EffectDesc;
 			public int EnchantLevel;
+			public int GroupType;
 			public string IconName;
 			public int Id;
 			public string Name;
@@ -1278,6 +1325,7 @@ namespace PParam3
 		public class Data_GuildDungeonInfo
 		{
 			public int ClearReward;
+			public int DungeonID;
 			public int DungeonLv;
 			public int OpenGuildLv;
 			public int ParticipateReward;
@@ -1320,12 +1368,18 @@ namespace PParam3
 
 		public class Data_GuildQuest_Arkand
 		{
+			public int DemandGuildLevel;
 			public int GuildActivePointReward;
 			public int ID;
 			public int QuestGrade;
 			public int RewardID;
 			public string TargetDesc;
 			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
 			public int TargetValue;
 			public string Title;
 		}
@@ -1334,12 +1388,18 @@ namespace PParam3
 
 		public class Data_GuildQuest_Belzebue
 		{
+			public int DemandGuildLevel;
 			public int GuildActivePointReward;
 			public int ID;
 			public int QuestGrade;
 			public int RewardID;
 			public string TargetDesc;
 			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
 			public int TargetValue;
 			public string Title;
 		}
@@ -1408,6 +1468,7 @@ namespace PParam3
 			public string Difficulty;
 			public int Expedition_Skill_Active;
 			public int Expedition_Skill_Passive;
+			public string HeroInfoMovieName;
 			public int ID;
 			public int LegLength;
 			public string LevelupFX_01;
@@ -1500,7 +1561,12 @@ namespace PParam3
 
 		public class Data_ImmortalDragonBloodWeaOption
 		{
+			public int EffectParam1_2_Max;
+			public int EffectParam1_5_Max;
+			public int EffectParam2_2_Max;
+			public int EffectParam2_5_Max;
 			public int Lv;
+			public int Prob_Max;
 			public int ReferenceID;
 			public int Skill;
 		}
@@ -1515,13 +1581,17 @@ namespace PParam3
 			public string DiscountRate;
 			public int EventCollaboIndex;
 			public int GoodsAmount;
+			public string GoodsBackgroundImage;
+			public string GoodsCustomizeImagePrefab;
 			public string GoodsDesc;
+			public string GoodsImage;
 			public int GoodsLabel;
 			public int GoodsParam;
 			public int GoodsType;
 			public int GroupIndex;
 			public int Index;
 			public int IsDisplay;
+			public int MarketType;
 			public string ProductID;
 			public int TabIndex;
 			public int TabOrder;
@@ -1581,7 +1651,9 @@ namespace PParam3
 		public class Data_InfinityReward
 		{
 			public int EndStage;
+			public int GroupTxtID;
 			public int RewardGroup;
+			public int SimpleInfo_TxtID;
 			public int StartStage;
 		}
 		public Data_InfinityReward GetData_InfinityReward(int id) { return _Row(GetAllData_InfinityReward(), id); }
@@ -1693,6 +1765,9 @@ namespace PParam3
 			public int CostValue_S6;
 			public int CostValue_S7;
 			public int CostValue_S8;
+			public int Enchant_Prob;
+			public int Enchant_Prob_Event1;
+			public int Enchant_Prob_Event2;
 			public int Gold_S1;
 			public int Gold_S2;
 			public int Gold_S3;
@@ -1778,6 +1853,7 @@ namespace PParam3
 			public int ExchangeGroup;
 			public int isHideReward;
 			public int ItemID;
+			public int ValueGroup;
 		}
 		public Data_ItemExchangeInfo GetData_ItemExchangeInfo(int id) { return _Row(GetAllData_ItemExchangeInfo(), id); }
 		public Dictionary<int, Data_ItemExchangeInfo> GetAllData_ItemExchangeInfo() { return _Table<Data_ItemExchangeInfo>(); }
@@ -1838,6 +1914,11 @@ namespace PParam3
 
 		public class Data_ItemRandOptionSuccession
 		{
+			public int Cost_Gold;
+			public int ItemGrade;
+			public int ItemMiddleCategory;
+			public int MaterialItem01;
+			public int MaterialItem01_Value;
 		}
 		public Data_ItemRandOptionSuccession GetData_ItemRandOptionSuccession(int id) { return _Row(GetAllData_ItemRandOptionSuccession(), id); }
 		public Dictionary<int, Data_ItemRandOptionSuccession> GetAllData_ItemRandOptionSuccession() { return _Table<Data_ItemRandOptionSuccession>(); }
@@ -1911,6 +1992,7 @@ namespace PParam3
 		{
 			public int AbradantCategory;
 			public int AbradantValue;
+			public int BreakJewelleryUse;
 			public int EnchantLv;
 			public int GoldValue;
 			public int JewelleryValue;
@@ -1997,7 +2079,11 @@ namespace PParam3
 
 		public class Data_LoadingContentGroupInfo
 		{
+			public string BackGroundImage;
 			public string Desc;
+			public int Group;
+			public int Index;
+			public int LoadingLayoutType;
 			public string Title;
 		}
 		public Data_LoadingContentGroupInfo GetData_LoadingContentGroupInfo(int id) { return _Row(GetAllData_LoadingContentGroupInfo(), id); }
@@ -2005,6 +2091,9 @@ namespace PParam3
 
 		public class Data_LoadingContentInfo
 		{
+			public int Group;
+			public int LoadingContentType;
+			public int MapID;
 		}
 		public Data_LoadingContentInfo GetData_LoadingContentInfo(int id) { return _Row(GetAllData_LoadingContentInfo(), id); }
 		public Dictionary<int, Data_LoadingContentInfo> GetAllData_LoadingContentInfo() { return _Table<Data_LoadingContentInfo>(); }
@@ -2106,6 +2195,10 @@ namespace PParam3
 
 		public class Data_MapTeleportCost
 		{
+			public int Amount;
+			public int CostParam;
+			public int CostType;
+			public int MapID;
 		}
 		public Data_MapTeleportCost GetData_MapTeleportCost(int id) { return _Row(GetAllData_MapTeleportCost(), id); }
 		public Dictionary<int, Data_MapTeleportCost> GetAllData_MapTeleportCost() { return _Table<Data_MapTeleportCost>(); }
@@ -2137,6 +2230,7 @@ namespace PParam3
 			public int RotateSpeed;
 			public int Scale;
 			public int ShowLevel;
+			public int SizeType;
 			public string SkillActionFile;
 			public int SkinType;
 			public string SpawnAniName;
@@ -2262,9 +2356,12 @@ namespace PParam3
 			public string Button_4;
 			public string Button_5;
 			public int Default;
+			public int Dim;
+			public int Form;
 			public int ID;
 			public string Info;
 			public string Name;
+			public int OptionCategory;
 			public int OptionType;
 			public int PreCheckFailDesc;
 			public int WarningDesc;
@@ -2367,9 +2464,14 @@ namespace PParam3
 
 		public class Data_PlusEnchantInfo
 		{
+			public int Cost_EnchantStone;
+			public int Cost_Gold;
+			public int Cost_NeedScroll;
 			public int Equipment_ItemMiddleCategory;
 			public int Grade;
+			public int ItemMiddleCategory;
 			public int PlusLv;
+			public int Scroll_ItemMiddleCategory;
 			public int SucceedProb;
 			public int Succession_Gold_Plus;
 			public int Succession_Stone_Plus;
@@ -2379,6 +2481,13 @@ namespace PParam3
 
 		public class Data_PlusEnchantValue
 		{
+			public int AddStat;
+			public int Basic_AddStatValue;
+			public int ItemGrade;
+			public int ItemMiddleCategory;
+			public int LvGroup;
+			public int Rnd_AddStatValue;
+			public int Sub_AddStatValue;
 		}
 		public Data_PlusEnchantValue GetData_PlusEnchantValue(int id) { return _Row(GetAllData_PlusEnchantValue(), id); }
 		public Dictionary<int, Data_PlusEnchantValue> GetAllData_PlusEnchantValue() { return _Table<Data_PlusEnchantValue>(); }
@@ -2402,10 +2511,12 @@ namespace PParam3
 		public class Data_PrimiumShopMissionList
 		{
 			public string Desc;
+			public string GoodsCustomizeImagePrefab;
 			public string GoodsImage;
 			public int InAppPurchaseGoodsGroupIndex;
 			public int Index;
 			public int MissionType;
+			public int Order;
 			public int RewardAmount_1;
 			public int RewardAmount_2;
 			public int RewardAmount_3;
@@ -2471,12 +2582,34 @@ namespace PParam3
 
 		public class Data_QuestDaily_Arkand
 		{
+			public int AcceptType;
+			public int AutoAcceptBox;
 			public int AutoProgress;
 			public int CompleteMapID;
 			public int CompleteNpcID;
+			public int CompleteTalkID;
 			public string Desc;
+			public int GroupID;
+			public int ID;
+			public int NextID;
+			public int OpenBackCover;
+			public int OpenLevelMax;
+			public int OpenLevelMin;
+			public int PrevMainID;
+			public int RecommandLv;
+			public int RewardID;
+			public int ShowAutoCount;
+			public int StartMapID;
 			public int StartNpcID;
+			public int StartTalkID;
 			public string TargetDesc;
+			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
+			public int TargetValue;
 			public string Title;
 		}
 		public Data_QuestDaily_Arkand GetData_QuestDaily_Arkand(int id) { return _Row(GetAllData_QuestDaily_Arkand(), id); }
@@ -2484,12 +2617,34 @@ namespace PParam3
 
 		public class Data_QuestDaily_Belzebue
 		{
+			public int AcceptType;
+			public int AutoAcceptBox;
 			public int AutoProgress;
 			public int CompleteMapID;
 			public int CompleteNpcID;
+			public int CompleteTalkID;
 			public string Desc;
+			public int GroupID;
+			public int ID;
+			public int NextID;
+			public int OpenBackCover;
+			public int OpenLevelMax;
+			public int OpenLevelMin;
+			public int PrevMainID;
+			public int RecommandLv;
+			public int RewardID;
+			public int ShowAutoCount;
+			public int StartMapID;
 			public int StartNpcID;
+			public int StartTalkID;
 			public string TargetDesc;
+			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
+			public int TargetValue;
 			public string Title;
 		}
 		public Data_QuestDaily_Belzebue GetData_QuestDaily_Belzebue(int id) { return _Row(GetAllData_QuestDaily_Belzebue(), id); }
@@ -2497,8 +2652,33 @@ namespace PParam3
 
 		public class Data_QuestEvent
 		{
+			public int AcceptType;
+			public int CompleteMapID;
+			public int CompleteNpcID;
+			public int CompleteTalkID;
 			public string Desc;
+			public int EventID;
+			public int GroupID;
+			public int GroupType;
+			public int ID;
+			public int NextID;
+			public int OpenBackCover;
+			public int OpenLevel;
+			public int PrevMainID;
+			public string QuestNum;
+			public int RecommandLv;
+			public int RewardID;
+			public int StartMapID;
+			public int StartNpcID;
+			public int StartTalkID;
 			public string TargetDesc;
+			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
+			public int TargetValue;
 			public string Title;
 		}
 		public Data_QuestEvent GetData_QuestEvent(int id) { return _Row(GetAllData_QuestEvent(), id); }
@@ -2506,18 +2686,35 @@ namespace PParam3
 
 		public class Data_QuestMain_Arkand
 		{
+			public int AcceptType;
+			public int AutoAcceptBox;
 			public int CompleteMapID;
 			public int CompleteNpcID;
 			public int CompleteTalkID;
 			public string Desc;
+			public int GroupID;
+			public int GroupType;
 			public int ID;
 			public int Index;
+			public int NextID;
+			public int OpenBackCover;
+			public int OpenLevel;
 			public int PrevID;
 			public string QuestNum;
 			public int RecommandLv;
+			public int RewardID;
+			public int ShowAutoCount;
 			public int StartMapID;
 			public int StartNpcID;
+			public int StartTalkID;
 			public string TargetDesc;
+			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
+			public int TargetValue;
 			public string Title;
 		}
 		public Data_QuestMain_Arkand GetData_QuestMain_Arkand(int id) { return _Row(GetAllData_QuestMain_Arkand(), id); }
@@ -2525,18 +2722,35 @@ namespace PParam3
 
 		public class Data_QuestMain_Belzebue
 		{
+			public int AcceptType;
+			public int AutoAcceptBox;
 			public int CompleteMapID;
 			public int CompleteNpcID;
 			public int CompleteTalkID;
 			public string Desc;
+			public int GroupID;
+			public int GroupType;
 			public int ID;
 			public int Index;
+			public int NextID;
+			public int OpenBackCover;
+			public int OpenLevel;
 			public int PrevID;
 			public string QuestNum;
 			public int RecommandLv;
+			public int RewardID;
+			public int ShowAutoCount;
 			public int StartMapID;
 			public int StartNpcID;
+			public int StartTalkID;
 			public string TargetDesc;
+			public int TargetMapID;
+			public int TargetMoveType;
+			public int TargetOption1;
+			public int TargetPercent;
+			public int TargetPParamID;
+			public int TargetType;
+			public int TargetValue;
 			public string Title;
 		}
 		public Data_QuestMain_Belzebue GetData_QuestMain_Belzebue(int id) { return _Row(GetAllData_QuestMain_Belzebue(), id); }
@@ -2667,7 +2881,9 @@ namespace PParam3
 		public class Data_RelicOpenInfo
 		{
 			public int CostParam;
+			public int OpenAmount;
 			public int OpenCostType;
+			public int OpenHour;
 		}
 		public Data_RelicOpenInfo GetData_RelicOpenInfo(int id) { return _Row(GetAllData_RelicOpenInfo(), id); }
 		public Dictionary<int, Data_RelicOpenInfo> GetAllData_RelicOpenInfo() { return _Table<Data_RelicOpenInfo>(); }
@@ -2683,6 +2899,7 @@ namespace PParam3
 		{
 			public int AssassinProp;
 			public int Ceiling;
+			public int DisplayOrder;
 			public int Group;
 			public int GunslingerProp;
 			public int Index;
@@ -2860,16 +3077,21 @@ namespace PParam3
 			public int EventCollaboIndex;
 			public string GoodsAccount;
 			public int GoodsAmount;
+			public string GoodsBackgroundImage;
+			public string GoodsCustomizeImagePrefab;
+			public string GoodsImage;
 			public int GoodsLabel;
 			public int GoodsParam;
 			public int GoodsType;
 			public int GroupIndex;
+			public int ID_AD;
 			public int Index;
 			public int IsDisplay;
 			public int isOfferwall;
 			public int PriceAmount;
 			public int PriceParam;
 			public int PriceType;
+			public int SalePriceAmount;
 			public int ShowBadge;
 			public int TabIndex;
 			public int TabOrder;
@@ -3027,6 +3249,12 @@ namespace PParam3
 
 		public class Data_SkillCost
 		{
+			public int EnchantStep;
+			public int Gold;
+			public int GroupType;
+			public int ItemCount;
+			public int ItemID;
+			public int SkillPoint;
 		}
 		public Data_SkillCost GetData_SkillCost(int id) { return _Row(GetAllData_SkillCost(), id); }
 		public Dictionary<int, Data_SkillCost> GetAllData_SkillCost() { return _Table<Data_SkillCost>(); }
@@ -3120,12 +3348,18 @@ namespace PParam3
 
 		public class Data_SpecialAttendReward
 		{
+			public string BackImage;
+			public int CopyRight;
 			public string Desc;
 			public string EventDesc;
 			public int EventID;
 			public string EventTitle;
 			public int EventType;
 			public string GoodsImage;
+			public int Index;
+			public string ItemNameColor;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_SpecialAttendReward GetData_SpecialAttendReward(int id) { return _Row(GetAllData_SpecialAttendReward(), id); }
 		public Dictionary<int, Data_SpecialAttendReward> GetAllData_SpecialAttendReward() { return _Table<Data_SpecialAttendReward>(); }
@@ -3249,6 +3483,7 @@ namespace PParam3
 			public int CasterFXAttachType;
 			public string CasterFXName;
 			public FXPosType CasterFXPosType;
+			public int ProbabilityMax;
 			public int SkillID;
 			public int TargetFXAttachType;
 			public string TargetFXName;
@@ -3290,10 +3525,14 @@ namespace PParam3
 		{
 			public string BadWordDataFileName;
 			public string BadWordNameDataFileName;
+			public string FontName;
 			public int IsDefault;
 			public string Language;
 			public string LanguageDataFileName;
 			public string Name;
+			public string SoundCodeCutscene;
+			public string SoundCodeTalkBox;
+			public string SoundCodeTimeline;
 			public string TitlePrefab;
 			public int Type;
 		}
@@ -3330,7 +3569,13 @@ namespace PParam3
 		public class Data_TalismanEnchantInfo
 		{
 			public int EnchantLevel;
+			public int EnchantProb;
+			public int EventEnchantProb_01;
+			public int EventEnchantProb_02;
+			public int MarterialTalismanValue;
+			public int TalismanEnchantCostType_01;
 			public int TalismanEnchantValue_01;
+			public int TalismanEnchantValue_02;
 			public int TalismanLvGroup;
 		}
 		public Data_TalismanEnchantInfo GetData_TalismanEnchantInfo(int id) { return _Row(GetAllData_TalismanEnchantInfo(), id); }
