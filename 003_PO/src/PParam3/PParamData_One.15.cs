@@ -448,6 +448,13 @@ namespace PParam3
 			WARRIOR = H_Warrior,
 			H_Empty = 0,
 			INVALID = 0,
+			Knight,
+			Hero_ElfMaleArcher,
+			Hero_HumanMaleTemplar,
+			Hero_HellMaleDoubleSword,
+			Blader,
+			H_Null = 0,
+			_ID_Hero_None = 0,
 		}
 
 		/// <summary>

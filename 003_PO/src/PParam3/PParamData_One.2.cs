@@ -535,6 +535,8 @@ namespace PParam3
 			CashPremium,
 			Normal,
 			STT_Normal,
+			IAP_ITEM,
+			IAP_SPECIAL_OFFER,
 		}
 
 		public enum ShortcutType

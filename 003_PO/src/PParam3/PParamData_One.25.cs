@@ -1186,6 +1186,8 @@ namespace PParam3
             SKILL_EMPTY = 0,
             SKILL_NONE = 0,
             _0 = 0,
+            Skill_Attack,
+            INVALID = 0,
         }
     }
 }

@@ -1593,6 +1593,7 @@ namespace PParam3
 			BE_Fairy03_cv1_Skill02_CriUp = 930039,
 			None = 0,
 			_0 = 0,
+			SkillEffect_None = 0,
 		}
 	}
 }

@@ -1046,6 +1046,7 @@ namespace PParam3
 			/// </summary>
 			BUFF_GrowthAttrbute_Attack_Increase_Jump	 = 924642 ,
 			B_None = 0,
+			BUFFID_NONE = 0,
 		}
 		#endregion
 		#region Table : choiceAD

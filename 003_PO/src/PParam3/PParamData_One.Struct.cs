@@ -553,6 +553,7 @@ namespace PParam3
 			Empty = 0,
 			NONE = 0,
 			NULL = 0,
+			StatInfo_NONE = 0,
 		};
 		/// <summary>
 		/// Values are explicit IDs with gaps: 189770 and 189779 are unused. Declaration order is

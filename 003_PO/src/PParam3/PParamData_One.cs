@@ -88,7 +88,8 @@ namespace PParam3
 			Option_Game_EnableNormalAttackOnly,
 			Option_Game_DisplayDrain,
 			Option_Game_ReceiveDuelInvite,
-			Option_Game_SecondClassDressView
+			Option_Game_SecondClassDressView,
+			Option_Push_Question,
 		}
 
 		/// <summary>
@@ -260,6 +261,7 @@ namespace PParam3
 			IC_Main_Skill,
 			Material = IC_Main_Material,
 			IMC_None = 0,
+			IC_Main_Scroll,
 		}
 
 		public enum ItemMapFactionType
@@ -371,6 +373,12 @@ namespace PParam3
 			Armor = IC_Middle_Armor,
 			Weapon = IC_Middle_Weapon,
 			IMIDC_None = 0,
+			IC_Middle_Consume,
+			IC_Middle_FlyingMarble,
+			IC_Middle_DragonBlood,
+			IC_Middle_DragonBlood_Ring,
+			IC_Middle_DragonBlood_Neck,
+			IC_Middle_DragonBlood_EarRing,
 		}
 
 		public enum ItemPromotionType
@@ -549,6 +557,37 @@ namespace PParam3
 			IC_Sub_Earring = IC_Sub_EarRing,
 			None = 0,
 			Unknown = 0,
+			Helmet,
+			IC_Sub_jewellery_Activity,
+			IC_Sub_jewellery_Azit,
+			IC_Sub_EnchantStone_Wea_02,
+			IC_Sub_EnchantStone_Arm_02,
+			IC_Sub_EnchantStone_Acc_02,
+			IC_Sub_EnchantStone_Wea_05,
+			IC_Sub_EnchantStone_Arm_05,
+			IC_Sub_EnchantStone_Acc_05,
+			IC_Sub_EnchantStone_Wea_07,
+			IC_Sub_EnchantStone_Arm_07,
+			IC_Sub_EnchantStone_Acc_07,
+			IC_Sub_EnchantStone_Wea_08,
+			IC_Sub_EnchantStone_Arm_08,
+			IC_Sub_EnchantStone_Acc_08,
+			IC_Sub_EnchantStone_Wea_09,
+			IC_Sub_EnchantStone_Arm_09,
+			IC_Sub_EnchantStone_Acc_09,
+			IC_Sub_EnchantStone_Wea_12,
+			IC_Sub_EnchantStone_Arm_12,
+			IC_Sub_EnchantStone_Acc_12,
+			IC_Sub_GradeStone_Wea_01,
+			IC_Sub_GradeStone_Arm_01,
+			IC_Sub_GradeStone_Acc_01,
+			IC_Sub_GradeStone_Wea_02,
+			IC_Sub_GradeStone_Arm_02,
+			IC_Sub_GradeStone_Acc_02,
+			IC_Sub_GradeStone_Wea_03,
+			IC_Sub_GradeStone_Arm_03,
+			IC_Sub_GradeStone_Acc_03,
+			IC_Sub_Shoes,
 		}
 
 		/// <summary>
@@ -784,6 +823,7 @@ namespace PParam3
 			MONSTER_YAGGI,
 			MT_MC,
 			MT_PC,
+			HP_Amount,
 		}
 
 		public enum MultiDoorType
@@ -1099,6 +1139,8 @@ namespace PParam3
 			RewardType_Each,
 			RewardType_Sum,
 			CostByValue,
+			Gold,
+			Exp,
 		}
 
 		public enum RewardViewType
