@@ -3,35 +3,19 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
-using PO.Act;
-using PO.Ani;
-using PO.Ani.Character;
-using PO.Ani.Monster;
 using CinemaDirector;
 using PO.Auto;
-using PO.DATA;
-using PO.Anomaly;
 using PO.Event;
-using PO.Event.Action;
-using PO.Event.Behavior;
-using PO.Event.Cond;
 using PO.GameMode;
-using Gloo.UWA.Runtime;
-using LogicTypes;
 using PO.Logic;
 using PO.Network;
 using Shared;
 using PO.Skill;
-using PO.Skill.Object;
-using PO.Skill.Param;
-using StringKey;
 using UnityEngine.AI;
-using PO.Ani.PetSkill;
-using PO.Ani.PcTalking;
-using PO.Game.ContentsVersion;
 using PO.UI;
 using HeroVisibleData = Shared.HeroVisibleData;
 using Random = UnityEngine.Random;
+using ZENMERO;
 
 namespace PO {
 	public class World : SingletonMB<World> {

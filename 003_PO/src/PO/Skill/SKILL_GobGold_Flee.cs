@@ -38,7 +38,7 @@ namespace PO.Skill
             Stay
         }
 
-        public SKILL_GobGold_Flee(UnitRef caster, CastingInfo casting_info, Object.Property skill_property) 
+        public SKILL_GobGold_Flee(UnitRef caster, CastingInfo casting_info, Property skill_property) 
             : base(caster, casting_info, skill_property)
         {
 
@@ -50,7 +50,7 @@ namespace PO.Skill
 
             startEffect(0);
 
-            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero);
+            _loopFx = FXHelper.startFX(_caster, LOOP_FX_NAME, DummyBone.DummyBoneType.Center, Vector3.zero, FXHelper.eFxLodLevel.High);
         }
 
         public override void finishProc()

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using PO.Skill.Object;
+using static PO.Skill.Object;
 
 namespace PO.Buff.Feature
 {
@@ -48,7 +48,7 @@ public sealed class Fear : Base
 		switch (msg)
 		{
 		// values[0] must be a Vector3, or the unboxing cast throws InvalidCastException.
-		case Message.Fear_Refresh:
+		case Message.Fear_Point:
 			{ _refreshFearPoint((UnityEngine.Vector3)values[0]); }
 			break;
 		}
