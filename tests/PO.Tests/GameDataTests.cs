@@ -21,13 +21,14 @@ namespace PO.Tests
                     new TableDTO
                     {
                         id_string = "DungeonInfo", no_rows = 2,
-                        fields = new List<FieldDTO> { new FieldDTO { id_string = "ID", key_value = 1 }, new FieldDTO { id_string = "Type" }, new FieldDTO { id_string = "SceneName" } },
+                        fields = new List<FieldDTO> { new FieldDTO { id_string = "ID", key_value = 1 }, new FieldDTO { id_string = "Type" }, new FieldDTO { id_string = "NotReadByTheClient" }, new FieldDTO { id_string = "SceneName" } },
                         content = new[]
                         {
-                            StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, 501,
-                            DailyDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY + 1, 502,
+                            StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, 9, 501,
+                            DailyDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY + 1, 9, 502,
                         },
                     },
+                    new TableDTO { id_string = "NotReadByTheClient", no_rows = 1, fields = new List<FieldDTO> { new FieldDTO { id_string = "ID" } }, content = new[] { 1 } },
                     new TableDTO
                     {
                         id_string = "StoryDungeonList", no_rows = 1,
