@@ -535,6 +535,8 @@ namespace PParam3
 			CashPremium,
 			Normal,
 			STT_Normal,
+			IAP_ITEM,
+			IAP_SPECIAL_OFFER,
 		}
 
 		public enum ShortcutType
@@ -756,7 +758,7 @@ namespace PParam3
 			SVT_Normal = 0,
 			SVT_Percent = 1,
 			SVT_Result = 2,
-			SVT_Per,
+			SVT_Per = SVT_Percent,
 		}
 
 		public enum StochasticTriggerType
