@@ -9,6 +9,7 @@ using PO.Logic;
 using System.Collections.Generic;
 using Shared;
 using Newtonsoft.Json;
+using ZENMERO;
 
 namespace PO
 {
@@ -160,7 +161,7 @@ namespace PO
                         {
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        data.ResponseCode,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_CANNOT_LOGIN_NETWORK_TIMEOUT,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_LOGIN_CANNOT_LOGIN_NETWORK_TIMEOUT,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -183,7 +184,7 @@ namespace PO
                             }
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        errorCode,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -304,7 +305,7 @@ namespace PO
                             Account.Instance.CurrentAccountData = result.AccountDataList[0];
                             Account.Instance.AwakenData.AwakenLevel = Account.Instance.CurrentAccountData.AwakenLevel;
                             Account.Instance.AwakenData.AwakenExp = Account.Instance.CurrentAccountData.AwakenExp;
-                            Account.CalculateAwakenExp(Account.Instance.CurrentAccountData.AwakenLevel);
+                            Logic.Account.CalculateAwakenExp(Account.Instance.CurrentAccountData.AwakenLevel);
                             // The server sends this flag as an integer; only 1 counts as true.
                             Account.Instance.IsPreOpenCustomize = (result.IsPreOpenCustomize == 1) ? true : false;
                             Singleton<ContentsVersionController>.Instance.Init();
@@ -320,7 +321,7 @@ namespace PO
                              */
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        error_code,
-                                                       PParam.PParamData_One._ID_TextTable.T_DUPLILOGIN_POPUP_DESC2,
+                                                       PParam3.PParamData_One._ID_TextTable.T_DUPLILOGIN_POPUP_DESC2,
                                                        delegate ()
                             {
                                 Main.Restart();
@@ -333,7 +334,7 @@ namespace PO
                              */
                             MaintenancePopup.ShowPopup(UI.MessageBoxErrorLogOK.Sector.Login,
                                                        error_code,
-                                                       PParam.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
+                                                       PParam3.PParamData_One._ID_TextTable.T_MB_FAILED_CHANGE_ACCOUNT_AND_RESTART,
                                                        delegate ()
                             {
                                 Main.Restart();
