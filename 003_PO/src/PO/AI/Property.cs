@@ -327,7 +327,7 @@ namespace PO.AI
 
                     var skill_data = PParam.Instance.GetData_Skill((int)data.ID);
                     skill_data_list[i].MaxDist = skill_data.AttackMaxDist * Constants.DIVIDE_VALUE;
-                    skill_data_list[i].IsNormalAttack = skill_data.AttackType == (int)_AttackType.Normal;
+                    skill_data_list[i].IsNormalAttack = skill_data.AttackType == (int)SkillAttackType.NormalAttack;
                     break;
                 }
             }
@@ -608,7 +608,7 @@ namespace PO.AI
                     Cooltime = skill_data.Cooltime * Constants.DIVIDE_VALUE,
                     MaxDist = skill_data.AttackMaxDist * Constants.DIVIDE_VALUE,
                     RemainCooltime = skill_data.Cooltime * Constants.DIVIDE_VALUE,
-                    IsNormalAttack = skill_data.AttackType == (int)_AttackType.Normal,
+                    IsNormalAttack = skill_data.AttackType == (int)SkillAttackType.NormalAttack,
                 });
             }
         }

@@ -407,7 +407,7 @@ namespace PO.Buff
 
             _ID_StatInfo stat_id = (_ID_StatInfo)Property.EffectData.EffectParams_INT[3];
 
-            if(stat_id == _ID_StatInfo.StatInfo_NONE)
+            if(stat_id == _ID_StatInfo.STAT_None)
                 return;
 
             // Scales with level above 1. Example: base 10, add 2, level 3 gives 10 + 2*2 = 14.
@@ -439,7 +439,7 @@ namespace PO.Buff
 
             _ID_StatInfo stat_id = (_ID_StatInfo)Property.EffectData.EffectParams_INT[3];
 
-            if(stat_id == _ID_StatInfo.StatInfo_NONE)
+            if(stat_id == _ID_StatInfo.STAT_None)
                 return;
 
             int value = Property.EffectData.EffectParams_INT[4] + Property.EffectData.EffectAddParams_INT[4] * (Property.Level - 1);

@@ -170,7 +170,7 @@ namespace PO.Skill
             if (is_mine)
             {
                 // 쿨타임 체크
-                QuickslotID quickslotId = QuickslotID.None;
+                UI.QuickslotID quickslotId = UI.QuickslotID.None;
 
                 // The quickslot UI cooldown is checked too, so a slot still counting down blocks
                 // the skill even if the property's cooldown has ended.
@@ -302,7 +302,7 @@ namespace PO.Skill
                     skill_property.setRemainCooltime(final_cooltime);
 
                     // 쿨타임
-                    QuickslotID quickslotId = QuickslotID.None;
+                    UI.QuickslotID quickslotId = UI.QuickslotID.None;
                     PropertyContainer propertyContainer = SingletonMB<World>.Instance.getSkillPropertyContainer(0);
                     if (propertyContainer != null)
                     {
