@@ -573,7 +573,7 @@ namespace PO.Buff
             {
                 EffectPParamData effect_pparam = effect_list[i];
 
-                if(effect_pparam.EffectType == _ID_SkillEffect.SkillEffect_None)
+                if(effect_pparam.EffectType == SkillEffectType.SET_None)
                     continue;
 
                 Target target = Target.make(_caster, caster_casting_info, attacker, defender, effect_pparam.ApplyType, effect_pparam.ApplyScope, effect_pparam.ApplyMaxCount,
@@ -661,7 +661,7 @@ namespace PO.Buff
                 // when unattached.
                 if(type == DummyBone.DummyBoneType.None)
                 {
-                    if(fxAttachType != FXAttachType.FAT_None)
+                    if(fxAttachType != FXAttachType.FAT_DontAttach)
                     {
                         fx_helper.setParent(_owner.get().getRootGameObject());
                         if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)
@@ -674,7 +674,7 @@ namespace PO.Buff
                     GameObject dummy = _owner.get().getDummy(type);
                     if(dummy != null)
                     {
-                        if(fxAttachType != FXAttachType.FAT_None)
+                        if(fxAttachType != FXAttachType.FAT_DontAttach)
                         {
                             fx_helper.setParent(dummy);
                             if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)

@@ -119,7 +119,7 @@ namespace PO.Skill
 
                 for (int j = 0; j < skilleffects.Count; j++)
                 {
-                    SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill._0, skilleffects[j]);
+                    SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.SKILL_NONE, skilleffects[j]);
                 }
             }
             else

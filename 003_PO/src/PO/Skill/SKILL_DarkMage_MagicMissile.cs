@@ -95,7 +95,7 @@ namespace PO.Skill
                 {
                     if (Main.PlayWithoutServer)
                     {
-                        SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill._0, skilleffects[j]);
+                        SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.SKILL_NONE, skilleffects[j]);
                     }
                 }
 
