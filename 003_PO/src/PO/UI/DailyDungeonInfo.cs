@@ -239,7 +239,7 @@ namespace PO.UI
                 }
             }
 
-            _badge.SetBadge(exist ? BadgeState.Exist : BadgeState.None);
+            _badge.SetBadge(exist ? BadgeState.New : BadgeState.Hide);
 		}
 	}
 }

@@ -261,7 +261,7 @@ namespace PO.UI
                 return;
             }
 
-            _badge.SetBadge(active ? BadgeState.Exist : BadgeState.None);
+            _badge.SetBadge(active ? BadgeState.New : BadgeState.Hide);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace PO.UI
             // The badge is optional in the prefab, so a missing reference only skips the badge.
             if (this._badge != null)
             {
-                this._badge.SetBadge(active ? BadgeState.Count : BadgeState.BLANK);
+                this._badge.SetBadge(active ? BadgeState.New : BadgeState.Hide);
             }
         }
 

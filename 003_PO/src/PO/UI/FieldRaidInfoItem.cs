@@ -162,7 +162,7 @@ namespace PO.UI
         {
             BadgeManager.EventData data = BadgeManager.GetEvents(_info.BossEventID);
             // The badge shows only for a registered event (nonzero ID) that is active.
-            _badge.SetBadge((data.EventID != 0) && data.Active == true ? BadgeState.Active : BadgeState.Hide);
+            _badge.SetBadge((data.EventID != 0) && data.Active == true ? BadgeState.New : BadgeState.Hide);
         }
 
     }

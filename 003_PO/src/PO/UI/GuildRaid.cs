@@ -287,7 +287,7 @@ namespace PO.UI
 			lblConnectionState.text = _GetConnectionTimeToString(_refGuildMemberData.UnixTime);
 			
 			var isRedDot = BadgeManager.Contain(BadgeType.GuildList, _refGuildMemberData.HeroDisplayData.HIDX);
-			_badge.SetBadge(isRedDot ? BadgeState.RedDot : BadgeState.None);
+			_badge.SetBadge(isRedDot ? BadgeState.New : BadgeState.Hide);
 		}
 
 		/// <summary>

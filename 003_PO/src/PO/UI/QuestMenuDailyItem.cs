@@ -210,7 +210,7 @@ namespace PO.UI {
 			var simpleQuestInfo = quest.GetSimpleInfo();
 			var isActiveBadge = simpleQuestInfo.IsActiveBadge;
 
-			badgeItem.SetBadge( isActiveBadge ? BadgeState.NewIcon : BadgeState.None );
+			badgeItem.SetBadge( isActiveBadge ? BadgeState.New : BadgeState.Hide );
         }
     }
 

@@ -58,7 +58,7 @@ namespace PO.UI {
 				}
 
                 _labelDesc.text = string.Format( quest.GetTargetDesc(), quest.CurrentTargetValue(), quest.GetTargetValue() );
-				_badgeItem.SetBadge( simpleInfo.IsActiveBadge ? BadgeState.NewIcon : BadgeState.None );
+				_badgeItem.SetBadge( simpleInfo.IsActiveBadge ? BadgeState.New : BadgeState.Hide );
 			}
 			else {
 				Logger.error( "퀘스트 메뉴 아이템에 잘못된 타입세팅 {0}", simpleInfo.QuestType );

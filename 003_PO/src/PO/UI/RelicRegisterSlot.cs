@@ -355,7 +355,7 @@ namespace PO.UI
                     break;
             }
             // The badge is visible only while a relic is ready to open.
-            _badge.SetBadge(state == State.COMPLETE ? BadgeState.Visible : BadgeState.Hide);    //유물슬롯이 비어있을때는 뱃지가 아예 없음.
+            _badge.SetBadge(state == State.COMPLETE ? BadgeState.New : BadgeState.Hide);    //유물슬롯이 비어있을때는 뱃지가 아예 없음.
         }
 
         public enum State

@@ -191,7 +191,7 @@ namespace PO.UI
             bool containsStoryDungeonHell = BadgeManager.Contain(BadgeType.Dungeon_Story, (int)_dungeonList[WinStory.Difficult.Hell]);
 
             // The item shows a badge if any of its three difficulties has a story badge.
-            _badge.SetBadge((containsStoryDungeonNormal || containsStoryDungeonNightmare || containsStoryDungeonHell) ? BadgeState.On : BadgeState.Off);
+            _badge.SetBadge((containsStoryDungeonNormal || containsStoryDungeonNightmare || containsStoryDungeonHell) ? BadgeState.New : BadgeState.Hide);
 
             // This runs last, so the lock icon and condition label use the enterable state just
             // computed.

@@ -125,7 +125,7 @@ namespace PO.UI
             {
                 return;
             }
-            _badge.SetBadge((active)? BadgeState.Exclamation : BadgeState.None);
+            _badge.SetBadge((active)? BadgeState.New : BadgeState.Hide);
         }
 
         public override void Select(bool selected)

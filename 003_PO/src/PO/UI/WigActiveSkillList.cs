@@ -317,7 +317,7 @@ namespace PO.UI
                 _ID_Skill skill_id = _firstSkillItem[i].GetSkillID();
                 var is_new = BadgeManager.Contain(BadgeType.NewSkill, (int)skill_id) == false;
                 var is_enchant = ActiveSkill.EnableEnchant(skill_id) && BadgeManager.Contain(BadgeType.EnchantSkill, (int)skill_id) == false;
-                _firstSkillItem[i].SetBadge(is_new || is_enchant ? BadgeState.isOn : BadgeState.isOff);
+                _firstSkillItem[i].SetBadge(is_new || is_enchant ? BadgeState.New : BadgeState.Hide);
                 if (is_new == true)
                 {
                     show_new = true;
@@ -347,7 +347,7 @@ namespace PO.UI
                 _ID_Skill skill_id = _secondSkillItem[i].GetSkillID();
                 var is_new = BadgeManager.Contain(BadgeType.NewSkill, (int)skill_id) == false;
                 var is_enchant = ActiveSkill.EnableEnchant(skill_id) && BadgeManager.Contain(BadgeType.EnchantSkill, (int)skill_id) == false;
-                _secondSkillItem[i].SetBadge(is_new || is_enchant ? BadgeState.isOn : BadgeState.isOff);
+                _secondSkillItem[i].SetBadge(is_new || is_enchant ? BadgeState.New : BadgeState.Hide);
                 if (is_new == true)
                 {
                     show_new = true;

@@ -240,7 +240,7 @@ namespace PO.UI
             Utility.SetColorAtButtonSpriteAndLabels(_enterButton, state, true, "button_1_3", "button_1_2");
 
             // The badge shows only when the button is enabled.
-            _enterBadge.SetBadge(state ? mng.GetBadgeStateByDungeonID((int)_currDungeonId) : BadgeState.Disable);
+            _enterBadge.SetBadge(state ? mng.GetBadgeStateByDungeonID((int)_currDungeonId) : BadgeState.Hide);
         }
 
         private void _SetData_RecommandInfo(PParamData_One.Data_DungeonInfo data)

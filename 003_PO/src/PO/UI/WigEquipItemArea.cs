@@ -139,7 +139,7 @@ namespace PO.UI
         {
             var pData = item.Data;
             var equipPart = _subCategoryToEquipPart((ItemSubCategory)pData.SubCategory);
-            _dicEquipSlot[equipPart].SetBadge(item.IsActiveBadge ? BadgeState.Plus : BadgeState.None);
+            _dicEquipSlot[equipPart].SetBadge(item.IsActiveBadge ? BadgeState.New : BadgeState.Hide);
         }
 
         public void EmptyAllSlot()

@@ -91,7 +91,7 @@ namespace PO.UI
 
             // An applicant not yet recorded under GuildRequest badges is shown as new.
             bool isNew = !BadgeManager.Contain(BadgeType.GuildRequest, _refGuildApplicantData.HeroDisplayData.HIDX);
-            _badge.SetBadge(isNew ? BadgeState.New : BadgeState.Disable);        }
+            _badge.SetBadge(isNew ? BadgeState.New : BadgeState.Hide);        }
 
         private void _SetButtonEnble(bool enable)
         {

@@ -854,7 +854,7 @@ namespace PO.UI
             // master check.
             bool show = (isAdmin && isUpgradable);
 
-            _badgeGuildLevelUp.SetBadge(show ? BadgeState.Attention : BadgeState.None);
+            _badgeGuildLevelUp.SetBadge(show ? BadgeState.New : BadgeState.Hide);
         }
 
         void _SetHideContentGuildActivePoint()

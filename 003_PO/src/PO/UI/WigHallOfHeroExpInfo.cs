@@ -128,7 +128,7 @@ namespace PO.UI
 
         private void _SetBadge(bool active)
         {
-            _badge.SetBadge(active ? BadgeState.Show : BadgeState.Hide);
+            _badge.SetBadge(active ? BadgeState.New : BadgeState.Hide);
         }
         
         /// <summary>

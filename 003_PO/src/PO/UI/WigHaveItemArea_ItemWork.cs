@@ -305,15 +305,15 @@ namespace PO.UI {
 
             // Weapon
             isOn = itemList.Exists((Item v) => { return (v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Weapon && v.IsActiveBadge); });
-            _badgeList[0].SetBadge(isOn ? BadgeState.Use : BadgeState.Empty);
+            _badgeList[0].SetBadge(isOn ? BadgeState.New : BadgeState.Hide);
 
             // Armor
             isOn = itemList.Exists((Item v) => { return (v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Armor && v.IsActiveBadge); });
-            _badgeList[1].SetBadge(isOn ? BadgeState.Use : BadgeState.Empty);
+            _badgeList[1].SetBadge(isOn ? BadgeState.New : BadgeState.Hide);
 
             // Accessory
             isOn = itemList.Exists((Item v) => { return (v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Accessory && v.IsActiveBadge); });
-            _badgeList[2].SetBadge(isOn ? BadgeState.Use : BadgeState.Empty);
+            _badgeList[2].SetBadge(isOn ? BadgeState.New : BadgeState.Hide);
         }
 
 		/// <summary>
@@ -373,13 +373,13 @@ namespace PO.UI {
 			}
 
 			// Weapon
-			_badgeList[0].SetBadge( isWeaponOn ? BadgeState.Use : BadgeState.Empty);
+			_badgeList[0].SetBadge( isWeaponOn ? BadgeState.New : BadgeState.Hide);
 
 			// Armor
-			_badgeList[1].SetBadge( isArmorOn ? BadgeState.Use : BadgeState.Empty);
+			_badgeList[1].SetBadge( isArmorOn ? BadgeState.New : BadgeState.Hide);
 
 			// Accessory
-			_badgeList[2].SetBadge( isAccessoryOn ? BadgeState.Use : BadgeState.Empty);
+			_badgeList[2].SetBadge( isAccessoryOn ? BadgeState.New : BadgeState.Hide);
 		}
 
 		public void SetEnableTabButton( Tab tab, bool enable )

@@ -494,18 +494,18 @@ namespace PO.UI
             }
 
             var isWeapon = itemList.Exists(v => v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Weapon && v.EnableUniqueCraft);
-            _badgeList[0].SetBadge(isWeapon ? BadgeState.Count : BadgeState.Hide);
+            _badgeList[0].SetBadge(isWeapon ? BadgeState.New : BadgeState.Hide);
 
             var isArmor = itemList.Exists(v => v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Armor && v.EnableUniqueCraft);
-            _badgeList[1].SetBadge(isArmor ? BadgeState.Count : BadgeState.Hide);
+            _badgeList[1].SetBadge(isArmor ? BadgeState.New : BadgeState.Hide);
 
             var isAccessory = itemList.Exists(v => v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Accessory && v.EnableUniqueCraft);
-            _badgeList[2].SetBadge(isAccessory ? BadgeState.Count : BadgeState.Hide);
+            _badgeList[2].SetBadge(isAccessory ? BadgeState.New : BadgeState.Hide);
 
             // Only the base material category counts here, not the immortal categories the
             // material tab also lists.
             var isUniqueMaterial = itemList.Exists(v => v.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_UniqueMaterial && v.EnableUniqueCraft);
-            _badgeList[3].SetBadge(isUniqueMaterial ? BadgeState.Count : BadgeState.Hide);
+            _badgeList[3].SetBadge(isUniqueMaterial ? BadgeState.New : BadgeState.Hide);
         }
 
         private void _SetItemClassificationIcon(int invenCount)

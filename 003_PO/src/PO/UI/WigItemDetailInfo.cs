@@ -481,32 +481,32 @@ namespace PO.UI
 
             // 강화
             bool enableEnchant = _currentItem.EnableEnchant;
-            badgeEnchant.SetBadge(enableEnchant ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeEnchant.SetBadge(enableEnchant ? BadgeState.Always : BadgeState.Hide);
 
             // 아이템 특화
             bool hasItemContents = (_currentItem.EnableBreakLimit || _currentItem.EnablePromotion || _currentItem.EnableUniqueCraft);
-            badgeItemContents.SetBadge(hasItemContents ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeItemContents.SetBadge(hasItemContents ? BadgeState.Always : BadgeState.Hide);
 
             // 강화 추가
             bool enableEnchantPlus = _currentItem.EnableEnchantPlus;
-            badgeEnchantPlus.SetBadge(enableEnchantPlus ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeEnchantPlus.SetBadge(enableEnchantPlus ? BadgeState.Always : BadgeState.Hide);
 
             // 보석
             bool jewelBadgeOn = false;
-            badgeJewelry.SetBadge(jewelBadgeOn ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeJewelry.SetBadge(jewelBadgeOn ? BadgeState.Always : BadgeState.Hide);
 
 
             // 승계
             bool successionBadgeOn = false;
-            badgeSuccession.SetBadge(successionBadgeOn ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeSuccession.SetBadge(successionBadgeOn ? BadgeState.Always : BadgeState.Hide);
 
             // 성장
             bool growthBadgeOn = false;
-            badgeGrowth.SetBadge(growthBadgeOn ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeGrowth.SetBadge(growthBadgeOn ? BadgeState.Always : BadgeState.Hide);
 
             // 위키 링크
             bool wikiLinkBadgeOn = false;
-            badgeLink.SetBadge(wikiLinkBadgeOn ? BadgeState.VisibleWithoutCondition : BadgeState.Off);
+            badgeLink.SetBadge(wikiLinkBadgeOn ? BadgeState.Always : BadgeState.Hide);
 
             if(ItemHelper.IsEnchantMax(destItem) == false && itemData.IsEnchant != 0)
             {

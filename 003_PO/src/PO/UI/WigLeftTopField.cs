@@ -151,7 +151,7 @@ namespace PO.UI
 				return;
 			}
 			// The one-day badge uses only Alert or Hide, never New.
-			BadgeState state = active ? BadgeState.Alert : BadgeState.Hide;
+			BadgeState state = active ? BadgeState.New : BadgeState.Hide;
 			_badgeOnedayMission.SetBadge(state);
 		}
 		public void SetEventBadge(BadgeState state)

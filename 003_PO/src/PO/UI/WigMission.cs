@@ -133,7 +133,7 @@ namespace PO.UI
                             activeBadge = !syncList.Exists((v) => v.State != AchievementState.Received);
                     }
 
-                    _tabBadge[i].SetBadge(activeBadge ? BadgeState.Dot : BadgeState.Hide);
+                    _tabBadge[i].SetBadge(activeBadge ? BadgeState.New : BadgeState.Hide);
                 }
 
                 // The tab label uses the open color while anything on that day is unclaimed, and

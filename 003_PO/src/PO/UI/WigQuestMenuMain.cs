@@ -513,7 +513,7 @@ namespace PO.UI
                 bool hasReward = simpleInfoList.Exists(v => v.IsActiveBadge);
                 // The badge sits only on header A and reflects every quest in the list, including
                 // folded ones.
-                _setMainBadge(hasReward ? BadgeState.New : BadgeState.None);
+                _setMainBadge(hasReward ? BadgeState.New : BadgeState.Hide);
             }
         }
 

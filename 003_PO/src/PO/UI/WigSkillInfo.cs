@@ -422,7 +422,7 @@ namespace PO.UI
 		public void SetBadge(bool active)
 		{
 			if (_badgeEnchant != null)
-				_badgeEnchant.SetBadge(active ? BadgeState.Exclamation : BadgeState.Off);
+				_badgeEnchant.SetBadge(active ? BadgeState.New : BadgeState.Hide);
 		}
 	}
 }

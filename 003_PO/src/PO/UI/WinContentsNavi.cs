@@ -353,7 +353,7 @@ namespace PO.UI
         private void _UpdateBadge()
         {
             var contentsNaviGroup = Account.Instance.ContentsNaviContainer.ContentsNaviGroups[_currentCellData.tabIndex];
-            _badge.SetBadge(contentsNaviGroup.IsRewardable() ? BadgeState.New : BadgeState.None);
+            _badge.SetBadge(contentsNaviGroup.IsRewardable() ? BadgeState.New : BadgeState.Hide);
         }
 
         private void _OnTouch(ButtonHandler buttonHandler)

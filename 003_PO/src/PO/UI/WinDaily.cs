@@ -335,7 +335,7 @@ namespace PO.UI
 
 			Utility.SetColorAtButtonSpriteAndLabels(_buttonHandler_Enter.gameObject, enableGoButton, true, "button_1_3", "button_1_2");
 
-            _enterBadge.SetBadge(_currentDailyDungeonInfo.IsActivated() ? dungeonManager.GetBadgeStateByDungeonID((int)dungeonID) : BadgeState.None);
+            _enterBadge.SetBadge(_currentDailyDungeonInfo.IsActivated() ? dungeonManager.GetBadgeStateByDungeonID((int)dungeonID) : BadgeState.Hide);
         }
 
         public override void update(float elapsed_time)

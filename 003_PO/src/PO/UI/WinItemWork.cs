@@ -266,27 +266,27 @@ namespace PO.UI
 			List<Item> lstHaveItem = Account.Instance.ItemContainer.GetHaveItemList();
 			{
 				bool bFlag = lstHaveItem.Exists( v => v.EnablePromotion );
-				if( _badgePromotion != null ) _badgePromotion.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+				if( _badgePromotion != null ) _badgePromotion.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 			}
 
 			{
 				bool bFlag = lstHaveItem.Exists( v => v.EnableEnchant );
-				if( _badgeEnchant != null ) _badgeEnchant.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+				if( _badgeEnchant != null ) _badgeEnchant.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 			}
 
 			{
 				bool bFlag = lstHaveItem.Exists( v => v.EnableBreakLimit );
-				if( _badgeBreakLimit != null ) _badgeBreakLimit.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+				if( _badgeBreakLimit != null ) _badgeBreakLimit.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 			}
 
 			{
 				bool bFlag = lstHaveItem.Exists( v => v.EnableUniqueCraft );
-				if( _badgeUniqueCraft != null ) _badgeUniqueCraft.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+				if( _badgeUniqueCraft != null ) _badgeUniqueCraft.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 			}
 
 			{
 				bool bFlag = lstHaveItem.Exists( v => v.EnableEnchantPlus );
-				if( _badgeEnchantPlus != null ) _badgeEnchantPlus.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+				if( _badgeEnchantPlus != null ) _badgeEnchantPlus.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 			}
 
 			// Passing null first turns off every event-rate badge and text. Only the events that
@@ -1316,7 +1316,7 @@ namespace PO.UI
 				bFlag = destItem.EnableEnchantPlus;
 			}
 
-			slot.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+			slot.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 
 			// The first rule that matches sets the dim, so only one of these branches applies per
 			// slot. Dimming is only ever turned on here; EmptySlot is what clears it.
@@ -1533,7 +1533,7 @@ namespace PO.UI
 				bFlag = destItem.EnableUniqueCraft;
 			}
 
-			slot.SetBadge( bFlag ? BadgeState.New : BadgeState.Off );
+			slot.SetBadge( bFlag ? BadgeState.New : BadgeState.Hide );
 
 			if( _curr_tabCategory == eTabCategory.BreakLimit
 			        && _breakLimitItem != null

@@ -272,7 +272,7 @@ namespace PO.UI
             _wigActiveSkillInfo.SetBadge(_active_enchant);
 
             // The active tab lights up when any skill is new or can be enhanced.
-            _badgeActive.SetBadge((_active_new || _active_enchant) ? BadgeState.Highlight : BadgeState.None);
+            _badgeActive.SetBadge((_active_new || _active_enchant) ? BadgeState.New : BadgeState.Hide);
 
             // 어빌리티 뱃지
             List<PassiveData> passive_list = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;

@@ -144,7 +144,7 @@ namespace PO.UI
 					for (int i = 0; i < Badge.Count; i++)
 					{
 						bool result = BadgeManager.Contain(BadgeType.Title, i + 1);
-						Badge[i].SetBadge(result ? BadgeState.New : BadgeState.None);
+						Badge[i].SetBadge(result ? BadgeState.New : BadgeState.Hide);
 					}
 				}
         
