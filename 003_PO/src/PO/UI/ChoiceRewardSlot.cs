@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI {
     /// <summary>

@@ -196,7 +196,7 @@ namespace PO.UI
 
                 // The row matching the current hero's HIDX is marked as mine; finding it also
                 // makes this hero eligible for the conquer emblem.
-                if (Singleton<Account>.Instance.CurrentHeroData.HIDX == raidRankData.HeroDisplayData.HIDX)
+                if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == raidRankData.HeroDisplayData.HIDX)
                 {
                     myHero = true;
                     me = true;
@@ -332,7 +332,7 @@ namespace PO.UI
                 guildDungeonRankData = rankDatas[i];
 
                 bool me = false;
-                if (Singleton<Account>.Instance.CurrentHeroData.HIDX == guildDungeonRankData.HeroDisplayData.HIDX)
+                if (Singleton<PO.Account>.Instance.CurrentHeroData.HIDX == guildDungeonRankData.HeroDisplayData.HIDX)
                 {
                     me = true;
                 }
@@ -341,7 +341,7 @@ namespace PO.UI
                 _rankList[i].gameObject.SetActive(true);
             }
 
-            long myHIDX = Singleton<Account>.Instance.CurrentHeroData.HIDX;
+            long myHIDX = Singleton<PO.Account>.Instance.CurrentHeroData.HIDX;
             long myTotalDamage = 0;
             foreach ( var rankData in result.rankDatas )
             {

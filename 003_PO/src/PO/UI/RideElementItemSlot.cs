@@ -239,7 +239,7 @@ namespace PO.UI
         /// </summary>
         private IEnumerator _StopCompositionFx()
         {
-            yield return YieldHelper.WaitForSeconds(_composition_fx.GetFXDuration());
+            yield return YieldHelper.WaitForSeconds(Utility.GetFXDuration(_composition_fx));
             _composition_fx.SetActive(false);
         }
     }

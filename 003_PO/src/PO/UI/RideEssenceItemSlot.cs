@@ -138,7 +138,7 @@ namespace PO.UI
 
         private IEnumerator _StopPlayGradeUpFx()
         {
-            yield return YieldHelper.WaitForSeconds(_gradeUpFx.GetFXDuration());
+            yield return YieldHelper.WaitForSeconds(Utility.GetFXDuration(_gradeUpFx));
             _gradeUpFx.SetActive(false);
         }
     }

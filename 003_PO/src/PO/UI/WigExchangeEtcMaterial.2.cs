@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using PO;
 using System;
 using System.Linq;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using PO;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

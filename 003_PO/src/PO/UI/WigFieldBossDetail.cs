@@ -56,7 +56,7 @@ namespace PO.UI
 
             _reuse_scrollview_reward = Utility.findChildComponent<UIReuseScrollView>(_wig_scrollview_reward.gameObject, "ScrollView");
 
-            _go_reward_bossCoin = _grid_reward.gameObject.findChild("RewardBossCoin");
+            _go_reward_bossCoin = Utility.findChild(_grid_reward.gameObject, "RewardBossCoin");
 
             //! 보상
             // 위젯비활성화시 ResetPosition 사용하지않고 ScrollView를 초기화 시켜줘야함

@@ -42,7 +42,7 @@ namespace PO.UI
 
             reuseGrid.m_ScrollViewPrefab = _prefabItem;
 
-            _checkIcon = _checkButton.findChild("CheckIcon");
+            _checkIcon = Utility.findChild(_checkButton, "CheckIcon");
             _checkIcon.SetActive(_btnEnable);
 
             _filterLabel = Utility.findChildComponent<UILabel>(_filterButton, "Label");

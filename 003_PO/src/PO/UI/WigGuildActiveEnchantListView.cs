@@ -130,7 +130,7 @@ namespace PO.UI
                                     // 액션 생성 전 순서번호 부여
                                     int total_idx = _listEnchantItem.Count-1;
                                     // 버튼핸들러 등록
-                                    enchantItem.Click(e => {
+                                    ButtonHandler.Click(enchantItem, e => {
                                         SelectItem(total_idx);
                                     }
                                     ).UseOffset = false;

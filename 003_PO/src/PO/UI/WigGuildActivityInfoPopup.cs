@@ -42,7 +42,7 @@ namespace PO.UI
         protected override void Awake()
         {
             base.Awake();
-            _hideBtn.Click(e => { HidePopup(); }).UseOffset = false;
+            ButtonHandler.Click(_hideBtn, e => { HidePopup(); }).UseOffset = false;
             _grid.Reposition();
         }
 

@@ -26,7 +26,7 @@ namespace PO.UI
         
         public void Awake()
         {
-            _btnReject.Click(x =>
+            ButtonHandler.Click(_btnReject, x =>
             {
                 // The request uses whichever applicant the cell showed most recently, because
                 // cells are reused.
@@ -37,7 +37,7 @@ namespace PO.UI
                 });
             });
 
-            _btnAccept.Click(x =>
+            ButtonHandler.Click(_btnAccept, x =>
             {
                 PO.Logic.Guild.ReqAcceptGuildApplication(_refGuildApplicantData.HeroDisplayData.HIDX, () =>
                 {
@@ -46,7 +46,7 @@ namespace PO.UI
                 });
             });
 
-            _btnHeroMenu.Click(x =>
+            ButtonHandler.Click(_btnHeroMenu, x =>
             {
                 PO.Logic.Guild.ShowSubMenu(_refGuildApplicantData);
             }).UseOffset = false;

@@ -20,7 +20,7 @@ namespace PO.UI
         {
             base.Awake();
 
-            _btnAllReject.Click(x =>
+            ButtonHandler.Click(_btnAllReject, x =>
             {
                 // Skips the request when there are no applicants.
                 if (Singleton<Account>.Instance.GuildContainer.GetGuildApplicantList().Count > 0)

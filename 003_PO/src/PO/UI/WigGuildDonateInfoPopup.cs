@@ -20,7 +20,7 @@ namespace PO.UI
         protected override void Awake()
         {
             base.Awake();            
-            _hideBtn.Click(_onClickHide).UseOffset = false;
+            ButtonHandler.Click(_hideBtn, _onClickHide).UseOffset = false;
             _grid.Reposition();            
         }
 

@@ -3,6 +3,7 @@ using PO.Logic;
 using PO.UI;
 using Shared;
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

@@ -333,7 +333,7 @@ namespace PO.UI
 
             if (_label_ClassName != null)
             {                
-                string classStr = Heroes.GetHeroClassName(mainHero.get().HeroID, Singleton<PO.Logic.Account>.Instance.CurrentHeroData.SecondClassID);
+                string classStr = Heroes.GetHeroClassName(mainHero.get().HeroID, Singleton<PO.Account>.Instance.CurrentHeroData.SecondClassID);
                 _label_ClassName.text = classStr;
             }
 

@@ -246,7 +246,7 @@ namespace PO.UI
 				// 목표 아이템의 경우
 				if(destItem != null)
 				{
-					_breakLimitItem.SetInfo(destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, destItem.IsEnchantMax());
+					_breakLimitItem.SetInfo(destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, ItemHelper.IsEnchantMax(destItem));
 					_breakLimitItem.SetLock(destItem.IsLock);
 					_breakLimitItem.SetNowEquip(destItem.IsEquipped());
 					_breakLimitItem.SetSockets(destItem);
@@ -270,7 +270,7 @@ namespace PO.UI
 				if (destItem != null)
 				{
 					_resourceItem.SetInfo(
-						destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, destItem.IsEnchantMax());
+						destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, ItemHelper.IsEnchantMax(destItem));
 					_resourceItem.SetLock(destItem.IsLock);
 					_resourceItem.SetNowEquip(destItem.IsEquipped());
 					_resourceItem.SetSockets(destItem);

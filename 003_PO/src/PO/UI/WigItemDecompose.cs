@@ -11,7 +11,7 @@ namespace PO.UI
     /// Panel listing the items picked for breaking down; the picked set lives in the account item
     /// container, not in this widget.
     /// </summary>
-    class WigItemDecompose : PO.Widget
+    class WigItemDecompose : Widget
     {
         #region Members
         /// <summary>
@@ -40,7 +40,7 @@ namespace PO.UI
 
         private ButtonHandler _runButton;
 
-        WinBag.eTabCategory _currentTab = WinBag.eTabCategory.TC_NONE;
+        WinBag.eTabCategory _currentTab = WinBag.eTabCategory.None;
 
         #endregion Members
 

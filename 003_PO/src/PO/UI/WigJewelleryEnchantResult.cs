@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using PO.UI;
 using PParam3;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

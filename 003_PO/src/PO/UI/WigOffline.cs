@@ -1,4 +1,5 @@
 using System;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

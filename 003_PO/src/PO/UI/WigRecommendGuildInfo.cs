@@ -2,6 +2,7 @@ using System;
 using PO.Logic;
 using Shared;
 using UnityEngine;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

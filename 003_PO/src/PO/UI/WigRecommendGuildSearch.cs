@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using PO.Logic;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

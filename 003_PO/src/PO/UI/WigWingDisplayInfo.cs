@@ -38,7 +38,7 @@ namespace PO.UI
 			_wigInvernHeroViewer.Init(()=>
 			                          {
 				HeroRef hero = _wigInvernHeroViewer.GetHero();
-				if (hero.check())
+				if (Ref.check(hero))
 				{
 					hero.get().getRootTransform().localRotation = Quaternion.Euler(Config.RTTInitRotation);
 				}
@@ -127,7 +127,7 @@ namespace PO.UI
 			}
 			
 			HeroRef hero = _wigInvernHeroViewer.GetHero();
-			if (!hero.check())
+			if (!Ref.check(hero))
 			{
 				return;
 			}

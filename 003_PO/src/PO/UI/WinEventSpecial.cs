@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using PParam3;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {

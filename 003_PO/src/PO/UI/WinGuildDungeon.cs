@@ -320,7 +320,7 @@ namespace PO.UI
 
             if (_wigSuppression != null)
             {
-                _wigSuppression.SetStageID((SharedConstants.SUPPRESSION_STAGE_DUNGEON_ID)dungeonID);
+                _wigSuppression.Init(dungeonID);
             }
 
             // The grid is emptied fully before refilling so rewards from the previous dungeon do

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Shared;
 using ZENMERO;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {
@@ -941,8 +942,8 @@ namespace PO.UI
 				// so the screen matches the data.
 				if (selectItem.IsEquipped() && outStorage == ItemState.Inven)
 				{
-					string titleString = StringTable.GetString(eTextTable.T_COMMON_NOTICE);
-					string contentString = StringTable.GetString(eTextTable.T_EQUIPMENT_ITEM_IS_EQUIPPED);
+					string titleString = StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE);
+					string contentString = StringTable.GetString(_ID_TextTable.T_EQUIPMENT_ITEM_IS_EQUIPPED);
 					MessageBoxManager.Instance.Show(titleString, contentString, eMessageBox.OK, "SndUI_Popup_01", 6, true);
 					UnLock();
 					Refresh();
@@ -962,13 +963,13 @@ namespace PO.UI
                     int tempValue = inputAmount;
                     if (_CheckSameItemLocked(selectItem, tempValue))
                     {
-                        string title = StringTable.GetString(eTextTable.T_WAREHOUSE_QUANTITY_CHECK_STING);
-                        string desc = StringTable.GetString(eTextTable.T_WAREHOUSE_NOTICE_MSG01);
+                        string title = StringTable.GetString(_ID_TextTable.T_WAREHOUSE_QUANTITY_CHECK_STING);
+                        string desc = StringTable.GetString(_ID_TextTable.T_WAREHOUSE_NOTICE_MSG01);
                         MessageBox message_box = MessageBoxManager.Instance.Show(title, desc, eMessageBox.YesNo, "SndUI_Popup_01", 6, true);
                         // "Yes" sends the move but does not call UnLock. "No" and escape both
                         // release the lock and drop the selection.
-                        message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(eTextTable.T_COMMON_YES), () => { PO.Logic.WareHouse.RequestMoveItem_Stackable(inStorage, outStorage, selectItem, tempValue); _selectedItemIdxList.Clear(); });
-                        message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(eTextTable.T_COMMON_NO),  () => { _selectedItemIdxList.Clear(); UnLock(); });
+                        message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_YES), () => { PO.Logic.WareHouse.RequestMoveItem_Stackable(inStorage, outStorage, selectItem, tempValue); _selectedItemIdxList.Clear(); });
+                        message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_NO),  () => { _selectedItemIdxList.Clear(); UnLock(); });
                         message_box.SetCallbackTouchEscape(() => { _selectedItemIdxList.Clear(); UnLock(); });
                         return;
                     }
@@ -1284,8 +1285,8 @@ namespace PO.UI
 			// popup opens.
 			if (curSlot >= slotMax)
 			{
-				string title = StringTable.GetString(eTextTable.T_SYSTEM_POPUP_INVENTORY_SLOT_MAX_TITLE);
-				string desc = StringTable.GetString(eTextTable.T_SYSTEM_POPUP_INVENTORY_SLOT_MAX_DESC);
+				string title = StringTable.GetString(_ID_TextTable.T_SYSTEM_POPUP_INVENTORY_SLOT_MAX_TITLE);
+				string desc = StringTable.GetString(_ID_TextTable.T_SYSTEM_POPUP_INVENTORY_SLOT_MAX_DESC);
 				MessageBoxManager.Instance.Show(title, desc, eMessageBox.OK, "SndUI_Popup_01", 6, true);
 				return;
 			}
@@ -1295,18 +1296,18 @@ namespace PO.UI
 			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.INVENTORY_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
-			message_box.setTitle(StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE));
-			message_box.Init(StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE_QUESTION),
-							StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE_INFO, slotMax),
+			message_box.setTitle(StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE));
+			message_box.Init(StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_QUESTION),
+							StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_INFO, slotMax),
 							curSlot,
 							charge_cost.GoodsAmount,
-							StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE_CHANGE_TEXT),
+							StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_CHANGE_TEXT),
 							slotMax,
 							type,
 							charge_cost.CostAmount
 							);
 
-			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(eTextTable.T_COMMON_CONFIRM), () => 
+			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () => 
 			{
 				// Price is the number of steps chosen times the cost per step. For example, 3
 				// steps at 100 each cost 300.
@@ -1321,17 +1322,17 @@ namespace PO.UI
 				else
 				{
 					MessageBox message_box_notEnoughtCurrency = MessageBoxManager.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6);
-						message_box_notEnoughtCurrency.setTitleAndDesc(StringTable.GetString(eTextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), StringTable.GetString(eTextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
+						message_box_notEnoughtCurrency.setTitleAndDesc(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
 
-						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(eTextTable.T_COMMON_YES), () =>
+						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_YES), () =>
 						{
 							PO.Logic.Shop.OpenCurrencyShop(CurrencyType.Dia);
 						});
 
-						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(eTextTable.T_COMMON_NO), null);
+						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_NO), null);
 				}
 			});
-			message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(eTextTable.T_COMMON_CANCEL), null);
+			message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_CANCEL), null);
 		}
 
 		private void _OnTouchGainSlot_WareHouse()
@@ -1341,12 +1342,12 @@ namespace PO.UI
 			// For the warehouse, the current size comes from GetWareHouseSizeByState, while the
 			// bag reads its size currency directly.
 			int curSlot = isAccount ? PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.AcountWarehouse) : PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.Warehouse);
-			string targetString = isAccount ? StringTable.GetString(eTextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(eTextTable.T_WAREHOUSE_TITLE);
+			string targetString = isAccount ? StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(_ID_TextTable.T_WAREHOUSE_TITLE);
 
             if (curSlot >= slotMax)
 			{
-				string title = StringTable.GetString(eTextTable.T_WINDOW_WAREHOUSE_MB_TITLE);
-				string desc = StringTable.GetString(eTextTable.T_SYSTEM_POPUP_WAREHOUSE_INVENTORY_SLOT_MAX, targetString);
+				string title = StringTable.GetString(_ID_TextTable.T_WINDOW_WAREHOUSE_MB_TITLE);
+				string desc = StringTable.GetString(_ID_TextTable.T_SYSTEM_POPUP_WAREHOUSE_INVENTORY_SLOT_MAX, targetString);
 				MessageBoxManager.Instance.Show(title, desc, eMessageBox.OK, "SndUI_Popup_01", 6, true);
 				return;
 			}
@@ -1356,20 +1357,20 @@ namespace PO.UI
 			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.WAREHOUSE_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
-			string temp = _warehouse_State == WarehouseState.ACCOUNT ? StringTable.GetString(eTextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(eTextTable.T_WAREHOUSE_TITLE);
-			message_box.setTitle(StringTable.GetString(eTextTable.T_COMMON_WAREHOUSESIZE, temp));
-			string questionString = StringTable.GetString(eTextTable.T_WINDOW_WAREHOUSE_EXPAND2, temp);
+			string temp = _warehouse_State == WarehouseState.ACCOUNT ? StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(_ID_TextTable.T_WAREHOUSE_TITLE);
+			message_box.setTitle(StringTable.GetString(_ID_TextTable.T_COMMON_WAREHOUSESIZE, temp));
+			string questionString = StringTable.GetString(_ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND2, temp);
 			message_box.Init(questionString,
-							StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE_INFO, slotMax),
+							StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_INFO, slotMax),
 							curSlot,
 							charge_cost.GoodsAmount,
-							StringTable.GetString(eTextTable.T_WINDOW_BAG_SLOT_CHARGE_CHANGE_TEXT),
+							StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_CHANGE_TEXT),
 							slotMax,
 							type,
 							charge_cost.CostAmount
 							);
 
-			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(eTextTable.T_COMMON_CONFIRM), () => 
+			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () => 
 			{
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
 				int haveCost = PO.Model.Account.Instance.getCurrency(type);
@@ -1381,17 +1382,17 @@ namespace PO.UI
 				else
 				{
 					MessageBox message_box_notEnoughtCurrency = MessageBoxManager.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6);
-						message_box_notEnoughtCurrency.setTitleAndDesc(StringTable.GetString(eTextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), StringTable.GetString(eTextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
+						message_box_notEnoughtCurrency.setTitleAndDesc(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
 
-						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(eTextTable.T_COMMON_YES), () =>
+						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_YES), () =>
 						{
 							PO.Logic.Shop.OpenCurrencyShop(CurrencyType.Dia);
 						});
 
-						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(eTextTable.T_COMMON_NO), null);
+						message_box_notEnoughtCurrency.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_NO), null);
 				}
 			});
-			message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(eTextTable.T_COMMON_CANCEL), null);
+			message_box.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_CANCEL), null);
 		}
 
 		private void _sortCallback_Bag(ItemSortType type, int order)
@@ -1657,37 +1658,37 @@ namespace PO.UI
             {
                 case Storage.Bag:
                     {
-                        result = StringTable.GetString(eTextTable.T_COMMON_BAG);
+                        result = StringTable.GetString(_ID_TextTable.T_COMMON_BAG);
                     }
                     break;
 
                 case Storage.CharacterjewelBox:
                     {
-                        result = StringTable.GetString(eTextTable.T_WINDOW_BAG_JEWELLERY);
+                        result = StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_JEWELLERY);
                     }
                     break;
 
                 case Storage.WareHouse:
                     {
-                        result = StringTable.GetString(eTextTable.T_WAREHOUSE_TITLE);
+                        result = StringTable.GetString(_ID_TextTable.T_WAREHOUSE_TITLE);
                     }
                     break;
 
                 case Storage.WarehouseJewelBox:
                     {
-                        result = StringTable.GetString(eTextTable.T_WAREHOUSE_JEWELLERY_TITLE);
+                        result = StringTable.GetString(_ID_TextTable.T_WAREHOUSE_JEWELLERY_TITLE);
                     }
                     break;
 
                 case Storage.AccountWarehouse:
                     {
-                        result = StringTable.GetString(eTextTable.T_ACCOUNTWAREHOUSE_TITLE);
+                        result = StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE);
                     }
                     break;
 
                 case Storage.AccountJewelBox:
                     {
-                        result = StringTable.GetString(eTextTable.T_ACCOUNTWAREHOUSE__JEWELLERY_TITLE);
+                        result = StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE__JEWELLERY_TITLE);
                     }
                     break;
             }
