@@ -35,7 +35,7 @@ namespace PO.UI
         private int _currentGuildLevelTributePointLimit = 0;
 
         private EscapeListenerInfo _escape_info;
-        private WinBag.eTabCategory _curTabCategory = WinBag.eTabCategory.None;
+        private WinBag.eTabCategory _curTabCategory = (WinBag.eTabCategory)(-1);
         private const string TRIBUTE_POINT_FORMAT = "{0} / {1}";
         private ItemSlot _currentTouchedSlot = null;
         private long _touchedItemIdx = Constants.INVALID_ITEM_IDX;

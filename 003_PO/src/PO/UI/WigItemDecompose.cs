@@ -40,7 +40,7 @@ namespace PO.UI
 
         private ButtonHandler _runButton;
 
-        WinBag.eTabCategory _currentTab = WinBag.eTabCategory.None;
+        WinBag.eTabCategory _currentTab = (WinBag.eTabCategory)(-1);
 
         #endregion Members
 

@@ -37,7 +37,6 @@ namespace PO.UI
 			Rest,
 			Potion,
 			Jewelry,
-			None = -1,
 		}
 
 		// 탭 버튼 오브젝트
