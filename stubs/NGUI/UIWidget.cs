@@ -39,6 +39,13 @@ public class UIWidget : UIRect
 		set { mPivot = value; }
 	}
 
+	// The pivot itself, changed without moving the widget (nothing here moves with the pivot anyway).
+	public Pivot rawPivot
+	{
+		get { return mPivot; }
+		set { mPivot = value; }
+	}
+
 	public virtual int width
 	{
 		get { return mWidth; }
@@ -119,8 +126,6 @@ public class UIWidget : UIRect
 
 	public UIPanel panel { get { return GetComponentInParent<UIPanel>(); } }
 
-	public bool isVisible { get { return enabled && gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
-
 	public void SetDimensions(int w, int h)
 	{
 		mWidth = Mathf.Max(w, minWidth);
@@ -134,8 +139,6 @@ public class UIWidget : UIRect
 		pos.x = Mathf.Round(pos.x); pos.y = Mathf.Round(pos.y); pos.z = Mathf.Round(pos.z);
 		transform.localPosition = pos;
 	}
-
-	public virtual void MarkAsChanged() { }
 
 	public void ResizeCollider()
 	{
@@ -172,6 +175,11 @@ public abstract class UIBasicSprite : UIWidget
 	public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
 	public bool invert { get { return mInvert; } set { mInvert = value; } }
 	public Flip flip { get { return mFlip; } set { mFlip = value; } }
+
+	// Shown in grey (a disabled look) or in its own colours.
+	public bool isGray { get; private set; }
+
+	public void SetGray(bool gray) { isGray = gray; }
 }
 
 public class UISprite : UIBasicSprite

@@ -407,7 +407,7 @@ namespace PO.Buff
 
             _ID_StatInfo stat_id = (_ID_StatInfo)Property.EffectData.EffectParams_INT[3];
 
-            if(stat_id == _ID_StatInfo.StatInfo_NONE)
+            if(stat_id == _ID_StatInfo.STAT_None)
                 return;
 
             // Scales with level above 1. Example: base 10, add 2, level 3 gives 10 + 2*2 = 14.
@@ -439,7 +439,7 @@ namespace PO.Buff
 
             _ID_StatInfo stat_id = (_ID_StatInfo)Property.EffectData.EffectParams_INT[3];
 
-            if(stat_id == _ID_StatInfo.StatInfo_NONE)
+            if(stat_id == _ID_StatInfo.STAT_None)
                 return;
 
             int value = Property.EffectData.EffectParams_INT[4] + Property.EffectData.EffectAddParams_INT[4] * (Property.Level - 1);
@@ -573,7 +573,7 @@ namespace PO.Buff
             {
                 EffectPParamData effect_pparam = effect_list[i];
 
-                if(effect_pparam.EffectType == _ID_SkillEffect.SkillEffect_None)
+                if(effect_pparam.EffectType == SkillEffectType.SET_None)
                     continue;
 
                 Target target = Target.make(_caster, caster_casting_info, attacker, defender, effect_pparam.ApplyType, effect_pparam.ApplyScope, effect_pparam.ApplyMaxCount,
@@ -661,7 +661,7 @@ namespace PO.Buff
                 // when unattached.
                 if(type == DummyBone.DummyBoneType.None)
                 {
-                    if(fxAttachType != FXAttachType.FAT_None)
+                    if(fxAttachType != FXAttachType.FAT_DontAttach)
                     {
                         fx_helper.setParent(_owner.get().getRootGameObject());
                         if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)
@@ -674,7 +674,7 @@ namespace PO.Buff
                     GameObject dummy = _owner.get().getDummy(type);
                     if(dummy != null)
                     {
-                        if(fxAttachType != FXAttachType.FAT_None)
+                        if(fxAttachType != FXAttachType.FAT_DontAttach)
                         {
                             fx_helper.setParent(dummy);
                             if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)
