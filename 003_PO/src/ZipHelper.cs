@@ -90,7 +90,7 @@ public class ZipHelper
         string fileName = string.Empty;
         try
         {
-            ZipConstants.DefaultCodePage = 0; // 한글 인코딩 문제로 ZipFile 생성자 대신 아래 형태로 초기화해야 함.
+            ZipStrings.CodePage = 0; // 한글 인코딩 문제로 ZipFile 생성자 대신 아래 형태로 초기화해야 함.
             zipFile = new ZipFile(_zipFileName);
             _totalFileCount = zipFile.Count;
             for (int i = 0; i < zipFile.Count; ++i)

@@ -17,5 +17,9 @@ namespace PO
 		/// The file is taken from the streaming assets folder rather than downloaded.
 		/// </summary>
 		public bool FromStreamFolder;
+		/// <summary>
+		/// Bytes of the file already downloaded, from which an interrupted download resumes.
+		/// </summary>
+		public long FileOffset;
 	}
 }

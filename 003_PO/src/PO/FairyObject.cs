@@ -171,7 +171,7 @@ namespace PO
             switch (_owner.get().HeroID)
             {
                 case BaseData._ID_Hero.H_Warrior:
-                    if (_owner.get().GetRideMode() == ERideMode.Ride)
+                    if (_owner.get().GetRideMode() == UnitState.RideMode.On)
                     {
                         fHeightOffset = Config.FairyHeightOffset_Ride_Warrior;
                     }
@@ -182,7 +182,7 @@ namespace PO
                     fLeftOffset = Config.FairyLeftOffset_Warrior;
                     break;
                 case BaseData._ID_Hero.H_Assassin:
-                    if (_owner.get().GetRideMode() == ERideMode.Ride)
+                    if (_owner.get().GetRideMode() == UnitState.RideMode.On)
                     {
                         fHeightOffset = Config.FairyHeightOffset_Ride_Assassin;
                     }
@@ -193,7 +193,7 @@ namespace PO
                     fLeftOffset = Config.FairyLeftOffset_Assassin;
                     break;
                 case BaseData._ID_Hero.H_Mage:
-                    if (_owner.get().GetRideMode() == ERideMode.Ride)
+                    if (_owner.get().GetRideMode() == UnitState.RideMode.On)
                     {
                         fHeightOffset = Config.FairyHeightOffset_Ride_Mage;
                     }
@@ -204,7 +204,7 @@ namespace PO
                     fLeftOffset = Config.FairyLeftOffset_Mage;
                     break;
                 case BaseData._ID_Hero.H_Gunslinger:
-                    if (_owner.get().GetRideMode() == ERideMode.Ride)
+                    if (_owner.get().GetRideMode() == UnitState.RideMode.On)
                     {
                         fHeightOffset = Config.FairyHeightOffset_Ride_Gunslinger;
                     }

@@ -10,6 +10,7 @@ using System.Linq;
 using SkillProperty = PO.Skill.Property;
 using SkillObject = PO.Skill.Object;
 using SkillPropertyContainer = PO.Skill.PropertyContainer;
+using Synchronizer = PO.Network.Synchronizer;
 
 namespace PO
 {
@@ -373,7 +374,7 @@ namespace PO
 										}
 
 										// 서버부하감소를 위해 강제로 탈것 탑승 해제
-										if(_controll_unit.asHero().get().GetRideMode() == Hero.RideMode.EquipFollow)
+										if(_controll_unit.asHero().get().GetRideMode() == UnitState.RideMode.On)
 										{
 											// 장착해제시킬 탈것 정보를 다시 가져와야 한다...
 											if(SingletonMB<World>.Instance.isMyHero(_controll_unit) == true)
@@ -1025,7 +1026,7 @@ namespace PO
 					_move_agent.stop();
 
 				// 서버부하감소를 위해 강제로 탈것 해제
-				if(_controll_unit.asHero().get().GetRideMode() == Hero.RideMode.EquipFollow)
+				if(_controll_unit.asHero().get().GetRideMode() == UnitState.RideMode.On)
 				{
 					Shared.RideData findeedRide = Singleton<Account>.Instance.RideContainer.EquippedRideData;
 					if(findeedRide != null)
@@ -1753,7 +1754,7 @@ namespace PO
 				// 서버부하감소를 위해 강제로 탈것 탑승 해제
 				if(Ref.check(_controll_unit.asHero()))
 				{
-					if(_controll_unit.asHero().get().GetRideMode() == Hero.RideMode.EquipFollow)
+					if(_controll_unit.asHero().get().GetRideMode() == UnitState.RideMode.On)
 					{
 						// 장착해제시킬 탈것 정보를 다시 가져와야 한다...
 						if(SingletonMB<World>.Instance.isMyHero(_controll_unit) == true)

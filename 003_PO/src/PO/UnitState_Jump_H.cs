@@ -80,7 +80,7 @@ namespace PO
 
 		private string _JUMP_START_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_JUMP_start", _owner.asHero());
 			}
@@ -99,7 +99,7 @@ namespace PO
 
 		private string _JUMP_LOOP_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_JUMP_loop", _owner.asHero());
 			}
@@ -118,7 +118,7 @@ namespace PO
 
 		private string _BATTLE_RUN_JUMP_START_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_JUMP_start", _owner.asHero());
 			}
@@ -130,7 +130,7 @@ namespace PO
 
 		private string _BATTLE_RUN_JUMP_LOOP_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_JUMP_loop", _owner.asHero());
 			}
@@ -142,7 +142,7 @@ namespace PO
 
 		private string _RUN_JUMP_START_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUNJUMP_start", _owner.asHero());
 			}
@@ -154,7 +154,7 @@ namespace PO
 
 		private string _RUN_JUMP_LOOP_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUNJUMP_loop", _owner.asHero());
 			}

@@ -18,7 +18,7 @@ namespace PO
 
 		public override void update(float elapsed_time)
 		{
-			float move_speed_ratio = _owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL ? 1.0f : _owner.get().getMoveSpeedRatio();
+			float move_speed_ratio = _owner.asHero().get().GetRideMode() == UnitState.RideMode.Off ? 1.0f : _owner.get().getMoveSpeedRatio();
 			_owner.get().setGlobalAniSpeed(move_speed_ratio);
 		}
 
@@ -30,7 +30,7 @@ namespace PO
 				_owner.asHero().get().reserveAttachRideInfo = null;
 			}
 
-			float move_speed_ratio = _owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL ? 1.0f : _owner.get().getMoveSpeedRatio();
+			float move_speed_ratio = _owner.asHero().get().GetRideMode() == UnitState.RideMode.Off ? 1.0f : _owner.get().getMoveSpeedRatio();
 
 			if (prev_state_type == PO.UnitState.Type.Jump)
 			{
@@ -88,7 +88,7 @@ namespace PO
 
 		private string _MOVE_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUN_loop", _owner.asHero());
 			}
@@ -105,7 +105,7 @@ namespace PO
 
 		private string _RUN_JUMP_END_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUNJUMP_end", _owner.asHero());
 			}
@@ -117,7 +117,7 @@ namespace PO
 
 		private string _BATTLE_MOVE_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUN_loop", _owner.asHero());
 			}
@@ -129,7 +129,7 @@ namespace PO
 
 		private string _BATTLE_RUN_JUMP_END_ANI_NAME()
 		{
-			if (_owner.asHero().get().GetRideMode() == Hero.RIDE_MODE.NORMAL)
+			if (_owner.asHero().get().GetRideMode() == UnitState.RideMode.Off)
 			{
 				return PO.Logic.Ride.GetAnimationName("N_RUNJUMP_end", _owner.asHero());
 			}

@@ -19,6 +19,7 @@ using ZENMERO;
 using Action = System.Action;
 using Quest = PO.Logic.Quest;
 using Property = PO.Skill.Property;
+using Synchronizer = PO.Network.Synchronizer;
 
 namespace PO {
 	public class World : SingletonMB<World> {

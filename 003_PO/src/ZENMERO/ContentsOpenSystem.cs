@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ZENMERO;
 using PO;
 using PO.UI;
+using Logic = PO.Logic;
 
 namespace ZENMERO
 {

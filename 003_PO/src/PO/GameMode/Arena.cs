@@ -103,14 +103,14 @@ namespace PO.GameMode
                 return;
             }
 
-            ArenaPlayerInfo player = Core.Account.ArenaContainer.GetPlayerInfo(heroIdx);
+            ArenaPlayerInfo player = Account.Instance.ArenaContainer.GetPlayerInfo(heroIdx);
 
             if (player == null)
             {
                 return;
             }
 
-            Core.Account.ArenaContainer.SetCrownHero(heroIdx);
+            Account.Instance.ArenaContainer.SetCrownHero(heroIdx);
 
             CurrentCrownHeroIdx = heroIdx;
             if (_playInfo != null)
@@ -125,7 +125,7 @@ namespace PO.GameMode
 
                 SoundHelper.startSound("SndUI_TeamBattle_Crown_Acquire", null, Vector3.zero, false, 0.0f, true, true);
 
-                if (Core.Account.CurrentHeroData.HIDX == heroIdx)
+                if (Account.Instance.CurrentHeroData.HIDX == heroIdx)
                 {
                     message = StringTable.GetString(_ID_TextTable.T_SYSTEM_ARENA_CROWN_EFFECT_NOTICE);
                     // An infinite duration keeps the notice up until the next crown message
@@ -158,7 +158,7 @@ namespace PO.GameMode
 
             // Movement, jump, combat and auto controls stay locked while the local hero carries
             // the crown; ResetCrownHero restores them, so both paths must change together.
-            if (heroIdx == Core.Account.CurrentHeroData.HIDX)
+            if (heroIdx == Account.Instance.CurrentHeroData.HIDX)
             {
                 if (_mainController != null)
                 {
@@ -206,8 +206,8 @@ namespace PO.GameMode
             }
             // The holder is read from the container before its ResetCrownHero call clears it;
             // moving that call above this point would leave the local hero's controls locked.
-            ArenaPlayerInfo information = Core.Account.ArenaContainer.GetCrownPlayerInfo();
-            if (information != null && information.HeroIdx == Core.Account.CurrentHeroData.HIDX)
+            ArenaPlayerInfo information = Account.Instance.ArenaContainer.GetCrownPlayerInfo();
+            if (information != null && information.HeroIdx == Account.Instance.CurrentHeroData.HIDX)
             {
                 RefreshUI.quickslotLockState();
 
@@ -222,7 +222,7 @@ namespace PO.GameMode
                 _hasCrown = false;
             }
 
-            Core.Account.ArenaContainer.ResetCrownHero();
+            Account.Instance.ArenaContainer.ResetCrownHero();
 
             // 왕관 쟁탈전 카메라 몇초 유지하는 개선안
             StartDeathCamera();
@@ -243,7 +243,7 @@ namespace PO.GameMode
             // 죽었다면 왕관쟁탈전 카메라 시작
             if (myHero.get().isCorpse())
             {
-                ArenaPlayerInfo crownPlayer = Core.Account.ArenaContainer.GetCrownPlayerInfo();
+                ArenaPlayerInfo crownPlayer = Account.Instance.ArenaContainer.GetCrownPlayerInfo();
 
                 // 왕관이 없으면 왕관 기믹의 중앙으로 이동
                 if (crownPlayer == null)
@@ -384,7 +384,7 @@ namespace PO.GameMode
             // updates.
             if (World.Instance.getMainHero().get().isCorpse())
             {
-                ArenaPlayerInfo crownPlayer = Core.Account.ArenaContainer.GetCrownPlayerInfo();
+                ArenaPlayerInfo crownPlayer = Account.Instance.ArenaContainer.GetCrownPlayerInfo();
 
                 if (crownPlayer != null)
                 {
@@ -601,14 +601,14 @@ namespace PO.GameMode
             _countDown.SetTitle(StringTable.GetString(_ID_TextTable.T_MESSAGE_ARENA_COUNTDOWN_WAITPLAYER), -1);
             _memberInfoList = _mainUI.GetWidget<WigSimplePartyMemeberList>();
 
-            ArenaPlayerInfo findMine = Core.Account.ArenaContainer.GetPlayerInfo(Core.Account.CurrentHeroData.HIDX);
+            ArenaPlayerInfo findMine = Account.Instance.ArenaContainer.GetPlayerInfo(Account.Instance.CurrentHeroData.HIDX);
 
             if (findMine == null)
             {
                 Logger.error("팀전투 플레이어  목록에서 내 히어로를 찾을 수 없다!!");
             }
 
-            List<ArenaPlayerInfo> playersList = Core.Account.ArenaContainer.GetAllPlayerInfo();
+            List<ArenaPlayerInfo> playersList = Account.Instance.ArenaContainer.GetAllPlayerInfo();
 
             for (int i = 0; i < playersList.Count; i++)
             {
@@ -632,7 +632,7 @@ namespace PO.GameMode
             {
                 // Saves the pre-match level and experience so the result screen can show the
                 // change from them.
-                SetEnterPriviousLevelAndExp(hero.get().getLevel(), hero.get().getExp(), hero.get().getBeyondExp(), Core.Account.AwakenData.AwakenLevel, Core.Account.AwakenData.AwakenExp);
+                SetEnterPriviousLevelAndExp(hero.get().getLevel(), hero.get().getExp(), hero.get().getBeyondExp(), Account.Instance.AwakenData.AwakenLevel, Account.Instance.AwakenData.AwakenExp);
             }
             else
             {

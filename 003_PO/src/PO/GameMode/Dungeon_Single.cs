@@ -1013,7 +1013,7 @@ namespace PO.GameMode
 				{
 					//! 던전에 입장하기 전에 던전을 나가는 경우는 패킷 처리하지 않고 바로 나간다.
 					GameResult result = new GameResult();
-					result.ClearType = (int)ClearType.GiveUp;
+					result.ClearType = (int)PParam3.PParamData_One.GameClearType.GCT_GiveUp;
 					result.ClearTime = 0;
 					result.ExpLevelData = new ExpLevelData();
 					result.ExpLevelData.HeroLevel = Account.Instance.CurrentHeroData.Level;
@@ -1114,7 +1114,7 @@ namespace PO.GameMode
 			#region 패킷에서 에러가 발생할 경우를 대비해서 클라이언트 처리.
 			// For a timeout result, zero exp or level fields are filled from the local hero data
 			// before the exp math. This keeps a zeroed result from being treated as level 0.
-			if (gameResult.ClearType == (int)ClearType.TimeOver)
+			if (gameResult.ClearType == (int)PParam3.PParamData_One.GameClearType.GCT_TimeOver)
 			{
 				if (gameResult.ExpLevelData.HeroExp == 0)
 					gameResult.ExpLevelData.HeroExp = Account.Instance.CurrentHeroData.Exp;
@@ -1134,7 +1134,7 @@ namespace PO.GameMode
 
 			// The first-fail flag is written only once. After that, readFlag returns true and no
 			// further tracking event is sent.
-			if (gameResult.ClearType == (int)ClearType.GiveUp || gameResult.ClearType == (int)ClearType.TimeOver)
+			if (gameResult.ClearType == (int)PParam3.PParamData_One.GameClearType.GCT_GiveUp || gameResult.ClearType == (int)PParam3.PParamData_One.GameClearType.GCT_TimeOver)
 			{
 				bool firstFail = Account.Instance.readFlag(DBFlagPerAccount.FLAG_First_Fail);
 				if (firstFail == false)

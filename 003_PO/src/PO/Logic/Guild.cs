@@ -324,7 +324,7 @@ namespace PO.Logic
             var result = CheckValidString.CHECK_EMPTY;
             // Unlike _CheckGuildName, this check does not include CHECK_HAS_BAD_WORD, so search
             // text is not filtered for bad words.
-            result = Utility.CheckString(like_guild_name, CheckWordType.EXCEPT_SPECIALCHARACTERS | CheckWordType.EXCEPT_NUMBER_ON_FIRST);
+            result = Utility.CheckString(like_guild_name, CheckValidString.CHECK_SPECIAL_CHARACTER | CheckValidString.CHECK_NUMBER_ON_FIRST);
                         
             string strTitle = string.Empty;
             string strMessage = string.Empty;
@@ -2360,7 +2360,7 @@ namespace PO.Logic
         private static bool _CheckGuildName(string guildName)
         {
             var checkResult = CheckValidString.CHECK_EMPTY;
-            checkResult = Utility.CheckString(guildName, CheckWordType.EXCEPT_SPECIALCHARACTERS | CheckWordType.EXCEPT_NUMBER_ON_FIRST | CheckWordType.CHECK_HAS_BAD_WORD);
+            checkResult = Utility.CheckString(guildName, CheckValidString.CHECK_SPECIAL_CHARACTER | CheckValidString.CHECK_NUMBER_ON_FIRST | CheckValidString.CHECK_BAD_WORD);
 
             string strTitle = string.Empty;
             string strMessage = string.Empty;

@@ -221,7 +221,7 @@ namespace PO.Logic
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
             // Entering a map that does not allow rides while riding first dismounts through the
             // server; the move continues only in the dismount callback.
-            if (map_data.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != MyHero.RideMode.DISABLE)
+            if (map_data.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != UnitState.RideMode.Off)
             {
                 Shared.RideData rideData = Account.Instance.RideContainer.EquippedRideData;
                 // Riding with no equipped ride data returns without moving and without restoring
@@ -699,7 +699,7 @@ namespace PO.Logic
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
             // Same dismount-first rule as the portal path: a non-rideable target map while riding
             // waits for the server to unload the ride.
-            if (map_data.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != MyHero.RideMode.DISABLE)
+            if (map_data.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != UnitState.RideMode.Off)
             {
                 Shared.RideData rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (rideData == null)
@@ -804,7 +804,7 @@ namespace PO.Logic
             PParamData_One.Data_DungeonInfo dungeonData = PParam.Instance.GetData_DungeonInfo((int)dungeon_id);
 
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
-            if (dungeonData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != MyHero.RideMode.DISABLE)
+            if (dungeonData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != UnitState.RideMode.Off)
             {
                 Shared.RideData rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (rideData == null)
@@ -1017,7 +1017,7 @@ namespace PO.Logic
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
             // The ride check uses the next dungeon's Rideable flag, since that is the dungeon
             // being entered.
-            if (nextDungeonData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != MyHero.RideMode.DISABLE)
+            if (nextDungeonData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != UnitState.RideMode.Off)
             {
                 Shared.RideData rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (rideData == null)
@@ -1068,7 +1068,7 @@ namespace PO.Logic
             }
             PParamData_One.Data_Map mapData = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.LastestFieldMapInfo.ResourceID);
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
-            if (mapData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != MyHero.RideMode.DISABLE)
+            if (mapData.Rideable == 0 && Ref.check(eRef) && eRef.get().GetRideMode() != UnitState.RideMode.Off)
             {
                 Shared.RideData rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (rideData == null)

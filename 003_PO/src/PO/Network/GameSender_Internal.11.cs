@@ -152,7 +152,7 @@ namespace PO.Network
                 // Alliance types are 1 and 2. The first one always gets PlayWin and the second
                 // PlayEnd.
                 captureResult.AllianceType = (byte)(i + 1);
-                captureResult.ClearType = (i == 0) ? (byte)ClearType.PlayWin : (byte)ClearType.PlayEnd;
+                captureResult.ClearType = (i == 0) ? (byte)PParam3.PParamData_One.GameClearType.GCT_Win : (byte)PParam3.PParamData_One.GameClearType.GCT_Lose;
                 captureResult.TotalDragonBloodPoint = UnityEngine.Random.Range(100, 1000);
                 captureResult.CaptureHeroList = new List<CaptureHeroResult>();
                 PParam3.PParamData_One.Data_RVRReward rewardData_win = PParam.Instance.GetData_RVRReward(50657);
@@ -160,7 +160,7 @@ namespace PO.Network
                 captureResult.RVRRewadType = 0;
                 // Winners get the win reward with type 0. The others get the join reward with type
                 // 1.
-                if (captureResult.ClearType == (byte)ClearType.PlayWin)
+                if (captureResult.ClearType == (byte)PParam3.PParamData_One.GameClearType.GCT_Win)
                 {
                     captureResult.RewardIdx = rewardData_win.Reward_Win;
                     captureResult.RVRRewadType = 0;
@@ -268,7 +268,7 @@ namespace PO.Network
 
                 List<OccupyResult> resultList = new List<OccupyResult>();
                 OccupyResult result = new OccupyResult();
-                result.ClearType = (Byte)ClearType.PlayEnd;
+                result.ClearType = (Byte)PParam3.PParamData_One.GameClearType.GCT_Lose;
                 result.AllianceType = (byte)AllianceType.Arkand;
                 for (Int16 i = 0; i < 20; ++i)
                 {
@@ -301,7 +301,7 @@ namespace PO.Network
 
                 result = new OccupyResult();
                 result.AllianceType = (byte)AllianceType.Belzabue;
-                result.ClearType = (byte)ClearType.PlayWin;
+                result.ClearType = (byte)PParam3.PParamData_One.GameClearType.GCT_Win;
                 for (int i = 0; i < 20; ++i)
                 {
                     OccupyHeroResult res2 = new OccupyHeroResult();
