@@ -114,6 +114,7 @@ namespace PO
 		public static float QuarterViewCameraMaxDist = 0f;
 		public static float QuarterViewCameraMinDist = 0f;
 		public static float QuarterViewCameraFollowSpeed = 0f;
+		public static float SubHeroInitialRange = 0f;
 		public static float QuarterViewCameraInitAngle = 0f;
 		public static float QuarterViewCameraMaxAngle = 0f;
 		public static float QuarterViewCameraMinAngle = 0f;
@@ -1080,6 +1081,7 @@ namespace PO
 			SoundHelperPreloadCount = System.Convert.ToInt32(obj["SoundHelperPreloadCount"]);
 			SoundHelperMaxPreloadCount = System.Convert.ToInt32(obj["SoundHelperMaxPreloadCount"]);
 			SoundHelperCountCheckTime = Utility.ConvertToSingle(obj["SoundHelperCountCheckTime"]);
+			SubHeroInitialRange = Utility.ConvertToSingle(obj["SubHeroInitialRange"]);
 
 			/// 아이템 슬롯 UI에서 표시 아이템 갯수.
 			ItemSlotDisplayMaxCount = System.Convert.ToInt32(obj["ItemSlotDisplayMaxCount"]);

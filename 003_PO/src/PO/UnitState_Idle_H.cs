@@ -40,7 +40,7 @@ namespace PO
 
                 // Special idles roll only in the relaxed stance and only while nothing else is
                 // playing.
-                if(unit.getBattleStance() == BattleStance.Idle)
+                if(unit.getBattleStance() == BattleStance.Normal)
                 {
                     this._special_ani_timer += elapsed_time;
 
@@ -164,7 +164,7 @@ namespace PO
 
                 if(prev_stance != this._owner.get().getBattleStance())
                 {
-                    if(prev_stance == BattleStance.Idle)
+                    if(prev_stance == BattleStance.Normal)
                     {
                         if(this._owner.asHero().get().GetRideMode() == RideMode.On)
                         {
@@ -255,7 +255,7 @@ namespace PO
 
                 if(prev_stance != this._owner.get().getBattleStance())
                 {
-                    if(prev_stance == BattleStance.Idle)
+                    if(prev_stance == BattleStance.Normal)
                     {
                         if(this._owner.asHero().get().GetRideMode() == RideMode.On)
                         {
@@ -337,7 +337,7 @@ namespace PO
 
                 // Look-follow is turned on only in the relaxed stance, since battle stance keeps
                 // it off.
-                if(this._owner.get().getBattleStance() == BattleStance.Idle)
+                if(this._owner.get().getBattleStance() == BattleStance.Normal)
                 {
                     var effector = _owner.get().getBoneEffector();
                     if(effector != null)
@@ -393,7 +393,7 @@ namespace PO
                 // left, so switching to Idle plays B_CHANGE.
                 var stance = (BattleStance)args[0];
 
-                if(stance == BattleStance.Idle)
+                if(stance == BattleStance.Normal)
                 {
                     if(this._owner.asHero().get().GetRideMode() == RideMode.Off)
                     {

@@ -242,15 +242,15 @@ namespace PO.GameMode
             }
             else if (mini_map == null)
             {
-                Logger.errorUI("WigMinimap Null");
+                Logger.error("WigMinimap Null");
             }
             else if (mc == null)
             {
-                Logger.errorUI("MapCollider Null");
+                Logger.error("MapCollider Null");
             }
             else if (map == null)
             {
-                Logger.errorUI(
+                Logger.error(
                     "Map Null-{0} {1}",
                     SingletonMB<World>.Instance.CurrentMapResourceID,
                     Account.isGMMemberAcount ? Environment.StackTrace : ""

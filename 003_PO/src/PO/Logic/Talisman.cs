@@ -96,7 +96,7 @@ namespace PO.Logic
         /// </summary>
         public static void UpdateTalismanStatToMainHero(bool is_world_enter = false)
         {
-            HeroRef heroRef = World.I.getMainHero();
+            HeroRef heroRef = World.Instance.getMainHero();
             if (Ref.check(heroRef))
             {
                 UnitStat unitStat = heroRef.get().getStat();
@@ -158,7 +158,7 @@ namespace PO.Logic
         /// </summary>
         public static void ShowBattlePowerStatFXByTalisman(int prev_battle_power)
         {
-            HeroRef heroRef = World.I.getMainHero();
+            HeroRef heroRef = World.Instance.getMainHero();
             // No Ref.check here, unlike GetPrevBattlePowerStat, so this expects a main hero to
             // exist.
             if ((int)heroRef.get().GetStatForBattlePower().getStat(PParamData_One._ID_StatInfo.STAT_BattlePower) > prev_battle_power)
@@ -174,7 +174,7 @@ namespace PO.Logic
         /// </summary>
         public static int GetPrevBattlePowerStat()
         {
-            HeroRef heroRef = World.I.getMainHero();
+            HeroRef heroRef = World.Instance.getMainHero();
             int prev_battle_power = 0;
             if (Ref.check(heroRef))
             {
