@@ -199,7 +199,7 @@ namespace PO
                 if (_etherBadge != null)
                 {
                     // Only two badge states are used: a warning dot, or none.
-                    BadgeState state = active ? BadgeState.NotiWarningDot : BadgeState.None;
+                    BadgeState state = active ? BadgeState.New : BadgeState.Hide;
                     _etherBadge.SetBadge(state);
                 }
             }

@@ -281,7 +281,7 @@ namespace ZENMERO
         {
             _isAlertLock = true;
 
-            ZENMERO.HideSingletonMB<CoroutineDelegate>.Instance.startTimer(2.0f, () =>
+            PO.HideSingletonMB<CoroutineDelegate>.Instance.startTimer(2.0f, () =>
             {
                 _isAlertLock = false;
             });
@@ -330,7 +330,7 @@ namespace ZENMERO
             }
             
             if (Logic.RefreshUI.ContentsNaviBadge != null)
-                Logic.RefreshUI.ContentsNaviBadge(Singleton<Account>.Instance.ContentsNaviContainer.IsRewardable() ? BadgeState.Possible : BadgeState.None);
+                Logic.RefreshUI.ContentsNaviBadge(Singleton<Account>.Instance.ContentsNaviContainer.IsRewardable() ? BadgeState.New : BadgeState.Hide);
 
             if (SingletonMB<World>.Instance != null)
             {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using static PParam3.PParamData_One;
+using PO;
 
 namespace ZENMERO {
 	/// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
 using PO;
+using WebSocketMessage = PO.WebSocketMessage;
 
 namespace ZENMERO
 {

@@ -66,7 +66,7 @@ namespace PO.Logic
 
                     // The badge is refreshed from the container after the claim, so it clears once
                     // nothing else is rewardable.
-                    if(RefreshUI.ContentsNaviBadge != null)RefreshUI.ContentsNaviBadge(Singleton<PO.Account>.Instance.ContentsNaviContainer.IsRewardable()? UI.BadgeState.pip_new : UI.BadgeState.None);
+                    if(RefreshUI.ContentsNaviBadge != null)RefreshUI.ContentsNaviBadge(Singleton<PO.Account>.Instance.ContentsNaviContainer.IsRewardable()? UI.BadgeState.New : UI.BadgeState.Hide);
 
                     // The reward popup opens one second after the window update rather than with
                     // it. The reward shown comes from the caller's arguments, not from the server

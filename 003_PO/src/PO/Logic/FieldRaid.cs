@@ -589,7 +589,7 @@ namespace PO.Logic
             PO.UI.WigMainMenu m = SingletonMB<World>.Instance.getMainUI().WigMainMenu;
             if(m != null)
             {
-                m.SetRaidBadge(isActiveBossEvent ? PO.UI.BadgeState.Completed : PO.UI.BadgeState.None);
+                m.SetRaidBadge(isActiveBossEvent ? PO.UI.BadgeState.New : PO.UI.BadgeState.Hide);
             }
         }
 

@@ -1053,7 +1053,7 @@ namespace PO.Logic
             var existAccount = Account.Instance.MailContainer.GetMailCount(MailType.Account) > 0;
             var existServerMail = Account.Instance.MailContainer.GetMailCount(MailType.Server) > 0;
 
-            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.Exist : PO.UI.BadgeState.None;
+            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.New : PO.UI.BadgeState.Hide;
 
             if (dumpMail || Account.Instance.MailContainer.DumpMail)
             {
@@ -1072,9 +1072,9 @@ namespace PO.Logic
                 var winMail = worldMainUI.GetWindow<WinMail>(WinID.Mail);
                 if (winMail != null)
                 {
-                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.Exist : UI.BadgeState.None);
-                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.Exist: UI.BadgeState.None);
-                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.Exist : UI.BadgeState.None);
+                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.New : UI.BadgeState.Hide);
+                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.New: UI.BadgeState.Hide);
+                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.New : UI.BadgeState.Hide);
                     
                     bool btn = false;
                     switch (winMail.CurrentTab)

@@ -131,9 +131,9 @@ namespace PO.Logic
             // The RVR menu badge is emphasized only when the dungeon-select window exists and
             // reports an active badge. If the window is missing, the badge is Normal.
             if (isNoticeCatapult)
-                z_wigMainMenu.SetRVRBadge(BadgeState.Emphasize);
+                z_wigMainMenu.SetRVRBadge(BadgeState.New);
             else
-                z_wigMainMenu.SetRVRBadge(BadgeState.Normal);
+                z_wigMainMenu.SetRVRBadge(BadgeState.Hide);
         }
         //------------------------------------------------------------------------------------------------------------------
         public static void Received_DragonBloodPoint(PParam3.PParamData_One.FactionGroupType factionType, int point)

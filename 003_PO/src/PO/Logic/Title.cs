@@ -329,7 +329,7 @@ namespace PO.Logic
             #endregion    
             
             bool hasBadge = BadgeManager.GetDataCount(BadgeType.Title) > 0;
-            wigMainMenu.SetTitleBadge((hasBadge) ? BadgeState.Active : BadgeState.Off);
+            wigMainMenu.SetTitleBadge((hasBadge) ? BadgeState.New : BadgeState.Hide);
         }
         
         
