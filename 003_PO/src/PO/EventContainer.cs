@@ -354,7 +354,7 @@ namespace PO
                 sender.ReqGetShopGoodsList(shopTabList, (error_result, shopGoodsList, advertiseList) =>
                 {
                     Manager.Instance.HideNetworkResponse();
-                    if (error_result != Shared.Error_Shop.ERROR_SUCCESS)
+                    if (error_result != Shared.Error_Shop.SUCCESS)
                     {
                         return;
                     }

@@ -250,7 +250,7 @@ namespace PO
                     // local list gives targetIndex -1 and would index out of range.
                     Logic.AdReward.Req_GetAdvertiseInfo(AdvertiseType.AT_MailBox, (AdvertiseMessage message, List<AdvertiseData> advertiseList) =>
                     {
-                        if (message == AdvertiseMessage.Success)
+                        if (message == AdvertiseMessage.AD_SUCCESS)
                         {
                             foreach (var curAdvertise in advertiseList)
                             {

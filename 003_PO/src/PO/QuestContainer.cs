@@ -547,7 +547,7 @@ namespace PO {
 
             for (int index = 0; index < _questList.Count; index++) {
                 QuestBase quest = _questList[index];
-                if (quest.GetState() != QuestState.Nothing && quest.GetState() != QuestState.Completed) {
+                if (quest.GetState() != QuestState.None && quest.GetState() != QuestState.Completed) {
                     if (quest.GetStartNpcID() == npcId || quest.GetCompleteNpcID() == npcId) {
                         switch (quest.GetQuestType()) {
                             case QuestType.Event: eventQuestList.Add(quest); break;

@@ -543,7 +543,7 @@ namespace UI
                 Singleton<Manager>.Instance.HideNetworkResponse();
                 // The skip path is taken only when the skip query succeeds and IsSkip is set. A
                 // failed query falls through to the normal video path.
-                if (skipMsg == Shared.AdvertiseSkipMessage.AV_OK && skipData.IsSkip)
+                if (skipMsg == Shared.AdvertiseSkipMessage.AD_SUCCESS && skipData.IsSkip)
                 {
                     string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string desc = adChoiceType switch
@@ -558,7 +558,7 @@ namespace UI
                         Singleton<Manager>.Instance.ShowNetworkResponse();
                         PO.Logic.AdReward.Req_StartAdvertise(adData, (msg, adKey) =>
                         {
-                            if (msg == Shared.AdvertiseMessage.AV_OK)
+                            if (msg == Shared.AdvertiseMessage.AD_SUCCESS)
                             {
                                 Singleton<Manager>.Instance.HideNetworkResponse();
                                 _receiveAdvertiseChoiceItem(adData, adKey, choiceRewardIDList, adChoiceType);
@@ -576,7 +576,7 @@ namespace UI
                     Singleton<Manager>.Instance.ShowNetworkResponse();
                     PO.Logic.AdReward.Req_StartAdvertise(adData, (msg, adKey) =>
                     {
-                        if (msg == Shared.AdvertiseMessage.AV_OK)
+                        if (msg == Shared.AdvertiseMessage.AD_SUCCESS)
                         {
                             Singleton<Manager>.Instance.HideNetworkResponse();
                             // Keeps the blocking indicator up in a different mode while the ad
@@ -638,7 +638,7 @@ namespace UI
                 MessageBox adReceiveItemMsg = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
                 string title = string.Empty;
                 string desc = string.Empty;
-                if (endMsg == Shared.AdvertiseMessage.AV_OK) // 광고 시청 완료
+                if (endMsg == Shared.AdvertiseMessage.AD_SUCCESS) // 광고 시청 완료
                 {
                     title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_DESC_ADVERTISE_GET_REWARD);
@@ -703,7 +703,7 @@ namespace UI
             {
                 _ClearAdData();
 
-                if (msg == Shared.AdvertiseMessage.AV_OK)
+                if (msg == Shared.AdvertiseMessage.AD_SUCCESS)
                 {
                     for (int i = 0; i < adChoiceDataList.Count; ++i)
                     {

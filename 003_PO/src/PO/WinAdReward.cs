@@ -82,7 +82,7 @@ namespace UI
             // text.
             PO.Logic.AdReward.Req_AdvertiseSkipData((skipMsg, skipData) =>
             {
-                if (skipMsg == Shared.AdvertiseSkipMessage.AV_OK)
+                if (skipMsg == Shared.AdvertiseSkipMessage.AD_SUCCESS)
                 {
                     SetAdSkipRemainTime(skipMsg, skipData);
                 }

@@ -1410,7 +1410,7 @@ namespace PO {
 				                           // on that flag and the packet-wait timer stays running.
 				                           Logic.Guild.ReqGetMyGuildInfo((errorResult) =>
 				                                                         {
-					                                                         if (errorResult == Shared.Error_Guild.Success)
+					                                                         if (errorResult == Shared.Error_Guild.SUCCESS)
 					                                                         {
 						                                                         _Receive_InitialServerData(InitialServerDataType.Guild);
 					                                                         }

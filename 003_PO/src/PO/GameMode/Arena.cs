@@ -719,7 +719,7 @@ namespace PO.GameMode
             HeroController.Instance.PrepareResearching = true;
             PO.Logic.Arena.Req_Obj_Handling_Action(closestGimmick.GetGimmickIdx(), closestGimmick.GetGimmickPParamID(), Shared.Obj_Handing_Action.START, (errorResult) =>
             {
-                if (errorResult == ErrorResult.Success)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     WigRVRStrategyButton gimmickWidgetButton = _mainUI.GetWidget<WigRVRStrategyButton>();
                     WigCastingBar wigCasting = World.Instance.getMainUI().GetWidget<WigCastingBar>();

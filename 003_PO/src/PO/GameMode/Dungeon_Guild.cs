@@ -308,7 +308,7 @@ namespace PO.GameMode
                     // Movement is restored on any reply, but research starts only on Success.
                     hero_ctrl.PrepareResearching = false;
 
-                    if (errorResult == Shared.ErrorResult.Success)
+                    if (errorResult == Shared.ErrorResult.SUCCESS)
                     {
                         // This clears any bar already showing before the new cast begins.
                         if (strategyButton.GetStateCastingTime() > 0f)

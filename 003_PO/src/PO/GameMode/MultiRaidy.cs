@@ -401,7 +401,7 @@ namespace PO.GameMode
                         Singleton<HeroController>.Instance.EnableMove();
                         Singleton<HeroController>.Instance.PrepareResearching = false;
 
-                        if (errorResult == Shared.ErrorResult.success)
+                        if (errorResult == Shared.ErrorResult.SUCCESS)
                         {
                             if (strategyButton.GetStateCastingTime() > 0)
                             {

@@ -1038,7 +1038,7 @@ namespace PO.GameMode
 
             PO.Logic.RVROccupy.Req_Obj_Handling_Action(closestGimmick.GetGimmickIdx(), closestGimmick.GetGimmickPParamID(), Obj_Handing_Action.START, (errorResult) =>
             {
-                if (errorResult == ErrorResult.Success)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     WigRVRStrategyButton _wigRVRStrategyButton = _mainUI.GetWidget<WigRVRStrategyButton>();
                     WigCastingBar wigCasting = SingletonMB<World>.Instance.getMainUI().GetWidget<WigCastingBar>();

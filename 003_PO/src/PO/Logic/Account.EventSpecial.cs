@@ -46,7 +46,7 @@ namespace PO.Logic
                 if ( _list_attend_event_data == null )
                     return;
 
-                if ( event_error_result == Shared.Error_Event.OK )
+                if ( event_error_result == Shared.Error_Event.SUCCESS )
                 {
                     // Every special check-in banner is turned off first, then turned back on only
                     // for events that still have rewards. This way finished or missing events lose

@@ -32,7 +32,7 @@ namespace PO.Logic
             // The main menu is closed and the callback run only when group creation returns OK; on
             // any other error the caller hears nothing.
             MultiMatch.Req_MatchingGroup_Create(PParamData_One.MapType.MT_Arena, (int) mapId, false, delegate (Error_GroupMatching errorResult) {
-                if (errorResult != Error_GroupMatching.OK)
+                if (errorResult != Error_GroupMatching.SUCCESS)
                 {
                     return;
                 }

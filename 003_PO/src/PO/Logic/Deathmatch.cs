@@ -190,7 +190,7 @@ namespace PO.Logic
         {
             MultiMatch.Req_MatchingGroup_Create(mapType, (int)mapId, false, (errorResult) =>
             {
-                if (errorResult == Error_GroupMatching.Success)
+                if (errorResult == Error_GroupMatching.SUCCESS)
                 {
                     if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)
                     {

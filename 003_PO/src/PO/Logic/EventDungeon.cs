@@ -455,7 +455,7 @@ namespace PO.Logic
                 {
                     MultiMatch.CheckMatchingCancel_ModeEnter((Shared.Error_GroupMatching error_result) =>
                     {
-                        if (error_result == Shared.Error_GroupMatching.OK)
+                        if (error_result == Shared.Error_GroupMatching.SUCCESS)
                         {
                             // The last played stage is saved only after matching cancel succeeds,
                             // so a refused entry does not move the remembered stage.
@@ -855,7 +855,7 @@ namespace PO.Logic
             MultiMatch.Req_MatchingGroup_Create(PParam3.PParamData_One.MapType.MT_EventEliteDungeon, (int)dungeonId, immediatelyStart,
                 delegate (Shared.Error_GroupMatching matchingResult)
                 {
-                    if (matchingResult == Shared.Error_GroupMatching.OK)
+                    if (matchingResult == Shared.Error_GroupMatching.SUCCESS)
                     {
                         // 모집에 성공했다면 우선적으로 미니메뉴의 모집창을 닫아준다.
                         if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)

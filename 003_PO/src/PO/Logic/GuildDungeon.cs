@@ -117,7 +117,7 @@ using GimmickType = PO.GimmickType;
             {
                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
 
-                if (result != Shared.Error_GuildRaidDungeon.Success)
+                if (result != Shared.Error_GuildRaidDungeon.SUCCESS)
                 {
                     Logger.error("길드 던전 열기에 실패했습니다!, Error Result : {0}", result);
                     return;
@@ -142,7 +142,7 @@ using GimmickType = PO.GimmickType;
             {
                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
 
-                if (result != Shared.Error_GuildRaidDungeon.Success)
+                if (result != Shared.Error_GuildRaidDungeon.SUCCESS)
                 {
 					// The only failure that reaches the callback with false, and only after the
 					// player confirms the popup. Every other failure returns without calling back.
@@ -196,7 +196,7 @@ using GimmickType = PO.GimmickType;
             {
                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
 
-                if (errorResult == ErrorResult.Success)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     // Any action other than COMPLATE leaves the gimmick marked active. Completion
                     // switches it off.

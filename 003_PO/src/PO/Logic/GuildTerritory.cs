@@ -63,7 +63,7 @@ using GuildRaidBossInfo = PO.GuildRaidBossInfo;
 
             _game_Sender.Req_EscapeGuildTerritory(delegate (ErrorResult errorResult, int escapeZonePParamID)
             {
-                if (errorResult == ErrorResult.Success)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     Map.prepareChangeField((_ID_Map)escapeZonePParamID);
                 }
@@ -95,7 +95,7 @@ using GuildRaidBossInfo = PO.GuildRaidBossInfo;
             {
                 Singleton<Manager>.Instance.HideNetworkResponse();
 
-                if (error == Error_GuildRaidInfo.Success)
+                if (error == Error_GuildRaidInfo.SUCCESS)
                 {
                     Singleton<PO.Account>.Instance.GuildTerritoryContainer.SetGuildRaidInfo(info);
                 }
@@ -117,7 +117,7 @@ using GuildRaidBossInfo = PO.GuildRaidBossInfo;
 
         public static void Receive_GuildRaidInfo(Error_GuildRaidInfo error, GuildRaidInfo info)
         {
-            if (error == Error_GuildRaidInfo.Success)
+            if (error == Error_GuildRaidInfo.SUCCESS)
             {
                 Singleton<PO.Account>.Instance.GuildTerritoryContainer.SetGuildRaidInfo(info);
             }
@@ -199,7 +199,7 @@ using GuildRaidBossInfo = PO.GuildRaidBossInfo;
             {
                 Singleton<Manager>.Instance.HideNetworkResponse();
 
-                if (errorResult == Error_ForceSpawnGuildRaid.Success)
+                if (errorResult == Error_ForceSpawnGuildRaid.SUCCESS)
                 {
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(756095, bossName);
                 }

@@ -1013,7 +1013,7 @@ namespace PO.Logic
         {
             Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-            if (error_result != Error_Revival.SUCCESS)
+            if (error_result != Error_Revival.Sucess)
             {
                 string contents = string.Empty;
                 if (error_result == Error_Revival.FAILED_NOT_EXIST_DATA)
@@ -1879,7 +1879,7 @@ namespace PO.Logic
 
         public static void Received_RevivalSubHero(Error_Revival revivalResult)
         {
-            if (revivalResult != Error_Revival.SUCCESS)
+            if (revivalResult != Error_Revival.Sucess)
             {
                 Logger.error("Received_RevivalSubHero 서버에러 : {0}", revivalResult.ToString());
             }

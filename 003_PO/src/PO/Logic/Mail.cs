@@ -447,7 +447,7 @@ namespace PO.Logic
                 
                 // When skipping is allowed, the player confirms and the session starts. The reward
                 // is then claimed without playing an ad.
-                if (skipMsg == AdvertiseSkipMessage.SUCCESS && skipData.IsSkip)
+                if (skipMsg == AdvertiseSkipMessage.AD_SUCCESS && skipData.IsSkip)
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE),
                         StringTable.GetString(_ID_TextTable.T_POPUP_DESC_AD_SKIP_02),
@@ -457,7 +457,7 @@ namespace PO.Logic
                             Manager.Instance.ShowNetworkResponse();
                             AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                             {
-                                if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                                if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                                 {
                                     _ReceiveAdMailItemList(advertiseMailData, serialKey, rewardIDs, completedCallback);
                                 }
@@ -474,7 +474,7 @@ namespace PO.Logic
                     Manager.Instance.ShowNetworkResponse();
                     AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                     {
-                        if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                        if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                         {
                             Manager.Instance.HideNetworkResponse();
                             // The indicator is swapped for a different mode while the ad plays. It
@@ -533,7 +533,7 @@ namespace PO.Logic
                 (Shared.AdvertiseMessage adEndResultMessage, AdvertiseData advertiseData) =>
                 {
                     Manager.Instance.HideNetworkResponse();
-                    if (adEndResultMessage == Shared.AdvertiseMessage.SUCCESS)
+                    if (adEndResultMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                     {
                         // This looks the ad mail up again by PostInfoPParamID and writes to it
                         // with no null check. The entry must still be in the container when the

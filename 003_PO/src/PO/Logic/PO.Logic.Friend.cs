@@ -763,7 +763,7 @@ namespace PO.Logic
 				Singleton<Manager>.Instance.ShowNetworkResponse();
 				_game_sender.ReqDeleteFriend(heroIdx, (Error_Friend errorResult) => {
 					Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 					{
 						Account.Instance.FriendContainer.DeleteFriendInfo(heroIdx);
 						// The count is only incremented after the server confirms, so a cancelled
@@ -803,7 +803,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqAcceptFriendRequest(heroIdx, (Error_Friend errorResult) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 				{
 					// The request becomes a friend. The entry is then also removed from the list
 					// the accept came from, such as Recommend or Search, so the player is not
@@ -845,7 +845,7 @@ namespace PO.Logic
 				Singleton<Manager>.Instance.ShowNetworkResponse();
 				_game_sender.ReqDeclineFriendRequest(heroIdx, (Error_Friend errorResult) => {
 					Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult != Error_Friend.SUCCEED)
+					if(errorResult != Error_Friend.SUCCESS)
 					{
 						PacketResult.ShowErrorResult(errorResult);
 					}
@@ -933,7 +933,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqSendFriendRequest(heroIdx, (Error_Friend errorResult) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 				{
 					FriendInfo heroInfo = Account.Instance.FriendContainer.GetFriendInfoByIndex(heroIdx);
 					if(heroInfo != null)
@@ -974,7 +974,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqSendFriendRequest(heroIdx, (Error_Friend errorResult) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 				{
 					FriendInfo heroInfo = Account.Instance.FriendContainer.GetFriendInfoByIndex(heroIdx);
 					if(heroInfo != null)
@@ -1015,7 +1015,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqSendFriendRequest(heroIdx, (Error_Friend errorResult) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 				{
 					World.Instance.SystemMsgDeliverer.PushMessage(320419, name);
 				}
@@ -1040,7 +1040,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqFindFriendByName(name, (Error_Friend errorResult, List<Shared.FriendData> friendData) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-					if(errorResult == Error_Friend.SUCCEED)
+					if(errorResult == Error_Friend.SUCCESS)
 				{
 					// Earlier results are cleared first so each search shows only the latest
 					// response.
@@ -1350,7 +1350,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			_game_sender.ReqBlockHero(block, heroIdx, (Error_Remote result, Shared.BlockedData blockedData) => {
 				Singleton<Manager>.Instance.HideNetworkResponse();
-				if(result != Error_Remote.SUCCEED)
+				if(result != Error_Remote.SUCCESS)
 				{
 					PacketResult.ShowErrorResult(result);
 					//온라인 차단은 실패한 시점에서 온라인 유저 페이지의 차단항목을 풀어줘야 한다.

@@ -172,7 +172,7 @@ namespace PO.Logic
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
 
-			if (party_sys_msg != Shared.Error_Party.Success)
+			if (party_sys_msg != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(party_sys_msg);
 				return;
@@ -252,7 +252,7 @@ namespace PO.Logic
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
 
-			if (party_sys_msg != Shared.Error_Party.Success)
+			if (party_sys_msg != Shared.Error_Party.Sucess)
 			{
 				if (party_sys_msg == Shared.Error_Party.BlockedHero)
 				{
@@ -342,7 +342,7 @@ namespace PO.Logic
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
 
-			if (error_result != Shared.Error_Party.Success)
+			if (error_result != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(error_result);
 				return;
@@ -482,7 +482,7 @@ namespace PO.Logic
 
 			// An error is shown but processing continues: the pending entry and its helper card
 			// are removed either way.
-			if (error_result != Shared.Error_Party.Success)
+			if (error_result != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(error_result);
 			}
@@ -624,7 +624,7 @@ namespace PO.Logic
 				_callbackLeaveParty			= null;
 			}
 			
-			if (error_result != Shared.Error_Party.Success)
+			if (error_result != Shared.Error_Party.Sucess)
 			{
 				// A failed leave clears the flag; otherwise the next party break-up would be taken
 				// for a self-requested leave.
@@ -730,7 +730,7 @@ namespace PO.Logic
 		public static void ReceiveTurnOverPartyOwner(Shared.Error_Party error_result)
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
-			if (error_result != Shared.Error_Party.Success)
+			if (error_result != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(error_result);
 				return;
@@ -823,7 +823,7 @@ namespace PO.Logic
 		public static void ReceiveExpelFromParty(Shared.Error_Party error_result)
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
-			if (error_result != Shared.Error_Party.Success)
+			if (error_result != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(error_result);
 				return;
@@ -844,7 +844,7 @@ namespace PO.Logic
 			PO.UI.Manager.Instance.HideNetworkResponse();
 
 			WinPartyFind win								= World.Instance.getMainUI().GetWindow<WinPartyFind>(UI.WinID.PartyFind);
-			if (partySysMsg != Shared.Error_Party.Success)
+			if (partySysMsg != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(partySysMsg);
 				
@@ -881,7 +881,7 @@ namespace PO.Logic
 			PO.UI.Manager.Instance.HideNetworkResponse();
 
 			WinPartyFind win									= World.Instance.getMainUI().GetWindow<WinPartyFind>(UI.WinID.PartyFind);
-			if (partySysMsg != Shared.Error_Party.Success)
+			if (partySysMsg != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(partySysMsg);
 				
@@ -939,7 +939,7 @@ namespace PO.Logic
 			PO.UI.Manager.Instance.HideNetworkResponse();
 			// The list is cleared even on failure, so a failed reply leaves it empty.
 			Account.Instance.PartyDataContainer.ClearRecommandHeroList();
-			if (party_sys_msg == Shared.Error_Party.Success)
+			if (party_sys_msg == Shared.Error_Party.Sucess)
 			{
 				Dictionary<int, PParam3.PParamData_One.Data_Hero> heroDataList	= PParam.Instance.GetAllData_Hero();
 
@@ -982,7 +982,7 @@ namespace PO.Logic
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
 			Account.Instance.PartyDataContainer.ClearRecommandPartyList();
-			if (party_sys_msg == Shared.Error_Party.Success)
+			if (party_sys_msg == Shared.Error_Party.Sucess)
 			{
 				for (int i = 0; i < party_data_info_list.Count; i++)
 				{
@@ -1764,7 +1764,7 @@ namespace PO.Logic
 		public static void ReceivePartySetting(Shared.Error_Party party_sys_msg)
 		{
 			PO.UI.Manager.Instance.HideNetworkResponse();
-			if (party_sys_msg != Shared.Error_Party.Success)
+			if (party_sys_msg != Shared.Error_Party.Sucess)
 			{
 				_showMessageBox(party_sys_msg);
 				return;

@@ -240,7 +240,7 @@ namespace PO.Logic
 
                 // Only two failure codes get a player message. Others are silent, but the callback
                 // still receives every result, OK included.
-                if (errorResult != Shared.ErrorResult.OK)
+                if (errorResult != Shared.ErrorResult.SUCCESS)
                 {
                     if (errorResult == Shared.ErrorResult.FAILED_HANDING_OTHERCHAR_USEING)
                         SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(106794);
@@ -444,7 +444,7 @@ namespace PO.Logic
             {
                 bool isSuccess = false;
 
-                if (errorResult == Shared.ErrorResult.OK)
+                if (errorResult == Shared.ErrorResult.SUCCESS)
                 {
                     CastingInfo castingInfo = CastingInfo.createForceTarget(SingletonMB<World>.Instance.getMainHero().asUnit(), null, position, Vector3.zero);
                     PO.Skill.Object z_SkillObject = Executor.execute(SingletonMB<World>.Instance.getMainHero().asUnit(), castingInfo, PParam3.PParamData_One._ID_Skill.SKILL_RVR_Occupy_ArtilleryFire);
@@ -527,7 +527,7 @@ namespace PO.Logic
             // The point update assumes the occupy mode is still loaded when the response arrives.
             _gameSender.Req_Occupy_PlayPoint(Singleton<PO.Account>.Instance.CurrentUnitIdx, (errorResult, playPoint) =>
             {
-                if (errorResult == Shared.ErrorResult.OK)
+                if (errorResult == Shared.ErrorResult.SUCCESS)
                     SingletonMB<World>.Instance.getGameMode<GameMode.RVROccupy>().PlayPointUpdate(playPoint);
                 else
                     Logger.error("점령전 활동점수 요청 실패, errorResult:{0}", errorResult);
@@ -551,7 +551,7 @@ namespace PO.Logic
                 z_msgBox.SetCallbackTouchEscape(SingletonMB<World>.Instance.exit);
                 return;
             }
-            if (error_result == Shared.ErrorResult.OK)
+            if (error_result == Shared.ErrorResult.SUCCESS)
             {
                 // This restores each gimmick from the snapshot: hit points first with a delta of
                 // 0, then state. Gimmicks not found on the client are skipped.
@@ -908,7 +908,7 @@ namespace PO.Logic
         {
             _gameSender.Req_Occupy_Role_Select(roleType, (errorResult, res_roleType) =>
             {
-                if (errorResult == Shared.ErrorResult.OK)
+                if (errorResult == Shared.ErrorResult.SUCCESS)
                 {
                     // roleType is the value sent in the request; res_roleType is ignored.
                     var z_RVR_Occupy = SingletonMB<World>.Instance.getGameMode() as GameMode.RVROccupy;
@@ -956,7 +956,7 @@ namespace PO.Logic
                     // A race can happen where leadership changes while the request is in flight.
                     // The server then answers NOT_LEADER, and that is shown to the player instead
                     // of being logged.
-                    if (result != Shared.ErrorResult.OK)
+                    if (result != Shared.ErrorResult.SUCCESS)
                     {
                         // 네트워크의 상태관련 경합이슈. 즉, 딜레이 때문에 발생하는 이슈. 대비하자
                         if (result == Shared.ErrorResult.FAILED_OCCUPY_NOT_LEADER)
@@ -977,7 +977,7 @@ namespace PO.Logic
             _gameSender.Req_Occupy_Leader_Require((errorResult) =>
             {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
-                if (errorResult == Shared.ErrorResult.OK)
+                if (errorResult == Shared.ErrorResult.SUCCESS)
                 {
                     var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", 6, false, 980);
 
@@ -1000,7 +1000,7 @@ namespace PO.Logic
         {
             _gameSender.Req_Occupy_Leader_Require_Ans(leaderHeroIdx, answer, (errorResult) =>
             {
-                if (errorResult != Shared.ErrorResult.OK)
+                if (errorResult != Shared.ErrorResult.SUCCESS)
                 {
                     if (errorResult == Shared.ErrorResult.FAILED_OCCUPY_REQUIRING_TIMEOVER)
                         SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(94417);    // 리더 재지목 요청 제한시간 초과로 실패하였습니다.

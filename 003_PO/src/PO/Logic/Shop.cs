@@ -1170,7 +1170,7 @@ namespace PO.Logic
                 {
                     Singleton<UI.Manager>.Instance.HideNetworkResponse();
 
-                    if (AdvertiseSkipMessage.SUCCESS == skipMsg && skipData.IsSkip)
+                    if (AdvertiseSkipMessage.AD_SUCCESS == skipMsg && skipData.IsSkip)
                     {
                         string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                         string desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_DESC_AD_SKIP_01);
@@ -1183,7 +1183,7 @@ namespace PO.Logic
 
                                 AdReward.Req_StartAdvertise(advertiseData, (AdvertiseMessage adStartResultMessage, int serialKey) =>
                                 {
-                                    if (AdvertiseMessage.SUCCESS == adStartResultMessage)
+                                    if (AdvertiseMessage.AD_SUCCESS == adStartResultMessage)
                                     {
                                         _GetAdvertiseGoods(advertiseData, serialKey, rewardIDs, callback);
                                     }
@@ -1202,7 +1202,7 @@ namespace PO.Logic
 
                         AdReward.Req_StartAdvertise(advertiseData, (AdvertiseMessage adStartResultMessage, int serialKey) =>
                         {
-                            if (AdvertiseMessage.SUCCESS == adStartResultMessage)
+                            if (AdvertiseMessage.AD_SUCCESS == adStartResultMessage)
                             {
                                 Singleton<UI.Manager>.Instance.HideNetworkResponse();
                                 Singleton<UI.Manager>.Instance.ShowNetworkResponse(false,true);
@@ -1252,7 +1252,7 @@ namespace PO.Logic
                 (AdvertiseMessage adEndResultMessage, AdvertiseData updateAdvertiseData) =>
                 {
                     Singleton<UI.Manager>.Instance.HideNetworkResponse();
-                    if (AdvertiseMessage.SUCCESS == adEndResultMessage)
+                    if (AdvertiseMessage.AD_SUCCESS == adEndResultMessage)
                     {
                         string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                         string desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_DESC_ADVERTISE_GET_REWARD);

@@ -93,7 +93,7 @@ namespace PO.Logic
             _game_Sender.ReqLockSpellPattern(page, index, isLock, delegate (Error_SpellPattern result)
             {
                 UI.Manager.Instance.HideNetworkResponse();
-                if (result == Error_SpellPattern.SP_SUCCESS)
+                if (result == Error_SpellPattern.SUCCESS)
                 {
                     var patternDatas = Account.Instance.CurrentHeroSpellPatternData;
                     if (patternDatas != null && patternDatas[page - 1] != null)

@@ -82,7 +82,7 @@ namespace PO.Network
 			}
 
 			Singleton<ChatManager>.Instance.ReceivedSendResult(error_result);
-			if(ResSendChatcallback != null && error_result == ErrorResult.success) {
+			if(ResSendChatcallback != null && error_result == ErrorResult.SUCCESS) {
 				ResSendChatcallback(targetUserID);
 			}
 			ResSendChatcallback = null;
