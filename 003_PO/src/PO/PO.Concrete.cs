@@ -4,12 +4,6 @@ using Shared;
 
 namespace PO
 {
-	/// <summary>
-	/// Five- and six-argument Action delegates declared here for callbacks with that many
-	/// parameters.
-	/// </summary>
-	public delegate void Action<T1, T2, T3, T4, T5>(T1 p1, T2 p2, T3 p3, T4 p4, T5 p5);
-	public delegate void Action<T1, T2, T3, T4, T5, T6>(T1 p1, T2 p2, T3 p3, T4 p4, T5 p5, T6 p6);
 
 	// PO.LoginModule
 

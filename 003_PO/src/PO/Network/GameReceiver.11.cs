@@ -12,7 +12,7 @@ namespace PO.Network
 {
     public sealed partial class GameReceiver: IReceiver
     {
-        public override bool Send_ShowGuidePopup(HostID remote, RmiContext rmiContext, ServerGuidePopupType type)
+        public bool Send_ShowGuidePopup(HostID remote, RmiContext rmiContext, ServerGuidePopupType type)
         {
             // The string stays empty for the guild raid boss cases and for any type not listed, so
             // no popup is shown for those.
@@ -47,7 +47,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_CollaboEvents(HostID remote, RmiContext rmiContext, List<int> eventIDs)
+        public bool Res_CollaboEvents(HostID remote, RmiContext rmiContext, List<int> eventIDs)
         {
             // The lock is released before the callback runs, so a callback that sends the same
             // request again is not blocked by its own pending lock.
@@ -71,7 +71,7 @@ namespace PO.Network
         }
 
         // 대전에서 서버가 계산하여 보내줍니다.
-        public override bool Send_EnterHeadBattle(HostID remote, RmiContext rmiContext, string ip, Int32 port, Int32 zone_idx, byte mapType, Int64 HIDX, Int32 unit_idx)
+        public bool Send_EnterHeadBattle(HostID remote, RmiContext rmiContext, string ip, Int32 port, Int32 zone_idx, byte mapType, Int64 HIDX, Int32 unit_idx)
         {
             // The IP, port and zone index are not used; only the map type, HIDX and unit index are
             // forwarded.
@@ -79,7 +79,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Sync_ModeState(HostID remote, RmiContext rmiContext, byte mapType, byte state, int remainSec)
+        public bool Sync_ModeState(HostID remote, RmiContext rmiContext, byte mapType, byte state, int remainSec)
         {
             // Only map type 10 forwards the mode state to HeadBattle; every other map type is
             // acknowledged and ignored.
@@ -88,7 +88,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_GreatBattle_Board(HostID remote, RmiContext rmiContext, GreatBattle_ModeState state, int remainTime, List<IntLongPair> bossHPs, long bossMaxHP, List<GreatBattle_Board_Rank> ranks)
+        public bool Res_GreatBattle_Board(HostID remote, RmiContext rmiContext, GreatBattle_ModeState state, int remainTime, List<IntLongPair> bossHPs, long bossMaxHP, List<GreatBattle_Board_Rank> ranks)
         {
             // The board carries one max HP, so the same value is placed twice into a two-entry
             // list; HeadBattle gets one max-HP slot per entry of that list. For example, a max HP
@@ -98,19 +98,19 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Sync_GreatBattle_TargetKill(HostID remote, RmiContext rmiContext, int deathUnitIDX, int killUnitIDX, List<GreatBattle_Board_Point> updatePointList)
+        public bool Sync_GreatBattle_TargetKill(HostID remote, RmiContext rmiContext, int deathUnitIDX, int killUnitIDX, List<GreatBattle_Board_Point> updatePointList)
         {
             HeadBattle.Received_Sync_GreatBattle_TargetKill(deathUnitIDX, killUnitIDX, updatePointList);
             return true;
         }
 
-        public override bool Res_GreatBattle_Result(HostID remote, RmiContext rmiContext, string modeGuid, byte gameClearType, int playTimeSec, List<IntLongPair> bossHPs, GreatBattle_Board_Point myPoint, List<GreatBattle_Board_Rank> ranks, int RewardExp, int RewardBeyondExp, List<Shared.CostSet> Rewards, int mvpRewardCoin, Shared.CostSet mvpReward, bool isRecruitInvited)
+        public bool Res_GreatBattle_Result(HostID remote, RmiContext rmiContext, string modeGuid, byte gameClearType, int playTimeSec, List<IntLongPair> bossHPs, GreatBattle_Board_Point myPoint, List<GreatBattle_Board_Rank> ranks, int RewardExp, int RewardBeyondExp, List<Shared.CostSet> Rewards, int mvpRewardCoin, Shared.CostSet mvpReward, bool isRecruitInvited)
         {
             HeadBattle.Received_GreatBattle_Result(modeGuid, gameClearType, playTimeSec, bossHPs, myPoint, ranks, RewardExp, RewardBeyondExp, Rewards, mvpRewardCoin, mvpReward, isRecruitInvited);
             return true;
         }
 
-        public override bool Sync_GreateBattle_BossDamage(HostID remote, RmiContext rmiContext, int AttackUnitIDX, long TotalDamage)
+        public bool Sync_GreateBattle_BossDamage(HostID remote, RmiContext rmiContext, int AttackUnitIDX, long TotalDamage)
         {
             HeadBattle.Sync_GreateBattle_BossDamage(AttackUnitIDX, TotalDamage);
             return true;
@@ -119,7 +119,7 @@ namespace PO.Network
 
         #region 유료 유물/마스코트 외형 설정
 
-        public override bool Res_DisplayItemInfo(HostID remote, RmiContext rmiContext, List<ByteLongPair> DisplayItemInfos)
+        public bool Res_DisplayItemInfo(HostID remote, RmiContext rmiContext, List<ByteLongPair> DisplayItemInfos)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_DisplayItemInfo);
 
@@ -132,7 +132,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_ChangeDisplayItem(HostID remote, RmiContext rmiContext, bool success)
+        public bool Res_ChangeDisplayItem(HostID remote, RmiContext rmiContext, bool success)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ChangeDisplayItem);
 
@@ -141,7 +141,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Send_SyncChangeDisplayItem(HostID remote, RmiContext rmiContext, int actorUnitIdx, Shared.ItemType ItemType, Shared.IntShortPair DisplayInfo)
+        public bool Send_SyncChangeDisplayItem(HostID remote, RmiContext rmiContext, int actorUnitIdx, Shared.ItemType ItemType, Shared.IntShortPair DisplayInfo)
         {
             // Only Wing and Ride appearances are handled. Any other item type is logged and still
             // returns true, so the message counts as processed.
@@ -157,7 +157,7 @@ namespace PO.Network
 
         #endregion 유료 유물/마스코트 외형 설정
 
-        public override bool Sync_ModeEnterCompleted(HostID remote, RmiContext rmiContext, Byte mapType)
+        public bool Sync_ModeEnterCompleted(HostID remote, RmiContext rmiContext, Byte mapType)
         {
             // The world singleton may not exist yet, for example during scene loading. In that
             // case the completion notice is dropped rather than queued.
@@ -171,7 +171,7 @@ namespace PO.Network
 
         #region 영웅 부활
 
-        public override bool Res_SubHeroDatas(HostID remote, RmiContext rmiContext, List<SubHeroData> subHeroInfos)
+        public bool Res_SubHeroDatas(HostID remote, RmiContext rmiContext, List<SubHeroData> subHeroInfos)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_SubHeroDatas);
 
@@ -180,7 +180,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_RevivalSubHero(HostID remote, RmiContext rmiContext, Error_Revival revivalResult)
+        public bool Res_RevivalSubHero(HostID remote, RmiContext rmiContext, Error_Revival revivalResult)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_RevivalSubHero);
 
@@ -195,7 +195,7 @@ namespace PO.Network
 
         #region 무한의 첨탑
 
-        public override bool Res_InfinityDungeonInfo(HostID remote, RmiContext rmiContext, Int32 clearStage, Int32 battlePower)
+        public bool Res_InfinityDungeonInfo(HostID remote, RmiContext rmiContext, Int32 clearStage, Int32 battlePower)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_InfinityDungeonInfo);
 
@@ -210,7 +210,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_Infinity_RankPage(HostID remote, RmiContext rmiContext, List<InfinityRankData> datas, int myRank, int myStage)
+        public bool Res_Infinity_RankPage(HostID remote, RmiContext rmiContext, List<InfinityRankData> datas, int myRank, int myStage)
         {
             // Only the lock is released here; the rank data, my rank and my stage are not passed
             // on.
@@ -219,7 +219,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_EnterSingleGame_Infinity(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<CostData> cost_datas)
+        public bool Res_EnterSingleGame_Infinity(HostID remote, RmiContext rmiContext, ErrorResult error_result, List<CostData> cost_datas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_EnterSingleGame_Infinity);
 
@@ -228,7 +228,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_Infinity_UseFairySkill(HostID remote, RmiContext rmiContext, ErrorResult error_result, Int32 energy)
+        public bool Res_Infinity_UseFairySkill(HostID remote, RmiContext rmiContext, ErrorResult error_result, Int32 energy)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_Infinity_UseFairySkill);
 
@@ -239,7 +239,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_QuickClearSingleGame_Infinity(HostID remote, RmiContext rmiContext, GameResult game_result, List<QuickClearReward> uiRewards)
+        public bool Res_QuickClearSingleGame_Infinity(HostID remote, RmiContext rmiContext, GameResult game_result, List<QuickClearReward> uiRewards)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_QuickClearSingleGame_Infinity);
 
@@ -251,7 +251,7 @@ namespace PO.Network
 
         #region 이모션
 
-        public override bool Res_UseEmotion(HostID remote, RmiContext rmiContext)
+        public bool Res_UseEmotion(HostID remote, RmiContext rmiContext)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_UseEmotion);
 
@@ -261,7 +261,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Send_UsedEmotion(HostID remote, RmiContext rmiContext, int emotionID, int actorUnitIdx)
+        public bool Send_UsedEmotion(HostID remote, RmiContext rmiContext, int emotionID, int actorUnitIdx)
         {
             SocialAction.SendUsedSocialAction(emotionID, actorUnitIdx);
 
@@ -272,7 +272,7 @@ namespace PO.Network
 
         #region UI혜택미리받기
 
-        public override bool Res_ContentNavigationInfo(HostID remote, RmiContext rmiContext, List<NavigationRewardInfo> RewardInfos)
+        public bool Res_ContentNavigationInfo(HostID remote, RmiContext rmiContext, List<NavigationRewardInfo> RewardInfos)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ContentNavigationInfo);
 
@@ -282,7 +282,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_Receive_ContentNavigation(HostID remote, RmiContext rmiContext, Error_Navigation error)
+        public bool Res_Receive_ContentNavigation(HostID remote, RmiContext rmiContext, Error_Navigation error)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_Receive_ContentNavigation);
 
@@ -297,7 +297,7 @@ namespace PO.Network
        
         #region 유니크 아이템 제작
 
-        public override bool Res_MakeUniqueItem(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_MakeUniqueItem(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_MakeUniqueItem);
             Res_MakeUniqueItemCallback(itemDatas, costDatas);
@@ -305,7 +305,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_ChangeUniqueItemOption(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_ChangeUniqueItemOption(HostID remote, RmiContext rmiContext, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ChangeUniqueItemOption);
             Res_ChangeUniqueItemOptionCallback(itemDatas, costDatas);
@@ -317,7 +317,7 @@ namespace PO.Network
 
         #region 관전(옵저브)
 
-        public override bool Res_Observer_GameRoomList(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
+        public bool Res_Observer_GameRoomList(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
             List<Int32> roomIndexList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_Observer_GameRoomList);
@@ -329,7 +329,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_Observer_EnterZone(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
+        public bool Res_Observer_EnterZone(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, 
             Vector3 spawnPos, Error_MoveZone result)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_Observer_EnterZone);
@@ -345,7 +345,7 @@ namespace PO.Network
 
         #region 파람 버전
 
-        public override bool Res_GetPParamVersion(HostID remote, RmiContext rmiContext, int major, int minor, int patch)
+        public bool Res_GetPParamVersion(HostID remote, RmiContext rmiContext, int major, int minor, int patch)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_GetPParamVersion);
 
@@ -356,13 +356,13 @@ namespace PO.Network
         #endregion 파람 버전
 
         #region 그룹매칭->영웅모집으로 초대
-        public override bool Send_MatchingRecruitInviteHero(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, Int32 rvrRewardID)
+        public bool Send_MatchingRecruitInviteHero(HostID remote, RmiContext rmiContext, Byte modeType, Int32 zonePParamID, Int32 rvrRewardID)
         {
             MultiMatch.SendMatchingRecruitInviteHero(modeType, zonePParamID, rvrRewardID);
             return true;
         }
 
-        public override bool Res_MatchingRecruitInviteHero(HostID remote, RmiContext rmiContext, Shared.Error_GroupMatching error_result)
+        public bool Res_MatchingRecruitInviteHero(HostID remote, RmiContext rmiContext, Shared.Error_GroupMatching error_result)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_MatchingRecruitInviteHero);
             Res_MatchingRecruitInviteHeroCallback(error_result);
@@ -373,7 +373,7 @@ namespace PO.Network
 
         #region 강화하기
 
-        public override bool Res_EnchantPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_EnchantPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_EnchantPlusItem);
             Res_EnchantPlusItemCallback(results, itemDatas, costDatas);
@@ -381,7 +381,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_ExchangedPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_ExchangedPlusItem(HostID remote, RmiContext rmiContext, Shared.Error_Extra results, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ExchangedPlusItem);
             Res_ExchangedPlusItemCallback(results, itemDatas, costDatas);
@@ -392,7 +392,7 @@ namespace PO.Network
         #endregion 강화하기
 
 
-        public override bool Res_DragonBlood_Synthesis(HostID remote, RmiContext rmiContext, Error_DragonBlood results, List<ItemData> itemDatas, List<CostData> costDatas, List<ItemData> resultItemDatas)
+        public bool Res_DragonBlood_Synthesis(HostID remote, RmiContext rmiContext, Error_DragonBlood results, List<ItemData> itemDatas, List<CostData> costDatas, List<ItemData> resultItemDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_DragonBlood_Synthesis);
             Res_DragonBlood_SynthesisCallback(results, itemDatas, costDatas, resultItemDatas);
@@ -400,7 +400,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Sync_ObjectHP(HostID remote, RmiContext rmiContext, Int32 objectIDX, Int64 hp, Int64 maxHp)
+        public bool Sync_ObjectHP(HostID remote, RmiContext rmiContext, Int32 objectIDX, Int64 hp, Int64 maxHp)
         {
             HeadBattle.Received_Sync_ObjectHP(objectIDX, hp, maxHp);
             return true;
@@ -409,7 +409,7 @@ namespace PO.Network
         /// <summary>
         ///  영웅 대결 초대
         /// </summary>
-        public override bool Res_HeroDuelInvite(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
+        public bool Res_HeroDuelInvite(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_HeroDuelInvite);
             Res_HeroDuelInviteCallback(result);
@@ -421,7 +421,7 @@ namespace PO.Network
         ///  영웅 대결 초대를 받았다.
         ///  inviteHIDX 는 초대한 대상영웅 HIDX
         /// </summary>
-        public override bool Send_HeroDuelInvite(HostID remote, RmiContext rmiContext, Int64 inviteHIDX)
+        public bool Send_HeroDuelInvite(HostID remote, RmiContext rmiContext, Int64 inviteHIDX)
         {
             // This is an incoming invitation sent by the server, so there is no lock to release.
             DuelPVP.SendHeroDuelInvite(inviteHIDX);
@@ -431,7 +431,7 @@ namespace PO.Network
         /// <summary>
         ///  영웅 대결 초대 수락 응답
         /// </summary>
-        public override bool Res_HeroDuelInviteAccept(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
+        public bool Res_HeroDuelInviteAccept(HostID remote, RmiContext rmiContext, Error_HeroDuel result)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_HeroDuelInviteAccept);
             Res_HeroDuelInviteAcceptCallback(result);
@@ -442,7 +442,7 @@ namespace PO.Network
         /// <summary>
         ///  영웅 대결 시작
         /// </summary>
-        public override bool Send_HeroDuelStart(HostID remote, RmiContext rmiContext, Error_HeroDuel result, float DuelPosX, float DuelkPosZ, Int32 remainSecond, Int64 FirstHIDX, Int64 SecondHIDX)
+        public bool Send_HeroDuelStart(HostID remote, RmiContext rmiContext, Error_HeroDuel result, float DuelPosX, float DuelkPosZ, Int32 remainSecond, Int64 FirstHIDX, Int64 SecondHIDX)
         {
             // The start result is forwarded as it arrived, without a check, so DuelPVP must handle
             // non-success values itself.
@@ -455,7 +455,7 @@ namespace PO.Network
         ///  영웅 대결 종료 메시지
         ///  서버로 부터 일정 거리 이상 떨어지면 대결 종료 메시지를 전해준다.
         /// </summary>
-        public override bool Send_HeroDuelEnd(HostID remote, RmiContext rmiContext, bool isDraw, Int64 WinHIDX, Int64 LoseHIDX)
+        public bool Send_HeroDuelEnd(HostID remote, RmiContext rmiContext, bool isDraw, Int64 WinHIDX, Int64 LoseHIDX)
         {
             DuelPVP.SendHeroDuelEnd(isDraw, WinHIDX, LoseHIDX);
             return true;
@@ -465,7 +465,7 @@ namespace PO.Network
         /// <summary>
         ///  영웅 대결 특수 메시지 (내가 맞는다, 상대방을 때린다)
         /// </summary>
-        public override bool Send_HeroDuel_Message(HostID remote, RmiContext rmiContext, HeroDuel_Message messageType, int Value)
+        public bool Send_HeroDuel_Message(HostID remote, RmiContext rmiContext, HeroDuel_Message messageType, int Value)
         {
             DuelPVP.SendHeroDuelMessage(messageType, Value);
             return true;
@@ -475,7 +475,7 @@ namespace PO.Network
         /// <summary>
         /// 채널 이동 승인 여부
         /// </summary>
-        public override bool Res_ChannelMove(HostID remote, RmiContext rmiContext, ChannelMoveResult result, UInt16 channelIndex)
+        public bool Res_ChannelMove(HostID remote, RmiContext rmiContext, ChannelMoveResult result, UInt16 channelIndex)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ChannelMove);
 
@@ -486,7 +486,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_ChannelInfo(HostID remote, RmiContext rmiContext, ChannelInfoResult result, int zoneID, List<ChannelInfo> channelInfoList)
+        public bool Res_ChannelInfo(HostID remote, RmiContext rmiContext, ChannelInfoResult result, int zoneID, List<ChannelInfo> channelInfoList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ChannelInfo);
 
@@ -496,7 +496,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Send_UpdateChannelInfo(HostID remote, RmiContext rmiContext, int zoneID, UInt16 currentChannelIndex, List<ChannelInfo> channelInfoList)
+        public bool Send_UpdateChannelInfo(HostID remote, RmiContext rmiContext, int zoneID, UInt16 currentChannelIndex, List<ChannelInfo> channelInfoList)
         {
             // This is a server push with no request behind it, so there is no lock to release.
             Channel.ReceiveUpdateChannelInfo(zoneID, currentChannelIndex, channelInfoList);
@@ -504,7 +504,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_GetEventProbControlInfo(HostID remote, RmiContext rmiContext, List<int> activeEventIDs)
+        public bool Res_GetEventProbControlInfo(HostID remote, RmiContext rmiContext, List<int> activeEventIDs)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_GetEventProbControlInfo);
 
@@ -518,7 +518,7 @@ namespace PO.Network
         }
 
         //for : 연합이벤트
-        public override bool Res_GetAllianceMoveEvent(HostID remote, RmiContext rmiContext, EventAllianceMove info)
+        public bool Res_GetAllianceMoveEvent(HostID remote, RmiContext rmiContext, EventAllianceMove info)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_GetAllianceMoveEvent);
 
@@ -528,7 +528,7 @@ namespace PO.Network
         }
 
         //for : 연합이벤트
-        public override bool Res_AllianceMove(HostID remote, RmiContext rmiContext, Error_AllianceMove result)
+        public bool Res_AllianceMove(HostID remote, RmiContext rmiContext, Error_AllianceMove result)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_AllianceMove);
 
@@ -539,7 +539,7 @@ namespace PO.Network
 
         //for : 연합이벤트
         // 이벤트 일시와 서버일시차 이내
-        public override bool Send_AllianceMoveEvent(HostID remote, RmiContext rmiContext, EventAllianceMove info)
+        public bool Send_AllianceMoveEvent(HostID remote, RmiContext rmiContext, EventAllianceMove info)
         {
             // This is a server push with no request behind it, so there is no lock to release.
             Events.SendAllianceMoveEvent(info);
@@ -547,7 +547,7 @@ namespace PO.Network
         }
 
         #region 이형전직
-        public override bool Res_ChangeSecondClass(HostID remote, RmiContext rmiContext, Error_ChangeSecondClass errInfo, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_ChangeSecondClass(HostID remote, RmiContext rmiContext, Error_ChangeSecondClass errInfo, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ChangeSecondClass);
 
@@ -557,42 +557,42 @@ namespace PO.Network
 
             return true;
         }
-        public override bool Send_ChangeSecondClass(HostID remote, RmiContext rmiContext, int actorUnitIdx, int secondClassID)
+        public bool Send_ChangeSecondClass(HostID remote, RmiContext rmiContext, int actorUnitIdx, int secondClassID)
         {
             // This is a broadcast about an actor's class change, so there is no lock to release.
             ChangeClass.Received_Send_ChangeSecondClass(actorUnitIdx, secondClassID);
 
             return true;
         }
-        public override bool Res_PassiveCardInfo(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
+        public bool Res_PassiveCardInfo(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardInfo);
             Res_PassiveCardInfoCallback(passiveCardList);
             Res_PassiveCardInfoCallback = null;
             return true;
         }
-        public override bool Res_PassiveCardActivation(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
+        public bool Res_PassiveCardActivation(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardActivation);
             Res_PassiveCardActivationCallback(passiveCardList, itemDataList, costDataList);
             Res_PassiveCardActivationCallback = null;
             return true;
         }
-        public override bool Res_PassiveCardEnchant(HostID remote, RmiContext rmiContext, List<Shared.IntPair> resultList, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
+        public bool Res_PassiveCardEnchant(HostID remote, RmiContext rmiContext, List<Shared.IntPair> resultList, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardEnchant);
             Res_PassiveCardEnchantCallback(resultList, passiveCardList, itemDataList, costDataList);
             Res_PassiveCardEnchantCallback = null;
             return true;
         }
-        public override bool Res_PassiveCardReset(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
+        public bool Res_PassiveCardReset(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList, List<ItemData> itemDataList, List<CostData> costDataList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardReset);
             Res_PassiveCardResetCallback(passiveCardList, itemDataList, costDataList);
             Res_PassiveCardResetCallback = null;
             return true;
         }
-        public override bool Res_PassiveCardChange(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
+        public bool Res_PassiveCardChange(HostID remote, RmiContext rmiContext, List<Shared.PassiveCard> passiveCardList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_PassiveCardChange);
             Res_PassiveCardChangeCallback(passiveCardList);
@@ -602,7 +602,7 @@ namespace PO.Network
         #endregion
 
         #region 초월 경험치 2배사용하기
-        public override bool Res_RestoreBeyondExpList(HostID remote, RmiContext rmiContext, Shared.ErrorResult errorResult, List<Shared.RestoreBeyondExpData> restoreBeyondExpList, List<Shared.AdvertiseData> advertiseDataList)
+        public bool Res_RestoreBeyondExpList(HostID remote, RmiContext rmiContext, Shared.ErrorResult errorResult, List<Shared.RestoreBeyondExpData> restoreBeyondExpList, List<Shared.AdvertiseData> advertiseDataList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_RestoreBeyondExpList);
             Res_RestoreBeyondExpListCallback(errorResult, restoreBeyondExpList, advertiseDataList);
@@ -623,7 +623,7 @@ namespace PO.Network
             Res_CollectionInfoCallback = null;
             return true;
         }
-        public override bool Res_ApplyCollection(HostID remote, RmiContext rmiContext, Error_Collection Error, List<CostData> costDatas, List<ItemData> itemDatas, List<TalismanData> talismanDatas, List<Shared.Collection> datas)
+        public bool Res_ApplyCollection(HostID remote, RmiContext rmiContext, Error_Collection Error, List<CostData> costDatas, List<ItemData> itemDatas, List<TalismanData> talismanDatas, List<Shared.Collection> datas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_ApplyCollection);
 
@@ -641,7 +641,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Send_CollectionInfo(HostID remote, RmiContext rmiContext, List<Shared.Collection> datas)
+        public bool Send_CollectionInfo(HostID remote, RmiContext rmiContext, List<Shared.Collection> datas)
         {
 
             // This is an unrequested push of collection data, so there is no lock to release.
@@ -672,7 +672,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanMoveItem(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> talismandatas)
+        public bool Res_TalismanMoveItem(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> talismandatas)
         {
             // The lock is released first, so an empty or null result below still frees the
             // request.
@@ -696,7 +696,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanEnchant(HostID remote, RmiContext rmiContext, TalismanMessage message, List<Byte> results, List<TalismanData> talismandatas, List<ItemData> itemDatas, List<CostData> costDatas)
+        public bool Res_TalismanEnchant(HostID remote, RmiContext rmiContext, TalismanMessage message, List<Byte> results, List<TalismanData> talismandatas, List<ItemData> itemDatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanEnchant);
             // This callback is called without a null check and is not cleared, so it stays
@@ -705,7 +705,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanSuccession(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanSuccessionResult> talismanSuccessionResults, List<TalismanData> talismandatas, List<ItemData> itemdatas, List<CostData> costDatas)
+        public bool Res_TalismanSuccession(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanSuccessionResult> talismanSuccessionResults, List<TalismanData> talismandatas, List<ItemData> itemdatas, List<CostData> costDatas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanSuccession);
             // This callback is called without a null check and is not cleared, so it stays
@@ -714,7 +714,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanExtendStorage(HostID remote, RmiContext rmiContext, TalismanMessage message, Int16 equipInvenSize, Int16 invenSize, List<CostData> cost_datas)
+        public bool Res_TalismanExtendStorage(HostID remote, RmiContext rmiContext, TalismanMessage message, Int16 equipInvenSize, Int16 invenSize, List<CostData> cost_datas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanExtendStorage);
             // An empty or null cost list returns false after the unlock, and the storage sizes are
@@ -736,7 +736,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanDecompose(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> equipInvenSize, List<ItemData> invenSize, List<CostData> cost_datas)
+        public bool Res_TalismanDecompose(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> equipInvenSize, List<ItemData> invenSize, List<CostData> cost_datas)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanDecompose);
             // The parameters named equipInvenSize and invenSize carry the talisman list and the
@@ -746,7 +746,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanSell(HostID remote, RmiContext rmiContext, TalismanMessage message, Int32 gold, List<TalismanData> equipInvenSize)
+        public bool Res_TalismanSell(HostID remote, RmiContext rmiContext, TalismanMessage message, Int32 gold, List<TalismanData> equipInvenSize)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanSell);
             // The parameter named equipInvenSize carries the sold talisman list. The callback is
@@ -756,7 +756,7 @@ namespace PO.Network
             return true;
         }
 
-        public override bool Res_TalismanLock(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> TalismanLockList)
+        public bool Res_TalismanLock(HostID remote, RmiContext rmiContext, TalismanMessage message, List<TalismanData> TalismanLockList)
         {
             ResponseLock.Unlock(GameS2C.Common.Res_TalismanLock);
             // The callback is not cleared after it runs, so it stays registered for later lock
