@@ -112,6 +112,11 @@ namespace PO
             _info.PrintTime = Time.time;
         }
 
+        public void PushMessage(PParam3.PParamData_One._ID_TextTable messageID, params object[] messageArgs)
+        {
+            PushMessage((int)messageID, messageArgs);
+        }
+
         public void PushMessage(int messageID, params object[] messageArgs)
         {
             string displayMsg = StringTable.GetString(messageID);

@@ -5,6 +5,7 @@ using PO.Network;
 using Shared;
 using PO.UI;
 using PParam3;
+using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {
