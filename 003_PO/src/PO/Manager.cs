@@ -8,6 +8,7 @@ using Shared;
 
 namespace PO
 {
+	using BuffData = Shared.BuffData;
 	namespace Buff
 	{
 		/// <summary>

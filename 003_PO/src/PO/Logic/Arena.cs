@@ -1,6 +1,7 @@
 using ZENMERO;
 namespace PO.Logic
 {
+    using BuffData = Shared.BuffData;
     using PO.GameMode;
     using PO.Network;
     using PO.UI;

@@ -9,7 +9,7 @@ using JsonFx.Json;
 using Shared;
 using static PParam3.PParamData_One;
 using System;
-using GuildRaidBossInfo = PO.GuildRaidBossInfo;
+using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
 
     /// <summary>
     /// Client logic for the guild territory and its raid boss. prepare() must run before any

@@ -8,6 +8,7 @@ using PO.Network;
 
 namespace PO.Logic
 {
+    using WingData = Shared.WingData;
     public static class Heroes
     {
         private static IGameSender _game_sender;

@@ -9,6 +9,8 @@ using ID_IMS_Action_ID = PParam3.PParamData_One._ID_IMS_Action_ID;
 
 namespace PO.Logic
 {
+    using MailData = Shared.MailData;
+    using ServerMailData = Shared.ServerMailData;
     /// <summary>
     /// Static facade over the mailbox: sends mail requests through the game sender, applies server
     /// replies to Account.Instance.MailContainer, and drives the mail window, main-menu badge and

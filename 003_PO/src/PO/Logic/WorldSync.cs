@@ -19,6 +19,7 @@ using PO.Logic;
 
 namespace PO.Logic
 {
+	using WingData = Shared.WingData;
 	public static class WorldSync
 	{
 		public static void prepare()

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace PO.Network
 {
+	using ChatData = Shared.ChatData;
 	public sealed class ChatReceiver : IReceiver
 	{
 		private LoggingCallback _logger;

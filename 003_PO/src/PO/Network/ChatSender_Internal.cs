@@ -5,6 +5,7 @@ using ChatLogData = Shared.ChatLogData;
 
 namespace PO.Network
 {
+	using ChatData = Shared.ChatData;
 	/// <summary>
 	/// Local chat sender that needs no server: each request is answered on the next frame by
 	/// calling the matching response method of the receiver directly, so the receiver sees the same

@@ -10,6 +10,7 @@ using HeroData = SharedWeb.HeroData;
 
 namespace PO.Network
 {
+    using WingData = Shared.WingData;
     /// <summary>
     /// Answers content-server requests locally: each reply is built and delivered through
     /// nextFrame, so callers always get their callback on a later frame, never during the call that

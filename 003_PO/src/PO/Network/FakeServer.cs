@@ -6,6 +6,7 @@ using UnityEngine;
 
 namespace PO.Network
 {
+  using QuestState = Shared.QuestState;
   /// <summary>
   /// Offline simulation of server-side logic. It respawns monsters per spawn area and advances kill
   /// quests when a monster dies.

@@ -13,6 +13,7 @@ using HeadBattle = PO.GameMode.HeadBattle;
 
 namespace PO.Network
 {
+    using BuffData = Shared.BuffData;
     public sealed partial class GameReceiver : IReceiver
     {
 		#region Talisman

@@ -10,6 +10,7 @@ using PO;
 
 namespace PO.Network
 {	
+	using BuffData = Shared.BuffData;
 	public sealed partial class GameReceiver : IReceiver
 	{
 		/// <summary>

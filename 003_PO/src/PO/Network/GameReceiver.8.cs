@@ -9,6 +9,7 @@ using UnityEngine;
 
 namespace PO.Network
 {
+    using WingData = Shared.WingData;
     public sealed partial class GameReceiver : IReceiver
     {
 

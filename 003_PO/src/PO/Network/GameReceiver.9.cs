@@ -5,6 +5,7 @@ using Shared;
 
 namespace PO.Network
 {
+	using BuffData = Shared.BuffData;
 	public sealed partial class GameReceiver : IReceiver
 	{
 		public bool Send_ResOtherCharacterLocationInfo(HostID remote, RmiContext rmiContext, Error_Remote ret,int zonePParamId, Vector3 destPosition)

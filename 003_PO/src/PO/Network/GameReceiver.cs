@@ -6,6 +6,8 @@ using PO;
 
 namespace PO.Network
 {
+	using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
+	using WingData = Shared.WingData;
 	public sealed partial class GameReceiver  : IReceiver
 	{
 		/// <summary>

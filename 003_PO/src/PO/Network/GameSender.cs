@@ -9,6 +9,8 @@ using PO;
 
 namespace PO.Network
 {
+	using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
+	using WingData = Shared.WingData;
 	/// <summary>
 	/// Builds and sends client-to-server RMI calls. Most request methods follow one order: pass
 	/// IsRequestEnableCondition, store the reply handler in a static field on Network.GameReceiver,

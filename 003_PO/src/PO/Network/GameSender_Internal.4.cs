@@ -8,6 +8,7 @@ using PParamData_One = PParam3.PParamData_One;
 
 namespace PO.Network
 {
+	using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
 	public sealed partial class GameSender_Internal : IGameSender, ISender
 	{
 		public void Req_Occupy_BombAttack(int nGimmickIdx, int nTargetPParamID, Vector3 position, Action<ErrorResult, int, int, Vector3> callback)

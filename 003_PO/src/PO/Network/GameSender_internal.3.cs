@@ -9,6 +9,9 @@ using PParam3;
 
 namespace PO.Network
 {
+    using MailData = Shared.MailData;
+    using ServerMailData = Shared.ServerMailData;
+    using WingData = Shared.WingData;
     public sealed partial class GameSender_Internal : IGameSender, ISender
     {
         /// <summary>

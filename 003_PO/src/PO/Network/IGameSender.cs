@@ -7,6 +7,8 @@ using UnityEngine.Assertions;
 
 namespace PO.Network
 {
+    using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
+    using WingData = Shared.WingData;
     /// <summary>
     /// Contract for every request the client sends to the game server. Most requests take a
     /// callback that receives the server's answer, so a caller must keep the callback valid until

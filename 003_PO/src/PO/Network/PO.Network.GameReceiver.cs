@@ -14,6 +14,8 @@ using PO.Logic;
 
 namespace PO.Network
 {
+    using MailData = Shared.MailData;
+    using ServerMailData = Shared.ServerMailData;
     public sealed partial class GameReceiver : IReceiver
     {
         #region Achievement
