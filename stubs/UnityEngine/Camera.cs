@@ -108,6 +108,12 @@ namespace UnityEngine
 				float h = targetTexture != null ? targetTexture.height : Screen.height;
 				return new Rect(r.x * w, r.y * h, r.width * w, r.height * h);
 			}
+			set
+			{
+				float w = targetTexture != null ? targetTexture.width : Screen.width;
+				float h = targetTexture != null ? targetTexture.height : Screen.height;
+				rect = new Rect(value.x / w, value.y / h, value.width / w, value.height / h);
+			}
 		}
 		public int pixelWidth { get { return (int)pixelRect.width; } }
 		public int pixelHeight { get { return (int)pixelRect.height; } }

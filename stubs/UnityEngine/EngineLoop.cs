@@ -77,6 +77,9 @@ namespace UnityEngine
 			Lifecycle.SendToAll("OnApplicationFocus", !paused);
 		}
 
+		// Raises Application.lowMemory, as the engine does when the system runs short of memory.
+		public static void LowMemory() { Application.RaiseLowMemory(); }
+
 		// Runs an action on the frame loop's thread at the start of the next frame (used for web request callbacks).
 		internal static void Post(Action action)
 		{

@@ -162,6 +162,7 @@ namespace UnityEngine
 	public sealed class Terrain : Behaviour
 	{
 		public TerrainData terrainData { get; set; } = new TerrainData();
+		public Material materialTemplate { get; set; }
 		public static Terrain activeTerrain { get { return (Terrain)FindObjectOfType(typeof(Terrain)); } }
 		public float SampleHeight(Vector3 worldPosition) { return transform.position.y; }
 	}

@@ -91,6 +91,7 @@ namespace UnityEngine
 		public Transform[] bones { get; set; } = new Transform[0];
 		public Transform rootBone { get; set; }
 		public bool updateWhenOffscreen { get; set; }
+		public bool allowOcclusionWhenDynamic { get; set; } = true;
 		public void SetBlendShapeWeight(int index, float value) { m_BlendShapeWeights[index] = value; }
 		public float GetBlendShapeWeight(int index)
 		{
@@ -103,6 +104,28 @@ namespace UnityEngine
 	{
 		public float time { get; set; } = 5f;
 		public void Clear() { }
+	}
+
+	public sealed class LineRenderer : Renderer
+	{
+		Vector3[] m_Positions = new Vector3[0];
+
+		public Color startColor { get; set; } = Color.white;
+		public Color endColor { get; set; } = Color.white;
+		public float startWidth { get; set; } = 1f;
+		public float endWidth { get; set; } = 1f;
+		public bool useWorldSpace { get; set; } = true;
+		public int positionCount
+		{
+			get { return m_Positions.Length; }
+			set { System.Array.Resize(ref m_Positions, System.Math.Max(0, value)); }
+		}
+		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
+		public Vector3 GetPosition(int index) { return m_Positions[index]; }
+	}
+
+	public sealed class FlareLayer : Behaviour
+	{
 	}
 
 	public sealed class MeshFilter : Component
@@ -129,6 +152,7 @@ namespace UnityEngine
 		public Bounds bounds { get; set; }
 		public int vertexCount { get { return vertices.Length; } }
 		public int blendShapeCount { get { return 0; } }
+		public string GetBlendShapeName(int shapeIndex) { throw new System.ArgumentOutOfRangeException("shapeIndex"); }
 		public void Clear()
 		{
 			vertices = new Vector3[0];
@@ -247,6 +271,9 @@ namespace UnityEngine
 		public void SetTexture(int nameID, Texture value) { m_Sheet.values[nameID] = value; }
 		public Texture GetTexture(string name) { return m_Sheet.Get<Texture>(Shader.PropertyToID(name), null); }
 		public Texture GetTexture(int nameID) { return m_Sheet.Get<Texture>(nameID, null); }
+		public void SetTextureOffset(string name, Vector2 value) { SetVector(name + "_Offset", value); }
+		public void SetTextureScale(string name, Vector2 value) { SetVector(name + "_Scale", value); }
+		public bool SetPass(int pass) { return true; }
 		public void SetMatrix(string name, Matrix4x4 value) { m_Sheet.values[Shader.PropertyToID(name)] = value; }
 		public void EnableKeyword(string keyword) { m_Sheet.values[Shader.PropertyToID("keyword:" + keyword)] = true; }
 		public void DisableKeyword(string keyword) { m_Sheet.values.Remove(Shader.PropertyToID("keyword:" + keyword)); }
