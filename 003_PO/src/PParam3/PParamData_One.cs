@@ -88,7 +88,8 @@ namespace PParam3
 			Option_Game_EnableNormalAttackOnly,
 			Option_Game_DisplayDrain,
 			Option_Game_ReceiveDuelInvite,
-			Option_Game_SecondClassDressView
+			Option_Game_SecondClassDressView,
+			Option_Push_Question,
 		}
 
 		/// <summary>
@@ -258,8 +259,9 @@ namespace PParam3
 			IC_Main_Talisman,
 			IC_MainSupplies,
 			IC_Main_Skill,
-			Material,
+			Material = IC_Main_Material,
 			IMC_None = 0,
+			IC_Main_Scroll,
 		}
 
 		public enum ItemMapFactionType
@@ -346,7 +348,6 @@ namespace PParam3
 			IC_Middle_ChangeStone_Grade2,
 			IC_Middle_ChangeStone_Grade3,
 			IC_Middle_Non_PvP,
-			Armor,
 			IC_Middle_BuffConsumables,
 			IC_Middle_BuffPotion,
 			IC_Middle_EnchantSealStone,
@@ -369,8 +370,15 @@ namespace PParam3
 			IC_Middle_UseTimeLimitBuff,
 			IC_Middle_uniquecraft_iteload,
 			Robe,
-			Weapon,
+			Armor = IC_Middle_Armor,
+			Weapon = IC_Middle_Weapon,
 			IMIDC_None = 0,
+			IC_Middle_Consume,
+			IC_Middle_FlyingMarble,
+			IC_Middle_DragonBlood,
+			IC_Middle_DragonBlood_Ring,
+			IC_Middle_DragonBlood_Neck,
+			IC_Middle_DragonBlood_EarRing,
 		}
 
 		public enum ItemPromotionType
@@ -537,7 +545,6 @@ namespace PParam3
 			IC_Sub_BidStock,
 			IC_Sub_Costume,
 			IC_Sub_Dex,
-			IC_Sub_Earring = IC_Sub_EarRing,
 			IC_Sub_Etc_ExchangeMaterial,
 			IC_Sub_Immortal_Blood,
 			IC_Sub_Multitool,
@@ -547,8 +554,40 @@ namespace PParam3
 			IC_Sub_Wristwatch,
 			Jewelry_High_Enchant,
 			Jewelry_Socket,
+			IC_Sub_Earring = IC_Sub_EarRing,
 			None = 0,
 			Unknown = 0,
+			Helmet,
+			IC_Sub_jewellery_Activity,
+			IC_Sub_jewellery_Azit,
+			IC_Sub_EnchantStone_Wea_02,
+			IC_Sub_EnchantStone_Arm_02,
+			IC_Sub_EnchantStone_Acc_02,
+			IC_Sub_EnchantStone_Wea_05,
+			IC_Sub_EnchantStone_Arm_05,
+			IC_Sub_EnchantStone_Acc_05,
+			IC_Sub_EnchantStone_Wea_07,
+			IC_Sub_EnchantStone_Arm_07,
+			IC_Sub_EnchantStone_Acc_07,
+			IC_Sub_EnchantStone_Wea_08,
+			IC_Sub_EnchantStone_Arm_08,
+			IC_Sub_EnchantStone_Acc_08,
+			IC_Sub_EnchantStone_Wea_09,
+			IC_Sub_EnchantStone_Arm_09,
+			IC_Sub_EnchantStone_Acc_09,
+			IC_Sub_EnchantStone_Wea_12,
+			IC_Sub_EnchantStone_Arm_12,
+			IC_Sub_EnchantStone_Acc_12,
+			IC_Sub_GradeStone_Wea_01,
+			IC_Sub_GradeStone_Arm_01,
+			IC_Sub_GradeStone_Acc_01,
+			IC_Sub_GradeStone_Wea_02,
+			IC_Sub_GradeStone_Arm_02,
+			IC_Sub_GradeStone_Acc_02,
+			IC_Sub_GradeStone_Wea_03,
+			IC_Sub_GradeStone_Arm_03,
+			IC_Sub_GradeStone_Acc_03,
+			IC_Sub_Shoes,
 		}
 
 		/// <summary>
@@ -595,8 +634,8 @@ namespace PParam3
 			LT_Turkish,
 			LT_Arabic,
 			LT_Other,
-			KOREA,
 			LT_ETC,
+			KOREA = LT_Korean,
 			LT_Unknown = 0,
 		}
 
@@ -784,6 +823,7 @@ namespace PParam3
 			MONSTER_YAGGI,
 			MT_MC,
 			MT_PC,
+			HP_Amount,
 		}
 
 		public enum MultiDoorType
@@ -1032,11 +1072,11 @@ namespace PParam3
 			RT_RANKER_BUFF = 120,
 			BattlePower,
 			GuildCp,
-			GuildOccupy = RT_GUILD_OCCUPY,
 			GuildWarMVPSlayer,
 			GuildWarMVPWarbringer,
 			GuildWarPointScore,
 			RankBonusReward,
+			GuildOccupy = RT_GUILD_OCCUPY,
 			RankerBuff = RT_RANKER_BUFF,
 		}
 
@@ -1099,6 +1139,8 @@ namespace PParam3
 			RewardType_Each,
 			RewardType_Sum,
 			CostByValue,
+			Gold,
+			Exp,
 		}
 
 		public enum RewardViewType
