@@ -235,7 +235,7 @@ namespace PO.UI
 		}
 
 		//	爵位昇格
-		public void AddAllianceClassUpAlaram( string iconFront, string iconBack, string className, bool isPeerageUp)
+		public void AddAllianceClassUpAlaram( string iconFront, string iconBack, string className, bool isPeerageUp = true)
 		{
 			if (!_enableCheck())
 				return;

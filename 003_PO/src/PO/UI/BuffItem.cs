@@ -118,7 +118,7 @@ namespace PO.UI
         public void SetBuff(PParam3.PParamData_One._ID_Skill parentsId, 
             string iconName, 
             PParam3.PParamData_One.BuffCase buffCase, 
-            bool showTime)
+            bool showTime = false)
         {
             _buffID = (int)parentsId;
             _showTime = showTime;

@@ -377,7 +377,7 @@ namespace PO.UI
 		/// 버튼을 탭처럼 쓸 수 있도록 세팅해줍니다.
 		/// </summary>
 		/// <param name="callbackOnChange">활성화/비활성화 때 공통으로 처리할 수 있는 callback</param>
-		public void UseTab(System.Action<bool> callbackOnChange, string selectedImageName = "SpriteDecoActive", string tabLabel = "LabelButton" )
+		public void UseTab(System.Action<bool> callbackOnChange = null, string selectedImageName = "SpriteDecoActive", string tabLabel = "LabelButton" )
 		{
 			// Guards against adding the _OnToggle delegate twice to the toggle's onChange list.
 			if ( _isTab ) {

@@ -33,7 +33,7 @@ namespace PO.UI
 
         private List<GameObject> _instanceList = new List<GameObject>();
 
-        public void SetInfo(FairySkillInfo newFairySkill, FairySkillInfo changeFairySkill, Dictionary<PParamData_One._ID_StatInfo, int> newStats, Dictionary<PParamData_One._ID_StatInfo, int> increseStats, float? increaseMoveSpeed)
+        public void SetInfo(FairySkillInfo newFairySkill, FairySkillInfo changeFairySkill, Dictionary<PParamData_One._ID_StatInfo, int> newStats, Dictionary<PParamData_One._ID_StatInfo, int> increseStats, float? increaseMoveSpeed = null)
         {
             // Old rows are hidden before Destroy, which only takes effect at frame end, so they do
             // not affect this layout.

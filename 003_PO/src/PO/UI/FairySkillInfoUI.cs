@@ -33,7 +33,7 @@ namespace PO.UI
 
 		private FairySkillInfo _skillInfo;
 
-		public void SetFairySkillInfo(FairySkillInfo skillInfo, float alpha, int? prvLevel = null)
+		public void SetFairySkillInfo(FairySkillInfo skillInfo, float alpha = 1.0f, int? prvLevel = null)
 		{
 			_skillInfo = skillInfo;
 

@@ -372,7 +372,7 @@ namespace PO.UI
         /// Shows the dismount overlay until the next slot-change reply. The reply runs callBack and
         /// then hides the overlay.
         /// </summary>
-        public void DismountItem(PParam3.PParamData_One._ID_Item pparamItemID, System.Action callBack)
+        public void DismountItem(PParam3.PParamData_One._ID_Item pparamItemID, System.Action callBack = null)
         {       
             var ui = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow( WinID.Bag) as WinBag;
             ui.ReleasePocketItem(pparamItemID);

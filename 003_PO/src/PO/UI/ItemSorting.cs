@@ -9,7 +9,7 @@ namespace PO.UI
 	{
 		public ItemSortType Type;
 		public int Order;
-		public SortType(ItemSortType type, int order)
+		public SortType(ItemSortType type, int order = 1)
 		{
 			Type = type; Order = order;
 		}

@@ -731,7 +731,7 @@ namespace PO.UI
 			return _loadingCircle.gameObject.activeSelf;
 		}
 
-		public void ShowShield( int depth, bool touchable, bool alphaZero = false, System.Action touchCallback = null )
+		public void ShowShield( int depth = 1090, bool touchable = false, bool alphaZero = false, System.Action touchCallback = null )
 		{
 			SetDepth( _backShieldObj, depth );
 

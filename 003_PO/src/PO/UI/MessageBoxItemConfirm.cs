@@ -75,7 +75,7 @@ namespace PO.UI
 			this._costName.color = Utility.hexToColor(Config.TxtGradeColors[(int)(itemData.Grade - 1)]);
 		}
 
-		public void SetSlot(string name, string icon_name, int grade, int amount)
+		public void SetSlot(string name, string icon_name, int grade, int amount = 1)
 		{
 			if (this._itemSlot == null)
 			{

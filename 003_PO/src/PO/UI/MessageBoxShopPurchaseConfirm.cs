@@ -37,7 +37,7 @@ namespace PO.UI
 		/// commission is added on top of the listed amount for non-IAP goods, and is shown as a
 		/// delivery line only when above zero.
 		/// </summary>
-		public void SetupShopGoods(ShopGoodsInfo goodsInfo, int commission)
+		public void SetupShopGoods(ShopGoodsInfo goodsInfo, int commission = 0)
 		{
 			string goodsName = PO.Logic.Shop.GetGoodsName(goodsInfo.ShopGoods);
 			string goodsDescription = string.Empty;

@@ -19,7 +19,7 @@ namespace PO.UI
 		/// </summary>
 		protected Base _ownerBase;
 
-		public Widget(UpdateType type)
+		public Widget(UpdateType type = UpdateType.None)
 		{
 			this.UpdateType = type;
 		}

@@ -75,7 +75,7 @@ namespace PO.UI
             _requireItemSlot_2.EmptySlot();
         }
 
-        public void Show(bool bShow, bool bItem)
+        public void Show(bool bShow, bool bItem = false)
         {
             _requireItemSlot_1.gameObject.SetActive(bShow);
             _requireItemSlot_2.gameObject.SetActive(bShow);

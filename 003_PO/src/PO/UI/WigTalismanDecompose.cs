@@ -108,7 +108,7 @@ namespace PO.UI
             }
         }
 
-        public void Open(Action closeCallback, Action decomposeResultCallback)
+        public void Open(Action closeCallback, Action decomposeResultCallback = null)
         {
             base.gameObject.SetActive(true);
             this._closeCallback = closeCallback;

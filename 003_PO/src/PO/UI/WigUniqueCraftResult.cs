@@ -37,7 +37,7 @@ namespace PO.UI
 			ButtonHandler.Click(_configBtn, (ButtonHandler bh) => { Clear(); });
 		}
 
-		public void ShowReulst(Item item, bool isCraft, bool isSuccession)
+		public void ShowReulst(Item item, bool isCraft, bool isSuccession = false)
 		{
 			gameObject.SetActive(true);
 

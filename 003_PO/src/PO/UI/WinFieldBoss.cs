@@ -398,7 +398,7 @@ namespace PO.UI
         /// <summary>
         /// filterBtn is not used; the filter state is read from _wigFieldBossInfo.
         /// </summary>
-        public void RefreshBoss(bool filterBtn, bool earnableChecked)
+        public void RefreshBoss(bool filterBtn, bool earnableChecked = false)
         {
             _earnable_checked = earnableChecked;
 

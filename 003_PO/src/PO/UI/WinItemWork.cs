@@ -213,7 +213,7 @@ namespace PO.UI
 		/// Unique craft reserves the material tab on its own grid. Other tabs map the middle
 		/// category onto the normal grid's tabs.
 		/// </summary>
-		public void SetItemCategoryTab(PParam3.PParamData_One.ItemMiddleCategory middle, bool uniqueCraft)
+		public void SetItemCategoryTab(PParam3.PParamData_One.ItemMiddleCategory middle, bool uniqueCraft = false)
 		{
 			if (uniqueCraft)
 				_wig_haveItemArea_Unique.ReservedTab(WigHaveItemArea_Unique.Tab.UniqueMaterial);

@@ -953,7 +953,7 @@ namespace PO.UI
 			}
 		}
 
-		public void Set_TalismanEnchant(TalismanData talisman_Data, bool enchantUItoggleOn)
+		public void Set_TalismanEnchant(TalismanData talisman_Data, bool enchantUItoggleOn = true)
 		{
 			if (_current_widgetState != WigState.Enchant)
 			{

@@ -51,7 +51,7 @@ namespace PO.UI
     /// this constructor only runs when a subclass chains to it from its own parameterless
     /// constructor.
     /// </summary>
-    public WindowBase(WinID winID, UpdateType type)
+    public WindowBase(WinID winID, UpdateType type = UpdateType.None)
     {
       eWindowID = winID;
       this.UniqueID = 0;
@@ -537,7 +537,7 @@ namespace PO.UI
       Singleton<Manager>.Instance.OnShieldHelperDisappear(this);
     }
 
-    public void addCallbacks(Action<WindowBase> callbackOpen, Action<WindowBase> callbackClose)
+    public void addCallbacks(Action<WindowBase> callbackOpen, Action<WindowBase> callbackClose = null)
     {
       addOpenCallback(callbackOpen);
       addCloseCallback(callbackClose);
