@@ -40,7 +40,7 @@ namespace PO.UI
         {
             // Opens the item view for _id_item, which is only set when the first reward resolves
             // as an item with no currency info; before that it is 0.
-            ButtonHandler.Click(_rewardIcon_1.gameObject, t => { PO.UI.ItemHelper.ShowSimpleView(CurrencyType.Item, _id_item, 1, true, WinID.NONE, 955); });
+            ButtonHandler.Click(_rewardIcon_1.gameObject, t => { ItemHelper.ShowSimpleView(CurrencyType.Item, _id_item, 1, true, WinID.NONE, 955); });
         }
 
         public override void UpdateData(IReuseCellData cellData)

@@ -425,7 +425,7 @@ namespace PO.UI
 				_spriteRank.gameObject.SetActive(true);
 				_spriteRank.spriteName = DungeonHelper.GetRankSpriteName(resultData.Rank);
 
-				if (resultData.Rank == PO.PParam3.PParamData_One.ClearRankType.Rank_S)
+				if (resultData.Rank == PParam3.PParamData_One.ClearRankType.Rank_S)
 				{
 					// All three rank effects are turned off first, so only the chosen one is
 					// active and it replays from the start.
@@ -435,7 +435,7 @@ namespace PO.UI
 
 					_objRankSFX.SetActive(true);
 				}
-				else if (resultData.Rank == PO.PParam3.PParamData_One.ClearRankType.Rank_D)
+				else if (resultData.Rank == PParam3.PParamData_One.ClearRankType.Rank_D)
 				{
 					_objRankNormalFX.SetActive(false);
 					_objRnakFFX.SetActive(false);
@@ -462,7 +462,7 @@ namespace PO.UI
 			#region Set Currency
 
 			var dungInfo = PParam.Instance.GetData_DungeonInfo(resultData.DungeonID);
-			var dungeonCost = CurrencyContainer.ConvertToCurrencyType(PO.PParam3.PParamData_One.CostType.CT_ModeTicket, dungInfo.EnterCost);
+			var dungeonCost = CurrencyContainer.ConvertToCurrencyType(PParam3.PParamData_One.CostType.CT_ModeTicket, dungInfo.EnterCost);
 			if (dungeonCost != CurrencyType.None)
 			{
 				var costTypeInfo = CurrencyContainer.GetCostTypeInfo(dungeonCost);

@@ -21,9 +21,9 @@ namespace PO.UI
         void Awake()
         {
             // Needs a ButtonHandler on this object already; without one this throws on Awake.
-            gameObject.GetComponent<PO.ButtonHandler>().UseOffset = false;
+            gameObject.GetComponent<ButtonHandler>().UseOffset = false;
 
-            PO.ButtonHandler.Click(_jewelTexture.gameObject, (e) =>
+            ButtonHandler.Click(_jewelTexture.gameObject, (e) =>
             {
                 _TouchSlot();
             }).UseOffset = false;

@@ -37,7 +37,7 @@ namespace PO.UI
             _textureLevelup_img_2.gameObject.SetActive(true);
             _textureLevelup_img_1.gameObject.SetActive(true);
 
-            var dicExpTable = PO.PParam.Instance.GetAllData_ExpTable();
+            var dicExpTable = PParam.Instance.GetAllData_ExpTable();
             // Once the hero level is above the number of entries in the exp table, the beyond
             // effect plays instead of the normal one.
             if(Singleton<Account>.Instance.CurrentHeroData.Level > dicExpTable.Count)

@@ -255,7 +255,7 @@ namespace PO.UI
             _curState = state;
             // The slot-unlock cost row. It sets the icon and price text for LOCK and NONE before
             // EXIST swaps in the relic's own open currency.
-            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PO.PParam._ID_ContentsCostInfo.RELICSLOT);
+            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.RELICSLOT);
             _SetCurrencyTexture(CurrencyContainer.ConvertToCurrencyType((PParam.CostType)constantData.CostType, constantData.CostParam));
             switch (state)
             {

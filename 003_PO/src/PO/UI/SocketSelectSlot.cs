@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PParam3;
-using PParam = PO.PParam;
 
 namespace PO.UI
 {

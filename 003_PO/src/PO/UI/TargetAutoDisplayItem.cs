@@ -87,7 +87,7 @@ namespace PO.UI
             
 
 
-            var mainHero = SingletonMB<Logic.World>.Instance.getMainHero();
+            var mainHero = SingletonMB<World>.Instance.getMainHero();
             if (!Ref.check(mainHero))
                 return;
 

@@ -25,10 +25,10 @@ namespace PO.UI
 
             string strDesc = StringTable.GetString((int)id);
 
-            var tooltip = SingletonMB<Logic.World>.Instance.getMainUI().CreateUI<InfoTooltip>("UIPrefab_InfoTooltip", Manager.Layer.MIDDLE, 960, "");
+            var tooltip = SingletonMB<World>.Instance.getMainUI().CreateUI<InfoTooltip>("UIPrefab_InfoTooltip", Manager.Layer.MIDDLE, 960, "");
             tooltip.SetDesc(strDesc);
             tooltip.transform.position = this.transform.position;
-            SingletonMB<Logic.World>.Instance.getMainUI().Tooltip = tooltip;
+            SingletonMB<World>.Instance.getMainUI().Tooltip = tooltip;
 
 
             var tooltipPanel = tooltip.GetComponent<UIPanel>();

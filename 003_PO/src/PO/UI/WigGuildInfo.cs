@@ -744,12 +744,12 @@ namespace PO.UI
             _lblGuildOccupyOnGoing.gameObject.SetActive(false);
 
             // OET_GuldOccupy_MatchStart타입이 오픈이면 실제 진행시간확인
-            if (Account.Instance.OpenEventContainer.IsOpendContents(PO.PParam3.PParamData_One.OpenEventType.OET_GuldOccupy_MatchStart))
+            if (Account.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_GuldOccupy_MatchStart))
             {
                 // OET_GuldOccupy_MatchStart오픈하고 매치가 없으면,OET_GuildOccupy_Noty 알림 시간으로 계산
                 if (type == Shared.GuildMatchType.None || type == Shared.GuildMatchType.Finish || type == Shared.GuildMatchType.Failed)
                 {
-                    time = _GetNextRemainTime(now, PO.PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
+                    time = _GetNextRemainTime(now, PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
                     time = StringTable.GetString(106587, time);
 
                     string titleString = StringTable.GetString(29893);
@@ -767,12 +767,12 @@ namespace PO.UI
                 }
             }
             // OET_GuldOccupy_MatchStart타입이 아직 닫이면,OET_GuildOccupy_Noty 알림 시간으로 계산
-            else if (Account.Instance.OpenEventContainer.IsOpendContents(PO.PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty))
+            else if (Account.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty))
             {
                 if (type == Shared.GuildMatchType.Apply)
                 {
                     // During the notice phase, an applied guild counts down to the match start.
-                    time = _GetNextRemainTime(now, PO.PParam3.PParamData_One.OpenEventType.OET_GuldOccupy_MatchStart);
+                    time = _GetNextRemainTime(now, PParam3.PParamData_One.OpenEventType.OET_GuldOccupy_MatchStart);
                     time = StringTable.GetString(106587, time);
 
                     string titleString = StringTable.GetString(738266);
@@ -780,7 +780,7 @@ namespace PO.UI
                 }
                 else
                 {
-                    OpenEventInfo activeOpenEvent = Account.Instance.OpenEventContainer.FindOpenEventInfo(PO.PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
+                    OpenEventInfo activeOpenEvent = Account.Instance.OpenEventContainer.FindOpenEventInfo(PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
                     if (activeOpenEvent == null)
                     {
                         Logger.error("WigGuildInfo::_SetGuildOccupyMessage() , OET_GuildOccupy_Noty 이벤트정보가 없는데...확인요망!");
@@ -810,7 +810,7 @@ namespace PO.UI
             // OET_GuildOccupy_Noty타입도 닫이면, OET_GuildOccupy_Noty 타입으로 시간을 계산
             else
             {
-                time = _GetNextRemainTime(now, PO.PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
+                time = _GetNextRemainTime(now, PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
                 time = StringTable.GetString(106587, time);
 
                 string titleString = StringTable.GetString(29893);
@@ -861,7 +861,7 @@ namespace PO.UI
         {
             // When guild quest content is hidden, the activity block is removed and the grid is
             // repositioned. This is called from update, so it repeats every frame.
-            if (Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PO.PParam3.PParamData_One.ContentName.CN_GuildQuest) == false)
+            if (Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_GuildQuest) == false)
             {
                 _obj_guildActivityPoint.SetActive(false);
                 _grid_wigGuildRanking.Reposition();

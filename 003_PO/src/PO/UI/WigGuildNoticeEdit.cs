@@ -55,7 +55,7 @@ namespace PO.UI
 				}
 
 				Logic.Guild.ReqChangeGuildNotice(_tbNotice.value, (errorResult) => {
-					if(errorResult == PO.Shared.Error_Guild.Okay)
+					if(errorResult == Shared.Error_Guild.Okay)
 					{
 						if(Account.Instance.GuildContainer.MyGuildData == null)
 						{

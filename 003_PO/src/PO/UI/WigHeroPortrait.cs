@@ -111,8 +111,8 @@ namespace PO.UI
         {
             PO.Buff.Manager buffManager = SingletonMB<World>.Instance.getMainHero().get().getBuffManager();
 
-            PO.Buff.Base expBuff = buffManager.getBuff(PParam.PParamData_One._ID_Buff.BUFF_HotTime_ExpBoost);
-            PO.Buff.Base goldBuff = buffManager.getBuff(PParam.PParamData_One._ID_Buff.BUFF_HotTime_GoldBoost);
+            PO.Buff.Base expBuff = buffManager.getBuff(PParam3.PParamData_One._ID_Buff.BUFF_HotTime_ExpBoost);
+            PO.Buff.Base goldBuff = buffManager.getBuff(PParam3.PParamData_One._ID_Buff.BUFF_HotTime_GoldBoost);
             // A buff that exists but is deactivated does not count as active.
             bool isExp = expBuff != null && expBuff.IsDeactivated == false;
             bool isGold = goldBuff != null && goldBuff.IsDeactivated == false;
@@ -165,7 +165,7 @@ namespace PO.UI
             }
             _UpdateAwakenEdge(heroUnit);
 
-            Dictionary<int, PParam.PParamData_One.Data_ExpTable> pparamData = PParam.Instance.GetAllData_ExpTable();
+            Dictionary<int, PParam3.PParamData_One.Data_ExpTable> pparamData = PParam.Instance.GetAllData_ExpTable();
             int nextLevelExp = pparamData.Count;
         }
 
@@ -205,7 +205,7 @@ namespace PO.UI
 
         public void SetBattlePower(long power)
         {
-            string battlePowerText = StringTable.GetString(PParam.PParamData_One._ID_TextTable.T_COMMON_BATTLEPOWER_VALUE);
+            string battlePowerText = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_BATTLEPOWER_VALUE);
             this.labelHeroBattlePower.text = string.Format(Utility.GetCultureInfo(), battlePowerText, power);
         }
 

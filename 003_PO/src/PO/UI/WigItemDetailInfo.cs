@@ -2195,7 +2195,7 @@ namespace PO.UI
             {
                 if (iter.Value.ItemGrade == destItem.Data.Grade && iter.Value.ItemMiddleCategory == destItem.Data.MiddleCategory)
                     ++socketCount;
-                if(socketCount >= Shared.SharedConstants.SOCKET_MAX_COUNT)
+                if(socketCount >= SharedConstants.SOCKET_MAX_COUNT)
                 {
                     break;
                 }

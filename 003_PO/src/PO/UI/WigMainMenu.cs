@@ -1424,7 +1424,7 @@ namespace PO.UI
             _UpdateContentsVersionUI(ContentsVersionController.ContentsType.FieldBoss, _buttonFieldBoss);
 
 
-            _UpdateContentsVersionUI(PO.ContentsVersionController.ContentsType.HallOfHero, _buttonHallOfHero);
+            _UpdateContentsVersionUI(ZENMERO.ContentsVersionController.ContentsType.HallOfHero, _buttonHallOfHero);
 
             _UpdateContentsVersionUI(ContentsVersionController.ContentsType.Exchange, _buttonExchange);
             _UpdateContentsVersionUI(ContentsVersionController.ContentsType.SpellPattern, _buttonSpellPattern);
@@ -1569,7 +1569,7 @@ namespace PO.UI
             // 레벨이 더 높을경우
             if (contentsInfo.RequireOpenLevel != 0 && contentsInfo.IsCheckLevel == false)
             {
-                if (contentsType == PO.ContentsVersionController.ContentsType.ChangeClass)
+                if (contentsType == ZENMERO.ContentsVersionController.ContentsType.ChangeClass)
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(849995, contentsInfo.RequireOpenLevel);
                 else
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(84480, contentsInfo.RequireOpenLevel);

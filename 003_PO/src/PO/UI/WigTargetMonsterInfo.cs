@@ -177,7 +177,7 @@ namespace PO.UI
                                        mainHero.get().getFaction() == PParamData_One.FactionGroupType.FGT_Non_PvP_2 ||
                                        targetHero.get().getFaction() == PParamData_One.FactionGroupType.FGT_Non_PvP_1 || targetHero.get().getFaction() == PParamData_One.FactionGroupType.FGT_Non_PvP_2;
 
-                PParamData_One.Data_Map mapData = PParam3.PParam.Instance.GetData_Map(World.Instance.CurrentMapResourceID);
+                PParamData_One.Data_Map mapData = PParam.Instance.GetData_Map(World.Instance.CurrentMapResourceID);
                 // In non-PvP factions, or on maps whose designated faction is 12, a hero from
                 // another alliance is shown as an enemy even when the faction relation is not
                 // hostile.
@@ -345,7 +345,7 @@ namespace PO.UI
         void _setNpcUnit(NpcRef npc)
         {
             // A title, if present, is put before the name in the same "{0} {1}" format.
-            PParamData_One.Data_Npc data = PParam3.PParam.Instance.GetData_Npc((int)npc.get().GetPParamID());
+            PParamData_One.Data_Npc data = PParam.Instance.GetData_Npc((int)npc.get().GetPParamID());
 
             string buffer = StringTable.GetString(19, 0, data.ID);
             if (data.Title != string.Empty)

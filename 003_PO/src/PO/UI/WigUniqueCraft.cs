@@ -202,7 +202,7 @@ namespace PO.UI
                     {
                         if (data_Item.SubCategory == (int)PParam3.PParamData_One.eSubItem.Skill)
                         {
-                            PParam3.PParamData_One.Data_SkillBase data_Skill = PParam.Instance.GetData_Skill(data_Item.SkillID);
+                            PParam3.PParamData_One.Data_Skill data_Skill = PParam.Instance.GetData_Skill(data_Item.SkillID);
                             if (data_Skill != null)
                             {
                                 string skillName = StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_SKILL_INFO, 0, data_Item.SkillID);

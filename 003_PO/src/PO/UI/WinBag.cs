@@ -345,7 +345,7 @@ namespace PO.UI
 				itemListInvalid.RemoveAt(0);
 
 				//msgBox 팝업
-				PO.MessageBoxItemConfirm messageBox = SingletonMB<MessageBoxManager>.Instance.Show<PO.MessageBoxItemConfirm>(eMessageBox.ItemConfirm, "SndUI_Popup_01", 1, true, 980);
+				MessageBoxItemConfirm messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(eMessageBox.ItemConfirm, "SndUI_Popup_01", 1, true, 980);
 				// The box starts almost invisible and fades in with the tween below.
 				messageBox.GetComponent<UIPanel>().alpha = 0.01F;
 

@@ -163,12 +163,12 @@ namespace PO.UI
                 _rewardItemSlotPrefabInstantiater.gameObject.SetActive(true);
                 _contentsObject.SetActive(false);
 
-                CurrencyContainer.ConvertToCurrencyType((PParam.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType, _currentCellData.contentsNaviBlockInfo.pparam.RewardParam);
+                CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType, _currentCellData.contentsNaviBlockInfo.pparam.RewardParam);
 
                 ItemSlot slot = _rewardItemSlotPrefabInstantiater.instance.GetComponent<ItemSlot>();
                 PO.Logic.Items.SetReward(
                     slot,
-                    (PParam.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType,
+                    (PParam3.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType,
                     _currentCellData.contentsNaviBlockInfo.pparam.RewardParam,
                     _currentCellData.contentsNaviBlockInfo.pparam.RewardAmount, false);
                 slot.GetButtonHandler().IsEnabled = false;
@@ -313,7 +313,7 @@ namespace PO.UI
         /// </summary>
         public override int Index { get { if (_currentCellData == null) { return -1; } return _currentCellData.Index; } }
 
-        private PParam.PParamData_One.Data_OpenCondition _currentDataOpenCondition;
+        private PParam3.PParamData_One.Data_OpenCondition _currentDataOpenCondition;
         private WinContentsNavi.ContentsNaviTabCellData _currentCellData;
         private WinContentsNavi _currentWindUI;
 
@@ -770,7 +770,7 @@ namespace PO.UI
 
             ItemSlot slot = _selectBlockRewardItemSlotPrefabInstantiater.instance.GetComponent<ItemSlot>();
             PO.Logic.Items.SetReward(slot,
-                (PParam.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType,
+                (PParam3.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType,
                 contentsNaviBlockInfo.pparam.RewardParam,
                 contentsNaviBlockInfo.pparam.RewardAmount,
                 false);
@@ -847,7 +847,7 @@ namespace PO.UI
             }
             else
             {
-                var currencyType = CurrencyContainer.ConvertToCurrencyType((PParam.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType, (int)contentsNaviBlockInfo.pparam.RewardParam);
+                var currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType, (int)contentsNaviBlockInfo.pparam.RewardParam);
                 if (Enum.IsDefined(currencyType.GetType(), currencyType))
                 {
                     ItemHelper.ShowSimpleView(currencyType, contentsNaviBlockInfo.pparam.RewardParam, contentsNaviBlockInfo.pparam.RewardAmount);

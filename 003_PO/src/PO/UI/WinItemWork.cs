@@ -372,11 +372,11 @@ namespace PO.UI
 
 						if(_successionResourceItem.SubGrade == 1)
 						{
-							PO.Logic.SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_UNIQUE_BREAK_CAUTION_03, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
+							SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_UNIQUE_BREAK_CAUTION_03, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
 						}
 						else if(_successionResourceItem.SubGrade == 4 || _successionResourceItem.SubGrade == 6)
 						{
-							PO.Logic.SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_UNIQUE_BREAK_CAUTION_02, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
+							SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_UNIQUE_BREAK_CAUTION_02, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
 						}
 
 						if(_successionResourceItem.ExtraLevel > 0) {
@@ -394,11 +394,11 @@ namespace PO.UI
 						// is at least the source's.
 						if(_successionTargetItem.ExtraLevel > 0 && _successionTargetItem.ExtraLevel >= _successionResourceItem.ExtraLevel)
 						{
-							PO.Logic.SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_SUCCESSION_OVERENCHANT_PLUS, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
+							SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_SUCCESSION_OVERENCHANT_PLUS, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
 						}
 						else if(_successionTargetItem.EnchantLV > 0 && _successionTargetItem.EnchantLV >= _successionResourceItem.EnchantLV)
 						{
-							PO.Logic.SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_SUCCESSION_OVERENCHANT_NORMAL, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
+							SingletonMB<MessageBoxManager>.Instance.Show( PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE, PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_SUCCESSION_OVERENCHANT_NORMAL, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980 );
 						}
 					}
 

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using PO;
 using PO.UI;
-using PParam.Log;
 
 
 namespace PO.UI

@@ -203,7 +203,7 @@ namespace PO.UI
             // valid cost types, indexes 3 and 2 are shown and 1 and 0 are hidden later.
             Action<int, int> fnUpdateCurrenctView = delegate (int costType, int costParam)
             {
-                CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PO.PParam3.PParamData_One.CostType)costType, costParam);
+                CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)costType, costParam);
                 // A cost that maps to None uses no widget, and once every widget is taken any
                 // further types are dropped.
                 if (currencyType == CurrencyType.None || currencyDisplayIdx < 0)

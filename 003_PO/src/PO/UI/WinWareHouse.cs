@@ -236,7 +236,7 @@ namespace PO.UI
 
 			// The quick slot icons are refreshed on close, because stack counts may have changed
 			// while items were moved.
-			if (PO.Model.Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
+			if (Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
 			{
 				var widget = World.Instance.getMainUI().GetWidget<WigItemQuickslot>();
 				if (widget != null)
@@ -686,7 +686,7 @@ namespace PO.UI
 				// class is shown.
 				slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, ItemHelper.IsEnchantMax(tempItem), false);
 
-                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, PO.Model.Account.Instance.CurrentHeroID);
+                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, Account.Instance.CurrentHeroID);
 				slot.SetDimmed(enableEquipHero == false);
                 slot.SetClass(enableEquipHero == false, (PParam3.PParamData_One._ID_Hero)tempItem.Data.EquipHero);
 			}
@@ -1312,7 +1312,7 @@ namespace PO.UI
 				// Price is the number of steps chosen times the cost per step. For example, 3
 				// steps at 100 each cost 300.
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				// The check runs against the balance on the client. When funds are short, the
 				// player is offered the Dia currency shop instead of sending the request.
 				if(haveCost >= usedCost)
@@ -1373,7 +1373,7 @@ namespace PO.UI
 			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () => 
 			{
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				if(haveCost >= usedCost)
 				{
 					// The expansion always targets the non-jewel warehouse of the current mode.

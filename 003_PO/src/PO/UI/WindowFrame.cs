@@ -50,7 +50,7 @@ namespace PO.UI
       {
         if (_labelWindowName == null)
         {
-          PO.UI.Logger.error("WindowFrame::_labelWindowName 가 셋팅되어 있지 않음");
+          Logger.error("WindowFrame::_labelWindowName 가 셋팅되어 있지 않음");
           return;
         }
 
