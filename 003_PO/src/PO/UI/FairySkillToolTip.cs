@@ -51,7 +51,7 @@ namespace PO.UI
 				this._Close();
 			});
 			handler.UseOffset = false;
-			_escapeInfo = World.Instance.EscapeManager.AddListner(this, (int)EscapeListenerPriority.POPUP);
+			_escapeInfo = World.Instance.EscapeManager.AddListner(this);
 		}
 
 		#region --- interface

@@ -124,7 +124,7 @@ namespace PO.UI
             back_btn.UseOffset = false;
             back_btn.UseSound = false;
             // The registration is released in Close; _escapeInfo stays null after that.
-            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, PO.ESCAPE_STEP.ESCAPE_STEP_UI);
+            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
 
             // 프리팹이므로 하이어라키 뷰에 사용되지 않도록 가지고있는다.
             _obj_buttonPrefab.SetActive(false);

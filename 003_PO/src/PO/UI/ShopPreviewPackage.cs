@@ -52,7 +52,7 @@ namespace PO.UI
             ButtonHandler.Click(_objBtnOK, (e) => { Close(); });
             // The escape registration is kept so Close can release it. Calling Init twice would
             // register twice while keeping only the second handle.
-            _escapeInfo = World.Instance.EscapeManager.AddListner(this, EscapeManager.ePriority.LowPriority);
+            _escapeInfo = World.Instance.EscapeManager.AddListner(this);
             
 
             _texPackageIcon.mainTexture = ResourceManager.Instance.GetIcon(packageIconName);

@@ -119,7 +119,7 @@ namespace PO.UI
             {
                 // The escape listener is registered only once per open; CloseImmediately releases
                 // it and sets the field back to null.
-                _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, (int)PP.EscapePrecedenceTable.PRECEDENCE_COMMON);
+                _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
             }
 
             // change opening procedure

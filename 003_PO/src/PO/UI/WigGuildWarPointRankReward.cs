@@ -165,7 +165,7 @@ public class WigGuildWarPointRankReward : Widget, IEscapeKeyListener
         
         // Guarded so that calling Open twice does not register a second escape listener.
         if (_escapeInfo == null)
-            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, EscapeListenerLayer.UI);
+            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
 
         // Set to the full interval so the first update after opening writes the label immediately
         // instead of waiting a second.

@@ -91,7 +91,7 @@ namespace PO.UI
 
             // Registers for the escape key; Close releases the registration, so every Show must
             // pair with a Close.
-            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, Priority.NONE);
+            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
         }
 
         public void Close()

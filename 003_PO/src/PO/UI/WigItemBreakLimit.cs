@@ -202,7 +202,7 @@ namespace PO.UI
 
 			// Registers an escape listener while the effect plays; OnTouchEscapeKey does nothing,
 			// so the escape key is swallowed until the listener is released.
-			_escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, ChatMessageManager.EscapeKeyMode.Smallest);
+			_escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
 
 			HideSingletonMB<CoroutineDelegate>.Instance.startTimer(Utility.GetFXDuration(_objBreakLimitRunFX), () => _ActiveWorkEffect(effectDoneCallback));
 
