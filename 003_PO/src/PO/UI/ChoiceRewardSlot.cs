@@ -137,7 +137,7 @@ namespace PO.UI {
 
             var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(
                                                       eMessageBox.ItemConfirm,
-                                                      uiSound.Popup_01,
+                                                      "SndUI_Popup_01",
                                                       MessageBox.Command.Order._1stReserved,
                                                       true);
             string title = StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE);

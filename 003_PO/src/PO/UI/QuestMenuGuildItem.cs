@@ -145,7 +145,7 @@ namespace PO.UI {
 
                 // 퀘스트 완료 표기만 하는 메뉴
                 case GuildQuestState.Completed: 
-						title = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GUILD_QUEST );
+						string title = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GUILD_QUEST );
 						MessageBoxManager.Instance.Show(
 							title,
 							StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_DESC_GUILD_QUEST_REWARD_02 ),

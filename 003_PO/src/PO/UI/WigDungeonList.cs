@@ -363,8 +363,8 @@ namespace PO.UI
             }
             else
             {
-                ClearRankType clearRank = dungeonMgr.GetClearRankType(dungeonID);
-                if (clearRank == ClearRankType.NONE)
+                PParam3.PParamData_One.ClearRankType clearRank = dungeonMgr.GetClearRankType(dungeonID);
+                if (clearRank == PParam3.PParamData_One.ClearRankType.NONE)
                 {
                     _dungeonRank.spriteName = "button_cave";
                 }
@@ -530,8 +530,8 @@ namespace PO.UI
                     return string.Empty;
                 }
 
-                ClearRankType clearRank = dungeonMgr.GetClearRankType((PParam3.PParamData_One._ID_DungeonInfo)dungeonInfo.PreClearDungeon);
-                if (clearRank == ClearRankType.NONE)
+                PParam3.PParamData_One.ClearRankType clearRank = dungeonMgr.GetClearRankType((PParam3.PParamData_One._ID_DungeonInfo)dungeonInfo.PreClearDungeon);
+                if (clearRank == PParam3.PParamData_One.ClearRankType.NONE)
                 {
                     PParam3.PParamData_One.Data_DungeonInfo targetInfo = PParam.Instance.GetData_DungeonInfo(dungeonInfo.PreClearDungeon);
                     if (targetInfo == null)

@@ -252,17 +252,17 @@ namespace PO.UI
 
 			if (FactionGroupType.FGT_PC_1 == factionType)
 			{
-				_totalDef_a.text = string.Format("{0}", rank[(int)UnitRole.URT_FRONT]);		//URT_FRONT
-				_totalAtk_a.text = string.Format("{0}", rank[(int)UnitRole.URT_BACK]);		//URT_BACK
-				_totalHeal_a.text = string.Format("{0}", rank[(int)UnitRole.URT_HEALER]);	//URT_HEALER
-				_totalSup_a.text = string.Format("{0}", rank[(int)UnitRole.URT_SUPPORT]);	//URT_SUPPORT
+				_totalDef_a.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Defend]);		//URT_FRONT
+				_totalAtk_a.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Attack]);		//URT_BACK
+				_totalHeal_a.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Medic]);	//URT_HEALER
+				_totalSup_a.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Support]);	//URT_SUPPORT
 			}
 			else if(FactionGroupType.FGT_PC_2 == factionType)
 			{
-				_totalDef_b.text = string.Format("{0}", rank[(int)UnitRole.URT_FRONT]);		//URT_FRONT
-				_totalAtk_b.text = string.Format("{0}", rank[(int)UnitRole.URT_BACK]);		//URT_BACK
-				_totalHeal_b.text = string.Format("{0}", rank[(int)UnitRole.URT_HEALER]);	//URT_HEALER
-				_totalSup_b.text = string.Format("{0}", rank[(int)UnitRole.URT_SUPPORT]);	//URT_SUPPORT
+				_totalDef_b.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Defend]);		//URT_FRONT
+				_totalAtk_b.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Attack]);		//URT_BACK
+				_totalHeal_b.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Medic]);	//URT_HEALER
+				_totalSup_b.text = string.Format("{0}", rank[(int)Shared.Occupy_Role.OR_Support]);	//URT_SUPPORT
 			}
 		}
 

@@ -185,7 +185,7 @@ namespace PO.UI
 			PParamData_One.Data_Item data = _destItem.Data;
 			// Equipment and essential items show enchant and extra level; every other item shows
 			// them as zero.
-			if (data.MainCategory == (int)Proud.GOOSItemHolder.Main.Equip || data.MiddleCategory == (int)PParamData_One.ItemCategory.Essential)
+			if (data.MainCategory == (int)PParamData_One.ItemMainCategory.IC_Main_Equipment || data.MiddleCategory == (int)PParamData_One.ItemCategory.Essential)
 			{
 				_destItemSlot.EmptySlot();
 				_destItemSlot.SetInfo((int)destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, ItemHelper.IsEnchantMax(destItem), false);
@@ -213,7 +213,7 @@ namespace PO.UI
 			PParamData_One.Data_Item data = _destItem.Data;
 			// Same as the single-argument overload, but the slot count comes from itemStack
 			// instead of the item's own stack.
-			if (data.MainCategory == (int)Proud.GOOSItemHolder.Main.Equip || data.MiddleCategory == (int)PParamData_One.ItemCategory.Essential)
+			if (data.MainCategory == (int)PParamData_One.ItemMainCategory.IC_Main_Equipment || data.MiddleCategory == (int)PParamData_One.ItemCategory.Essential)
 			{
 				_destItemSlot.EmptySlot();
 				_destItemSlot.SetInfo((int)destItem.Idx, destItem.SubGrade, destItem.Data, itemStack, destItem.EnchantLV, (int)destItem.ExtraLevel, ItemHelper.IsEnchantMax(destItem), false);
