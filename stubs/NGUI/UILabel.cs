@@ -101,8 +101,6 @@ public class UILabel : UIWidget
 		NGUIText.alignment = mAlignment;
 	}
 
-	public override void MarkAsChanged() { ProcessText(); }
-
 	// The link ([url=...]) of the text when the point lies on the label; there is no glyph layout to pick a single word by.
 	public string GetUrlAtPosition(Vector3 worldPos)
 	{
@@ -115,9 +113,11 @@ public class UILabel : UIWidget
 		return end < 0 ? null : mText.Substring(start + 5, end - start - 5);
 	}
 
+	public void ProcessText(bool legacyMode, bool full) { ProcessText(); }
+
 	// Wraps the text into the label's width (unless it resizes freely), measures it, and resizes the
 	// label where its overflow method says so.
-	void ProcessText()
+	public void ProcessText()
 	{
 		UpdateNGUIText();
 		string visible = mEncoding ? NGUIText.StripSymbols(mText) : mText;

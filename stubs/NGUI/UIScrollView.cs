@@ -26,6 +26,10 @@ public class UIScrollView : MonoBehaviour
 	protected UIPanel mPanel;
 	protected bool mPressed = false;
 	protected bool mDragStarted = false;
+	protected Vector3 mMomentum = Vector3.zero;
+	protected float mScroll = 0f;
+
+	public bool isDragging { get { return mPressed && mDragStarted; } }
 
 	public UIPanel panel
 	{
@@ -35,8 +39,6 @@ public class UIScrollView : MonoBehaviour
 			return mPanel;
 		}
 	}
-
-	public bool isDragging { get { return mPressed && mDragStarted; } }
 
 	public virtual bool canMoveHorizontally
 	{
@@ -81,15 +83,7 @@ public class UIScrollView : MonoBehaviour
 			co.y -= relative.y;
 			p.clipOffset = co;
 		}
-		UpdateScrollbars();
-	}
-
-	public void MoveAbsolute(Vector3 absolute)
-	{
-		Transform t = transform;
-		Vector3 a = t.InverseTransformPoint(absolute);
-		Vector3 b = t.InverseTransformPoint(Vector3.zero);
-		MoveRelative(a - b);
+		UpdateScrollbars(false);
 	}
 
 	// Shows the part of the content at (x, y): (0, 0) is its top-left end, (1, 1) its bottom-right end.
@@ -121,8 +115,6 @@ public class UIScrollView : MonoBehaviour
 		SetDragAmount(0f, 0f, false);
 	}
 
-	public void UpdatePosition() { }
-
 	// Keeps the content inside the clipped area; returns whether it had to move.
 	public bool RestrictWithinBounds(bool instant)
 	{
@@ -149,13 +141,17 @@ public class UIScrollView : MonoBehaviour
 		return true;
 	}
 
+	// The mouse wheel: turned into movement on the next frames.
+	public void Scroll(float delta)
+	{
+		if (enabled && shouldMove) mScroll += delta;
+	}
+
 	public void DisableSpring()
 	{
 		SpringPanel sp = GetComponent<SpringPanel>();
 		if (sp != null) sp.enabled = false;
 	}
-
-	public void UpdateScrollbars() { UpdateScrollbars(true); }
 
 	// Sets the scroll bars to how far the content is scrolled (0 at the top-left end, 1 at the bottom-right end).
 	public virtual void UpdateScrollbars(bool recalculateBounds)
@@ -184,15 +180,18 @@ public class UIScrollView : MonoBehaviour
 			if (!shouldMove) return;
 			mPressed = true;
 			mDragStarted = false;
+			mMomentum = Vector3.zero;
+			mScroll = 0f;
 			DisableSpring();
 		}
 		else if (mPressed)
 		{
 			mPressed = false;
-			if (restrictWithinPanel) RestrictWithinBounds(dragEffect == DragEffect.None);
+			if (dragEffect == DragEffect.None) mMomentum = Vector3.zero;
+			if (restrictWithinPanel && mMomentum == Vector3.zero) RestrictWithinBounds(dragEffect == DragEffect.None);
 			if (mDragStarted && onDragFinished != null) onDragFinished();
 			mDragStarted = false;
-			if (onStoppedMoving != null) onStoppedMoving();
+			if (mMomentum == Vector3.zero && onStoppedMoving != null) onStoppedMoving();
 		}
 	}
 
@@ -207,7 +206,31 @@ public class UIScrollView : MonoBehaviour
 		}
 		Vector3 move = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
 		if (movement == Movement.Custom) move = new Vector3(delta.x * customMovement.x, delta.y * customMovement.y, 0f);
+		mMomentum = move;
 		MoveRelative(move);
+	}
+
+	// After a drag (or a wheel turn) the content keeps moving, slowing down, then settles inside the panel.
+	protected virtual void LateUpdate()
+	{
+		if (mPressed) return;
+		if (mScroll != 0f)
+		{
+			Vector3 wheel = canMoveVertically ? new Vector3(0f, -mScroll * momentumAmount, 0f) : new Vector3(mScroll * momentumAmount, 0f, 0f);
+			mMomentum += wheel;
+			mScroll = 0f;
+		}
+		if (mMomentum == Vector3.zero) return;
+		if (mMomentum.sqrMagnitude < 0.0001f)
+		{
+			mMomentum = Vector3.zero;
+			if (restrictWithinPanel) RestrictWithinBounds(false);
+			if (onStoppedMoving != null) onStoppedMoving();
+			return;
+		}
+		MoveRelative(mMomentum);
+		mMomentum *= Mathf.Exp(-9f * Time.unscaledDeltaTime);
+		if (onMomentumMove != null) onMomentumMove();
 	}
 }
 
