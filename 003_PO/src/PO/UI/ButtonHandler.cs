@@ -580,7 +580,7 @@ namespace PO.UI
 			return Click( go, eventClick, string.Empty );
 		}
 
-		public static ButtonHandler Click ( GameObject go, listener eventClick )
+		public static ButtonHandler Click ( GameObject go, listener eventClick = null )
 		{
 			return Click( go, eventClick, string.Empty );
 		}

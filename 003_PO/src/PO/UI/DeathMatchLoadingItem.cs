@@ -163,7 +163,7 @@ namespace PO.UI
       // 윙
       if (showWing)
       {
-        WingData wing = data.EquippedWingData;
+        Shared.WingData wing = data.EquippedWingData;
         if (wing != null)
         {
           PO.Logic.Wing.EquipWingObject(_heroRef, (PParamData_One._ID_WingInfo)wing.PParamID, (PParamData_One._ID_WingInfo)data.EquippedDisplayWing.First, layer: "RTT_Hero");

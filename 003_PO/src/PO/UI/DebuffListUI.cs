@@ -23,7 +23,7 @@ namespace PO.UI
         [SerializeField]
         private GameObject _debuffItemPrefab = null;
 
-        private List<Buff.Base> _debuffList = new List<Base>();
+        private List<Buff.Base> _debuffList = new List<Buff.Base>();
         private List<BuffItem> _buffItemList = new List<BuffItem>();
 
         public DebuffListUI() : base(UpdateType.LateUpdate)

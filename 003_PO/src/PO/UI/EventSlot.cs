@@ -222,7 +222,7 @@ namespace PO.UI
             if (_fx_one != null)
                 Destroy(_fx_one);
 
-            _fx_one = FXUIHelper.GetFxUI(_fx_one_name, transform, _texture_icon, sortingOrder: sortingOrder, renderQueueOffset: renderQueueOffset);
+            _fx_one = FXUIHelper.GetFxUI(_fx_one_name, transform, _texture_icon, sortingOrder, renderQueueOffset);
             var duration = Utility.GetFXDuration(_fx_one);
             HideSingletonMB<CoroutineDelegate>.Instance.startTimer(duration, () =>
             {

@@ -4,7 +4,7 @@ namespace PO.UI
 {
     public static class FXUIHelper
     {
-        public static GameObject GetFxUI(string prefabName, Transform parentTr, UIWidget renderQueueTarget, int sortingOrderOffset, int renderQueueOffset)
+        public static GameObject GetFxUI(string prefabName, Transform parentTr, UIWidget renderQueueTarget, int depthOffset = 0, int afterDepthOffset = 0)
         {
             // Returns null if the prefab does not load; whatever Load returns is reparented here
             // directly.
@@ -30,7 +30,7 @@ namespace PO.UI
                 if( queueModifier == null)
                     queueModifier = fxObj.AddComponent<RenderQueueModifier>();
                 queueModifier.m_target = renderQueueTarget;
-                queueModifier.SetOffset( sortingOrderOffset, renderQueueOffset);
+                queueModifier.SetOffset( depthOffset, afterDepthOffset);
             }
             return fxObj;
         }

@@ -163,14 +163,14 @@ namespace PO.UI
             string damageSuffix = StringTable.GetString( PParamData_One._ID_TextTable.T_WINDOW_FIELDRAID_SIMPLERESULT_DAMAGE_AMOUNT);
             // The side is picked by the player's alliance; for any other alliance, rankDatas stays
             // null and the totals stay zero.
-            if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)
+            if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand)
             {
                 rankDatas = result.arkandRankDatas;
                 myTotalDamage = result.arkandTotalDamage;
                 oppositeTotalDamage = result.belzabueTotalDamage;
                 _labelDamageDealTitle.text = string.Format("{0} {1}", StringTable.GetString(15608), damageSuffix);
             }
-            else if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
+            else if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
             {
                 rankDatas = result.belzabueRankDatas;
                 myTotalDamage = result.belzabueTotalDamage;
@@ -467,10 +467,10 @@ namespace PO.UI
             if(result.conquerorAlliance == 3)
                 return true;
 
-            if( result.conquerorAlliance == 1 && Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)
+            if( result.conquerorAlliance == 1 && Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand)
                 return true;
 
-            if (result.conquerorAlliance == 2 && Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
+            if (result.conquerorAlliance == 2 && Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
                 return true;
 
             return false;
@@ -487,8 +487,8 @@ namespace PO.UI
             {
                 return VictoryType.Draw;
             }
-            else if((result.winAlliance == 1 && Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)||
-                (result.winAlliance == 2 && Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue))
+            else if((result.winAlliance == 1 && Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand)||
+                (result.winAlliance == 2 && Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue))
             {
                 return VictoryType.Win;
             }

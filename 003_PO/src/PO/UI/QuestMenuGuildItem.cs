@@ -145,9 +145,9 @@ namespace PO.UI {
 
                 // 퀘스트 완료 표기만 하는 메뉴
                 case GuildQuestState.Completed: 
-						string title = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GUILD_QUEST );
+						string completedTitle = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GUILD_QUEST );
 						MessageBoxManager.Instance.Show(
-							title,
+							completedTitle,
 							StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_DESC_GUILD_QUEST_REWARD_02 ),
 							eMessageBox.OK
 						);

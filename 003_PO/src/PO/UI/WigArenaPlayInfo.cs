@@ -138,7 +138,7 @@ namespace PO.UI
             }
             // The alert sound plays only for the player's own team, at most once per threshold,
             // and in order: 80% must fire before 90%.
-            if(alliance == Singleton<Account>.Instance.CurrentAlliance)
+            if(alliance == Singleton<PO.Account>.Instance.CurrentAlliance)
             {
                 // 0.79999995f sits just under 0.8, so a score equal to 80% of the victory point
                 // passes despite float rounding.

@@ -68,7 +68,7 @@ namespace PO.UI
             {
                 var _title = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_AUCTION_TAB_SELL);
                 // Sorting order 980 keeps the cost popup above the bag window.
-                var _messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxUseCost>(eMessageBox.UseCost, "SndUI_Popup_01", 6, true, order: 980);
+                var _messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxUseCost>(eMessageBox.UseCost, "SndUI_Popup_01", 6, true, 980);
                 _messageBox.setTitle(_title);
                 // The warning text replaces the plain question when Refresh found a
                 // Magic-or-higher or enchanted item in the selection; the count label text is

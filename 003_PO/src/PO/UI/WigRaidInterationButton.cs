@@ -184,7 +184,7 @@ namespace PO.UI
 
             if( inRide )
             {
-                RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+                RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
                 // With no equipped ride data nothing happens, not even the callback.
                 if( rideData == null )
                     return;

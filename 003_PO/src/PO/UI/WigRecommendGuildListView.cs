@@ -84,10 +84,10 @@ namespace PO.UI
                 // Emblem data can be missing for the background; null tells the cell to hide it.
                 data.SymbolBackName = backgroudData == null ? null : backgroudData.EmblemImage;
 
-                _grid.AddItem(data, updatePosition: false);
+                _grid.AddItem(data, false);
             }
 
-            _grid.UpdateAllCellData(updatePosition: false);
+            _grid.UpdateAllCellData(true);
         }
 
         private void _ClearGrid()

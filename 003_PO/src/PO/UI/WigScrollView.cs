@@ -262,7 +262,7 @@ public class WigScrollView : Widget
 
     public int GetCellHight()
     {
-      return uiReuseGrid.m_cellHeight;
+      return (int)uiReuseGrid.m_cellHeight;
     }
 
   }

@@ -184,7 +184,7 @@ namespace PO.UI
             _reuseGoodsList.InitData();
             // Cells are not redrawn while items are added; the single UpdateAllCellData at the end
             // redraws them once.
-            _reuseGoodsList.ClearItem( isUpdateCell: false );
+            _reuseGoodsList.ClearItem( false );
 
             for ( int i = 0; i < _currentEventShopInfo.EventShopGoodsInfoList.Count; ++i )
             {

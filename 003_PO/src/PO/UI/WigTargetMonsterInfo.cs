@@ -230,7 +230,7 @@ namespace PO.UI
                 labelHP.text = string.Format("{0} / {1}", curHP.ToString("N0", cultureInfo), maxHP.ToString("N0", cultureInfo));
         }
 
-        public void RefreshDebuff(List<Base> buffList)
+        public void RefreshDebuff(List<Buff.Base> buffList)
         {
             if (!IsShow())
                 return;

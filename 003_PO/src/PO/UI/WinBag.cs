@@ -814,7 +814,7 @@ namespace PO.UI
 				}
 			});
 
-			Shared.WingData wingData = Account.Instance.WingContainer.GetEquippedWing();
+			WingData wingData = Account.Instance.WingContainer.GetEquippedWing();
 			if (wingData != null)
 			{
 				wig_invenHeroViewer.GetHero().get().SetWingViewOption(_getShowOption(PParam3.PParamData_One.GameOptionType.Option_Game_WingView));

@@ -551,7 +551,7 @@ namespace PO.UI
 
             _reuseGridBlockColumnList.RemoveCellAll();
             _reuseGridBlockColumnList.InitData(null);
-            _reuseGridBlockColumnList.ClearItem(updateItem: true);
+            _reuseGridBlockColumnList.ClearItem(true);
 
             int cellDataIndex = 0;
             for (int i = 0; i < contentsNaviGroup.contentsNaviBlocks.Count; i++)

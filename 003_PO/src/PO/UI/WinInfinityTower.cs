@@ -318,7 +318,7 @@ namespace PO.UI
 
             for (int i = 0; i < _reuseGrid_RewardInfo.CellListData.Length; ++i)
             {
-                IReuseCellData cellData = _reuseGrid_RewardInfo.CellListData[i];
+                UIReuseScrollViewCell cellData = _reuseGrid_RewardInfo.CellListData[i];
 
                 // Cells in this grid are expected to be ItemSlot instances; any other cell type
                 // would make itemSlot null here.

@@ -330,7 +330,7 @@ namespace PO.UI
             for (int i = 0; i < _reuseGrid.CellListData.Length; i++)
             {
 #pragma warning disable 219
-                IReuseCellData rwData = _reuseGrid.CellListData[i];
+                UIReuseScrollViewCell rwData = _reuseGrid.CellListData[i];
 #pragma warning restore 219
 
                 ItemSlot rewardSlot = (_reuseGrid.CellListData[i] as ItemSlot);

@@ -153,7 +153,7 @@ namespace PO.UI
                 tempSimpleData.EquippedItemList.Add(idata);
             }
 
-            tempSimpleData.EquippedWingData = new WingData();
+            tempSimpleData.EquippedWingData = new Shared.WingData();
             tempSimpleData.EquippedWingData.PParamID = remoteData.EquippedWing.First;
 
             tempSimpleData.EquippedCostumeList = new List<CostumeData>();

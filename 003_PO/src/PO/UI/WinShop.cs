@@ -1,6 +1,7 @@
 using WebSocketSharp;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using ZENMERO;
 
