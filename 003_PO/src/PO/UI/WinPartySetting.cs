@@ -126,9 +126,9 @@ namespace PO.UI
 			if (_controller_Filter != null)
 			{
 				//	フィルター初期化
-				_controller_Filter.AddFilterButton((int)WinPartyFind.FilterType.Around, PParamData_One._ID_TextTable.T_WINDOW_PARTYFIND_FILTER_AROUND, _OnTouchFilterKindButton);
+				_controller_Filter.AddFilterButton((int)WinPartyFind.FilterType.Normal, PParamData_One._ID_TextTable.T_WINDOW_PARTYFIND_FILTER_AROUND, _OnTouchFilterKindButton);
 				_controller_Filter.AddFilterButton((int)WinPartyFind.FilterType.Raid, PParamData_One._ID_TextTable.T_WINDOW_PARTYFIND_FILTER_RAID, _OnTouchFilterKindButton);
-				_controller_Filter.SetDisplayFilter((int)WinPartyFind.FilterType.Around);
+				_controller_Filter.SetDisplayFilter((int)WinPartyFind.FilterType.Normal);
 				_controller_Filter.SetFilterDirection(ControllerFilterButton.Direction.DOWN);
 			}
 		}
