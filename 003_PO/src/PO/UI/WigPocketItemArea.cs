@@ -177,7 +177,7 @@ namespace PO.UI
                 if (item.IsEquipped())
                 {
                     findSlot.EmptySlot();
-                    findSlot.SetInfo(item.Data, 0, 0, 0, isEmptySlot: true);
+                    findSlot.SetInfo(item.Data, 0, 0, 0, true);
                     _changeItemQuickSlot(findSlot, 0, false);
                 }
             }
@@ -242,7 +242,7 @@ namespace PO.UI
                     {
                         var itemData = PParam.Instance.GetData_Item(pparamID);
                         _dicUseSlot[(SlotType)i].EmptySlot();
-                        _dicUseSlot[(SlotType)i].SetInfo(itemData, 0, 0, 0, isEmptySlot: true);
+                        _dicUseSlot[(SlotType)i].SetInfo(itemData, 0, 0, 0, true);
                     }
                 }
                 else
