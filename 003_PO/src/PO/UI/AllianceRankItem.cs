@@ -198,7 +198,7 @@ namespace PO.UI
                 allianceClass = PParam.Instance.GetData_AllianceClasses(Singleton<Account>.Instance.CurrentHeroAllianceData.ClassesPParamID);
             }
             _levelIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(allianceClass.IconName);
-            _levelName.text = StringTable.GetString(STRING_TABLE.ALLIANCE_CLASS, 0, allianceClass.ID);
+            _levelName.text = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, allianceClass.ID);
         }
     }
 }

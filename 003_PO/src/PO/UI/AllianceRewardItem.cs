@@ -50,7 +50,7 @@ namespace PO.UI
             AllianceRewardCellData cell = CellData as AllianceRewardCellData;
             var allianceClass = PParam.Instance.GetData_AllianceClasses(cell.ClassPParamID);
             levelIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(allianceClass.IconName);
-            levelName.text = StringTable.GetString(STRING_TABLE.ALLIANCE_CLASS, 0, allianceClass.ID);
+            levelName.text = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, allianceClass.ID);
             desc.text = cell.Desc;
 
             // Only entries flagged RewardDisplay 1 are shown, ordered by their table Index.

@@ -75,7 +75,7 @@ namespace PO.UI
 			// 보상 아이콘 이미지
 			Utility.findChild(_taskSlotObj, "ItemSlot", true, false).GetComponentInChildren<UITexture>().mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(purchaseGoodsEvent.ShopGoodsImage);
 			// 보상 설명 텍스트
-			_missionName.text = StringTable.GetString(StringTableType.PShopGoodsEvent, 0, purchaseGoodsEvent.Index);
+			_missionName.text = StringTable.GetString((int)PParam._Table_ID.PurchaseGoodsEvent, 0, purchaseGoodsEvent.Index);
 
 			// 보상 아이템 정보
 			int rewardParam = _purchaseGoodsEvent.RewardParam;

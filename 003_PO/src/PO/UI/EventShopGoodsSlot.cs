@@ -68,7 +68,7 @@ namespace PO.UI
 			_pparamEventShopGoods = PParam.Instance.GetData_EventShopGoods(_currentCellData.eventShopGoodsInfo.EventShopGoods.Index);
 
 			// 아이템 명 텍스트 설정
-			_goodsTitle.text = StringTable.GetString(StringTableType.PEventShopGoods, 0, _currentCellData.eventShopGoodsInfo.EventShopGoods.Index);
+			_goodsTitle.text = StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 0, _currentCellData.eventShopGoodsInfo.EventShopGoods.Index);
 			// 아이템 이미지 설정 
 			_goodsImage.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(_pparamEventShopGoods.GoodsImage);
 
@@ -422,7 +422,7 @@ namespace PO.UI
 		private void _OnDescInfo(ButtonHandler buttonHandler)
 		{
 			PO.Logic.Shop.ShowGoodsDescToolTip(
-						StringTable.GetString(StringTableType.PEventShopGoods, 1, _pparamEventShopGoods.Index)
+						StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 1, _pparamEventShopGoods.Index)
 						, buttonHandler.gameObject.transform.position
 						, Vector2.zero);
 		}

@@ -78,7 +78,7 @@ namespace PO.UI
                     var findDesc = Utility.findChildComponent<UILabel>(child, "Desc");
                     if (findDesc != null)
                     {
-                        var desc = StringTable.GetString(StringCategory.EventBannerDetail, 0, info.PParamData.Index);
+                        var desc = StringTable.GetString((int)PParam._Table_ID.EventBanner, 0, info.PParamData.Index);
                         findDesc.text = desc;
                     }
 

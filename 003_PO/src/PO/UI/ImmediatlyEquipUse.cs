@@ -187,7 +187,7 @@ namespace PO.UI
 
         public void SetItemInfo(Item item, PParamData_One._ID_StatInfo statType, int statDiffValue)
         {
-            _labelItemName.text = StringTable.GetString(ID.ITEM2_BEGIN, 0, item.Data.ID);
+            _labelItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, item.Data.ID);
             // The zero-based grade indexes the grade color table.
             int grade_number_zero_based = ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)item.Data.Grade);
             _labelItemName.color = Utility.hexToColor(Config.TxtGradeColors[grade_number_zero_based]);
@@ -210,7 +210,7 @@ namespace PO.UI
 
         public void SetItemInfo(Item item)
         {
-            _labelItemName.text = StringTable.GetString(ID.ITEM2_BEGIN, 0, item.Data.ID);
+            _labelItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, item.Data.ID);
             _labelItemName.color = Color.white;
             // Consumable view: no enchant level, extra level or max flag.
             _itemSlot.SetInfo(item.Idx, item.SubGrade, item.Data, item.ItemStack, 0, 0, false, false);

@@ -567,7 +567,7 @@ namespace PO.UI
             {
                 if(destItem.Data != null)
                 {
-                    var itemStringTable = StringTable.GetString(StringTableContainerType.Item, 0, destItem.PParamID);
+                    var itemStringTable = StringTable.GetString((int)PParam._Table_ID.Item, 0, destItem.PParamID);
                     var title = StringTable.GetString(165698);
                     var contents = string.Format(StringTable.GetString(165699), ItemHelper.GetItemGradeToColorHex(destItem.Data.Grade), itemStringTable);                
 

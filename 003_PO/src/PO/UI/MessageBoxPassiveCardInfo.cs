@@ -25,7 +25,7 @@ namespace PO.UI
 
             if( p_data != null )
             {
-                string card_name = StringTable.GetString( eText_Common.eText_Passive_Common, 0, PParamID );
+                string card_name = StringTable.GetString( (int)PParam._Table_ID.PassiveCardInfo, 0, PParamID );
                 setTitle( card_name );
                 _level.text = string.Format( StringTable.GetString( 300500 ), SharedConstants.PASSIVE_CARD_SET_LEVEL );    
                 _grade_value.text = string.Format( StringTable.GetString( 854414 ), percentage );

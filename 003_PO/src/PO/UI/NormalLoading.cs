@@ -72,8 +72,8 @@ namespace PO.UI
             // 3. Init
 
             _WigLoadingLabelLayoutSetter.Init(
-                StringTable.GetString(StringTable.eSheetType.SYSTEM_LOADING_TIP_TITLE, 0, selectGroup.Index),
-                StringTable.GetString(StringTable.eSheetType.SYSTEM_LOADING_TIP_TITLE, 1, selectGroup.Index),
+                StringTable.GetString((int)PParam._Table_ID.LoadingContentGroupInfo, 0, selectGroup.Index),
+                StringTable.GetString((int)PParam._Table_ID.LoadingContentGroupInfo, 1, selectGroup.Index),
                 (LoadingLayoutType)selectGroup.LoadingLayoutType);
 
             // The texture is unmanaged and is released in Hide. Every Show must be paired with a

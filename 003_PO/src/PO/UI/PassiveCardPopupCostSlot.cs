@@ -55,7 +55,7 @@ namespace PO.UI {
                     valueStr = string.Format("[{0}]{1}[-]", color, amount.ToString("N0", format));
                 }
 
-                string nameStr = StringTable.GetString(StringCategory.Item, 0, itemID);
+                string nameStr = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemID);
 
                 _SetCost(itemInfo.IconName, nameStr, valueStr);
             }

@@ -91,7 +91,7 @@ namespace PO.UI
 			ItemIdx = itemIdx;
 			_callback = callback;
 
-			_labelItemName.text = StringTable.GetString (StringType.ITEM, 0, itemData.ID);
+			_labelItemName.text = StringTable.GetString ((int)PParam._Table_ID.Item, 0, itemData.ID);
 			_itemInfoSlot.SetInfo (itemData);
 			if (isBroken)
 			{

@@ -383,7 +383,7 @@ namespace PO.UI
             bool isnow_equip = Singleton<Account>.Instance.TalismanContainer.GetEquipList().Find(v => v.ItemIdx == talismanData.ItemIdx) != null;
             _itemInfoSlot.SetNowEquip( isnow_equip );
 
-            var name = StringTable.GetString(StringCategory.BaseTalisman, 0, data_Item.ID);
+            var name = StringTable.GetString((int)PParam._Table_ID.Item, 0, data_Item.ID);
             SetTalismanName(name, talismanData.TalismanLvGroup);
 
             _SetTalismanStatInfoScroll(talismanData.TalismanOptionDataList, talismanData.EnchantLevel);
@@ -542,7 +542,7 @@ namespace PO.UI
             // the fields captured on this instance.
             OnTouchEscapeKey();
 
-            string itemName = StringTable.GetString(StringCategory.BaseTalisman, 0, _currentDataItem.ID);
+            string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, _currentDataItem.ID);
 
             string errorMsg = StringTable.GetString(_ID_TextTable.T_WINDOW_DESC_TALISMAN_SELL_IMPOSSIBLE_GUIDE);
             int price = _currentDataItem.SellGoldPrice;
@@ -612,7 +612,7 @@ namespace PO.UI
         {
             OnTouchEscapeKey();
 
-            string itemName = StringTable.GetString(StringCategory.BaseTalisman, 0, _currentDataItem.ID);
+            string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, _currentDataItem.ID);
 
             var msgBoxTitle = StringTable.GetString(_ID_TextTable.T_WINDOW_TITLE_TALISMAN_DECOMPOSE_01);
             string content;
@@ -707,7 +707,7 @@ namespace PO.UI
         void OnTouchLink( ButtonHandler touchedButton )
         {
             Shared.TalismanData talismanDataInBag = Singleton<Account>.Instance.TalismanContainer.GetTalismanDataByIdx( _currentTalismanIdx );
-            string itemName = StringTable.GetString( StringCategory.BaseTalisman, 0, _currentDataItem.ID );
+            string itemName = StringTable.GetString( (int)PParam._Table_ID.Item, 0, _currentDataItem.ID );
             
             // The link is sent only for a talisman still found in the bag by its index. Otherwise
             // nothing happens.
@@ -754,7 +754,7 @@ namespace PO.UI
             List<CollectionProgressInfo> infos = Singleton<Account>.Instance.CollectionContainer.GetCollectionProgressInfoByPParamID(current_talisman.PParamID);
 
             var msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxScrollCollectionProgress>(eMessageBox.CollectionProgress, "SndUI_Popup_01", 6, true);
-            msg_box.setTitle(StringTable.GetString(StringCategory.BaseTalisman, 0, current_talisman.PParamID));
+            msg_box.setTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, current_talisman.PParamID));
             msg_box.Input_Datas(infos, (slot) =>
             {
                 Data_Collection sel_data = slot.P_Data.PParamData;
@@ -815,7 +815,7 @@ namespace PO.UI
             // 잠겨 있을 때는 팝업을 한번 띄워 확인
             if (destTalisman.IsLock == true)
             {
-                string itemName = StringTable.GetString(StringCategory.BaseTalisman, 0, destTalisman.PParamID);
+                string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, destTalisman.PParamID);
                 string title = StringTable.GetString(882995);
                 string desc = string.Format(StringTable.GetString(882996), ItemHelper.GetItemGradeToColorHex(destTalisman.TalismanLvGroup), itemName);
                 var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(title, desc, eMessageBox.YesNo, "SndUI_Popup_01", 6, true);

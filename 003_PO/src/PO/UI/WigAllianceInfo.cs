@@ -84,7 +84,7 @@ namespace PO.UI
                 return;
 			}
 			
-			string text = StringTable.GetString(STRING_TABLE.ALLIANCE_CLASS, 0, classData.ID);
+			string text = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, classData.ID);
 			_title.text = text;
 			_classIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(classData.IconName);
 			_classIconBG.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(classData.IconFrameName);
@@ -204,7 +204,7 @@ namespace PO.UI
                 return;
             }
             
-            string nextClassName = StringTable.GetString(STRING_TABLE.ALLIANCE_CLASS, 0, nextAllianceClass.ID);
+            string nextClassName = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, nextAllianceClass.ID);
             _labelNextAlliance.text = nextClassName;
         }
 	}

@@ -45,7 +45,7 @@ namespace PO.UI
 
 				AllianceRewardCellData cell = new AllianceRewardCellData();
 				cell.ClassPParamID = data.LinkedClass;
-				cell.Desc = StringTable.GetString(STRING_TABLE.ALLIANCE_REWARD, 0, data.Index);
+				cell.Desc = StringTable.GetString((int)PParam._Table_ID.AllianceReward, 0, data.Index);
 				cell.RewardGroupInfo = data.RewardGroup;
 				list.Add(cell);
 			}

@@ -30,13 +30,13 @@ namespace PO.UI
         {
             PParam3.PParamData_One.Data_CustomizingColorPickerInfo colorPickerData = PParam.Instance.GetData_CustomizingColorPickerInfo(widgetID);
 
-            _lblTitle.text = StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_COLOR_PICKER, 0, colorPickerData.ID);
+            _lblTitle.text = StringTable.GetString((int)PParam._Table_ID.CustomizingColorPickerInfo, 0, colorPickerData.ID);
 
             // The reset button asks for confirmation and then goes back to the value set through
             // SetInitValue. An initial value of 0 is treated as swatch 1.
             ButtonHandler.Click(_btnReset, x =>
             {
-                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_COLOR_PICKER, 0, colorPickerData.ID));
+                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString((int)PParam._Table_ID.CustomizingColorPickerInfo, 0, colorPickerData.ID));
                 var mb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE), msg, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
                 mb.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
                 {

@@ -130,7 +130,7 @@ namespace PO.UI
                 // Duplicate category IDs make Add throw.
                 _dictCategoryItem.Add(categoryInfo.ID, item.GetComponent<WigCustomizingMainMenuTabItem>());
 
-                var name = StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_CATEGORY, 0, categoryInfo.ID);
+                var name = StringTable.GetString((int)PParam._Table_ID.CustomizingCategoryInfo, 0, categoryInfo.ID);
                 _dictCategoryItem[categoryInfo.ID].SetTabName(name);
 
                 List<PParam3.PParamData_One.Data_CustomizingCategoryGroupInfo> listCategoryGroupInfo = PParam.FindDataList<int, PParam3.PParamData_One.Data_CustomizingCategoryGroupInfo>(categoryGroupInfoDict, x =>

@@ -40,11 +40,11 @@ namespace PO.UI
         {
             PParam3.PParamData_One.Data_CustomizingPickerInfo pickerData = PParam.Instance.GetData_CustomizingPickerInfo(widgetID);
 
-            _lblTitle.text = StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_PICKER, 0, pickerData.ID);
+            _lblTitle.text = StringTable.GetString((int)PParam._Table_ID.CustomizingPickerInfo, 0, pickerData.ID);
 
             ButtonHandler.Click(_btnReset, x =>
             {
-                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_PICKER, 0, pickerData.ID));
+                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString((int)PParam._Table_ID.CustomizingPickerInfo, 0, pickerData.ID));
                 var mb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE), msg, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
                 mb.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
                 {

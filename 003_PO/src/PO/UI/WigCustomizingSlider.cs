@@ -64,7 +64,7 @@ namespace PO.UI
                        float uiValue = _slider.value.ValueReMapping(0, 1, _uiValueMin, _uiValueMax);
                        float actualValue = _slider.value.ValueReMapping(0, 1, _actualValueMin, _actualValueMax);
 
-                       string title = StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_SLIDER_GROUP, 0, _sliderData.ID);
+                       string title = StringTable.GetString((int)PParam._Table_ID.CustomizingSliderInfo, 0, _sliderData.ID);
                        _lblTitleAndValue.text = string.Format("{0}   [ffba00]{1:0}[-]", title, uiValue);
 
                        if (OnChangeValue != null)
@@ -113,7 +113,7 @@ namespace PO.UI
         {
             ButtonHandler.Click(_btnReset, x =>
             {
-                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_SLIDER_GROUP, 0, _sliderData.ID));
+                string msg = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTERMIZING_PART_DEFAULT), StringTable.GetString((int)PParam._Table_ID.CustomizingSliderInfo, 0, _sliderData.ID));
                 var mb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE), msg, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
                 mb.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
                 {
@@ -161,7 +161,7 @@ namespace PO.UI
             // the value with {1:0}.
             _slider.Set(floatValue, true);
 
-            string title = StringTable.GetString(Convert.Tid.T_NAME_CUSTOMIZING_SLIDER_GROUP, 0, _sliderData.ID);
+            string title = StringTable.GetString((int)PParam._Table_ID.CustomizingSliderInfo, 0, _sliderData.ID);
             _lblTitleAndValue.text = string.Format("{0}   [ffba00]{1}[-]", title, intValue);
         }
 

@@ -234,7 +234,7 @@ namespace PO.UI
             _SetData_ExchangeArea();
 
             _label_exchange_desc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_EXCHANGE_ETC_BASE_NO_SELECT);
-            _lbael_material_desc.text = StringTable.GetString( (int)_ID_TextTable.T_ITEM_NAME_BASE , 0, (int)itemCellData.pParamID );
+            _lbael_material_desc.text = StringTable.GetString( (int)PParam._Table_ID.Item , 0, (int)itemCellData.pParamID );
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace PO.UI
 				if (null != itemParam)
 				{
 					_exchangeItemSlot.SetInfo (itemParam, gainAmount);
-					_resultName.text = StringTable.GetString((int)_ID_TextTable.T_ITEM_NAME_BASE, 0, itemParam.ID);
+					_resultName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemParam.ID);
 					// Grade is used as a 1-based index into the colour table, so grade 1 selects
 					// entry 0.
 					_resultName.color = Utility.hexToColor(Config.TxtGradeColors[itemParam.Grade - 1]);

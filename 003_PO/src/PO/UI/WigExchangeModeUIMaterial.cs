@@ -206,11 +206,11 @@ namespace PO.UI
         void _Refresh()
         {
             _targetItemSlot.SetInfo(_input_info._exchange_item.ID, _input_info._exchange_count * _cur_count);
-            _targetName.text = StringTable.GetString((int)_ID_TextTable.T_ITEM_NAME_BASE, 0, _input_info._exchange_item.ID);
+            _targetName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, _input_info._exchange_item.ID);
             _targetName.color = Utility.hexToColor(Config.TxtGradeColors[_input_info._exchange_item.Grade - 1]);
 
             _rscItemSlot.SetInfo(_input_info._material_item.ID, _input_info._material_count * _cur_count);
-            _materialName.text = StringTable.GetString((int)_ID_TextTable.T_ITEM_NAME_BASE, 0, _input_info._material_item.ID);
+            _materialName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, _input_info._material_item.ID);
             _materialName.color = Utility.hexToColor(Config.TxtGradeColors[_input_info._material_item.Grade - 1]);
 
             PParam3.PParamData_One.Data_CostTypeInfo data = CurrencyContainer.GetCostTypeInfo((PParam3.PParamData_One.CostType)_input_info._cost_type, _input_info._cost_subtype);

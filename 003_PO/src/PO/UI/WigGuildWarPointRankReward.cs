@@ -128,7 +128,7 @@ public class WigGuildWarPointRankReward : Widget, IEscapeKeyListener
             GuildWarPointRankRewardItemCellData ciCD = new GuildWarPointRankRewardItemCellData();
             ciCD.Index = i++;
             // The MVP reward's Index is used as the text id for its label.
-            ciCD.MvpTypeText = StringTable.GetString(StringCategory.TextTable, 0, uE1.Current.Value.Index);
+            ciCD.MvpTypeText = StringTable.GetString((int)PParam._Table_ID.TextTable, 0, uE1.Current.Value.Index);
             ciCD.MvpRank = uE1.Current.Value.Rank;
             ciCD.MvpRankRewardID = uE1.Current.Value.RewardID;            
             

@@ -706,7 +706,7 @@ namespace PO.UI
                 sk_temp = PParam.FindData<int, PParamData_One.Data_SkillLearnData>(PParam.Instance.GetAllData_SkillLearnData(), x => x.SkillID == optionSkillDatas[i].PParamID);
                 if (sk_temp != null)
                 {
-                    skillName = StringTable.GetString(StringTable.eStrings.SkillName, 0, optionSkillDatas[i].PParamID);
+                    skillName = StringTable.GetString((int)PParam._Table_ID.Skill, 0, optionSkillDatas[i].PParamID);
                     if (second_class_temp > 0 &&
                         _TryProcess2ndReplaceSkill(ref replace_skill_list,
                                                    sk_temp.SkillID,
@@ -762,7 +762,7 @@ namespace PO.UI
                 sk2_temp = PParam.Instance.GetData_Skill(optionSkillDatas[i].PParamID);
                 if( sk2_temp != null)
                 {
-                    skillName = StringTable.GetString(StringTable.eStrings.SkillName, 0, optionSkillDatas[i].PParamID);
+                    skillName = StringTable.GetString((int)PParam._Table_ID.Skill, 0, optionSkillDatas[i].PParamID);
                     if (second_class_temp > 0 &&
                         _TryProcess2ndReplaceSkill(ref replace_skill_list,
                                                    sk2_temp.ID,
@@ -904,7 +904,7 @@ namespace PO.UI
         /// <param name="itemData"></param>
         private void _SetLabelAboutNormalItem(PParamData_One.Data_Item itemData)
         {
-            m_labelItemExplain.text                         = StringTable.GetString(StringTable.eStrings.SystemText, 1, itemData.ID);
+            m_labelItemExplain.text                         = StringTable.GetString((int)PParam._Table_ID.Item, 1, itemData.ID);
             m_labelItemInfoTitle.text                       = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_ITEM_EXPLAIN);
 
             string enchantLevelPrefixString     = StringTable.GetString(StringTable.eStrings.BasicText, 0, 757292);
@@ -973,7 +973,7 @@ namespace PO.UI
             if(null != retr)
             {
                 found = true;
-                replace_2nd_skill_name = StringTable.GetString(StringTable.eStrings.SkillName, 0, retr.RelaceID);
+                replace_2nd_skill_name = StringTable.GetString((int)PParam._Table_ID.Skill, 0, retr.RelaceID);
             }
             return found;
         }
@@ -1182,7 +1182,7 @@ namespace PO.UI
         /// <param name="itemData"></param>
         private void _SetItemInfoFromPParam(PParamData_One.Data_Item itemData, long dbIdx = 0)
         {
-			labelItemName.text = StringTable.GetString(StringTable.eStrings.SystemText, 0, itemData.ID);
+			labelItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
 			var itemRank = (int)ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)itemData.Grade);
 			labelItemName.color = Utility.hexToColor(Config.TxtGradeColors[itemRank]);
 			_itemInfoSlot.SetIcon(itemData.IconName, false);
@@ -1292,7 +1292,7 @@ namespace PO.UI
                 if(plusOption != null)
                 {
                     _labelPlusInfoDesc.gameObject.SetActive(true);
-                    _labelPlusInfoDesc.text = StringTable.GetString(StringTable.eStrings.EquipPlusOption, 0, plusOption.ID);
+                    _labelPlusInfoDesc.text = StringTable.GetString((int)PParam._Table_ID.EquipPlusOption, 0, plusOption.ID);
                 }
                 else
                 {
@@ -1554,7 +1554,7 @@ namespace PO.UI
 
 			// 메시지 박스 - Po식 스크롤 목록
 			MessageBoxScrollCollectionProgress msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxScrollCollectionProgress>(eMessageBox.CollectionProgress);
-			msg_box.setTitle(StringTable.GetString(StringTable.eStrings.SystemText, 0, destItem.PParamID));
+			msg_box.setTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, destItem.PParamID));
 			msg_box.Input_Datas(progressList,
 				(slot) =>
 				{
@@ -1621,7 +1621,7 @@ namespace PO.UI
 			{
 				// 강화된 {0} 아이템을 판매하면 강화 수치가 초기화 됩니다.
 				var itemGrade = ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)_currentItem.Data.Grade);
-				var itemName = StringTable.GetString(StringTable.eStrings.SystemText, 0, _currentItem.Data.ID);
+				var itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, _currentItem.Data.ID);
 				var itemFullName = string.Format("[{0}]+{1} {2}[-]", Config.TxtGradeColors[itemGrade], _currentItem.EnchantLV, itemName);
 				infoString = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_ITEM_INFO, itemFullName);
 			}

@@ -199,7 +199,7 @@ namespace PO.UI
       Utility.GetStatNameAndValueToString(baseStatList[0]._type, baseStatList[0]._value + _selectItemStatValueAdd, out _selectItemStat, out strAfterStatValue);
 
       // 강화대상 아이템 정보 셋팅
-      string strItemName = StringTable.GetString(StringTable.TableType.Item, 0, enchantDestItem.Data.ID);
+      string strItemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, enchantDestItem.Data.ID);
       wigSelectItemInfo.setData(enchantDestItem.Idx, enchantDestItem.SubGrade, strItemName, enchantDestItem.EnchantLV.ToString(), _selectItemStat, strBefStatValue, (enchantDestItem.EnchantLV + 1).ToString(), strAfterStatValue, enchantDestItem.IsLock);
       wigSelectItemInfo.SetOnTouchSlotCallback(delegate(ItemSlot itemSlot)
       {

@@ -306,7 +306,7 @@ namespace PO.UI
 
                 CurrencyType rewardType = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)data.RewardType, data.RewardParam);
                 string title = string.Format(
-                    StringTable.GetString(STRING_TYPE_ID.EVENT_MISSION, 0, data.Index), data.ConditionAmount);
+                    StringTable.GetString((int)PParam._Table_ID.EventMission, 0, data.Index), data.ConditionAmount);
 
                 _missionSlotList[i].SetInfo(
                     order, rewardType, data.RewardParam, data.RewardAmount, title, syncData.Progress, data.ConditionAmount, syncData.State);

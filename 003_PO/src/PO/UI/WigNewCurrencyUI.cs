@@ -258,7 +258,7 @@ namespace PO.UI
 				Utility.tryStringToEnum<PParam3.PParamData_One._ID_Item>(_itemID, ref pparamID);
 				PParam3.PParamData_One.Data_Item table = PParam.Instance.GetData_Item((int)pparamID);
 				if (table != null)
-					description = StringTable.GetString(StringCategory.Item, 1, table.ID);
+					description = StringTable.GetString((int)PParam._Table_ID.Item, 1, table.ID);
 			}
 			
 			var infoTooltip = SingletonMB<World>.Instance.getMainUI().CreateUI<InfoTooltip>("UIPrefab_InfoTooltip", Manager.Layer.MIDDLE);

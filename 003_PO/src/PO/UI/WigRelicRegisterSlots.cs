@@ -183,7 +183,7 @@ namespace PO.UI
                                 _objOpenEnabletFX[index].SetActive(true);
                             }
                             relicInSlot.SetState(RelicRegisterSlot.State.COMPLETE);
-                            relicInSlot.SetTitle(StringTable.GetString(PO.PParam._ID_TextTable.S_RELIC, 0, itemData.ID), itemData.Grade, itemData.ID);
+                            relicInSlot.SetTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID), itemData.Grade, itemData.ID);
                             relicInSlot.SetTextureItem(itemData.IconName);
                         }
                         else if (itemData != null)
@@ -191,7 +191,7 @@ namespace PO.UI
                             // The time and title are set before SetState(EXIST), which needs
                             // _ppramId from SetTitle.
                             relicInSlot.SetRemainTime(openRemainTime, ItemHelper.GetRelicOpenNeedCost(itemData.ID), ItemHelper.GetRelicNeedTimeSeconds(itemData.ID));
-                            relicInSlot.SetTitle(StringTable.GetString(PO.PParam._ID_TextTable.S_RELIC, 0, itemData.ID), itemData.Grade, itemData.ID);
+                            relicInSlot.SetTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID), itemData.Grade, itemData.ID);
                             relicInSlot.SetTextureItem(itemData.IconName);
 
                             // The registration effect plays only when a relic has just been placed

@@ -92,7 +92,7 @@ namespace PO.UI
 				Singleton<Account>.Instance.RankContainer.IsShowAlliancePeerageTitle = false;
 
 				PParam3.PParamData_One.Data_AllianceClasses data = PParam.Instance.GetData_AllianceClasses(Singleton<Account>.Instance.CurrentHeroAllianceData.ClassesPParamID);
-				string text = StringTable.GetString(STRING_TABLE.ALLIANCE_CLASS, 0, data.ID);
+				string text = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, data.ID);
 
 				Singleton<Manager>.Instance.AlarmPopupManager.AddAllianceClassUpAlaram(data.IconName, data.IconFrameName, text);
 			}

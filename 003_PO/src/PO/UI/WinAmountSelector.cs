@@ -196,7 +196,7 @@ namespace PO.UI
 				_destItemSlot.SetInfo((int)destItem.Idx, destItem.SubGrade, destItem.Data, destItem.ItemStack, 0, 0, false, false);
 			}
 
-			_destItemName.text = StringTable.GetString((int)StringTableIdType.Item_Name, 0, destItem.Data.ID);
+			_destItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, destItem.Data.ID);
 			int gradeNum = ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)data.Grade);
 			// The zero-based grade number indexes the colour table directly, so every grade must
 			// have an entry there.
@@ -224,7 +224,7 @@ namespace PO.UI
 				_destItemSlot.SetInfo((int)destItem.Idx, destItem.SubGrade, destItem.Data, itemStack, 0, 0, false, false);
 			}
 		
-			_destItemName.text = StringTable.GetString((int)StringTableIdType.Item_Name, 0, destItem.Data.ID);
+			_destItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, destItem.Data.ID);
 			int gradeNum = ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)data.Grade);
 			string grade = Config.TxtGradeColors[gradeNum];
 			_destItemName.color = Utility.hexToColor(grade);
@@ -236,7 +236,7 @@ namespace PO.UI
             // Only the item data is known here, so _destItem is left as it was and the tribute
             // callback receives whatever item was set before.
             _destItemSlot.SetInfo(destItem, amount, 0, 0, false);
-            _destItemName.text = StringTable.GetString((int)StringTableIdType.Item_Name, 0, destItem.ID);
+            _destItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, destItem.ID);
             int gradeNum = ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)destItem.Grade);
             string grade = Config.TxtGradeColors[gradeNum];
             _destItemName.color = Utility.hexToColor(grade);

@@ -80,7 +80,7 @@ namespace PO.UI
 
                 // Column 1 of the credit string table holds the title or name; Double also reads
                 // column 0 for the left-hand text.
-                strTitle = StringTable.GetString(StringTable.FileCode.File_Credit_Title, 1, creditInfo.Index);
+                strTitle = StringTable.GetString((int)PParam._Table_ID.CreditInfo, 1, creditInfo.Index);
 
                 switch ((ECreditLayout)creditInfo.Layout)
                 {
@@ -94,7 +94,7 @@ namespace PO.UI
                         break;
 
                     case ECreditLayout.Double:   //좌우 정렬
-                        strMiddle = StringTable.GetString(StringTable.FileCode.File_Credit_Title, 0, creditInfo.Index);
+                        strMiddle = StringTable.GetString((int)PParam._Table_ID.CreditInfo, 0, creditInfo.Index);
                         item.SetDouble(strMiddle, strTitle);
                         break;
 

@@ -197,7 +197,7 @@ namespace PO.UI
             index = cellData.Index;
 
             //퀘스트 제목 + 맵 명칭
-            var mapName = StringTable.GetString((int)PParam3.ID.TEXTTABLE_MAP_NAME, 0, questBase.GetTargetMapID());
+            var mapName = StringTable.GetString((int)PParam._Table_ID.Map, 0, questBase.GetTargetMapID());
             questTitle.text = string.Format("{0} [{1}]", questBase.GetTitle(), mapName);
 
             //tab타입에 따라 제목 색깔 변경

@@ -127,9 +127,9 @@ namespace PO.UI
             _textureGoodsImg.mainTexture = ResourceManager.Instance.GetIcon(_currentShopGoodsInfo.GoodsImage);
             //상품이름
             _labelGoodsAmount.text = string.Format("x{0}", _currentShopGoodsInfo.ShopGoods.GoodsInfo.Amount);
-            _labelGoodsName.text = StringTable.GetString(STRING_TYPE.ITEM, 0, _currentShopGoodsInfo.ShopGoods.Index);
+            _labelGoodsName.text = StringTable.GetString((int)PParam._Table_ID.ShopGoods, 0, _currentShopGoodsInfo.ShopGoods.Index);
             //상품설명
-            _labelGoodsDesc.text = StringTable.GetString(STRING_TYPE.ITEM, 1, _currentShopGoodsInfo.ShopGoods.Index);
+            _labelGoodsDesc.text = StringTable.GetString((int)PParam._Table_ID.ShopGoods, 1, _currentShopGoodsInfo.ShopGoods.Index);
 
             //수수료
             _commission = commission;
