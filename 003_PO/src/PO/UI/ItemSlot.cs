@@ -481,7 +481,7 @@ namespace PO.UI
         /// The order of the checks decides which one wins: MainCategory 1 is tested before the
         /// middle categories.
         /// </summary>
-        public void SetInfo(PParam3.PParamData_One.Data_Item itemData, int amount, int enchantLv = 0, int extraLevel = 0, bool grayIcon = false)
+        public void SetInfo(PParam3.PParamData_One.Data_Item itemData, int amount = 0, int enchantLv = 0, int extraLevel = 0, bool grayIcon = false)
         {
             if (itemData == null)
             {
@@ -541,7 +541,7 @@ namespace PO.UI
         /// itemData must not be null. The other overload returns silently on null, but
         /// itemData.MiddleCategory below would then throw.
         /// </summary>
-        public void SetInfo(long itemIdx, int subGrade, PParam3.PParamData_One.Data_Item itemData, int amount, int enchantLv = 0, int extraLevel = 0, bool enchantMax = false, bool isWarehouse = false)
+        public void SetInfo(long itemIdx, int subGrade, PParam3.PParamData_One.Data_Item itemData, int amount = 0, int enchantLv = 0, int extraLevel = 0, bool enchantMax = false, bool isWarehouse = false)
         {
             _refItemIdx = itemIdx;
             SetInfo(itemData, amount, enchantLv, extraLevel);

@@ -80,7 +80,7 @@ namespace PO.UI
                 var itemData = PParam.Instance.GetData_Item(itemID);
 
                 ItemSlot itemSlot = itemSlotObject.GetComponent<ItemSlot>();
-                itemSlot.SetInfo(itemID);
+                itemSlot.SetInfo(itemData);
                 itemSlot.SetGrade(itemData.Grade);
                 var totoalItemCount = Account.Instance.ItemContainer.GetItemTotalCount(itemID);
                 itemSlot.SetCountCheckLabel(totoalItemCount, materialCount, false, "FFFFFFFF", "FE5D5DFF");
