@@ -287,7 +287,7 @@ namespace PO.UI
 
                 if (Ref.check(inst) == false)
                 {
-					global::Logger.error("히어로 유닛 생성 실패, UnitIdx:{0}/{1}", heroData.HIDX, heroData.HeroName);
+					global::PO.Logger.error("히어로 유닛 생성 실패, UnitIdx:{0}/{1}", heroData.HIDX, heroData.HeroName);
                     return;
                 }
 

@@ -101,7 +101,7 @@ namespace PO.UI
                 }
 				else
 				{
-					global::Logger.error("대화용 배경을 찾을수 없다, {0}", info.BgPrefabPath);
+					global::PO.Logger.error("대화용 배경을 찾을수 없다, {0}", info.BgPrefabPath);
 				}
             }
             else

@@ -245,7 +245,7 @@ namespace PO.UI
 				this._serviceAreaList.RefreshLoginPing();
 				// Resets to the configured interval rather than adding it, so a long frame never
 				// causes a burst of catch-up pings.
-				this._refresh_time = global::Config.LoginServerPingRefreshTime;
+				this._refresh_time = global::PO.Config.LoginServerPingRefreshTime;
 			}
 		}
 		public void ShowSelectedServer(int serverGroupID, SharedWeb.ResGetServerGroupInfos_ServerGroupData serverGroupData)

@@ -231,7 +231,7 @@ namespace PO.UI {
 			// Any positive Order sorts ascending. Zero or a negative value sorts descending.
 			bool isOrderAsc			= _currentSorting[tab].Order > 0 ? true : false;
 
-			Singleton<global::Account>.Instance.ItemContainer.GetSortBySortType( sortType, isOrderAsc, ref list );
+			Singleton<global::PO.Account>.Instance.ItemContainer.GetSortBySortType( sortType, isOrderAsc, ref list );
 		}
 
 		/// <summary>

@@ -231,7 +231,7 @@ namespace PO.UI
 			if(_objBreakLimitRunFX != null)
 				_objBreakLimitRunFX.SetActive(false);
 			else
-				global::Logger.error("WigItemBreakLimit의 _objBreakLimitRunFX가 null 이다!!!");
+				global::PO.Logger.error("WigItemBreakLimit의 _objBreakLimitRunFX가 null 이다!!!");
 		}
 
 		// 좌측 슬롯 또는 우측 슬롯에 아이템 등록
@@ -471,7 +471,7 @@ namespace PO.UI
 			// Guards against the same item being used as both target and material.
 			if(breakItem.Idx == resourceItem.Idx)
 			{
-				global::Logger.error(string.Format("한계돌파아이템과 재료 아이템이 같음, breakItem.Idx = {0}, resourceItem.Idx = {1}", breakItem.Idx, resourceItem.Idx));
+				global::PO.Logger.error(string.Format("한계돌파아이템과 재료 아이템이 같음, breakItem.Idx = {0}, resourceItem.Idx = {1}", breakItem.Idx, resourceItem.Idx));
 				return;
 			}
 
