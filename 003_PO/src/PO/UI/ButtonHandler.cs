@@ -104,6 +104,9 @@ namespace PO.UI
 		/// 버튼 사용 여부 ( 색처리 )
 		/// </summary>
 		public bool IsEnabledWithColor {
+			get {
+				return _isEnabled;
+			}
 			set {
 				_SetEnable( value );
 				_SetDisableColor( !value );

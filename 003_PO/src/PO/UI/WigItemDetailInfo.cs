@@ -602,7 +602,7 @@ namespace PO.UI
 			var type = _currentItem.MiddleCategory;
 			if(type == PParamData_One.ItemMiddleCategory.IC_Middle_Armor)
 			{
-                var grade = _currentItem.SubGrade;
+                var grade = (PParamData_One.EquipmentSubGrade)_currentItem.SubGrade;
                 if (grade == PParamData_One.EquipmentSubGrade.ESG_UncommonUnique || grade == PParamData_One.EquipmentSubGrade.ESG_UnspeakableUnique)
                 {
                     if (_currentItem.Data.Grade >= 7)
@@ -720,7 +720,7 @@ namespace PO.UI
 					//불멸 악세
 					if (_currentItem.MiddleCategory == PParamData_One.ItemMiddleCategory.IC_Middle_Accessory)
 					{
-						var grade = _currentItem.SubGrade;
+						var grade = (PParamData_One.EquipmentSubGrade)_currentItem.SubGrade;
 						if (grade == PParamData_One.EquipmentSubGrade.ESG_UncommonUnique || grade == PParamData_One.EquipmentSubGrade.ESG_UnspeakableUnique)
 						{
 							if (_currentItem.Data.Grade >= 7)
@@ -772,7 +772,7 @@ namespace PO.UI
                     }
 
 					//=============================
-					if (_currentItem.SubGrade == PParamData_One.EquipmentSubGrade.ESG_UncommonUnique || _currentItem.SubGrade == PParamData_One.EquipmentSubGrade.ESG_UnspeakableUnique)
+					if ((PParamData_One.EquipmentSubGrade)_currentItem.SubGrade == PParamData_One.EquipmentSubGrade.ESG_UncommonUnique || (PParamData_One.EquipmentSubGrade)_currentItem.SubGrade == PParamData_One.EquipmentSubGrade.ESG_UnspeakableUnique)
 					{
                         if (_currentItem.Data.Grade >= 7)
                         {

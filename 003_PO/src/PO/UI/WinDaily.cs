@@ -502,7 +502,7 @@ namespace PO.UI
                 {
                     // Any difficulty warning other than Normal needs a second confirmation before
                     // entering.
-                    if (_wigDungeonList.GetWarningState() == DungeonDifficult.Difficulty.Normal)
+                    if (_wigDungeonList.GetWarningState() == WigDungeonList.WarningType.None)
                     {
                         _enterDungeonProc(dungeonID);
                     }

@@ -371,7 +371,7 @@ namespace PO.UI
 
 				// Only a party in the Passed warning state enters directly; any other state asks
 				// for confirmation first, and declining does nothing.
-				if (_wigDungeonList.GetWarningState() == HeroPartyHistory.WarningState.Passed)
+				if (_wigDungeonList.GetWarningState() == WigDungeonList.WarningType.None)
 				{
 					_enterDungeonProc(dungeonID);
 				}

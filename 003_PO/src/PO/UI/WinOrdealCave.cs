@@ -403,7 +403,7 @@ namespace PO.UI
                     return;
                 }
 
-                if (_wigDungeonList.GetWarningState() == WigDungeonList._DungeonWarning.None)
+                if (_wigDungeonList.GetWarningState() == WigDungeonList.WarningType.None)
                 {
                     _enterDungeonProc(dungeonID);
                 }
