@@ -202,10 +202,10 @@ namespace PO.UI
             
             // Loop effects attach to the back sprite; the one-shot effect attaches to the icon
             // texture.
-            _fx_loop = FXUIHelper.GetFxUI(_fx_loop_name, transform, _back, renderQueueOffset: loop_fx_renderQueueOffset);
+            _fx_loop = FXUIHelper.GetFxUI(_fx_loop_name, transform, _back, 0, loop_fx_renderQueueOffset);
             
             if (_fx_loop_2_name != string.Empty)
-                _fx_loop_2 = FXUIHelper.GetFxUI(_fx_loop_2_name, transform, _back, renderQueueOffset: loop_2_fx_renderQueueOffset);
+                _fx_loop_2 = FXUIHelper.GetFxUI(_fx_loop_2_name, transform, _back, 0, loop_2_fx_renderQueueOffset);
         }
 
         public void HideFXLoop()

@@ -199,7 +199,7 @@ namespace PO.UI
 		/// before CurrentEnchantCount is set, because the setter clamps with it, and the cost
 		/// totals must exist before the labels, the buttons and the material slots read them.
 		/// </summary>
-		public void Init(RideInfo rideInfo, int initSeletectedEssenceIndex)
+		public void Init(RideInfo rideInfo, int initSeletectedEssenceIndex = 0)
 		{
 			_rideInfo = rideInfo;
 
