@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Shared;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 namespace PO.UI
 {

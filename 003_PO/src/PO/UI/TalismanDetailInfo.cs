@@ -757,7 +757,7 @@ namespace PO.UI
             msg_box.setTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, current_talisman.PParamID));
             msg_box.Input_Datas(infos, (slot) =>
             {
-                Data_Collection sel_data = slot.P_Data.PParamData;
+                PParam3.PParamData_One.Data_CollectionInfo sel_data = slot.P_Data.PParamData;
 
                 msg_box.Close();
 

@@ -8,7 +8,6 @@ namespace PO.UI
     using UnityEngine;
     using UnityEngine.UI;
     using UnityEngine.Events;
-    using UnityEngine.EventSystems;
 
     /// <summary>
     /// Exchange tab with the targets list on the left and owned materials on the right. BloodStone

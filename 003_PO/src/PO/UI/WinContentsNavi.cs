@@ -2,7 +2,6 @@ using PO;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using System;
 
 namespace PO.UI
