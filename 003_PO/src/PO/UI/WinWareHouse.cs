@@ -666,7 +666,7 @@ namespace PO.UI
 			Item tempItem = null;
             // The container type on the cell decides which container the Idx is looked up in. An
             // Idx is only valid in its own container.
-            if (WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+            if (ItemContainer.ContainerType.Bag == itemData.itemContainerType)
             {
                 tempItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(itemData.refItemIdx);
             }
@@ -692,7 +692,7 @@ namespace PO.UI
 			}
             else if (27 == tempItem.Data.MiddleCategory)  // 목걸이 아이템
             {
-                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType) ? false : true));
+                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((ItemContainer.ContainerType.Bag == itemData.itemContainerType) ? false : true));
             }
             else
             {
@@ -710,7 +710,7 @@ namespace PO.UI
 
 			// Only bag items can be shown as equipped. Warehouse copies never get the equipped
 			// mark.
-			if (tempItem.IsEquipped() && WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+			if (tempItem.IsEquipped() && ItemContainer.ContainerType.Bag == itemData.itemContainerType)
 			{
 				slot.SetDimmed(true);
 				slot.SetNowEquip(tempItem.IsEquipped());
