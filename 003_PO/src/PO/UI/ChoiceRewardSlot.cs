@@ -138,7 +138,7 @@ namespace PO.UI {
             var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(
                                                       eMessageBox.ItemConfirm,
                                                       "SndUI_Popup_01",
-                                                      MessageBox.Command.Order._1stReserved,
+                                                      6,
                                                       true);
             string title = StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE);
             string desc = _rewardName.text + "\n\n" + StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_CHOICE_REWARD_DESC);

@@ -153,7 +153,7 @@ namespace PO.UI
       // Turned to face the camera.
       _heroRef.get().getRootTransform().Rotate(Vector3.up, 180);
       DontDestroyOnLoad(_heroRef.get().getRootGameObject());
-      _heroRef.get().setLayer(Layer.RTT_Hero.ToString());
+      _heroRef.get().setLayer("RTT_Hero");
 
       // Stops the outline effect from following a model that does not move.
       _heroRef.get().ExplicitDisappear = true;    // 움직이지 않는 경우 이펙트에서 아웃라인이 따라가는데 그걸 막기 위해서

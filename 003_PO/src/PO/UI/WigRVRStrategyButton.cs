@@ -215,7 +215,7 @@ namespace PO.UI
             HeroRef HeroRef = SingletonMB<World>.Instance.getMainHero();
             if (Ref.check(HeroRef))
             {
-                if (Logic.RidingMode.Normal == HeroRef.@get().GetRideMode())
+                if (UnitState.RideMode.Off == HeroRef.@get().GetRideMode())
                 {
                     unLoadRide = true;
                 }

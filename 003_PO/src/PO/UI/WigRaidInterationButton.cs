@@ -179,7 +179,7 @@ namespace PO.UI
         {
             bool inRide = false;
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
-            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == RideMode.None )
+            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == UnitState.RideMode.Off )
                 inRide = true;
 
             if( inRide )

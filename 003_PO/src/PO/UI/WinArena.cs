@@ -164,7 +164,7 @@ namespace PO.UI
             if (Account.Instance.OpenEventContainer.IsOpendContents(OpenEventType.OET_Arena))
                 isBtnEnable = true;
 
-            if (Account.Instance.MultiMatchContainer.IsAllTimeOpen(MapType.MT_Arena))
+            if (Account.Instance.MultiMatchContainer.IsAllTimeOpen(PParam3.PParamData_One.MapType.MT_Arena))
                 isBtnEnable = true;
 
             _enterBtnhandler.IsEnabledWithColor = isBtnEnable;

@@ -322,7 +322,7 @@ namespace PO.UI
             WigFieldBossShop.TabType sellectTab = _wigFieldBossShop.GetTabType();
             // TabIDs is a comma-separated list read in fixed order: Stat, UpgradeStone, RidePeace,
             // Gold, Gem. It needs at least five entries for every tab to resolve.
-            var tabArr = shopBaseData.TabIDs.Split(DefineConst.CHAR_COMMA);
+            var tabArr = shopBaseData.TabIDs.Split(',');
 
             if (sellectTab == WigFieldBossShop.TabType.Stat)
             {

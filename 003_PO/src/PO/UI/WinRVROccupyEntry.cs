@@ -43,7 +43,7 @@ namespace PO.UI
 				return;
 
 			bool isBtnEnable = Account.Instance.OpenEventContainer.IsOpendContents(OpenEventType.OET_Occupy)
-				|| Account.Instance.MultiMatchContainer.IsAllTimeOpen(PParam.MapType.MT_Occupy);
+				|| Account.Instance.MultiMatchContainer.IsAllTimeOpen(PParam3.PParamData_One.MapType.MT_Occupy);
 
 			_enterBtnhandler.IsEnabledWithColor = isBtnEnable;
 			Utility.SetColorAtButtonSpriteAndLabel(_enterBtnhandler.gameObject, isBtnEnable, true, "button_1_3", "button_1_2");
