@@ -994,18 +994,18 @@ namespace PO.UI
                 return;
             }
 
-            int reason = LogID._LOG_ID_50632_RIDE_ENCHANT_COMPLETE_NEED;
+            int reason = 50632;
             if (this._selectedRideInfo.IsMaxEvolution)
             {
-                reason = LogID._LOG_ID_50633_NOT_EXIST_LAST_EVOLUTION;
+                reason = 50633;
             }
             else if (!this._selectedRideInfo.IsEnoughEvolutionGold)
             {
-                reason = LogID._LOG_ID_50630_NOT_ENOUGH_EVOLUTION_GOLD;
+                reason = 50630;
             }
             else if (!this._selectedRideInfo.IsEnoughSoulStone)
             {
-                reason = LogID._LOG_ID_50628_NOT_ENOUGH_SOUL_STONE;
+                reason = 50628;
             }
             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(reason);
         }

@@ -424,7 +424,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected);
-                World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_STORE_THIS_ITEM);
+                World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_STORE_THIS_ITEM);
 				return;
 			}
 
@@ -434,7 +434,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected = false);
-				World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_PERIOD_ITEM_STORE);
+				World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_PERIOD_ITEM_STORE);
 				return;
 			}
 
