@@ -23,7 +23,7 @@ namespace PO.UI
 		private UIReuseScrollViewCell[] _cells = new UIReuseScrollViewCell[0];
 		private int _firstLine = -1;
 
-		public UIReuseScrollViewCell[] CellListData { get { return _cells; } }
+		public UIReuseScrollViewCell[] CellListData { get { InitData(); return _cells; } }
 
 		public int MaxCellData { get { return _dataList.Count; } }
 
@@ -35,7 +35,8 @@ namespace PO.UI
 		private int PerLine { get { return Mathf.Max(1, m_Column); } }
 
 		/// <summary>
-		/// Creates the pooled cells, once; onCellCreated is told of each new cell.
+		/// Creates the pooled cells, once (on first use when no owner calls it); onCellCreated is told
+		/// of each new cell.
 		/// </summary>
 		public void InitData(Action<UIReuseScrollViewCell> onCellCreated = null)
 		{
@@ -202,6 +203,7 @@ namespace PO.UI
 		/// </summary>
 		public void RefreshVisibleCells()
 		{
+			InitData();
 			if (_cells.Length == 0)
 				return;
 			int first = FirstVisibleLine();
