@@ -11,6 +11,11 @@ namespace PO.UI
     /// </summary>
     public class WigMaterialGetManager : Widget
     {
+        // The states and directions the helpers below take as int.
+        private enum FrontShieldSwitch { OFF, ON }
+        private enum ObjectActiveState { Inactive, Active }
+        private enum SwitchPanelDepthType { Default, Change }
+
         [SerializeField] private WigMaterialGetUI _material_get_ui = null;
         [SerializeField] private WigMaterialCompositionUI _material_composition_ui = null;
 
