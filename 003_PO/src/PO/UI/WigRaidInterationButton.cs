@@ -179,12 +179,12 @@ namespace PO.UI
         {
             bool inRide = false;
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
-            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == RideMode.None )
+            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == UnitState.RideMode.Off )
                 inRide = true;
 
             if( inRide )
             {
-                RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+                RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
                 // With no equipped ride data nothing happens, not even the callback.
                 if( rideData == null )
                     return;
