@@ -128,7 +128,7 @@ public class WigGuildWarPointRankReward : Widget, IEscapeKeyListener
             GuildWarPointRankRewardItemCellData ciCD = new GuildWarPointRankRewardItemCellData();
             ciCD.Index = i++;
             // The MVP reward's Index is used as the text id for its label.
-            ciCD.MvpTypeText = StringTable.GetString(StringCategory.TextTable, 0, uE1.Current.Value.Index);
+            ciCD.MvpTypeText = StringTable.GetString((int)PParam._Table_ID.TextTable, 0, uE1.Current.Value.Index);
             ciCD.MvpRank = uE1.Current.Value.Rank;
             ciCD.MvpRankRewardID = uE1.Current.Value.RewardID;            
             
@@ -165,7 +165,7 @@ public class WigGuildWarPointRankReward : Widget, IEscapeKeyListener
         
         // Guarded so that calling Open twice does not register a second escape listener.
         if (_escapeInfo == null)
-            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, EscapeListenerLayer.UI);
+            _escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
 
         // Set to the full interval so the first update after opening writes the label immediately
         // instead of waiting a second.

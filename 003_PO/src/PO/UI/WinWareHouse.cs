@@ -236,7 +236,7 @@ namespace PO.UI
 
 			// The quick slot icons are refreshed on close, because stack counts may have changed
 			// while items were moved.
-			if (PO.Model.Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
+			if (Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
 			{
 				var widget = World.Instance.getMainUI().GetWidget<WigItemQuickslot>();
 				if (widget != null)
@@ -424,7 +424,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected);
-                World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_STORE_THIS_ITEM);
+                World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_STORE_THIS_ITEM);
 				return;
 			}
 
@@ -434,7 +434,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected = false);
-				World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_PERIOD_ITEM_STORE);
+				World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_PERIOD_ITEM_STORE);
 				return;
 			}
 
@@ -666,7 +666,7 @@ namespace PO.UI
 			Item tempItem = null;
             // The container type on the cell decides which container the Idx is looked up in. An
             // Idx is only valid in its own container.
-            if (WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+            if (ItemContainer.ContainerType.Bag == itemData.itemContainerType)
             {
                 tempItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(itemData.refItemIdx);
             }
@@ -686,13 +686,13 @@ namespace PO.UI
 				// class is shown.
 				slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, ItemHelper.IsEnchantMax(tempItem), false);
 
-                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, PO.Model.Account.Instance.CurrentHeroID);
+                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, Account.Instance.CurrentHeroID);
 				slot.SetDimmed(enableEquipHero == false);
                 slot.SetClass(enableEquipHero == false, (PParam3.PParamData_One._ID_Hero)tempItem.Data.EquipHero);
 			}
             else if (27 == tempItem.Data.MiddleCategory)  // 목걸이 아이템
             {
-                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType) ? false : true));
+                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((ItemContainer.ContainerType.Bag == itemData.itemContainerType) ? false : true));
             }
             else
             {
@@ -710,7 +710,7 @@ namespace PO.UI
 
 			// Only bag items can be shown as equipped. Warehouse copies never get the equipped
 			// mark.
-			if (tempItem.IsEquipped() && WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+			if (tempItem.IsEquipped() && ItemContainer.ContainerType.Bag == itemData.itemContainerType)
 			{
 				slot.SetDimmed(true);
 				slot.SetNowEquip(tempItem.IsEquipped());
@@ -1312,7 +1312,7 @@ namespace PO.UI
 				// Price is the number of steps chosen times the cost per step. For example, 3
 				// steps at 100 each cost 300.
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				// The check runs against the balance on the client. When funds are short, the
 				// player is offered the Dia currency shop instead of sending the request.
 				if(haveCost >= usedCost)
@@ -1373,7 +1373,7 @@ namespace PO.UI
 			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () => 
 			{
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				if(haveCost >= usedCost)
 				{
 					// The expansion always targets the non-jewel warehouse of the current mode.
