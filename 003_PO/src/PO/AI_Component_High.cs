@@ -157,7 +157,7 @@ namespace PO
         /// </summary>
         public sealed class HighState_Activate : HighState
         {
-            private Environment.EncircleFormation.Ticket    _ticket = null;
+            private PO.AI.EncircleFormation.Ticket    _ticket = null;
             
             private float       _move_timer = 0f;
             

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using PParam3;
-using Logger = UTLogger;
 
 namespace PO
 {

@@ -20,7 +20,7 @@ namespace PO
             /// On server sync this re-targets the caster and tells auto-play to start taunting. An
             /// unknown caster leaves the state unchanged.
             /// </summary>
-            public override void UpdateFromServer(BuffData buff_data)
+            public override void UpdateFromServer(Shared.BuffData buff_data)
             {
                 UnitRef tauntCaster = Singleton<UnitManager>.Instance.getUnit(buff_data.CasterObjIdx);
 

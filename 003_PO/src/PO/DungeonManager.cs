@@ -5,7 +5,6 @@ using static PParam3.PParamData_One;
 using PO.UI;
 using Shared;
 using UnityEngine;
-using Logger = UTLogger.Logger;
 using ZENMERO;
 
 namespace PO

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
-using Logger = UTLogger;
 
 namespace PO
 {

@@ -924,7 +924,7 @@ namespace PO
 		/// Maps cost data through its currency type, so the rules of the CurrencyType overload
 		/// apply.
 		/// </summary>
-		public static int ConvertIMSAssetID(PO.Shared.CostData costData)
+		public static int ConvertIMSAssetID(Shared.CostData costData)
 		{
 
 			return ConvertIMSAssetID(CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)costData.CostSet.Type, costData.CostSet.Param));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using PO.Logic;
 using PO.UI;
 using UnityEngine;
-using Anim = PO.UI.GUIAnimation;
 
 namespace PO
 {

@@ -8,7 +8,6 @@ using Shared;
 
 namespace PO
 {
-	using BuffData = Shared.BuffData;
 	namespace Buff
 	{
 		/// <summary>

@@ -2,9 +2,6 @@ using PO.Network;
 using PO.Logic;
 using Shared;
 using UnityEngine;
-using Event = PO.Logic.Event;
-using GamePlayEvent = PO.Logic.GamePlayEvent;
-using HudLib = PO.UI.Hud.HudLib;
 
 namespace PO.GameMode
 {

@@ -11,7 +11,6 @@ using Config = PO.Config;
 
 using static PParam3.PParamData_One;
 using PParamData_One = PParam3.PParamData_One;
-using PParam = PParam3.PParam_One;
 
 using UI = PO.UI;
 

@@ -1,4 +1,3 @@
-using Logger = UTLogger.Logger;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PO;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using PParam3;
 using PO.GameMode;
-using Constants = PParam3.PParamData_One.Constants;
 using CostType = PParam3.PParamData_One.CostType;
 
 namespace PO.Logic
