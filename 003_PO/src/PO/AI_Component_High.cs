@@ -239,13 +239,13 @@ namespace PO
                 //  모든 종류의 스킬 사용에 대한 처리 후에 추격 처리
                 if (_current_state.ThisType == LowState.Type.Idle || _current_state.ThisType == LowState.Type.Move)
                 {
-                    Environment.EncircleFormation   ef = target_unit.getEncircleFormation();
+                    PO.AI.EncircleFormation   ef = target_unit.getEncircleFormation();
 
                     // When a new ticket is needed, the old one is released first. Its handle is
                     // offered as the slot to vacate only when a relocate was requested.
                     if (_needNewTicketing(owner_to_target, this.Property.TargetUnit))
                     {
-                        Environment.EncircleFormation.Handle    yield_target_handle = Environment.EncircleFormation.Handle.None;
+                        PO.AI.EncircleFormation.Handle    yield_target_handle = PO.AI.EncircleFormation.Handle.None;
                         
                         //  먼저 예약해 둔 티켓에 대한 처리를 해 둔다.
                         if (null != _ticket)
@@ -256,7 +256,7 @@ namespace PO
                         }
 
                         int                                 free_relocate_point_min = 0;
-                        var                                 free_relocate_point_handle = Environment.EncircleFormation.Handle.None;
+                        var                                 free_relocate_point_handle = PO.AI.EncircleFormation.Handle.None;
                         
                         if (this.Property.RefreshLocateFlag == true)
                         {
