@@ -74,6 +74,20 @@ namespace PO
             }
         }
 
+        // Like the direct trajectory, the arc keeps its course once started: it has nothing to
+        // finish and does not follow a new target.
+        public override void finish()
+        {
+        }
+
+        public override void changeTarget(Vector3 pos)
+        {
+        }
+
+        public override void changeTarget(UnityEngine.GameObject target_go)
+        {
+        }
+
         private const float GRAVITY = 9.81f;
         private TrajectoryData_Parabola _data;
         private float _radian;
