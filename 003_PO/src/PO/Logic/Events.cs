@@ -262,7 +262,7 @@ namespace PO.Logic
             // replaces the callback of the first.
             Events.GetAllianceMoveEventInfoCallback = callback;
 
-            Account userInfo = Singleton<PO.Account>.Instance;
+            PO.Account userInfo = Singleton<PO.Account>.Instance;
 
             if (userInfo.EventContainer == null)
             {
@@ -297,7 +297,7 @@ namespace PO.Logic
 
         public static void SendAllianceMoveEvent(Shared.EventAllianceMove info)
         {
-            Account userInfo = Singleton<PO.Account>.Instance;
+            PO.Account userInfo = Singleton<PO.Account>.Instance;
 
             userInfo.EventContainer.InitAllianceMoveEvent(info);
             

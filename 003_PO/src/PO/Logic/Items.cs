@@ -182,7 +182,7 @@ namespace PO.Logic
 				}
 			}
 
-			MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (multiRaid != null)
 			{
 				multiRaid.AddDropGainItem(itemDatas);
@@ -2813,7 +2813,7 @@ namespace PO.Logic
 			}
 
 			// 획득되는 단체 이벤트보상, 레이드 보상, 일반 몹 드랍을 서버에서 구분할 방법이 없으므로 유닛이 줍는 셈치고 만족하자
-			MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (multiRaid != null && MultiRaid.IsProcessingReward)
 			{
 				return;
@@ -3009,7 +3009,7 @@ namespace PO.Logic
 				}
 			}
 
-			MultiRaid raid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid raid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (raid != null)
 			{
 				Shared.CostData goldData = costDataList.Find(delegate (Shared.CostData x) { return x.CostSet.Type == (byte)(CurrencyContainer.ConvertToCostType(CurrencyType.Gold).Key); });

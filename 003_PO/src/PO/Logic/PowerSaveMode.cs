@@ -132,8 +132,8 @@ namespace PO.Logic
                 {
                     AddGainExp(gainedExp);
                     AddGainBeyondExp(gainedBeyondExp);
-					HeroRef hr = SingletonMB<World.World>.Instance.getMainHero();
-					WinPowerSave win = (WinPowerSave)SingletonMB<World.World>.Instance.getMainUI().GetWindow(WinID.PowerSave);
+					HeroRef hr = SingletonMB<PO.World>.Instance.getMainHero();
+					WinPowerSave win = (WinPowerSave)SingletonMB<PO.World>.Instance.getMainUI().GetWindow(WinID.PowerSave);
 					if( win != null && win.isActiveAndEnabled )
 						win.refreshLevelAndExp( hr );
                 }
@@ -260,8 +260,8 @@ namespace PO.Logic
 				return;
 			}
             // Any previous result window is destroyed first so only one exists.
-            SingletonMB<World.World>.Instance.getMainUI().DestroyUI<PowerSaveAcquiredResult>(Manager.Layer.MIDDLE, "UIPrefab_PowerSaveAcquiredResult");
-			SingletonMB<World.World>.Instance.getMainUI().CreateUI<PowerSaveAcquiredResult>("UIPrefab_PowerSaveAcquiredResult", Manager.Layer.MIDDLE).SetData(AcquiredList,AcquiredGold,AcquiredExp, AcquireBeyondExp);
+            SingletonMB<PO.World>.Instance.getMainUI().DestroyUI<PowerSaveAcquiredResult>(Manager.Layer.MIDDLE, "UIPrefab_PowerSaveAcquiredResult");
+			SingletonMB<PO.World>.Instance.getMainUI().CreateUI<PowerSaveAcquiredResult>("UIPrefab_PowerSaveAcquiredResult", Manager.Layer.MIDDLE).SetData(AcquiredList,AcquiredGold,AcquiredExp, AcquireBeyondExp);
 			// Clearing also resets isShowAcquired, so the summary is shown once per session.
 			_ClearAcquiredList();
 		}

@@ -284,10 +284,10 @@ namespace PO.Logic
         /// </summary>
         public static void Req_TalismanEnchant(long itemUID, List<long> materialTalismanUIDs, int round)
         {
-            UI.Manager.I.ShowNetworkResponse();
+            UI.Manager.Instance.ShowNetworkResponse();
             _game_sender.Req_TalismanEnchant(itemUID, materialTalismanUIDs, round, (TalismanMessage error_message, List<byte> results, List<TalismanData> talismanDataList, List<ItemData> itemDataList, List<CostData> costDatas) =>
                 {
-                    UI.Manager.I.HideNetworkResponse();
+                    UI.Manager.Instance.HideNetworkResponse();
 
                     if (TalismanMessage.TALISMAN_SUCCESS == error_message)
                     {
@@ -335,11 +335,11 @@ namespace PO.Logic
         /// </summary>
         public static void Req_TalismanSuccession(long successionItemUID, long resourceItemUID, int successionProbUpItemID, List<TalismanExchangeOptionData> talismanExchangeOptionDatas, Action<TalismanMessage, List<TalismanSuccessionResult>, List<TalismanData>, List<ItemData>, List<CostData>> callback = null)
         {
-            UI.Manager.I.ShowNetworkResponse();
+            UI.Manager.Instance.ShowNetworkResponse();
             _game_sender.Req_TalismanSuccession(successionItemUID, resourceItemUID, successionProbUpItemID, talismanExchangeOptionDatas,
                   (TalismanMessage message, List<TalismanSuccessionResult> talismanSuccessionResult, List<TalismanData> talismanDatas, List<ItemData> itemDatas, List<CostData> costDatas) =>
                   {
-                      UI.Manager.I.HideNetworkResponse();
+                      UI.Manager.Instance.HideNetworkResponse();
 
                       // The window and widget are looked up before the result is checked, so they
                       // must exist even when the call fails.
@@ -420,7 +420,7 @@ namespace PO.Logic
             _game_sender.Req_TalismanDecompose(selectTalismanUIDs,
                 (TalismanMessage result, List<TalismanData> talismanDataList, List<ItemData> itemDataList, List<CostData> costDataList) =>
                 {
-                    UI.Manager.I.HideNetworkResponse();
+                    UI.Manager.Instance.HideNetworkResponse();
                     Account.Instance.TalismanContainer.ClearSelectTalisman();
 
                     if (TalismanMessage.TALISMAN_SUCCESS == result)
@@ -520,7 +520,7 @@ namespace PO.Logic
             _game_sender.Req_TalismanSell(selectTalismanUIDs,
                 (TalismanMessage result, int gold, List<TalismanData> talismanDataList) =>
                 {
-                    UI.Manager.I.HideNetworkResponse();
+                    UI.Manager.Instance.HideNetworkResponse();
                     Account.Instance.TalismanContainer.ClearSelectTalisman();
 
                     // 성공
@@ -595,7 +595,7 @@ namespace PO.Logic
         {
             if (_win_talisman == null)
             {
-                _win_talisman = UI.Manager.I.GetUIBase<WorldMainUI>().GetWindow(WinID.Talisman) as WinTalisman;
+                _win_talisman = UI.Manager.Instance.GetUIBase<WorldMainUI>().GetWindow(WinID.Talisman) as WinTalisman;
 
                 _win_talisman.Open(WinID.NONE, true, showFirstWindow: false);
             }
@@ -607,7 +607,7 @@ namespace PO.Logic
         /// </summary>
         public static void Req_TalismanLock(bool isLock, List<long> talismanUIDs, Action<TalismanMessage, List<TalismanData>> callback)
         {
-            UI.Manager.I.ShowNetworkResponse();
+            UI.Manager.Instance.ShowNetworkResponse();
             _game_sender.Req_TalismanLock(isLock, talismanUIDs, callback);
         }
 

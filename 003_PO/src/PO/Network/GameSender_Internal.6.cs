@@ -23,7 +23,7 @@ namespace PO.Network
         {
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
             {
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Dia);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Dia);
 
                 List<Shared.CostData> resultCostDataList = new List<Shared.CostData>();
                 resultCostDataList.Add(new Shared.CostData() {
@@ -234,7 +234,7 @@ namespace PO.Network
                 List<Shared.CostData> tempCostList = new List<Shared.CostData>();
                 int foo = 0;
                 foo = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold);
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
                 Shared.CostData fooCostData = new Shared.CostData();
                 fooCostData.CostSet = new CostSet() { Amount = foo, Type = (byte)currency.Key };
                 tempCostList.Add(fooCostData);
@@ -296,7 +296,7 @@ namespace PO.Network
 
                 addItemData(evolutionedRide.EvolutionMaterialItemID, evolutionedRide.MaterialItemAmount);
 
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
                 List<Shared.CostData> costList = new List<Shared.CostData>();
                 Shared.CostData costData = new Shared.CostData();
                 costData.CostSet = new CostSet() { Amount = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) - evolutionedRide.EvolutionNeedGold, Type = (byte)currency.Key };
@@ -399,7 +399,7 @@ namespace PO.Network
                 List<Shared.CostData> tempCostList = new List<Shared.CostData>();
                 int foo = 0;
                 foo = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) - costGold;
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
                 Shared.CostData fooCostData = new Shared.CostData();
                 fooCostData.CostSet = new CostSet() { Amount = foo, Type = (byte)currency.Key };
                 tempCostList.Add(fooCostData);
@@ -453,7 +453,7 @@ namespace PO.Network
                 List<Shared.CostData> tempCostList = new List<Shared.CostData>();
                 int foo = 0;
                 foo = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) - requireData.NeedGold * count;
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
                 Shared.CostData fooCostData = new Shared.CostData();
                 fooCostData.CostSet = new CostSet() { Amount = foo , Type = (byte)currency.Key };
                 tempCostList.Add(fooCostData);
@@ -608,7 +608,7 @@ namespace PO.Network
                     }
                 }
 
-                var currency = Network.CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
+                var currency = CurrencyContainer.ConvertToCostType(CurrencyType.Gold);
                 List<Shared.CostData> costList = new List<Shared.CostData>();
                 Shared.CostData costData = new Shared.CostData();
                 costData.CostSet = new CostSet() { Amount = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold) - fairyInfo.NeedObtainGoldCost, Type = (byte)currency.Key };
