@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using JsonFx.Json;
 using UnityEngine.SceneManagement;
 using PO.UI;
+using JsonReader = JsonFx.Json.JsonReader;
 
 namespace PO
 {

@@ -25,7 +25,7 @@ namespace PO
 		/// <summary>
 		/// The equipment element the object is for (0 when none).
 		/// </summary>
-		public int ElementId { get; private set; }
+		public readonly int _elementID;
 
 		public AssetLoader(string prefabName, string folder, bool async = false, Action loadComplete = null, int loadingIndex = -1, int elementId = 0)
 		{
@@ -34,7 +34,7 @@ namespace PO
 			_async = async;
 			_loadComplete = loadComplete;
 			_loadingIndex = loadingIndex;
-			ElementId = elementId;
+			_elementID = elementId;
 		}
 
 		public void StartLoading()

@@ -1685,7 +1685,7 @@ namespace PO
         }
 
         //최초 play후에 호출할 애니메이션을 예약해둔다.
-        virtual public void nextAni(string name, bool loop, float speed = 1.0f, bool force = false, bool no_blend = false, Action callback = null)
+        virtual public void nextAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool no_blend = false, Action callback = null)
         {
             _animatorAgent.NextAni(name, loop, speed, force, no_blend, callback);
         }

@@ -858,8 +858,8 @@ namespace PO.GameMode
                 // Example: awaken start 1000, end 3000, current 1800 gives start exp 800 and bound
                 // 2000.
                 _whenEndGameStartExp =
-                    (int) (Singleton<Account>.Instance.AwakenData.AwakenExp - Account.GetAwakenStartExp());
-                _whenEndGameBoundExp = (int) (Account.GetAwakenEndExp() - Account.GetAwakenStartExp());
+                    (int) (Singleton<Account>.Instance.AwakenData.AwakenExp - Logic.Account.GetAwakenStartExp());
+                _whenEndGameBoundExp = (int) (Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
             }
             else
             {
