@@ -8,7 +8,6 @@ using PO.UI;
 using static PParam3.PParamData_One;
 namespace PO.Logic
 {
-    using WingData = Shared.WingData;
     public static class Wing
     {
         static PO.Network.IGameSender _game_sender;
