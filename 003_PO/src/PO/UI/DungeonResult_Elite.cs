@@ -789,7 +789,7 @@ namespace PO.UI
 				_resultData.CurrentLv += 1;
 				// Reaching the hero max level with no awaken level yet also starts awaken level 1,
 				// so a later awaken level-up continues from there.
-				if (_resultData.CurrentLv >= Account.GetHeroMaxLevel() && Account.Instance.AwakenData.AwakenLevel < 1)
+				if (_resultData.CurrentLv >= Logic.Account.GetHeroMaxLevel() && Account.Instance.AwakenData.AwakenLevel < 1)
 				{
 					_resultData.CurrentAwakenLv += 1;
 				}
@@ -874,7 +874,7 @@ namespace PO.UI
 			int nowExpMax = 0;
 			if (_resultData.IsPreMaxLevel)	//각성
 			{
-				nowExpMax = (int)(Account.GetAwakenEndExp() - Account.GetAwakenStartExp());
+				nowExpMax = (int)(Logic.Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
 			}
 			else
 			{

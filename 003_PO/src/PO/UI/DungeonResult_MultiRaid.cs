@@ -521,7 +521,7 @@ namespace PO.UI
 			CurrencyType costType = CurrencyContainer.ConvertToCurrencyType(CostType.CT_ModeTicket, dungeon.EnterCost);
 
 			// 재화
-			if (costType != CurrencyType.NONE)
+			if (costType != CurrencyType.None)
 			{
 				var currency = CurrencyContainer.GetCostTypeInfo(costType);
 

@@ -840,7 +840,7 @@ namespace PO.UI
             if (0 < currCompleteDungeonData.EnterCost)
             {
                 CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, (long)currCompleteDungeonData.EnterCost);
-                if (currencyType != CurrencyType.Invalid)
+                if (currencyType != CurrencyType.None)
                 {
                     _textureCurrencyIcon.gameObject.SetActive(true);
                     _labelCurrency.gameObject.SetActive(true);

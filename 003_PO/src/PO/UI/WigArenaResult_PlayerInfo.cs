@@ -176,7 +176,7 @@ namespace PO.UI
             this._currentHeroAwakenLevel = currentAwakenLevel;
             // This is decided once here; _progressRunDone does not switch to awaken mode even if a
             // level-up reaches the cap.
-            if(this._currentHeroLevel >= Account.GetHeroMaxLevel())
+            if(this._currentHeroLevel >= Logic.Account.GetHeroMaxLevel())
             {
                 this._isPreMaxLevel = true;
             }
@@ -273,7 +273,7 @@ namespace PO.UI
             position.y -= Screen.height / 2;
             if(this._isPreMaxLevel)
             {
-                requiredExp = (int) (Account.GetAwakenEndExp() - Account.GetAwakenStartExp());
+                requiredExp = (int) (Logic.Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
             }
             else
             {

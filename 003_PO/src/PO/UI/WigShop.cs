@@ -145,7 +145,7 @@ namespace PO.UI
             {
                 // NONE marks an unused pair and adds no cell, so an empty row leaves the list
                 // empty.
-                if ( type == (int)CurrencyType.NONE )
+                if ( type == (int)CurrencyType.None )
                     return;
 
                 EventCostTypeSlotCellData eventCostTypeSlotCellData = new EventCostTypeSlotCellData();

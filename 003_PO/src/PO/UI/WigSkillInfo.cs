@@ -272,7 +272,7 @@ namespace PO.UI
 				}
 				else
 				{
-					var type = (learnData.LearnType == SkillLearnType.SLT_First ? CurrencyType.AttackPoint : CurrencyType.SpecialPoint);
+					var type = (learnData.LearnType == SkillLearnType.SLT_First ? CurrencyType.FirstSkillPoint : CurrencyType.SecondSkillPoint);
 					var cost_type = CurrencyContainer.GetCostTypeInfo (type);
 					int have_cost = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(type);
 					

@@ -1256,7 +1256,7 @@ namespace PO.UI
             {
                 // Each mode and tab pair has its own size currency, and this currency drives both
                 // the grid and the shown limit.
-                targetCurrencyType = _curr_tabCategory != WinBag.eTabCategory.Jewelry ? CurrencyType.AccounWarehouseSize : CurrencyType.AccountWarehouseJewelBoxSize;
+                targetCurrencyType = _curr_tabCategory != WinBag.eTabCategory.Jewelry ? CurrencyType.AccountWarehouseBoxSize : CurrencyType.AccountJewelBoxSize;
             }
             else
             {
