@@ -121,7 +121,7 @@ namespace PO.UI {
 			bool colliderActive = true;
 			//자기 자신은 Collider 비활성화
 
-			if (type == eMapObjectType.MyHero || type == eMapObjectType.Party || type == eMapObjectType.NPC) {
+			if (type == eMapObjectType.MyHero || type == eMapObjectType.Party || type == eMapObjectType.Npc) {
 				colliderActive = false;
 			}
 

@@ -440,7 +440,7 @@ namespace PO.UI
                 Vector2 pos = _calcPosition(_heroTrans.position, _leftUp, _rightDown);
 
                 MapObject mapObj = newObj.GetComponent<MapObject>();
-                mapObj.InitObject(eMapObjectType.MySelf, ++_handle, icon_name, objectInfo, pos, _heroTrans.position, 0, touchCallback, "FFFFFF", null);
+                mapObj.InitObject(eMapObjectType.MyHero, ++_handle, icon_name, objectInfo, pos, _heroTrans.position, 0, touchCallback, "FFFFFF", null);
                 _heroObject = mapObj;
             }
             else
