@@ -420,7 +420,7 @@ namespace PO.UI {
                 PassiveInfo passiveInfo = Account.Instance.PassiveContainer.PassiveSelectInfo;
                 // Only a Passive selection with level above zero is sent for level-up. Bonus-group
                 // (Skill) selections do nothing.
-                if (passiveInfo != null && passiveInfo.Type == PassiveType.Passive && passiveInfo.Level > 0)
+                if (passiveInfo != null && passiveInfo.Type == PassiveType.Stat && passiveInfo.Level > 0)
                 {
                     PassiveSkill.ReqPassiveSkillLevelUp(passiveInfo.Value);
                 }

@@ -111,7 +111,7 @@ namespace PO.UI {
                         }
                     }
                 }
-                else if (listItem.Type == PassiveType.Passive)
+                else if (listItem.Type == PassiveType.Stat)
                 {
                     AbilitySkillListItem_Passive passiveItem = listItem as AbilitySkillListItem_Passive;
                     if (passiveItem != null)
@@ -156,7 +156,7 @@ namespace PO.UI {
         {
             if (selectedPassiveInfo != null)
             {
-                if (selectedPassiveInfo.Type == PassiveType.Passive)
+                if (selectedPassiveInfo.Type == PassiveType.Stat)
                 {
                     _statInfoRoot.SetActive(true);
                     _skillInfoRoot.SetActive(false);
