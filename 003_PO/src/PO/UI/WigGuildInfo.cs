@@ -530,7 +530,7 @@ namespace PO.UI
             {
                 // Entry is blocked while already on either of the two territory maps that the
                 // teleport below can lead to.
-                if (curWorld.CurrentMapInfo.ResourceID == (PParam3.PParamData_One._ID_Map)325600 || curWorld.CurrentMapInfo.ResourceID == (PParam3.PParamData_One._ID_Map)738312)
+                if (curWorld.CurrentMapInfo.ResourceID == 325600 || curWorld.CurrentMapInfo.ResourceID == 738312)
                 {
                     // 죽음의메아리 필드 입장 불가 메시지
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835), StringTable.GetString(738297), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);

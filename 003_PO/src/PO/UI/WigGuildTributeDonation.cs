@@ -478,7 +478,7 @@ namespace PO.UI
                 slot.SetInfo(refItem.Idx, refItem.SubGrade, refItem.Data, refItem.ItemStack, refItem.EnchantLV, (int)refItem.ExtraLevel, ItemHelper.IsEnchantMax(refItem));
                 slot.SetNowEquip(refItem.IsEquipped());
                 slot.SetLock(refItem.IsLock);
-                slot.SetClass((Singleton<Account>.Instance.CurrentHeroID != (int)refItem.Data.EquipHero), (PParam3.PParamData_One._ID_Hero)refItem.Data.EquipHero);
+                slot.SetClass((Singleton<Account>.Instance.CurrentHeroID != (PParam3.PParamData_One._ID_Hero)refItem.Data.EquipHero), (PParam3.PParamData_One._ID_Hero)refItem.Data.EquipHero);
                 slot.SetSockets(refItem);
             }
             else if (refItem.Data.MiddleCategory == (int)PParam3.PParamData_One._ID_ItemCategory.Medal)
