@@ -101,7 +101,7 @@ namespace PO.UI
 			// be claimed twice while the effect runs.
 			SetButton(Shared.AchievementState.Received);
 			_costSlot.ShowFXOne(FX_ONE_RENDER, callback);
-			SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(eSystemMsg.EventReward, Utility.GetCostName(_costSlot.GetCurrencyType(), _costSlot.GetParam()), _costSlot.GetAmount());
+			SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.EventReward, Utility.GetCostName(_costSlot.GetCurrencyType(), _costSlot.GetParam()), _costSlot.GetAmount());
 		}
 
 		private void _touchReceiveButton(ButtonHandler btn)

@@ -167,7 +167,7 @@ namespace PO.UI
 				_tempHpRatio = ratio100;
 				if(ratio100 < 10 && ratio100 > 0)
 				{
-					World.Instance.SystemMsgDeliverer.PushMessage(SystemMessageType.BOSS_RAID_REMAIN_HP, _bossName, (int)(hpRatio * 100));
+					World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.BOSS_RAID_REMAIN_HP, _bossName, (int)(hpRatio * 100));
 				}
 			}
 			// A separate one-shot alert for the final 5%, because the tenths step above stops at
@@ -175,7 +175,7 @@ namespace PO.UI
 			if(hpRatio < 0.05f && hpRatio > 0 && _check_hp5percent == false)
 			{
 				_check_hp5percent = true;
-				World.Instance.SystemMsgDeliverer.PushMessage(SystemMessageType.BOSS_RAID_REMAIN_HP, _bossName, (int)(hpRatio * 100));
+				World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.BOSS_RAID_REMAIN_HP, _bossName, (int)(hpRatio * 100));
 			}
 		}
 

@@ -100,7 +100,7 @@ namespace PO.UI
 			{
 				var time = TimeSpan.FromSeconds(remainTime);
 				
-				World.Instance.SystemMsgDeliverer.PushMessage(SystemMessageType.BOSS_RAID_REMAIN_TIME, time.Minutes);
+				World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.BOSS_RAID_REMAIN_TIME, time.Minutes);
 			}
 		}
 

@@ -314,13 +314,13 @@ namespace PO.UI
             // own message.
             if (item.IsEquipped())
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)SystemMessageType.GuildTribute_CanNotItemTribute_IsEquippedItem);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.GuildTribute_CanNotItemTribute_IsEquippedItem);
                 return;
             }
 
             if (item.IsLock)
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)SystemMessageType.GuildTribute_CanNotItemTribute_LockedItem);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.GuildTribute_CanNotItemTribute_LockedItem);
                 return;
             }
 
@@ -375,7 +375,7 @@ namespace PO.UI
             {
                 // The item name for the failure message is looked up in the Korean language table.
                 string tableKeyString = StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_DB_GAME_TABLE_ID_ITEM, (int)PParam3.PParamData_One.Language.Korean, itemData.ID);
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)SystemMessageType.GuildTributeItem_Failed_NotTributeItem, tableKeyString);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.GuildTributeItem_Failed_NotTributeItem, tableKeyString);
                 return;
             }
 
@@ -555,7 +555,7 @@ namespace PO.UI
             // selected and the total is not recalculated.
             if (Singleton<Account>.Instance.ItemContainer.GetSelectItemList().Count >= SharedConstants.BAG_DECOMPOSE_SELL_SELECT_MAX)
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)SystemMessageType.Common_SelectItemError_MaxOver, SharedConstants.BAG_DECOMPOSE_SELL_SELECT_MAX);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.Common_SelectItemError_MaxOver, SharedConstants.BAG_DECOMPOSE_SELL_SELECT_MAX);
                 return;
             }
             Singleton<Account>.Instance.ItemContainer.AddSelectItem(itemTributable);

@@ -479,7 +479,7 @@ namespace PO.UI
                 if (_leftSocketList.Count >= Logic.Jewellery.GetMaxEnchantMaterialCount())
                 {
                     var maxCount = Logic.Jewellery.GetMaxEnchantMaterialCount();
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, maxCount);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, maxCount);
                     return;
                 }
             }
@@ -496,7 +496,7 @@ namespace PO.UI
                 // max-count message.
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
             }
@@ -526,7 +526,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -572,7 +572,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -661,7 +661,7 @@ namespace PO.UI
             {
                 if (_rightSocketList.Count >= _leftSocketList.Count)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.JewellTrainingApply_ToOldMaterial);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.JewellTrainingApply_ToOldMaterial);
                     return;
                 }
             }
@@ -690,7 +690,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -732,7 +732,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -1498,14 +1498,14 @@ namespace PO.UI
             if (_currStage == STAGE.ENCHANT_MATERIAL_SET && _isConfirmEnchant == false && slot == _rightSocketInfoSlot 
                 && _rightSocket == null && Logic.Jewellery.HasBigFailProb(_targetSocket.EnchantLV) == false)
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_CantRemoveBigFailJewle);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_CantRemoveBigFailJewle);
                 return;
             }
             if (_currStage == STAGE.ENCHANT_MATERIAL_SET && _isConfirmEnchant == false && slot == _rightSocketInfoSlot 
                 && _rightSocket == null && Logic.Jewellery.HasBigFailProb(_targetSocket.EnchantLV) == true 
                 && _targetSocket.EnchantLV >= Logic.Jewellery.GetEnchantUncorrLv())
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_CantRemoveEnchantUncorrJewel);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_CantRemoveEnchantUncorrJewel);
                 return;
             }
 
@@ -2283,9 +2283,9 @@ namespace PO.UI
             else
             {
                 if (_isCheckCount)
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchant_ResultMerge);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchant_ResultMerge);
                 else
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchant_ResultDivide);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchant_ResultDivide);
             }
         }
 

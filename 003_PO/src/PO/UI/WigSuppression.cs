@@ -220,16 +220,16 @@ namespace PO.UI
             switch (reason)
             {
                 case DungeonManager.ReasonCantSuppression.HaveNotEnterCount:
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(ST.RemainingTimesAreNoSufficient);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.RemainingTimesAreNoSufficient);
                     break;
 
                 case DungeonManager.ReasonCantSuppression.HaveNotCurrency:
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(ST.CurrencyIsNoSufficient);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.CurrencyIsNoSufficient);
                     break;
 
                 case DungeonManager.ReasonCantSuppression.HaveNotTicket:
                     {
-                        SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(ST.TicketIsNoSufficient);
+                        SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.TicketIsNoSufficient);
                         PParam3.PParamData_One.Data_DungeonInfo dungeonData = PParam.Instance.GetData_DungeonInfo((int)_dungeonID);
                         if (null != dungeonData)
                         {
@@ -239,8 +239,8 @@ namespace PO.UI
                             {
                                 int itemID = dungeonData.QuickClearItemID;
                                 SingletonMB<MessageBoxManager>.Instance.Show(
-                                                                StringTable.GetString(ST.UiStr.RequiredPurchase),
-                                                                StringTable.GetString(ST.BuyQuickTicket),
+                                                                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.RequiredPurchase),
+                                                                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.BuyQuickTicket),
                                                                 eMessageBox.YesNo,
                                                                 "SndUI_Popup_01").setButtonInfo(MessageBox.ButtonType._1,
                                        new System.Action(() =>

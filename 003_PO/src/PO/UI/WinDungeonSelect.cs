@@ -75,7 +75,7 @@ namespace  PO.UI
                         ContentsInfo info = Singleton<ContentsVersionController>.Instance.contentsInfos[_modeItems[i].ContentsType];
                         if (info.RequireOpenLevel != 0 && info.IsCheckLevel == false)
                         {
-                            SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(ST.RequireOpenLevelMessage, info.RequireOpenLevel);
+                            SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.RequireOpenLevelMessage, info.RequireOpenLevel);
                             return;
                         }
                         else if (info.RequireQuestID != 0 && info.IsCheckQuest == false)
