@@ -99,7 +99,7 @@ namespace PO.UI
                 {
                     grade = pItem.Grade;
                     strIconName = pItem.IconName;
-                    strItemName = StringTable.GetString(STRING_TABLES.Item_Table, (int)Item_Table.ItemName, param);
+                    strItemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, param);
                 }
             }
             else

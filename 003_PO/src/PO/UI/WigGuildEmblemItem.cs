@@ -35,7 +35,7 @@ namespace PO.UI
             {
                 _lockState.SetActive(true);
 
-                string levelText = StringTable.GetString(STRING_CATEGORY.T_LEVEL);
+                string levelText = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LEVEL);
                 _lblReqLevel.text = string.Format("[fe5d5d]{0} {1}[-]", levelText, emblemInfo.ReqGuildLv);
             }
         }

@@ -60,7 +60,7 @@ namespace PO.UI
                     this.Close();
                     return;
                 }
-                _lblAccept.text = string.Format(StringTable.GetString(PParam.PParamData_One._ID_TextTable.T_COMMON_ACCEPT_TIMER), _currSecond);
+                _lblAccept.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_ACCEPT_TIMER), _currSecond);
             }
         }
 
@@ -82,10 +82,10 @@ namespace PO.UI
             _modeType = modeType;
             _zonePParamID = zonePParamID;
 
-            this._desc.text = string.Format(StringTable.GetString(PParam.PParamData_One._ID_TextTable.T_WINDOW_MACHING_INVITE_NOTICE), modeName);
+            this._desc.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MACHING_INVITE_NOTICE), modeName);
             // _currTime is a float here, while update passes an int, so the first text may format
             // differently.
-            this._lblAccept.text = string.Format(StringTable.GetString(PParam.PParamData_One._ID_TextTable.T_COMMON_ACCEPT_TIMER), _currTime);
+            this._lblAccept.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_ACCEPT_TIMER), _currTime);
 
             _CreateRewardItem(costSet);
 
