@@ -19,6 +19,7 @@ using ZENMERO;
 using Action = System.Action;
 using Quest = PO.Logic.Quest;
 using Property = PO.Skill.Property;
+using Synchronizer = PO.Network.Synchronizer;
 
 namespace PO {
 	public class World : SingletonMB<World> {
@@ -1409,7 +1410,7 @@ namespace PO {
 				                           // on that flag and the packet-wait timer stays running.
 				                           Logic.Guild.ReqGetMyGuildInfo((errorResult) =>
 				                                                         {
-					                                                         if (errorResult == Shared.Error_Guild.Success)
+					                                                         if (errorResult == Shared.Error_Guild.SUCCESS)
 					                                                         {
 						                                                         _Receive_InitialServerData(InitialServerDataType.Guild);
 					                                                         }
@@ -3750,7 +3751,7 @@ namespace PO {
 
 				if (!_disconnectedWhileLoading && Quest.IsFirstMainQuestReady())
 				{
-					if (global::Main.IntroSkip)
+					if (PO.Main.IntroSkip)
 					{
 						// Play cutscene without intro movie.
 						_OnEndIntroCutScene();

@@ -447,7 +447,7 @@ namespace PO.Logic
                 
                 // When skipping is allowed, the player confirms and the session starts. The reward
                 // is then claimed without playing an ad.
-                if (skipMsg == AdvertiseSkipMessage.SUCCESS && skipData.IsSkip)
+                if (skipMsg == AdvertiseSkipMessage.AD_SUCCESS && skipData.IsSkip)
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE),
                         StringTable.GetString(_ID_TextTable.T_POPUP_DESC_AD_SKIP_02),
@@ -457,7 +457,7 @@ namespace PO.Logic
                             Manager.Instance.ShowNetworkResponse();
                             AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                             {
-                                if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                                if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                                 {
                                     _ReceiveAdMailItemList(advertiseMailData, serialKey, rewardIDs, completedCallback);
                                 }
@@ -474,7 +474,7 @@ namespace PO.Logic
                     Manager.Instance.ShowNetworkResponse();
                     AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                     {
-                        if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                        if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                         {
                             Manager.Instance.HideNetworkResponse();
                             // The indicator is swapped for a different mode while the ad plays. It
@@ -533,7 +533,7 @@ namespace PO.Logic
                 (Shared.AdvertiseMessage adEndResultMessage, AdvertiseData advertiseData) =>
                 {
                     Manager.Instance.HideNetworkResponse();
-                    if (adEndResultMessage == Shared.AdvertiseMessage.SUCCESS)
+                    if (adEndResultMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                     {
                         // This looks the ad mail up again by PostInfoPParamID and writes to it
                         // with no null check. The entry must still be in the container when the
@@ -1053,7 +1053,7 @@ namespace PO.Logic
             var existAccount = Account.Instance.MailContainer.GetMailCount(MailType.Account) > 0;
             var existServerMail = Account.Instance.MailContainer.GetMailCount(MailType.Server) > 0;
 
-            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.Exist : PO.UI.BadgeState.None;
+            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.New : PO.UI.BadgeState.Hide;
 
             if (dumpMail || Account.Instance.MailContainer.DumpMail)
             {
@@ -1072,9 +1072,9 @@ namespace PO.Logic
                 var winMail = worldMainUI.GetWindow<WinMail>(WinID.Mail);
                 if (winMail != null)
                 {
-                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.Exist : UI.BadgeState.None);
-                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.Exist: UI.BadgeState.None);
-                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.Exist : UI.BadgeState.None);
+                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.New : UI.BadgeState.Hide);
+                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.New: UI.BadgeState.Hide);
+                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.New : UI.BadgeState.Hide);
                     
                     bool btn = false;
                     switch (winMail.CurrentTab)
