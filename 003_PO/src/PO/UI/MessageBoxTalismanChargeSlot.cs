@@ -117,8 +117,8 @@ namespace PO.UI
 		/// </summary>
 		private void _updateCost()
 		{
-			int value = PParam.Instance.GetData_ShareConstant(eCOMMON_NUMBER.ONE_BOX_OPEN_CNT_001).Value;
-			int value2 = PParam.Instance.GetData_ShareConstant(eCOMMON_NUMBER.ONE_BOX_OPEN_CNT_002).Value;
+			int value = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_001).Value;
+			int value2 = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_002).Value;
 			int num = 0;
 			int cost = this._cost;
 			for (int i = 1; i <= this._count; i++)

@@ -223,7 +223,7 @@ namespace PO.UI
         {
             base.OnOpenWindowDone();
 
-            PParamData_One.Data_CostTypeInfo diaInfo = PParam.Instance.GetData_CostTypeInfo((int)CurrencyType.Dia);
+            PParamData_One.Data_CostTypeInfo diaInfo = CurrencyContainer.GetCostTypeInfo(CurrencyType.Dia);
             // A charge button is shown only when the cost type has a shop tab (TabNum not 0) and a
             // ShopBase. _openShop passes TabNum - 1, so TabNum counts from 1.
             if(diaInfo.TabNum == 0 || diaInfo.ShopBase.Equals(string.Empty) == true)
@@ -235,7 +235,7 @@ namespace PO.UI
                 HeroInfo_DiaChargeBtn.SetActive(true);
             }
 
-            PParamData_One.Data_CostTypeInfo goldInfo = PParam.Instance.GetData_CostTypeInfo((int)CurrencyType.Gold);
+            PParamData_One.Data_CostTypeInfo goldInfo = CurrencyContainer.GetCostTypeInfo(CurrencyType.Gold);
             if(goldInfo.TabNum == 0 || goldInfo.ShopBase.Equals(string.Empty) == true)
             {
                 HeroInfo_GoldChargeBtn.SetActive(false);

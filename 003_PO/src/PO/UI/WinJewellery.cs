@@ -558,7 +558,7 @@ namespace PO.UI
 											{
 												ItemList_sorted.Remove(ItemList[i]);
 											}
-											else if( ItemList[i].DBData.EnchantLevel >= PParam.Instance.GetData_ShareConstant((int)ShareConstant_Id.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value
+											else if( ItemList[i].DBData.EnchantLevel >= PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value
 												&& GetSelectCount(ItemList[i].Idx) > 0)
 											{
 												DisabledJewelType.Add(ItemList[i].Idx);
@@ -1197,7 +1197,7 @@ namespace PO.UI
 										SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_BROKEN_MSG);
 										return;
 									}
-									else if( refItem.EnchantLV >= PParam.Instance.GetData_ShareConstant((int)ShareConstant_Id.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value )
+									else if( refItem.EnchantLV >= PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value )
 									{
 										SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_FAIL_REASON_MAX_LEVEL);
 										return;
@@ -1958,7 +1958,7 @@ namespace PO.UI
 							}
 							else
 							{
-								if( refItem.EnchantLV >= PParam.Instance.GetData_ShareConstant((int)ShareConstant_Id.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value )
+								if( refItem.EnchantLV >= PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.CONFIRMED_ENCHANT_POSSIBLE_ENCHANT_LEVEL_STANDARD).Value )
 								{
 									slot.SetDimmed(true);
 								}

@@ -1278,7 +1278,7 @@ namespace PO.UI
 		
 		private void _OnTouchGainSlot_Bag()
         {
-			int slotMax = PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.INVENTORY_SLOT_MAX).Max;
+			int slotMax = CurrencyContainer.GetCostTypeInfo(CurrencyType.InventorySize).Max;
 			int curSlot = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
 
 			// Once the bag is at its configured maximum, only a notice is shown and no purchase
@@ -1293,7 +1293,7 @@ namespace PO.UI
             CloseDetailInfo(true, true);
             MessageBoxChargeSlot message_box = MessageBoxManager.Instance.Show<MessageBoxChargeSlot>(eMessageBox.ChargeSlot, "SndUI_Popup_01", 6, true);
 
-			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.INVENTORY_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
+			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.CostOpenInvenSlot);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
 			message_box.setTitle(StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE));
@@ -1338,7 +1338,7 @@ namespace PO.UI
 		private void _OnTouchGainSlot_WareHouse()
 		{
 			bool isAccount = _warehouse_State == WarehouseState.ACCOUNT ? true : false;
-			int slotMax = isAccount ? PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.ACCOUNT_WAREHOUSE_SLOT_MAX).Max : PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.WAREHOUSE_SLOT_MAX).Max;
+			int slotMax = isAccount ? CurrencyContainer.GetCostTypeInfo(CurrencyType.AccountWarehouseBoxSize).Max : CurrencyContainer.GetCostTypeInfo(CurrencyType.WarehouseSize).Max;
 			// For the warehouse, the current size comes from GetWareHouseSizeByState, while the
 			// bag reads its size currency directly.
 			int curSlot = isAccount ? PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.AcountWarehouse) : PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.Warehouse);
@@ -1354,7 +1354,7 @@ namespace PO.UI
             CloseDetailInfo(true, true);
             MessageBoxChargeSlot message_box = MessageBoxManager.Instance.Show<MessageBoxChargeSlot>(eMessageBox.ChargeSlot, "SndUI_Popup_01", 6, true);
 
-			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.WAREHOUSE_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
+			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.CostOpenWarehouseSlot);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
 			string temp = _warehouse_State == WarehouseState.ACCOUNT ? StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(_ID_TextTable.T_WAREHOUSE_TITLE);
