@@ -389,7 +389,7 @@ namespace PO.UI
 			}
 		}
 
-		public void Setup( UIType uiType, bool useLoadingInfo, System.Action completeCallback = null )
+		public void Setup( UIType uiType, bool useLoadingInfo = false, System.Action completeCallback = null )
 		{
 			string path = string.Empty;
 			string baseUIName = string.Empty;

@@ -425,7 +425,7 @@ namespace PO.UI
             }
         }
 
-        public void AddHeroObject(string icon_name, string objectInfo, Transform heroTrans, Action<Vector3, int> touchCallback)
+        public void AddHeroObject(string icon_name, string objectInfo, Transform heroTrans, Action<Vector3, int> touchCallback = null)
         {
             // The hero marker is created once; later calls only move it, and the icon, info and
             // transform passed then are ignored.

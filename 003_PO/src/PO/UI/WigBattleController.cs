@@ -731,7 +731,7 @@ namespace PO.UI
             _infinityTowerQuickSlots = slotList;
         }
 
-        public void SetInfinityTowerSkillQuickslotIcon(int index, _ID_Skill skillID, float remainCooltime)
+        public void SetInfinityTowerSkillQuickslotIcon(int index, _ID_Skill skillID, float remainCooltime = 0f)
         {
             // Only indices 0 to 3 are accepted; negative indices are not checked here.
             if (4 <= index)

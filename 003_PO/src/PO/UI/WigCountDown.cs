@@ -48,7 +48,7 @@ namespace PO.UI
             _title.gameObject.SetActive(true);
         }
 
-        public void StartCount(int totalTime, int displayLimitCount, Action completeCallback)
+        public void StartCount(int totalTime, int displayLimitCount, Action completeCallback = null)
         {
             _finished = false;
             _remain_time = totalTime;

@@ -56,7 +56,7 @@ namespace PO.UI
             _Disable();
         }
 
-        public void SetButtonState(State state, Gimmick gimmick)
+        public void SetButtonState(State state, Gimmick gimmick = null)
         {
             // Setting the same state again is ignored, even with a different gimmick.
             if (_buttonState == state)

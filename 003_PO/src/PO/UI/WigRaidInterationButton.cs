@@ -70,7 +70,7 @@ namespace PO.UI
         /// Setting the current state again is ignored, so passing the same state with a different
         /// gimmick does not replace the stored gimmick.
         /// </summary>
-        public void SetButtonState(State state, Gimmick gimmick)
+        public void SetButtonState(State state, Gimmick gimmick = null)
         {
             if(_buttonState == state)
                 return;

@@ -144,7 +144,7 @@ namespace PO.UI
         /// The widget is activated before enqueueing, so a notice arriving while it is hidden shows
         /// up at once.
         /// </summary>
-        public void OnRecvNotice(string noticeMsg, int depth, float durationTime = 0.0f)
+        public void OnRecvNotice(string noticeMsg, int depth = 1020, float durationTime = 0.0f)
         {
             this.gameObject.SetActive(true);
 
@@ -180,7 +180,7 @@ namespace PO.UI
             }
         }
 
-        public void OnRecvSystem(string msg, int depth)
+        public void OnRecvSystem(string msg, int depth = 1020)
         {
             this.gameObject.SetActive(true);
 

@@ -563,7 +563,7 @@ namespace PO.UI
 		}
 
 		// WithNetwork-p2.2.2, WithNetwork-p2.3.4
-		public void OnReceiveResult( bool result, Action fxDoneCallback )
+		public void OnReceiveResult( bool result, Action fxDoneCallback = null )
 		{
 			// Shared tail for animated results: the combat-power effect, then slot clear, then
 			// list refresh, then the caller's callback. ShowBattlePowerFX must run before anything
