@@ -39,6 +39,7 @@ namespace UnityEngine
 		public float spatialBlend { get; set; }
 		public float panStereo { get; set; }
 		public float spread { get; set; }
+		public float reverbZoneMix { get; set; } = 1f;
 		public float dopplerLevel { get; set; } = 1f;
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;

@@ -163,6 +163,11 @@ namespace UnityEngine
 	{
 		public TerrainData terrainData { get; set; } = new TerrainData();
 		public Material materialTemplate { get; set; }
+		public bool drawTreesAndFoliage { get; set; } = true;
+		public float detailObjectDistance { get; set; } = 80f;
+		public float detailObjectDensity { get; set; } = 1f;
+		public float heightmapPixelError { get; set; } = 5f;
+		public float basemapDistance { get; set; } = 1000f;
 		public static Terrain activeTerrain { get { return (Terrain)FindObjectOfType(typeof(Terrain)); } }
 		public float SampleHeight(Vector3 worldPosition) { return transform.position.y; }
 	}
