@@ -46,8 +46,9 @@ namespace UnityEngine
 
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
+			// As in the engine, logMessageReceived hears only the frame loop's thread; the threaded event hears all.
 			LogCallback a = logMessageReceived;
-			if (a != null) a(condition, stackTrace, type);
+			if (a != null && EngineLoop.OnMainThread) a(condition, stackTrace, type);
 			a = logMessageReceivedThreaded;
 			if (a != null) a(condition, stackTrace, type);
 		}

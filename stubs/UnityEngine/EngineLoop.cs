@@ -25,9 +25,17 @@ namespace UnityEngine
 		// Set once Application.Quit ran: the host ends its loop.
 		public static bool QuitRequested { get; internal set; }
 
+		static int s_MainThread = -1;
+		// The thread that runs the frames (before the first frame, every thread counts as it).
+		internal static bool OnMainThread
+		{
+			get { return s_MainThread < 0 || s_MainThread == System.Threading.Thread.CurrentThread.ManagedThreadId; }
+		}
+
 		// Runs one frame of deltaTime seconds (unscaled).
 		public static void Step(float deltaTime)
 		{
+			s_MainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
 			if (deltaTime < 0f) deltaTime = 0f;
 			Time.s_FrameCount++;
 			Time.s_UnscaledDeltaTime = deltaTime;
