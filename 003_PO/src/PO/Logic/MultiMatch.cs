@@ -8,6 +8,7 @@ using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {
+    using MapType = PParam3.PParamData_One.MapType;
     /// <summary>
     /// Client side of group matchmaking. It keeps Account's MultiMatchContainer in step with server
     /// requests and notices, and redraws the matching UI after each change.
