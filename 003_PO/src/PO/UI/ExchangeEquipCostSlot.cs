@@ -26,7 +26,7 @@ namespace PO.UI
 				string colorText = Utility.colorToHex(Color.white);
 				if( currentCount < amount )
 				{
-					colorText = Common.REQUIRE_STRING_NEGATIVE_COLOR;
+					colorText = Utility.colorToHex(Color.red);
 				}
 
 				string costValue = string.Format("[{0}]{1}[-]\n/{2}", colorText, currentCount.ToString("N0", culture), amount.ToString("N0", culture));
@@ -48,7 +48,7 @@ namespace PO.UI
 			string colorText = Utility.colorToHex(Color.white);
 			if( currentCount < amount )
 			{
-				colorText = Common.REQUIRE_STRING_NEGATIVE_COLOR;
+				colorText = Utility.colorToHex(Color.red);
 			}
 
 			string costValue = string.Format("[{0}]{1}[-]\n/{2}", colorText, currentCount.ToString("N0", culture), amount.ToString("N0", culture));

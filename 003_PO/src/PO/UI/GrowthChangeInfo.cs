@@ -46,7 +46,7 @@ namespace PO.UI
                 : string.Format(string.Format("{0}", nextLv));
 
             #region 수정 전의 성장 특성 정보
-            string tempFormat = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.NAME, prev_growthAttributeData.Index);
+            string tempFormat = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.Name, prev_growthAttributeData.Index);
             _prevAttributeText.text = string.Format("[FFDB60]" + tempFormat + "[-]");
 
             // Current progress percent. Example, if the constant is 100: 250 exp of 1000 needed
@@ -54,12 +54,12 @@ namespace PO.UI
             float temp_percetage = (float)targetData.GrowthExp / (float)prev_growthAttributeData.NeedExp * Constants.DIVIDE_VALUE_HUNDRED_INT; 
             string str_exp = string.Format("{0:N2}", temp_percetage);
 
-            string str_lv_exp = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.FORMAT_TEXT, prev_growthAttributeData.Index);
+            string str_lv_exp = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.GroupText, prev_growthAttributeData.Index);
 
             _prevName.text = string.Format(string.Format("{0} Lv.{1} ({2}%)", str_lv_exp, targetData.GrowthLevel, str_exp));
 
             //설명 텍스트
-            string str_desc = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.DESC, prev_growthAttributeData.Index);
+            string str_desc = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.Desc, prev_growthAttributeData.Index);
 
             int viewTypeValue = 0;
             int oriValue = 0;
@@ -91,7 +91,7 @@ namespace PO.UI
                     PParam3.PParamData_One.Data_SkillEffect skillEffectData =
                         PParam.Instance.GetData_SkillEffect(skillData.Effect_1_1);
 
-                    effectDesc = StringTable.GetString(string_table.eSheet.SKILL, string_table.field.NAME, skillData.ID);
+                    effectDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillData.ID);
 
                     //수치 표현타입
                     viewTypeValue = PParam.Instance.GetData_StatInfo(skillEffectData.EffectParam_4).ViewType == 1 ? 1 : 2;
@@ -158,18 +158,18 @@ namespace PO.UI
             }
 
             #region 수정될 성장특성 정보
-            tempFormat = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.NAME, next_growthAttributeData.Index);
+            tempFormat = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.Name, next_growthAttributeData.Index);
             _nextAttributeText.text = string.Format("[FFDB60]" + tempFormat + "[-]");
 
             //주 특성명
             str_exp = string.Format("{0:N2}", nextExp_percentage);
-            str_lv_exp = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.FORMAT_TEXT, next_growthAttributeData.Index);
+            str_lv_exp = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.GroupText, next_growthAttributeData.Index);
             // The next percentage is supplied by the caller, not computed from table exp.
             _nextName.text = string.Format(str_lv_exp + " Lv." + nextLvText + " (" + str_exp + "%)");
 
             //설명 텍스트
-            str_desc = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO,
-                                string_table.field.DESC, next_growthAttributeData.Index);
+            str_desc = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo,
+                                (int)PParam_GrowthAttributeInfo._Column.Desc, next_growthAttributeData.Index);
 
             int oriValue_Next = 0;
             string effectDesc_Next = string.Empty;
@@ -197,7 +197,7 @@ namespace PO.UI
                     PParam3.PParamData_One.Data_SkillEffect skillEffectData =
                         PParam.Instance.GetData_SkillEffect(skillData.Effect_1_1);
 
-                    effectDesc_Next = StringTable.GetString(string_table.eSheet.SKILL, string_table.field.NAME, skillData.ID);
+                    effectDesc_Next = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillData.ID);
                     PParam3.PParamData_One.Data_StatInfo statData =
                         PParam.Instance.GetData_StatInfo(skillEffectData.EffectParam_4);
                     viewTypeValue = statData.ViewType == 1 ? 1 : 2;
@@ -290,11 +290,11 @@ namespace PO.UI
             PParam3.PParamData_One.Data_GrowthAttributeOption nextGrowthAttributeOption =
                 PParam.Instance.GetData_GrowthAttributeOption(resultData.AttrPParamID);
 
-            string tempFormat = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO, string_table.field.NAME, next_growthAttributeData.Index);
+            string tempFormat = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo, (int)PParam_GrowthAttributeInfo._Column.Name, next_growthAttributeData.Index);
             _nextAttributeText.text = string.Format("[FFDB60]" + tempFormat + "[-]");
 
-            string tempFormat2 = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO,
-                string_table.field.FORMAT_TEXT, next_growthAttributeData.Index);
+            string tempFormat2 = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo,
+                (int)PParam_GrowthAttributeInfo._Column.GroupText, next_growthAttributeData.Index);
 
             string str_lv = resultData.GrowthLevel.ToString(); 
             string str_exp = string.Empty;
@@ -307,8 +307,8 @@ namespace PO.UI
 
             _nextName.text = string.Format(tempFormat2 + " Lv." + str_lv + " (" + str_exp + "%)");
 
-            string str_desc = StringTable.GetString(string_table.eSheet.GROWTH_ATTRIBUTE_INFO,
-                string_table.field.DESC, next_growthAttributeData.Index);
+            string str_desc = StringTable.GetString((int)PParam._Table_ID.GrowthAttributeInfo,
+                (int)PParam_GrowthAttributeInfo._Column.Desc, next_growthAttributeData.Index);
 
             // Tendency 2 colors the value red, any other tendency green; unlike the comparison
             // panel this always colors.
@@ -341,7 +341,7 @@ namespace PO.UI
                     PParam3.PParamData_One.Data_SkillEffect skillEffectData =
                         PParam.Instance.GetData_SkillEffect(skillData.Effect_1_1);
 
-                    effectDesc = StringTable.GetString(string_table.eSheet.SKILL, string_table.field.NAME, skillData.ID);
+                    effectDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillData.ID);
 
                     //수치 표현타입
                     viewTypeValue = PParam.Instance.GetData_StatInfo(skillEffectData.EffectParam_4).ViewType == 1 ? 1 : 2;

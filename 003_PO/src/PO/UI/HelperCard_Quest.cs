@@ -316,7 +316,7 @@ namespace PO.UI
                         break;
                     }
 
-                    string uiName = StringTable.GetString(StringCategory.Event_Base, 0, eventData.Index);
+                    string uiName = StringTable.GetString((int)PParam._Table_ID.EventCollabo, (int)PParam_EventCollabo._Column.EventTitle, eventData.Index);
                     labelTitle.text = string.Format("{0}", uiName);
                     gameObject.name = string.Format("{0}_{1}", _name, 3);
 

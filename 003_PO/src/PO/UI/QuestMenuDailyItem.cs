@@ -97,7 +97,7 @@ namespace PO.UI {
 			_simpleInfo = cellData.SimpleInfo;
 
 			QuestBase questBase = Account.Instance.QuestContainer.Find( _simpleInfo );
-			var mapName = StringTable.GetString( (int)StringTable.StringData._17_MAP_TABLE, (int)Map.eStringIndex.ADJECTIVE, questBase.GetTargetMapID() );
+			var mapName = StringTable.GetString( (int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, questBase.GetTargetMapID() );
 			questTitle.text = string.Format( "{0} [{1}]", questBase.GetTitle(), mapName );
 
 			// Only the Daily and Repeat tabs set the colour and level label. Any other tab keeps

@@ -119,16 +119,16 @@ namespace PO.UI {
 						string mapName = string.Empty, title = string.Empty, questName = string.Empty;
 						if ( allianceType == AllianceType.Arkand ) {
                             PParam3.PParamData_One.Data_GuildQuest_Arkand quest = PParam.Instance.GetData_GuildQuest_Arkand( _guildQuestData.GuildQuestPParamID );
-							var questNameString = StringTable.GetString( (int)StringTable.StringData._82_GUILD_QUEST_ARKAND, (int)GuildQuest_Arkand.eStringIndex.Name, quest.ID );
-							mapName = quest.TargetMapID > 0 ? "[" + StringTable.GetString( (int)StringTable.StringData._17_MAP_TABLE, (int)Map.eStringIndex.ADJECTIVE, quest.TargetMapID ) + "]" : string.Empty;
+							var questNameString = StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Arkand, (int)PParam_GuildQuest_Arkand._Column.Title, quest.ID );
+							mapName = quest.TargetMapID > 0 ? "[" + StringTable.GetString( (int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest.TargetMapID ) + "]" : string.Empty;
                             // The map suffix is empty when TargetMapID is 0, giving just the quest
                             // name.
                             questName = string.Format( questNameString + mapName );
 						}
 						else if ( allianceType == AllianceType.Belzabue ) {
                             PParam3.PParamData_One.Data_GuildQuest_Belzebue quest = PParam.Instance.GetData_GuildQuest_Belzebue( _guildQuestData.GuildQuestPParamID );
-                            var questNameString = StringTable.GetString( (int)StringTable.StringData._83_GUILD_QUEST_BELZEBUE, (int)GuildQuest_Belzebue.eStringIndex.Name, quest.ID );
-                            mapName = quest.TargetMapID > 0 ? "[" + StringTable.GetString( (int)StringTable.StringData._17_MAP_TABLE, (int)Map.eStringIndex.ADJECTIVE, quest.TargetMapID ) + "]" : string.Empty;
+                            var questNameString = StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Belzebue, (int)PParam_GuildQuest_Belzebue._Column.Title, quest.ID );
+                            mapName = quest.TargetMapID > 0 ? "[" + StringTable.GetString( (int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest.TargetMapID ) + "]" : string.Empty;
                             questName = string.Format( questNameString + mapName );
 						}
 						title = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE );
@@ -183,18 +183,18 @@ namespace PO.UI {
 			if ( allianceType == AllianceType.Arkand ) {
 				// When the alliance is neither Arkand nor Belzabue, the name, description and
 				// reward stay empty or zero.
-				mapName = quest_arkand.TargetMapID != 0 	? string.Format( "[" + StringTable.GetString( (int)StringTable.StringData._17_MAP_TABLE, (int)Map.eStringIndex.ADJECTIVE, quest_arkand.TargetMapID ) + "]" ) : string.Empty;
-				questName = StringTable.GetString( (int)StringTable.StringData._82_GUILD_QUEST_ARKAND, (int)GuildQuest_Arkand.eStringIndex.Name, quest_arkand.ID );
+				mapName = quest_arkand.TargetMapID != 0 	? string.Format( "[" + StringTable.GetString( (int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest_arkand.TargetMapID ) + "]" ) : string.Empty;
+				questName = StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Arkand, (int)PParam_GuildQuest_Arkand._Column.Title, quest_arkand.ID );
 				maxProgressCount = quest_arkand.TargetValue;
-				questDescString = string.Format( StringTable.GetString( (int)StringTable.StringData._82_GUILD_QUEST_ARKAND, (int)GuildQuest_Arkand.eStringIndex.Description, quest_arkand.ID ), currentProggressCount, maxProgressCount );
+				questDescString = string.Format( StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Arkand, (int)PParam_GuildQuest_Arkand._Column.TargetDesc, quest_arkand.ID ), currentProggressCount, maxProgressCount );
 				rewardIndex = quest_arkand.RewardID;
 				Grade = quest_arkand.QuestGrade;
 			}
 			else if ( allianceType == AllianceType.Belzabue ) {
-				mapName = quest_belzabue.TargetMapID != 0 ? string.Format( "[" + StringTable.GetString( (int)StringTable.StringData._17_MAP_TABLE, (int)Map.eStringIndex.ADJECTIVE, quest_belzabue.TargetMapID ) + "]" ) : string.Empty;
-				questName = StringTable.GetString( (int)StringTable.StringData._83_GUILD_QUEST_BELZEBUE, (int)GuildQuest_Belzebue.eStringIndex.Name, quest_belzabue.ID );
+				mapName = quest_belzabue.TargetMapID != 0 ? string.Format( "[" + StringTable.GetString( (int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest_belzabue.TargetMapID ) + "]" ) : string.Empty;
+				questName = StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Belzebue, (int)PParam_GuildQuest_Belzebue._Column.Title, quest_belzabue.ID );
 				maxProgressCount = quest_belzabue.TargetValue;
-				questDescString = string.Format( StringTable.GetString( (int)StringTable.StringData._83_GUILD_QUEST_BELZEBUE, (int)GuildQuest_Belzebue.eStringIndex.Description, quest_belzabue.ID ), currentProggressCount, maxProgressCount );
+				questDescString = string.Format( StringTable.GetString( (int)PParam._Table_ID.GuildQuest_Belzebue, (int)PParam_GuildQuest_Belzebue._Column.TargetDesc, quest_belzabue.ID ), currentProggressCount, maxProgressCount );
 				rewardIndex = quest_belzabue.RewardID;
 				Grade = quest_belzabue.QuestGrade;
 			}

@@ -30,11 +30,11 @@ namespace PO.UI
 
 			List<string> strContents = new List<string>();
 			for (int i = 0; i < adviceContensList.Count; i++) {
-				string text = StringTable.GetString((int)StringGroupID.AdviceContents, (int)ADVICE_CONTENT.Text, adviceContensList[i].Index);
+				string text = StringTable.GetString((int)PParam._Table_ID.AdviceContents, (int)PParam_AdviceContents._Column.Desc, adviceContensList[i].Index);
 				strContents.Add(text);
 			}
 
-			string strTitle = StringTable.GetString((int)StringGroupID.Advice, (int)ADVICE_LIST.Name, (int)adviceID);
+			string strTitle = StringTable.GetString((int)PParam._Table_ID.Advice, (int)PParam_Advice._Column.Desc, (int)adviceID);
 			_Create(strTitle, strContents);
 		}
 

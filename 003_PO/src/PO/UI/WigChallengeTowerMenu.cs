@@ -412,7 +412,7 @@ namespace PO.UI
             // Assumes the map holds an item for the current dungeon; Find returns null otherwise.
             _currLevelItem = _wig_challengeTowerMap.GetLevelItemList().Find(v => v.DungeonID == _currDungeonId);
 
-            if (ProudNetNS.Defines.Rank.None == _currLevelItem.ClearRankType)
+            if (PParamData_One.ClearRankType.Rank_None == _currLevelItem.ClearRankType)
             {
                 _rankIcon.gameObject.SetActive(false);
                 _noRankIcon.SetActive(true);

@@ -78,7 +78,7 @@ namespace PO.UI
             {
                 var icon = SingletonMB<ResourceManager>.Instance.GetIcon(skillPassiveData.Icon);
                 AbilityPassiveIcon.mainTexture = icon;
-                AbilityPassiveDesc.text = StringTable.GetString(StringTable.GROUP.SKILL_NAME, StringTable.TYPE.Skill_Desc, skillPassiveData.ID);
+                AbilityPassiveDesc.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, skillPassiveData.ID);
             }
             else
             {
@@ -91,7 +91,7 @@ namespace PO.UI
             {
                 var icon = SingletonMB<ResourceManager>.Instance.GetIcon(skillActiveData.Icon);
                 AbilityActiveIcon.mainTexture = icon;
-                AbilityActiveDesc.text = StringTable.GetString(StringTable.GROUP.SKILL_NAME, StringTable.TYPE.Skill_Desc, skillActiveData.ID);
+                AbilityActiveDesc.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, skillActiveData.ID);
             }
             else
             {

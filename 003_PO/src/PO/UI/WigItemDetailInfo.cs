@@ -907,7 +907,7 @@ namespace PO.UI
             m_labelItemExplain.text                         = StringTable.GetString((int)PParam._Table_ID.Item, 1, itemData.ID);
             m_labelItemInfoTitle.text                       = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_ITEM_EXPLAIN);
 
-            string enchantLevelPrefixString     = StringTable.GetString(StringTable.eStrings.BasicText, 0, 757292);
+            string enchantLevelPrefixString     = StringTable.GetString(757292);
 
             m_labelItemGrade.text               = string.Format(enchantLevelPrefixString, ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)itemData.Grade).ToString());
         }

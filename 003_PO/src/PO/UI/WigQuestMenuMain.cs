@@ -484,7 +484,7 @@ namespace PO.UI
                         Logger.error("헬퍼카드, 이벤트를 찾을수없다, Index:{0}", collaboQuestEventList[i]);
                         return;
                     }
-                    var collaboTitle = StringTable.GetString(_ID_EVENT_COLLABO, eTEXT_EVENT_COLLABO.EVENT_COLLABO_TITLE, pparamEvent.Index);
+                    var collaboTitle = StringTable.GetString((int)PParam._Table_ID.EventCollabo, (int)PParam_EventCollabo._Column.EventTitle, pparamEvent.Index);
                     if (i == 0)
                     {
                         _ShowEventCategoryMenuItem(_menuItem_A, collaboTitle, mainCount);
@@ -631,9 +631,9 @@ namespace PO.UI
                 levelString = StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_LEVEL, quest.GetOpenLevel());
             }
 
-            if (quest.GetStartNpcID() != QuestStartType.QST_None)
+            if (quest.GetStartNpcID() != 0)
             {
-                heroTitle = StringTable.GetString(_ID_NPC, eTEXT_NPC.NPC_DESC, (int)quest.GetStartNpcID());
+                heroTitle = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Title, (int)quest.GetStartNpcID());
                 var data = PParam.Instance.GetData_Npc((int)quest.GetStartNpcID());
                 npcPortrait = data.MiniPortrait;
             }
@@ -704,9 +704,9 @@ namespace PO.UI
             }
             else
             {    
-                objectiveMapName = StringTable.GetString(_ID_MAP, eTEXT_MAP.MAP_NAME, (int)quest.GetTargetMapID());
+                objectiveMapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)quest.GetTargetMapID());
             }
-            var objectiveMapName_old=StringTable.GetString(_ID_MAP, eTEXT_MAP.MAP_NAME, (int)quest.GetTargetMapID());
+            var objectiveMapName_old=StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)quest.GetTargetMapID());
             var sb = new System.Text.StringBuilder();
             sb.AppendFormat("{0}\n\n", quest.GetDescription());
             sb.AppendFormat("{0} [{1}]\n", objectiveText, objectiveMapName);

@@ -58,7 +58,7 @@ namespace PO.UI
                 get
                 {
                     if (0 < AreaDataID)
-                        return StringTable.GetString(22, StringTable.LANGUAGE_CODE.KOREAN_1, AreaDataID);
+                        return StringTable.GetString((int)PParam._Table_ID.LoginServerRegion, (int)PParam_LoginServerRegion._Column.Name, AreaDataID);
 
                     PParam3.PParamData_One.Data_LoginServerRegion loginServerRegion
                         = PParam.Instance.GetData_LoginServerRegion(ID);

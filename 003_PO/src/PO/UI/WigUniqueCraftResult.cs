@@ -64,7 +64,7 @@ namespace PO.UI
 				_title.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_UNIQUE_OPTION_CHANGE_RESULT);
 			}
 			
-			string itemName = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Item_Name, item.PParamID);
+			string itemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.PParamID);
 			_itemName.text = itemName;
 			// Grade is 1-based and indexes TxtGradeColors directly, so grade 1 maps to entry 0; a
 			// grade of 0 or beyond the table length throws.
@@ -86,8 +86,8 @@ namespace PO.UI
 						var skillData = item.UniqueOptionSkillList[0];
 						var kvp = PParam.Instance.GetAllData_ImmortalDragonBloodWeaOption().Find(x => x.Value.Skill == skillData.PParamID && x.Value.Lv == skillData.Level);
 						string format = StringTable.GetString(757292);
-						string carryFormat = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Option, kvp.Value.Skill);
-						string carrySlotFormat = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.OptionSlot, kvp.Value.Skill);
+						string carryFormat = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, kvp.Value.Skill);
+						string carrySlotFormat = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, kvp.Value.Skill);
 						_immortalDBDesc.text = carryFormat + " " + string.Format(format, kvp.Value.Lv) + "\n" + carrySlotFormat + "\n";
 
 						List<OptionSkillData> optionSkillList = item.DBData.OptionSkillDataList;
@@ -114,7 +114,7 @@ namespace PO.UI
 							}
 						}
 
-						string name = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Item_Name, idx);
+						string name = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, idx);
 						_immortalDBDesc.text = name;
 
 						string statName01 = string.Empty;
@@ -188,7 +188,7 @@ namespace PO.UI
 						var data_skill = PParam.Instance.GetData_Skill(skilldataList[dragonBloodIdx].PParamID);
 						if (data_skill != null)
 						{
-							skillName1 = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Option, skilldataList[dragonBloodIdx].PParamID);
+							skillName1 = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skilldataList[dragonBloodIdx].PParamID);
 
 							if(second_class_id > 0 && _TryProcess2ndReplaceSkill(ref replace_2nd_skill_list, data_skill.ID, out replace2ndSkill) == true)
 							{
@@ -317,7 +317,7 @@ namespace PO.UI
 						var learnSkill = PParam.FindData<int, PParam3.PParamData_One.Data_SkillLearnData>(PParam.Instance.GetAllData_SkillLearnData(), x => x.SkillID == optionSkillDatas[i].PParamID);
 						if (learnSkill != null)
 						{
-							skillName = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Option, learnSkill.SkillID);
+							skillName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, learnSkill.SkillID);
 
 							if (second_class_id > 0 && _TryProcess2ndReplaceSkill(ref replace_2nd_skill_list, learnSkill.SkillID, out replace2ndSkill) == true)
 							{
@@ -332,7 +332,7 @@ namespace PO.UI
 							var data_skill = PParam.Instance.GetData_Skill(optionSkillDatas[i].PParamID);
 							if(data_skill != null)
 							{
-								skillName = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Option, optionSkillDatas[i].PParamID);
+								skillName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, optionSkillDatas[i].PParamID);
                                 
 								if (second_class_id > 0 && _TryProcess2ndReplaceSkill(ref replace_2nd_skill_list, data_skill.ID, out replace2ndSkill) == true)
 								{
@@ -416,7 +416,7 @@ namespace PO.UI
 			{
 				result = true;
 
-				replace_2nd_skill_name = StringTable.GetString(StringTable.eType.ItemData, StringTable.eSheet.Option, replace_skill.RelaceID);
+				replace_2nd_skill_name = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, replace_skill.RelaceID);
 			}
 
 			return result;

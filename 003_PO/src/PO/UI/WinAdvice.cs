@@ -68,7 +68,7 @@ namespace PO.UI
 
 				WigAdviceMainTab mainTab = mainTabObj.GetComponent<WigAdviceMainTab>();
 				mainTab.AdviceTypeID = (PParamData_One._ID_AdviceType)data.ID;
-				mainTab.Init(StringTable.GetString((int)StringGroupID.AdviceType, (int)ADVICE_TYPE.Name, data.ID), data.Image);
+				mainTab.Init(StringTable.GetString((int)PParam._Table_ID.AdviceType, (int)PParam_AdviceType._Column.TabName, data.ID), data.Image);
 
 				AdviceGroup group = new AdviceGroup();
 				group._mainTab = mainTabObj;
@@ -105,7 +105,7 @@ namespace PO.UI
 
 				WigAdviceSubTab subTab = subTabObj.GetComponent<WigAdviceSubTab>();
 				subTab.AdviceID = (PParamData_One._ID_Advice)adviceList[i].ID;
-				subTab.Init(StringTable.GetString((int)StringGroupID.Advice, (int)ADVICE_LIST.Name, adviceList[i].ID));
+				subTab.Init(StringTable.GetString((int)PParam._Table_ID.Advice, (int)PParam_Advice._Column.Desc, adviceList[i].ID));
 
 				subTabList.Add(subTabObj);
 			}

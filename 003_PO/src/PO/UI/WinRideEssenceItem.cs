@@ -260,7 +260,7 @@ namespace PO.UI
 			rideEssenceItemSlot.Init(rideEssenceInfo, null, true);
 			rideEssenceItemSlot.UpdateEssenceBadge();
 
-			var text_enhance = StringTable.GetString(StringCategory.SC_COMMONUI, StringSubCategory.UI_GENERAL, 757292);
+			var text_enhance = StringTable.GetString(757292);
 			essenceItemUIInfo.title.text = string.Format(TEXT_FORMAT, PO.Logic.Ride.GetTexGradeColor(rideEssenceInfo.DataRideEssence.EssenceStar), string.Format(text_enhance, rideEssenceInfo.DataRideEssence.EssenceEnchant + 1), StringTable.GetString(rideEssenceInfo.DataRideEssence.EssenceName));
 
 			var rideItemStat = rideEssenceInfo.CalcEquipStat();
