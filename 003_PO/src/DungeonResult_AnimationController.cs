@@ -9,6 +9,9 @@ using UnityEngine;
 /// </summary>
 public class DungeonResult_AnimationController : MonoBehaviour
 {
+	/// <summary>The steps of a result animation with a start, a held end and an idle end.</summary>
+	public enum AniStep { Start, End, IdleEnd }
+
 	#region inspector member
 	[SerializeField] private GameObject 	_objSkipAniButton;
 	#endregion member

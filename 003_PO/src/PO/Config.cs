@@ -8,6 +8,9 @@ namespace PO
 {
 	public class Config
 	{		
+		/// <summary>The socket a jewel goes to: one of the four, both of the shown side, or none (-1).</summary>
+		public enum JewelGiveResult { INVALID_VALUE = -1, GIVE_ALL = 0, GIVE_1 = 1, GIVE_2 = 2, GIVE_3 = 3, GIVE_4 = 4 }
+
 	#region 화면 해상도
 		/// <summary>
 		/// Unlike the base sizes below, nothing in this class assigns this field.

@@ -368,7 +368,7 @@ namespace PO
 						/// <param name="button_type">Button type.</param>
 						/// <param name="button_label">Button label.</param>
 						/// <param name="clicked">Clicked.</param>
-						public void setButtonInfo( ButtonType button_type, string button_label, System.Action clicked )
+						public void setButtonInfo( ButtonType button_type, string button_label, System.Action clicked = null )
 						{
 								MessageBoxButton button;
 								if ( _buttons.TryGetValue( button_type, out button ) )

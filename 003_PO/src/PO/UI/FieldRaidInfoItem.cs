@@ -100,12 +100,12 @@ namespace PO.UI
 
             _info = item_data.Info;
 
-            PParam.Data_Monster monster_pparam = PParam.Instance.GetData_Monster(_info.MonsterPParamID);
+            PParam3.PParamData_One.Data_Monster monster_pparam = PParam.Instance.GetData_Monster(_info.MonsterPParamID);
 
             _name.text = StringTable.GetString(18, 0, monster_pparam.ID);
             _level.text = string.Format(StringTable.GetString(300500), monster_pparam.Level);
 
-            if (item_data.Info.EventType == PParam.BossEventType.BET_FIELD_RAID)
+            if (item_data.Info.EventType == PParam3.PParamData_One.BossEventType.BET_FIELD_RAID)
             {
                 string face_portrait = item_data.Info.PParamData.AlramPortrait;
 
@@ -118,14 +118,14 @@ namespace PO.UI
                     _monsterIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(face_portrait);
                 }
             }
-            else if (item_data.Info.EventType == PParam.BossEventType.BET_FIELD_UNIONRAID)
+            else if (item_data.Info.EventType == PParam3.PParamData_One.BossEventType.BET_FIELD_UNIONRAID)
             {
                 // Union raid portraits depend on faction relation. A friendly boss shows the
                 // player's own alliance portrait and an enemy boss shows the other alliance's. Any
                 // other relation leaves the icon unchanged.
-                PParam.FactionRelationType type = Target.checkRelationExceptSameUnit(Account.Instance.CurrentFactionType, (PParam.FactionGroupType)monster_pparam.Faction);
+                PParam3.PParamData_One.FactionRelationType type = Target.checkRelationExceptSameUnit(Account.Instance.CurrentFactionType, (PParam3.PParamData_One.FactionGroupType)monster_pparam.Faction);
 
-                if (type == PParam.FactionRelationType.FRT_Friendly)
+                if (type == PParam3.PParamData_One.FactionRelationType.FRT_Friendly)
                 {
                     if (Account.Instance.CurrentAlliance == AllianceType.Arkand)
                     {
@@ -136,7 +136,7 @@ namespace PO.UI
                         _monsterIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon("Face/Portrait_belzabub");
                     }
                 }
-                else if (type == PParam.FactionRelationType.FRT_Enemy)
+                else if (type == PParam3.PParamData_One.FactionRelationType.FRT_Enemy)
                 {
                     if (Account.Instance.CurrentAlliance == AllianceType.Arkand)
                     {

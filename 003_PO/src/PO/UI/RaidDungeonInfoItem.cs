@@ -22,7 +22,7 @@ namespace PO.UI
         private UITexture _monsterIcon;
 
         private int _dungeonID;
-        private PParam.Data_DungeonInfo _info;
+        private PParam3.PParamData_One.Data_DungeonInfo _info;
 
         public RaidDungeonInfoItem()
             : base(PO.UpdateType.Update)
@@ -54,7 +54,7 @@ namespace PO.UI
 
         public override void update(float elapsed_time)
         {
-            PParam.Data_DungeonInfo select_info = SingletonMB<World>.Instance.getMainUI().GetWindow<WinFieldRaidInfo>(WinID.FieldRaidInfo).GetSelectedDungeonInfo();
+            PParam3.PParamData_One.Data_DungeonInfo select_info = SingletonMB<World>.Instance.getMainUI().GetWindow<WinFieldRaidInfo>(WinID.FieldRaidInfo).GetSelectedDungeonInfo();
 
             if (_info == select_info)
             {
@@ -82,7 +82,7 @@ namespace PO.UI
 
             if (_location != null)
             {
-                PParam.Data_Map mapPparamData = SingletonMB<World>.Instance.GetWorldLinkData().GetPortalMapByDungeonInfo(_info);
+                PParam3.PParamData_One.Data_Map mapPparamData = SingletonMB<World>.Instance.GetWorldLinkData().GetPortalMapByDungeonInfo(_info);
 
                 if (mapPparamData != null)
                 {
@@ -110,21 +110,21 @@ namespace PO.UI
         {
             if(_dungeonID == 812960)
             {
-                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam.ContentName.CN_PartyRaid_01))
+                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_PartyRaid_01))
                 {
                     gameObject.SetActive(false);
                 }
             }
             else if(_dungeonID == 871671)
             {
-                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam.ContentName.CN_PartyRaid_02))
+                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_PartyRaid_02))
                 {
                     gameObject.SetActive(false);
                 }
             }
             else if(_dungeonID == 871672)
             {
-                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam.ContentName.CN_PartyRaid_03))
+                if(!Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_PartyRaid_03))
                 {
                     gameObject.SetActive(false);
                 }

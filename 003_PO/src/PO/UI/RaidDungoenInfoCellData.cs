@@ -27,6 +27,6 @@ namespace PO.UI
 
         public int DungeonID { get; set; }
 
-        public PParam.Data_DungeonInfo Info { get; set; }
+        public PParam3.PParamData_One.Data_DungeonInfo Info { get; set; }
     }
 }

@@ -156,7 +156,7 @@ namespace PO.UI
 
             // Awaken level rankings carry accumulated exp in Param, so it is turned into a level
             // before display.
-            bool awakenLevelRankingFlag = _rankKey >= (int)RankingMescape.RankType.AwakenLevel_Once && _rankKey <= (int)RankingMescape.RankType.AwakenLevel_Max;
+            bool awakenLevelRankingFlag = _rankKey >= (int)PParam3.PParamData_One.Rank_Type.RT_CHAR_AWAKEN_LV && _rankKey < (int)PParam3.PParamData_One.Rank_Type.RT_CHAR_OCCUPY_WIN_NUM;
 
             CultureInfo cultureInfo = Utility.GetCultureInfo();
 
@@ -248,7 +248,7 @@ namespace PO.UI
                 _rankNum.text = string.Format("{0}", mvpRankData.Rank);
             }
 
-            bool awakenLevelRankingFlag = _rankKey >= (int)RankingMescape.RankType.AwakenLevel_Once && _rankKey <= (int)RankingMescape.RankType.AwakenLevel_Max;
+            bool awakenLevelRankingFlag = _rankKey >= (int)PParam3.PParamData_One.Rank_Type.RT_CHAR_AWAKEN_LV && _rankKey < (int)PParam3.PParamData_One.Rank_Type.RT_CHAR_OCCUPY_WIN_NUM;
 
             CultureInfo cultureInfo = Utility.GetCultureInfo();
 

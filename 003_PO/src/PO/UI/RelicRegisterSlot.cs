@@ -198,7 +198,7 @@ namespace PO.UI
             //    이해하기 쉽도록 만들어 놓는다.
             int gZeroBase =
             ItemHelper.GetItemGradeNumberZeroBase(
-                (PParam.ItemGrade)grade);
+                (PParam3.PParamData_One.ItemGrade)grade);
 
             // The zero-based grade index picks the NGUI colour tag, so it must stay inside the
             // TxtGradeColors range.
@@ -256,7 +256,7 @@ namespace PO.UI
             // The slot-unlock cost row. It sets the icon and price text for LOCK and NONE before
             // EXIST swaps in the relic's own open currency.
             var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.RELICSLOT);
-            _SetCurrencyTexture(CurrencyContainer.ConvertToCurrencyType((PParam.CostType)constantData.CostType, constantData.CostParam));
+            _SetCurrencyTexture(CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)constantData.CostType, constantData.CostParam));
             switch (state)
             {
                 case State.LOCK:
@@ -271,10 +271,10 @@ namespace PO.UI
 
                     _spriteButtonBG.spriteName = "button_1_3";
                     _labelRemainTime.enabled = false;
-                    _labelButtonText.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_EXTEND);
+                    _labelButtonText.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_EXTEND);
                     _labelButtonText.color = Color.black;
                     _goNeedDiaBG.SetActive(true);
-                    _labelTitle.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER_EXTEND);
+                    _labelTitle.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER_EXTEND);
                     _objBoxColliderSlot.SetActive(false);
                     _objOpenCompleteBG.SetActive(false);
                     break;
@@ -288,9 +288,9 @@ namespace PO.UI
                     _spriteButtonBG.spriteName = "window_07";
                     _labelRemainTime.enabled = false;
                     _goNeedDiaBG.SetActive(false);
-                    _labelButtonText.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_REGISTER_ENABLE);
+                    _labelButtonText.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_REGISTER_ENABLE);
                     _labelButtonText.color = Color.white;
-                    _labelTitle.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER);
+                    _labelTitle.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER);
                     _objBoxColliderSlot.SetActive(true);
                     _objOpenCompleteBG.SetActive(false);
                     break;
@@ -299,7 +299,7 @@ namespace PO.UI
                     // Needs _ppramId, which SetTitle sets; the currency type here drives both the
                     // icon and the countdown pricing.
                     var relicTime = PParam.Instance.GetData_RelicOpenInfo(_ppramId);//유물 개봉시간을 가져옴 
-                    _needCurrencyType = CurrencyContainer.ConvertToCurrencyType((PParam.CostType)relicTime.OpenCostType, relicTime.CostParam);//유물개봉 재화타입
+                    _needCurrencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)relicTime.OpenCostType, relicTime.CostParam);//유물개봉 재화타입
 
                     _spriteLock.enabled = false;
                     _textureRelicItem.enabled = true;
@@ -311,7 +311,7 @@ namespace PO.UI
                     _labelNeedDia.enabled = true;
                     _spriteButtonBG.spriteName = "button_1_3";
                     _labelRemainTime.enabled = true;
-                    _labelButtonText.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_IMMEDIATELY_OPEN);
+                    _labelButtonText.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_IMMEDIATELY_OPEN);
                     _labelButtonText.color = Color.black;
                     _goNeedDiaBG.SetActive(true);
                     _objBoxColliderSlot.SetActive(false);
@@ -326,10 +326,10 @@ namespace PO.UI
                     _labelNeedDia.enabled = true;
                     // In this state the price label shows the open-complete text rather than a
                     // number.
-                    _labelNeedDia.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_OPEN_COMPLETE);
+                    _labelNeedDia.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_OPEN_COMPLETE);
                     _spriteButtonBG.spriteName = "button_1_5";
                     _labelRemainTime.enabled = false;
-                    _labelButtonText.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_OPEN_ENABLE);
+                    _labelButtonText.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_OPEN_ENABLE);
                     _labelButtonText.color = Color.white;
                     _goNeedDiaBG.SetActive(true);
                     _objBoxColliderSlot.SetActive(false);
@@ -347,9 +347,9 @@ namespace PO.UI
 
                     _spriteButtonBG.spriteName = "window_07";
                     _labelRemainTime.enabled = false;
-                    _labelButtonText.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_EXTEND);
+                    _labelButtonText.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_EXTEND);
                     _labelButtonText.color = Color.white;
-                    _labelTitle.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER_EXTEND);
+                    _labelTitle.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_RELIC_RELIC_REGISTER_EXTEND);
                     _objBoxColliderSlot.SetActive(true);
                     _objOpenCompleteBG.SetActive(false);
                     break;

@@ -38,7 +38,7 @@ namespace PO.UI
         {
                 _handle = storyDungeonListID;
 
-                var datastoryDungeonList = PParam.PParam.Instance.GetData_StoryDungeonList(storyDungeonListID);
+                var datastoryDungeonList = PParam.Instance.GetData_StoryDungeonList(storyDungeonListID);
 
                 _dungeonList.Add(WinStory.Difficult.Normal, (_ID_DungeonInfo)datastoryDungeonList.Normal);
                 _dungeonList.Add(WinStory.Difficult.Nightmare, (_ID_DungeonInfo)datastoryDungeonList.Nightmare);
@@ -59,7 +59,7 @@ namespace PO.UI
 
             // Every difficulty passed here must have been added by Init. Otherwise the indexer
             // throws before the data check is reached.
-            Data_DungeonInfo data = PParam.PParam.Instance.GetData_DungeonInfo((int)_dungeonList[difficult]);
+            Data_DungeonInfo data = PParam.Instance.GetData_DungeonInfo((int)_dungeonList[difficult]);
             if (data == null)
             {
                 return;
@@ -121,7 +121,7 @@ namespace PO.UI
                 // 던전진행
                 if (data.PreClearDungeon != 0)
                 {
-                    Data_DungeonInfo preClearInfo = PParam.PParam.Instance.GetData_DungeonInfo(data.PreClearDungeon);
+                    Data_DungeonInfo preClearInfo = PParam.Instance.GetData_DungeonInfo(data.PreClearDungeon);
                     if (preClearInfo != null)
                     {
                         _ID_TextTable difficultyText = _ID_TextTable.T_COMMON_NONE;
@@ -207,7 +207,7 @@ namespace PO.UI
              string   mainquestname = string.Empty;
              if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)
              {
-                 if (PParam.PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
+                 if (PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
                  {
                     mainquestname = StringTable.GetString(78, 1, arkand_questID);
                  }
@@ -215,7 +215,7 @@ namespace PO.UI
              }
              if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
              {
-                 if (PParam.PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
+                 if (PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
                  {
                      mainquestname = StringTable.GetString(79,1, belzabue_questID);
                  }

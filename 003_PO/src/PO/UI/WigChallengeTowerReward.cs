@@ -30,7 +30,7 @@ namespace PO.UI
             _reuseGrid.InitData(null);
             _reuseGrid.ClearItem();
 
-            foreach(var item in PParam.PParam.Instance.GetAllData_ChallengeTowerRankReward())
+            foreach(var item in PParam.Instance.GetAllData_ChallengeTowerRankReward())
             {
                 var eachData = item.Value;
                 ChallengeTowerRewardCellData cellData = new ChallengeTowerRewardCellData();

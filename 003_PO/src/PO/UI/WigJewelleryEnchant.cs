@@ -1125,7 +1125,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                             if (_isConfirmEnchant == true)
                             {
@@ -1153,7 +1153,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                         }
                         if (_isConfirmEnchant == false)
@@ -1202,7 +1202,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                         }
 
@@ -1690,7 +1690,7 @@ namespace PO.UI
 			{
 				var jewelConfirmedEnchant = PParam.FindData<int, PParam3.PParamData_One.Data_JewelleryConfirmedEnchant>(PParam.Instance.GetAllData_JewelleryConfirmedEnchant(), (v) => { return v.TargetEnchantLvMin <= _targetSocket.EnchantLV && v.TargetEnchantLvMax >= _targetSocket.EnchantLV; });
 				var targetName = StringTable.GetString((int)PParam.TrackingType.ITEM,
-							(int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+							(int)PParam_Item._Column.Name, _targetSocket.Data.ID);
 				var miscDatas = new System.Collections.Generic.List<long>();
 				var miscDatas2 = new System.Collections.Generic.List<long>();
 
@@ -2219,15 +2219,15 @@ namespace PO.UI
         /// </summary>
         string _GetResultText(byte result)
         {
-            if (result == (byte)EnumEnchantJewelResult.IER_SUCCESS)
+            if (result == (byte)JewelleryEnchantResult.Success)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_SUCCESS);
             }
-            else if (result == (byte)EnumEnchantJewelResult.IER_FAIL)
+            else if (result == (byte)JewelleryEnchantResult.Failure)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_FAIL);
             }
-            else if (result == (byte)EnumEnchantJewelResult.IER_BIGFAIL)
+            else if (result == (byte)JewelleryEnchantResult.FailureAndDeath)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_BIG_FAIL);
             }

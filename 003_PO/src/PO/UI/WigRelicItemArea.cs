@@ -81,13 +81,13 @@ namespace PO.UI
                 if (haveItemCount > i)
                 {
                     d.refItemIdx = haveItemList[i].Idx;
-                    d.pParamID = (PParam._ID_Item)haveItemList[i].PParamID;
+                    d.pParamID = (PParam3.PParamData_One._ID_Item)haveItemList[i].PParamID;
                     d.isEmpty = false;
                 }
                 else
                 {
                     d.refItemIdx = Constants.INVALID_ITEM_IDX;
-                    d.pParamID = (PParam._ID_Item)0;
+                    d.pParamID = (PParam3.PParamData_One._ID_Item)0;
                     d.isEmpty = true;
                 }
 

@@ -35,7 +35,7 @@ namespace PO.UI
 
         private void Init()
         {
-            var ppram = PParam.PParamData_One._ID_ShareConstant.RELIC_STANDARD_OF_NUMBER_REGISTRATIONS;
+            var ppram = PParam3.PParamData_One._ID_ShareConstant.RELIC_STANDARD_OF_NUMBER_REGISTRATIONS;
             var shareConstantData = PParam.Instance.GetData_ShareConstant((int)ppram);
 
             // The slot count comes from a shared constant; every loop in this class is bounded by
@@ -65,7 +65,7 @@ namespace PO.UI
                 _objOpenEnabletFX[i].SetActive(false);
             }
 
-            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam._ID_ContentsCostInfo.RELICSLOT);
+            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.RELICSLOT);
             _extendRelicSlotNeedDia = constantData.CostAmount;
         }
 
@@ -164,7 +164,7 @@ namespace PO.UI
                     {
                         var relicInSlot = _registerSlots[index];
                         relicInSlot.SetIndex(index);
-                        PParam.Data_Item itemData = PParam.Instance.GetData_Item(itemPParam);
+                        PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(itemPParam);
 
                         // Checked before itemData is used, so an empty slot never reads item data.
                         if (itemPParam <= 0)

@@ -91,14 +91,14 @@ namespace PO.UI
             this._isPreOpen = true;
             if (isWin == false)
             {
-                this._animationController.SkipAni((int)DungeonResult.ANI_STEP.WIN_WINDOW);
+                this._animationController.SkipAni();
             }
 
             _objWindow.SetActive(false);
             _wigPlayInfo.SetActiveExpProgress(false);
 
             // 결과 텍스트
-            this._animationController.AddAniStepEndCallback((int) DungeonResult.ANI_STEP.RESULT_TEXT_WIN, () => {
+            this._animationController.AddAniStepEndCallback((int) ANI_STEP.RESULT_TEXT_WIN, () => {
                 if (isWin == false)
                 {
                     return;
@@ -108,9 +108,9 @@ namespace PO.UI
                 _objWindow.SetActive(true);
                 
                 this._animationController.NextAniStep();
-                this._animationController.SkipAni((int) DungeonResult.ANI_STEP.WIN_WINDOW);
+                this._animationController.SkipAni();
             });
-            this._animationController.AddAniStepEndCallback((int) DungeonResult.ANI_STEP.RESULT_TEXT_LOSE, () => {
+            this._animationController.AddAniStepEndCallback((int) ANI_STEP.RESULT_TEXT_LOSE, () => {
                 if (isWin)
                 {
                     return;

@@ -157,7 +157,7 @@ namespace PO.UI
 
             if (isCompletedBlock)
             {
-                _title.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
+                _title.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
 
                 _rewardItemSlotPrefabInstantiater.gameObject.SetActive(true);
                 _contentsObject.SetActive(false);
@@ -715,7 +715,7 @@ namespace PO.UI
 
             if (contentsNaviBlockInfo.pparam.ContentsBlockID == 0)
             {
-                _selectBlockTitle.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
+                _selectBlockTitle.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
                 _selectBlockDesc.text = string.Empty;
                 _selectBlockOpenCondition.text = string.Empty;
                 _selectBlockRecommadDesc.text = string.Empty;
@@ -727,7 +727,7 @@ namespace PO.UI
                 string contentsName = StringTable.GetString(38, 0, paramContentsControll.ID);
                 string contentsBody = string.Format("{0}. {1}", contentsNaviBlockInfo.pparam.ContentsBlockIndex, contentsName);
 
-                _selectBlockTitle.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_BLOCK_STEP), contentsBody);
+                _selectBlockTitle.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_BLOCK_STEP), contentsBody);
                 _selectBlockDesc.text = StringTable.GetString(73, 0, contentsNaviBlockInfo.pparam.Index);
 
                 // The open quest depends on the player's alliance. A quest id of 0 means that the
@@ -736,7 +736,7 @@ namespace PO.UI
 
                 if (questId == 0)
                 {
-                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), paramContentsControll.OpenLV);
+                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), paramContentsControll.OpenLV);
                     _selectBlockRecommadDesc.text = string.Empty;
                 }
                 else
@@ -762,8 +762,8 @@ namespace PO.UI
                     }
 
 
-                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_CONTENTS_OPEN_CONDITION_QUEST), questBody);
-                    _selectBlockRecommadDesc.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_RECOMMAND_LV), mapName, recommadLv);
+                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_QUEST), questBody);
+                    _selectBlockRecommadDesc.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_RECOMMAND_LV), mapName, recommadLv);
                 }
             }
 

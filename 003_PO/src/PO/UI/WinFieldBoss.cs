@@ -99,7 +99,7 @@ namespace PO.UI
             {
                 _refresh_check_timer = 0;
 
-                List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam.BossEventType.BET_FIELD_BOSS);
+                List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS);
 
                 for (int i = 0; i < bossEventList.Count; i++)
                 {
@@ -117,7 +117,7 @@ namespace PO.UI
                         {
                             _refreshing = true;
 
-                            PO.Logic.FieldBoss.Req_BossEvents(PParam.BossEventType.BET_FIELD_BOSS, () =>
+                            PO.Logic.FieldBoss.Req_BossEvents(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS, () =>
                             {
                                 _RefreshBoss();
 
@@ -163,7 +163,7 @@ namespace PO.UI
                     // cached data is shown instead.
                     Network.PacketChecker.Instance.Lock(Network.PacketCheckType.FieldBossInfo, 2.0f);
 
-                    PO.Logic.FieldBoss.Req_BossEvents(PParam.BossEventType.BET_FIELD_BOSS, () =>
+                    PO.Logic.FieldBoss.Req_BossEvents(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS, () =>
                     {
                         _RefreshBoss();
                     });
@@ -198,7 +198,7 @@ namespace PO.UI
 
         private void _RefreshBoss()
         {
-            List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam.BossEventType.BET_FIELD_BOSS);
+            List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS);
             Account.Instance.BossEventContainer.SortByRemainderTime(bossEventList);
 
             if (_wigFieldBossInfo.GetEarnableRewardsChecked)
@@ -316,7 +316,7 @@ namespace PO.UI
 
         private void _RefreshShop()
         {
-            PParam.Data_ShopBase shopBaseData = PParam.Instance.GetData_ShopBase(188383);
+            PParam3.PParamData_One.Data_ShopBase shopBaseData = PParam.Instance.GetData_ShopBase(188383);
 
             ShopTabInfo shopInfo = null;
             WigFieldBossShop.TabType sellectTab = _wigFieldBossShop.GetTabType();
@@ -413,7 +413,7 @@ namespace PO.UI
         {
             bool isSuccess = false;
 
-            PParam.Data_Map mapPparamData = PParam.Instance.GetData_Map(mapPParamId);
+            PParam3.PParamData_One.Data_Map mapPparamData = PParam.Instance.GetData_Map(mapPParamId);
 
             // On the current map the live spawn areas are searched; on any other map the gimmick
             // prefab is loaded temporarily to read its spawn positions.
@@ -424,7 +424,7 @@ namespace PO.UI
                 for (int i = 0; i < lcahFieldBossSpawn.Count; ++i)
                 {
                     Area_FieldBossSpawn areaRaidBoss = lcahFieldBossSpawn[i];
-                    PParam.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
+                    PParam3.PParamData_One.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
                     
                     if (monsterPParamData.ID == monsterPParamId)
                     {
@@ -456,7 +456,7 @@ namespace PO.UI
 
                 foreach (Area_FieldBossSpawn areaRaidBoss in areaFieldBossSpawns)
                 {
-                    PParam.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
+                    PParam3.PParamData_One.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
 
                     if (monsterPParamData.ID == monsterPParamId)
                     {

@@ -63,7 +63,7 @@ namespace PO.UI
 
             List<_ID_DungeonInfo> dungeonIDList = new List<_ID_DungeonInfo>();
 
-            var dungeonInfos = PParam.PParam.Instance.GetAllData_DungeonInfo();
+            var dungeonInfos = PParam.Instance.GetAllData_DungeonInfo();
             foreach( var pair in dungeonInfos)
             {
                 Data_DungeonInfo info = pair.Value;
@@ -79,8 +79,8 @@ namespace PO.UI
             // stays consistent.
             dungeonIDList.Sort((_ID_DungeonInfo left, _ID_DungeonInfo right) =>
             {
-                var leftData = PParam.PParam.Instance.GetData_DungeonInfo((int)left);
-                var rightData = PParam.PParam.Instance.GetData_DungeonInfo((int)right);
+                var leftData = PParam.Instance.GetData_DungeonInfo((int)left);
+                var rightData = PParam.Instance.GetData_DungeonInfo((int)right);
                 if (leftData == null || rightData == null)
                 {
                     return ((int)left).CompareTo((int)right);
@@ -153,7 +153,7 @@ namespace PO.UI
                // The reserved ID may be 0 or an ID with no dungeon data, for example after a plain
                // open with no parameter. In that case the first dungeon in the list is selected
                // instead.
-               if (PParam.PParam.Instance.GetData_DungeonInfo(_reservedSelectDungeonID) == null)
+               if (PParam.Instance.GetData_DungeonInfo(_reservedSelectDungeonID) == null)
                 {
                     //기본선택이 홀수 있으니 리스트에 던전이 존재하는지 체크 존재하지 않으면 첫번째꺼 선택으로.
                     _reservedSelectDungeonID = (int)( _wigDungeonList.GetAllDungeonIDList() ).GetFirst();
@@ -218,7 +218,7 @@ namespace PO.UI
 
         private void _setEnterLimit(_ID_DungeonInfo dungeonID)
         {
-            Data_DungeonInfo dungeonInfo = PParam.PParam.Instance.GetData_DungeonInfo((int)dungeonID);
+            Data_DungeonInfo dungeonInfo = PParam.Instance.GetData_DungeonInfo((int)dungeonID);
             if (dungeonInfo == null)
             {
                 return;
@@ -257,7 +257,7 @@ namespace PO.UI
 
         private void _setDungeonInfo(_ID_DungeonInfo dungeonID)
         {
-            Data_DungeonInfo dungeonInfo = PParam.PParam.Instance.GetData_DungeonInfo((int)dungeonID);
+            Data_DungeonInfo dungeonInfo = PParam.Instance.GetData_DungeonInfo((int)dungeonID);
             if (dungeonInfo == null)
             {
                 return;
@@ -289,7 +289,7 @@ namespace PO.UI
                 }
             }
 
-            Data_Monster dataMonster  = PParam.PParam.Instance.GetData_Monster(dungeonInfo.RepresentMonster);
+            Data_Monster dataMonster  = PParam.Instance.GetData_Monster(dungeonInfo.RepresentMonster);
             string MonsterName  = StringTable.GetString(18, 0, dataMonster.ID);
             string monsterLevel = string.Format(StringTable.GetString(300500), dataMonster.Level);
             _bossInfo.text = string.Format("{0} {1}", monsterLevel, MonsterName);
@@ -365,7 +365,7 @@ namespace PO.UI
                 return;
             }
 
-            Data_DungeonInfo dungeonInfo = PParam.PParam.Instance.GetData_DungeonInfo((int)dungeonID);
+            Data_DungeonInfo dungeonInfo = PParam.Instance.GetData_DungeonInfo((int)dungeonID);
             if (dungeonInfo == null)
             {
                 return;
