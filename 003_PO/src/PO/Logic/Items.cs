@@ -53,7 +53,7 @@ namespace PO.Logic
 		}
 
 		// 보상이 아이템일 경우 아이템 슬롯을 세팅하고 터치 시 아이템상세창을 띄워준다.
-		public static void SetReward(UI.ItemSlot destSlot, CostType costType, int rewardParam, int amount, bool firstreward, int fieldRaidDepth = -1)
+		public static void SetReward(UI.ItemSlot destSlot, CostType costType, int rewardParam, int amount = 0, bool firstreward = false, int fieldRaidDepth = -1)
 		{
 			if (costType == CostType.CT_Item)
 			{

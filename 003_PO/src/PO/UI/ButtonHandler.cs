@@ -235,12 +235,12 @@ namespace PO.UI
 				// A null result is cached too, so the next line retries the load while keeping the
 				// table entry.
 				if ( _audio_clip_table.TryGetValue( soundName, out clip ) == false ) {
-					clip = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName );
+					clip = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName, false, null );
 					_audio_clip_table.Add( soundName, clip );
 				}
 
 				if ( clip == null ) {
-					_audio_clip_table[ soundName ] = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName );
+					_audio_clip_table[ soundName ] = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName, false, null );
 				}
 
 				if ( clip != null ) {

@@ -308,12 +308,12 @@ namespace PO.UI
 										PO.Logic.Party.RequestFromPartyCallback((Shared.Error_Party error_result) =>
 										{
 											if (error_result == Shared.Error_Party.NONE)
-												Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514);
+												Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514, false);
 										});
 									}
 									else
 									{
-										Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514);
+										Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514, false);
 									}
 								}
 								else
@@ -351,7 +351,7 @@ namespace PO.UI
 				if (skillMotion != null)
 					skillMotion.forceFinish();
 
-				Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514);
+				Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514, false);
 
 			});
 			messageBox_.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NO), null);

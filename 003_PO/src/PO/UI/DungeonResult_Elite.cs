@@ -218,9 +218,9 @@ namespace PO.UI
 			Singleton<SoundManager>.Instance.ResetBgm();
 
 			if (isClear == true)
-				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear");
+				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear", false, 0f, 0f);
 			else
-				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead");
+				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead", false, 0f, 0f);
 
 			// Only one of the clear or fail step callbacks acts, depending on isClear; the other
 			// returns at once.

@@ -291,14 +291,14 @@ namespace PO.UI
                 SoundHelper.startSound("SndUI_Result_List_01_panel");
                 Singleton<SoundManager>.Instance.stopBGM();
                 Singleton<SoundManager>.Instance.ResetBgm();
-                Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear");
+                Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear", false, 0f, 0f);
             }
             else
             {
                 SoundHelper.startSound("SndUI_Result_List_01_panel");
                 Singleton<SoundManager>.Instance.stopBGM();
                 Singleton<SoundManager>.Instance.ResetBgm();
-                Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead");
+                Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead", false, 0f, 0f);
             }
             _progressExp.gameObject.SetActive(false);
 
@@ -802,7 +802,7 @@ namespace PO.UI
             for (int i = 0; i < resultData.GainRewardList.Count; i++)
             {
                 CurrencyType currency = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)resultData.GainRewardList[i].Type
-                                                                                , (long)resultData.GainRewardList[i].Param);
+                                                                                , resultData.GainRewardList[i].Param);
                 ItemCellData cellData = new ItemCellData();
                 cellData.Index = i;
                 cellData.refItemIdx = resultData.GainRewardList[i].Type;
@@ -839,7 +839,7 @@ namespace PO.UI
             PParamData_One.Data_DungeonInfo currCompleteDungeonData = PParam.Instance.GetData_DungeonInfo(resultData.DungeonID);
             if (0 < currCompleteDungeonData.EnterCost)
             {
-                CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, (long)currCompleteDungeonData.EnterCost);
+                CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, currCompleteDungeonData.EnterCost);
                 if (currencyType != CurrencyType.None)
                 {
                     _textureCurrencyIcon.gameObject.SetActive(true);
@@ -941,7 +941,7 @@ namespace PO.UI
             {
                 DungeonResult.Data dungeonResultData = _resultData;
                 Shared.CostSet costSet = dungeonResultData.GainRewardList[cellData.Index];
-                CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)costSet.Type, (long)costSet.Param);
+                CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)costSet.Type, costSet.Param);
                 slot.SetInfo((int)type, costSet.Amount);
             }
 
@@ -960,7 +960,7 @@ namespace PO.UI
             {
                 DungeonResult.Data dungeonResultData = _resultData;
                 Shared.CostSet costSet = dungeonResultData.GainRewardList[slot.RefItemCellData.Index];
-                CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)costSet.Type, (long)costSet.Param);
+                CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)costSet.Type, costSet.Param);
                 ItemHelper.ShowSimpleView(type
                     , costSet.Param
                     , costSet.Amount
@@ -1477,7 +1477,7 @@ namespace PO.UI
                 _autoBtnType = ChallengeTowerAuto.None;
                 DungeonManager dungeonManager = Singleton<Account>.Instance.DungeonManager;
                 PParamData_One.Data_DungeonInfo dungeonData = PParam.Instance.GetData_DungeonInfo(dungeonManager.ResultData.DungeonID);
-                CurrencyType dungeonTicketType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, (long)dungeonData.EnterCost);
+                CurrencyType dungeonTicketType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, dungeonData.EnterCost);
                 string LBL_name = StringTable.GetString((PParamData_One._ID_TextTable)dungeonData.Name);
                 string dungeonName = StringTable.GetString((PParamData_One._ID_TextTable)dungeonData.DifficultyText);
                 string desc = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_DUNGEON_TICKET_MULTIPLE_USE, LBL_name, dungeonName);

@@ -35,23 +35,23 @@ namespace PO.UI
 
         private void Awake()
         {
-            PParamData_One._ID_Map pIDmap;
+            PParamData_One._ID_Map pIDmap = default(PParamData_One._ID_Map);
             if (!string.IsNullOrEmpty(this._pparamMapId))
             {
                 // The parsed map id goes unused here; only the dungeon id below drives the boss
                 // label.
-                Utility.tryStringToEnum<PParamData_One._ID_Map>(this._pparamMapId, out pIDmap, false);
+                Utility.tryStringToEnum<PParamData_One._ID_Map>(this._pparamMapId, ref pIDmap, false);
             }
             if (!string.IsNullOrEmpty(this._pparamDungeonId))
             {
-                PParamData_One._ID_DungeonInfo dungeonId;
+                PParamData_One._ID_DungeonInfo dungeonId = default(PParamData_One._ID_DungeonInfo);
                 // An empty or unparsable dungeon id leaves the boss label as the prefab set it.
-                if (Utility.tryStringToEnum<PParamData_One._ID_DungeonInfo>(this._pparamDungeonId, out dungeonId, false))
+                if (Utility.tryStringToEnum<PParamData_One._ID_DungeonInfo>(this._pparamDungeonId, ref dungeonId, false))
                 {
                     PParamData_One.Data_DungeonInfo dataDungeonInfo = PParam.Instance.GetData_DungeonInfo((int) dungeonId);
-                    string bossName = StringTable.GetString(0x12, 0L, (long) dataDungeonInfo.RepresentMonster);
+                    string bossName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, dataDungeonInfo.RepresentMonster);
                     PParamData_One.Data_Monster monster = PParam.Instance.GetData_Monster(dataDungeonInfo.RepresentMonster);
-                    string levelText = string.Format(StringTable.GetString(300500L), monster.ShowLevel);
+                    string levelText = string.Format(StringTable.GetString(300500), monster.ShowLevel);
                     // Yields the colour-tagged text "level line, newline, boss name", both taken
                     // from the dungeon's represent monster.
                     this._labelBossName.text = "[7190ca]" + string.Format("{0}\n{1}", levelText, bossName);

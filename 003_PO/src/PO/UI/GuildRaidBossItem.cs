@@ -168,7 +168,7 @@ namespace PO.UI
             PParam3.PParamData_One.Data_Item item = PParam.Instance.GetData_Item(param);
             itemSlot.EmptySlot();
             itemSlot.SetInfo(item);
-            itemSlot.SetCallbackWhenTouch((slot) => ItemHelper.ShowSimpleView(PO.CurrencyType.Item, param));
+            itemSlot.SetCallbackWhenTouch((slot) => ItemHelper.ShowSimpleView(PO.CurrencyType.Item, param, 0));
         }
 
         private void __ClickReset()

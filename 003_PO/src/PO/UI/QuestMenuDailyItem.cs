@@ -129,7 +129,7 @@ namespace PO.UI {
 				rewardExp, 
 				rewardBeyondExp, 
 				rewardIndex: questBase.GetRewardIndex(), 
-				cardPParamID: 0);
+				guildQuestIndex: 0);
 
 			// 컨텐츠 완료 및 보상 여부에 따라 버튼 표기정리
 			QuestState questState = Logic.Quest.CheckQuestStateForUI( questBase.GetTargetType(), questBase.GetState() );

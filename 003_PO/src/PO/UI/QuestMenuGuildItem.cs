@@ -232,7 +232,7 @@ namespace PO.UI {
 				rewardBeyondExp,
 				rewardGuildPoint,
 				rewardIndex: rewardIndex,
-				cardPParamID: _simpleInfo.QuestPParamID);
+				guildQuestIndex: _simpleInfo.QuestPParamID);
 
 			// Gold and exp rewards are hidden once the guild has no reward count left, and the
 			// reward block covers the row.

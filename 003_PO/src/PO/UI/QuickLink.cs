@@ -17,7 +17,7 @@ namespace PO.UI
 			// otherwise AdviceID is used as set in the inspector.
 			if (!string.IsNullOrEmpty(pparamStrID)) {
 				PParamData_One._ID_Advice idAdvice = PParam3.PParamData_One._ID_Advice.ADVICE_2NDCLASS_INFO;
-				if (Utility.tryStringToEnum(pparamStrID, out idAdvice, false)) {
+				if (Utility.tryStringToEnum(pparamStrID, ref idAdvice, false)) {
 					AdviceID = idAdvice;
 				}
 			}

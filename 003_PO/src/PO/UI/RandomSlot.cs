@@ -107,7 +107,7 @@ namespace PO.UI
             if (_mesh != null)
             {
                 // The loaded material is released when the card is destroyed.
-                ResourceManager.unloadMaterial(_mesh.material);
+                ResourceManager.unloadMaterial(_mesh.material, false);
             }
         }
 

@@ -49,7 +49,7 @@ namespace PO.UI
 		{
 			// Waits for end of frame so the parent panel exists and its depth is settled.
 			yield return new WaitForEndOfFrame();
-			UIPanel rootPanel = Utility.GetParentComponent<UIPanel>(base.transform);
+			UIPanel rootPanel = Utility.GetParentComponent<UIPanel>(base.transform) as UIPanel;
 			bool flag = rootPanel != null;
 			if (flag)
 			{

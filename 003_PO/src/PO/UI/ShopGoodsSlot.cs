@@ -644,7 +644,7 @@ namespace PO.UI
             // confirms the ID exists in PParam data. Any other goods type is never marked as
             // owned.
             CurrencyType goodsType = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param);
-            PParamData_One.CostType costType = CurrencyContainer.GetCostTypeInfo(goodsType);
+            PParamData_One.CostType costType = CurrencyContainer.ConvertToCostType(goodsType).Key;
             bool hasGood = false;
             switch (goodsType)
             {

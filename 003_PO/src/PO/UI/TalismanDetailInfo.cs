@@ -573,7 +573,7 @@ namespace PO.UI
                 // The talisman is queued as the selected item before the sell request, because
                 // Req_TalismanSell takes no item argument.
                 Singleton<Account>.Instance.TalismanContainer.AddSelectTalisman(_currentTalisman);
-                Logic.Talisman.Req_TalismanSell();
+                Logic.Talisman.Req_TalismanSell(null);
 
             });
             msgBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_CANCEL));
@@ -632,7 +632,7 @@ namespace PO.UI
                 Singleton<Account>.Instance.TalismanContainer.AddSelectTalisman(_currentTalisman);
                 // As with selling, the decompose request acts on the talisman added to the
                 // selection just above.
-                Logic.Talisman.Req_TalismanDecompose();
+                Logic.Talisman.Req_TalismanDecompose(null);
 
             });
             msgBox.setButtonInfo( MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_CANCEL));

@@ -283,7 +283,7 @@ namespace PO.UI
                 HeroData heroData = Singleton<Account>.Instance.CurrentHeroData;
                 heroData.EquippedItemList = equipItemList;
                 bool showHelmet = PO.Logic.Items.IsHelmetViewing(Singleton<Account>.Instance.CurrentUnitIdx);
-                var inst = UnitCreator.createHero(UnitCreator.GET_INSTANT_HANDLE, heroData, isPlayerFactionGroup: true, showWeapon: false, showHelmet: showHelmet);
+                var inst = UnitCreator.createHero(UnitCreator.GET_INSTANT_HANDLE, heroData, false, false, showHelmet, null);
 
                 if (Ref.check(inst) == false)
                 {
@@ -307,7 +307,7 @@ namespace PO.UI
                     // level.
                     if (data.IsEquipped)
                     {
-                        PO.Logic.Costume.EquipCostume(data.PParamID, equipItemList, unit: inst, isFirstEquip: false, enchantLevel: data.EnchantLevel);
+                        PO.Logic.Costume.EquipCostume(data.PParamID, equipItemList, inst, false, data.EnchantLevel);
                     }
                 }
 

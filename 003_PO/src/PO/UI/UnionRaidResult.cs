@@ -433,7 +433,7 @@ namespace PO.UI
                 }
             }
 
-            Utility.GetResourceLocalizationString(PParamData_One.ResourceLocalizationType.Image);
+            Utility.GetResourceLocalizationString((int)PParamData_One.ResourceLocalizationType.Image);
             _sprite_ResultImageText.spriteName = viewImage;
 
             _label_ResultText.text = viewText;

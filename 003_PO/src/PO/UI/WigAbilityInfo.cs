@@ -422,7 +422,7 @@ namespace PO.UI {
                 // (Skill) selections do nothing.
                 if (passiveInfo != null && passiveInfo.Type == PassiveType.Stat && passiveInfo.Level > 0)
                 {
-                    PassiveSkill.ReqPassiveSkillLevelUp(passiveInfo.Value);
+                    PassiveSkill.ReqPassiveSkillLevelUp(passiveInfo.Value, null);
                 }
             }
         }
@@ -434,7 +434,7 @@ namespace PO.UI {
                 return;
             }
             
-            PassiveSkill.ReqPurchasePassiveSkillPoint();
+            PassiveSkill.ReqPurchasePassiveSkillPoint(null);
         }
 
         private void _passiveSlotInfoTouchCallback(PassiveData passiveData)

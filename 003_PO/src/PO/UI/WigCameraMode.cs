@@ -120,7 +120,7 @@ namespace PO.UI
 					SingletonMB<CameraAnchor>.Instance.changeMode( Singleton<Account>.Instance.CurrentHeroID, CameraMode.Manual );
 					SingletonMB<CameraAnchor>.Instance.SyncOffsetPrevMode( Singleton<Account>.Instance.CurrentHeroID, CameraMode.Manual );
 					SingletonMB<CameraAnchor>.Instance.setFollowTarget( SingletonMB<World>.Instance.getMainHero() );
-					SingletonMB<CameraAnchor>.Instance.setDirection( SingletonMB<World>.Instance.getMainHero().@get().getDirection() );
+					SingletonMB<CameraAnchor>.Instance.setDirection( SingletonMB<World>.Instance.getMainHero().@get().getDirection(), 0.0f, true );
 				}
 				else
 				{

@@ -215,7 +215,7 @@ namespace PO.UI
             ItemCellData itemData = data as ItemCellData;
             PParam3.PParamData_One.Data_Item itemData2 = PParam.Instance.GetData_Item((int)itemData.pParamID);
             ItemHelper.ShowSimpleView(CurrencyType.Item, itemData2.ID, 0, true, WinID.NONE ,
-            PParam3.PParamData_One._ID_TextTable.T_BOSS_REWARD_INFORMATION);    
+            955);    
         }
         
         public override void OnCloseWindowDone()

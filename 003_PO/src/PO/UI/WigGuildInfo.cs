@@ -552,7 +552,7 @@ namespace PO.UI
                     // starts.
                     _ownerWindow.Close();
 
-                    PO.Skill.Property p = new Property(PParam.Instance.GetData_Skill((PParam3.PParamData_One._ID_Skill)96128));
+                    PO.Skill.Property p = new Property(PParam.Instance.GetData_Skill(96128));
                     p.CalcTotalSkillAniLength(myheroUnit);
                     // If validation fails, the static callback is cleared so that an earlier
                     // assignment cannot change the map later.

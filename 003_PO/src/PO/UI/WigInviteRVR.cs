@@ -141,7 +141,7 @@ namespace PO.UI
 
             if (this._itemSlot != null)
             {
-                Logic.Items.SetReward(this._itemSlot, (PParamData_One.CostType)costSet.Type, costSet.Param, costSet.Amount, isShowCount: false);
+                Logic.Items.SetReward(this._itemSlot, (PParamData_One.CostType)costSet.Type, costSet.Param, costSet.Amount);
             }
         }
 

@@ -310,7 +310,7 @@ namespace PO.UI
 			_SetItemInfoFromPParam(itemData);
 			_SetLabelAboutEqipmentItem(itemData, itemEnchantData.MaxLV, 0, itemEnchantData.BreakCount);
 			_btnCollection.SetActive(false);
-			_labelBelongingState.text = ItemHelper.GetBelongingState(itemData);
+			_labelBelongingState.text = ItemHelper.GetBelongingState(itemData, false);
 
 			var periodInfo = new ItemPeriodInfo { ForTooltip = true };
 
@@ -1640,7 +1640,7 @@ namespace PO.UI
 			{
 				_closeWidgetItemInfo();
 				_close();
-				Logic.Items.RequestSellItem(_currentItem.Idx, _currentItem.ItemStack);
+				Logic.Items.RequestSellItem(_currentItem.Idx, _currentItem.ItemStack, 0);
 			});
 			mbBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CANCEL));
 		}

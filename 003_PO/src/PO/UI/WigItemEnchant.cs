@@ -338,7 +338,7 @@ namespace PO.UI
         // 강화 불가능한 상황 8567
         if (ItemHelper.IsBreakCountMax(_selctEnchantDestItem))
         {
-          if (ItemHelper.IsEnablePromotion(_selctEnchantDestItem))
+          if (ItemHelper.IsEnablePromotion(_selctEnchantDestItem, true))
           {
              wigEnchantNotice.SetData(StringTable.GetString(197176)); // $$_아이템승급_가능_안내$$ 강화 제한 최대, 승급 가능
           }

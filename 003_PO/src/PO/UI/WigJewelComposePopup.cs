@@ -176,7 +176,7 @@ namespace PO.UI
 							{
 								detailInfo.SetPotionSimpleInfo (itemData, tempItem.EnchantLV);
 								detailInfo.SetMode (PotionDetailInfo.DISPLAY_MODE.DM_SIMPLE);
-								detailInfo.HideLockButtonObject ();
+								detailInfo.HideLockButtonObject (false);
 							}
 						}
 					});

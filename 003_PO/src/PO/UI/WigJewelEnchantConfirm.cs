@@ -144,7 +144,7 @@ namespace PO.UI
                             {
                                 potionInfo.SetPotionSimpleInfo(itemData, tempItem.EnchantLV);
                                 potionInfo.SetMode(PotionDetailInfo.DISPLAY_MODE.DM_SIMPLE);
-                                potionInfo.HideLockButtonObject();
+                                potionInfo.HideLockButtonObject(false);
                             }
                         }
                     });
@@ -175,7 +175,7 @@ namespace PO.UI
                             {
                                 potionInfo.SetPotionSimpleInfo(itemData, tempItem.EnchantLV);
                                 potionInfo.SetMode(PotionDetailInfo.DISPLAY_MODE.DM_SIMPLE);
-                                potionInfo.HideLockButtonObject();
+                                potionInfo.HideLockButtonObject(false);
                             }
                         }
                     });

@@ -625,7 +625,7 @@ namespace PO.UI
             // CloseMainMenu restores them with ShowGameObjAll.
             SingletonMB<World>.Instance.getMainUI().HideGameObj_ExceptObjs("UIPrefab_WigSystemMessage", "UIPrefab_WigMainMenu", "UIPrefab_WigInviteRVR");
 
-            Options.temporaryLimitRender(this);            
+            Options.temporaryLimitRender(this, true);            
             // Set last so IsMenuOpen reports true only after setup is done; _onOpenWindow uses
             // this to pick the short path.
             _isMenuOpen = true;
@@ -1134,7 +1134,7 @@ namespace PO.UI
                 return;
             }
 
-            PO.Logic.Map.CheckAndExitWorld(showConfirm: true, onDisconfirm: () =>
+            PO.Logic.Map.CheckAndExitWorld(true, () =>
             {
                 // Cancelling the exit prompt clears the selection, so OpenMainMenu() falls back to
                 // the bag.

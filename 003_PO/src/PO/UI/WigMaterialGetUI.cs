@@ -372,7 +372,7 @@ namespace PO.UI
                         groupIndex = 1;
                     }
 
-                    global::PO.Logic.Shop.InitRelayShopAndOpenShop(tapID, page, groupIndex);
+                    global::PO.Logic.Shop.InitRelayShopAndOpenShop(tapID, page, groupIndex, false, true, WinID.RelayShop);
                 }
             }
             else

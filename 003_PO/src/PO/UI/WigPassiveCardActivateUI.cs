@@ -42,7 +42,7 @@ namespace PO.UI
                 // Battle power is taken before the request so UpdateUI can show the change after
                 // activation.
                 int prevBattlePower = (int)World.Instance.getMainHero().get().GetStatForBattlePower().getStat(_ID_StatInfo.STAT_BattlePower);
-                PassiveCard.ApplyPassiveCardStat();
+                PassiveCard.ApplyPassiveCardStat(false);
 
                 // A shield covers the UI from the request until the activation effect ends;
                 // HideShield is only called inside the effect's completion callback.

@@ -81,7 +81,7 @@ namespace PO.UI
 					// Battle power is read before the request so UpdateUI can show the change
 					// against the old value.
 					int prevBattlePower = (int)SingletonMB<World>.Instance.getMainHero().get().GetStatForBattlePower().getStat(PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower);
-					PO.Logic.PassiveCard.ApplyPassiveCardStat();
+					PO.Logic.PassiveCard.ApplyPassiveCardStat(false);
 					PO.Logic.PassiveCard.ReqPassiveCardEnchant(_cardOrder, _cardDirection, _currentEnchnatCount, (List<Shared.IntPair> resultList, List<Shared.PassiveCard> passiveCardList) =>
 					{
 						Singleton<Manager>.Instance.HideShield();

@@ -80,7 +80,7 @@ namespace PO.UI
 			PO.Logic.PassiveCard.ShowPassiveCardResetFX(_cardOrder, _cardDirection, () =>
 			{
 				int prevBattlePower = (int)SingletonMB<World>.Instance.getMainHero().get().GetStatForBattlePower().getStat(PParam3.PParamData_One._ID_StatInfo.STAT_BattlePower);
-				PO.Logic.PassiveCard.ApplyPassiveCardStat();
+				PO.Logic.PassiveCard.ApplyPassiveCardStat(false);
 				PO.Logic.PassiveCard.ReqPassiveCardReset(_cardOrder, _cardDirection, type, (List<Shared.PassiveCard> passiveCardList) =>
 				{
 					Singleton<Manager>.Instance.HideShield();

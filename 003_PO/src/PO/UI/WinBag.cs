@@ -1415,7 +1415,7 @@ namespace PO.UI
 		private void _change_2ndClass_CostumeView(bool equip)
 		{
 			Logic.Costume.ShowSecondClassDress(wig_invenHeroViewer.GetHero(), equip, true);
-			Logic.Costume.ShowSecondClassDress(SingletonMB<World>.Instance.getMainHero(), equip);
+			Logic.Costume.ShowSecondClassDress(SingletonMB<World>.Instance.getMainHero(), equip, false);
 		}
 
 		private void _ChangeMode(Mode mode, bool allTab = true)

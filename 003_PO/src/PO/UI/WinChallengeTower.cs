@@ -111,7 +111,7 @@ namespace PO.UI
 
         public void Open(PParamData_One.Data_DungeonRepresent representData, RankContainer.ResetData resetData)
         {
-            Open(WinID.DungeonSelectAdventure, refresh: true);
+            Open(WinID.DungeonSelectAdventure, true);
 
             // The remaining time is corrected by the time elapsed since the reset data arrived.
             // For example, 3600 s received 10 s ago gives 3590.

@@ -282,7 +282,7 @@ namespace PO.UI
 				// not.
 				Logic.Costume.Ignore_SecondDress_View_Check = true;
 				if (dressID != 0)
-					Logic.Costume.EquipCostume(dressID, Singleton<Account>.Instance.CurrentHeroData.EquippedItemList, _rttHero, animationPlay: true);
+					Logic.Costume.EquipCostume(dressID, Singleton<Account>.Instance.CurrentHeroData.EquippedItemList, _rttHero, true);
 
 				// 선택한 의상
 				CostumeData chosenCostume = PParam.FindData<int, CostumeData>(Account.Instance.CostumeContainer.GetHaveCostumeList(), (v) => v.PParamID == pparamID);
@@ -291,8 +291,8 @@ namespace PO.UI
 					enchantLv = chosenCostume.EnchantLevel;
 
 				// 소유한 의상이라면 강화 Lv로 적용한다
-				Logic.Costume.EquipCostume(pparamID, Singleton<Account>.Instance.CurrentHeroData.EquippedItemList, _rttHero, animationPlay: true, enchantLv,
-					callback: () =>
+				Logic.Costume.EquipCostume(pparamID, Singleton<Account>.Instance.CurrentHeroData.EquippedItemList, _rttHero, true, enchantLv,
+					animatorControllerchangeCallback: () =>
 					{
 						_rttHero.get().playAni("N_IDLE", true);
 					});

@@ -305,7 +305,7 @@ namespace PO.UI
                 this._reuseGrid.InitData(null);
                 this._reuseGrid.ClearItem(false);
                 bool firstClear = false;
-                List<PParamData_One.Data_RewardGroupInfo> dungeonClearRewardList = Singleton<Account>.Instance.DungeonManager.GetDungeonClearRewardList(id, out firstClear);
+                List<PParamData_One.Data_RewardGroupInfo> dungeonClearRewardList = Singleton<Account>.Instance.DungeonManager.GetDungeonClearRewardList(id, ref firstClear);
                 for (int i = 0; i < dungeonClearRewardList.Count; i++)
                 {
                     ChallengeTowerRewardItemCellData data = new ChallengeTowerRewardItemCellData {

@@ -1175,7 +1175,7 @@ namespace PO.UI
                     {
                         if (success)
                         {
-                            Logic.Map.prepareChangeField((_ID_Map)_raidDungeonMapID);
+                            Logic.Map.prepareChangeField((_ID_Map)_raidDungeonMapID, string.Empty);
                         }
                     });
                 };

@@ -334,7 +334,7 @@ namespace PO.UI
             // Set by the reward lookup and captured by every slot callback, so all slots draw with
             // the same first-clear flag.
             bool firstClear = false;
-            List<PParamData_One.Data_RewardGroupInfo> rewardInfo = Singleton<Account>.Instance.DungeonManager.GetGuildDungeonClearRewardList((PParamData_One._ID_DungeonInfo)dungeonInfo.ID, out firstClear);
+            List<PParamData_One.Data_RewardGroupInfo> rewardInfo = Singleton<Account>.Instance.DungeonManager.GetGuildDungeonClearRewardList((PParamData_One._ID_DungeonInfo)dungeonInfo.ID, ref firstClear);
             
             if (rewardInfo == null)
             {

@@ -901,7 +901,7 @@ namespace PO.UI
 					return i != null
 					&& i.ValidDBData
 					&& i.MainCategory == PParam3.PParamData_One.ItemMainCategory.IC_Main_Equipment
-					&& ItemHelper.IsEnablePromotion(i)
+					&& ItemHelper.IsEnablePromotion(i, true)
 					&& i.IsPeriod() == false;
 				} );
 

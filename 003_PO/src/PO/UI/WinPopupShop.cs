@@ -795,11 +795,11 @@ namespace PO.UI
 
                 // For plain items the simple view is opened with the item table's ID rather than
                 // the raw parameter.
-                ItemHelper.ShowSimpleView(CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam), item.ID, (long)0, true, WinID.NONE, 955);
+                ItemHelper.ShowSimpleView(CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam), item.ID, 0, true, WinID.NONE, 955);
             }
             else
             {
-                ItemHelper.ShowSimpleView(CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam), goodsParam, (long)0, true, WinID.NONE, 955);
+                ItemHelper.ShowSimpleView(CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam), goodsParam, 0, true, WinID.NONE, 955);
             }
         }
 

@@ -201,7 +201,7 @@ namespace PO.UI
 
         private void _ClickedMaterialItemSlot(ItemSlot itemSlot)
         {
-            ItemHelper.ShowSimpleView(parameter: PParam.Instance.GetData_Item(itemSlot.GetItemID()), use: true, winid: WinID.NONE, txt_param: 955, callback: null);
+            ItemHelper.ShowSimpleView(PParam.Instance.GetData_Item(itemSlot.GetItemID()), true, WinID.NONE, 955, null);
         }
 
         /// <summary>

@@ -1640,7 +1640,7 @@ namespace PO.UI
                     }
                 }
 
-                PO.Logic.Shop.ReqPurchasShopGoods(_currentShopGoodsInfo.ShopGoods);
+                PO.Logic.Shop.ReqPurchasShopGoods(_currentShopGoodsInfo.ShopGoods, _shopGroupIndex);
             });
         }
         void _OnRandomRateInfo(ButtonHandler buttonHandler) {

@@ -233,7 +233,7 @@ namespace PO.UI
                 , _heroRTT_FOV_Assassin, _heroRTT_Position_Assassin, _heroRTT_Rotation_Assassin, HERO_NORMAL_SCALE
                 , _heroRTT_FOV_Mage, _heroRTT_Position_Mage, _heroRTT_Rotation_Mage, HERO_NORMAL_SCALE
                 , _heroRTT_FOV_Gunslinger, _heroRTT_Position_Gunslinger, _heroRTT_Rotation_Gunslinger, HERO_NORMAL_SCALE
-                , simpleData, new List<EquipElementInfo> { equipCostumeInfo }
+                , simpleData, new List<EquipElementInfo> { equipCostumeInfo }, PO.Logic.Items.IsHelmetViewing(Account.Instance.CurrentUnitIdx)
                 );
             // The costume animation waits for the hero model to finish loading. Touching the hero
             // replays it.

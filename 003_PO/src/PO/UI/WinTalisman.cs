@@ -981,7 +981,7 @@ namespace PO.UI
 			_selected_succession_talismanIdx = talismanDataByIdx.ItemIdx;
 			BuildHaveItemGrid();
 			_Check_Selected_ItemSlot(_selected_succession_talismanIdx, true);
-			_succession_area.SetItemSlot(talisman_Data, notOverlapCheck: false);
+			_succession_area.SetItemSlot(talisman_Data, isResource: false);
 		}
 
 		public void Set_TalismanMaterial(TalismanData talisman_Data)
@@ -1039,7 +1039,7 @@ namespace PO.UI
 				break;
 			}
 			case WigState.Succession:
-				_succession_area.SetItemSlot(talisman_Data, notOverlapCheck: true);
+				_succession_area.SetItemSlot(talisman_Data, isResource: true);
 				_selected_succession_meterial_talismanIdx = talisman_Data.ItemIdx;
 				BuildHaveItemGrid();
 				break;
@@ -1112,7 +1112,7 @@ namespace PO.UI
 								{
 									CostData costData = cost_datas[j];
 									CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)costData.CostSet.Type, costData.CostSet.Param);
-									Singleton<Account>.Instance.CurrencyContainer.SetCurrency(currencyType, costData.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_INVEN_EXPANSION);
+									Singleton<Account>.Instance.CurrencyContainer.SetCurrency(currencyType, costData.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_INVEN_EXPANSION, 0);
 									ValueNotification.Notification((ValueNotification.Type)currencyType, costData.CostSet.Amount);
 								}
 								int pageSlotSize = equipInvenSize - EQUIP_WIDTH_SIZE * EQUIP_HEIGHT_SIZE * (page - 1);
@@ -1187,7 +1187,7 @@ namespace PO.UI
 							{
 								CostData costData = cost_datas[j];
 								CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)costData.CostSet.Type, costData.CostSet.Param);
-								Singleton<Account>.Instance.CurrencyContainer.SetCurrency(currencyType, costData.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_INVEN_EXPANSION);
+								Singleton<Account>.Instance.CurrencyContainer.SetCurrency(currencyType, costData.CostSet.Amount, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_TALISMAN_INVEN_EXPANSION, 0);
 								ValueNotification.Notification((ValueNotification.Type)currencyType, costData.CostSet.Amount);
 							}
 							MessageBox resultBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_TITLE_TALISMAN_INVENTORY_EXTEND_01), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_DESC_TALISMAN_INVENTORY_EXTEND_02, invenSize), eMessageBox.OK);
