@@ -1202,6 +1202,7 @@ namespace PParam3
 			CostOpenTalismanInventorySlot	 = 883803 ,
 			CostOpenJewelleryBoxSlot	 = 924734 ,
 			CreateGuild = CostCreateGuild,
+			RELICSLOT,
 		}
 		#endregion
 

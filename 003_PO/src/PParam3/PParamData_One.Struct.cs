@@ -554,6 +554,8 @@ namespace PParam3
 			NONE = 0,
 			NULL = 0,
 			StatInfo_NONE = 0,
+			STAT_NotSync,
+			STAT_AttackPoint_NotSync,
 		};
 		/// <summary>
 		/// Values are explicit IDs with gaps: 189770 and 189779 are unused. Declaration order is

@@ -582,6 +582,7 @@ namespace PParam3
 			public string Desc;
 			public int EnchantGroupID;
 			public string FaceMaterial;
+			public int Hide;
 			public int HideFace;
 			public int HideNeck;
 			public string IconName;
@@ -606,6 +607,7 @@ namespace PParam3
 			public int GroupID;
 			public int Level;
 			public int NeedGold;
+			public int NeedItemAmount_1;
 			public int NeedItemID_1;
 		}
 		public Data_CoustumeEnchantInfo GetData_CoustumeEnchantInfo(int id) { return _Row(GetAllData_CoustumeEnchantInfo(), id); }
@@ -2887,6 +2889,17 @@ namespace PParam3
 		}
 		public Data_RelicOpenInfo GetData_RelicOpenInfo(int id) { return _Row(GetAllData_RelicOpenInfo(), id); }
 		public Dictionary<int, Data_RelicOpenInfo> GetAllData_RelicOpenInfo() { return _Table<Data_RelicOpenInfo>(); }
+
+		public class Data_ResourceLocalization
+		{
+			public string English;
+			public string Japanese;
+			public string Korean;
+			public string SimpleChinese;
+			public string TraditionalChinese;
+		}
+		public Data_ResourceLocalization GetData_ResourceLocalization(int id) { return _Row(GetAllData_ResourceLocalization(), id); }
+		public Dictionary<int, Data_ResourceLocalization> GetAllData_ResourceLocalization() { return _Table<Data_ResourceLocalization>(); }
 
 		public class Data_ReturnUserAttendReward
 		{
