@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace PO.Network
 {
+	using ChatData = Shared.ChatData;
 	public sealed class ChatReceiver : IReceiver
 	{
 		private LoggingCallback _logger;
@@ -82,7 +83,7 @@ namespace PO.Network
 			}
 
 			Singleton<ChatManager>.Instance.ReceivedSendResult(error_result);
-			if(ResSendChatcallback != null && error_result == ErrorResult.success) {
+			if(ResSendChatcallback != null && error_result == ErrorResult.SUCCESS) {
 				ResSendChatcallback(targetUserID);
 			}
 			ResSendChatcallback = null;

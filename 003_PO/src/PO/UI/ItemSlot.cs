@@ -459,7 +459,7 @@ namespace PO.UI
                 {
                     SetGrade(itemData.Grade, itemData.EquipmentSubGrade);
                     SetIcon(itemData.IconName);
-                    SetNameLabel(StringTable.GetString(StringTable.eST.ITEM, itemData.ID));
+                    SetNameLabel(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID));
                 }
                 else
                 {
@@ -481,7 +481,7 @@ namespace PO.UI
         /// The order of the checks decides which one wins: MainCategory 1 is tested before the
         /// middle categories.
         /// </summary>
-        public void SetInfo(PParam3.PParamData_One.Data_Item itemData, int amount, int enchantLv = 0, int extraLevel = 0, bool grayIcon = false)
+        public void SetInfo(PParam3.PParamData_One.Data_Item itemData, int amount = 0, int enchantLv = 0, int extraLevel = 0, bool grayIcon = false)
         {
             if (itemData == null)
             {
@@ -533,7 +533,7 @@ namespace PO.UI
                 gradeColor = Config.TxtGradeColors[gradeNumber];
             }
 
-            string strName = StringTable.GetString(StringTable.eST.ITEM, itemData.ID);
+            string strName = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
             SetNameLabel(strName, gradeColor);
         }
 
@@ -541,7 +541,7 @@ namespace PO.UI
         /// itemData must not be null. The other overload returns silently on null, but
         /// itemData.MiddleCategory below would then throw.
         /// </summary>
-        public void SetInfo(long itemIdx, int subGrade, PParam3.PParamData_One.Data_Item itemData, int amount, int enchantLv = 0, int extraLevel = 0, bool enchantMax = false, bool isWarehouse = false)
+        public void SetInfo(long itemIdx, int subGrade, PParam3.PParamData_One.Data_Item itemData, int amount = 0, int enchantLv = 0, int extraLevel = 0, bool enchantMax = false, bool isWarehouse = false)
         {
             _refItemIdx = itemIdx;
             SetInfo(itemData, amount, enchantLv, extraLevel);

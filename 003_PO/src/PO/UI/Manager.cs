@@ -389,7 +389,7 @@ namespace PO.UI
 			}
 		}
 
-		public void Setup( UIType uiType, bool useLoadingInfo, System.Action completeCallback = null )
+		public void Setup( UIType uiType, bool useLoadingInfo = false, System.Action completeCallback = null )
 		{
 			string path = string.Empty;
 			string baseUIName = string.Empty;
@@ -731,7 +731,7 @@ namespace PO.UI
 			return _loadingCircle.gameObject.activeSelf;
 		}
 
-		public void ShowShield( int depth, bool touchable, bool alphaZero = false, System.Action touchCallback = null )
+		public void ShowShield( int depth = 1090, bool touchable = false, bool alphaZero = false, System.Action touchCallback = null )
 		{
 			SetDepth( _backShieldObj, depth );
 

@@ -202,7 +202,7 @@ namespace PO.UI
 
 			// Registers an escape listener while the effect plays; OnTouchEscapeKey does nothing,
 			// so the escape key is swallowed until the listener is released.
-			_escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this, ChatMessageManager.EscapeKeyMode.Smallest);
+			_escapeInfo = SingletonMB<World>.Instance.EscapeManager.AddListner(this);
 
 			HideSingletonMB<CoroutineDelegate>.Instance.startTimer(Utility.GetFXDuration(_objBreakLimitRunFX), () => _ActiveWorkEffect(effectDoneCallback));
 
@@ -231,7 +231,7 @@ namespace PO.UI
 			if(_objBreakLimitRunFX != null)
 				_objBreakLimitRunFX.SetActive(false);
 			else
-				global::Logger.error("WigItemBreakLimit의 _objBreakLimitRunFX가 null 이다!!!");
+				global::PO.Logger.error("WigItemBreakLimit의 _objBreakLimitRunFX가 null 이다!!!");
 		}
 
 		// 좌측 슬롯 또는 우측 슬롯에 아이템 등록
@@ -471,7 +471,7 @@ namespace PO.UI
 			// Guards against the same item being used as both target and material.
 			if(breakItem.Idx == resourceItem.Idx)
 			{
-				global::Logger.error(string.Format("한계돌파아이템과 재료 아이템이 같음, breakItem.Idx = {0}, resourceItem.Idx = {1}", breakItem.Idx, resourceItem.Idx));
+				global::PO.Logger.error(string.Format("한계돌파아이템과 재료 아이템이 같음, breakItem.Idx = {0}, resourceItem.Idx = {1}", breakItem.Idx, resourceItem.Idx));
 				return;
 			}
 

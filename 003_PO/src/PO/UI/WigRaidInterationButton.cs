@@ -70,7 +70,7 @@ namespace PO.UI
         /// Setting the current state again is ignored, so passing the same state with a different
         /// gimmick does not replace the stored gimmick.
         /// </summary>
-        public void SetButtonState(State state, Gimmick gimmick)
+        public void SetButtonState(State state, Gimmick gimmick = null)
         {
             if(_buttonState == state)
                 return;
@@ -179,12 +179,12 @@ namespace PO.UI
         {
             bool inRide = false;
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
-            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == RideMode.None )
+            if( Ref.check(mainHero) && mainHero.get().GetRideMode() == UnitState.RideMode.Off )
                 inRide = true;
 
             if( inRide )
             {
-                RideData rideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
+                RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
                 // With no equipped ride data nothing happens, not even the callback.
                 if( rideData == null )
                     return;

@@ -145,7 +145,7 @@ namespace PO.UI
             {
                 // NONE marks an unused pair and adds no cell, so an empty row leaves the list
                 // empty.
-                if ( type == (int)CurrencyType.NONE )
+                if ( type == (int)CurrencyType.None )
                     return;
 
                 EventCostTypeSlotCellData eventCostTypeSlotCellData = new EventCostTypeSlotCellData();
@@ -184,7 +184,7 @@ namespace PO.UI
             _reuseGoodsList.InitData();
             // Cells are not redrawn while items are added; the single UpdateAllCellData at the end
             // redraws them once.
-            _reuseGoodsList.ClearItem( isUpdateCell: false );
+            _reuseGoodsList.ClearItem( false );
 
             for ( int i = 0; i < _currentEventShopInfo.EventShopGoodsInfoList.Count; ++i )
             {

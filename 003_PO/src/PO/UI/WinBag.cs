@@ -345,7 +345,7 @@ namespace PO.UI
 				itemListInvalid.RemoveAt(0);
 
 				//msgBox 팝업
-				PO.MessageBoxItemConfirm messageBox = SingletonMB<MessageBoxManager>.Instance.Show<PO.MessageBoxItemConfirm>(eMessageBox.ItemConfirm, "SndUI_Popup_01", 1, true, 980);
+				MessageBoxItemConfirm messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(eMessageBox.ItemConfirm, "SndUI_Popup_01", 1, true, 980);
 				// The box starts almost invisible and fades in with the tween below.
 				messageBox.GetComponent<UIPanel>().alpha = 0.01F;
 
@@ -814,7 +814,7 @@ namespace PO.UI
 				}
 			});
 
-			Shared.WingData wingData = Account.Instance.WingContainer.GetEquippedWing();
+			WingData wingData = Account.Instance.WingContainer.GetEquippedWing();
 			if (wingData != null)
 			{
 				wig_invenHeroViewer.GetHero().get().SetWingViewOption(_getShowOption(PParam3.PParamData_One.GameOptionType.Option_Game_WingView));
@@ -1754,7 +1754,7 @@ namespace PO.UI
 				}
 
 				detailInfo.SetSellButtonEnable(!refItem.IsLock);
-				detailInfo.SetDecomposeButtonEnable(!refItem.IsLock && refItem.Data.IsDecompose == (int)DecomposeState.Enable);
+				detailInfo.SetDecomposeButtonEnable(!refItem.IsLock && refItem.Data.IsDecompose != 0);
 				detailInfoWig.SetLockButtonState(refItem.IsLock);
 
 				detailInfo.SetCloseCallback(()=>{
@@ -1864,7 +1864,7 @@ namespace PO.UI
 			{
 				// Dimming in select mode matches the rejection rules in
 				// _slotTouchCallbackInHaveItemArea, so dimmed slots are the ones a touch refuses.
-				slot.SetDimmed(refItem.IsLock || refItem.Data.IsDecompose == (int)DecomposeState.Disable || refItem.IsEquipped() || refItem.IsPeriod());
+				slot.SetDimmed(refItem.IsLock || refItem.Data.IsDecompose == 0 || refItem.IsEquipped() || refItem.IsPeriod());
 				slot.SetChecked(Account.Instance.ItemContainer.IsContainSelectItemList(slot.GetItemIdx()));
 				slot.SetBadge(BadgeState.Hide);
 			}

@@ -330,7 +330,7 @@ namespace PO.UI
             for (int i = 0; i < _reuseGrid.CellListData.Length; i++)
             {
 #pragma warning disable 219
-                IReuseCellData rwData = _reuseGrid.CellListData[i];
+                UIReuseScrollViewCell rwData = _reuseGrid.CellListData[i];
 #pragma warning restore 219
 
                 ItemSlot rewardSlot = (_reuseGrid.CellListData[i] as ItemSlot);
@@ -403,7 +403,7 @@ namespace PO.UI
                     return;
                 }
 
-                if (_wigDungeonList.GetWarningState() == WigDungeonList._DungeonWarning.None)
+                if (_wigDungeonList.GetWarningState() == WigDungeonList.WarningType.None)
                 {
                     _enterDungeonProc(dungeonID);
                 }

@@ -142,7 +142,7 @@ namespace PO.UI
         /// Slot count comes from REWARD_ITEM_COUNT, but UpdateData reads indexes 0 to 2, so that
         /// constant must be at least 3.
         /// </summary>
-        private ItemSlot[] _rewardSlot = new ItemSlot[QuestConstants.REWARD_ITEM_COUNT];
+        private ItemSlot[] _rewardSlot = new ItemSlot[3];
         private bool _isAutoProgress = false;
         bool _enableAutoProgress = false;
         bool _enableTouchButton = false;
@@ -197,7 +197,7 @@ namespace PO.UI
             index = cellData.Index;
 
             //퀘스트 제목 + 맵 명칭
-            var mapName = StringTable.GetString((int)PParam3.ID.TEXTTABLE_MAP_NAME, 0, questBase.GetTargetMapID());
+            var mapName = StringTable.GetString((int)PParam._Table_ID.Map, 0, questBase.GetTargetMapID());
             questTitle.text = string.Format("{0} [{1}]", questBase.GetTitle(), mapName);
 
             //tab타입에 따라 제목 색깔 변경
