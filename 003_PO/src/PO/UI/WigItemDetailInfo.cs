@@ -310,7 +310,7 @@ namespace PO.UI
 			_SetItemInfoFromPParam(itemData);
 			_SetLabelAboutEqipmentItem(itemData, itemEnchantData.MaxLV, 0, itemEnchantData.BreakCount);
 			_btnCollection.SetActive(false);
-			_labelBelongingState.text = ItemHelper.GetBelongingState(itemData);
+			_labelBelongingState.text = ItemHelper.GetBelongingState(itemData, false);
 
 			var periodInfo = new ItemPeriodInfo { ForTooltip = true };
 
@@ -907,7 +907,7 @@ namespace PO.UI
             m_labelItemExplain.text                         = StringTable.GetString((int)PParam._Table_ID.Item, 1, itemData.ID);
             m_labelItemInfoTitle.text                       = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_ITEM_EXPLAIN);
 
-            string enchantLevelPrefixString     = StringTable.GetString(StringTable.eStrings.BasicText, 0, 757292);
+            string enchantLevelPrefixString     = StringTable.GetString(757292);
 
             m_labelItemGrade.text               = string.Format(enchantLevelPrefixString, ItemHelper.GetItemGradeNumberZeroBase((PParamData_One.ItemGrade)itemData.Grade).ToString());
         }
@@ -1640,7 +1640,7 @@ namespace PO.UI
 			{
 				_closeWidgetItemInfo();
 				_close();
-				Logic.Items.RequestSellItem(_currentItem.Idx, _currentItem.ItemStack);
+				Logic.Items.RequestSellItem(_currentItem.Idx, _currentItem.ItemStack, 0);
 			});
 			mbBox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CANCEL));
 		}
