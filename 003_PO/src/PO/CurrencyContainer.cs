@@ -18,7 +18,7 @@ namespace PO
         /// </summary>
         public bool IsReady => 0 < _currencyDictionary.Count;
 
-        public void SetCurrency(CurrencyType type, int amount, _ID_IMS_Action_ID action_id, int item_id)
+        public void SetCurrency(CurrencyType type, int amount, _ID_IMS_Action_ID action_id = _ID_IMS_Action_ID.IMS_ACTION_NONE, int item_id = 0)
         {
             int asset_id = IMSLog.ConvertIMSAssetID(type);
 

@@ -1668,9 +1668,9 @@ namespace PO
             return _animatorAgent.OriginalController;
         }
 
-        virtual public void playAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool no_blend = false, Action ani_finished_callback = null, float time = 0f)
+        virtual public void playAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool isBlending = false, Action action = null, float time = 0f, bool isLooping = false)
         {            
-            _playAni(name, loop, speed, force, no_blend, ani_finished_callback, time);
+            _playAni(name, loop || isLooping, speed, force, isBlending, action, time);
             _animatorAgent.ClearReservedNextAni();
 
             if (_managedFXController != null)
@@ -1685,9 +1685,9 @@ namespace PO
         }
 
         //최초 play후에 호출할 애니메이션을 예약해둔다.
-        virtual public void nextAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool no_blend = false, Action callback = null)
+        virtual public void nextAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool isBlending = false, Action action = null)
         {
-            _animatorAgent.NextAni(name, loop, speed, force, no_blend, callback);
+            _animatorAgent.NextAni(name, loop, speed, force, isBlending, action);
         }
 
         //애니메이션 반복을 중지함 다음 애니메이션이 있다면 플레이

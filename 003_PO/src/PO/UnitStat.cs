@@ -305,7 +305,7 @@ namespace PO
 			}
 		}
 
-		public void setup(int level, PParamData_One._ID_BaseStat base_stat_id, bool with_calc)
+		public void setup(int level, PParamData_One._ID_BaseStat base_stat_id, bool with_calc = true)
 		{
 			// All three dictionaries are created fresh, so setup discards overrides and
 			// corrections from any earlier use.

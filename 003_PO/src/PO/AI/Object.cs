@@ -108,7 +108,7 @@ namespace PO.AI
         /// </summary>
         /// <param name="type"> Low 인지 High 인지 </param>
         /// <param name="force"> 반드시 변경해야 하는 상황 </param>
-        public void changeStateImmediately(HighState.Type type, bool force)
+        public void changeStateImmediately(HighState.Type type, bool force = false)
         {
             if (force == false
                 && _current_state != null && _current_state.ThisType == type)
