@@ -56,7 +56,7 @@ namespace PO.Logic
                         Items.updateCurrency(cost_datas, _ID_IMS_Action_ID.IMS_ACTION_JEWEL_OPEN);
                         
                     // 에러가 없을 경우에는 순수하게 소켓 오픈된 아이템 정보를 업데이트 합니다.
-                    if (result == Error_Jewel.FAILED_NONE)
+                    if (result == Error_Jewel.SUCCESS)
                         SingletonMB<World>.Instance.getMainUI().GetWindow<WinJewellery>(WinID.Jewellery).StartSocketOpenFX();
                     else
                         errResult(result);
@@ -94,7 +94,7 @@ namespace PO.Logic
                 jewelIdx,
                 (Error_Jewel result, List<ItemData> update_item_list) => {
                     Manager.Instance.HideNetworkResponse();
-                    if (result == Error_Jewel.FAILED_NONE)
+                    if (result == Error_Jewel.SUCCESS)
                     {
                         // The item is looked up before updateItems replaces it, so the stats it
                         // gave while equipped can be removed before its data changes.
@@ -166,7 +166,7 @@ namespace PO.Logic
                     List<CostData> cost_datas) => {
                     // 보석 추출 요청에 대한 응답을 수신했습니다.
                     Manager.Instance.HideNetworkResponse();
-                    if (result == Error_Jewel.FAILED_NONE)
+                    if (result == Error_Jewel.SUCCESS)
                     {
                         Item item = Account.Instance.ItemContainer.GetItemByIdx(itemIdx);
                         if (item != null && item.IsEquipped())
@@ -245,7 +245,7 @@ namespace PO.Logic
                     if (cost_datas != null && cost_datas.Count > 0)
                         Items.updateCurrency(cost_datas, _ID_IMS_Action_ID.IMS_ACTION_JEWEL_SYNTHESIS);
 
-                    if (result == Error_Jewel.FAILED_NONE)
+                    if (result == Error_Jewel.SUCCESS)
                     {
                         // On success callBack runs before the result effect starts. On error
                         // callBack is never called.
@@ -357,12 +357,12 @@ namespace PO.Logic
         {
             for (int i = 0; i < resultList.Count; i++)
             {
-                if (resultList[i] == (byte)Error_Jewel.FAILED_NONE) 
+                if (resultList[i] == (byte)Error_Jewel.SUCCESS) 
                     continue;
 
                 // 강화 실패, 소멸은 예외로 처리
-                if (resultList[i] == (byte)Error_Jewel.FAILED_NOT_ENOUGH_JEWEL_COST_RESULT_FAILED 
-                    || resultList[i] == (byte)Error_Jewel.FAILED_NOT_ENOUGH_JEWEL_COST_RESULT_BROKEN)
+                if (resultList[i] == (byte)Error_Jewel.FAILED_ENCHANT_JEWEL 
+                    || resultList[i] == (byte)Error_Jewel.FAILED_BROKEN_ENCHANT_JEWEL)
                     continue;
 
                 // A full bag also shows a message box here, and then still goes on to errResult
@@ -395,16 +395,16 @@ namespace PO.Logic
             int successCount = 0;
             for (int i = 0; i < resultList.Count; i++)
             {
-                if (resultList[i] == (byte)Error_Jewel.FAILED_NONE)
+                if (resultList[i] == (byte)Error_Jewel.SUCCESS)
                 {
                     ++successCount; 
                     continue;
                 }
                 
-                if(resultList[i] == (byte)Error_Jewel.FAILED_NOT_ENOUGH_JEWEL_COST_RESULT_FAILED)
+                if(resultList[i] == (byte)Error_Jewel.FAILED_ENCHANT_JEWEL)
                     continue;
 
-                if (resultList[i] == (byte)Error_Jewel.FAILED_NOT_ENOUGH_JEWEL_COST_RESULT_BROKEN)
+                if (resultList[i] == (byte)Error_Jewel.FAILED_BROKEN_ENCHANT_JEWEL)
                     isBroken = true;
             }
 
@@ -1199,7 +1199,7 @@ namespace PO.Logic
                 (Error_Jewel errorResult, List<ItemData> updateItemList, List<CostData> costDatas) =>
             {
                 Manager.Instance.HideNetworkResponse();
-                if (errorResult == Error_Jewel.FAILED_NONE)
+                if (errorResult == Error_Jewel.SUCCESS)
                 {
                     if (updateItemList != null && updateItemList.Count > 0)
                         Items.updateItems(updateItemList, false);

@@ -114,7 +114,7 @@ namespace PO.Network
 
         public bool ResOpenedEvents(HostID remote, RmiContext rmiContext, List<OpenEventData> eventDatas, int regionCode)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqGetOpenedEvents);
+            ResponseLock.Unlock(GameS2C.Common.Res_OpenedEvents);
             ResOpenedEventsCallback(eventDatas, regionCode);
             ResOpenedEventsCallback = null;
             return true;
@@ -234,7 +234,7 @@ namespace PO.Network
 
         public bool ResGuildWarPointRankDatas(HostID remote, RmiContext rmiContext, List<GuildWarRankData> guildWarPointRankDatas, int myGuildRank, int param)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_ReqGuildWarPointRankDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_GuildWarRankDatas);
 
             Res_GuildWarPointRankDatasCallback(guildWarPointRankDatas, myGuildRank, param);
             Res_GuildWarPointRankDatasCallback = null;
@@ -243,7 +243,7 @@ namespace PO.Network
 
         public bool ResGuildWarPointMvpRankDatas(HostID remote, RmiContext rmiContext, List<WarMvpData> guildWarPointMvpRankDatas, byte warMvpType, int myRank, int Count)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ServerRank_ReqGuildWarPointMvpRankDatas);
+            ResponseLock.Unlock(GameS2C.Common.Res_WarMVPDatas);
 
             Res_GuildWarPointMvpRankDatasCallback(guildWarPointMvpRankDatas, warMvpType, myRank, Count);
             Res_GuildWarPointMvpRankDatasCallback = null;
@@ -417,7 +417,7 @@ namespace PO.Network
 
         public bool ResPurchasShopGoods(HostID remote, RmiContext rmiContext, Error_Shop error_result, bool toMail, ShopGoods shopGoods)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqPurchaseShopGoods);
+            ResponseLock.Unlock(GameS2C.Common.Res_PurchasShopGoods);
             ResPurchasShopGoodsCallback(error_result, toMail, shopGoods);
             ResPurchasShopGoodsCallback = null;
             return true;
@@ -432,7 +432,7 @@ namespace PO.Network
 
         public bool ResPurchasShopGoods_Cash(HostID remote, RmiContext rmiContext, Error_Shop error_result, ShopGoods shopGoods)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqPurchaseShopGoods_Cash);
+            ResponseLock.Unlock(GameS2C.Common.Res_PurchasShopGoods_Cash);
             ResPurchasShopGoodsCashCallback(error_result, shopGoods);
             ResPurchasShopGoodsCashCallback = null;
             return true;
@@ -452,7 +452,7 @@ namespace PO.Network
         /// </summary>
         public bool ResPurchasShopGoodsOutlaw(HostID remote, RmiContext rmiContext, Error_Shop error_result, bool toMail, ShopGoods shopGoods)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_Req_PurchaseShopGoodsOutlaw);
+            ResponseLock.Unlock(GameS2C.Common.Res_PurchasShopGoodsOutlaw);
             ResPurchasShopGoodsOutlawCallback(error_result, toMail, shopGoods);
             ResPurchasShopGoodsOutlawCallback = null;
             return true;
@@ -538,7 +538,7 @@ namespace PO.Network
 
         public bool Res_ClosiongContentsDatas(HostID remote, RmiContext rmiContext, ClosingContentsData info)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqClosingContentsState);
+            ResponseLock.Unlock(GameS2C.Common.Res_ClosiongContentsDatas);
             Res_ClosiongContentsDataCallback(info);
             Res_ClosiongContentsDataCallback = null;
             return true;
@@ -605,7 +605,7 @@ namespace PO.Network
 
         public bool ResChallengeDungeonClearInfo(HostID remote, RmiContext rmiContext, List<DungeonClearData> dungeon_clear_datas)
         {
-            ResponseLock.Unlock(RMI_GameToP2P.RMI_ReqChallengeDungeonClearRank);
+            ResponseLock.Unlock(GameS2C.Common.Res_ChallengeDungeonClearInfo);
             ResChallengeDungeonClearInfoCallback(dungeon_clear_datas);
             ResChallengeDungeonClearInfoCallback = null;
             return true;

@@ -1601,7 +1601,7 @@ namespace PO.Network
 
 		public void ReqGetJumpingEventInfo(Action<Error_Event, bool> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_GetJumpingEventInfo))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_GetEventJumpingInfo))
 				return;
 
 			Network.GameReceiver.ReqJumpingEventInfoCallback = callback;
@@ -1610,7 +1610,7 @@ namespace PO.Network
 
 		public void ReqReceiveJumpingReward(bool isCost, Action<JumpingEventMessage> callback)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_RecieveJumpingReward))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_JumpingEvent))
 				return;
 
 			Network.GameReceiver.ReqReceiveJumpingRewardCallback = callback;
@@ -2994,7 +2994,7 @@ namespace PO.Network
 
 		public void ReqSetTimeInTimeSlot(byte slotIdx, long itemIdx)
 		{
-			if (!IsRequestEnableCondition(GameRmiID.Req_SetTimeInTimeSlot))
+			if (!IsRequestEnableCondition(GameS2C.Common.Res_SetItemInTimeSlot))
 				return;
 
 			this._c2s.Req_SetItemInTimeSlot(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, slotIdx, itemIdx);
