@@ -1,6 +1,7 @@
 using JsonFx.Json;
 using UnityEngine;
 using PO.Logic;
+using PO.UI;
 using PParam3;
 using Shared;
 

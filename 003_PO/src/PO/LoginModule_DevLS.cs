@@ -52,7 +52,7 @@ namespace PO
                 Logger.error("로그인 서버에 로그인 하려는 인증키가 비었다..(LoginModule_DevLS)");
                 if (_title_ui != null)
                 {
-                    _title_ui.ShowTouchScreen(is_show: true);
+                    _title_ui.ShowTouchScreen(isShow: true);
                 }
                 if (this._autoReloginListner != null)
                 {

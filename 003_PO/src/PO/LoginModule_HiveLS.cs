@@ -72,7 +72,7 @@ namespace PO
                 // either way.
                 if (_title_ui != null)
                 {
-                    _title_ui.ShowTouchScreen(is_show: true);
+                    _title_ui.ShowTouchScreen(isShow: true);
                     Logger.error("하이브로부터 토큰을 받지 못했다. token is empty.");
                     PO.Logic.MaintenancePopup.ShowPopup(
                         PO.UI.MessageBoxErrorLogOK.Sector.Login,

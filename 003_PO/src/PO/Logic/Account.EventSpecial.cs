@@ -178,9 +178,9 @@ namespace PO.Logic
                     PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE,
                     PParamData_One._ID_TextTable.T_PUPUP_EVENTBANNER_RECONNECTION_NOTICE,
                     eMessageBox.OK,
-                    soundname: "SndUI_Popup_01",
-                    SndVol: 6,
-                    IsLock: true,
+                    soundName: "SndUI_Popup_01",
+                    buttonCount: 6,
+                    useBackKey: true,
                     depth: 980 );
             }
         }

@@ -75,7 +75,7 @@ namespace PO.Logic
                     {
                         var costlist = new List<CostSet>();
                         costlist.Add(new CostSet(){Type = (byte)rewardType, Param = rewardParam, Amount = rewardAmount});
-                        var boxItem = UI.MessageBoxManager.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList,"SndUI_Popup_01", sortingLayer:980);
+                        var boxItem = UI.MessageBoxManager.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList,"SndUI_Popup_01", depth:980);
                         boxItem.setTitle(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE));
                         boxItem.setDesc(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_SHOP_MISSION_REWARD_DESC));
                         boxItem.SetData(costlist, null);
@@ -89,19 +89,19 @@ namespace PO.Logic
                 {
                     string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_EVENT_REFRESH_DATA);		
-                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", sortingLayer:980);
+                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", depth:980);
                 }
                 else if(error == Error_Navigation.FAILED_RECEIVE_POSSIBLE)
                 {
                     string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENETS_NAVI_REWARD_IMPOSSIBLE);		
-                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", sortingLayer:980);
+                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", depth:980);
                 }
                 else if(error == Error_Navigation.FAILED_ETC)
                 {
                     string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_TEXT_FRIEND_TIME_ERROR);		
-                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", sortingLayer:980);
+                    UI.MessageBoxManager.Instance.Show(title, message, UI.eMessageBox.OK, "SndUI_Popup_01", depth:980);
                 }
             });
         }

@@ -1604,7 +1604,7 @@ namespace PO.Logic
                         var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                         if (guildActiveWindow != null)
                         {
-                            guildActiveWindow.Close(isImmediately: false);
+                            guildActiveWindow.Close();
                             guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                         }
                     }
@@ -1647,7 +1647,7 @@ namespace PO.Logic
                     var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                     if (guildActiveWindow != null)
                     {
-                        guildActiveWindow.Close(isImmediately: false);
+                        guildActiveWindow.Close();
                         guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                     }
                 }
@@ -1716,7 +1716,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                             }
                         }
                     }
@@ -1877,7 +1877,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }
@@ -1940,7 +1940,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }
@@ -2005,7 +2005,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }

@@ -1424,7 +1424,7 @@ namespace PO.Logic
             if (Error_Shop.SUCCESS != error_result)
             {
                 SingletonMB<MessageBoxManager>.Instance.Show(
-                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_BUY_FAIL_TITEL), errorMsg ?? "", eMessageBox.OK, "SndUI_Popup_01", priority: 980); // 2. 구매 실패 메시지
+                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_BUY_FAIL_TITEL), errorMsg ?? "", eMessageBox.OK, "SndUI_Popup_01", depth: 980); // 2. 구매 실패 메시지
                 Items.CloseRandomUI();
                 return;
             }
@@ -1479,7 +1479,7 @@ namespace PO.Logic
                                 string desc = string.Format(String.Format("{0} \n PayRoleInfo Message : {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_PURCHASE_CANCELED), roleInfoMessage));
 
                                 SingletonMB<MessageBoxManager>.Instance.Show(title, desc,
-                                    eMessageBox.OK, "SndUI_Popup_01", priority: 980);
+                                    eMessageBox.OK, "SndUI_Popup_01", depth: 980);
 
                                 payCallback(false);
                             }
