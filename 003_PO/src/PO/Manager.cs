@@ -478,7 +478,7 @@ namespace PO
 			/// Builds a Property from server data and activates it. The call returns early if the
 			/// owner is invalid or the buff or effect data is unknown.
 			/// </summary>
-			public static void AddBuff(UnitRef owner, BuffData shared_buff_data)
+			public static void AddBuff(UnitRef owner, Shared.BuffData shared_buff_data)
 			{
 				if (!Ref.check(owner))
 					return;
@@ -537,8 +537,8 @@ namespace PO
 				// 유저의 버퍼와 비교하여 유저가 갖고 없는 버퍼는 추가 하여 주고 갖고 있는 버퍼는 남은 시간 정보를 바꾸어 준다
 				// 그리고 서버가 보내준 버퍼 목록에 없으나 유저가 갖고 있는 버프는 제거 한다
 
-				List<Shared.BuffData> need_add_buff_list = new List<BuffData>();	// 추가되어야 하는 버프 리스트
-				List<Shared.BuffData> need_update_buff_list = new List<BuffData>();	// 갱신되어야 하는 버프 리스트
+				List<Shared.BuffData> need_add_buff_list = new List<Shared.BuffData>();	// 추가되어야 하는 버프 리스트
+				List<Shared.BuffData> need_update_buff_list = new List<Shared.BuffData>();	// 갱신되어야 하는 버프 리스트
 				List<PParamData_One._ID_Buff> older_buff_id_list = new List<PParamData_One._ID_Buff>();	// 이전 시간의 버프 아이디
 
 				// This starts from every key, so any ID the server did not mention is left here

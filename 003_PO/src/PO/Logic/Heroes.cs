@@ -2262,7 +2262,7 @@ namespace PO.Logic
             if (active)
             {
                 // 고대의 힘 활성화 버프
-                BuffData fakeBuffData = new BuffData();
+                Shared.BuffData fakeBuffData = new Shared.BuffData();
                 fakeBuffData.CasterObjIdx = objectIDX;
                 fakeBuffData.BuffPParamID = 825133;
                 fakeBuffData.LeftTime = remainMSec;
