@@ -787,7 +787,7 @@ namespace PO.Logic
         /// fairies and costumes, then shows the popup chosen by the static flags. Currency updates
         /// are tagged with Mail_Recv_ActionID, so that ID must be set before the reward arrives.
         /// </summary>
-        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
+        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<Shared.WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
         {
             for (var index = 0; index < items.Count; index++)
             {

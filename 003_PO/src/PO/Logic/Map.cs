@@ -137,7 +137,7 @@ namespace PO.Logic
         /// - GM커멘드 영웅관련 테스트가 아닐 때 마을 최초 진입 때 위치 초기화가 될 때 사용한다.
         /// - 방에서 던전으로 넘어갈때
         /// </summary>
-        public static void prepareChangeField(PParamData_One._ID_Map field_id, string spawn_point_name)
+        public static void prepareChangeField(PParamData_One._ID_Map field_id, string spawn_point_name = "")
         {
             PParamData_One.Data_Map map_data = PParam.Instance.GetData_Map((int)field_id);
 

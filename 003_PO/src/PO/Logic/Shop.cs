@@ -38,7 +38,7 @@ namespace PO.Logic
         #region 캐쉬상점 처리 대기 데이터
         static List<CostData> _resultPurchasCosts = null;
         static List<ItemData> _resultPurchasItems = null;
-        static List<WingData> _resultPurchasWings = null;
+        static List<Shared.WingData> _resultPurchasWings = null;
         static List<RideData> _resultPurchasRides = null;
         static List<CostumeData> _resultPurchasCostumes = null;
         static List<FairyData> _resultFairyDatas = null;
@@ -1524,7 +1524,7 @@ namespace PO.Logic
         }
 
         #region queue Method
-        public static void SetResultPurchasItems(List<CostData> costs, List<ItemData> items, List<WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults)
+        public static void SetResultPurchasItems(List<CostData> costs, List<ItemData> items, List<Shared.WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults)
         {
             _resultPurchasCosts = costs;
             _resultPurchasItems = items;

@@ -804,7 +804,7 @@ namespace PO.Logic
         #region Noti 동기화
         
         // 날개 착용 여부 동기화
-        public static void Receive_SyncEquippedWing(int actorUnitIdx, WingData wingData)
+        public static void Receive_SyncEquippedWing(int actorUnitIdx, Shared.WingData wingData)
         {
             // This assumes every hero reference resolves. Your own hero is skipped because its
             // changes go through the request wrappers.
@@ -849,7 +849,7 @@ namespace PO.Logic
         public static void ReqEquipWing(WingData wingData, Action completeCallback)
         {
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
-            _game_sender.ReqEquipWing(wingData.DB_Idx, (List<WingData> updateWingList) =>
+            _game_sender.ReqEquipWing(wingData.DB_Idx, (List<Shared.WingData> updateWingList) =>
             {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
@@ -874,7 +874,7 @@ namespace PO.Logic
         public static void ReqUnequipWing(WingData wingData, bool calcBattlePower, Action completeCallback)
         {
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
-            _game_sender.ReqUnEquipWing(wingData.DB_Idx, (List<WingData> updateWingList) =>
+            _game_sender.ReqUnEquipWing(wingData.DB_Idx, (List<Shared.WingData> updateWingList) =>
             {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
@@ -901,7 +901,7 @@ namespace PO.Logic
             int preTotalLevel = Singleton<PO.Account>.Instance.WingContainer.GetTotalWingLevel();
             
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
-            _game_sender.ReqEnchantWing(db_idx, etherDelta, (WingData resultWingData, int ether) =>
+            _game_sender.ReqEnchantWing(db_idx, etherDelta, (Shared.WingData resultWingData, int ether) =>
             {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
@@ -1008,7 +1008,7 @@ namespace PO.Logic
         {
             int selectedPParamID = wingData.PParamID;
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
-            _game_sender.ReqPromotionWing(wingData.DB_Idx, (WingData resultWingData, List<ItemData> itemDataList, List<CostData> costDataList) =>
+            _game_sender.ReqPromotionWing(wingData.DB_Idx, (Shared.WingData resultWingData, List<ItemData> itemDataList, List<CostData> costDataList) =>
             {
                 Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
@@ -1095,7 +1095,7 @@ namespace PO.Logic
         #endregion
 
         #region Proud
-        public static void WingUpdate(List<WingData> wingDataList, bool reward = false)
+        public static void WingUpdate(List<Shared.WingData> wingDataList, bool reward = false)
         {
             bool isContentAcquired = false;
 

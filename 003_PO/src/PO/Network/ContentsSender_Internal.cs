@@ -108,7 +108,7 @@ namespace PO.Network
                         heroListData.EXP = 0;
                         heroListData.LastZonePParamID = 1478;
 
-                        heroListData.EquippedWingData = new WingData();
+                        heroListData.EquippedWingData = new SharedWeb.WingData();
                         heroListData.EquippedWingData.IsEquipped = false;
                         // The loop index doubles as the wing UID, giving 0 to 3 for the four
                         // heroes within one call.
