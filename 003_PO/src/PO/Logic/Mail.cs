@@ -957,9 +957,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<MailData> GetEnableMailList(List<MailData> mailList)
+        public static List<PO.MailData> GetEnableMailList(List<PO.MailData> mailList)
         {
-            var enableMailList = new List<MailData>();
+            var enableMailList = new List<PO.MailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {
@@ -996,9 +996,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<ServerMailData> GetEnableServerMailList(List<ServerMailData> mailList)
+        public static List<PO.ServerMailData> GetEnableServerMailList(List<PO.ServerMailData> mailList)
         {
-            var enableMailList = new List<ServerMailData>();
+            var enableMailList = new List<PO.ServerMailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {

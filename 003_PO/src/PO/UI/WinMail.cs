@@ -128,7 +128,7 @@ namespace PO.UI
 			Logic.Mail.RefreshUI();
 		}
 
-		public void AddMailList(List<MailData> mailData)
+		public void AddMailList(List<PO.MailData> mailData)
 		{
 			for (int i = 0; i < mailData.Count; i++)
 			{
@@ -144,7 +144,7 @@ namespace PO.UI
 			this.RefreshRemainCount();
 		}
 
-		public void AddServerMailList(List<ServerMailData> mailData)
+		public void AddServerMailList(List<PO.ServerMailData> mailData)
 		{
 			for (int i = 0; i < mailData.Count; i++)
 			{
@@ -163,7 +163,7 @@ namespace PO.UI
 		/// With ads, ad cells go in their own grid and mail in WithAdMailSlotGrid; the empty text
 		/// depends only on the mail count.
 		/// </summary>
-		public void AddAdvertiseMailList(List<AdvertiseMailData> AdMailData, List<MailData> mailData)
+		public void AddAdvertiseMailList(List<AdvertiseMailData> AdMailData, List<PO.MailData> mailData)
 		{
 			for (int i = 0; i < AdMailData.Count; i++)
 			{
