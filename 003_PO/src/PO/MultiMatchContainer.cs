@@ -59,7 +59,7 @@ namespace PO
         /// Creates the entry on first update and takes its max count from the rule list; without a
         /// rule MatchMaxCount stays 0, so rules should arrive before matching starts.
         /// </summary>
-        public MultiMatchInfo MatchingInfoUpdate(PParam3.PParamData_One.MapType mapType, int mapPParamID, MatchState matchState, int userCount_A, int userCount_B, int groupIndex, int roomIndex)
+        public MultiMatchInfo MatchingInfoUpdate(PParam3.PParamData_One.MapType mapType, int mapPParamID, MatchState matchState, int userCount_A = 0, int userCount_B = 0, int groupIndex = 0, int roomIndex = 0)
         {
             MultiMatchInfo matchInfo = _matchingList.Find(v => v.MapType == mapType);
             if (matchInfo == null)

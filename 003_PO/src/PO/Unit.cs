@@ -1550,7 +1550,7 @@ namespace PO
         /// fire only when the target or the force flag changes. A null or invalid argument clears
         /// both the target and the pin.
         /// </summary>
-        public void setMainTargetUnit(UnitRef main_target_unit, bool force = false, bool show_log = true)
+        public void setMainTargetUnit(UnitRef main_target_unit, bool force = false, bool isFocused = true)
         {
             if (Ref.check(main_target_unit))
             {

@@ -685,7 +685,7 @@ namespace PO.Logic
                         // full check skipped any mail, the partial-complete text is shown even
                         // when every request went through. For example, 5 mails with 4 claimable
                         // and 4 claimed gives "part complete".
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     
@@ -754,7 +754,7 @@ namespace PO.Logic
                         .GetUI<MailReceiveResult>(Manager.Layer.MIDDLE, "UIPrefab_MailReceiveResult");
                     if (winMailRecUI != null)
                     {
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     

@@ -53,10 +53,10 @@ namespace PO.Network
             // The callback is invoked without a null check, so one must be registered before the
             // enter request is sent. It is cleared right after, which makes each registration good
             // for a single response.
-            this.ResEnterGameCallback(error_result, unit_idx);
+            ResEnterGameCallback(error_result, unit_idx);
             // Clearing happens after the call returns. A callback that registers a new handler for
             // itself from inside the call will have it wiped here.
-            this.ResEnterGameCallback = null;
+            ResEnterGameCallback = null;
 
             return true;
         }
@@ -68,8 +68,8 @@ namespace PO.Network
 
             // This is the same one-shot rule as the enter response: register before the request is
             // sent, and expect it to be cleared after use.
-            this.ResLeaveZoneCallback();
-            this.ResLeaveZoneCallback = null;
+            ResLeaveZoneCallback();
+            ResLeaveZoneCallback = null;
             return true;
         }
 
@@ -79,8 +79,8 @@ namespace PO.Network
 
             // The portal result, the warp position, the byte angle and the zone id are all passed
             // through unchanged. The callback decides what a failed error_result means.
-            this.ResMoveHeroPortalCallback(error_result, portal_type, warp_pos, warpDirAngle, zone_pparam_id);
-            this.ResMoveHeroPortalCallback = null;
+            ResMoveHeroPortalCallback(error_result, portal_type, warp_pos, warpDirAngle, zone_pparam_id);
+            ResMoveHeroPortalCallback = null;
 
             return true;
         }
@@ -99,8 +99,8 @@ namespace PO.Network
 
             // Mode_GUID is stored before the callback runs, so the callback can already use it for
             // PvP checks.
-            this.Send_ServerLoadCompleteCallback(heroData);
-            this.Send_ServerLoadCompleteCallback = null;
+            Send_ServerLoadCompleteCallback(heroData);
+            Send_ServerLoadCompleteCallback = null;
             return true;
         }
 
@@ -120,8 +120,8 @@ namespace PO.Network
         {
             ResponseLock.Unlock(GameS2C.Common.Res_MoveZone);
 
-            this.ResMoveZoneCallback(error_result, subError, unit_idx);
-            this.ResMoveZoneCallback = null;
+            ResMoveZoneCallback(error_result, subError, unit_idx);
+            ResMoveZoneCallback = null;
             return true;
         }
 
