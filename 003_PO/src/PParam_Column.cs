@@ -14,3 +14,4 @@ public static class PParam_Item { public enum _Column { Name, Desc } }
 public static class PParam_EventCollabo { public enum _Column { EventTitle } }
 public static class PParam_Npc { public enum _Column { Name, Title } }
 public static class PParam_LoginServerRegion { public enum _Column { Name } }
+public static class PParam_EventMissionTitle { public enum _Column { Title, Name, Desc } }

@@ -205,6 +205,22 @@ namespace PO
         // Resource 관련
         public const string RESOURCE_EXCLUDE = "Resources_Exclude";
 
+        // The prefab names of the result screens and the auto-hunt button the power save window
+        // looks up, and the sprites of its exp bar and connection bars.
+        public const string UIPREFAB_DUNGEON_RESULT_SINGLE = "UIPrefab_DungeonResult_Single";
+        public const string UIPREFAB_DUNGEON_RESULT_ELITE = "UIPrefab_DungeonResult_Elite";
+        public const string UIPREFAB_OCCUPY_RESULT = "UIPrefab_OccupyResult";
+        public const string UIPREFAB_DEATH_MATCH_RESULT = "UIPrefab_DeathMatchResult";
+        public const string UIPREFAB_FIELD_RAID_SIMPLE_RESULT = "UIPrefab_FieldRaidSimpleResult";
+        public const string UIPREFAB_UNION_RAID_RESULT = "UIPrefab_UnionRaid_Result";
+        public const string UIPREFAB_RANDOM_OPEN_UI = "UIPrefab_RandomOpenUI";
+        public const string IMAGE14_AWAKEN_EXP = "awaken_exp_bar";
+        public const string IMAGE14_EXP_BAR = "exp_bar";
+        public const string IMAGE14_WIFI_ON = "icon_wifi_2";
+        public const string IMAGE14_WIFI_NORMAL = "icon_wifi_3";
+        public const string IMAGE14_WIFI_GOOD = "icon_wifi_4";
+        public const string IMAGE14_WIFI_GREAT = "icon_wifi_5";
+
         /// <summary>
         /// This folder name also appears inside SECTION_DATA_FILE_PATH and is the base that
         /// WORLDLINK_DATA_FILE_PATH is resolved against. Renaming it means updating both.

@@ -19,6 +19,7 @@ namespace PO
     {
         public enum ContainerType
         {
+            NONE = -1,
             Bag,        //가방
             WareHouse   //창고
         }

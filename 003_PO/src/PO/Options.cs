@@ -15,6 +15,10 @@ namespace PO
 {
     public static class Options
     {
+        /// <summary>The stored value of an on/off game option.</summary>
+        public const int ON = 1;
+        public const int OFF = 0;
+
         public enum OptionQuality
         {
             Low,

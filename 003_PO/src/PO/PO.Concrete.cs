@@ -150,6 +150,10 @@ namespace PO
 		Rectangle_3,
 		
 		NonTarget,
+		Arrow,
+		WaterMelon,
+		PortalArrow,
+		PortalArrow_Y180,
 	}
 	
 	//! ShadowMesh各軸のスケール反映方法

@@ -14,6 +14,20 @@ namespace PO
 	/// </summary>
 	public static partial class Utility
 	{
+		#region cost
+		/// <summary>
+		/// The shown name of a cost: the item's name for an item, else the name of its cost type
+		/// ("" when the type has no row).
+		/// </summary>
+		public static string GetCostName(CurrencyType type, int param)
+		{
+			if (type == CurrencyType.Item)
+				return StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, param);
+			PParamData_One.Data_CostTypeInfo info = CurrencyContainer.GetCostTypeInfo(type);
+			return info != null ? StringTable.GetString(info.Name) : string.Empty;
+		}
+		#endregion
+
 		#region stats
 		/// <summary>
 		/// The stat's name, and its value as shown: a percentage for the stats shown as one, else a

@@ -937,6 +937,11 @@ namespace Shared
 
     public class ShopGoods
     {
+        /// <summary>The values of BuyAbleHero: every hero, or the one hero class that may buy.</summary>
+        public const int BUYABLE_ALL = 0, BUYABLE_WARRIOR = 1, BUYABLE_ASSASSIN = 2, BUYABLE_MAGE = 3;
+        /// <summary>The values of BuyAttribution.</summary>
+        public enum BuyAttributionType : byte { None = 0, Character = 1, Account = 2 }
+
         public string ProductID;    // 스토어에 등록되어 있는 스트링 ID
 		/// <summary>
 		/// A display string such as "80%", not a number, so it cannot be used in price arithmetic.

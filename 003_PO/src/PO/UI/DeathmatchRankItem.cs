@@ -67,7 +67,7 @@ namespace PO.UI
                 RankNumber.text = string.Format("{0}", rank);
             }
             
-            if (rankData.AllianceType == (int)eDeathMatchAllianceType.MONSTER)
+            if (rankData.AllianceType == (int)AllianceType.Arkand)
             {
                 UnionIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon("ETC/Item_arkend_2");
             }

@@ -63,7 +63,7 @@ namespace PO.UI
                 {
                     // Free currency has no item view, so a tap on a non-current Free slot does
                     // nothing.
-                    if (_currencyType != CurrencyType.Free) 
+                    if (_currencyType != CurrencyType.None) 
                         ItemHelper.ShowSimpleView(_currencyType, _param, _amount);
                 }
             }).UseOffset = false;

@@ -98,7 +98,7 @@ namespace PO.UI {
                     }
                 }
                 else {
-                    _SetCost("Menu/" + CurrencyContainer.GetCurrencyCostIconName(type), "", valueStr);
+                    _SetCost("Menu/" + Logic.Shop.getCurrencyIconName(type), "", valueStr);
                 }
             }
         }

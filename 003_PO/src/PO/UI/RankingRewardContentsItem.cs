@@ -68,7 +68,7 @@ namespace PO.UI
         /// </summary>
         private void _SetRankNumber(PParam3.PParamData_One.Data_RankBonusReward rankingBonusData) //보상계산방식
         {        
-            if (rankingBonusData.RewardCalcMeans == (int)PO.Logic.RankingReward.RankingListCalcMeans.RankingList)
+            if (rankingBonusData.RewardCalcMeans == (int)PParam3.PParamData_One.RewardCalcMeans.RCM_Rank)
             {
                 if (rankingBonusData.MinValue <= MIN_ICON_RANKING_NUM)
                 {
@@ -83,7 +83,7 @@ namespace PO.UI
                     _rankNum.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_RANK_REWARD_RANKING_01, rankingBonusData.MinValue, rankingBonusData.MaxValue);
                 }
             }
-            else if(rankingBonusData.RewardCalcMeans == (int)PO.Logic.RankingReward.RankingListCalcMeans.LowBound)
+            else if(rankingBonusData.RewardCalcMeans == (int)PParam3.PParamData_One.RewardCalcMeans.RCM_Percentage)
             {
                 _rankIcon.gameObject.SetActive(false);
                 _rankNum.gameObject.SetActive(true);

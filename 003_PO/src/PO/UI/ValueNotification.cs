@@ -55,7 +55,8 @@ namespace PO.UI
             DungeonRemainTime = 1299,    // 아직 게임이 끝나지 않은 던전의 남은 시간
 
             ChallengeTowerClear = 1300,  // 도전의 탑 던전 클리어시 진행 변화
-            Max = 1301,
+            UnionCommonCounter = 1301,
+            Max = 1302,
         }
 
         /// <summary>

@@ -222,7 +222,7 @@ namespace PO.UI
       this._belzabueSelectUIInfo.selectButtonHandler.IsEnabled =
         !WigCharacterSelectAlliance.IslimitBelzabueAlliance;
       this._RecommendAllianceText.SetActive(
-        WigCharacterSelectAlliance.recommendAlliance != AllianceType.PlayerCountEqual);
+        WigCharacterSelectAlliance.recommendAlliance != AllianceType.None);
       this._arkandSelectUIInfo.recommendObject.SetActive(WigCharacterSelectAlliance.recommendAlliance == AllianceType.Arkand ||
         WigCharacterSelectAlliance.recommendAlliance == AllianceType.All);
       this._belzabueSelectUIInfo.recommendObject.SetActive(WigCharacterSelectAlliance.recommendAlliance == AllianceType.Belzabue ||

@@ -400,7 +400,7 @@ namespace PO.UI
 
                         // An offer counts as finished only if it has a limit type and its count
                         // has reached the limit value.
-                        cell_data.IsFinished = BuyLimitType.None != (BuyLimitType)cell_data.Data.BuyLimitType && cell_data.PurchaseCount >= cell_data.Data.BuyLimitValue;
+                        cell_data.IsFinished = BuyLimitType.BLT_None != (BuyLimitType)cell_data.Data.BuyLimitType && cell_data.PurchaseCount >= cell_data.Data.BuyLimitValue;
                     }
                 }
             }

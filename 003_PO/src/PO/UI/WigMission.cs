@@ -177,8 +177,8 @@ namespace PO.UI
             }
 
             // 이벤트 이름, 설명같은경우는 풀텍의 코드 범위가 여유로운 통합 이벤트 영역에 배치한다.
-            _evetName.text = StringTable.GetString(STRING_TYPE_ID.EVENT, (int)STRING_INDEX_ID.NAME, EventID);
-            _eventDesc.text = StringTable.GetString(STRING_TYPE_ID.EVENT, (int)STRING_INDEX_ID.DESC, EventID);
+            _evetName.text = StringTable.GetString((int)PParam._Table_ID.EventMissionTitle, (int)PParam_EventMissionTitle._Column.Name, EventID);
+            _eventDesc.text = StringTable.GetString((int)PParam._Table_ID.EventMissionTitle, (int)PParam_EventMissionTitle._Column.Desc, EventID);
 
             // Only as many tabs are shown as the event has day rows, so events shorter than the
             // tab list hide the rest.

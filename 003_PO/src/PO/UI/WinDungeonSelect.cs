@@ -66,7 +66,7 @@ namespace  PO.UI
                     touchedModeItem = _modeItems[i];
                     // Hidden modes ignore taps. Closed modes show the level message first,
                     // otherwise the quest message, and never open.
-                    if (_modeItems[i].GetState() == ModeItem.State.Hide)
+                    if (_modeItems[i].GetState() == ModeItem.State.ComingSoon)
                     {
                         return;
                     }

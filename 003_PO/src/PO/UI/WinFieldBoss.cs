@@ -324,7 +324,7 @@ namespace PO.UI
             // Gold, Gem. It needs at least five entries for every tab to resolve.
             var tabArr = shopBaseData.TabIDs.Split(',');
 
-            if (sellectTab == WigFieldBossShop.TabType.Stat)
+            if (sellectTab == WigFieldBossShop.TabType.Stuff)
             {
                 // 스탯 별도 탭
                 shopInfo = Account.Instance.ShopDataContainer.GetShopTabInfo(int.Parse(tabArr[0]));

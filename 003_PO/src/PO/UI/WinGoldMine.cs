@@ -111,7 +111,7 @@ namespace PO.UI
             // Both the gold ticket and the gold mine mode ticket refresh the entry state;
             // OnDisappear unregisters the same pair, so the two lists must stay in step.
             ValueNotification.Register(ValueNotification.Type.GoldTicket, _valueNotificationCallback);
-            ValueNotification.Register((_ID_ValueNotificationArgs)CurrencyContainer.ConvertToCurrencyTypeIndex(PParamData_One.CostType.CT_ModeTicket, (int)PParamData_One.ModeTicketCostType.GoldMineCount), _valueNotificationCallback);
+            ValueNotification.Register((ValueNotification.Type)CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, (int)PParamData_One.ModeTicketCostType.GoldMineCount), _valueNotificationCallback);
 
             // The dev clear buttons are dropped and the cheat objects destroyed on every build.
             _devClearButtonList.Clear();
@@ -201,7 +201,7 @@ namespace PO.UI
 			base.OnDisappear();
 
 			ValueNotification.Unregister(ValueNotification.Type.GoldTicket, _valueNotificationCallback);
-			ValueNotification.Unregister((_ID_ValueNotificationArgs)CurrencyContainer.ConvertToCurrencyTypeIndex(PParamData_One.CostType.CT_ModeTicket, (int)PParamData_One.ModeTicketCostType.GoldMineCount), _valueNotificationCallback);
+			ValueNotification.Unregister((ValueNotification.Type)CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, (int)PParamData_One.ModeTicketCostType.GoldMineCount), _valueNotificationCallback);
 		}
 
 		void _valueNotificationCallback(int amount)

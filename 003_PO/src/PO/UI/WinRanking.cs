@@ -280,11 +280,11 @@ namespace PO.UI
                                     // shown and no my-rank data is passed; with the ALL filter the
                                     // row then shows with rank 0.
                                     _ChangeSubTab(false);
-                                    _wigRankingContents.RefreshGrid_GuildMvpChar(Account.Instance.RankContainer.GetGuildWarPointMvpRanking(WarMvpType.Slayer), null, PParamData_One.DropDown_Category.RDC_ALL, rankType.ToInt());
+                                    _wigRankingContents.RefreshGrid_GuildMvpChar(Account.Instance.RankContainer.GetGuildWarPointMvpRanking(WarMvpType.Slayer), null, PParamData_One.DropDown_Category.RDC_ALL, (int)rankType);
                                     break;
                                 case PParamData_One.Rank_Type.GuildWarMVPWarbringer:
                                     _ChangeSubTab(false);
-                                    _wigRankingContents.RefreshGrid_GuildMvpChar(Account.Instance.RankContainer.GetGuildWarPointMvpRanking(WarMvpType.Warbringer), null, PParamData_One.DropDown_Category.RDC_ALL, rankType.ToInt());
+                                    _wigRankingContents.RefreshGrid_GuildMvpChar(Account.Instance.RankContainer.GetGuildWarPointMvpRanking(WarMvpType.Warbringer), null, PParamData_One.DropDown_Category.RDC_ALL, (int)rankType);
                                     break;
                             }
                             break;
