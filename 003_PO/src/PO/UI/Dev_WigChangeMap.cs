@@ -307,7 +307,7 @@ namespace PO.UI
 									{
 										PO.Logic.Party.RequestFromPartyCallback((Shared.Error_Party error_result) =>
 										{
-											if (error_result == Shared.Error_Party.NONE)
+											if (error_result == Shared.Error_Party.Sucess)
 												Singleton<Account>.Instance.ItemContainer.UseSkillItem(mainHeroUnit, mainHeroUnit, 56514, false);
 										});
 									}

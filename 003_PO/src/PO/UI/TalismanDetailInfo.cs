@@ -839,7 +839,7 @@ namespace PO.UI
                 Singleton<Manager>.Instance.HideNetworkResponse();
                 // Each returned lock result refreshes this popup and rebuilds the talisman
                 // window's owned-item grid.
-                if (message == TalismanMessage.OK)
+                if (message == TalismanMessage.TALISMAN_SUCCESS)
                 {
                     foreach (var talismanLockData in talismanLockDataList)
                     {

@@ -151,7 +151,7 @@ namespace PO.UI
         {
             MultiMatch.CheckMatchingCancel_ModeEnter(result =>
             {
-                if (result == Shared.Error_GroupMatching.None)
+                if (result == Shared.Error_GroupMatching.SUCCESS)
                 {
                     // Offline play enters locally and closes the window without reopening the
                     // reserved window.

@@ -183,7 +183,7 @@ namespace PO.UI
         {
             switch (result)
             {
-                case Shared.Error_Exchange.None:
+                case Shared.Error_Exchange.SUCCESS:
                 _RunExchangeEffect();
                 // On success the caller's callback waits for the effect to finish, then the dialog
                 // closes.
@@ -194,7 +194,7 @@ namespace PO.UI
                 });
                 break;
 
-                case Shared.Error_Exchange.Invalid_InventoryCapacity:
+                case Shared.Error_Exchange.FAILED_ITEM_STORAGE_SHORTAGE:
                 // An inventory-full result and any other error close the dialog without the
                 // success callback.
                 default:

@@ -55,7 +55,7 @@ namespace PO.UI
 				}
 
 				Logic.Guild.ReqChangeGuildNotice(_tbNotice.value, (errorResult) => {
-					if(errorResult == Shared.Error_Guild.Okay)
+					if(errorResult == Shared.Error_Guild.SUCCESS)
 					{
 						if(Account.Instance.GuildContainer.MyGuildData == null)
 						{

@@ -256,7 +256,7 @@ namespace PO.UI
 
             string title = StringTable.GetString(_ID_TextTable.T_WINDOW_EVENT_MISSION_DAY_NAME,  _tabIndex + 1);
 
-			AchievementState state = _isReceiveDayReward(_tabIndex + 1, missionData.RewardPerDayFlags) ? AchievementState.Received : AchievementState.InProgress;
+			AchievementState state = _isReceiveDayReward(_tabIndex + 1, missionData.RewardPerDayFlags) ? AchievementState.Received : AchievementState.Proceeding;
 
             // 진행중 상태인 경우
             if (state != AchievementState.Received)

@@ -533,7 +533,7 @@ namespace PO.UI
             // nothing happens.
             PO.Logic.MultiMatch.CheckMatchingCancel_ModeEnter(error_result =>
             {
-                if (error_result == Error_GroupMatching.Success)
+                if (error_result == Error_GroupMatching.SUCCESS)
                 {
                     // Without a server the dungeon is prepared locally and the window closes with
                     // a flag. Otherwise entry is left to the server request.

@@ -395,7 +395,7 @@ namespace PO.UI
 		{
 			// 매칭 취소 상태 확인
 			Logic.MultiMatch.CheckMatchingCancel_ModeEnter((Shared.Error_GroupMatching error_result) => {
-				if (error_result == Shared.Error_GroupMatching.Success)
+				if (error_result == Shared.Error_GroupMatching.SUCCESS)
 				{
 					// Without a server the dungeon is prepared locally and the window closes
 					// itself, flagging the close as a dungeon entry; with a server only the

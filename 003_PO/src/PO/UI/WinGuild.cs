@@ -295,7 +295,7 @@ namespace PO.UI
 					bool prevState = Account.Instance.GuildContainer.IsApplicant;
 					Logic.Guild.ReqGetMyGuildInfo((Error_Guild errorResult) =>
 					{
-						if (errorResult != Error_Guild.GS_SUCCESS)
+						if (errorResult != Error_Guild.SUCCESS)
 						{
 							Logic.PacketResult.ShowErrorResult(errorResult, null);
 							return;

@@ -430,7 +430,7 @@ namespace PO.UI
             // On any other result nothing happens.
             MultiMatch.CheckMatchingCancel_ModeEnter(delegate (Shared.Error_GroupMatching error_result)
             {
-                if (error_result == Shared.Error_GroupMatching.None)
+                if (error_result == Shared.Error_GroupMatching.SUCCESS)
                 {
                     // Offline play enters locally and closes the window in the callback. Otherwise
                     // a single-game request goes to the server.

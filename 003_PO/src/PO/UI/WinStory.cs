@@ -244,7 +244,7 @@ namespace PO.UI
         private void _enterDungeonProc(DungeonID dungeonID) {
             PO.Logic.MultiMatch.CheckMatchingCancel_ModeEnter((error_result) =>
             {
-                if (error_result == Shared.Error_GroupMatching.NONE)
+                if (error_result == Shared.Error_GroupMatching.SUCCESS)
                 {
                         if(Main.PlayWithoutServer)
                         {
