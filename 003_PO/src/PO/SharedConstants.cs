@@ -234,6 +234,13 @@ namespace PO
 		public static readonly int PASSIVE_CARD_SET_LEVEL;
 
 		public static readonly int GUILDDONATION_DIA_03_ACTIVE_CONTROL;
+		/// <summary>The donation ids the guild donation slots tell apart.</summary>
+		public const int GUILDDONATION_GOLD_01 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Gold_01;
+		public const int GUILDDONATION_GOLD_02 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Gold_02;
+		public const int GUILDDONATION_GOLD_03 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Gold_03;
+		public const int GUILDDONATION_DIA_01 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Dia_01;
+		public const int GUILDDONATION_DIA_02 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Dia_02;
+		public const int GUILDDONATION_DIA_03 = (int)PParamData_One._ID_GuildDonationInfo.Guild_Donation_Dia_03;
 		public static readonly int GUILDDONATION_WARPOINT_BONUS;
 		public static readonly int GUILDDONATION_WARPOINT_BONUS_MAX;
 

@@ -39,6 +39,8 @@ namespace PParam3
 			Guild_Donation_Dia_03 = 869038,
 			CreatureChest2,
 			CreatureChest3,
+			Guild_Donation_Gold_01,
+			Guild_Donation_Gold_03,
 		}
 
 		/// <summary>

@@ -415,6 +415,7 @@ namespace PParam3
 
 		public class Data_ChallengeTowerRankReward
 		{
+			public int Index;
 			public int MaxValue;
 			public int MinValue;
 			public int RankReward;
@@ -3509,6 +3510,7 @@ namespace PParam3
 		{
 			public int Hell;
 			public int Index;
+			public int Name;
 			public int Nightmare;
 			public int Normal;
 		}

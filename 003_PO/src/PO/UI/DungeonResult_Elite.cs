@@ -752,7 +752,7 @@ namespace PO.UI
 			{
 				// Restarts the level-up state from time zero on each level-up.
 				int pathHash = Animator.StringToHash("Levelup_01");
-				anim.PlayInFixedTime(pathHash);
+				anim.PlayInFixedTime(pathHash, -1, 0f);
 			}
 
 			// The container is hidden two seconds after each level-up; if levels come faster, each

@@ -384,7 +384,7 @@ namespace PO.UI
 				if (_currentCellData.wigShop.IsExpire)
 				{
 					string strTitle = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_EVENT_EXCHANGE_COSTOVER_TITLE);
-					string strMsg = StringTable.GetString(StringTableType.EventShopMessage, (int)PParamData_One.EventShopMessageID.TW_TooltipEndSale);
+					string strMsg = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_EVENTSHOP_ENDMESSAGE);
 
 					SingletonMB<MessageBoxManager>.Instance.Show(strTitle, strMsg, eMessageBox.OK);
 					return;

@@ -107,7 +107,7 @@ namespace PO.UI
                 // The flags passed to CheckString choose which checks it applies. Only the
                 // first-character-number and special-character results show an error, EXCEPTION is
                 // ignored silently, and every other result proceeds.
-                CheckValidString resultCode = Utility.CheckString(_tbGuildName.value, CheckValidString.CHECK_NUMBER_ON_FIRST | CheckValidString.CHECK_SPECIAL_CHARACTER | CheckValidString.CHECK_ENABLE_EMPTY, false);
+                CheckValidString resultCode = Utility.CheckString(_tbGuildName.value, CheckValidString.CHECK_NUMBER_ON_FIRST | CheckValidString.CHECK_SPECIAL_CHARACTER, false);
 
                 string title = string.Empty;
                 string message = string.Empty;

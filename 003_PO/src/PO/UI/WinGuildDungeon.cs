@@ -124,7 +124,7 @@ namespace PO.UI
             foreach (var elem in PParam.Instance.GetAllData_DungeonInfo())
             {
                 var dungeon = elem.Value;
-                if (dungeon.Type == (int)SharedConstants.DUNGEON_CATEGORY_TYPE.Type_Guild_dungeon)
+                if (dungeon.Type == (int)PParamData_One.DungeonType.GuildDungeon)
                 {
                     dungeonIDs.Add((PParamData_One._ID_DungeonInfo)dungeon.ID);
                 }
