@@ -1188,7 +1188,7 @@ namespace PO.Logic
         /// Deathmatch and its AI version share one name; a mode with no case returns an empty
         /// string, so messages print with an empty title.
         /// </summary>
-        public static string GetMatchingName(PParamData_One.MapType mapType)
+        public static string GetMatchingName(MapType mapType)
         {
             switch (mapType)
             {

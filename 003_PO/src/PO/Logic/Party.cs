@@ -1938,7 +1938,7 @@ namespace PO.Logic
 			if (win.IsActive() == false)
 				return;
 			
-			if (win.CurrentTab != UI.WinMap.Tab.Area)
+			if (win.CurrentTab != UI.WinMap.MapTabType.Area)
 			{
 				return;
 			}
@@ -1993,7 +1993,7 @@ namespace PO.Logic
 			if (win.IsActive() == false)
 				return;
 			
-			if (win.CurrentTab != UI.WinMap.Tab.Area)
+			if (win.CurrentTab != UI.WinMap.MapTabType.Area)
 			{
 				return;
 			}

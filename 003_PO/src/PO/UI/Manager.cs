@@ -6,6 +6,12 @@ namespace PO.UI
 {
 	public class Manager : Singleton<Manager>
 	{
+		/// <summary>
+		/// The depth of what must show over every window and message box of the top layer (a
+		/// cutscene's movie), under the fading cover (1030) and the loading circle (1070).
+		/// </summary>
+		public const int TopLayerDepth = 1000;
+
 		public enum Layer
 		{
 			TOP = 0,
