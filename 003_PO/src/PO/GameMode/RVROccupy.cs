@@ -562,13 +562,13 @@ namespace PO.GameMode
         public void HideMinimapObj(string handle)
         {
             // GetMinimapObject is not null-checked, so an unknown handle throws.
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Hide();
         }
 
         public void ShowMinimapObj(string handle)
         {
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Show();
         }
 

@@ -99,7 +99,7 @@ namespace PO.UI
 		/// countdown. Any earlier long-wait setup is cleared here, so call
 		/// SetCallbackForLongTimePopup afterwards.
 		/// </summary>
-		public void SetInfo(string title, string desc, float dealy, bool showButtons, bool autoClose, Action callback)
+		public void SetInfo(string title, string desc, float dealy, bool showButtons, bool autoClose, Action callback = null)
 		{
 			this._Awake();
 			this._Start();
