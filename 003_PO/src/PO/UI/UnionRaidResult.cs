@@ -365,7 +365,7 @@ namespace PO.UI
         /// A null resultData means the event timed out. In that case isClear decides between WIN
         /// and JOIN. Otherwise the attack and defense flags give one of four outcomes.
         /// </summary>
-        public void SetResultInfo(UnionRaidBossResult resultData, AllianceType atkAlliance, AllianceType defAlliance, int bossEventID, bool isClear)
+        public void SetResultInfo(UnionRaidBossResult resultData, AllianceType atkAlliance, AllianceType defAlliance, int bossEventID, bool isClear = false)
         {
             // PERFECT is only the default. The four flag combinations cover every case, so it is
             // always replaced when resultData is present.
