@@ -268,7 +268,7 @@ namespace PO
 					zero = _scrollView.transform.localPosition;
 					flag3 = true;
 				}
-				noticeMessage.text = StringTable.GetString(PO.PParam3.PParamData_One._ID_TextTable.T_MESSAGE_NO_DAILY_QUEST);
+				noticeMessage.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_NO_DAILY_QUEST);
 				Clear();
 				for (int i = 0; i < simpleInfoList.Count; i++)
 				{

@@ -551,7 +551,7 @@ namespace PO
                     _maiterialItemSlotInstantiaters[index].gameObject.SetActive(true);
                     int haveItemCount = Account.Instance.ItemContainer.GetItemTotalCount(itemPParamID);
                     ItemSlot itemSlot = _maiterialItemSlotInstantiaters[index].instance.GetComponent<ItemSlot>();
-                    PParam3.PParamData_One.Data_Item itemData = PO.PParam.Instance.GetData_Item(itemPParamID);
+                    PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(itemPParamID);
 
                     itemSlot.SetInfo(itemData, needItemCount, 0, 0, false);
                     itemSlot.SetCountCheckLabel(haveItemCount, needItemCount, false, "FFFFFFFF", "FE5D5DFF");

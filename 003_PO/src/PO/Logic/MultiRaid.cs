@@ -159,7 +159,7 @@ namespace PO.Logic
 			}
 
 
-			var backDungeonSkill = new PO.Skill.Property(PO.PParam.Instance.GetData_Skill(96128));
+			var backDungeonSkill = new PO.Skill.Property(PParam.Instance.GetData_Skill(96128));
 			backDungeonSkill.CalcTotalSkillAniLength(currentHero);
 
 			var checkValidateResult = Executor.checkValidate(currentHero, backDungeonSkill);
@@ -171,7 +171,7 @@ namespace PO.Logic
 				return;
 			}
 
-			var data_DungeonInfo = PO.PParam.Instance.GetData_DungeonInfo((int)CurrentPairIDInfo.DungeonID);
+			var data_DungeonInfo = PParam.Instance.GetData_DungeonInfo((int)CurrentPairIDInfo.DungeonID);
 			int movePPramID = Singleton<PO.Account>.Instance.LastZonePParamID;
 			// Without dungeon data the hero returns to the last field zone.
 			if (data_DungeonInfo != null)
@@ -333,7 +333,7 @@ namespace PO.Logic
 				raidResultData.IsPreMaxLevel		= gameMode.WhenEndGameLevel >= Account.GetHeroMaxLevel();
 			}
 
-			var dungeonData = PO.PParam.Instance.GetData_DungeonInfo(raidResultData.DungeonID);
+			var dungeonData = PParam.Instance.GetData_DungeonInfo(raidResultData.DungeonID);
 			var remainCurrencyType = CurrencyContainer.ConvertToCurrencyType(PParam3.PParamData_One.CostType.CT_ModeTicket, dungeonData.EnterCost);
 			raidResultData.CurrentRemainCurrency = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency( remainCurrencyType );
 
@@ -668,7 +668,7 @@ namespace PO.Logic
 
 		public static void ExcuteMultiRaidMsg(int param, int unitIdx = 0)
 		{
-			var data = PO.PParam.Instance.GetAllData_MultiRaidMsgInfo();
+			var data = PParam.Instance.GetAllData_MultiRaidMsgInfo();
 			if (data != null)
 			{
 				// Only the first entry matching both the current map and the target runs.
@@ -751,7 +751,7 @@ namespace PO.Logic
 		{
 			if (CurrentPairIDInfo != null)
 			{
-				var dungeonInfo = PO.PParam.Instance.GetData_DungeonInfo((int)CurrentPairIDInfo.DungeonID);
+				var dungeonInfo = PParam.Instance.GetData_DungeonInfo((int)CurrentPairIDInfo.DungeonID);
 				if (dungeonInfo != null)
 				{
 					return dungeonInfo.TimeOverTime;
@@ -768,7 +768,7 @@ namespace PO.Logic
 
 			CurrentPairIDInfo.MapID = (PParam3.PParamData_One._ID_Map)mapData.ID;
 
-			var allDungeonInfo = PO.PParam.Instance.GetAllData_DungeonInfo();
+			var allDungeonInfo = PParam.Instance.GetAllData_DungeonInfo();
 			if (allDungeonInfo != null)
 			{
 				// The first dungeon paired with this map wins. If none matches, the dungeon ID

@@ -94,7 +94,7 @@ namespace PO.Network.Synchronizer
 			// The special-move object is attached once here and reused for every special move of
 			// this hero; the PParamID check chooses teleport instead of the animation style.
 			_owner = owner.asHero();
-			_packet_sender = PO.Interface.sender<IGameSender>();
+			_packet_sender = PO.Network.Interface.sender<IGameSender>();
 
 			MoveAgent move_agent = _owner.get().getMoveAgent();
 			if(_owner.get().PParamID == 1920) {
