@@ -207,7 +207,7 @@ namespace PO
                     if(SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.RVROccupyTutorial)
                     {
                         condition = true;
-                        if (Quest.IsCompletedMainQuest((Account.Instance.CurrentAlliance == Shared.AllianceType.Arkand) ? 262407 : 262427))
+                        if (Quest.IsCompletedMainQuest((Account.Instance.CurrentAlliance == AllianceType.Arkand) ? 262407 : 262427))
                             condition = false;
                     }
                     else

@@ -541,7 +541,7 @@ namespace PO
                         {
                             WigCharacterSelectAlliance.IslimitArkandAlliance = result.IsLimetedArkandAliiance;
                             WigCharacterSelectAlliance.IslimitBelzabueAlliance = result.IsLimetedBelzabueAliiance;
-                            WigCharacterSelectAlliance.recommendAlliance = (Shared.AllianceType)result.RecommendedAlliance;
+                            WigCharacterSelectAlliance.recommendAlliance = (AllianceType)result.RecommendedAlliance;
 
                             Account.Instance.RepresentationAccountIDX = result.RepresentationAccountIDX;
                             Account.Instance.RepresentationServerGroupID = result.RepresentationServerGroupID;

@@ -309,9 +309,9 @@ namespace PO
                             // An edge is kept only when the target map and the portal itself allow
                             // the current alliance or every alliance, so the map graph depends on
                             // the alliance at Init time.
-                            if (destMapData.AllianceType == (int)AllianceType.CouncillorAll || destMapData.AllianceType == (int)Account.Instance.CurrentAlliance)
+                            if (destMapData.AllianceType == (int)AllianceType.All || destMapData.AllianceType == (int)Account.Instance.CurrentAlliance)
                             {
-                                if (portalData.DedicatedPortal == AllianceType.CouncillorAll || portalData.DedicatedPortal == Account.Instance.CurrentAlliance)
+                                if (portalData.DedicatedPortal == AllianceType.All || portalData.DedicatedPortal == Account.Instance.CurrentAlliance)
                                 {
                                     // Two portals to the same map from one source would make
                                     // Dictionary.Add throw, so the data must hold at most one
@@ -719,7 +719,7 @@ namespace PO
             {
                 var allianceType = _mapInfo[mapID].PortalList[i].DedicatedPortal;
 
-                if (allianceType == AllianceType.CouncillorAll || allianceType == checkAllianceType)
+                if (allianceType == AllianceType.All || allianceType == checkAllianceType)
                 {
                     if (_mapInfo[mapID].PortalList[i].LinkedMapID == linkedMapID)
                     {

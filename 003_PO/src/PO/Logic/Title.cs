@@ -420,7 +420,7 @@ namespace PO.Logic
                 return false;
             }
             
-            return allianceType == (int)Account.Instance.CurrentAlliance || allianceType == (int)TitleAllianceType.None;
+            return allianceType == (int)Account.Instance.CurrentAlliance || allianceType == (int)AllianceType.None;
         }
         
     }

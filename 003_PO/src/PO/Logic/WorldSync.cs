@@ -970,9 +970,9 @@ namespace PO.Logic
 			// Hosil and Prehistoric heroes may also walk their own NavMesh area in addition to
 			// Walkable.
 			int walkable_mask = -1;
-			if (hero_data.AllianceType == (int)AllianceType.Hosil)
+			if (hero_data.AllianceType == (int)AllianceType.Arkand)
 				walkable_mask = 1 << NavMesh.GetAreaFromName("Walkable") | 1 << NavMesh.GetAreaFromName("Aegis");
-			else if (hero_data.AllianceType == (int)AllianceType.Prehistoric)
+			else if (hero_data.AllianceType == (int)AllianceType.Belzabue)
 				walkable_mask = 1 << NavMesh.GetAreaFromName("Walkable") | 1 << NavMesh.GetAreaFromName("Bident");
 			else
 				walkable_mask = 1 << LayerMask.GetMask("Walkable");

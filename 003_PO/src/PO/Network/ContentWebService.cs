@@ -178,7 +178,7 @@ namespace PO.Network
 			SingletonMB<Content_WebPostRequest>.Instance.ReqCheckDeleteHero(url, reqJsonData, callback);
 		}
 
-		public void ReqDeleteHero(string playrerId, long AIDX, int nLoginKey, long HIDX, PParamData_One.AllianceType alliance, ReqDeleteHeroCallback callback)
+		public void ReqDeleteHero(string playrerId, long AIDX, int nLoginKey, long HIDX, AllianceType alliance, ReqDeleteHeroCallback callback)
 		{
 			ReqDeleteHero reqDeleteHero = new ReqDeleteHero();
 			reqDeleteHero.PlayerID = playrerId;

@@ -76,7 +76,7 @@ namespace PO.Network
 		    _service.ReqCheckDeleteHero(playerID , nAccountIDX , nLoginKey, nHeroIDX , callback);
 	    }
 
-	    public void ReqDeleteHero(string playerId, long nAccountIDX , int nLoginKey, long nHeroIDX, PParam3.PParamData_One.AllianceType alliance, ContentWebService.ReqDeleteHeroCallback callback)
+	    public void ReqDeleteHero(string playerId, long nAccountIDX , int nLoginKey, long nHeroIDX, AllianceType alliance, ContentWebService.ReqDeleteHeroCallback callback)
 	    {
 		    _logger( "히어로 삭제 요청 : {0}-{1}-{2}" , nAccountIDX , nLoginKey, nHeroIDX );
 		    _service.ReqDeleteHero(playerId, nAccountIDX, nLoginKey, nHeroIDX, alliance, callback);

@@ -146,7 +146,7 @@ namespace PO.Network
 
         }
 
-		public void ReqDeleteHero(string playerId, long nAccountIDX, int nLoginKey, long nHeroIDX, PParamData_One.AllianceType alliance, ContentWebService.ReqDeleteHeroCallback callback)
+		public void ReqDeleteHero(string playerId, long nAccountIDX, int nLoginKey, long nHeroIDX, AllianceType alliance, ContentWebService.ReqDeleteHeroCallback callback)
 		{
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() => {
                 // Find returns null when no hero has that HIDX, and Remove on a missing or null

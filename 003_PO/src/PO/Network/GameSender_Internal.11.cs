@@ -275,7 +275,7 @@ namespace PO.Network
                     OccupyHeroResult res2 = new OccupyHeroResult();
                     // The player's own HIDX goes only into slot 0, and only when the player's
                     // faction matches this result. All other slots use a fixed index.
-                    if (i == 0 && Singleton<Account>.Instance.CurrentFactionType == (AllianceType)result.AllianceType)
+                    if (i == 0 && Singleton<Account>.Instance.CurrentAlliance == (AllianceType)result.AllianceType)
                     {
                         res2.HIDX = Singleton<Account>.Instance.CurrentHeroData.HIDX;
                     }
@@ -306,7 +306,7 @@ namespace PO.Network
                 {
                     OccupyHeroResult res2 = new OccupyHeroResult();
                     res2 = new OccupyHeroResult();
-                    if (i == 0 && Singleton<Account>.Instance.CurrentFactionType == (AllianceType)result.AllianceType)
+                    if (i == 0 && Singleton<Account>.Instance.CurrentAlliance == (AllianceType)result.AllianceType)
                     {
                         res2.HIDX = Singleton<Account>.Instance.CurrentHeroData.HIDX;
                     }

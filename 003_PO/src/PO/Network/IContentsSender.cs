@@ -36,7 +36,7 @@ namespace PO.Network
 			long nAccountIDX,
 			int nLoginKey,
 			long nHeroIDX,
-			PParamData_One.AllianceType alliance,
+			AllianceType alliance,
 			ContentWebService.ReqDeleteHeroCallback callback);
 
 		void ReqCreateHero(
