@@ -1243,7 +1243,7 @@ namespace PO
 		/// Nothing changes, not even the mode, unless both the follow hero and the view object are
 		/// live.
 		/// </summary>
-		public void changeMode( PParam3.PParamData_One._ID_Hero hero_id, CameraMode mode, HeroRef follow_hero, UnitRef view_object, float view_offset_y, bool immediately )
+		public void changeMode( PParam3.PParamData_One._ID_Hero hero_id, CameraMode mode, HeroRef follow_hero, UnitRef view_object, float view_offset_y = 0f, bool immediately = false )
 		{
 			if(!(Ref.check(follow_hero)))
 			{
@@ -1268,7 +1268,7 @@ namespace PO
 			enableUpdate();
 		}
 
-		public void setDirection( Vector3 direction, float speed, bool immediately = false, float startTime = 0.0f)
+		public void setDirection( Vector3 direction, float speed, bool immediately = false, float autoReturnTime = 0.0f)
 		{
 			_offset.setDirection( direction, speed, immediately );
 		}

@@ -289,7 +289,7 @@ namespace PO
 
             job.Desc = npcJob.Desc;
 
-			job.ContentsTypeId = (PParamData_One.ContentsType)npcJob.ContentsTypeID;
+			job.ContentsTypeId = (ContentsVersionController.ContentsType)npcJob.ContentsTypeID;
             job.CheckHeroLevel = npcJob.OpenLevel;
 			// Alliances other than Arkand and Belzabue leave the quest gate at zero.
 			if( Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand )

@@ -259,6 +259,8 @@ namespace PO
 		QuarterView,
 		ReturnToPreMode,
 		Customzing,
+		Dungeon,
+		PVP,
 	}
 
 	public enum CameraType : int

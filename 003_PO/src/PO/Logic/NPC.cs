@@ -499,7 +499,7 @@ public static class NPC
 		UnityEngine.Vector3 unit = npc.get().getPosition() + (UnityEngine.Vector3.up * pparam_npc.CameraCloseupHeight * Constants.DIVIDE_VALUE);
 		UnityEngine.Vector3 offset = (npc.get().GetOriginRight() * -1.0f) * right_offset;
 		SingletonMB<CameraAnchor>.Instance.setFollowTarget(unit + offset, false);
-		SingletonMB<CameraAnchor>.Instance.setDirection(npc.get().GetOriginDirection() * -1.0f);
+		SingletonMB<CameraAnchor>.Instance.setDirection(npc.get().GetOriginDirection() * -1.0f, 0f, true);
 
 		Singleton<NpcManager>.Instance.RotationByForceTarget(npc, SingletonMB<CameraAnchor>.Instance.CurrentCamera.transform);
 
@@ -525,7 +525,7 @@ public static class NPC
 		SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<PO.Account>.Instance.CurrentHeroID, SingletonMB<CameraAnchor>.Instance.getLastCameraMode());
 		SingletonMB<CameraAnchor>.Instance.setFollowTarget(hero, true);
 		SingletonMB<CameraAnchor>.Instance.setDofHeroFocus(hero.get());
-		SingletonMB<CameraAnchor>.Instance.setDirection(hero.get().getDirection());
+		SingletonMB<CameraAnchor>.Instance.setDirection(hero.get().getDirection(), 0f, true);
 
 		// enable(false) is the call paired with ForceStop to give the hero control back, as in
 		// TalkBoxClosedCallback.
