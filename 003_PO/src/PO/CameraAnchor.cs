@@ -1974,7 +1974,7 @@ namespace PO
 					target_position = _target_hero.get().getPosition();
 
 					//rideOffset
-					if (_target_hero.get().GetRideMode() == UnitState.RideMode.ride)
+					if (_target_hero.get().GetRideMode() == UnitState.RideMode.On)
 					{
 						var rideInfo = Singleton<Account>.Instance.RideContainer.EquippedRideInfo;
 						if (rideInfo == null)

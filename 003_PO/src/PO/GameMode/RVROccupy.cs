@@ -397,7 +397,7 @@ namespace PO.GameMode
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
 
             // 하차처리
-            if (mainHero.@get().GetRideMode() == Shared.RideMode.Server)
+            if (mainHero.@get().GetRideMode() == UnitState.RideMode.On)
             {
                 var currentRideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
                 if (currentRideData == null)

@@ -123,7 +123,7 @@ namespace PO.Logic
 
 				// A riding hero dismounts first, and the flight request is sent only in the unload
 				// callback. With no equipped ride, nothing is requested.
-				if (Ref.check(heroRef) && heroRef.get().GetRideMode() == UnitState.RideMode.Riding)
+				if (Ref.check(heroRef) && heroRef.get().GetRideMode() == UnitState.RideMode.On)
 				{
 					Shared.RideData rideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 					if (rideData == null)

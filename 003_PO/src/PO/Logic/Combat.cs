@@ -168,7 +168,7 @@ namespace PO.Logic
 			HeroRef heroRef = target.asHero();
 			if (heroRef.check())
 			{
-				if (heroRef.get().GetRideMode() == eRideMode.Ride)
+				if (heroRef.get().GetRideMode() == UnitState.RideMode.On)
 				{
 					if (SingletonMB<World>.Instance.isMyHero(target))
 					{
@@ -345,7 +345,7 @@ namespace PO.Logic
 				// Example: with getHP() at 1000, a hit of 200 or more unloads the mount.
 				if (damage >= defender.asHero().get().getHP() * 0.2f)
 				{
-					if(defenderHero.get().GetRideMode() == eRideMode.Ride)
+					if(defenderHero.get().GetRideMode() == UnitState.RideMode.On)
 					{ 
 						if (isMyHero)
 						{

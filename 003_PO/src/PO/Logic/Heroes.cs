@@ -694,7 +694,7 @@ namespace PO.Logic
             {
                 // The hero is taken off the mount before becoming a corpse. The player's own hero
                 // asks the server to unload it, while other heroes are unloaded locally.
-                if (dieHero.get().GetRideMode() == Hero.RideModeType.RIDE)
+                if (dieHero.get().GetRideMode() == UnitState.RideMode.On)
                 {
                     if (SingletonMB<World>.Instance.isMyHero(dieHero) == true)
                     {

@@ -304,7 +304,7 @@ public static class NPC
 			{
 				// RideMode.None leads to the unmount notice; the notice and the battle branch
 				// clear Working here since no window will close the job.
-				if (SingletonMB<World>.Instance.getMainHero().get().GetRideMode() == RideMode.None)
+				if (SingletonMB<World>.Instance.getMainHero().get().GetRideMode() == UnitState.RideMode.Off)
 				{
 					SingletonMB<MessageBoxManager>.Instance.Show(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE, PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_UNMOUNT_FIRST, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 					info.Working = false;

@@ -1312,7 +1312,7 @@ namespace PO.Logic
             var mainHeroRef = World.Instance.getMainHero();
             // Unloading runs only when GetRideMode() returns RideMode.None. A hero whose ride mode
             // is anything else is left as is.
-            if (Ref.check(mainHeroRef) && RideMode.None == mainHeroRef.get().GetRideMode())
+            if (Ref.check(mainHeroRef) && UnitState.RideMode.Off == mainHeroRef.get().GetRideMode())
             {
                 var rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (null != rideData)

@@ -700,7 +700,7 @@ namespace PO.Network.Synchronizer
 			_approach_dest = Vector3.zero;
 			_owner.get().getMoveAgent().stop();
 			// A hero that is really riding is dismounted before the special move starts.
-			if(_owner.get().GetRideMode() == RideMode.Real){
+			if(_owner.get().GetRideMode() == UnitState.RideMode.On){
 				PO.Logic.Ride.UnLoadRide(_owner.asUnit(), isSkillCancel: true);
 			}
 			_special_move = true;
