@@ -188,7 +188,7 @@ namespace PO
             UnitLabelManager labelManager = Singleton<Manager>.Instance.UnitLabelManager;
             labelManager.AddLabel(unit.asUnit());
 
-            string titleString = StringTable.GetString((int)StringCategory.PPARAM_NPC, (int)PParamColumnKey_PParamNpc.LabelTitle, (int)pparamId);
+            string titleString = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Title, (int)pparamId);
 
             labelManager.UpdateLabel(unit.get().GetUnitTagIdx(), LabelType.Title, titleString);
             labelManager.UpdateLabel(unit.get().GetUnitTagIdx(), LabelType.Name, unit.get().Name);

@@ -259,7 +259,7 @@ namespace PO
 						break;
 					}
 
-					_revengeTargetName.text = StringTable.GetString(StringTableType.Monster, 0, monsterData.ID);
+					_revengeTargetName.text = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monsterData.ID);
 					_revengeTargetMonsterIcon.spriteName = targetPortraitTextureName;
 				}
 			}

@@ -249,7 +249,7 @@ namespace PO
 					}
 
 					_revengeTargetMonsterIcon.spriteName = targetPortraitTextureName;
-					_revengeTargetName.text = StringTable.GetString(StringTableType.Monster, 0, monsterData.ID);
+					_revengeTargetName.text = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monsterData.ID);
 				}
 				else
 				{

@@ -597,7 +597,7 @@ namespace PO
 
             UnitDescription unit_desc = new UnitDescription();
             // The display name is looked up by the table row ID on the monster property sheet.
-            unit_desc.Name = StringTable.GetString((int)StringTable.eSheetType.MonsterProp, 0, data.ID);
+            unit_desc.Name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, data.ID);
             unit_desc.PParamID = (int)monster_id;
             unit_desc.InstantIdx = unit_idx;
             unit_desc.ModelFileName = data.BaseModel;
@@ -719,7 +719,7 @@ namespace PO
             var data = PParam.Instance.GetData_Npc((int)npc_id);
 
             UnitDescription unit_desc = new UnitDescription();
-            unit_desc.Name = StringTable.GetString((int)StringTable.eSheetType.NpcProp, 0, (int)npc_id);
+            unit_desc.Name = StringTable.GetString((int)PParam._Table_ID.Npc, 0, (int)npc_id);
             unit_desc.InstantIdx = GET_INSTANT_HANDLE;
             unit_desc.PParamID = (int)npc_id;
             unit_desc.ModelFileName = data.BaseModel;

@@ -496,7 +496,7 @@ namespace PO
                     if (classData != null)
                     {
                         _tex_deathmatchRank.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(classData.IconName);
-                        _label_deathmatchRank.text = (StringTable.GetString(PParam._ID_StringTable.CS_ALLIANCE_CLASSES_NAME, 0, Singleton<Account>.Instance.CurrentHeroAllianceData.ClassesPParamID));
+                        _label_deathmatchRank.text = (StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, Singleton<Account>.Instance.CurrentHeroAllianceData.ClassesPParamID));
 
                         _tex_deathmatchRank.enabled = true;
                         _label_deathmatchRank.enabled = true;
@@ -568,7 +568,7 @@ namespace PO
                         if (percent > data.MinValue && percent <= data.MaxValue)
                         {
                             group = data.RewardGroup;
-                            str = StringTable.GetString(PParam._ID_StringTable.CS_DEATHMATCH_REWARD_DESC, 1, data.Index);
+                            str = StringTable.GetString((int)PParam._Table_ID.DeathMatchReward, 1, data.Index);
                             break;
                         }
                     }

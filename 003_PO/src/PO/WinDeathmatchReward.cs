@@ -46,7 +46,7 @@ namespace PO
                     obj.transform.localRotation = Quaternion.identity;
 
                     var control = obj.GetComponent<DeathmatchRewardItem>();
-                    string desc = StringTable.GetString(PParam._ID_StringTable.CS_DEATHMATCH_REWARD_DESC, 0, data.Index);
+                    string desc = StringTable.GetString((int)PParam._Table_ID.DeathMatchReward, 0, data.Index);
                     control.SetReward(data.RewardGroup, desc);
                 }
 

@@ -349,14 +349,14 @@ namespace PO
 
                 if (_selectedFairyInfo.IsObtained == false)
                 {
-                    name = StringTable.GetString(STRING_CATEGORY.SC_MONSTER_BOOK_MONSTER_NAME, 0, _selectedFairyInfo.PParamData.ID);
+                    name = StringTable.GetString((int)PParam._Table_ID.Fairy, 0, _selectedFairyInfo.PParamData.ID);
                     _fairyNameLabel.text = string.Format("{0}", name);
                 }
                 else
                 {
                     // Obtained fairies have a grade of 1 or more, so grade 1 reads color index 0.
                     grade = Config.TxtGradeColors[_selectedFairyInfo.DBData.grade - 1];
-                    name = StringTable.GetString(STRING_CATEGORY.SC_MONSTER_BOOK_MONSTER_NAME, 0, _selectedFairyInfo.PParamData.ID);
+                    name = StringTable.GetString((int)PParam._Table_ID.Fairy, 0, _selectedFairyInfo.PParamData.ID);
                     enchant = string.Format(StringTable.GetString(300500), _selectedFairyInfo.DBData.EnchantLevel);
 
                     _fairyNameLabel.text = string.Format("[{0}]{1} {2}[-]", grade, enchant, name);
@@ -659,7 +659,7 @@ namespace PO
                     return;
                 }
 
-                string fairyName = StringTable.GetString(STRING_CATEGORY.SC_MONSTER_BOOK_MONSTER_NAME, 0, _selectedFairyInfo.PParamData.ID);
+                string fairyName = StringTable.GetString((int)PParam._Table_ID.Fairy, 0, _selectedFairyInfo.PParamData.ID);
                 string message = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_FAIRY_OBTAIN_POPUP_DESC), fairyName);
 
                 SingletonMB<MessageBoxManager>.Instance.Show(

@@ -4221,7 +4221,7 @@ namespace PO.Logic
 				param[2 + i] = _calcEffectValueForUI(effectTypeList[i], optionSkillData.EffectValues[i], grade).ToString("F1");
 			}
 
-			skillItemDesc = string.Format(StringTable.GetString(StringCategory.ST_CATEGORY_SKILL_DESC, 2, dataSkill.ID), param);
+			skillItemDesc = string.Format(StringTable.GetString((int)PParam._Table_ID.Skill, 2, dataSkill.ID), param);
 			return skillItemDesc;
 		}
 
