@@ -58,7 +58,7 @@ namespace PO
             public abstract void message(Message msg_data);
             
             //  지연 체인지
-            public void changeState(LowState.Type type, bool force)
+            public void changeState(LowState.Type type, bool force = false)
             {
                 if (force == false)
                 {

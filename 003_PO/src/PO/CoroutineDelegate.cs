@@ -81,7 +81,7 @@ namespace PO
 		/// Schedules count callbacks, spaced time apart, then finished at the last callback's time;
 		/// with time 2 and count 3 they fire at 2, 4 and 6.
 		/// </summary>
-		public void interval(float time, int count, bool immediate, Callback callback, Callback finished)
+		public void interval(float time, int count, bool immediate, Callback callback, Callback finished = null)
 		{
 			int left = count;
 			if(immediate)

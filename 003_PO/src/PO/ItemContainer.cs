@@ -744,7 +744,7 @@ namespace PO
         /// requests afterwards (DelayedUse), or requests first and casts when the server confirms.
         /// Any check that fails returns quietly, sometimes after showing a system message.
         /// </summary>
-        public void UseSkillItem(UnitRef caster, UnitRef target, int pparamID, bool quickSlotUse, Action<Item> successCallback = null)
+        public void UseSkillItem(UnitRef caster, UnitRef target, int pparamID, bool quickSlotUse = true, Action<Item> successCallback = null)
         {            
             // Looks the item up by PParamID, so the first stack found is the one used.
             Item item = GetItemByPParam(pparamID);

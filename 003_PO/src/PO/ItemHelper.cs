@@ -535,7 +535,7 @@ namespace PO
             }
         }
 
-        public static void ChangeStatBySetItem(UnitStat destHeroStat, UnitStat destHeroBPStat, List<Item> equipedItemList, bool statAdd)
+        public static void ChangeStatBySetItem(UnitStat destHeroStat, UnitStat destHeroBPStat, List<Item> equipedItemList, bool statAdd = true)
         {
             List<CompleteSetItemInfo> completeSetItemInfoList = CheckSetItemInfo(equipedItemList);
 

@@ -5,7 +5,7 @@ namespace PO
     /// </summary>
     public class LoginModuleFactory
     {
-        public static LoginModule create(LoginModuleType type, UI.TitleUI title_ui)
+        public static LoginModule create(LoginModuleType type, UI.TitleUI title_ui = null)
         {
             LoginModule login_module = null;
             // Every type other than FastPass gets the module that uses the title UI.

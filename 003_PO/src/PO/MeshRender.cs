@@ -551,7 +551,7 @@ namespace PO
 		//---------------------------------------------------------------------
 		public void InitMeshData(GameObject v_go
 		                         , Transform v_root
-		                         , bool v_initMeshData
+		                         , bool v_initMeshData = true
 								 , UnitRef v_unit = null)
 		{
 

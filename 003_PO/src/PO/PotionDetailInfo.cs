@@ -1921,7 +1921,7 @@ namespace PO
 				return false;
 			}
 
-            public void HideLockButtonObject(bool enable)
+            public void HideLockButtonObject(bool enable = false)
 			{
                 if(_btnLock != null)
                 {

@@ -357,7 +357,7 @@ namespace PO
             }
         }
 
-        public void changeBGM(string bgm, bool loop, float restart_time, float fade_time = 0f)
+        public void changeBGM(string bgm, bool loop = true, float restart_time = 0f, float fade_time = 0f)
         {
             if (string.IsNullOrEmpty(bgm))
             {

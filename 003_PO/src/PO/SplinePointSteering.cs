@@ -133,7 +133,7 @@ namespace PO
 		/// and 1 before the position is randomised. Spline movement stays off until the take-off
 		/// timer fires.
 		/// </summary>
-		public void InitCurveMove( int unit_index )
+		public void InitCurveMove( int unit_index = -1 )
 		{
 			_curve_value 			= 0.0f;
 			_curve_time_accum 		= 0.0f;

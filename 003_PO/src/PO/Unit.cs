@@ -1948,7 +1948,7 @@ namespace PO
             _animatorAgent.DisableAlwaysAnimate();
         }
        
-        public void ChangeAnimatorController(RuntimeAnimatorController controller)
+        public void ChangeAnimatorController(RuntimeAnimatorController controller = null)
         {
             _animatorAgent.ChangeAnimatorController(controller);
         }
@@ -2542,7 +2542,7 @@ namespace PO
             }
         }
 
-        public void InitRenderManager(UnitRef v_unit, UnitType v_unityType, bool v_enableDistancelod, bool v_initMeshData)
+        public void InitRenderManager(UnitRef v_unit, UnitType v_unityType, bool v_enableDistancelod = true, bool v_initMeshData = true)
         {
             _meshRender.InitManager();
             _meshRender.InitMeshData(_model, _root_transform, v_initMeshData, v_unit);

@@ -92,7 +92,7 @@ namespace PO.GameMode
 
         public virtual void readyGame(int remain_sec) { }
 
-        public virtual void startGame(int remain_sec) { }
+        public virtual void startGame(int remain_sec = 0) { }
 
         public virtual void ending(int remain_sec) { }
 

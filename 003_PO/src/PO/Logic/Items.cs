@@ -1065,7 +1065,7 @@ namespace PO.Logic
 		}
 
 		// 아이템판매 시도 메서드
-		public static void RequestSellItem(long sell_item_idx, int sell_item_stack, byte npc_pparam_id)
+		public static void RequestSellItem(long sell_item_idx, int sell_item_stack, byte npc_pparam_id = 0)
 		{
 			UI.Manager.Instance.ShowNetworkResponse();
 

@@ -837,7 +837,7 @@ namespace PO.Logic
             _RefreshUI();
         }
 
-        public static void Req_Matching_Cancel(MapType mapType, Action<Error_GroupMatching> callback)
+        public static void Req_Matching_Cancel(MapType mapType, Action<Error_GroupMatching> callback = null)
         {
             MultiMatchInfo matching_info = Singleton<PO.Account>.Instance.MultiMatchContainer.FindMatching(mapType);
 

@@ -1006,7 +1006,7 @@ namespace PO.Logic
         // 퀘스트 수락
         // showWindow : 퀘스트 수락창 띄우기
         // showAcceptButton : 퀘스트 수락버튼 활성화
-        public static void QuestAcceptByUI(QuestBase quest, bool showWindow, bool showAcceptButton)
+        public static void QuestAcceptByUI(QuestBase quest, bool showWindow = true, bool showAcceptButton = true)
         {
             WinQuestInfo win_quest_info = World.Instance.getMainUI().GetWindow<WinQuestInfo>(WinID.QuestInfo);
             if (null == win_quest_info)
@@ -1094,7 +1094,7 @@ namespace PO.Logic
         // 퀘스트 완료
         // showWindow : 퀘스트 완료창 띄우기
         // showCompleteButton : 퀘스트 완료버튼 활성화
-        public static void QuestCompleteByUI(QuestBase quest, bool showWindow, bool showCompleteButton)
+        public static void QuestCompleteByUI(QuestBase quest, bool showWindow = true, bool showCompleteButton = true)
         {
             Manager.Instance.CloseViewMode();
 

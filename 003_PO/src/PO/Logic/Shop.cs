@@ -399,7 +399,7 @@ namespace PO.Logic
         /// <summary>
         /// 중계상점을 오픈하고 상점을 오픈한다.
         /// </summary>
-        public static void InitRelayShopAndOpenShop(int shopID, int tabIndex, int shopGroupIndex, bool isRefresh, bool isShortCutMode, WinID winID, System.Action<WindowBase> closeCallback = null)
+        public static void InitRelayShopAndOpenShop(int shopID, int tabIndex, int shopGroupIndex, bool isRefresh, bool isShortCutMode = true, WinID winID = WinID.RelayShop, System.Action<WindowBase> closeCallback = null)
         {
             //중계상점 지정해요
             if (shopGroupIndex == RelayShopIndex)
@@ -476,7 +476,7 @@ namespace PO.Logic
         /// <param name="isShortCutMode">바로가기를 통해서 열려졌나?</param>
         /// <param name="returnWinID">Esc키 입력이나 LB_B버튼을 눌렀을 때, 닫히면 이 값에 해당하는 상점을 다시 여는 기능</param>
         /// <param name="closeCallback">상점이 닫혔을때 실행되는 콜백입니다.</param>
-        public static void OpenShop(int shopID, int tabIndex, int shopGroupIndex, bool isRefresh, bool isShortCutMode, WinID returnWinID, int winUniqueID, System.Action<WindowBase> closeCallback = null)
+        public static void OpenShop(int shopID, int tabIndex, int shopGroupIndex = -1, bool isRefresh = false, bool isShortCutMode = false, WinID returnWinID = WinID.NONE, int winUniqueID = 0, System.Action<WindowBase> closeCallback = null)
         {
             if (null == SingletonMB<World>.Instance)
                 return;

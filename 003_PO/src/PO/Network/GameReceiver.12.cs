@@ -528,7 +528,7 @@ namespace PO.Network
 
 		void _damagedByBuff(UnitRef attacker, UnitRef defender, int damage, int elem, long current_hp
 			, int skill_effect_pparam_id
-			, bool isFairyAttack, bool byStochasticSkill
+			, bool isFairyAttack = false, bool byStochasticSkill = false
 			)
 		{
 			if (Ref.check(defender) == false)
