@@ -407,6 +407,7 @@ namespace UnityEngine
 		public void CrossFadeInFixedTime(string stateName, float transitionDuration) { PlayInFixedTime(stateName); }
 		public void CrossFadeInFixedTime(string stateName, float transitionDuration, int layer) { PlayInFixedTime(stateName, layer); }
 		public void CrossFadeInFixedTime(string stateName, float transitionDuration, int layer, float fixedTime) { PlayInFixedTime(stateName, layer, fixedTime); }
+		public void CrossFadeInFixedTime(int stateHashName, float transitionDuration) { PlayInFixedTime(stateHashName, -1, 0f); }
 
 		float StateLength
 		{

@@ -254,7 +254,7 @@ namespace PO
 
             // Returning to neutral means the stable was destroyed, so the boom effect plays with
             // the switch back to the base object.
-            FXHelper.startFX("FX_Event_RVR02_ST_Boom", gameObject);
+            FXHelper.startFX("FX_Event_RVR02_ST_Boom", gameObject, Vector3.zero, FXHelper.eFxLodLevel.High);
         }
 
         protected override void _SetOursState()

@@ -280,7 +280,7 @@ namespace PO
         public static void equipItem(
             HeroRef hero,
             _ID_Item itemid,
-            bool async,
+            bool async = false,
             Action callbackEquipDone = null)
         {
             if (hero.check() == false)
@@ -2112,7 +2112,7 @@ namespace PO
             return skillLevel;
         }
 
-        public static void ShowSimpleView(CurrencyType type, int pparamId, int amount, bool quickLink = true,
+        public static void ShowSimpleView(CurrencyType type, int pparamId, int amount = 0, bool quickLink = true,
             WinID windowId = WinID.NONE, int depth = 955, System.Action closeCallback = null)
         {
             WorldMainUI worldMainUI = UI.Manager.Instance.GetUIBase<WorldMainUI>();

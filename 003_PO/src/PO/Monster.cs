@@ -99,7 +99,7 @@ namespace PO
             bool is_our_npc = false;
 
             PO.Unit ourhero = World.Instance.getMainHero().asUnit();
-            PParamData_One.FactionRelationType relation_type = Target.checkRelation(ourhero, monster_ref);
+            PParamData_One.FactionRelationType relation_type = Target.checkRelation(new UnitRef(ourhero), monster_ref);
 
             // Only same or friendly relations count as ours; any other value, including ones not
             // listed, returns false.

@@ -452,7 +452,7 @@ namespace PO
                 _killedMessage.MonsterTag = monster.get().getMonsterTag();
                 _killedMessage.TeamIndex = monster.get().getTeamIndex();
 
-                Singleton<MessageCenter>.Instance.Post<PO.Event.Message_MonsterKill>(this, _killedMessage);
+                Singleton<MessageCenter>.Instance.Post<Message_MonsterKill>(this, _killedMessage);
 
 				var monsterGroupClearMessage = new PO.Event.Message_GroupMonsterClear();
 				monsterGroupClearMessage.MonsterTag = monster.get().getMonsterTag();

@@ -118,7 +118,7 @@ namespace PO
 				var casting_info = CastingInfo.createForceTarget(_owner, _owner);
 				var skill_object = Skill.Executor.execute(_owner, casting_info, Logic.Heroes.GetHeroDodgeSkillID(_owner));
 				skill_object.delegateTargetCollecting();
-				skill_object.startEffect();
+				skill_object.startEffect(0);
 			}
 		}
 		public override void stop()

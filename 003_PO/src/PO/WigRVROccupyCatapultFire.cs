@@ -211,7 +211,7 @@ namespace PO
                 }
                 
                 Vector3 checkPos = Vector3.zero;
-                if (!Utility.raycastToLayer(SingletonMB<CameraAnchor>.Instance.CurrentCamera, screenPos, CheckLayers, ref checkPos))
+                if (!Utility.raycastToLayer(SingletonMB<CameraAnchor>.Instance.CurrentCamera, screenPos, LayerMask.GetMask(CheckLayers), ref checkPos))
                 {
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(107555);
                     return;

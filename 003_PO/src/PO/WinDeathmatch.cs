@@ -170,7 +170,7 @@ namespace PO
                 ButtonHandler.Click(Utility.findChild(gameObject, "RewardBtn"), e =>
                 {
                     var rewardWindow = SingletonMB<World>.Instance.getMainUI().GetWindow<WinDeathmatchReward>(WinID.DeathmatchReward);
-                    rewardWindow.Open(closeWinID: WinID.NONE, closeAll: true);
+                    rewardWindow.Open(WinID.NONE, true);
                 });
 
                 ValueNotification.Register(ValueNotification.Type.DeathMatchPVPTicket, _valueNotificationCallback);

@@ -2737,7 +2737,7 @@ namespace PO {
 			
 			if (Singleton<Manager>.Instance != null)
 			{
-				Singleton<Manager>.Instance.ShowNetworkResponse(cover_only:false, omit_display_minimal_time:true);
+				Singleton<Manager>.Instance.ShowNetworkResponse();
 			}
 
 			if (AutoPlayManager != null)
@@ -4294,7 +4294,7 @@ namespace PO {
 			{
 				Singleton<HeroController>.Instance.finishNormalAttack(false);
 				
-				AutoPlayManager.StopAllBattle(triggerDisableEvent:false);
+				AutoPlayManager.StopAllBattle();
 				
 				if (state == WigMainController.State.NpcOnly || state == WigMainController.State.TownAndNpc)
 				{
@@ -4748,7 +4748,7 @@ namespace PO {
 			{
 				if (_weatherManager != null)
 				{
-					_weatherManager.StopSnow(destroyParticle: true);
+					_weatherManager.StopSnow(v_force: true);
 				}
 				return;
 			}
@@ -4774,7 +4774,7 @@ namespace PO {
 			{
 				if (_weatherManager != null)
 				{
-					_weatherManager.StopSnow(destroyParticle: true);
+					_weatherManager.StopSnow(v_force: true);
 				}
 			}
 		}

@@ -157,7 +157,7 @@ namespace PO.Logic
 			{
 				// A pending load is cancelled without returning to login so the zone return below
 				// can start its own field change.
-				Loading.Instance.LoadCancel(bCloseToLogin: false);	// 로딩 하고 있으면 로딩 취소.
+				Loading.Instance.LoadCancel();	// 로딩 하고 있으면 로딩 취소.
 			}
 
 			var modeType = World.Instance.getCurrentGameModeType();

@@ -298,7 +298,7 @@ namespace PO.Logic
                         // the result, so the window keeps showing the old data while the enchant
                         // result plays.
                         wigTalismanEnchant.OnReceiveEnchantResult(talismanDataList, results, 
-                            onComplete: () =>
+                            closeCallback: () =>
                             {
                                 Items.updateCurrency(costDatas, PParamData_One._ID_IMS_Action_ID.IMS_ACTION_EQUIPMENT_ENHANCEMENT);
                                 Items.updateItems(itemDataList, false);
@@ -597,7 +597,7 @@ namespace PO.Logic
             {
                 _win_talisman = UI.Manager.Instance.GetUIBase<WorldMainUI>().GetWindow(WinID.Talisman) as WinTalisman;
 
-                _win_talisman.Open(WinID.NONE, true, showFirstWindow: false);
+                _win_talisman.Open(WinID.NONE, true);
             }
         }
 

@@ -225,7 +225,7 @@ namespace PO.Network
           else
           {
             // While the monster is alive, the slot mirrors its position and direction.
-            if(MonsterRef.check(spawnData.MonsterUnit))
+            if(Ref.check(spawnData.MonsterUnit))
             {
               spawnData.Position = spawnData.MonsterUnit.get().getPosition();
               spawnData.Direction = spawnData.MonsterUnit.get().getDirection();

@@ -61,7 +61,7 @@ namespace PO.Network
 		{
 			// The raw byte is cast to MapType without a range check. A value the enum does not
 			// define passes through as an undefined enum value.
-			PO.Logic.GameModeCommon.Receive_ModePauseState((MapType)MapType, bPause, nLeftTime, nConnectWaitTime);
+			PO.Logic.GameModeCommon.Receive_ModePauseState((PParam3.PParamData_One.MapType)MapType, bPause, nLeftTime, nConnectWaitTime);
 			return true;
 		}
 		

@@ -701,7 +701,7 @@ namespace PO.Network.Synchronizer
 			_owner.get().getMoveAgent().stop();
 			// A hero that is really riding is dismounted before the special move starts.
 			if(_owner.get().GetRideMode() == UnitState.RideMode.On){
-				PO.Logic.Ride.UnLoadRide(_owner.asUnit(), isSkillCancel: true);
+				PO.Logic.Ride.UnLoadRide(_owner.asUnit());
 			}
 			_special_move = true;
 			_owner.get().finishSkill();
@@ -792,7 +792,7 @@ namespace PO.Network.Synchronizer
 				// otherwise only the dash toward the position happens.
 				if (Ref.check(target)) {
 					CastingInfo info = CastingInfo.createForceTarget(_owner.asUnit(), target, Vector3.zero, data.Direction);
-					PO.Skill.Object skill_obj = PO.Skill.Executor.execute_NonCast(_owner.asUnit(), info, data.SkillID, useCooltime: false, requestEnter: false, processType: PO.Skill.Object.EffectProcessType.None, aniIndex: data.AniIndex);
+					PO.Skill.Object skill_obj = PO.Skill.Executor.execute_NonCast(_owner.asUnit(), info, data.SkillID, false, false, PO.Skill.Object.EffectProcessType.None, data.AniIndex);
 					_owner.get().setDirection(data.Direction, true);
 					// The target position must be set before cast so the skill resolves against
 					// that target.
