@@ -513,7 +513,7 @@ namespace PO
 		{
 			PO.Network.Interface.sender<PO.Network.IGameSender>().Req_RestoreBeyondExpList((Shared.ErrorResult error, List<RestoreBeyondExpData> restoreBeyondExpDataList, List<AdvertiseData> restoreBeyondExpAdData) =>
 			{
-				if (Shared.ErrorResult.NONE != error)
+				if (Shared.ErrorResult.SUCCESS != error)
 				{
 					Logger.error("초월 경험치 복구 데이터를 서버로부터 받는데 실패했습니다. ErrorCode : {0}", error);
 				}
@@ -556,7 +556,7 @@ namespace PO
 
 				PO.Network.Interface.sender<PO.Network.IGameSender>().Req_RestoreBeyondExp(tableIndex, costType, (Shared.ErrorResult error, List<ItemData> itemDataList, List<CostData> costDataList) =>
 				{
-					if (Shared.ErrorResult.NONE != error)
+					if (Shared.ErrorResult.SUCCESS != error)
 					{
 						Logger.error("초월 경험치 복구에 실패했습니다. ErrorCode : {0}", error);
 
@@ -617,14 +617,14 @@ namespace PO
 				// 광고 스킵 상태 확인
 				PO.Logic.AdReward.Req_AdvertiseSkipData((AdvertiseSkipMessage skipMsg, AdvertiseSkipData skipData) =>
 				{
-					if ( skipMsg == AdvertiseSkipMessage.NONE &&
+					if ( skipMsg == AdvertiseSkipMessage.AD_SUCCESS &&
 						 skipData.IsSkip == true )
 					{
 						// 광고 스킵 상태일 경우 서버에서 처리후에 리턴.
 						PO.Logic.AdReward.Req_StartAdvertise( RestoreBeyondExpAdvertiseDataList[0],
 							( AdvertiseMessage adStartResultMessage, int serialKey ) =>
 							{
-								if ( adStartResultMessage == AdvertiseMessage.NONE )
+								if ( adStartResultMessage == AdvertiseMessage.AD_SUCCESS )
 								{
 									_RestoreExpByAdvertise( serialKey, tableIndex, callback );
 								}
@@ -646,7 +646,7 @@ namespace PO
 						( AdvertiseMessage adStartResultMessage, int serialKey ) =>
 					{
 						// 광고보상 성공
-						if ( adStartResultMessage == AdvertiseMessage.NONE )
+						if ( adStartResultMessage == AdvertiseMessage.AD_SUCCESS )
 						{
 							PO.UI.Manager.Instance.HideNetworkResponse();
 							PO.UI.Manager.Instance.ShowNetworkResponse( false, true );
@@ -707,7 +707,7 @@ namespace PO
 				RestoreBeyondExpCostType.Advertise, ( AdvertiseMessage adEndResultMessage, AdvertiseData advertiseData ) =>
 			{
 				// 광고보상 성공
-				if ( adEndResultMessage == AdvertiseMessage.NONE )
+				if ( adEndResultMessage == AdvertiseMessage.AD_SUCCESS )
 				{
 					PO.UI.Manager.Instance.HideNetworkResponse();
 

@@ -18,7 +18,7 @@ namespace PO
         protected int _currentHitPoint = 0;
         protected int _maxHitPoint = 0;
 
-        protected Shared.Obj_Handing_State _handingState = Shared.Obj_Handing_State.IDLE;
+        protected Shared.Obj_Handing_State _handingState = Shared.Obj_Handing_State.NONE;
         protected bool _isMyHandling = false;
 
         protected UI.WigCastingBar _wigCastingBar = null;

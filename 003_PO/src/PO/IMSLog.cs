@@ -360,20 +360,20 @@ namespace PO
 		private static void _setupNameTables()
 		{
 			ModeNameTable.Clear();
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.STORY_DUNGEON, @"스토리던전");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.TREASURE, @"고브의 금고");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.TRIAL, @"시련의 동굴");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.RESEARCH, @"골렘 연구소");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.TOWER, @"도전의 탑");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.SPECIAL, @"정예 던전");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.STORY, @"스토리던전");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.GOLDMINE, @"고브의 금고");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.ORDEALCAVE, @"시련의 동굴");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.GOLEM, @"골렘 연구소");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.CHALLENGETOWER, @"도전의 탑");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.ELITEDUNGEON, @"정예 던전");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.DEATHMATCH, @"데스매치");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.COLOSSEUM, @"콜로세움");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.BATTLEZONE, @"팀전투");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.OCCUPAION, @"점령전");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.WORLD_BOSS, @"월드보스");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.GUILD_WAR, @"길드전");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.WorldBoss, @"월드보스");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.GUILDWAR, @"길드전");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.RVROccupy, @"대전투");
-			ModeNameTable.Add((int)Shared.IMS_Mode_ID.EVENT, @"이벤트 던전");
+			ModeNameTable.Add((int)Shared.IMS_Mode_ID.EVENTDUNGEON, @"이벤트 던전");
 			ModeNameTable.Add((int)Shared.IMS_Mode_ID.INFINITY_TOWER, @"심연의 미궁");
 
 

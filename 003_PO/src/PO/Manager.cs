@@ -256,7 +256,7 @@ namespace PO
 
 					switch( situation )
 					{
-					case DeactivateStuation.Death:
+					case DeactivateStuation.Corpsed:
 						if( data.Value.Property.BuffStore_Death == PParamData_One.B00LEAN.FALSE )
 							_deactivateAndAddRemovedList( data.Key, data.Value );
 						break;

@@ -110,6 +110,7 @@ namespace PO
 	//! アイテムFXタイプ
 	public enum ItemFXType : int
 	{
+		None = -1,
 		Type_01 = 0,
 		Type_02 = 1
 	}
@@ -144,6 +145,7 @@ namespace PO
 	//! ステップパーティクルタイプ
 	public enum StepFxType : int
 	{
+		NONE = -1,
 		Circle = 0,
 		Rectangle_1,
 		Rectangle_2,
@@ -976,6 +978,7 @@ namespace PO.Buff
 	public enum SelfProcessBuffType : int
 	{
 		Awaken = 0,
+		BossChoice,
 	}
 }
 

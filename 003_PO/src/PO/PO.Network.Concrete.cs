@@ -91,6 +91,7 @@ namespace PO.Network
 	    ResponsePacket_Timeout = 2, //!< ResponsePacket 을 기다리다가 Timeout에 걸렸음 (Proud에서 보내주는 에러)
 	    CS_Version_Difference = 3, //!< CS버전 불일치에 의한 접속 실패
 	    Reconnection_Fail = 4, //!< Reconnection 실패
+	    End = 6,
 	    Disconnected_While_Loading = 5, //!< 로딩 도중 ConnectingServer가 끊김에 의한 에러
     }
 

@@ -135,6 +135,8 @@ namespace Shared
         HELL,
         AKNAD_PLAY,
         BELZABUB_PLAY,
+        NORMAL2, NORMAL3, NORMAL4, EXPERT, EXPERT2, EXPERT3, HARD2, HARD3, HELL2, HELL3, ABYSS, ABYSS2,
+        ALLIANCE_ATTENDED, FEDERATED_ATTENDED,
     }
     /// <summary>
     /// Modes are spaced ten apart, so a mode is stored by its number; the gap after ELITEDUNGEON
@@ -158,6 +160,7 @@ namespace Shared
         GREATBATTLE         = 261,
         EVENTDUNGEON        = 271,
         INFINITY_TOWER      = 281,
+        OCCUPAION           = 291,
     }
     /// <summary>
     /// The grades FAIL to RANK_S take values 0 to 4. The special outcomes start at 10, so more

@@ -35,7 +35,7 @@ namespace PO.Logic
 		/// </summary>
 		public static void Received_ChangeSecondClass(Shared.Error_ChangeSecondClass errInfo, List<Shared.ItemData> itemDatas, List<Shared.CostData> costDatas)
 		{
-			if (errInfo != Shared.Error_ChangeSecondClass.ERR_NONE)
+			if (errInfo != Shared.Error_ChangeSecondClass.SUCCESS)
 			{
 				Logger.error("Received_ChangeSecondClass, {0}", errInfo.ToString());
 				MessageBox mb = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);

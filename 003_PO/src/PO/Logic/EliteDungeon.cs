@@ -119,7 +119,7 @@ namespace PO.Logic
             MultiMatch.Req_MatchingGroup_Create(PParamData_One.MapType.MT_EliteDungeon, (int)dungeonId, immediatelyStart,
                 delegate (Shared.Error_GroupMatching errorResult)
                 {
-                    if (errorResult == Error_GroupMatching.NONE)
+                    if (errorResult == Error_GroupMatching.SUCCESS)
                     {
                         if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)
                         {
@@ -618,7 +618,7 @@ namespace PO.Logic
                 UI.WigCountDown wigCountDown = uiWorldMain.GetWidget<UI.WigCountDown>();
                 if (wigCountDown != null)
                 {
-                    if (nState == EliteDungeon_ModeState.Waiting)
+                    if (nState == EliteDungeon_ModeState.Readying)
                     {
                         wigCountDown.SetTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_MODE_START_WAITING), 20);
                     }

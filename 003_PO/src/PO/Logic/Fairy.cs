@@ -707,7 +707,7 @@ namespace PO.Logic
         public static void Received_Infinity_UseFairySkill(Shared.ErrorResult error_result, int energy)
         {
             // When the result is not OK, the local energy is left unchanged.
-            if(Shared.ErrorResult.Common_OK != error_result)
+            if(Shared.ErrorResult.SUCCESS != error_result)
             {
                 Logger.error("Req_Infinity_UseFairySkill 이 실패, err:{0} energy{1}", error_result.ToString(), energy);
                 return;

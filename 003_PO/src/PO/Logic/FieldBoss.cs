@@ -283,7 +283,7 @@ namespace PO.Logic
                 Manager.Instance.HideNetworkResponse();
                 // A failed request is only logged. The returned lists are still applied and the
                 // callback still runs.
-                if (error_result != Shared.Error_Shop.NONE)
+                if (error_result != Shared.Error_Shop.SUCCESS)
                 {
                     Logger.error("상점리스트 요청 결과 실패{0}", error_result);
                 }

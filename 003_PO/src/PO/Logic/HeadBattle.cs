@@ -151,7 +151,7 @@ namespace PO.Logic
         {
             MultiMatch.Req_MatchingGroup_Create(PParam3.PParamData_One.MapType.MT_GreatBattle, 760142, false, errorResult =>
             {
-                if (errorResult == Shared.Error_GroupMatching.NONE)
+                if (errorResult == Shared.Error_GroupMatching.SUCCESS)
                 {
                     if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)
                     {

@@ -1556,7 +1556,7 @@ namespace PO.Logic
             Manager.Instance.ShowNetworkResponse();
             _game_sender.ReqQuestStart(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorType, byte quest_type, int quest_pparam_Id) => {
                 Manager.Instance.HideNetworkResponse();
-                if (Shared.Error_Quest.NONE == errorType)
+                if (Shared.Error_Quest.SUCCESS == errorType)
                 {
                     // Only a successful start moves the quest to Progress and makes it the
                     // priority. Any error still refreshes the UI and runs the callback.
@@ -1684,7 +1684,7 @@ namespace PO.Logic
             _game_sender.ReqQuestComplete(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorResult) => {
                 Manager.Instance.HideNetworkResponse();
 
-                if (Shared.Error_Quest.NONE == errorResult)
+                if (Shared.Error_Quest.SUCCESS == errorResult)
                 {
                     quest.Completed();
                     // After completion, main quests held in MainRegister are retried, since the
@@ -1732,7 +1732,7 @@ namespace PO.Logic
             _game_sender.ReqQuickClearQuest(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorResult, List<HeroQuestData> questDataList, List<ItemData> itemDataList) => {
                 Manager.Instance.HideNetworkResponse();
 
-                if (Shared.Error_Quest.NONE == errorResult)
+                if (Shared.Error_Quest.SUCCESS == errorResult)
                 {
                     for( int i = 0; i < questDataList.Count; ++i)
                     {
@@ -1825,7 +1825,7 @@ namespace PO.Logic
             {
                 Manager.Instance.HideNetworkResponse();
 
-                if (errorResult == ErrorResult.NONE)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     Map.prepareChangeFieldByQuestPortal((_ID_Map)mapID, spawnPointName);
                 }

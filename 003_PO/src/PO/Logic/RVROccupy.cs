@@ -40,7 +40,7 @@ namespace PO.Logic
             // message to the player.
             MultiMatch.Req_MatchingGroup_Create(PParam3.PParamData_One.MapType.MT_Occupy, 84463, false, (errorResult) =>
             {
-                if (errorResult == Shared.Error_GroupMatching.Error_GroupMatching_OK)
+                if (errorResult == Shared.Error_GroupMatching.SUCCESS)
                 {
                     // The main menu widget can be absent, so closing it is skipped rather than
                     // dereferencing null.

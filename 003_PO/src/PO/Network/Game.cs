@@ -264,7 +264,7 @@ namespace PO.Network
 			{
 				// An expel reason recorded earlier by the server selects the message; unlisted
 				// reasons keep the generic remote-disconnect text.
-				if (Setting.ExpelCode != Shared.ClientExpelReason.Invalid)
+				if (Setting.ExpelCode != Shared.ClientExpelReason.None)
 				{
 					DisconnectedPostProcessing postProcessing = DisconnectedPostProcessing.Go_TitleState;
 					PParam3.PParamData_One._ID_TextTable msg = PParam3.PParamData_One._ID_TextTable.T_MESSAGE_BOX_DISCONNECT_FROM_REMOTE;

@@ -629,7 +629,7 @@ namespace PO.Network
 
             // The callback runs only on success. It is cleared in both branches, so a failed apply
             // leaves no stale callback behind for the next request.
-            if (Error == Error_Collection.None)
+            if (Error == Error_Collection.SUCCESS)
             {
                 Req_ApplyCollectionCallback(costDatas, itemDatas, talismanDatas, datas);
             }
@@ -661,7 +661,7 @@ namespace PO.Network
         {
             // The callback is not cleared after use, so it stays registered for later storage list
             // responses.
-            if (message == TalismanMessage.none && Res_TalismanListInStorageCallback != null)
+            if (message == TalismanMessage.TALISMAN_SUCCESS && Res_TalismanListInStorageCallback != null)
             {
                Res_TalismanListInStorageCallback(message, equipTalismandatas, invenTalismandatas,equipInvenSize,invenSize);
             }
@@ -685,7 +685,7 @@ namespace PO.Network
             }
             // A callback is required as well as a none message; a missing callback is logged the
             // same way as a server error.
-            if (message == TalismanMessage.none && Res_TalismanMoveItemCallback != null)
+            if (message == TalismanMessage.TALISMAN_SUCCESS && Res_TalismanMoveItemCallback != null)
             {
                 Res_TalismanMoveItemCallback(message, talismandatas);
             }
@@ -725,7 +725,7 @@ namespace PO.Network
             }
             // The sizes are passed to the callback in a different order than they arrived: cost
             // list first, then the equip size and the inventory size.
-            if (message == TalismanMessage.none && Res_TalismanExtendStorageCallback != null)
+            if (message == TalismanMessage.TALISMAN_SUCCESS && Res_TalismanExtendStorageCallback != null)
             {
                 Res_TalismanExtendStorageCallback(message, cost_datas, equipInvenSize, invenSize);
             }

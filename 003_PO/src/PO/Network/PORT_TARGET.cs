@@ -573,7 +573,8 @@ namespace PO.UI
         Quest,
         CutScene,
         Model,
-        TutorialMiniPortrait
+        TutorialMiniPortrait,
+        Simple
     }
 }
 
