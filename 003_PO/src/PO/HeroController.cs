@@ -410,7 +410,7 @@ namespace PO
 									else
 									{
 										// 접근하는 중 이동이 멈추었을때, 연속공격을 하는 버그 대응.
-										if(_move_agent.getState() == MoveAgent.State.Stop)
+										if(_move_agent.getState() == MoveAgent.State.Staying)
 										{
 											_move_agent.stop();
 											SetIdle();

@@ -2131,7 +2131,7 @@ namespace PO
             {
                 PotionDetailInfo ptdetailView = worldMainUI.CreateUI<PotionDetailInfo>("UIPrefab_PotionDetailInfo", UI.Manager.Layer.MIDDLE, depth);
                 // Item3 is set up by pparamId; other currencies are set up by type.
-                if (type == CurrencyType.Item3)//-- 특수item일 경우 pparamId를 체크해서 UI 세팅
+                if (type == CurrencyType.Item)//-- 특수item일 경우 pparamId를 체크해서 UI 세팅
                     ptdetailView.SetTitleInfo(pparamId);
                 else
                     ptdetailView.SetCostInfo(type);

@@ -803,6 +803,7 @@ namespace PO
 		Npc,
 		Pet,
 		Trap,
+		Boss,
 	}
 
 	/// <summary>

@@ -227,6 +227,7 @@ namespace Shared
         Mail,
         Quest,
         EventShop,
+        DirectMonsterCaptureFairyFood,
     }
     /// <summary>
     /// Value 0 is success; values 1 to 6 each name one failure case.

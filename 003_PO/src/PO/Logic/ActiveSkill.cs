@@ -533,7 +533,7 @@ namespace PO.Logic
             else
             {
                 // Skill points are held separately for first-class and secondary skills.
-                CurrencyType cost_type = learnData.LearnType == SkillLearnType.SLT_First ? CurrencyType.ActiveSkillPoint_Tmp_First : CurrencyType.ActiveSkillPoint_Tmp_Secondary;
+                CurrencyType cost_type = learnData.LearnType == SkillLearnType.SLT_First ? CurrencyType.FirstSkillPoint : CurrencyType.SecondSkillPoint;
                 if (Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(cost_type) < enchantData.SkillPoint)
                     return false;
             }

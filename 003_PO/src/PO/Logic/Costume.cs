@@ -1162,7 +1162,7 @@ namespace PO.Logic
 
             // 타입별 카드리스트
             int costumeType = 0;
-            if (_currListShowType == CostumeContainer.ListShowType.Costume)
+            if (_currListShowType == CostumeContainer.ListShowType.Dress)
             {
                 costumeType = (int)CostumeType.CT_Body;
             }

@@ -44,7 +44,7 @@ namespace PO.Logic
         // sucessCallback : optional
         public static void Req_MatchingEliteDungeon(PParamData_One._ID_DungeonInfo dungeonId, bool immediatelyStart, Action sucessCallback)
         {
-            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.Available;
+            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.None;
 
             if (!Account.Instance.DungeonManager.IsEnableEntrance(dungeonId, out result))
             {
@@ -288,7 +288,7 @@ namespace PO.Logic
 
             UI.DungeonResult.Data eliteResultData = new UI.DungeonResult.Data();
             // Any nonzero rank byte counts as success. This may be downgraded later per hero.
-            eliteResultData.DisplayType = (clear_rank_type > 0) ? UI.DungeonResult.DisplayType.Success : UI.DungeonResult.DisplayType.Fail;
+            eliteResultData.DisplayType = (clear_rank_type > 0) ? UI.DungeonResult.DisplayType.Clear : UI.DungeonResult.DisplayType.Fail;
             eliteResultData.PlayTime = play_time;
             eliteResultData.Rank = (PParamData_One.ClearRankType)clear_rank_type;
             eliteResultData.GainRewardList = new List<CostSet>();
@@ -714,7 +714,7 @@ namespace PO.Logic
                 }
             }
 
-            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.Available;
+            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.None;
             if (!Account.Instance.DungeonManager.IsEnableEntrance(dungeonId, out result))
             {
                 StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);

@@ -981,7 +981,7 @@ namespace PO.Logic
             UI.DungeonResult.Data eliteResultData = new UI.DungeonResult.Data();
 
             // Any non-zero rank counts as success; 0 is failure.
-            eliteResultData.DisplayType = clear_rank_type > 0 ? UI.DungeonResult.DisplayType.Success : UI.DungeonResult.DisplayType.Fail;
+            eliteResultData.DisplayType = clear_rank_type > 0 ? UI.DungeonResult.DisplayType.Clear : UI.DungeonResult.DisplayType.Fail;
             eliteResultData.DungeonID = (int)EliteDungeon.CurrentPairIDInfo.DungeonID;
             eliteResultData.PlayTime = play_time;
             eliteResultData.Rank = (PParam3.PParamData_One.ClearRankType)clear_rank_type;

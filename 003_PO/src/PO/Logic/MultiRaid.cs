@@ -307,7 +307,7 @@ namespace PO.Logic
 			GameMode.MultiRaid gameMode		= SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			
 			DungeonResult.Data raidResultData = new DungeonResult.Data();
-			raidResultData.DisplayType = ( clear_rank_type > 0 ) ? DungeonResult.DisplayType.Success : DungeonResult.DisplayType.Fail;
+			raidResultData.DisplayType = ( clear_rank_type > 0 ) ? DungeonResult.DisplayType.Clear : DungeonResult.DisplayType.Fail;
 			// On failure the experience seen so far is frozen. The server's final hero update
 			// arrives after the raid is over and can't be used here.
 			if( raidResultData.DisplayType == DungeonResult.DisplayType.Fail )

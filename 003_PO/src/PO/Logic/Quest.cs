@@ -575,7 +575,7 @@ namespace PO.Logic
                 var quest = _list[i];
                 // Missing quests never appear. Completed quests are excluded for every type except
                 // auto-dungeon, which ignores quest state.
-                if (QuestState.Missing == quest.GetState())
+                if (QuestState.None == quest.GetState())
                 {
                     continue;
                 }

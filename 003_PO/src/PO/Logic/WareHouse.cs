@@ -154,7 +154,7 @@ namespace PO.Logic
 			Singleton<Manager>.Instance.ShowNetworkResponse();
 			// The window mode picks the player or the account request. If it is neither, the busy
 			// indicator stays shown and nothing is sent.
-			if (wareHouse.GetWareHouseState() == WinWareHouse.WarehouseState.PLAYER)
+			if (wareHouse.GetWareHouseState() == WinWareHouse.WarehouseState.CHARACTER)
 			{
 				_game_sender.ReqMoveItem(in_item_state, out_item_state, move_item_idx, move_stack);
 				return;
@@ -297,7 +297,7 @@ namespace PO.Logic
 				WinWareHouse wareHouse4 = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.WareHouse) as WinWareHouse;
 				if (wareHouse4 != null)
 				{
-					if (wareHouse4.GetWareHouseState() == WinWareHouse.WarehouseState.PLAYER)
+					if (wareHouse4.GetWareHouseState() == WinWareHouse.WarehouseState.CHARACTER)
 					{
 						_game_sender.ReqMoveItem_Stackable(in_item_state, out_item_state, selectItem.PParamID, selectItem.EnchantLV, selectItem.DBData.BreakCount, move_stack);
 					}

@@ -363,7 +363,7 @@ namespace PO.Network
             GameState.Type current = Singleton<GameStateManager>.Instance.current().getType();
 
             // In these early states there is nothing to escape from, so nothing happens.
-            if(current == GameState.Type.None || current == GameState.Type.CopyRight || current == GameState.Type.Prepare || current == GameState.Type.Title)
+            if(current == GameState.Type.None || current == GameState.Type.CI || current == GameState.Type.Prepare || current == GameState.Type.Title)
             {
                 return;
             }

@@ -646,7 +646,7 @@ namespace PO.Network
                 GuildNewsData guildNewsData = new GuildNewsData();
                 // The +1 is needed because the int upper bound is exclusive. With it,
                 // MemberExpelled is included alongside every value from CreateGuild up.
-                guildNewsData.GuildNewsType = (GuildNewsType)UnityEngine.Random.Range((int)GuildNewsType.CreateGuild, (int)GuildNewsType.MemberExpelled + 1);
+                guildNewsData.GuildNewsType = (GuildNewsType)UnityEngine.Random.Range((int)GuildNewsType.Create, (int)GuildNewsType.Expel + 1);
                 guildNewsData.MemberHIDX = i;
                 guildNewsData.MemberName = "길드원_" + i;
                 // The time is any value from 0 up to, but not including, Int32.MaxValue.

@@ -306,7 +306,7 @@ namespace PO.Network
         private static void _buyItem(ShopGoods shopGoods, int deliveryValue, ref List<CostData> cost_data_list, ref List<ItemData> update_item_list)
         {
             CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType) shopGoods.GoodsInfo.Type, shopGoods.GoodsInfo.Param);
-            if (type != CurrencyType.Unknown)
+            if (type != CurrencyType.None)
             {
                 if (type == CurrencyType.Item)
                 {

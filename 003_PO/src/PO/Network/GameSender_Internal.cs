@@ -224,7 +224,7 @@ namespace PO.Network
                     hero_data.HP = (int)SingletonMB<World>.Instance.getMainHero().get().getHP();
                     // Any alliance other than Resistance maps to the Ar faction group, so an
                     // unknown or zero alliance value is treated as Ar.
-                    hero_data.FactionGroupType = hero.AllianceType == (int)MyFobFaction.Resistance ? (byte)HeroData.FactionGroupTypeEnum.Re : (byte)HeroData.FactionGroupTypeEnum.Ar;
+                    hero_data.FactionGroupType = hero.AllianceType == (int)AllianceType.Belzabue ? (byte)PParam3.PParamData_One.FactionGroupType.FGT_PC_2 : (byte)PParam3.PParamData_One.FactionGroupType.FGT_PC_1;
 
                     // Only this zone gets a set spawn position; every other zone spawns at the
                     // origin facing angle 0.
