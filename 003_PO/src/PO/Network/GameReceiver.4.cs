@@ -88,7 +88,7 @@ namespace PO.Network
         // 게임 로드 완료 ///////////////////////////////////////////////////////////
         public bool Send_ServerLoadComplete(HostID remote, RmiContext rmiContext, HeroData heroData, System.Guid modeGuid)
         {
-            ResponseLock.Unlock(RmiID.ReliableRpc_ClientLoadComplete);
+            ResponseLock.Unlock(GameS2C.Common.Send_ServerLoadComplete);
 
             // 클라이언트의 집입 허가가 나면 Mode_GUID가 유효해진다.
             // Mode_GUID는 PVP 상대 인증에 사용된다.

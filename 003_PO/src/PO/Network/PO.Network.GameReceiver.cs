@@ -176,7 +176,7 @@ namespace PO.Network
         {
             // The lock is released before the failure check, so a failed reward reply still frees
             // the request.
-            ResponseLock.Unlock(RmiID.ReceiveJumpingReward, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_JumpingEvent, true);
 
             // JUMPING_EVENT_FAILED is only logged and returns before the callback runs. The
             // isCostReward value is not passed on in either case.
@@ -258,8 +258,7 @@ namespace PO.Network
 
         public bool Res_CH_Use_Item_Coupon(HostID remote, RmiContext rmiContext, UseCouponResult useCouponResult)
         {
-            // The unlocked ID is Res_CH_Item_Code_Update, which differs from this handler's name.
-            ResponseLock.Unlock(RmiID.Res_CH_Item_Code_Update, true);
+            ResponseLock.Unlock(GameS2C.Common.Res_CH_Use_Item_Coupon, true);
             Res_CH_Use_Item_CouponCallback(useCouponResult);
             Res_CH_Use_Item_CouponCallback = null;
             return true;
