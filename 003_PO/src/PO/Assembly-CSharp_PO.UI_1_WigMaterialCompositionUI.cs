@@ -361,7 +361,7 @@ namespace PO
                 }
 
                 // 아이템 정보 설정
-                _material_name.text = StringTable.GetString(StringTable.ID.StringDataTable, _composition_target_item_id);
+                _material_name.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, _composition_target_item_id);
                 _target_item_icon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(pparam_data_item.IconName);
                 _target_item_icon.MakePixelPerfect();
 

@@ -11,6 +11,7 @@ namespace PO
     /// </summary>
     public sealed class SoundManager : Singleton<SoundManager>, IUpdateListener
     {
+        public const string SOUND_UI_POPUP_01 = "SndUI_Popup_01";
         private AudioListener _listener;
 
         private SoundHelper _old_bgm;

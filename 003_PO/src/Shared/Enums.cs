@@ -533,6 +533,9 @@ namespace Shared
         FAILED_NOT_DISCARD_MIDDLE_TYPE = 3, //중분류 타입 비활성화됨
         FAILED_NOT_ENOUGH_BLOOD_ENUM = 4, //흡혈Enum 부족.
         FAILED_ETC = 5, //기타에러
+        FAILED_INVALID_ITEM = 6,
+        FAILED_CANT_FUSION = 7,
+        FAILED_MAX_FUSION = 8,
     }
 
     public enum Error_Event

@@ -139,7 +139,7 @@ namespace PO.Logic
                     ShopPreviewPackage shop_item_preview_package = SingletonMB<World>.Instance.getMainUI().CreateUI<ShopPreviewPackage>("UIPrefab_ShopPreviewPackage", Manager.Layer.MIDDLE);
 
                     int itemid = (int)ItemID;
-                    string title = StringTable.GetString(StringTable.TableId.TI_Item, 0, data_item.ID);
+                    string title = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, data_item.ID);
                     string effect = StringTable.GetString(PParamData_One._ID_TextTable.T_SHOP_GOODS_PREVIEW_DESC);
                     CurrencyType currency = CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam);
 

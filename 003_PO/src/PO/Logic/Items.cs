@@ -347,7 +347,7 @@ namespace PO.Logic
 
 			// Table radius scaled by DIVIDE_VALUE (1/1000) plus the config spread. For example,
 			// Radius 1500 gives 1.5 + DropObjDropRadiusZX.
-			float monsterRadius = data_monster.Radius * PParamData_One.Constants.DIVIDE_VALUE + Config.DropObjDropRadiusZX;
+			float monsterRadius = data_monster.Radius * Constants.DIVIDE_VALUE + Config.DropObjDropRadiusZX;
 
 			int dropObjFinishCount = 0;
 			World.Instance.DropObjectManager.GenerateDropObject(actor_unit_idx, totalCount, goldDropCount, deadMonsterPos, monsterRadius, height,
