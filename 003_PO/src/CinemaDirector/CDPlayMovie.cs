@@ -66,7 +66,7 @@ public sealed class CDPlayMovie : CinemaGlobalEvent
             UIPanel cutsceneUIPanel = Cutscene.transform.parent.GetComponentInChildren<UIPanel>();
             if (cutsceneUIPanel != null)
             {
-                cutsceneUIPanel.depth = PO.UI.Manager.TopLayerDepth;
+                cutsceneUIPanel.depth = Constants.DEPTH_MOVIE;
             }
 
             // The cutscene is paused until the ready callback resumes it; without MovieManager it
@@ -77,7 +77,7 @@ public sealed class CDPlayMovie : CinemaGlobalEvent
                                 movieFileName,
                                 subTitlesFileName,
                                 PO.UI.Manager.Layer.TOP,
-                                PO.UI.Manager.TopLayerDepth,
+                                Constants.DEPTH_MOVIE,
                                 false,
                                 false,
                                 true,

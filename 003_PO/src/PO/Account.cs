@@ -16,6 +16,9 @@ namespace PO
 
 	public class Account : Singleton<Account>
 	{
+		// A GM member's error logs carry the stack trace. False unless set.
+		public static bool isGMMemberAcount { get; set; }
+
 		public byte DBFlag { get; set;}
 		
 		public long AccountIDX { get; set; }

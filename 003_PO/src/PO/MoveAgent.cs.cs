@@ -66,6 +66,7 @@ namespace PO
 			High,
 			Mid,
 			Low,
+			None,
 		}
 		private CollidePriority _collide_priority_type = CollidePriority.Low;
 

@@ -360,7 +360,7 @@ namespace PO.AI {
       if (Property.SkillPropertyContainer.IsSecondarySkill(skillId) && Property.SkillPropertyContainer.GetSecondSkillUseCount() < 2)
       {
           Property.SkillPropertyContainer.ResetAllCharge();
-          string skillName = StringTable.GetString( (int)StringTableType.StringPath, 0, (int)skillId );
+          string skillName = StringTable.GetString( (int)PParam._Table_ID.Skill, 0, (int)skillId );
       }
       return true;
     }

@@ -71,7 +71,7 @@ namespace PO.AI
 			{
 				this._normal_attack_finishTimer = 0f;
 			}
-			StringTable.GetString(StringTableType.Skill, 0, (int)@object.Property.ID);
+			StringTable.GetString((int)PParam._Table_ID.Skill, 0, (int)@object.Property.ID);
 		}
 		public override void leave()
 		{

@@ -87,9 +87,9 @@ namespace PO.Buff {
 			if(ParentSkillID != PParamData_One._ID_Skill.SKILL_NONE) {
 				PParamData_One.Data_Skill data_skill = PParam.Instance.GetData_Skill((int)ParentSkillID);
 				if(data_skill != null) {
-					Name = StringTable.GetString(StringTable.TABLE_TYPE.T_Skill, (int)StringTable.T_Skill.Name, (int)ParentSkillID);
+					Name = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, (int)ParentSkillID);
 					Icon = data_skill.Icon;
-					Desc = StringTable.GetString(StringTable.TABLE_TYPE.T_Skill, (int)StringTable.T_Skill.Desc, (int)ParentSkillID);
+					Desc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, (int)ParentSkillID);
 
 					// A skill value of None leaves the field at the enum's zero value rather than
 					// copying None explicitly.

@@ -32,10 +32,10 @@ namespace PO.Event
 				var monster_data = monsters[i].@get().getMonsterData();
 				// Only BOSS, ELITE_BOSS, RAID_BOSS and EPIC types advance. Any other monster type
 				// is skipped.
-				if (monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.BOSS
-					&& monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.ELITE_BOSS
-					&& monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.RAID_BOSS
-					&& monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.EPIC)
+				if ((PParam3.PParamData_One._enum_Monster_Type)monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.BOSS
+					&& (PParam3.PParamData_One._enum_Monster_Type)monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.ELITE_BOSS
+					&& (PParam3.PParamData_One._enum_Monster_Type)monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.RAID_BOSS
+					&& (PParam3.PParamData_One._enum_Monster_Type)monster_data.Type != PParam3.PParamData_One._enum_Monster_Type.EPIC)
 					continue;
 
 				// Dead bosses are skipped, so a corpse's AI is never advanced.

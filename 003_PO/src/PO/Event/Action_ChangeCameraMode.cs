@@ -46,14 +46,14 @@ namespace PO.Event
 			SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: true);
 			SingletonMB<CameraAnchor>.Instance.setDofFocus(mainHero.get().getCachedBone("Head"));
 
-			// On the first camera the view looks opposite the hero's facing. Coming from Default,
+			// On the first camera the view looks opposite the hero's facing. Coming from None (no mode yet),
 			// it looks along the facing. From any other mode, its offsets sync from the previous
 			// mode.
 			if (SingletonMB<CameraAnchor>.Instance.IsFirstCamera())
 			{
 				SingletonMB<CameraAnchor>.Instance.setDirection(-mainHero.get().getDirection(), 0f, true, 0);
 			}
-			else if (SingletonMB<CameraAnchor>.Instance.getPreviousMode() == CameraMode.Default)
+			else if (SingletonMB<CameraAnchor>.Instance.getPreviousMode() == CameraMode.None)
 			{
 				SingletonMB<CameraAnchor>.Instance.setDirection(mainHero.get().getDirection(), 0f, true, 0);
 			}

@@ -164,7 +164,7 @@ namespace PO.Event
 			}
 
 			//멀티 매치 또는 바운티 중인 경우 입장 불가
-			if (to_map.Type == _enum_Map_Type.RAID )
+			if (to_map.Type == (int)PParam3.PParamData_One.MapType.MT_PartyRaid )
 			{
 				if (Singleton<Account>.Instance.MultiMatchContainer.HasMatching() == true)
 				{
@@ -237,7 +237,7 @@ namespace PO.Event
 									stayRemainTimeSec % 60),
 									eMessageBox.YesNo,
 									"SndUI_Popup_01",
-									MessageBoxLayer.Level,
+									6,
 									depth: 980);
 
 						// Closing the popup by escape gives control back to the player.
@@ -263,7 +263,7 @@ namespace PO.Event
 								StringTable.GetString(_ID_TextTable.T_SYSTEM_MESSAGE_RAIDDUNGEON_CANT_ENTRY_MATCHING_02),
 								eMessageBox.OK,
 								"SndUI_Popup_01",
-								MessageBoxLayer.Level,
+								6,
 								depth: 980)
 								.setButtonInfo( MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 								{
@@ -291,7 +291,7 @@ namespace PO.Event
 											StringTable.GetString(_ID_TextTable.T_WINDOW_DESC_OUTLAW_ENTRANCE_IMPOSSIBLE_01),
 											eMessageBox.OK,
 											"SndUI_Popup_01",
-											MessageBoxLayer.Level,
+											6,
 											depth: 980)
 											.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 											{
@@ -308,7 +308,7 @@ namespace PO.Event
 									{
 										Party.RequestFromPartyCallback((error_result) =>
 										{
-											if(error_result == Error_Party.Success )
+											if(error_result == Error_Party.Sucess )
 												Map.prepareChangeFieldByPortal(_target_map_id, _portalInfo.PortalID, _spawn_point_name, PO.GameMode.Type.OutLawField);
 										});
 									}
@@ -324,7 +324,7 @@ namespace PO.Event
 										StringTable.GetString(_ID_TextTable.T_WINDOW_DESC_OUTLAW_TIMEOUT),
 										eMessageBox.OK,
 										"SndUI_Popup_01",
-										MessageBoxLayer.Level,
+										6,
 										depth: 980)
 										.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 										{

@@ -363,7 +363,7 @@ namespace PO.GameMode
 				var pos = Utility.ConvertPos_XZToVector(Account.Instance.CurrentHeroData.LastPosX, Account.Instance.CurrentHeroData.LastPosZ);
 				int hp = Account.Instance.CurrentHeroData.HP;
 
-				Logic.Heroes.ReceiveHeroRevival(PO.Shared.Error_Revival.Sucess, pos, mainHero.@get().getDirection(), hp);
+				Logic.Heroes.ReceiveHeroRevival(Shared.Error_Revival.Sucess, pos, mainHero.@get().getDirection(), hp);
 			}
 			// 시체 상태에서 튕김 처리
 			else if(mainHero.@get().isCorpse())
@@ -683,7 +683,7 @@ namespace PO.GameMode
 				var pos = Utility.ConvertPos_XZToVector(Account.Instance.CurrentHeroData.LastPosX, Account.Instance.CurrentHeroData.LastPosZ);				
 				int hp = Account.Instance.CurrentHeroData.HP;
 
-				Logic.Heroes.ReceiveHeroRevival(PO.Shared.Error_Revival.Sucess, pos, mainHero.@get().getDirection(), hp);
+				Logic.Heroes.ReceiveHeroRevival(Shared.Error_Revival.Sucess, pos, mainHero.@get().getDirection(), hp);
 			}
 		}
 		

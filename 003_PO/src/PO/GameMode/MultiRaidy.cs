@@ -112,9 +112,9 @@ namespace PO.GameMode
                 }
             }
 
-            // Ready state repeats the start guide on an interval; the remaining time only counts
+            // Wait (ready) state repeats the start guide on an interval; the remaining time only counts
             // down in Progress.
-            if (_modeStateInfo.CurrentState == PartyRaid_ModeState.PartyRaid_Ready)
+            if (_modeStateInfo.CurrentState == PartyRaid_ModeState.PartyRaid_Wait)
             {
                 _StartGuideTime -= elapsed_time;
                 if (_StartGuideTime <= 0)
@@ -191,7 +191,7 @@ namespace PO.GameMode
                 Vector3 leftTop = new Vector3(center.x - size.x / 2.0f, 0, center.z + size.z / 2.0f);
                 Vector3 rightBottom = new Vector3(center.x + size.x / 2.0f, 0, center.z - size.z / 2.0f);
 
-                mini_map.Init(StringTable.GetString(StringTable.eSheet.MapNameList, map.ID), map.MiniMapNormal,
+                mini_map.Init(StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map.ID), map.MiniMapNormal,
                     map.MiniMapLarge, leftTop, rightBottom, map.MapRoateAngle);
 
                 mc.gameObject.SetActive(false);
@@ -603,7 +603,7 @@ namespace PO.GameMode
                 // Reconnect와 동시 부활진행.
                 Vector3 revivePos = Utility.ConvertPos_XZToVector(Singleton<Account>.Instance.CurrentHeroData.LastPosX,
                     Singleton<Account>.Instance.CurrentHeroData.LastPosZ);
-                float revivDir = heroRef.get().getDirection();
+                Vector3 revivDir = heroRef.get().getDirection();
                 int revivHp = Singleton<Account>.Instance.CurrentHeroData.HP;
                 Logic.Heroes.ReceiveHeroRevival(Error_Revival.Sucess, revivePos, revivDir, revivHp);
             }
@@ -853,13 +853,13 @@ namespace PO.GameMode
             var heroRef = SingletonMB<World>.Instance.getMainHero();
             _whenEndGameLevel = heroRef.get().getLevel();
             _whenEndGameAwakenLevel = Singleton<Account>.Instance.AwakenData.AwakenLevel;
-            if (_whenEndGameLevel >= Account.GetHeroMaxLevel())
+            if (_whenEndGameLevel >= Logic.Account.GetHeroMaxLevel())
             {
                 // Example: awaken start 1000, end 3000, current 1800 gives start exp 800 and bound
                 // 2000.
                 _whenEndGameStartExp =
                     (int) (Singleton<Account>.Instance.AwakenData.AwakenExp - Logic.Account.GetAwakenStartExp());
-                _whenEndGameBoundExp = (int) (Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
+                _whenEndGameBoundExp = (int) (Logic.Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
             }
             else
             {

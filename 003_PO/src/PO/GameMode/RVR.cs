@@ -18,7 +18,7 @@ namespace PO.GameMode
             Catapult,
         }
 
-        public RVR( System.Type type ) : base( type )
+        public RVR( Type type ) : base( type )
         {
         }
 

@@ -397,7 +397,7 @@ namespace PO.GameMode
             HeroRef mainHero = SingletonMB<World>.Instance.getMainHero();
 
             // 하차처리
-            if (mainHero.@get().GetRideMode() == Shared.RideMode.Server)
+            if (mainHero.@get().GetRideMode() == UnitState.RideMode.On)
             {
                 var currentRideData = Singleton<Account>.Instance.RideContainer.EquippedRideData;
                 if (currentRideData == null)
@@ -562,13 +562,13 @@ namespace PO.GameMode
         public void HideMinimapObj(string handle)
         {
             // GetMinimapObject is not null-checked, so an unknown handle throws.
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Hide();
         }
 
         public void ShowMinimapObj(string handle)
         {
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Show();
         }
 
@@ -895,7 +895,7 @@ namespace PO.GameMode
         {
             // An enemy entering our base zone (a door faction that is not ours) is excluded from
             // target searching, and is included again when it leaves.
-            if (Target.checkRelation(SingletonMB<World>.Instance.getMainHero().asUnit(), other) == FactionRelationType.FRT_Enemy)
+            if (Target.checkRelation(SingletonMB<World>.Instance.getMainHero().asUnit(), other) == PParamData_One.FactionRelationType.FRT_Enemy)
             {
                 if (Singleton<Account>.Instance.CurrentFactionType != doorFactionType)
                 {
@@ -1325,7 +1325,7 @@ namespace PO.GameMode
 
                 if (factionType == Singleton<Account>.Instance.CurrentFactionType)
                 {
-                    if (Target.checkRelation(mainUnit, oneUnit) != FactionRelationType.FRT_Enemy)
+                    if (Target.checkRelation(mainUnit, oneUnit) != PParamData_One.FactionRelationType.FRT_Enemy)
                     {
                         // 아군
                         var heroResult = _CreateHeroResult(oneUnit);
@@ -1334,7 +1334,7 @@ namespace PO.GameMode
                 }
                 else
                 {
-                    if (Target.checkRelation(mainUnit, oneUnit) == FactionRelationType.FRT_Enemy)
+                    if (Target.checkRelation(mainUnit, oneUnit) == PParamData_One.FactionRelationType.FRT_Enemy)
                     {
                         // 적군
                         var heroResult = _CreateHeroResult(oneUnit);
