@@ -685,7 +685,7 @@ namespace PO.Logic
                         // full check skipped any mail, the partial-complete text is shown even
                         // when every request went through. For example, 5 mails with 4 claimable
                         // and 4 claimed gives "part complete".
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     
@@ -754,7 +754,7 @@ namespace PO.Logic
                         .GetUI<MailReceiveResult>(Manager.Layer.MIDDLE, "UIPrefab_MailReceiveResult");
                     if (winMailRecUI != null)
                     {
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     
@@ -787,7 +787,7 @@ namespace PO.Logic
         /// fairies and costumes, then shows the popup chosen by the static flags. Currency updates
         /// are tagged with Mail_Recv_ActionID, so that ID must be set before the reward arrives.
         /// </summary>
-        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
+        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<Shared.WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
         {
             for (var index = 0; index < items.Count; index++)
             {
@@ -957,9 +957,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<MailData> GetEnableMailList(List<MailData> mailList)
+        public static List<PO.MailData> GetEnableMailList(List<PO.MailData> mailList)
         {
-            var enableMailList = new List<MailData>();
+            var enableMailList = new List<PO.MailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {
@@ -996,9 +996,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<ServerMailData> GetEnableServerMailList(List<ServerMailData> mailList)
+        public static List<PO.ServerMailData> GetEnableServerMailList(List<PO.ServerMailData> mailList)
         {
-            var enableMailList = new List<ServerMailData>();
+            var enableMailList = new List<PO.ServerMailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {

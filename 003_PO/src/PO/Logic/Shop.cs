@@ -38,7 +38,7 @@ namespace PO.Logic
         #region 캐쉬상점 처리 대기 데이터
         static List<CostData> _resultPurchasCosts = null;
         static List<ItemData> _resultPurchasItems = null;
-        static List<WingData> _resultPurchasWings = null;
+        static List<Shared.WingData> _resultPurchasWings = null;
         static List<RideData> _resultPurchasRides = null;
         static List<CostumeData> _resultPurchasCostumes = null;
         static List<FairyData> _resultFairyDatas = null;
@@ -1424,7 +1424,7 @@ namespace PO.Logic
             if (Error_Shop.SUCCESS != error_result)
             {
                 SingletonMB<MessageBoxManager>.Instance.Show(
-                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_BUY_FAIL_TITEL), errorMsg ?? "", eMessageBox.OK, "SndUI_Popup_01", priority: 980); // 2. 구매 실패 메시지
+                StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_BUY_FAIL_TITEL), errorMsg ?? "", eMessageBox.OK, "SndUI_Popup_01", depth: 980); // 2. 구매 실패 메시지
                 Items.CloseRandomUI();
                 return;
             }
@@ -1479,7 +1479,7 @@ namespace PO.Logic
                                 string desc = string.Format(String.Format("{0} \n PayRoleInfo Message : {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_PURCHASE_CANCELED), roleInfoMessage));
 
                                 SingletonMB<MessageBoxManager>.Instance.Show(title, desc,
-                                    eMessageBox.OK, "SndUI_Popup_01", priority: 980);
+                                    eMessageBox.OK, "SndUI_Popup_01", depth: 980);
 
                                 payCallback(false);
                             }
@@ -1524,7 +1524,7 @@ namespace PO.Logic
         }
 
         #region queue Method
-        public static void SetResultPurchasItems(List<CostData> costs, List<ItemData> items, List<WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults)
+        public static void SetResultPurchasItems(List<CostData> costs, List<ItemData> items, List<Shared.WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults)
         {
             _resultPurchasCosts = costs;
             _resultPurchasItems = items;
