@@ -275,18 +275,6 @@ namespace PParam3
 			CN_Brooch,
 		}
 
-		/// <summary>
-		/// DungeonInfo.ContentsOpenType: the extra rule a dungeon opens by. 0 adds none; 4 is always open.
-		/// </summary>
-		public enum ContentsOpenType
-		{
-			COT_None,
-			COT_ClearRank,
-			COT_Event,
-			COT_GuildLevel,
-			COT_AlwaysOpen,
-		}
-
 		public enum ContentType
 		{
 			BuyPassiveSkillPoint,
