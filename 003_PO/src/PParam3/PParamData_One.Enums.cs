@@ -2265,9 +2265,10 @@ namespace PParam3
 			Create_Det_Type,
 		}
 
+		// Numbered as Monster.Type: the boss kinds from MonsterType.MONSTER_BOSS (3) on.
 		public enum _enum_Monster_Type
 		{
-			BOSS,
+			BOSS = (int)MonsterType.MONSTER_BOSS,
 			ELITE_BOSS,
 			RAID_BOSS,
 			EPIC,
