@@ -126,6 +126,9 @@ public class UIWidget : UIRect
 
 	public UIPanel panel { get { return GetComponentInParent<UIPanel>(); } }
 
+	// Brings the widget's layout up to date at once; the state kept here is always current, so nothing is pending.
+	public void update(float time) { }
+
 	public void SetDimensions(int w, int h)
 	{
 		mWidth = Mathf.Max(w, minWidth);
