@@ -756,15 +756,11 @@ public static class PParam
     #region 테이블 ID
 
     /// <summary>
-    /// The tables whose text StringTable reads by table, column and id.
+    /// The tables whose text StringTable reads by table, column and id, numbered in the order of its
+    /// switch: callers pass the numbers directly (14 is Item, 17 Map, 34 TextTable).
     /// </summary>
     public enum _Table_ID
     {
-        TextTable,
-        TextCutScene,
-        DataReplace,
-        ShopGroup,
-        ShopTabGroup,
         GrowthAttributeInfo,
         Achievement,
         AllianceClasses,
@@ -788,8 +784,10 @@ public static class PParam
         NpcJob,
         ServerListInfo,
         LoginServerRegion,
+        ShopGroup,
         ShopBase,
         ShopGoods,
+        ShopTabGroup,
         ShopTab,
         ShopADBase,
         InAppPurchaseGoods,
@@ -797,6 +795,7 @@ public static class PParam
         PrimiumShopMissionList,
         Skill,
         ComboEffect,
+        TextTable,
         TitleBonus,
         TitleData,
         WingInfo,
@@ -814,6 +813,7 @@ public static class PParam
         BossEventInfo,
         PushInfo,
         CreditInfo,
+        TextCutScene,
         SpecialAttendReward,
         EventBanner,
         EventShopGoods,
@@ -832,6 +832,7 @@ public static class PParam
         GuideParagraph,
         MacroChat,
         SpellPattern,
+        DataReplace,
         OpenCondition,
         ContentsBlockInfo,
         PassiveCardInfo,
