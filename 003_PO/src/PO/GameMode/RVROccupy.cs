@@ -895,7 +895,7 @@ namespace PO.GameMode
         {
             // An enemy entering our base zone (a door faction that is not ours) is excluded from
             // target searching, and is included again when it leaves.
-            if (Target.checkRelation(SingletonMB<World>.Instance.getMainHero().asUnit(), other) == FactionRelationType.FRT_Enemy)
+            if (Target.checkRelation(SingletonMB<World>.Instance.getMainHero().asUnit(), other) == PParamData_One.FactionRelationType.FRT_Enemy)
             {
                 if (Singleton<Account>.Instance.CurrentFactionType != doorFactionType)
                 {
@@ -1325,7 +1325,7 @@ namespace PO.GameMode
 
                 if (factionType == Singleton<Account>.Instance.CurrentFactionType)
                 {
-                    if (Target.checkRelation(mainUnit, oneUnit) != FactionRelationType.FRT_Enemy)
+                    if (Target.checkRelation(mainUnit, oneUnit) != PParamData_One.FactionRelationType.FRT_Enemy)
                     {
                         // 아군
                         var heroResult = _CreateHeroResult(oneUnit);
@@ -1334,7 +1334,7 @@ namespace PO.GameMode
                 }
                 else
                 {
-                    if (Target.checkRelation(mainUnit, oneUnit) == FactionRelationType.FRT_Enemy)
+                    if (Target.checkRelation(mainUnit, oneUnit) == PParamData_One.FactionRelationType.FRT_Enemy)
                     {
                         // 적군
                         var heroResult = _CreateHeroResult(oneUnit);
