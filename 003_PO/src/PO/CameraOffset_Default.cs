@@ -220,7 +220,7 @@ namespace PO
                 return;
             }
 
-            Ray ray;
+            Ray ray = new Ray();
             // The ray starts 0.1 behind the parent so geometry touching the parent is not missed
             // at zero distance.
             ray.origin = _transform.parent.position - direction * 0.1f;

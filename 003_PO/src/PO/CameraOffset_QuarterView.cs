@@ -215,7 +215,7 @@ namespace PO
                 return;
             }
 
-            Ray ray;
+            Ray ray = new Ray();
             ray.origin = _transform.parent.position - direction * 0.1f;
             ray.direction = direction;
 

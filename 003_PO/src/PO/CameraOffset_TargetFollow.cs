@@ -262,7 +262,7 @@ namespace PO
                 return;
             }
 
-            Ray ray;
+            Ray ray = new Ray();
             // The ray starts slightly behind the anchor so nearby walls still register.
             ray.origin = _transform.parent.position - direction * 0.1f;
             ray.direction = direction;

@@ -29,7 +29,7 @@ public PParamData_One._ID_NpcJob JobID;
 
 		public PParamData_One._ID_ShopBase ShopBaseID;
 
-		public ContentsVersionController.ContentsType ContentsTypeId; 
+		public ZENMERO.ContentsVersionController.ContentsType ContentsTypeId; 
 
 		public Boolean Closeup;
 

@@ -67,7 +67,7 @@ namespace PO.Logic
 			switch(category)
 			{
 				case WigModeIcon.Category.Raid: 
-					if(ContentsVersionController.Instance.IsOpenContents(ContentsVersionController.ContentsType.Raid) == true)
+					if(ZENMERO.ContentsVersionController.Instance.IsOpenContents(ZENMERO.ContentsVersionController.ContentsType.Raid) == true)
 					{
 						var worldMainUI = World.Instance.getMainUI();
 
