@@ -23,7 +23,7 @@ namespace PO
             base.Awake();
 
             // Check Board
-            Transform transform = Utility.findChild(this.gameObject, this._fx_name, true, false);
+            Transform transform = Utility.findChild(this.gameObject, this._fx_name, true, false)?.transform;
             if (transform != null)
             {
                 Logger.error("오브젝트 {0}에서 {1}란 이름의 FX를 삭제하지 않고 저장했다.", this.gameObject.name, _fx_name);

@@ -257,7 +257,7 @@ namespace PO
 					switch( situation )
 					{
 					case DeactivateStuation.Corpsed:
-						if( data.Value.Property.BuffStore_Death == PParamData_One.B00LEAN.FALSE )
+						if( data.Value.Property.BuffStore_Death == PParamData_One.BuffStore_Death.BS_D_None )
 							_deactivateAndAddRemovedList( data.Key, data.Value );
 						break;
 					default:

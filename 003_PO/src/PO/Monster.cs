@@ -98,8 +98,8 @@ namespace PO
         {
             bool is_our_npc = false;
 
-            PO.Unit ourhero = World.Instance.getMainHero().asUnit();
-            PParamData_One.FactionRelationType relation_type = Target.checkRelation(new UnitRef(ourhero), monster_ref);
+            PO.UnitRef ourhero = World.Instance.getMainHero().asUnit();
+            PParamData_One.FactionRelationType relation_type = Target.checkRelation(ourhero, monster_ref);
 
             // Only same or friendly relations count as ours; any other value, including ones not
             // listed, returns false.

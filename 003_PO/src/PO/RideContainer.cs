@@ -42,7 +42,7 @@ namespace PO
                 PParam3.PParamData_One.Data_RideInfo dataRideInfo = enumerator.Current.Value;
                 // Only one-star entries start a chain; higher entries are reached through
                 // EvolutionRideID.
-                if (dataRideInfo.RideStar != PParam3.PParamData_One._ID_RideStarInfo.STAR_1)
+                if (dataRideInfo.RideStar != (int)PParam3.PParamData_One._ID_RideStarInfo.STAR_1)
                 {
                     continue;
                 }

@@ -195,7 +195,7 @@ namespace PO
 
 				// IAP 상품
 				var tab = PParam.Instance.GetData_ShopTab(pair.Key);
-				if (tab.TabType == ShopTabType.IAP_ITEM || tab.TabType == ShopTabType.IAP_SPECIAL_OFFER)
+				if (tab.TabType == (int)ShopTabType.IAP_ITEM || tab.TabType == (int)ShopTabType.IAP_SPECIAL_OFFER)
 				{
 					// The group of the first goods after sorting stands for the whole tab.
 					// Missions are built once per group and never rebuilt.

@@ -647,7 +647,7 @@ namespace PO
             if (_synchronizer is T)
                 return (T)_synchronizer;
 
-            return null;
+            return default(T);
         }
 
         public void setFaction(PParamData_One.FactionGroupType faction)

@@ -25,7 +25,7 @@ namespace PO
         bool _attachComplete = false;
         string _layer = "Hero";
         
-		private UnitRef _owner = new UnitRef();
+		private UnitRef _owner = UnitRef.Null;
         private FXHelper _fx_maxLevel = null;
         string _fxName = string.Empty;
 

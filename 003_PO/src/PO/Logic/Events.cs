@@ -1380,7 +1380,7 @@ namespace PO.Logic
         public static PParamData_One.Data_EventShop FindPParamEventShopByEventID(int eventID)
         {
             PParamData_One.Data_EventShop retVal = null;
-            var dicEventShop = PParam3.PParam.Instance.GetAllData_EventShop();
+            var dicEventShop = PParam.Instance.GetAllData_EventShop();
             foreach (var item in dicEventShop)
             {
                 if (item.Value.EventID == eventID)

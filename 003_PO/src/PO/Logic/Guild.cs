@@ -1326,7 +1326,7 @@ namespace PO.Logic
                 }
 
                 // Only these two donation IDs post a message to guild chat.
-                if (paramData.ID == PParamData_One._ID_GuildDonationInfo.CreatureChest2 || paramData.ID == PParamData_One._ID_GuildDonationInfo.CreatureChest3)
+                if (paramData.ID == (int)PParamData_One._ID_GuildDonationInfo.CreatureChest2 || paramData.ID == (int)PParamData_One._ID_GuildDonationInfo.CreatureChest3)
                 {
                     ChatManager.Instance.ChatMessageGuildDonationProud(paramData.ID);
                 }

@@ -250,7 +250,7 @@ using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
             mbox.setButtonInfo(
                                MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_YES), delegate () {
                                    // 상점으로 이동
-                                   Shop.OpenCurrencyShop(Shared.CurrencyType.Dia);
+                                   Shop.OpenCurrencyShop(CurrencyType.Dia);
                                }
                                );
             mbox.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(_ID_TextTable.T_COMMON_NO), null);

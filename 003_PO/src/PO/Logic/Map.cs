@@ -429,7 +429,7 @@ namespace PO.Logic
                                         switch (item.CostType)
                                         {
                                             case (byte)PParamData_One.CostType.CT_Item: // 아이템 정보 얻어오기
-                                                PParamData_One.Data_Items item_data = PParam.Instance.GetData_Item(item.ItemPParamID);
+                                                PParamData_One.Data_Item item_data = PParam.Instance.GetData_Item(item.ItemPParamID);
                                                 messageExchangeItemSlotData.itemName = item_data.Name;
                                                 break;
 

@@ -1181,7 +1181,7 @@ namespace PO.Logic
             if (manager != null)
             {
                 HelperCard card = manager.GetHelperCard_AtFirst(HelperCard.Type.EliteDungeonJoinAsk);
-                manager.DeleteHelperCard<HelperCard>(card);
+                manager.DeleteHelperCard(card);
             }
         }
 

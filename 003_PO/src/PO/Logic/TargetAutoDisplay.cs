@@ -270,7 +270,7 @@ namespace PO.Logic
 
       if (World.Instance.getCurrentGameModeType() == PO.GameMode.Type.Arena)
       {
-        Arena arena = World.Instance.getGameMode<Arena>();
+        GameMode.Arena arena = World.Instance.getGameMode<GameMode.Arena>();
         long crownHeroIdx = arena.CurrentCrownHeroIdx;
         if (crownHeroIdx != 0L)
         {

@@ -92,7 +92,7 @@ namespace PO.Logic
               // menu, as long as the hero is close enough.
               if (unitColData.OwnerUnit.Equals(InstMainHero.get().getMainTargetUnit()) && isIgnoreTarget == false)
               {
-                PParam3.PParamData_One.FactionRelationType type = PO.Logic.Target.checkRelation(InstTargetHero, InstMainHero);
+                PParam3.PParamData_One.FactionRelationType type = PO.Target.checkRelation(InstTargetHero, InstMainHero);
                 if (type == PParam3.PParamData_One.FactionRelationType.FRT_Friendly || type == PParam3.PParamData_One.FactionRelationType.FRT_Neutrality)
                 {
                   mainToTarget = InstMainHero.get().getCenter() - InstTargetHero.get().getCenter();

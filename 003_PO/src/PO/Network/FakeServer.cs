@@ -157,7 +157,7 @@ namespace PO.Network
 	    for(int i=0; i< q.Count; ++i)
 	    {
         var val = q[i];
-		    if (val.GetState() == QuestState.Progress)
+		    if (val.GetState() == PO.QuestState.Progress)
 		    {
 		      var heroQuestDataList = new List<HeroQuestData>();
 		      var pairs = new List<IntPair>();

@@ -231,7 +231,7 @@ namespace PO.Network
 			SkillEffectResult result = new SkillEffectResult();
 			result.TargetUnit = targetUnit;
 			result.EffectType = PParam3.PParamData_One.SkillEffectType.SET_ActivateBuff;
-			result.BuffData = new BuffData();
+			result.BuffData = new PO.BuffData();
 			result.BuffData.BuffID = (PParam3.PParamData_One._ID_Buff)buffData.ID;
 			// Duration arrives in milliseconds, while BuffData uses seconds. For example, 1500 ms
 			// becomes 1.5 s.
@@ -348,7 +348,7 @@ namespace PO.Network
 				SkillEffectResult result = new SkillEffectResult();
 				result.TargetUnit = vicUnit;
 				result.EffectType = PParam3.PParamData_One.SkillEffectType.SET_ActivateBuff;
-				result.BuffData = new BuffData();
+				result.BuffData = new PO.BuffData();
 				result.BuffData.BuffID = (PParam3.PParamData_One._ID_Buff)buffData.ID;
 				result.BuffData.Duration = 0;
 				result.BuffData.Level = 1;

@@ -45,7 +45,7 @@ namespace PO.Network
             }
             _allDisplayInfoList = new List<DisplayInfo>();
 
-            PParam pparam = PParam.Instance;
+            var pparam = PParam.Instance;
             Dictionary<int, PParam3.PParamData_One.Data_LoginServerRegion> dicData =
                 pparam.GetAllData_LoginServerRegion();
 

@@ -143,7 +143,7 @@ namespace PO.Network.Synchronizer
 					// id, so the lookup result is required to exist.
 					var skill_table = PParam.Instance.GetData_Skill(id);
 					
-					AI_MESSAGE_EngageAttackStart.SkillID   = skill_table.ID;
+					AI_MESSAGE_EngageAttackStart.SkillID   = (PParam3.PParamData_One._ID_Skill)skill_table.ID;
 					AI_MESSAGE_EngageAttackStart.Position  = (Vector3)args[1];
 					AI_MESSAGE_EngageAttackStart.Direction = (Vector3)args[2];
                     // The AI gets the message before the dash starts, so it sees the unit still at

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PO.Network.Synchronizer
 {
-	public sealed class Replay
+	public sealed class Replay : Object
 	{
 		/// <summary>
 		/// One replay event, used both for sending the local hero's events and for queuing received
