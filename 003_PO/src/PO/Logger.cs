@@ -28,6 +28,15 @@ namespace PO
         public int fontsize = 38;
         public int height_divide_client = 30;
         public int height_divide_server = 15;
+        /// <summary>Debug output under a tag: Logger.custom.tag("PParam").debug(...).</summary>
+        public static readonly TaggedLog custom = new TaggedLog(null);
+        public sealed class TaggedLog
+        {
+            readonly string _tag;
+            public TaggedLog(string tag) { _tag = tag; }
+            public TaggedLog tag(string tag) { return new TaggedLog(tag); }
+            public void debug(string format, params object[] args) { Logger.debug(_tag == null ? format : "[" + _tag + "] " + format, args); }
+        }
 
         void Start()
 		{
