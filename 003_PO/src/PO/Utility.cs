@@ -414,6 +414,14 @@ namespace PO
 		/// The object named name under parent, nearest levels first (only the direct children unless
 		/// recursive), or null; a miss is logged unless logError is false.
 		/// </summary>
+		/// <summary>Height of the hero's legs: the base leg length scaled by the customized leg ratio.</summary>
+		public static float GetLagHeightWithCustomize(HeroRef hero)
+		{
+			if (!Ref.check(hero))
+				return 0f;
+			return hero.get().getHeroData().LegLength * Constants.DIVIDE_VALUE * hero.get().GetHeroLegHeightRatio();
+		}
+
 		public static GameObject findChild(GameObject parent, string name, bool recursive = true, bool logError = true)
 		{
 			if (parent == null)
