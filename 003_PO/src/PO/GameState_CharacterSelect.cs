@@ -1,3 +1,4 @@
+using PELLANIX;
 using System;
 using System.Collections;
 using System.Collections.Generic;

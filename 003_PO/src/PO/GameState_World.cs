@@ -1,3 +1,4 @@
+using PELLANIX;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,3 +1,4 @@
+using SWS;
 using PO.Logic;
 using PO.Network;
 using PO.UI;

@@ -1,3 +1,4 @@
+using PELLANIX;
 using System;                  // <- gives you Action, Predicate<>, EventArgs, etc.
 using System.Collections.Generic;
 using Shared;

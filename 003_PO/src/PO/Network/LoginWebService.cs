@@ -74,8 +74,8 @@ namespace PO.Network
             {
                 LoginType = nLoginType,
                 UserId = sAuthKey,
-                PlatformId = QY.QYPluginManager.PlatformId,
-                Timestamp = QY.QYPluginManager.TimeStamp,
+                PlatformId = PELLANIX.QYPluginManager.PlatformId,
+                Timestamp = PELLANIX.QYPluginManager.TimeStamp,
                 Sign = Main.LoginAuthPwd,
                 PssCrd = "PSS_CRD_PLACEHOLDER",
                 ServiceGroupID = serviceGroupId,
