@@ -2827,7 +2827,7 @@ namespace PO
                         chatLogDataInfo =>
                         {
                             IsGuildChatHistoryWatting = false;
-                            if (chatLogDataInfo.ErrorResult != ErrorCode.SUCCESS)
+                            if (chatLogDataInfo.ErrorResult != SharedWeb.Error_ContetntsServer.SUCCESS)
                                 return;
                             if (chatLogDataInfo.List != null)
                             {

@@ -67,9 +67,9 @@ namespace PO
             prefabNameEX = costumeInfoData.PrefabNameEX;
 
             // Costume types other than armor and melee weapon keep the default equip type.
-            if (costumeInfoData.Type == (int)CostumeType.Armor)
+            if (costumeInfoData.Type == (int)PParam3.PParamData_One.CostumeType.CT_Body)
                 this.equipType = DisplayEquipType.Chest;
-            else if (costumeInfoData.Type == (int)CostumeType.MeleeWeapon)
+            else if (costumeInfoData.Type == (int)PParam3.PParamData_One.CostumeType.CT_Weapon)
                 this.equipType = DisplayEquipType.Weapon;
 
             elementID = costumeInfoData.ID;

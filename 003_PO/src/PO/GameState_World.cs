@@ -242,7 +242,7 @@ namespace PO
                         }
 
                         Interface.sender<IGameSender>().Req_CH_PayRoleInfo( ( PayRoleInfoMessage msg, CH_PayRoleInfo role_info ) => {
-                            if ( (int)msg != (int)MessageResult.SUCCESS )
+                            if ( (int)msg != (int)PayRoleInfoMessage.SUCCESS )
                             {
                                 Logger.error( $"cn - 캐릭터 월드 진입했는데 RoleInfo 수신에 실패함! error : {msg}" );
                                 return;
