@@ -38,8 +38,8 @@ namespace PO
 			if(PData != null)
 			{
 				PParamID			= pparamId;
-				Title				= StringTable.GetString(StringTableSet.achievement_name, 0, pparamId);
-				Desc				= StringTable.GetString(StringTableSet.achievement_name, 1, pparamId);
+				Title				= StringTable.GetString((int)PParam._Table_ID.Achievement, 0, pparamId);
+				Desc				= StringTable.GetString((int)PParam._Table_ID.Achievement, 1, pparamId);
 				AllianceType		= (AllianceType)PData.AllianceType;	
 				Category			= (PParamData_One.AchievementCategory)PData.Category;
 				Group				= PData.Group;

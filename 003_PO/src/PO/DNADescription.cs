@@ -802,7 +802,7 @@ namespace PO
             // Console output first, so the values are visible even if the file write below throws.
             foreach (var line in lines_toPrint)
             {
-                NornerelLog.PrintLog(line);
+                Debug.Log(line);
             }
             // The relative file name resolves against the process's current working directory, not
             // a Unity data path. The timestamp has one-second resolution, for example nornerel_log_

@@ -130,7 +130,7 @@ namespace PO
             }
 
             _fx_one = (FXUIHelper.GetFxUI(_fx_one_name, this.transform, _texture_icon, sortingOrder, renderQueueOffset));
-            HideSingletonMB<CoroutineDelegate>.Instance.startTimer(_fx_one.GetFXDuration(), delegate()
+            HideSingletonMB<CoroutineDelegate>.Instance.startTimer(Utility.GetFXDuration(_fx_one), delegate()
             {
                 if(callback != null)
                 {
