@@ -119,7 +119,7 @@ namespace PO
             CharacterSelectUI.OnClickChangeName = _OnClickChangeName;
             CharacterSelectUI.OnClickCharacterDelete = _OnClickCharacterDelete;
             CharacterSelectUI.OnClickAccountMoveButtonCallback = _OnClickAccountMoveButtonCallback;
-            CharacterSelectUI.OnClickDormancyRecoveryCallback = _OnClickDormancyRecoveryCallback;
+            CharacterSelectUI.OnClickDormancyRecoveryCallback = _RecoveryDormancy;
             CharacterSelectUI.OnClickRepresentationAccountButtonCallback = _OnClickRepresentationAccountButtonCallback;
 
             WigCharacterCustomizing.OnClickLookCallback = _OnClickLook;

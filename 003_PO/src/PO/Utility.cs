@@ -259,6 +259,12 @@ namespace PO
 			return UnixEpoch.AddSeconds(unixTimeStamp).ToLocalTime();
 		}
 
+		/// <summary>The UTC time of a timestamp moved by hourOffset hours (the server's time zone).</summary>
+		public static DateTime UnixTimeStampToDateTime(long unixTimeStamp, int hourOffset)
+		{
+			return UnixEpoch.AddSeconds(unixTimeStamp).AddHours(hourOffset);
+		}
+
 		/// <summary>
 		/// Seconds since 1970 of a local time; hourOffset moves the result by that many hours.
 		/// </summary>
