@@ -1371,7 +1371,7 @@ namespace PO
             CheckValidString error = CheckValidString.CHECK_EMPTY;
             // The flag set passed to CheckString decides which checks apply; the initial
             // CHECK_EMPTY value is always overwritten.
-            error = name.CheckString((CheckValidString)32159);
+            error = Utility.CheckString(name, (CheckValidString)32159);
 
             string title = String.Empty;
             string desc = String.Empty;

@@ -761,6 +761,14 @@ namespace Shared
         public List<CostumeData> EquippedCostumeList = new List<CostumeData>();
         public List<FairyData> EquippedFairyList = new List<FairyData>();
         public int SecondClassID;   // 서브직업
+
+        // Lists the server left out become empty, so the character screen can read them.
+        public void Normalize()
+        {
+            if (EquippedItemList == null) EquippedItemList = new List<ItemData>();
+            if (EquippedCostumeList == null) EquippedCostumeList = new List<CostumeData>();
+            if (EquippedFairyList == null) EquippedFairyList = new List<FairyData>();
+        }
     }
 
     public class DisplayData
