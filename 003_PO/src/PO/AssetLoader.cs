@@ -86,6 +86,20 @@ namespace PO
 			return _asset;
 		}
 
+		public SkinnedMeshRenderer getSkinnedMeshRenderer()
+		{
+			return _asset != null ? _asset.GetComponentInChildren<SkinnedMeshRenderer>(true) : null;
+		}
+
+		/// <summary>
+		/// Runs the load-complete callback again, for a caller that has put the loaded parts in place.
+		/// </summary>
+		public void Callback()
+		{
+			if (_loadComplete != null)
+				_loadComplete();
+		}
+
 		public void Show()
 		{
 			_visible = true;
