@@ -230,7 +230,7 @@ namespace PO {
 				return;
 			}
 			
-			string text = GameMessage.StringTable.GetString(50, 1, pushId);
+			string text = StringTable.GetString(50, 1, pushId);
 
 			string text_detail = StringTable.GetString(50, 2, pushId);
 		}

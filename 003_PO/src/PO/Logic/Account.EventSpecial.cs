@@ -96,7 +96,7 @@ namespace PO.Logic
             tmp1.NextAttendRemainTime = 9999999;
             for ( int i = 0; i < 7; i++ )
             {
-                tmp1.Rewards.Add( new Shared.CostSet() { Type = (int)Shared.eCostType.Item, Param = 322135, Amount = 1 } );
+                tmp1.Rewards.Add( new Shared.CostSet() { Type = (int)PParamData_One.CostType.CT_Item, Param = 322135, Amount = 1 } );
             }
 
             var tmp2 = new Shared.AttendEventData();
@@ -106,7 +106,7 @@ namespace PO.Logic
             tmp2.NextAttendRemainTime = 9999999;
             for ( int i = 0; i < 7; i++ )
             {
-                tmp2.Rewards.Add( new Shared.CostSet() { Type = (int)Shared.eCostType.Item, Param = 322135, Amount = 1 } );
+                tmp2.Rewards.Add( new Shared.CostSet() { Type = (int)PParamData_One.CostType.CT_Item, Param = 322135, Amount = 1 } );
             }
 
             _list_attend_event_data.Clear();

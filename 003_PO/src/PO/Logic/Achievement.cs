@@ -473,7 +473,7 @@ namespace PO.Logic
 
         private static void _PopupRewardItemConfirm(CurrencyType costType, int amount, int item_id, bool byPost, Action closeCallback = null)
         {
-            MessageBoxItemConfirm award_popup = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(PO.UI.eMessageBox.ItemConfirm, "SndUI_Popup_01", priority: CRI_VOLUME_PRIORITY.VERY_HIGH);
+            MessageBoxItemConfirm award_popup = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(PO.UI.eMessageBox.ItemConfirm, "SndUI_Popup_01");
 
             string message_title = StringTable.GetString(_ID_TextTable.T_WINDOW_ACHIEVEMENT_REWARD_CONFIRM_TITLE);
             string message_desc = string.Empty;
@@ -502,13 +502,13 @@ namespace PO.Logic
             string message_title = StringTable.GetString(_ID_TextTable.T_WINDOW_ACHIEVEMENT_REWARD_CONFIRM_TITLE);
             string message_desc = string.Empty;
 
-            string titleName = StringTable.GetString(EStringTable.StrTable_Title, 0, titleID);
+            string titleName = StringTable.GetString((int)PParam._Table_ID.TitleData, 0, titleID);
             // info is read without a null check, so the title must already be in TitleContainer;
             // the success path calls Title.ReceiveTitlePParamID before this popup, but a mailbox
             // reward skips that call.
             string iconName = Title.GetIconName(info.Category);
 
-            MessageBoxItemConfirm award_popup = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(PO.UI.eMessageBox.ItemConfirm, "SndUI_Popup_01", priority: CRI_VOLUME_PRIORITY.VERY_HIGH);
+            MessageBoxItemConfirm award_popup = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(PO.UI.eMessageBox.ItemConfirm, "SndUI_Popup_01");
 
             if (byPost)
             {

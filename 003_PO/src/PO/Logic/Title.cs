@@ -211,7 +211,7 @@ namespace PO.Logic
             while (e.MoveNext())
             {
                 var titleData = e.Current.Value;
-                var titleName = StringTable.GetString(StringType.Title, 0, titleData.ID);                
+                var titleName = StringTable.GetString((int)PParam._Table_ID.TitleData, 0, titleData.ID);                
                 TitleInfo titleInfo = new TitleInfo(titleData.ID, titleName, titleData.TitleGroupType, titleData.TitleAllianceType, titleData.ID == selectedPParamID, titlePParamIDs.Contains(titleData.ID));
                 Account.Instance.TitleContainer.AddTitleInfo(titleInfo);
             }
