@@ -60,8 +60,8 @@ namespace PO
 
         public override bool IsForceHidden()
         {
-            return (this._hiddenRenderKey & HiddenRenderKey.Effection) != 0 ||
-                (this._hiddenRenderKey & HiddenRenderKey.ByActionGraph) != 0;
+            return (this._hiddenRenderKey & UnitVisibleKey.Effection) != 0 ||
+                (this._hiddenRenderKey & UnitVisibleKey.Event_Action) != 0;
         }
 
         public void SetNpcData(PParamData_One.Data_Npc npc_data)

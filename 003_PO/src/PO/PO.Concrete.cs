@@ -831,6 +831,7 @@ namespace PO
 		SKILL_SoulAbyss_PhantomStrike = 1 << 10,
 		SKILL_SoulAbyss_Teleport = 1 << 11,
 		HighState_Deactivate_Remote = 1 << 12,
+		Effection = 1 << 13,
 	}
 
 	enum UseCouponFailedType : int

@@ -2343,7 +2343,7 @@ namespace PO {
 				                                        {
 					                                        for (int i = 0; i < Singleton<Account>.Instance.CurrentHeroData.EquippedItemList.Count; i++)
 					                                        {
-						                                        if (PParam.Instance.GetData_Item(Singleton<Account>.Instance.CurrentHeroData.EquippedItemList[i].PParamID).SubCategory == (byte)SubCategory.IC_Sub_Helmet)
+						                                        if (PParam.Instance.GetData_Item(Singleton<Account>.Instance.CurrentHeroData.EquippedItemList[i].PParamID).SubCategory == (byte)PParam3.PParamData_One.ItemSubCategory.IC_Sub_Head)
 						                                        {
 							                                        ItemHelper.equipItem(_main_hero, (PParam3.PParamData_One._ID_Item)Singleton<Account>.Instance.CurrentHeroData.EquippedItemList[i].PParamID, false);
 						                                        }

@@ -1033,7 +1033,7 @@ namespace PO.Logic
 				{
 					for (int i = 0; i < hero_data.EquippedItems.Count; i++)
 					{
-						if (PParam.Instance.GetData_Item(hero_data.EquippedItems[i]).SubCategory == (int)Define.ITEM_SUB_CATEGORY.HEAD)
+						if (PParam.Instance.GetData_Item(hero_data.EquippedItems[i]).SubCategory == (int)PParam3.PParamData_One.ItemSubCategory.IC_Sub_Head)
 							ItemHelper.equipItem(new_born, (_ID_Item)hero_data.EquippedItems[i], false, null);
 					}
 				}
