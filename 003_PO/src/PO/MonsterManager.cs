@@ -454,11 +454,11 @@ namespace PO
 
                 Singleton<MessageCenter>.Instance.Post<Message_MonsterKill>(this, _killedMessage);
 
-				var monsterGroupClearMessage = new PO.Event.Message_GroupMonsterClear();
+				var monsterGroupClearMessage = new Message_GroupMonsterClear();
 				monsterGroupClearMessage.MonsterTag = monster.get().getMonsterTag();
 				monsterGroupClearMessage.GroupID = monster.get().GetGroupID();
 
-				Singleton<MessageCenter>.Instance.Post<PO.Event.Message_GroupMonsterClear>(this, monsterGroupClearMessage);
+				Singleton<MessageCenter>.Instance.Post<Message_GroupMonsterClear>(this, monsterGroupClearMessage);
 			}
 
 			// Recorded after the messages so listeners and the dead list see the same death; the

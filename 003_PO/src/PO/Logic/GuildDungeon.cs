@@ -339,7 +339,7 @@ using GimmickType = PO.GimmickType;
                 var dungeonManager = Singleton<PO.Account>.Instance.DungeonManager;
                 var wigRightTopDungeon = SingletonMB<World>.Instance.getMainUI().GetWidget<WigRightTopDungeon>();
 
-                if (zone_state == (byte)PO.GameMode.ModeState.Start)
+                if (zone_state == (byte)Shared.GuildDungeon_ModeState.GuildDungeon_Progress)
                 {
                     // For example, total 600 with elapsed 150 restarts the local timer at 450
                     // seconds.
@@ -347,7 +347,7 @@ using GimmickType = PO.GimmickType;
                     dungeonManager.StartDungeonTimer();
                     dungeonManager.TimeGo();
                 }
-                else if (zone_state == (byte)PO.GameMode.ModeState.Finish)
+                else if (zone_state == (byte)Shared.GuildDungeon_ModeState.GuildDungeon_End)
                 {
                     dungeonManager.EndDungeonTimer();
                     dungeonManager.TimeStop();

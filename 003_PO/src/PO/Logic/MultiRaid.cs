@@ -197,7 +197,7 @@ namespace PO.Logic
 			if (gameMode != null)
 			{
 				// Start always begins in the playing state with nothing elapsed.
-				gameMode.SetModeState(zone_type, zone_idx, play_time, (byte)Zone.ZoneState.Playing, 0);
+				gameMode.SetModeState(zone_type, zone_idx, play_time, (byte)Shared.ZoneState.Playing, 0);
 				var dungeonManager = Singleton<PO.Account>.Instance.DungeonManager;
 				if (dungeonManager != null)
 				{

@@ -276,7 +276,7 @@ namespace PO.Network
             }
             else
             {
-                HeroObject character = hero.@get();
+                Hero character = hero.@get();
                 // The flight is only reserved here, and the hero object starts it along the given
                 // route.
                 character.ReserveCapitalFlight(flightRoute, heroData.UnitIdx);

@@ -89,7 +89,7 @@ namespace PO.Network
 		#region Beyond Bonus
 		public bool Res_BPBonusAbilityIndex(HostID remote, RmiContext rmiContext, int myBPBonusIndex)
 		{
-			ResponseLock.Unlock(RmiCommon.BonusIndex, true);
+			ResponseLock.Unlock(GameS2C.Common.Res_BPBonusAbilityIndex, true);
 			Res_BPBonusAbilityIndexCallback(myBPBonusIndex);
 			Res_BPBonusAbilityIndexCallback = null;
 			return true;
