@@ -12,6 +12,14 @@ namespace UnityEngine
 		Landscape = 3
 	}
 
+	public enum FullScreenMode
+	{
+		ExclusiveFullScreen = 0,
+		FullScreenWindow = 1,
+		MaximizedWindow = 2,
+		Windowed = 3
+	}
+
 	public sealed class SleepTimeout
 	{
 		public const int NeverSleep = -1;
@@ -42,5 +50,6 @@ namespace UnityEngine
 			fullScreen = fullscreen;
 		}
 		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) { SetResolution(width, height, fullscreen); }
+		public static void SetResolution(int width, int height, FullScreenMode fullscreenMode) { SetResolution(width, height, fullscreenMode != FullScreenMode.Windowed); }
 	}
 }
