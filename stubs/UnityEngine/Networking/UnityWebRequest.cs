@@ -18,6 +18,21 @@ namespace UnityEngine.Networking
 	{
 	}
 
+	// A handler that takes the body itself: ReceiveData gets the bytes, CompleteContent the end.
+	public abstract class DownloadHandlerScript : DownloadHandler
+	{
+		protected DownloadHandlerScript() { }
+		protected DownloadHandlerScript(byte[] preallocatedBuffer) { }
+		protected virtual bool ReceiveData(byte[] data, int dataLength) { return true; }
+		protected virtual void CompleteContent() { }
+		internal void Deliver(byte[] body)
+		{
+			if (body != null && body.Length > 0 && !ReceiveData(body, body.Length))
+				return;
+			CompleteContent();
+		}
+	}
+
 	public class UploadHandler : IDisposable
 	{
 		internal byte[] m_Data;
@@ -106,7 +121,12 @@ namespace UnityEngine.Networking
 			UnityWebRequestAsyncOperation op = m_Op;
 			t.onDone = () => EngineLoop.Post(() =>
 			{
-				if (downloadHandler != null)
+				if (downloadHandler is DownloadHandlerScript)
+				{
+					((DownloadHandlerScript)downloadHandler).Deliver(t.data);
+					downloadHandler.isDone = true;
+				}
+				else if (downloadHandler != null)
 				{
 					downloadHandler.m_Data = t.data;
 					downloadHandler.isDone = true;
