@@ -26,11 +26,6 @@ namespace UnityEngine.AI
 		internal NavMeshPathStatus m_Status = NavMeshPathStatus.PathInvalid;
 		public Vector3[] corners { get { return (Vector3[])m_Corners.Clone(); } }
 		public NavMeshPathStatus status { get { return m_Status; } }
-		public void ClearCorners()
-		{
-			m_Corners = new Vector3[0];
-			m_Status = NavMeshPathStatus.PathInvalid;
-		}
 	}
 
 	public struct NavMeshHit
@@ -81,32 +76,25 @@ namespace UnityEngine.AI
 		int m_Corner;
 
 		public float speed { get; set; } = 3.5f;
-		public float angularSpeed { get; set; } = 120f;
 		public float acceleration { get; set; } = 8f;
 		public float stoppingDistance { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public float baseOffset { get; set; }
 		public int avoidancePriority { get; set; } = 50;
 		public int areaMask { get; set; } = NavMesh.AllAreas;
 		public bool updatePosition { get; set; } = true;
 		public bool updateRotation { get; set; } = true;
-		public bool autoBraking { get; set; } = true;
-		public bool autoRepath { get; set; } = true;
 		public bool isStopped { get; set; }
 		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
 		public Vector3 velocity { get; set; }
 		public bool isOnNavMesh { get { return isActiveAndEnabled; } }
-		public bool pathPending { get { return false; } }
 		public bool hasPath { get { return m_Path.m_Status != NavMeshPathStatus.PathInvalid && m_Corner < m_Path.m_Corners.Length; } }
-		public NavMeshPathStatus pathStatus { get { return m_Path.m_Status; } }
 		public NavMeshPath path { get { return m_Path; } set { SetPath(value); } }
 		public Vector3 destination
 		{
 			get { return m_Path.m_Corners.Length > 0 ? m_Path.m_Corners[m_Path.m_Corners.Length - 1] : transform.position; }
 			set { SetDestination(value); }
 		}
-		public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
 		public Vector3 steeringTarget { get { return hasPath ? m_Path.m_Corners[m_Corner] : transform.position; } }
 		public Vector3 desiredVelocity { get { return hasPath && !isStopped ? (steeringTarget - transform.position).normalized * speed : Vector3.zero; } }
 		public float remainingDistance
@@ -203,6 +191,5 @@ namespace UnityEngine.AI
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 1f;
-		public bool carving { get; set; }
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine
 		}
 		public int length { get { return m_Keys.Count; } }
 		public Keyframe this[int index] { get { return m_Keys[index]; } }
-		public WrapMode preWrapMode { get; set; }
 		public WrapMode postWrapMode { get; set; }
 
 		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
@@ -81,11 +80,6 @@ namespace UnityEngine
 			return m_Keys.Count - 1;
 		}
 		public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
-		public int MoveKey(int index, Keyframe key)
-		{
-			m_Keys.RemoveAt(index);
-			return AddKey(key);
-		}
 
 		public float Evaluate(float time)
 		{
@@ -126,9 +120,7 @@ namespace UnityEngine
 		public string functionName { get; set; } = string.Empty;
 		public float time { get; set; }
 		public int intParameter { get; set; }
-		public float floatParameter { get; set; }
 		public string stringParameter { get; set; } = string.Empty;
-		public Object objectReferenceParameter { get; set; }
 	}
 
 	public sealed class AnimationClip : Motion
@@ -136,7 +128,6 @@ namespace UnityEngine
 		readonly List<AnimationEvent> m_Events = new List<AnimationEvent>();
 
 		public float length { get; set; }
-		public float frameRate { get; set; } = 60f;
 		public WrapMode wrapMode { get; set; }
 		public bool legacy { get; set; }
 		public bool isLooping { get { return wrapMode == WrapMode.Loop; } }
@@ -210,7 +201,6 @@ namespace UnityEngine
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
-		public bool animatePhysics { get; set; }
 		public bool isPlaying
 		{
 			get
@@ -240,7 +230,6 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			return s != null ? s.clip : null;
 		}
-		public int GetClipCount() { return m_States.Count; }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(PlayMode mode) { return Play(); }
@@ -260,7 +249,6 @@ namespace UnityEngine
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
-		public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
 		public bool IsPlaying(string name)
 		{
 			AnimationState s = this[name];
@@ -348,7 +336,6 @@ namespace UnityEngine
 
 		public bool IsName(string name) { return Animator.StringToHash(name) == m_Name; }
 		public int shortNameHash { get { return m_Name; } }
-		public int fullPathHash { get { return m_Name; } }
 		public float normalizedTime { get { return m_NormalizedTime; } }
 		public float length { get { return m_Length; } }
 		public bool loop { get { return m_Loop; } }
@@ -365,10 +352,6 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
-		public AnimatorUpdateMode updateMode { get; set; }
-		public bool applyRootMotion { get; set; }
-		public bool isInitialized { get { return runtimeAnimatorController != null; } }
-		public int layerCount { get { return 1; } }
 
 		public static int StringToHash(string name)
 		{
@@ -425,7 +408,6 @@ namespace UnityEngine
 		}
 		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
 		public bool IsInTransition(int layerIndex) { return false; }
-		public bool HasState(int layerIndex, int stateID) { return true; }
 
 		public void Update(float deltaTime) { m_StateTime += deltaTime * speed; }
 		public void Rebind()
@@ -434,20 +416,11 @@ namespace UnityEngine
 			m_StateTime = 0f;
 		}
 		public void StopPlayback() { }
-		public void StartPlayback() { }
 
 		public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
 		public void SetTrigger(int id) { m_Params[id] = true; }
-		public void ResetTrigger(string name) { m_Params.Remove(StringToHash(name)); }
-		public void ResetTrigger(int id) { m_Params.Remove(id); }
-		public void SetBool(string name, bool value) { m_Params[StringToHash(name)] = value; }
-		public void SetBool(int id, bool value) { m_Params[id] = value; }
-		public bool GetBool(string name) { return Get(StringToHash(name), false); }
-		public bool GetBool(int id) { return Get(id, false); }
 		public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
 		public void SetInteger(int id, int value) { m_Params[id] = value; }
-		public int GetInteger(string name) { return Get(StringToHash(name), 0); }
-		public int GetInteger(int id) { return Get(id, 0); }
 		public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }
 		public void SetFloat(int id, float value) { m_Params[id] = value; }
 		public float GetFloat(string name) { return Get(StringToHash(name), 0f); }
@@ -457,9 +430,6 @@ namespace UnityEngine
 			object v;
 			return m_Params.TryGetValue(id, out v) && v is T ? (T)v : fallback;
 		}
-		public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? 1f : 0f; }
-		public void SetLayerWeight(int layerIndex, float weight) { }
-		public Transform GetBoneTransform(HumanBodyBones humanBoneId) { return null; }
 
 		internal void Tick(float dt)
 		{

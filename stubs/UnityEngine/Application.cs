@@ -71,17 +71,11 @@ namespace UnityEngine
 				}
 			}
 		}
-		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static bool isFocused { get; internal set; } = true;
-		public static bool runInBackground { get; set; }
 		public static int targetFrameRate { get; set; } = -1;
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
 		public static string version { get; internal set; } = "1.0";
-		public static string unityVersion { get { return "2017.4.0f1"; } }
-		public static string productName { get; internal set; } = "PO";
-		public static string companyName { get; internal set; } = "PO";
 		public static string identifier { get; internal set; } = "com.po.client";
 		public static SystemLanguage systemLanguage
 		{
@@ -107,7 +101,6 @@ namespace UnityEngine
 		public static string dataPath { get { return Folder("Data"); } }
 		public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }
 		public static string persistentDataPath { get { return Folder("PersistentData"); } }
-		public static string temporaryCachePath { get { return Folder("Cache"); } }
 		static string Folder(string name)
 		{
 			string p = Path.Combine(s_Root, name);

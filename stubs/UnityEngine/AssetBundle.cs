@@ -28,16 +28,12 @@ namespace UnityEngine
 			r.Complete();
 			return r;
 		}
-		public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(); }
 
-		public bool isStreamedSceneAssetBundle { get { return false; } }
 		public bool Contains(string name) { return false; }
 		public string[] GetAllAssetNames() { return new string[0]; }
-		public string[] GetAllScenePaths() { return new string[0]; }
 		public Object LoadAsset(string name) { return null; }
 		public Object LoadAsset(string name, System.Type type) { return null; }
 		public T LoadAsset<T>(string name) where T : Object { return null; }
-		public Object[] LoadAllAssets() { return new Object[0]; }
 		public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
 		public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
 		public AssetBundleRequest LoadAssetAsync(string name, System.Type type)
@@ -47,7 +43,6 @@ namespace UnityEngine
 			return r;
 		}
 		public void Unload(bool unloadAllLoadedObjects) { DestroyNow(); }
-		public static void UnloadAllAssetBundles(bool unloadAllObjects) { }
 	}
 
 	public class AssetBundleCreateRequest : AsyncOperation
@@ -58,14 +53,12 @@ namespace UnityEngine
 	public class AssetBundleRequest : AsyncOperation
 	{
 		public Object asset { get; internal set; }
-		public Object[] allAssets { get; internal set; } = new Object[0];
 	}
 
 	public class AssetBundleManifest : Object
 	{
 		public string[] GetAllAssetBundles() { return new string[0]; }
 		public string[] GetAllDependencies(string assetBundleName) { return new string[0]; }
-		public string[] GetDirectDependencies(string assetBundleName) { return new string[0]; }
 		public Hash128 GetAssetBundleHash(string assetBundleName) { return new Hash128(); }
 	}
 

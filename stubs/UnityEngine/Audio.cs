@@ -33,7 +33,6 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
 		public int priority { get; set; } = 128;
 		public float spatialBlend { get; set; }
@@ -44,8 +43,6 @@ namespace UnityEngine
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;
 		public AudioRolloffMode rolloffMode { get; set; }
-		public bool ignoreListenerPause { get; set; }
-		public bool ignoreListenerVolume { get; set; }
 		public float time
 		{
 			get
@@ -71,11 +68,6 @@ namespace UnityEngine
 			m_Paused = false;
 		}
 		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay)
-		{
-			m_StartTime = Time.time + delay;
-			m_Paused = false;
-		}
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 		public void Stop()
@@ -89,13 +81,6 @@ namespace UnityEngine
 			m_Paused = true;
 			m_PausedAt = Time.time;
 		}
-		public void UnPause()
-		{
-			if (!m_Paused) return;
-			m_StartTime += Time.time - m_PausedAt;
-			m_Paused = false;
-		}
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
 	public sealed class AudioListener : Behaviour

@@ -42,15 +42,12 @@ namespace UnityEngine
 		}
 		public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
 		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
 		public override string ToString() { return string.Format("Origin: {0}, Dir: {1}", m_Origin, m_Direction); }
 	}
 
 	public class Camera : Behaviour
 	{
 		public delegate void CameraCallback(Camera cam);
-		public static CameraCallback onPreCull;
-		public static CameraCallback onPreRender;
 		public static CameraCallback onPostRender;
 
 		// The enabled camera tagged MainCamera.
@@ -85,18 +82,13 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public int eventMask { get; set; } = -1;
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public RenderTexture targetTexture { get; set; }
 		public DepthTextureMode depthTextureMode { get; set; }
 		public bool allowHDR { get; set; }
-		public bool allowMSAA { get; set; } = true;
-		public bool useOcclusionCulling { get; set; } = true;
 		public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
 		public RenderingPath actualRenderingPath { get { return renderingPath == RenderingPath.UsePlayerSettings ? RenderingPath.Forward : renderingPath; } }
-		public float[] layerCullDistances { get; set; } = new float[32];
-		public bool layerCullSpherical { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
 		public Rect pixelRect
@@ -128,7 +120,6 @@ namespace UnityEngine
 			set { m_Aspect = value; }
 		}
 		float m_Aspect;
-		public void ResetAspect() { m_Aspect = 0f; }
 
 		Matrix4x4? m_Projection;
 		public Matrix4x4 projectionMatrix
@@ -160,7 +151,6 @@ namespace UnityEngine
 			}
 			set { m_Projection = value; }
 		}
-		public void ResetProjectionMatrix() { m_Projection = null; }
 		// Camera space looks down -z, as in the engine.
 		public Matrix4x4 worldToCameraMatrix
 		{
@@ -251,10 +241,8 @@ namespace UnityEngine
 		public float intensity { get; set; } = 1f;
 		public float bounceIntensity { get; set; } = 1f;
 		public float range { get; set; } = 10f;
-		public float spotAngle { get; set; } = 30f;
 		public int cullingMask { get; set; } = -1;
 		public LightShadows shadows { get; set; }
-		public float shadowStrength { get; set; } = 1f;
 	}
 
 	public sealed class Projector : Behaviour
@@ -265,7 +253,5 @@ namespace UnityEngine
 		public float fieldOfView { get; set; } = 30f;
 		public float nearClipPlane { get; set; } = 0.1f;
 		public float farClipPlane { get; set; } = 100f;
-		public float aspectRatio { get; set; } = 1f;
-		public int ignoreLayers { get; set; }
 	}
 }

@@ -14,8 +14,6 @@ namespace UnityEngine
 
 	public class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
-		public static bool developerConsoleVisible { get; set; }
 
 		internal static void Write(LogType type, string message, string stackTrace)
 		{

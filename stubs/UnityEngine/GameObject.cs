@@ -59,7 +59,6 @@ namespace UnityEngine
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
 		public string tag
 		{
 			get { return m_Tag; }
@@ -308,13 +307,6 @@ namespace UnityEngine
 			foreach (GameObject go in s_All.ToArray())
 				if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy) return go;
 			return null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in s_All.ToArray())
-				if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy) list.Add(go);
-			return list.ToArray();
 		}
 
 		public static GameObject CreatePrimitive(PrimitiveType type)

@@ -26,10 +26,6 @@ namespace UnityEngine
 			object target = type.IsValueType ? Activator.CreateInstance(type) : Create(type);
 			return Fill(target, parsed as Dictionary<string, object>);
 		}
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			Fill(objectToOverwrite, new Parser(json).ParseValue() as Dictionary<string, object>);
-		}
 
 		static object Create(Type t)
 		{

@@ -11,7 +11,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_EnabledCalled;
 		[NonSerialized] internal bool m_Started;
 
-		public bool useGUILayout { get; set; }
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -29,7 +28,6 @@ namespace UnityEngine
 			IEnumerator routine = m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }) as IEnumerator;
 			return StartCoroutine(routine, methodName);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
 		Coroutine StartCoroutine(IEnumerator routine, string methodName)
 		{

@@ -71,8 +71,6 @@ namespace UnityEngine
 			if (!IsAlive(obj)) return;
 			obj.DestroyNow();
 		}
-		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
 		internal virtual void DestroyNow() { m_Destroyed = true; }
 

@@ -25,7 +25,6 @@ namespace UnityEngine
 			public float constant { get; set; }
 			public float constantMin { get; set; }
 			public float constantMax { get; set; }
-			public float curveMultiplier { get; set; }
 			public MinMaxCurve(float constant) : this()
 			{
 				this.constant = constant;
@@ -103,10 +102,8 @@ namespace UnityEngine
 		public EmissionModule emission { get { return new EmissionModule { s = m_Settings }; } }
 		public ShapeModule shape { get { return new ShapeModule { s = m_Settings }; } }
 		public float time { get { return m_StartTime < 0f ? 0f : Time.time - m_StartTime; } set { m_StartTime = Time.time - value; } }
-		public int particleCount { get { return 0; } }
 		public bool isPlaying { get { return m_StartTime >= 0f && !m_Paused && (m_Settings.loop || time < m_Settings.duration); } }
 		public bool isStopped { get { return m_StartTime < 0f; } }
-		public bool isPaused { get { return m_Paused; } }
 
 		public void Play() { Play(true); }
 		public void Play(bool withChildren)
@@ -131,9 +128,6 @@ namespace UnityEngine
 		}
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
-		public void Simulate(float t) { }
-		public void Simulate(float t, bool withChildren, bool restart) { }
-		public void Emit(int count) { }
 		public bool IsAlive() { return IsAlive(true); }
 		public bool IsAlive(bool withChildren)
 		{

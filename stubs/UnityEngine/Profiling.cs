@@ -6,8 +6,6 @@ namespace UnityEngine.Profiling
 		public static long GetMonoUsedSizeLong() { return System.GC.GetTotalMemory(false); }
 		public static long GetTotalAllocatedMemoryLong() { return System.Diagnostics.Process.GetCurrentProcess().WorkingSet64; }
 		public static long GetTotalReservedMemoryLong() { return System.Diagnostics.Process.GetCurrentProcess().VirtualMemorySize64; }
-		public static void BeginSample(string name) { }
-		public static void EndSample() { }
 	}
 }
 
@@ -20,8 +18,6 @@ namespace UnityEngine.Assertions
 		{
 			if (!condition) Debug.LogAssertion("Assertion failure. Value was False" + (message != null ? "\n" + message : ""));
 		}
-		public static void IsFalse(bool condition) { IsTrue(!condition, null); }
-		public static void IsFalse(bool condition, string message) { IsTrue(!condition, message); }
 		public static void IsNotNull(object value) { IsNotNull(value, null); }
 		public static void IsNotNull(object value, string message)
 		{

@@ -24,8 +24,6 @@ namespace UnityEngine
 		public Quaternion normalized { get { return Normalize(this); } }
 
 		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-		public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
-		public void SetLookRotation(Vector3 view, Vector3 up) { this = LookRotation(view, up); }
 		public void ToAngleAxis(out float angle, out Vector3 axis)
 		{
 			Quaternion q = Normalize(this);

@@ -24,7 +24,6 @@ namespace UnityEngine
 				return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r);
 			}
 		}
-		public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
 		public static Vector3 onUnitSphere
 		{
 			get

@@ -62,11 +62,6 @@ namespace UnityEngine
 
 		MaterialPropertyBlock m_Block;
 		public void SetPropertyBlock(MaterialPropertyBlock properties) { m_Block = properties; }
-		public void GetPropertyBlock(MaterialPropertyBlock dest)
-		{
-			dest.Clear();
-			if (m_Block != null) dest.CopyFrom(m_Block);
-		}
 	}
 
 	public class MeshRenderer : Renderer
@@ -93,11 +88,6 @@ namespace UnityEngine
 		public bool updateWhenOffscreen { get; set; }
 		public bool allowOcclusionWhenDynamic { get; set; } = true;
 		public void SetBlendShapeWeight(int index, float value) { m_BlendShapeWeights[index] = value; }
-		public float GetBlendShapeWeight(int index)
-		{
-			float v;
-			return m_BlendShapeWeights.TryGetValue(index, out v) ? v : 0f;
-		}
 	}
 
 	public class TrailRenderer : Renderer
@@ -114,7 +104,6 @@ namespace UnityEngine
 		public Color endColor { get; set; } = Color.white;
 		public float startWidth { get; set; } = 1f;
 		public float endWidth { get; set; } = 1f;
-		public bool useWorldSpace { get; set; } = true;
 		public int positionCount
 		{
 			get { return m_Positions.Length; }
@@ -150,7 +139,6 @@ namespace UnityEngine
 		public Color[] colors { get; set; } = new Color[0];
 		public int[] triangles { get; set; } = new int[0];
 		public Bounds bounds { get; set; }
-		public int vertexCount { get { return vertices.Length; } }
 		public int blendShapeCount { get { return 0; } }
 		public string GetBlendShapeName(int shapeIndex) { throw new System.ArgumentOutOfRangeException("shapeIndex"); }
 		public void Clear()
@@ -161,18 +149,6 @@ namespace UnityEngine
 			colors = new Color[0];
 			triangles = new int[0];
 		}
-		public void RecalculateBounds()
-		{
-			if (vertices.Length == 0)
-			{
-				bounds = new Bounds();
-				return;
-			}
-			Bounds b = new Bounds(vertices[0], Vector3.zero);
-			foreach (Vector3 v in vertices) b.Encapsulate(v);
-			bounds = b;
-		}
-		public void RecalculateNormals() { }
 	}
 
 	public sealed class Shader : Object
@@ -193,12 +169,6 @@ namespace UnityEngine
 				s_Ids[name] = id;
 			}
 			return id;
-		}
-		internal static string IDToName(int id)
-		{
-			foreach (KeyValuePair<string, int> kv in s_Ids)
-				if (kv.Value == id) return kv.Key;
-			return null;
 		}
 		public static Shader Find(string name)
 		{
@@ -274,14 +244,8 @@ namespace UnityEngine
 		public void SetTextureOffset(string name, Vector2 value) { SetVector(name + "_Offset", value); }
 		public void SetTextureScale(string name, Vector2 value) { SetVector(name + "_Scale", value); }
 		public bool SetPass(int pass) { return true; }
-		public void SetMatrix(string name, Matrix4x4 value) { m_Sheet.values[Shader.PropertyToID(name)] = value; }
 		public void EnableKeyword(string keyword) { m_Sheet.values[Shader.PropertyToID("keyword:" + keyword)] = true; }
 		public void DisableKeyword(string keyword) { m_Sheet.values.Remove(Shader.PropertyToID("keyword:" + keyword)); }
-		public bool IsKeywordEnabled(string keyword) { return m_Sheet.values.ContainsKey(Shader.PropertyToID("keyword:" + keyword)); }
-		public void CopyPropertiesFromMaterial(Material mat)
-		{
-			foreach (KeyValuePair<int, object> kv in mat.m_Sheet.values) m_Sheet.values[kv.Key] = kv.Value;
-		}
 	}
 
 	public sealed class MaterialPropertyBlock
@@ -395,7 +359,6 @@ namespace UnityEngine
 			for (int j = 0; j < blockHeight; j++)
 				for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
 		}
-		public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
@@ -408,9 +371,6 @@ namespace UnityEngine
 			return true;
 		}
 		// Image files are not decoded; the texture keeps its size.
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
-		public byte[] EncodeToPNG() { return new byte[0]; }
-		public byte[] EncodeToJPG() { return new byte[0]; }
 	}
 
 	public enum RenderTextureFormat
@@ -453,13 +413,10 @@ namespace UnityEngine
 		public static RenderTexture active { get; set; }
 		public int depth { get; set; }
 		public RenderTextureFormat format { get; set; }
-		public int antiAliasing { get; set; } = 1;
-		public bool useMipMap { get; set; }
 
 		public bool Create() { return m_Created = true; }
 		public bool IsCreated() { return m_Created; }
 		public void Release() { m_Created = false; }
-		public void DiscardContents() { }
 
 		public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
@@ -506,17 +463,13 @@ namespace UnityEngine
 	public sealed class GL
 	{
 		public const int LINES = 1;
-		public const int TRIANGLES = 4;
-		public const int QUADS = 7;
 		public static void PushMatrix() { }
 		public static void PopMatrix() { }
 		public static void LoadProjectionMatrix(Matrix4x4 mat) { }
-		public static void LoadOrtho() { }
 		public static void Begin(int mode) { }
 		public static void End() { }
 		public static void Color(Color c) { }
 		public static void Vertex(Vector3 v) { }
-		public static void Vertex3(float x, float y, float z) { }
 		public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
 	}
 
@@ -525,8 +478,6 @@ namespace UnityEngine
 		public static Color color { get; set; }
 		public static void DrawWireSphere(Vector3 center, float radius) { }
 		public static void DrawLine(Vector3 from, Vector3 to) { }
-		public static void DrawWireCube(Vector3 center, Vector3 size) { }
-		public static void DrawSphere(Vector3 center, float radius) { }
 	}
 
 	public sealed class RenderSettings : Object
@@ -535,9 +486,6 @@ namespace UnityEngine
 		public static Color fogColor { get; set; } = Color.gray;
 		public static float fogStartDistance { get; set; }
 		public static float fogEndDistance { get; set; } = 300f;
-		public static float fogDensity { get; set; } = 0.01f;
-		public static Color ambientLight { get; set; } = Color.gray;
-		public static Material skybox { get; set; }
 	}
 
 	public enum ShadowQuality
@@ -572,12 +520,7 @@ namespace UnityEngine
 		public static ShadowResolution shadowResolution { get; set; } = ShadowResolution.Medium;
 		public static ShadowQuality shadows { get; set; } = ShadowQuality.All;
 		public static SkinWeights skinWeights { get; set; } = SkinWeights.FourBones;
-		public static BlendWeights blendWeights { get; set; } = BlendWeights.FourBones;
 		public static int vSyncCount { get; set; }
-		public static int antiAliasing { get; set; }
-		public static int GetQualityLevel() { return s_Level; }
-		public static void SetQualityLevel(int index) { s_Level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_Level = index; }
 		static int s_Level;
 	}
 
@@ -614,12 +557,6 @@ namespace UnityEngine
 			}
 			return 8 + j;
 		}
-		public static string LayerToName(int layer)
-		{
-			if (layer >= 0 && layer < s_Names.Length) return s_Names[layer];
-			int j = layer - 8;
-			return j >= 0 && j < s_Added.Count ? s_Added[j] : string.Empty;
-		}
 		public static int GetMask(params string[] layerNames)
 		{
 			int mask = 0;
@@ -639,15 +576,11 @@ namespace UnityEngine
 		public static Display[] displays { get { return new[] { s_Main }; } }
 		public int systemWidth { get { return Screen.width; } }
 		public int systemHeight { get { return Screen.height; } }
-		public int renderingWidth { get { return Screen.width; } }
-		public int renderingHeight { get { return Screen.height; } }
-		public void SetRenderingResolution(int w, int h) { Screen.SetResolution(w, h, Screen.fullScreen); }
 	}
 
 	public static class ScreenCapture
 	{
 		public static Texture2D CaptureScreenshotAsTexture() { return new Texture2D(Screen.width, Screen.height); }
-		public static void CaptureScreenshot(string filename) { }
 	}
 }
 

@@ -15,12 +15,10 @@ namespace UnityEngine
 
 	public sealed class SystemInfo
 	{
-		public const string unsupportedIdentifier = "n/a";
 
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static string deviceModel { get { return "PC"; } }
-		public static string deviceName { get { return Environment.MachineName; } }
 		public static string deviceUniqueIdentifier
 		{
 			get
@@ -32,16 +30,11 @@ namespace UnityEngine
 				}
 			}
 		}
-		public static int systemMemorySize { get { return 4096; } }
-		public static int graphicsMemorySize { get { return 1024; } }
 		public static string graphicsDeviceName { get { return "Null Device"; } }
 		public static string graphicsDeviceVendor { get { return "None"; } }
 		public static string graphicsDeviceVersion { get { return "NULL 1.0"; } }
 		public static GraphicsDeviceType graphicsDeviceType { get { return GraphicsDeviceType.Null; } }
-		public static int graphicsShaderLevel { get { return 50; } }
 		public static bool supportsMotionVectors { get { return true; } }
-		public static bool supportsImageEffects { get { return true; } }
-		public static bool supportsRenderTextures { get { return true; } }
 		public static BatteryStatus batteryStatus { get { return BatteryStatus.Unknown; } }
 		public static float batteryLevel { get { return -1f; } }
 		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return true; }

@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal static float s_Time;
 		internal static float s_UnscaledTime;
 		internal static float s_FixedTime;
-		internal static float s_LevelLoadTime;
 		internal static int s_FrameCount;
 		internal static bool s_InFixedUpdate;
 		static float s_TimeScale = 1f;
@@ -24,7 +23,6 @@ namespace UnityEngine
 		public static float time { get { return s_InFixedUpdate ? s_FixedTime : s_Time; } }
 		public static float unscaledTime { get { return s_UnscaledTime; } }
 		public static float fixedTime { get { return s_FixedTime; } }
-		public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
 		public static float realtimeSinceStartup { get { return (float)s_Clock.Elapsed.TotalSeconds; } }
 		public static int frameCount { get { return s_FrameCount; } }
 		public static float timeScale
@@ -38,6 +36,5 @@ namespace UnityEngine
 			set { s_FixedDeltaTime = value > 0.0001f ? value : 0.0001f; }
 		}
 		public static float maximumDeltaTime { get; set; } = 1f / 3f;
-		public static int captureFramerate { get; set; }
 	}
 }

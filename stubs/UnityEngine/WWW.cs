@@ -124,7 +124,6 @@ namespace UnityEngine
 		public override bool keepWaiting { get { return !m_Transfer.done; } }
 		public bool isDone { get { return m_Transfer.done; } }
 		public float progress { get { return m_Transfer.downloadProgress; } }
-		public float uploadProgress { get { return m_Transfer.done ? 1f : 0f; } }
 		public int bytesDownloaded { get { return (int)m_Transfer.downloadedBytes; } }
 		public string url { get { return m_Url; } }
 		public string error { get { return m_Transfer.done ? m_Transfer.error : null; } }
@@ -134,8 +133,6 @@ namespace UnityEngine
 
 		public void Dispose() { m_Transfer.aborted = true; }
 
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? string.Empty); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString((s ?? string.Empty).Replace('+', ' ')); }
 	}
 
 	public class WWWForm

@@ -19,8 +19,6 @@ namespace UnityEngine.Events
 		internal void Remove(Delegate d) { Listeners.Remove(d); }
 		internal List<Delegate> Listeners { get { return m_Listeners ?? (m_Listeners = new List<Delegate>()); } }
 		internal Delegate[] Snapshot() { return Listeners.ToArray(); }
-		public void RemoveAllListeners() { Listeners.Clear(); }
-		public int GetPersistentEventCount() { return 0; }
 	}
 
 	[Serializable]

@@ -39,11 +39,8 @@ namespace UnityEngine.Networking
 	public class UnityWebRequest : IDisposable
 	{
 		public const string kHttpVerbGET = "GET";
-		public const string kHttpVerbHEAD = "HEAD";
 		public const string kHttpVerbPOST = "POST";
 		public const string kHttpVerbPUT = "PUT";
-		public const string kHttpVerbCREATE = "CREATE";
-		public const string kHttpVerbDELETE = "DELETE";
 
 		readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
 		WebTransfer m_Transfer;
@@ -63,13 +60,8 @@ namespace UnityEngine.Networking
 		public string url { get; set; }
 		public string method { get; set; }
 		public int timeout { get; set; }
-		public bool chunkedTransfer { get; set; }
-		public bool useHttpContinue { get; set; } = true;
-		public int redirectLimit { get; set; } = 32;
 		public DownloadHandler downloadHandler { get; set; }
 		public UploadHandler uploadHandler { get; set; }
-		public bool disposeDownloadHandlerOnDispose { get; set; } = true;
-		public bool disposeUploadHandlerOnDispose { get; set; } = true;
 
 		public bool isDone { get { return m_Transfer != null && m_Transfer.done; } }
 		public bool isNetworkError { get { return isDone && m_Transfer.networkError; } }
@@ -77,21 +69,9 @@ namespace UnityEngine.Networking
 		public string error { get { return isDone ? m_Transfer.error : null; } }
 		public long responseCode { get { return isDone ? m_Transfer.responseCode : -1; } }
 		public float downloadProgress { get { return m_Transfer == null ? -1f : m_Transfer.downloadProgress; } }
-		public float uploadProgress { get { return m_Transfer == null ? -1f : m_Transfer.done ? 1f : 0f; } }
 		public ulong downloadedBytes { get { return m_Transfer == null ? 0 : m_Transfer.downloadedBytes; } }
 
 		public void SetRequestHeader(string name, string value) { m_Headers[name] = value; }
-		public string GetRequestHeader(string name)
-		{
-			string v;
-			return m_Headers.TryGetValue(name, out v) ? v : null;
-		}
-		public string GetResponseHeader(string name)
-		{
-			string v;
-			return isDone && m_Transfer.responseHeaders.TryGetValue(name.ToUpperInvariant(), out v) ? v : null;
-		}
-		public Dictionary<string, string> GetResponseHeaders() { return isDone ? m_Transfer.responseHeaders : null; }
 
 		// The request runs on a worker thread; the returned operation completes on the frame loop.
 		public UnityWebRequestAsyncOperation SendWebRequest()
@@ -139,7 +119,5 @@ namespace UnityEngine.Networking
 		}
 		public static UnityWebRequest Put(string uri, byte[] bodyData) { return new UnityWebRequest(uri, kHttpVerbPUT, new DownloadHandlerBuffer(), new UploadHandlerRaw(bodyData)); }
 		public static UnityWebRequest Put(string uri, string bodyData) { return Put(uri, Encoding.UTF8.GetBytes(bodyData)); }
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? string.Empty); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? string.Empty); }
 	}
 }

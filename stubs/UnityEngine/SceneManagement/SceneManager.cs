@@ -20,9 +20,7 @@ namespace UnityEngine.SceneManagement
 		public string name { get { return SceneManager.NameOf(m_Handle); } }
 		public string path { get { return name; } }
 		public int buildIndex { get { return -1; } }
-		public bool isLoaded { get { return SceneManager.IsLoaded(m_Handle); } }
 		public bool IsValid() { return m_Handle != 0; }
-		public int rootCount { get { return GetRootGameObjects().Length; } }
 		public GameObject[] GetRootGameObjects()
 		{
 			List<GameObject> list = new List<GameObject>();
@@ -47,9 +45,7 @@ namespace UnityEngine.SceneManagement
 
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static event Action<Scene> sceneUnloaded;
-		public static event Action<Scene, Scene> activeSceneChanged;
 
-		public static int sceneCount { get { return s_Names.Count - 1; } }
 
 		internal static string NameOf(int handle)
 		{
@@ -59,21 +55,6 @@ namespace UnityEngine.SceneManagement
 		internal static bool IsLoaded(int handle) { return s_Names.ContainsKey(handle); }
 
 		public static Scene GetActiveScene() { return new Scene(s_ActiveHandle); }
-		public static bool SetActiveScene(Scene scene)
-		{
-			if (!IsLoaded(scene.m_Handle) || scene.m_Handle == DontDestroyHandle) return false;
-			Scene old = GetActiveScene();
-			s_ActiveHandle = scene.m_Handle;
-			Action<Scene, Scene> a = activeSceneChanged;
-			if (a != null) a(old, scene);
-			return true;
-		}
-		public static Scene GetSceneByName(string name)
-		{
-			foreach (KeyValuePair<int, string> kv in s_Names)
-				if (kv.Value == name && kv.Key != DontDestroyHandle) return new Scene(kv.Key);
-			return new Scene(0);
-		}
 
 		// The scene loads at the start of the next frame, as in the engine.
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
@@ -88,14 +69,6 @@ namespace UnityEngine.SceneManagement
 			AsyncOperation op = new AsyncOperation();
 			s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode));
 			s_PendingOps.Add(op);
-			return op;
-		}
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			AsyncOperation op = new AsyncOperation();
-			Scene s = GetSceneByName(sceneName);
-			if (s.IsValid()) Unload(s.m_Handle);
-			op.Complete();
 			return op;
 		}
 
@@ -120,11 +93,7 @@ namespace UnityEngine.SceneManagement
 						if (h != DontDestroyHandle) Unload(h);
 				int handle = s_NextHandle++;
 				s_Names[handle] = p.Key;
-				if (p.Value == LoadSceneMode.Single)
-				{
-					s_ActiveHandle = handle;
-					Time.s_LevelLoadTime = Time.s_Time;
-				}
+				if (p.Value == LoadSceneMode.Single) s_ActiveHandle = handle;
 				Action<Scene, LoadSceneMode> a = sceneLoaded;
 				if (a != null) a(new Scene(handle), p.Value);
 				if (op != null) op.Complete();
