@@ -8,6 +8,9 @@ namespace PO
 {
 	public class Config
 	{		
+		/// <summary>The socket a jewel goes to: one of the four, both of the shown side, or none (-1).</summary>
+		public enum JewelGiveResult { INVALID_VALUE = -1, GIVE_ALL = 0, GIVE_1 = 1, GIVE_2 = 2, GIVE_3 = 3, GIVE_4 = 4 }
+
 	#region 화면 해상도
 		/// <summary>
 		/// Unlike the base sizes below, nothing in this class assigns this field.
@@ -114,6 +117,7 @@ namespace PO
 		public static float QuarterViewCameraMaxDist = 0f;
 		public static float QuarterViewCameraMinDist = 0f;
 		public static float QuarterViewCameraFollowSpeed = 0f;
+		public static float SubHeroInitialRange = 0f;
 		public static float QuarterViewCameraInitAngle = 0f;
 		public static float QuarterViewCameraMaxAngle = 0f;
 		public static float QuarterViewCameraMinAngle = 0f;
@@ -1080,6 +1084,7 @@ namespace PO
 			SoundHelperPreloadCount = System.Convert.ToInt32(obj["SoundHelperPreloadCount"]);
 			SoundHelperMaxPreloadCount = System.Convert.ToInt32(obj["SoundHelperMaxPreloadCount"]);
 			SoundHelperCountCheckTime = Utility.ConvertToSingle(obj["SoundHelperCountCheckTime"]);
+			SubHeroInitialRange = Utility.ConvertToSingle(obj["SubHeroInitialRange"]);
 
 			/// 아이템 슬롯 UI에서 표시 아이템 갯수.
 			ItemSlotDisplayMaxCount = System.Convert.ToInt32(obj["ItemSlotDisplayMaxCount"]);

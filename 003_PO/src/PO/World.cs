@@ -19,6 +19,7 @@ using ZENMERO;
 using Action = System.Action;
 using Quest = PO.Logic.Quest;
 using Property = PO.Skill.Property;
+using Synchronizer = PO.Network.Synchronizer;
 
 namespace PO {
 	public class World : SingletonMB<World> {
@@ -1409,7 +1410,7 @@ namespace PO {
 				                           // on that flag and the packet-wait timer stays running.
 				                           Logic.Guild.ReqGetMyGuildInfo((errorResult) =>
 				                                                         {
-					                                                         if (errorResult == Shared.Error_Guild.Success)
+					                                                         if (errorResult == Shared.Error_Guild.SUCCESS)
 					                                                         {
 						                                                         _Receive_InitialServerData(InitialServerDataType.Guild);
 					                                                         }
@@ -2826,8 +2827,8 @@ namespace PO {
 				Singleton<Manager>.Instance.HideNetworkResponse();
 				
 				var mb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835),
-				                                                      StringTable.GetString(207732), eMessageBox.OK, sound_decision:"SndUI_Popup_01", type:6,
-				                                                      always_front:true, touch_panel_depth:980);
+				                                                      StringTable.GetString(207732), eMessageBox.OK, soundName:"SndUI_Popup_01", buttonCount:6,
+				                                                      useBackKey:true, depth:980);
 				mb.setButtonInfo(MessageBox.ButtonType._1, exit);
 				mb.SetCallbackTouchEscape(exit);
 				if (Interface.containsKey<IGame>())
@@ -3750,7 +3751,7 @@ namespace PO {
 
 				if (!_disconnectedWhileLoading && Quest.IsFirstMainQuestReady())
 				{
-					if (global::Main.IntroSkip)
+					if (PO.Main.IntroSkip)
 					{
 						// Play cutscene without intro movie.
 						_OnEndIntroCutScene();

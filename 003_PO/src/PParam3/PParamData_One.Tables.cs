@@ -415,6 +415,7 @@ namespace PParam3
 
 		public class Data_ChallengeTowerRankReward
 		{
+			public int Index;
 			public int MaxValue;
 			public int MinValue;
 			public int RankReward;
@@ -582,6 +583,7 @@ namespace PParam3
 			public string Desc;
 			public int EnchantGroupID;
 			public string FaceMaterial;
+			public int Hide;
 			public int HideFace;
 			public int HideNeck;
 			public string IconName;
@@ -606,6 +608,7 @@ namespace PParam3
 			public int GroupID;
 			public int Level;
 			public int NeedGold;
+			public int NeedItemAmount_1;
 			public int NeedItemID_1;
 		}
 		public Data_CoustumeEnchantInfo GetData_CoustumeEnchantInfo(int id) { return _Row(GetAllData_CoustumeEnchantInfo(), id); }
@@ -2888,6 +2891,17 @@ namespace PParam3
 		public Data_RelicOpenInfo GetData_RelicOpenInfo(int id) { return _Row(GetAllData_RelicOpenInfo(), id); }
 		public Dictionary<int, Data_RelicOpenInfo> GetAllData_RelicOpenInfo() { return _Table<Data_RelicOpenInfo>(); }
 
+		public class Data_ResourceLocalization
+		{
+			public string English;
+			public string Japanese;
+			public string Korean;
+			public string SimpleChinese;
+			public string TraditionalChinese;
+		}
+		public Data_ResourceLocalization GetData_ResourceLocalization(int id) { return _Row(GetAllData_ResourceLocalization(), id); }
+		public Dictionary<int, Data_ResourceLocalization> GetAllData_ResourceLocalization() { return _Table<Data_ResourceLocalization>(); }
+
 		public class Data_ReturnUserAttendReward
 		{
 			public string Desc;
@@ -3496,6 +3510,7 @@ namespace PParam3
 		{
 			public int Hell;
 			public int Index;
+			public int Name;
 			public int Nightmare;
 			public int Normal;
 		}

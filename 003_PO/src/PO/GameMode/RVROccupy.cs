@@ -562,13 +562,13 @@ namespace PO.GameMode
         public void HideMinimapObj(string handle)
         {
             // GetMinimapObject is not null-checked, so an unknown handle throws.
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Hide();
         }
 
         public void ShowMinimapObj(string handle)
         {
-            WigRvRMiniMapLabel minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
+            MiniMap_Object minimap_label = _wigRVRMiniMap_Basic.GetMinimapObject(handle);
             minimap_label.Show();
         }
 
@@ -1038,7 +1038,7 @@ namespace PO.GameMode
 
             PO.Logic.RVROccupy.Req_Obj_Handling_Action(closestGimmick.GetGimmickIdx(), closestGimmick.GetGimmickPParamID(), Obj_Handing_Action.START, (errorResult) =>
             {
-                if (errorResult == ErrorResult.Success)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     WigRVRStrategyButton _wigRVRStrategyButton = _mainUI.GetWidget<WigRVRStrategyButton>();
                     WigCastingBar wigCasting = SingletonMB<World>.Instance.getMainUI().GetWidget<WigCastingBar>();

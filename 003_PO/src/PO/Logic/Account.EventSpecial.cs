@@ -46,7 +46,7 @@ namespace PO.Logic
                 if ( _list_attend_event_data == null )
                     return;
 
-                if ( event_error_result == Shared.Error_Event.OK )
+                if ( event_error_result == Shared.Error_Event.SUCCESS )
                 {
                     // Every special check-in banner is turned off first, then turned back on only
                     // for events that still have rewards. This way finished or missing events lose
@@ -178,9 +178,9 @@ namespace PO.Logic
                     PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE,
                     PParamData_One._ID_TextTable.T_PUPUP_EVENTBANNER_RECONNECTION_NOTICE,
                     eMessageBox.OK,
-                    soundname: "SndUI_Popup_01",
-                    SndVol: 6,
-                    IsLock: true,
+                    soundName: "SndUI_Popup_01",
+                    buttonCount: 6,
+                    useBackKey: true,
                     depth: 980 );
             }
         }

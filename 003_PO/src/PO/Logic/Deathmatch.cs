@@ -8,6 +8,7 @@ using PO.GameMode;
 using System.Text;
 using PParam = PParam3.PParamData_One;
 using static PParam3.PParamData_One;
+using ZENMERO;
 
 
 namespace PO.Logic
@@ -189,7 +190,7 @@ namespace PO.Logic
         {
             MultiMatch.Req_MatchingGroup_Create(mapType, (int)mapId, false, (errorResult) =>
             {
-                if (errorResult == Error_GroupMatching.Success)
+                if (errorResult == Error_GroupMatching.SUCCESS)
                 {
                     if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)
                     {

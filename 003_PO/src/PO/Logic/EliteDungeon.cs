@@ -1,4 +1,3 @@
-using Logger = UTLogger.Logger;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PO;
@@ -8,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PParam3;
+using ZENMERO;
 
 namespace PO.Logic
 {

@@ -1,5 +1,6 @@
 using System;
 using Shared;
+using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {
@@ -588,7 +589,7 @@ namespace PO.Logic
             PO.UI.WigMainMenu m = SingletonMB<World>.Instance.getMainUI().WigMainMenu;
             if(m != null)
             {
-                m.SetRaidBadge(isActiveBossEvent ? PO.UI.BadgeState.Completed : PO.UI.BadgeState.None);
+                m.SetRaidBadge(isActiveBossEvent ? PO.UI.BadgeState.New : PO.UI.BadgeState.Hide);
             }
         }
 

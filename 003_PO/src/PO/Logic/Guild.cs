@@ -324,7 +324,7 @@ namespace PO.Logic
             var result = CheckValidString.CHECK_EMPTY;
             // Unlike _CheckGuildName, this check does not include CHECK_HAS_BAD_WORD, so search
             // text is not filtered for bad words.
-            result = Utility.CheckString(like_guild_name, CheckWordType.EXCEPT_SPECIALCHARACTERS | CheckWordType.EXCEPT_NUMBER_ON_FIRST);
+            result = Utility.CheckString(like_guild_name, CheckValidString.CHECK_SPECIAL_CHARACTER | CheckValidString.CHECK_NUMBER_ON_FIRST);
                         
             string strTitle = string.Empty;
             string strMessage = string.Empty;
@@ -1604,7 +1604,7 @@ namespace PO.Logic
                         var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                         if (guildActiveWindow != null)
                         {
-                            guildActiveWindow.Close(isImmediately: false);
+                            guildActiveWindow.Close();
                             guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                         }
                     }
@@ -1647,7 +1647,7 @@ namespace PO.Logic
                     var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                     if (guildActiveWindow != null)
                     {
-                        guildActiveWindow.Close(isImmediately: false);
+                        guildActiveWindow.Close();
                         guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                     }
                 }
@@ -1716,7 +1716,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                             }
                         }
                     }
@@ -1877,7 +1877,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }
@@ -1940,7 +1940,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }
@@ -2005,7 +2005,7 @@ namespace PO.Logic
                             var guildActiveWindow = mainWindow.GetWindow<WinGuildActive>(WinID.GuildActive);
                             if (guildActiveWindow != null)
                             {
-                                guildActiveWindow.Close(isImmediately: false);
+                                guildActiveWindow.Close();
                                 guildActiveWindow.CurrTab = WinGuildActive.GuildActiveTabType.GuildWar;
                             }
                         }
@@ -2360,7 +2360,7 @@ namespace PO.Logic
         private static bool _CheckGuildName(string guildName)
         {
             var checkResult = CheckValidString.CHECK_EMPTY;
-            checkResult = Utility.CheckString(guildName, CheckWordType.EXCEPT_SPECIALCHARACTERS | CheckWordType.EXCEPT_NUMBER_ON_FIRST | CheckWordType.CHECK_HAS_BAD_WORD);
+            checkResult = Utility.CheckString(guildName, CheckValidString.CHECK_SPECIAL_CHARACTER | CheckValidString.CHECK_NUMBER_ON_FIRST | CheckValidString.CHECK_BAD_WORD);
 
             string strTitle = string.Empty;
             string strMessage = string.Empty;

@@ -8,6 +8,7 @@ using PO.Network;
 
 namespace PO.Logic
 {
+    using WingData = Shared.WingData;
     public static class Heroes
     {
         private static IGameSender _game_sender;
@@ -1013,7 +1014,7 @@ namespace PO.Logic
         {
             Singleton<PO.UI.Manager>.Instance.HideNetworkResponse();
 
-            if (error_result != Error_Revival.SUCCESS)
+            if (error_result != Error_Revival.Sucess)
             {
                 string contents = string.Empty;
                 if (error_result == Error_Revival.FAILED_NOT_EXIST_DATA)
@@ -1879,7 +1880,7 @@ namespace PO.Logic
 
         public static void Received_RevivalSubHero(Error_Revival revivalResult)
         {
-            if (revivalResult != Error_Revival.SUCCESS)
+            if (revivalResult != Error_Revival.Sucess)
             {
                 Logger.error("Received_RevivalSubHero 서버에러 : {0}", revivalResult.ToString());
             }
@@ -2261,7 +2262,7 @@ namespace PO.Logic
             if (active)
             {
                 // 고대의 힘 활성화 버프
-                BuffData fakeBuffData = new BuffData();
+                Shared.BuffData fakeBuffData = new Shared.BuffData();
                 fakeBuffData.CasterObjIdx = objectIDX;
                 fakeBuffData.BuffPParamID = 825133;
                 fakeBuffData.LeftTime = remainMSec;

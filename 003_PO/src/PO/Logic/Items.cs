@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using PParam3;
 using PO.GameMode;
-using Constants = PParam3.PParamData_One.Constants;
 using CostType = PParam3.PParamData_One.CostType;
 
 namespace PO.Logic
@@ -54,7 +53,7 @@ namespace PO.Logic
 		}
 
 		// 보상이 아이템일 경우 아이템 슬롯을 세팅하고 터치 시 아이템상세창을 띄워준다.
-		public static void SetReward(UI.ItemSlot destSlot, CostType costType, int rewardParam, int amount, bool firstreward, int fieldRaidDepth = -1)
+		public static void SetReward(UI.ItemSlot destSlot, CostType costType, int rewardParam, int amount = 0, bool firstreward = false, int fieldRaidDepth = -1)
 		{
 			if (costType == CostType.CT_Item)
 			{
@@ -183,7 +182,7 @@ namespace PO.Logic
 				}
 			}
 
-			MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (multiRaid != null)
 			{
 				multiRaid.AddDropGainItem(itemDatas);
@@ -2814,7 +2813,7 @@ namespace PO.Logic
 			}
 
 			// 획득되는 단체 이벤트보상, 레이드 보상, 일반 몹 드랍을 서버에서 구분할 방법이 없으므로 유닛이 줍는 셈치고 만족하자
-			MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid multiRaid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (multiRaid != null && MultiRaid.IsProcessingReward)
 			{
 				return;
@@ -2897,7 +2896,7 @@ namespace PO.Logic
 						recheckBadge_Shop = true;
 					}
 
-					string itemName = StringTable.GetString(StringCategory.ST_CATEGORY_ITEM_NAME, 0, item.Data.ID);
+					string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, item.Data.ID);
 				}
 				else
 				{
@@ -2925,7 +2924,7 @@ namespace PO.Logic
 						recheckBadge_Shop = true;
 					}
 
-					string itemName = StringTable.GetString(StringCategory.ST_CATEGORY_ITEM_NAME, 0, newItem.Data.ID);
+					string itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, newItem.Data.ID);
 				}
 
 				if (show == 1)
@@ -3010,7 +3009,7 @@ namespace PO.Logic
 				}
 			}
 
-			MultiRaid raid = SingletonMB<World>.Instance.getGameMode<MultiRaid>();
+			GameMode.MultiRaid raid = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if (raid != null)
 			{
 				Shared.CostData goldData = costDataList.Find(delegate (Shared.CostData x) { return x.CostSet.Type == (byte)(CurrencyContainer.ConvertToCostType(CurrencyType.Gold).Key); });

@@ -9,6 +9,8 @@ using ID_IMS_Action_ID = PParam3.PParamData_One._ID_IMS_Action_ID;
 
 namespace PO.Logic
 {
+    using MailData = Shared.MailData;
+    using ServerMailData = Shared.ServerMailData;
     /// <summary>
     /// Static facade over the mailbox: sends mail requests through the game sender, applies server
     /// replies to Account.Instance.MailContainer, and drives the mail window, main-menu badge and
@@ -447,7 +449,7 @@ namespace PO.Logic
                 
                 // When skipping is allowed, the player confirms and the session starts. The reward
                 // is then claimed without playing an ad.
-                if (skipMsg == AdvertiseSkipMessage.SUCCESS && skipData.IsSkip)
+                if (skipMsg == AdvertiseSkipMessage.AD_SUCCESS && skipData.IsSkip)
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE),
                         StringTable.GetString(_ID_TextTable.T_POPUP_DESC_AD_SKIP_02),
@@ -457,7 +459,7 @@ namespace PO.Logic
                             Manager.Instance.ShowNetworkResponse();
                             AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                             {
-                                if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                                if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                                 {
                                     _ReceiveAdMailItemList(advertiseMailData, serialKey, rewardIDs, completedCallback);
                                 }
@@ -474,7 +476,7 @@ namespace PO.Logic
                     Manager.Instance.ShowNetworkResponse();
                     AdReward.Req_StartAdvertise(advertiseMailData.advertiseData, (adDataMessage, serialKey) =>
                     {
-                        if (adDataMessage == Shared.AdvertiseMessage.SUCCESS)
+                        if (adDataMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                         {
                             Manager.Instance.HideNetworkResponse();
                             // The indicator is swapped for a different mode while the ad plays. It
@@ -533,7 +535,7 @@ namespace PO.Logic
                 (Shared.AdvertiseMessage adEndResultMessage, AdvertiseData advertiseData) =>
                 {
                     Manager.Instance.HideNetworkResponse();
-                    if (adEndResultMessage == Shared.AdvertiseMessage.SUCCESS)
+                    if (adEndResultMessage == Shared.AdvertiseMessage.AD_SUCCESS)
                     {
                         // This looks the ad mail up again by PostInfoPParamID and writes to it
                         // with no null check. The entry must still be in the container when the
@@ -683,7 +685,7 @@ namespace PO.Logic
                         // full check skipped any mail, the partial-complete text is shown even
                         // when every request went through. For example, 5 mails with 4 claimable
                         // and 4 claimed gives "part complete".
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     
@@ -752,7 +754,7 @@ namespace PO.Logic
                         .GetUI<MailReceiveResult>(Manager.Layer.MIDDLE, "UIPrefab_MailReceiveResult");
                     if (winMailRecUI != null)
                     {
-                        int messageId = (mailList.Count == resMailIdxs.Count) ? PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
+                        int messageId = (mailList.Count == resMailIdxs.Count) ? (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_COMPLETE : (int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE_PART_COMPLETE;
                         winMailRecUI.SetText(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_MAIL_ALLRECEIVE), StringTable.GetString(messageId));
                     }
                     
@@ -785,7 +787,7 @@ namespace PO.Logic
         /// fairies and costumes, then shows the popup chosen by the static flags. Currency updates
         /// are tagged with Mail_Recv_ActionID, so that ID must be set before the reward arrives.
         /// </summary>
-        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
+        public static void ReceiverResult(List<CostData> costs, List<ItemData> items, List<Shared.WingData> wings, List<RideData> rides, List<CostumeData> costumes, List<FairyData> fairyDatas, List<CostSet> uiResults, List<TalismanData> talismanDatas)
         {
             for (var index = 0; index < items.Count; index++)
             {
@@ -955,9 +957,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<MailData> GetEnableMailList(List<MailData> mailList)
+        public static List<PO.MailData> GetEnableMailList(List<PO.MailData> mailList)
         {
-            var enableMailList = new List<MailData>();
+            var enableMailList = new List<PO.MailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {
@@ -994,9 +996,9 @@ namespace PO.Logic
         /// <summary>
         /// 인벤토리 여유공간이 있는 우편만 리스트로 만들어서 반환해줍니다.
         /// </summary>
-        public static List<ServerMailData> GetEnableServerMailList(List<ServerMailData> mailList)
+        public static List<PO.ServerMailData> GetEnableServerMailList(List<PO.ServerMailData> mailList)
         {
-            var enableMailList = new List<ServerMailData>();
+            var enableMailList = new List<PO.ServerMailData>();
             
             for (var i = 0; i < mailList.Count; i++)
             {
@@ -1053,7 +1055,7 @@ namespace PO.Logic
             var existAccount = Account.Instance.MailContainer.GetMailCount(MailType.Account) > 0;
             var existServerMail = Account.Instance.MailContainer.GetMailCount(MailType.Server) > 0;
 
-            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.Exist : PO.UI.BadgeState.None;
+            var badge = (existPersonal || existAccount || existServerMail) ? PO.UI.BadgeState.New : PO.UI.BadgeState.Hide;
 
             if (dumpMail || Account.Instance.MailContainer.DumpMail)
             {
@@ -1072,9 +1074,9 @@ namespace PO.Logic
                 var winMail = worldMainUI.GetWindow<WinMail>(WinID.Mail);
                 if (winMail != null)
                 {
-                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.Exist : UI.BadgeState.None);
-                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.Exist: UI.BadgeState.None);
-                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.Exist : UI.BadgeState.None);
+                    winMail.SetBadgePersonal(existPersonal ? UI.BadgeState.New : UI.BadgeState.Hide);
+                    winMail.SetBadgeAccount(existAccount?UI.BadgeState.New: UI.BadgeState.Hide);
+                    winMail.SetBadgeServerMail(existServerMail ? UI.BadgeState.New : UI.BadgeState.Hide);
                     
                     bool btn = false;
                     switch (winMail.CurrentTab)

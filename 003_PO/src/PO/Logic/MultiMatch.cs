@@ -8,6 +8,7 @@ using static PParam3.PParamData_One;
 
 namespace PO.Logic
 {
+    using MapType = PParam3.PParamData_One.MapType;
     /// <summary>
     /// Client side of group matchmaking. It keeps Account's MultiMatchContainer in step with server
     /// requests and notices, and redraws the matching UI after each change.
@@ -142,7 +143,7 @@ namespace PO.Logic
                 {
                     string title_string = StringTable.GetString(14835); //공지
                     string desc_string = StringTable.GetString(317524);//파티 중일 때 다른 모드에 참여하려면 모든 파티원이 다른 모드에 참여하지 않은 상태여야 합니다.
-                    SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(title_string, desc_string, eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
+                    SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(title_string, desc_string, eMessageBox.OK, "SndUI_Popup_01", 6, true);
 
                     // 오류
                     if (callback != null)
@@ -155,7 +156,7 @@ namespace PO.Logic
                     string desc_string = StringTable.GetString(194636);
                     string desc_string2 = StringTable.GetString(194637);
 
-                    MessageBox msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
+                    MessageBox msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true);
                     msg_box.setTitleAndDesc(title_string, string.Format("{0}\n\n{1}", desc_string, desc_string2));
                     msg_box.setButtonInfo(MessageBox.ButtonType._1, () =>
                     {
@@ -182,7 +183,7 @@ namespace PO.Logic
             {
                 string ment = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                 string ment_2 = StringTable.GetString(PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_MATCHINGAPPLY_CANT_DUEL);
-                SingletonMB<MessageBoxManager>.Instance.Show(ment, ment_2, eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
+                SingletonMB<MessageBoxManager>.Instance.Show(ment, ment_2, eMessageBox.OK, "SndUI_Popup_01", 6, true);
 
                 return;
             }
@@ -204,13 +205,13 @@ namespace PO.Logic
             {
                 // These per-mode checks mirror the server's own rules; a failing check returns
                 // with no callback.
-                case MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
-                case MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
-                case MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_DeathMatch:
-                case MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) return; break;
-                case MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_DeathMatch:
+                case PParam3.PParamData_One.MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) return; break;
+                case PParam3.PParamData_One.MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) return; break;
                 // An unknown mode is only logged and the request still goes ahead.
                 default: Logger.error("준비 되지 않은 그룹 매칭 타입을 그룹 생성, {0}", mapType); break;
             }
@@ -370,13 +371,13 @@ namespace PO.Logic
                 bool accept = true;
                 switch (entry_matching.MapType)
                 {
-                    case MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
-                    case MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
-                    case MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_DeathMatch:
-                    case MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) accept = false; break;
-                    case MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: if (EventDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_EliteDungeon: if (EliteDungeon.Check_MatchingGroupCreate((_ID_DungeonInfo)zonePParamID) == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_Occupy: if (RVROccupy.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_DeathMatch:
+                    case PParam3.PParamData_One.MapType.MT_DeathMatchAI: if (Deathmatch.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_Arena: if (Arena.Check_MatchingGroupCreate() == false) accept = false; break;
+                    case PParam3.PParamData_One.MapType.MT_GreatBattle: if (HeadBattle.Check_MatchingGroupCreate() == false) accept = false; break;
                     // An unknown mode is only logged and still counts as accepted.
                     default: Logger.error("준비 되지 않은 그룹 매칭 타입을 그룹 생성 수락시킴, {0}", entry_matching.MapType); break;
                 }
@@ -549,7 +550,7 @@ namespace PO.Logic
             bool is_enter = true;
             // Occupy keeps a closable popup that Esc and Enter can confirm; every other mode uses
             // the auto-enter countdown, and letting it run out accepts entry.
-            if (mapType != MapType.MT_Occupy)
+            if (mapType != PParam3.PParamData_One.MapType.MT_Occupy)
             {
                 is_voice = true;
                 is_close = false;
@@ -671,7 +672,7 @@ namespace PO.Logic
                 }
                 else
                 {
-                    MessageBox msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
+                    MessageBox msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", 6, true);
 
                     string title = StringTable.GetString(PParamData_One._ID_TextTable.T_CANCEL_MATCHING_TITLE);
 
@@ -1192,18 +1193,18 @@ namespace PO.Logic
         {
             switch (mapType)
             {
-                case MapType.MT_DeathMatch: return StringTable.GetString(38534);
-                case MapType.MT_DeathMatchAI:
+                case PParam3.PParamData_One.MapType.MT_DeathMatch: return StringTable.GetString(38534);
+                case PParam3.PParamData_One.MapType.MT_DeathMatchAI:
                     return StringTable.GetString(38534);
-                case MapType.MT_EventEliteDungeon: return StringTable.GetString(764808); //sv db 에서 해도 되는걸 찾았습니다 일단 신규는 하드코딩
-                case MapType.MT_EliteDungeon:
+                case PParam3.PParamData_One.MapType.MT_EventEliteDungeon: return StringTable.GetString(764808); //sv db 에서 해도 되는걸 찾았습니다 일단 신규는 하드코딩
+                case PParam3.PParamData_One.MapType.MT_EliteDungeon:
                     return StringTable.GetString(38533);
-                case MapType.MT_Occupy:
+                case PParam3.PParamData_One.MapType.MT_Occupy:
                     return StringTable.GetString(85062);
-                case MapType.MT_RVR:
+                case PParam3.PParamData_One.MapType.MT_RVR:
                     return StringTable.GetString(85061);
-                case MapType.MT_Arena: return StringTable.GetString(38535);
-                case MapType.MT_GreatBattle: return StringTable.GetString(756895);
+                case PParam3.PParamData_One.MapType.MT_Arena: return StringTable.GetString(38535);
+                case PParam3.PParamData_One.MapType.MT_GreatBattle: return StringTable.GetString(756895);
                 default: return string.Empty;
             }
         }

@@ -104,6 +104,9 @@ namespace PO.UI
 		/// 버튼 사용 여부 ( 색처리 )
 		/// </summary>
 		public bool IsEnabledWithColor {
+			get {
+				return _isEnabled;
+			}
 			set {
 				_SetEnable( value );
 				_SetDisableColor( !value );
@@ -232,12 +235,12 @@ namespace PO.UI
 				// A null result is cached too, so the next line retries the load while keeping the
 				// table entry.
 				if ( _audio_clip_table.TryGetValue( soundName, out clip ) == false ) {
-					clip = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName );
+					clip = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName, false, null );
 					_audio_clip_table.Add( soundName, clip );
 				}
 
 				if ( clip == null ) {
-					_audio_clip_table[ soundName ] = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName );
+					_audio_clip_table[ soundName ] = SingletonMB< ResourceManager >.Instance.GetAudioClip( soundName, false, null );
 				}
 
 				if ( clip != null ) {
@@ -377,7 +380,7 @@ namespace PO.UI
 		/// 버튼을 탭처럼 쓸 수 있도록 세팅해줍니다.
 		/// </summary>
 		/// <param name="callbackOnChange">활성화/비활성화 때 공통으로 처리할 수 있는 callback</param>
-		public void UseTab(System.Action<bool> callbackOnChange, string selectedImageName = "SpriteDecoActive", string tabLabel = "LabelButton" )
+		public void UseTab(System.Action<bool> callbackOnChange = null, string selectedImageName = "SpriteDecoActive", string tabLabel = "LabelButton" )
 		{
 			// Guards against adding the _OnToggle delegate twice to the toggle's onChange list.
 			if ( _isTab ) {
@@ -580,7 +583,7 @@ namespace PO.UI
 			return Click( go, eventClick, string.Empty );
 		}
 
-		public static ButtonHandler Click ( GameObject go, listener eventClick )
+		public static ButtonHandler Click ( GameObject go, listener eventClick = null )
 		{
 			return Click( go, eventClick, string.Empty );
 		}

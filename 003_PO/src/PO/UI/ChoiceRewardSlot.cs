@@ -106,8 +106,8 @@ namespace PO.UI {
                 var itemCode = (_ID_Item)currencyType_or_itemId;
                 var itemData = PParam.Instance.GetData_Item((int)itemCode);
                 if (itemData != null) {
-                    _rewardName.text = StringTable.GetString(_ID_TextTable.ItemName, itemData.ID);
-                    string desc = StringTable.GetString(_ID_TextTable.ItemDesc, itemData.ID);
+                    _rewardName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
+                    string desc = StringTable.GetString((int)PParam._Table_ID.Item, 1, itemData.ID);
                     _rewardDesc.text = desc;
                     _selectedIconName = itemData.IconName;
                 }
@@ -137,8 +137,8 @@ namespace PO.UI {
 
             var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(
                                                       eMessageBox.ItemConfirm,
-                                                      uiSound.Popup_01,
-                                                      MessageBox.Command.Order._1stReserved,
+                                                      "SndUI_Popup_01",
+                                                      6,
                                                       true);
             string title = StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE);
             string desc = _rewardName.text + "\n\n" + StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_CHOICE_REWARD_DESC);

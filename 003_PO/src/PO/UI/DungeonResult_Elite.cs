@@ -218,9 +218,9 @@ namespace PO.UI
 			Singleton<SoundManager>.Instance.ResetBgm();
 
 			if (isClear == true)
-				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear");
+				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_DungeonClear", false, 0f, 0f);
 			else
-				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead");
+				Singleton<SoundManager>.Instance.startBGM("Snd_BGM_Dead", false, 0f, 0f);
 
 			// Only one of the clear or fail step callbacks acts, depending on isClear; the other
 			// returns at once.
@@ -425,7 +425,7 @@ namespace PO.UI
 				_spriteRank.gameObject.SetActive(true);
 				_spriteRank.spriteName = DungeonHelper.GetRankSpriteName(resultData.Rank);
 
-				if (resultData.Rank == PO.PParam3.PParamData_One.ClearRankType.Rank_S)
+				if (resultData.Rank == PParam3.PParamData_One.ClearRankType.Rank_S)
 				{
 					// All three rank effects are turned off first, so only the chosen one is
 					// active and it replays from the start.
@@ -435,7 +435,7 @@ namespace PO.UI
 
 					_objRankSFX.SetActive(true);
 				}
-				else if (resultData.Rank == PO.PParam3.PParamData_One.ClearRankType.Rank_D)
+				else if (resultData.Rank == PParam3.PParamData_One.ClearRankType.Rank_D)
 				{
 					_objRankNormalFX.SetActive(false);
 					_objRnakFFX.SetActive(false);
@@ -462,7 +462,7 @@ namespace PO.UI
 			#region Set Currency
 
 			var dungInfo = PParam.Instance.GetData_DungeonInfo(resultData.DungeonID);
-			var dungeonCost = CurrencyContainer.ConvertToCurrencyType(PO.PParam3.PParamData_One.CostType.CT_ModeTicket, dungInfo.EnterCost);
+			var dungeonCost = CurrencyContainer.ConvertToCurrencyType(PParam3.PParamData_One.CostType.CT_ModeTicket, dungInfo.EnterCost);
 			if (dungeonCost != CurrencyType.None)
 			{
 				var costTypeInfo = CurrencyContainer.GetCostTypeInfo(dungeonCost);
@@ -752,7 +752,7 @@ namespace PO.UI
 			{
 				// Restarts the level-up state from time zero on each level-up.
 				int pathHash = Animator.StringToHash("Levelup_01");
-				anim.PlayInFixedTime(pathHash);
+				anim.PlayInFixedTime(pathHash, -1, 0f);
 			}
 
 			// The container is hidden two seconds after each level-up; if levels come faster, each
@@ -789,7 +789,7 @@ namespace PO.UI
 				_resultData.CurrentLv += 1;
 				// Reaching the hero max level with no awaken level yet also starts awaken level 1,
 				// so a later awaken level-up continues from there.
-				if (_resultData.CurrentLv >= Account.GetHeroMaxLevel() && Account.Instance.AwakenData.AwakenLevel < 1)
+				if (_resultData.CurrentLv >= Logic.Account.GetHeroMaxLevel() && Account.Instance.AwakenData.AwakenLevel < 1)
 				{
 					_resultData.CurrentAwakenLv += 1;
 				}
@@ -874,7 +874,7 @@ namespace PO.UI
 			int nowExpMax = 0;
 			if (_resultData.IsPreMaxLevel)	//각성
 			{
-				nowExpMax = (int)(Account.GetAwakenEndExp() - Account.GetAwakenStartExp());
+				nowExpMax = (int)(Logic.Account.GetAwakenEndExp() - Logic.Account.GetAwakenStartExp());
 			}
 			else
 			{

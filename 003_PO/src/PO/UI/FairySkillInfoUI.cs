@@ -33,7 +33,7 @@ namespace PO.UI
 
 		private FairySkillInfo _skillInfo;
 
-		public void SetFairySkillInfo(FairySkillInfo skillInfo, float alpha, int? prvLevel = null)
+		public void SetFairySkillInfo(FairySkillInfo skillInfo, float alpha = 1.0f, int? prvLevel = null)
 		{
 			_skillInfo = skillInfo;
 
@@ -43,12 +43,12 @@ namespace PO.UI
 
 			if (_name != null)
 			{
-				_name.text = StringTable.GetString(TextID.ItemName, skillInfo.SkillID);
+				_name.text = StringTable.GetString((int)PParam._Table_ID.Skill, 0, skillInfo.SkillID);
 			}
 
 			if ((_levelArrow != null) && (_currLevel != null) && (_prveLevel != null))
 			{
-				string format = StringTable.GetString(TextID.Fmt_Level);
+				string format = StringTable.GetString(300500);
 
 				_currLevel.gameObject.SetActive(true);
 				_currLevel.text = string.Format(format, skillInfo.Level);

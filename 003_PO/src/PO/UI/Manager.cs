@@ -6,6 +6,12 @@ namespace PO.UI
 {
 	public class Manager : Singleton<Manager>
 	{
+		/// <summary>
+		/// The depth of what must show over every window and message box of the top layer (a
+		/// cutscene's movie), under the fading cover (1030) and the loading circle (1070).
+		/// </summary>
+		public const int TopLayerDepth = 1000;
+
 		public enum Layer
 		{
 			TOP = 0,
@@ -389,7 +395,7 @@ namespace PO.UI
 			}
 		}
 
-		public void Setup( UIType uiType, bool useLoadingInfo, System.Action completeCallback = null )
+		public void Setup( UIType uiType, bool useLoadingInfo = false, System.Action completeCallback = null )
 		{
 			string path = string.Empty;
 			string baseUIName = string.Empty;
@@ -731,7 +737,7 @@ namespace PO.UI
 			return _loadingCircle.gameObject.activeSelf;
 		}
 
-		public void ShowShield( int depth, bool touchable, bool alphaZero = false, System.Action touchCallback = null )
+		public void ShowShield( int depth = 1090, bool touchable = false, bool alphaZero = false, System.Action touchCallback = null )
 		{
 			SetDepth( _backShieldObj, depth );
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using PParam3;
-using PParam = PO.PParam;
 
 namespace PO.UI
 {
@@ -92,7 +91,7 @@ namespace PO.UI
 			ItemIdx = itemIdx;
 			_callback = callback;
 
-			_labelItemName.text = StringTable.GetString (StringType.ITEM, 0, itemData.ID);
+			_labelItemName.text = StringTable.GetString ((int)PParam._Table_ID.Item, 0, itemData.ID);
 			_itemInfoSlot.SetInfo (itemData);
 			if (isBroken)
 			{

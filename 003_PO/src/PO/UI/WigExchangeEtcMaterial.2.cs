@@ -234,7 +234,7 @@ namespace PO.UI
             _SetData_ExchangeArea();
 
             _label_exchange_desc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_EXCHANGE_ETC_BASE_NO_SELECT);
-            _lbael_material_desc.text = StringTable.GetString( (int)_ID_TextTable.T_ITEM_NAME_BASE , 0, (int)itemCellData.pParamID );
+            _lbael_material_desc.text = StringTable.GetString( (int)PParam._Table_ID.Item , 0, (int)itemCellData.pParamID );
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace PO.UI
 
                         // An offer counts as finished only if it has a limit type and its count
                         // has reached the limit value.
-                        cell_data.IsFinished = BuyLimitType.None != (BuyLimitType)cell_data.Data.BuyLimitType && cell_data.PurchaseCount >= cell_data.Data.BuyLimitValue;
+                        cell_data.IsFinished = BuyLimitType.BLT_None != (BuyLimitType)cell_data.Data.BuyLimitType && cell_data.PurchaseCount >= cell_data.Data.BuyLimitValue;
                     }
                 }
             }

@@ -183,7 +183,7 @@ namespace PO.UI
         {
             switch (result)
             {
-                case Shared.Error_Exchange.None:
+                case Shared.Error_Exchange.SUCCESS:
                 _RunExchangeEffect();
                 // On success the caller's callback waits for the effect to finish, then the dialog
                 // closes.
@@ -194,7 +194,7 @@ namespace PO.UI
                 });
                 break;
 
-                case Shared.Error_Exchange.Invalid_InventoryCapacity:
+                case Shared.Error_Exchange.FAILED_ITEM_STORAGE_SHORTAGE:
                 // An inventory-full result and any other error close the dialog without the
                 // success callback.
                 default:
@@ -206,11 +206,11 @@ namespace PO.UI
         void _Refresh()
         {
             _targetItemSlot.SetInfo(_input_info._exchange_item.ID, _input_info._exchange_count * _cur_count);
-            _targetName.text = StringTable.GetString((int)_ID_TextTable.T_ITEM_NAME_BASE, 0, _input_info._exchange_item.ID);
+            _targetName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, _input_info._exchange_item.ID);
             _targetName.color = Utility.hexToColor(Config.TxtGradeColors[_input_info._exchange_item.Grade - 1]);
 
             _rscItemSlot.SetInfo(_input_info._material_item.ID, _input_info._material_count * _cur_count);
-            _materialName.text = StringTable.GetString((int)_ID_TextTable.T_ITEM_NAME_BASE, 0, _input_info._material_item.ID);
+            _materialName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, _input_info._material_item.ID);
             _materialName.color = Utility.hexToColor(Config.TxtGradeColors[_input_info._material_item.Grade - 1]);
 
             PParam3.PParamData_One.Data_CostTypeInfo data = CurrencyContainer.GetCostTypeInfo((PParam3.PParamData_One.CostType)_input_info._cost_type, _input_info._cost_subtype);

@@ -479,7 +479,7 @@ namespace PO.UI
                 if (_leftSocketList.Count >= Logic.Jewellery.GetMaxEnchantMaterialCount())
                 {
                     var maxCount = Logic.Jewellery.GetMaxEnchantMaterialCount();
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, maxCount);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, maxCount);
                     return;
                 }
             }
@@ -496,7 +496,7 @@ namespace PO.UI
                 // max-count message.
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
             }
@@ -526,7 +526,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -572,7 +572,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -661,7 +661,7 @@ namespace PO.UI
             {
                 if (_rightSocketList.Count >= _leftSocketList.Count)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.JewellTrainingApply_ToOldMaterial);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.JewellTrainingApply_ToOldMaterial);
                     return;
                 }
             }
@@ -690,7 +690,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -732,7 +732,7 @@ namespace PO.UI
                 }
                 if (count >= jewelConfirmedEnchant)
                 {
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_MaxJewelCount, jewelConfirmedEnchant);
                     return;
                 }
 
@@ -1125,7 +1125,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                             if (_isConfirmEnchant == true)
                             {
@@ -1153,7 +1153,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                         }
                         if (_isConfirmEnchant == false)
@@ -1202,7 +1202,7 @@ namespace PO.UI
                         if (_targetSocket != null)
                         {
                             string name = StringTable.GetString((int)PParam.TrackingType.ITEM,
-                                        (int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+                                        (int)PParam_Item._Column.Name, _targetSocket.Data.ID);
                             _SetTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_JEWELLERY_SELECT_EQUIP_NAME, name);
                         }
 
@@ -1498,14 +1498,14 @@ namespace PO.UI
             if (_currStage == STAGE.ENCHANT_MATERIAL_SET && _isConfirmEnchant == false && slot == _rightSocketInfoSlot 
                 && _rightSocket == null && Logic.Jewellery.HasBigFailProb(_targetSocket.EnchantLV) == false)
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_CantRemoveBigFailJewle);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_CantRemoveBigFailJewle);
                 return;
             }
             if (_currStage == STAGE.ENCHANT_MATERIAL_SET && _isConfirmEnchant == false && slot == _rightSocketInfoSlot 
                 && _rightSocket == null && Logic.Jewellery.HasBigFailProb(_targetSocket.EnchantLV) == true 
                 && _targetSocket.EnchantLV >= Logic.Jewellery.GetEnchantUncorrLv())
             {
-                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchantResult_CantRemoveEnchantUncorrJewel);
+                SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchantResult_CantRemoveEnchantUncorrJewel);
                 return;
             }
 
@@ -1690,7 +1690,7 @@ namespace PO.UI
 			{
 				var jewelConfirmedEnchant = PParam.FindData<int, PParam3.PParamData_One.Data_JewelleryConfirmedEnchant>(PParam.Instance.GetAllData_JewelleryConfirmedEnchant(), (v) => { return v.TargetEnchantLvMin <= _targetSocket.EnchantLV && v.TargetEnchantLvMax >= _targetSocket.EnchantLV; });
 				var targetName = StringTable.GetString((int)PParam.TrackingType.ITEM,
-							(int)PParam3.PParamData_One.Item._ID_Item.NAME, _targetSocket.Data.ID);
+							(int)PParam_Item._Column.Name, _targetSocket.Data.ID);
 				var miscDatas = new System.Collections.Generic.List<long>();
 				var miscDatas2 = new System.Collections.Generic.List<long>();
 
@@ -2219,15 +2219,15 @@ namespace PO.UI
         /// </summary>
         string _GetResultText(byte result)
         {
-            if (result == (byte)EnumEnchantJewelResult.IER_SUCCESS)
+            if (result == (byte)JewelleryEnchantResult.Success)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_SUCCESS);
             }
-            else if (result == (byte)EnumEnchantJewelResult.IER_FAIL)
+            else if (result == (byte)JewelleryEnchantResult.Failure)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_FAIL);
             }
-            else if (result == (byte)EnumEnchantJewelResult.IER_BIGFAIL)
+            else if (result == (byte)JewelleryEnchantResult.FailureAndDeath)
             {
                 return StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_BIG_FAIL);
             }
@@ -2283,9 +2283,9 @@ namespace PO.UI
             else
             {
                 if (_isCheckCount)
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchant_ResultMerge);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchant_ResultMerge);
                 else
-                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(SystemMsgDelivery.EmType.IngameJewelleryChattingEnchant_ResultDivide);
+                    SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.IngameJewelleryChattingEnchant_ResultDivide);
             }
         }
 

@@ -99,7 +99,7 @@ namespace PO.UI
                 gameObject.SetActive(false);
                 string title = StringTable.GetString(50561);
                 string message = StringTable.GetString(material_get_node_list[0].Desc);
-                SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxID.CannotEnter, true, 980);
+                SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
                 return;
             }
 
@@ -372,7 +372,7 @@ namespace PO.UI
                         groupIndex = 1;
                     }
 
-                    global::PO.Logic.Shop.InitRelayShopAndOpenShop(tapID, page, groupIndex);
+                    global::PO.Logic.Shop.InitRelayShopAndOpenShop(tapID, page, groupIndex, false, true, WinID.RelayShop);
                 }
             }
             else

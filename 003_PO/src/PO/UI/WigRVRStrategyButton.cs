@@ -56,7 +56,7 @@ namespace PO.UI
             _Disable();
         }
 
-        public void SetButtonState(State state, Gimmick gimmick)
+        public void SetButtonState(State state, Gimmick gimmick = null)
         {
             // Setting the same state again is ignored, even with a different gimmick.
             if (_buttonState == state)
@@ -215,7 +215,7 @@ namespace PO.UI
             HeroRef HeroRef = SingletonMB<World>.Instance.getMainHero();
             if (Ref.check(HeroRef))
             {
-                if (Logic.RidingMode.Normal == HeroRef.@get().GetRideMode())
+                if (UnitState.RideMode.Off == HeroRef.@get().GetRideMode())
                 {
                     unLoadRide = true;
                 }

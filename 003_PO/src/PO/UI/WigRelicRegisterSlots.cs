@@ -35,7 +35,7 @@ namespace PO.UI
 
         private void Init()
         {
-            var ppram = PParam.PParamData_One._ID_ShareConstant.RELIC_STANDARD_OF_NUMBER_REGISTRATIONS;
+            var ppram = PParam3.PParamData_One._ID_ShareConstant.RELIC_STANDARD_OF_NUMBER_REGISTRATIONS;
             var shareConstantData = PParam.Instance.GetData_ShareConstant((int)ppram);
 
             // The slot count comes from a shared constant; every loop in this class is bounded by
@@ -65,7 +65,7 @@ namespace PO.UI
                 _objOpenEnabletFX[i].SetActive(false);
             }
 
-            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam._ID_ContentsCostInfo.RELICSLOT);
+            var constantData = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.RELICSLOT);
             _extendRelicSlotNeedDia = constantData.CostAmount;
         }
 
@@ -164,7 +164,7 @@ namespace PO.UI
                     {
                         var relicInSlot = _registerSlots[index];
                         relicInSlot.SetIndex(index);
-                        PParam.Data_Item itemData = PParam.Instance.GetData_Item(itemPParam);
+                        PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(itemPParam);
 
                         // Checked before itemData is used, so an empty slot never reads item data.
                         if (itemPParam <= 0)
@@ -183,7 +183,7 @@ namespace PO.UI
                                 _objOpenEnabletFX[index].SetActive(true);
                             }
                             relicInSlot.SetState(RelicRegisterSlot.State.COMPLETE);
-                            relicInSlot.SetTitle(StringTable.GetString(PO.PParam._ID_TextTable.S_RELIC, 0, itemData.ID), itemData.Grade, itemData.ID);
+                            relicInSlot.SetTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID), itemData.Grade, itemData.ID);
                             relicInSlot.SetTextureItem(itemData.IconName);
                         }
                         else if (itemData != null)
@@ -191,7 +191,7 @@ namespace PO.UI
                             // The time and title are set before SetState(EXIST), which needs
                             // _ppramId from SetTitle.
                             relicInSlot.SetRemainTime(openRemainTime, ItemHelper.GetRelicOpenNeedCost(itemData.ID), ItemHelper.GetRelicNeedTimeSeconds(itemData.ID));
-                            relicInSlot.SetTitle(StringTable.GetString(PO.PParam._ID_TextTable.S_RELIC, 0, itemData.ID), itemData.Grade, itemData.ID);
+                            relicInSlot.SetTitle(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID), itemData.Grade, itemData.ID);
                             relicInSlot.SetTextureItem(itemData.IconName);
 
                             // The registration effect plays only when a relic has just been placed

@@ -2,7 +2,6 @@ using PO;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using System;
 
 namespace PO.UI
@@ -158,17 +157,17 @@ namespace PO.UI
 
             if (isCompletedBlock)
             {
-                _title.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
+                _title.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
 
                 _rewardItemSlotPrefabInstantiater.gameObject.SetActive(true);
                 _contentsObject.SetActive(false);
 
-                CurrencyContainer.ConvertToCurrencyType((PParam.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType, _currentCellData.contentsNaviBlockInfo.pparam.RewardParam);
+                CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType, _currentCellData.contentsNaviBlockInfo.pparam.RewardParam);
 
                 ItemSlot slot = _rewardItemSlotPrefabInstantiater.instance.GetComponent<ItemSlot>();
                 PO.Logic.Items.SetReward(
                     slot,
-                    (PParam.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType,
+                    (PParam3.PParamData_One.CostType)_currentCellData.contentsNaviBlockInfo.pparam.RewardType,
                     _currentCellData.contentsNaviBlockInfo.pparam.RewardParam,
                     _currentCellData.contentsNaviBlockInfo.pparam.RewardAmount, false);
                 slot.GetButtonHandler().IsEnabled = false;
@@ -313,7 +312,7 @@ namespace PO.UI
         /// </summary>
         public override int Index { get { if (_currentCellData == null) { return -1; } return _currentCellData.Index; } }
 
-        private PParam.PParamData_One.Data_OpenCondition _currentDataOpenCondition;
+        private PParam3.PParamData_One.Data_OpenCondition _currentDataOpenCondition;
         private WinContentsNavi.ContentsNaviTabCellData _currentCellData;
         private WinContentsNavi _currentWindUI;
 
@@ -551,7 +550,7 @@ namespace PO.UI
 
             _reuseGridBlockColumnList.RemoveCellAll();
             _reuseGridBlockColumnList.InitData(null);
-            _reuseGridBlockColumnList.ClearItem(updateItem: true);
+            _reuseGridBlockColumnList.ClearItem(true);
 
             int cellDataIndex = 0;
             for (int i = 0; i < contentsNaviGroup.contentsNaviBlocks.Count; i++)
@@ -716,7 +715,7 @@ namespace PO.UI
 
             if (contentsNaviBlockInfo.pparam.ContentsBlockID == 0)
             {
-                _selectBlockTitle.text = StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
+                _selectBlockTitle.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_COMPLETE);
                 _selectBlockDesc.text = string.Empty;
                 _selectBlockOpenCondition.text = string.Empty;
                 _selectBlockRecommadDesc.text = string.Empty;
@@ -728,7 +727,7 @@ namespace PO.UI
                 string contentsName = StringTable.GetString(38, 0, paramContentsControll.ID);
                 string contentsBody = string.Format("{0}. {1}", contentsNaviBlockInfo.pparam.ContentsBlockIndex, contentsName);
 
-                _selectBlockTitle.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_BLOCK_STEP), contentsBody);
+                _selectBlockTitle.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_BLOCK_STEP), contentsBody);
                 _selectBlockDesc.text = StringTable.GetString(73, 0, contentsNaviBlockInfo.pparam.Index);
 
                 // The open quest depends on the player's alliance. A quest id of 0 means that the
@@ -737,7 +736,7 @@ namespace PO.UI
 
                 if (questId == 0)
                 {
-                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), paramContentsControll.OpenLV);
+                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), paramContentsControll.OpenLV);
                     _selectBlockRecommadDesc.text = string.Empty;
                 }
                 else
@@ -763,14 +762,14 @@ namespace PO.UI
                     }
 
 
-                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_CONTENTS_OPEN_CONDITION_QUEST), questBody);
-                    _selectBlockRecommadDesc.text = string.Format(StringTable.GetString(PParam._ID_TextTable.T_WINDOW_CONTENTSVIEW_RECOMMAND_LV), mapName, recommadLv);
+                    _selectBlockOpenCondition.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_QUEST), questBody);
+                    _selectBlockRecommadDesc.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_RECOMMAND_LV), mapName, recommadLv);
                 }
             }
 
             ItemSlot slot = _selectBlockRewardItemSlotPrefabInstantiater.instance.GetComponent<ItemSlot>();
             PO.Logic.Items.SetReward(slot,
-                (PParam.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType,
+                (PParam3.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType,
                 contentsNaviBlockInfo.pparam.RewardParam,
                 contentsNaviBlockInfo.pparam.RewardAmount,
                 false);
@@ -847,7 +846,7 @@ namespace PO.UI
             }
             else
             {
-                var currencyType = CurrencyContainer.ConvertToCurrencyType((PParam.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType, (int)contentsNaviBlockInfo.pparam.RewardParam);
+                var currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)contentsNaviBlockInfo.pparam.RewardType, (int)contentsNaviBlockInfo.pparam.RewardParam);
                 if (Enum.IsDefined(currencyType.GetType(), currencyType))
                 {
                     ItemHelper.ShowSimpleView(currencyType, contentsNaviBlockInfo.pparam.RewardParam, contentsNaviBlockInfo.pparam.RewardAmount);

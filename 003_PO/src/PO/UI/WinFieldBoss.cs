@@ -99,7 +99,7 @@ namespace PO.UI
             {
                 _refresh_check_timer = 0;
 
-                List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam.BossEventType.BET_FIELD_BOSS);
+                List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS);
 
                 for (int i = 0; i < bossEventList.Count; i++)
                 {
@@ -117,7 +117,7 @@ namespace PO.UI
                         {
                             _refreshing = true;
 
-                            PO.Logic.FieldBoss.Req_BossEvents(PParam.BossEventType.BET_FIELD_BOSS, () =>
+                            PO.Logic.FieldBoss.Req_BossEvents(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS, () =>
                             {
                                 _RefreshBoss();
 
@@ -163,7 +163,7 @@ namespace PO.UI
                     // cached data is shown instead.
                     Network.PacketChecker.Instance.Lock(Network.PacketCheckType.FieldBossInfo, 2.0f);
 
-                    PO.Logic.FieldBoss.Req_BossEvents(PParam.BossEventType.BET_FIELD_BOSS, () =>
+                    PO.Logic.FieldBoss.Req_BossEvents(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS, () =>
                     {
                         _RefreshBoss();
                     });
@@ -198,7 +198,7 @@ namespace PO.UI
 
         private void _RefreshBoss()
         {
-            List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam.BossEventType.BET_FIELD_BOSS);
+            List<BossEventInfo> bossEventList = Account.Instance.BossEventContainer.FindBossEventInfoList(PParam3.PParamData_One.BossEventType.BET_FIELD_BOSS);
             Account.Instance.BossEventContainer.SortByRemainderTime(bossEventList);
 
             if (_wigFieldBossInfo.GetEarnableRewardsChecked)
@@ -316,15 +316,15 @@ namespace PO.UI
 
         private void _RefreshShop()
         {
-            PParam.Data_ShopBase shopBaseData = PParam.Instance.GetData_ShopBase(188383);
+            PParam3.PParamData_One.Data_ShopBase shopBaseData = PParam.Instance.GetData_ShopBase(188383);
 
             ShopTabInfo shopInfo = null;
             WigFieldBossShop.TabType sellectTab = _wigFieldBossShop.GetTabType();
             // TabIDs is a comma-separated list read in fixed order: Stat, UpgradeStone, RidePeace,
             // Gold, Gem. It needs at least five entries for every tab to resolve.
-            var tabArr = shopBaseData.TabIDs.Split(DefineConst.CHAR_COMMA);
+            var tabArr = shopBaseData.TabIDs.Split(',');
 
-            if (sellectTab == WigFieldBossShop.TabType.Stat)
+            if (sellectTab == WigFieldBossShop.TabType.Stuff)
             {
                 // 스탯 별도 탭
                 shopInfo = Account.Instance.ShopDataContainer.GetShopTabInfo(int.Parse(tabArr[0]));
@@ -398,7 +398,7 @@ namespace PO.UI
         /// <summary>
         /// filterBtn is not used; the filter state is read from _wigFieldBossInfo.
         /// </summary>
-        public void RefreshBoss(bool filterBtn, bool earnableChecked)
+        public void RefreshBoss(bool filterBtn, bool earnableChecked = false)
         {
             _earnable_checked = earnableChecked;
 
@@ -413,7 +413,7 @@ namespace PO.UI
         {
             bool isSuccess = false;
 
-            PParam.Data_Map mapPparamData = PParam.Instance.GetData_Map(mapPParamId);
+            PParam3.PParamData_One.Data_Map mapPparamData = PParam.Instance.GetData_Map(mapPParamId);
 
             // On the current map the live spawn areas are searched; on any other map the gimmick
             // prefab is loaded temporarily to read its spawn positions.
@@ -424,7 +424,7 @@ namespace PO.UI
                 for (int i = 0; i < lcahFieldBossSpawn.Count; ++i)
                 {
                     Area_FieldBossSpawn areaRaidBoss = lcahFieldBossSpawn[i];
-                    PParam.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
+                    PParam3.PParamData_One.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
                     
                     if (monsterPParamData.ID == monsterPParamId)
                     {
@@ -456,7 +456,7 @@ namespace PO.UI
 
                 foreach (Area_FieldBossSpawn areaRaidBoss in areaFieldBossSpawns)
                 {
-                    PParam.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
+                    PParam3.PParamData_One.Data_Monster monsterPParamData = PParam.Instance.GetData_Monster((int)areaRaidBoss.MonsterID);
 
                     if (monsterPParamData.ID == monsterPParamId)
                     {

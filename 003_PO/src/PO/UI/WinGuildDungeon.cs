@@ -124,7 +124,7 @@ namespace PO.UI
             foreach (var elem in PParam.Instance.GetAllData_DungeonInfo())
             {
                 var dungeon = elem.Value;
-                if (dungeon.Type == (int)SharedConstants.DUNGEON_CATEGORY_TYPE.Type_Guild_dungeon)
+                if (dungeon.Type == (int)PParamData_One.DungeonType.GuildDungeon)
                 {
                     dungeonIDs.Add((PParamData_One._ID_DungeonInfo)dungeon.ID);
                 }
@@ -334,7 +334,7 @@ namespace PO.UI
             // Set by the reward lookup and captured by every slot callback, so all slots draw with
             // the same first-clear flag.
             bool firstClear = false;
-            List<PParamData_One.Data_RewardGroupInfo> rewardInfo = Singleton<Account>.Instance.DungeonManager.GetGuildDungeonClearRewardList((PParamData_One._ID_DungeonInfo)dungeonInfo.ID, out firstClear);
+            List<PParamData_One.Data_RewardGroupInfo> rewardInfo = Singleton<Account>.Instance.DungeonManager.GetGuildDungeonClearRewardList((PParamData_One._ID_DungeonInfo)dungeonInfo.ID, ref firstClear);
             
             if (rewardInfo == null)
             {

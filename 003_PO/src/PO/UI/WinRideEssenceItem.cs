@@ -199,7 +199,7 @@ namespace PO.UI
 		/// before CurrentEnchantCount is set, because the setter clamps with it, and the cost
 		/// totals must exist before the labels, the buttons and the material slots read them.
 		/// </summary>
-		public void Init(RideInfo rideInfo, int initSeletectedEssenceIndex)
+		public void Init(RideInfo rideInfo, int initSeletectedEssenceIndex = 0)
 		{
 			_rideInfo = rideInfo;
 
@@ -260,7 +260,7 @@ namespace PO.UI
 			rideEssenceItemSlot.Init(rideEssenceInfo, null, true);
 			rideEssenceItemSlot.UpdateEssenceBadge();
 
-			var text_enhance = StringTable.GetString(StringCategory.SC_COMMONUI, StringSubCategory.UI_GENERAL, 757292);
+			var text_enhance = StringTable.GetString(757292);
 			essenceItemUIInfo.title.text = string.Format(TEXT_FORMAT, PO.Logic.Ride.GetTexGradeColor(rideEssenceInfo.DataRideEssence.EssenceStar), string.Format(text_enhance, rideEssenceInfo.DataRideEssence.EssenceEnchant + 1), StringTable.GetString(rideEssenceInfo.DataRideEssence.EssenceName));
 
 			var rideItemStat = rideEssenceInfo.CalcEquipStat();

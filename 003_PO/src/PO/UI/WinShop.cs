@@ -1,6 +1,7 @@
 using WebSocketSharp;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using ZENMERO;
 
@@ -1639,7 +1640,7 @@ namespace PO.UI
                     }
                 }
 
-                PO.Logic.Shop.ReqPurchasShopGoods(_currentShopGoodsInfo.ShopGoods);
+                PO.Logic.Shop.ReqPurchasShopGoods(_currentShopGoodsInfo.ShopGoods, _shopGroupIndex);
             });
         }
         void _OnRandomRateInfo(ButtonHandler buttonHandler) {

@@ -236,7 +236,7 @@ namespace PO.UI
 
 			// The quick slot icons are refreshed on close, because stack counts may have changed
 			// while items were moved.
-			if (PO.Model.Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
+			if (Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs != null)
 			{
 				var widget = World.Instance.getMainUI().GetWidget<WigItemQuickslot>();
 				if (widget != null)
@@ -424,7 +424,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected);
-                World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_STORE_THIS_ITEM);
+                World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_STORE_THIS_ITEM);
 				return;
 			}
 
@@ -434,7 +434,7 @@ namespace PO.UI
 			{
 				slot.RefItemCellData.selected = false;
 				slot.SetSelected(slot.RefItemCellData.selected = false);
-				World.Instance.SystemMsgDeliverer.PushMessage(PO.UI.MessageTemplateType.T_WINDOW_CANT_PERIOD_ITEM_STORE);
+				World.Instance.SystemMsgDeliverer.PushMessage((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_CANT_PERIOD_ITEM_STORE);
 				return;
 			}
 
@@ -666,7 +666,7 @@ namespace PO.UI
 			Item tempItem = null;
             // The container type on the cell decides which container the Idx is looked up in. An
             // Idx is only valid in its own container.
-            if (WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+            if (ItemContainer.ContainerType.Bag == itemData.itemContainerType)
             {
                 tempItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(itemData.refItemIdx);
             }
@@ -686,13 +686,13 @@ namespace PO.UI
 				// class is shown.
 				slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, ItemHelper.IsEnchantMax(tempItem), false);
 
-                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, PO.Model.Account.Instance.CurrentHeroID);
+                bool enableEquipHero = ItemHelper.IsEnableEquip((PParam3.PParamData_One._ID_Item)tempItem.PParamID, Account.Instance.CurrentHeroID);
 				slot.SetDimmed(enableEquipHero == false);
                 slot.SetClass(enableEquipHero == false, (PParam3.PParamData_One._ID_Hero)tempItem.Data.EquipHero);
 			}
             else if (27 == tempItem.Data.MiddleCategory)  // 목걸이 아이템
             {
-                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType) ? false : true));
+                slot.SetInfo(tempItem.Idx, tempItem.SubGrade, tempItem.Data, tempItem.ItemStack, tempItem.EnchantLV, (int)tempItem.ExtraLevel, false, ((ItemContainer.ContainerType.Bag == itemData.itemContainerType) ? false : true));
             }
             else
             {
@@ -710,7 +710,7 @@ namespace PO.UI
 
 			// Only bag items can be shown as equipped. Warehouse copies never get the equipped
 			// mark.
-			if (tempItem.IsEquipped() && WareHouseItemCellData.ItemContainerType.InvenItem == itemData.itemContainerType)
+			if (tempItem.IsEquipped() && ItemContainer.ContainerType.Bag == itemData.itemContainerType)
 			{
 				slot.SetDimmed(true);
 				slot.SetNowEquip(tempItem.IsEquipped());
@@ -1256,7 +1256,7 @@ namespace PO.UI
             {
                 // Each mode and tab pair has its own size currency, and this currency drives both
                 // the grid and the shown limit.
-                targetCurrencyType = _curr_tabCategory != WinBag.eTabCategory.Jewelry ? CurrencyType.AccounWarehouseSize : CurrencyType.AccountWarehouseJewelBoxSize;
+                targetCurrencyType = _curr_tabCategory != WinBag.eTabCategory.Jewelry ? CurrencyType.AccountWarehouseBoxSize : CurrencyType.AccountJewelBoxSize;
             }
             else
             {
@@ -1278,7 +1278,7 @@ namespace PO.UI
 		
 		private void _OnTouchGainSlot_Bag()
         {
-			int slotMax = PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.INVENTORY_SLOT_MAX).Max;
+			int slotMax = CurrencyContainer.GetCostTypeInfo(CurrencyType.InventorySize).Max;
 			int curSlot = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
 
 			// Once the bag is at its configured maximum, only a notice is shown and no purchase
@@ -1293,7 +1293,7 @@ namespace PO.UI
             CloseDetailInfo(true, true);
             MessageBoxChargeSlot message_box = MessageBoxManager.Instance.Show<MessageBoxChargeSlot>(eMessageBox.ChargeSlot, "SndUI_Popup_01", 6, true);
 
-			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.INVENTORY_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
+			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.CostOpenInvenSlot);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
 			message_box.setTitle(StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE));
@@ -1312,7 +1312,7 @@ namespace PO.UI
 				// Price is the number of steps chosen times the cost per step. For example, 3
 				// steps at 100 each cost 300.
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				// The check runs against the balance on the client. When funds are short, the
 				// player is offered the Dia currency shop instead of sending the request.
 				if(haveCost >= usedCost)
@@ -1338,7 +1338,7 @@ namespace PO.UI
 		private void _OnTouchGainSlot_WareHouse()
 		{
 			bool isAccount = _warehouse_State == WarehouseState.ACCOUNT ? true : false;
-			int slotMax = isAccount ? PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.ACCOUNT_WAREHOUSE_SLOT_MAX).Max : PParam.Instance.GetData_CostTypeInfo((int)ConfigData.ID.WAREHOUSE_SLOT_MAX).Max;
+			int slotMax = isAccount ? CurrencyContainer.GetCostTypeInfo(CurrencyType.AccountWarehouseBoxSize).Max : CurrencyContainer.GetCostTypeInfo(CurrencyType.WarehouseSize).Max;
 			// For the warehouse, the current size comes from GetWareHouseSizeByState, while the
 			// bag reads its size currency directly.
 			int curSlot = isAccount ? PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.AcountWarehouse) : PO.Logic.WareHouse.GetWareHouseSizeByState(ItemState.Warehouse);
@@ -1354,7 +1354,7 @@ namespace PO.UI
             CloseDetailInfo(true, true);
             MessageBoxChargeSlot message_box = MessageBoxManager.Instance.Show<MessageBoxChargeSlot>(eMessageBox.ChargeSlot, "SndUI_Popup_01", 6, true);
 
-			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)ConfigData.ID.WAREHOUSE_SLOT_CHARGE_COST);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
+			PParam3.PParamData_One.Data_ContentsCostInfo charge_cost = PParam.Instance.GetData_ContentsCostInfo((int)PParam3.PParamData_One._ID_ContentsCostInfo.CostOpenWarehouseSlot);			// 키고자(혹은 전체 슬롯 확장?)하는 갯수 당 재화 비용.
 			CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)charge_cost.CostType, charge_cost.CostParam);		// 해당 컨텐츠에서 '재화'로 지불할 수 있는 재화 종류.
 
 			string temp = _warehouse_State == WarehouseState.ACCOUNT ? StringTable.GetString(_ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE) : StringTable.GetString(_ID_TextTable.T_WAREHOUSE_TITLE);
@@ -1373,7 +1373,7 @@ namespace PO.UI
 			message_box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () => 
 			{
 				int usedCost = message_box.GetCount() * charge_cost.CostAmount;
-				int haveCost = PO.Model.Account.Instance.getCurrency(type);
+				int haveCost = Account.Instance.getCurrency(type);
 				if(haveCost >= usedCost)
 				{
 					// The expansion always targets the non-jewel warehouse of the current mode.
