@@ -13,19 +13,9 @@ namespace UnityEngine.Assertions
 {
 	public static class Assert
 	{
-		public static void IsTrue(bool condition) { IsTrue(condition, null); }
 		public static void IsTrue(bool condition, string message)
 		{
 			if (!condition) Debug.LogAssertion("Assertion failure. Value was False" + (message != null ? "\n" + message : ""));
-		}
-		public static void IsNotNull(object value) { IsNotNull(value, null); }
-		public static void IsNotNull(object value, string message)
-		{
-			if (value == null || (value is Object && !(Object)value)) Debug.LogAssertion("Assertion failure. Value was Null" + (message != null ? "\n" + message : ""));
-		}
-		public static void AreEqual<T>(T expected, T actual)
-		{
-			if (!Equals(expected, actual)) Debug.LogAssertion("Assertion failure. Values are not equal.\nExpected: " + expected + " == " + actual);
 		}
 	}
 }
