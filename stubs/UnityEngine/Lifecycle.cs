@@ -52,8 +52,9 @@ namespace UnityEngine
 			{
 				ParameterInfo[] ps = m.GetParameters();
 				object result = m.Invoke(b, ps.Length == 0 ? null : new object[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) });
+				// Start may be a coroutine, as in the engine; other messages that return one are not run.
 				IEnumerator routine = result as IEnumerator;
-				if (routine != null) b.StartCoroutine(routine);
+				if (routine != null && m.Name == "Start") b.StartCoroutine(routine);
 				return result;
 			}
 			catch (TargetInvocationException e)
