@@ -483,6 +483,7 @@ namespace PParam3
 		public class Data_ComboEffect
 		{
 			public int ComboCount;
+			public int CriticalAddValue;
 			public int Index;
 			public int LastCombo;
 			public string Text;
@@ -901,6 +902,9 @@ namespace PParam3
 		{
 			public string EquipPlusSetSkillDesc;
 			public int ID;
+			public int OptionType;
+			public int OptionValue1;
+			public int OptionValue2;
 		}
 		public Data_EquipPlusOption GetData_EquipPlusOption(int id) { return _Row(GetAllData_EquipPlusOption(), id); }
 		public Dictionary<int, Data_EquipPlusOption> GetAllData_EquipPlusOption() { return _Table<Data_EquipPlusOption>(); }
@@ -3202,6 +3206,7 @@ namespace PParam3
 			public int AvoidanceProbability;
 			public int BattlePowerAdd;
 			public int BattlePowerBase;
+			public int BoneEffectStrength;
 			public int BuffStore_Death;
 			public int BuffStore_LogOut;
 			public int BuffStore_Movement;
@@ -3498,7 +3503,9 @@ namespace PParam3
 			public string CasterFXName;
 			public FXPosType CasterFXPosType;
 			public int ProbabilityMax;
+			public int ShowHeroFX;
 			public int SkillID;
+			public int StochasticTriggerType;
 			public int TargetFXAttachType;
 			public string TargetFXName;
 			public FXPosType TargetFXPosType;
