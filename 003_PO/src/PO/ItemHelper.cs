@@ -280,7 +280,7 @@ namespace PO
         public static void equipItem(
             HeroRef hero,
             _ID_Item itemid,
-            bool async,
+            bool async = false,
             Action callbackEquipDone = null)
         {
             if (hero.check() == false)
@@ -535,7 +535,7 @@ namespace PO
             }
         }
 
-        public static void ChangeStatBySetItem(UnitStat destHeroStat, UnitStat destHeroBPStat, List<Item> equipedItemList, bool statAdd)
+        public static void ChangeStatBySetItem(UnitStat destHeroStat, UnitStat destHeroBPStat, List<Item> equipedItemList, bool statAdd = true)
         {
             List<CompleteSetItemInfo> completeSetItemInfoList = CheckSetItemInfo(equipedItemList);
 
@@ -2112,7 +2112,7 @@ namespace PO
             return skillLevel;
         }
 
-        public static void ShowSimpleView(CurrencyType type, int pparamId, int amount, bool quickLink = true,
+        public static void ShowSimpleView(CurrencyType type, int pparamId, int amount = 0, bool quickLink = true,
             WinID windowId = WinID.NONE, int depth = 955, System.Action closeCallback = null)
         {
             WorldMainUI worldMainUI = UI.Manager.Instance.GetUIBase<WorldMainUI>();
@@ -2131,7 +2131,7 @@ namespace PO
             {
                 PotionDetailInfo ptdetailView = worldMainUI.CreateUI<PotionDetailInfo>("UIPrefab_PotionDetailInfo", UI.Manager.Layer.MIDDLE, depth);
                 // Item3 is set up by pparamId; other currencies are set up by type.
-                if (type == CurrencyType.Item3)//-- 특수item일 경우 pparamId를 체크해서 UI 세팅
+                if (type == CurrencyType.Item)//-- 특수item일 경우 pparamId를 체크해서 UI 세팅
                     ptdetailView.SetTitleInfo(pparamId);
                 else
                     ptdetailView.SetCostInfo(type);

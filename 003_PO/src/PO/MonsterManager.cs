@@ -433,7 +433,7 @@ namespace PO
 						}
 							   
 
-						monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), nextAni: true, fix: true );
+						monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), force: true );
 
 						_KnockbackDead( deadKnockbackData, monster.asUnit(), caster, new List< float >{ deadKnockbackData.GetKnockbackDist(), deadKnockbackData.GetKnockbackSpeed() }, deadTypeElementIdx );
 					}
@@ -452,7 +452,7 @@ namespace PO
                 _killedMessage.MonsterTag = monster.get().getMonsterTag();
                 _killedMessage.TeamIndex = monster.get().getTeamIndex();
 
-                Singleton<MessageCenter>.Instance.Post<PO.Event.Message_MonsterKill>(this, _killedMessage);
+                Singleton<MessageCenter>.Instance.Post<Message_MonsterKill>(this, _killedMessage);
 
 				var monsterGroupClearMessage = new PO.Event.Message_GroupMonsterClear();
 				monsterGroupClearMessage.MonsterTag = monster.get().getMonsterTag();

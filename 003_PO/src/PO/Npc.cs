@@ -282,14 +282,14 @@ namespace PO
 
             job.JobID = (PParamData_One._ID_NpcJob)npcJob.ID;
             job.JobType = (PParamData_One.JobType)npcJob.Type;
-			job.Name = StringTable.GetString((int)StringCategory.PPARAM_STRING, (int)ColumnKey_PParamString.NpcJobName, (int)jobID);
+			job.Name = StringTable.GetString((int)PParam._Table_ID.NpcJob, 0, (int)jobID);
             job.Icon = npcJob.Icon;
 
             job.Closeup = npcJob.Closeup != 0;
 
             job.Desc = npcJob.Desc;
 
-			job.ContentsTypeId = (PParamData_One.ContentsType)npcJob.ContentsTypeID;
+			job.ContentsTypeId = (ContentsVersionController.ContentsType)npcJob.ContentsTypeID;
             job.CheckHeroLevel = npcJob.OpenLevel;
 			// Alliances other than Arkand and Belzabue leave the quest gate at zero.
 			if( Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand )

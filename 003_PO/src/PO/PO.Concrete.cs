@@ -110,6 +110,7 @@ namespace PO
 	//! アイテムFXタイプ
 	public enum ItemFXType : int
 	{
+		None = -1,
 		Type_01 = 0,
 		Type_02 = 1
 	}
@@ -144,6 +145,7 @@ namespace PO
 	//! ステップパーティクルタイプ
 	public enum StepFxType : int
 	{
+		NONE = -1,
 		Circle = 0,
 		Rectangle_1,
 		Rectangle_2,
@@ -259,6 +261,8 @@ namespace PO
 		QuarterView,
 		ReturnToPreMode,
 		Customzing,
+		Dungeon,
+		PVP,
 	}
 
 	public enum CameraType : int
@@ -799,6 +803,7 @@ namespace PO
 		Npc,
 		Pet,
 		Trap,
+		Boss,
 	}
 
 	/// <summary>
@@ -974,6 +979,7 @@ namespace PO.Buff
 	public enum SelfProcessBuffType : int
 	{
 		Awaken = 0,
+		BossChoice,
 	}
 }
 

@@ -11,6 +11,7 @@ namespace PO
     /// </summary>
     public sealed class SoundManager : Singleton<SoundManager>, IUpdateListener
     {
+        public const string SOUND_UI_POPUP_01 = "SndUI_Popup_01";
         private AudioListener _listener;
 
         private SoundHelper _old_bgm;
@@ -357,7 +358,7 @@ namespace PO
             }
         }
 
-        public void changeBGM(string bgm, bool loop, float restart_time, float fade_time = 0f)
+        public void changeBGM(string bgm, bool loop = true, float restart_time = 0f, float fade_time = 0f)
         {
             if (string.IsNullOrEmpty(bgm))
             {

@@ -56,7 +56,7 @@ namespace PO
 			{
 				// The move agent going back to None means the fixed distance is covered or the
 				// move was cut short, so the hero reappears at its current position.
-				if (_move_agent.getState() == MoveAgent.State.NONE)
+				if (_move_agent.getState() == MoveAgent.State.Staying)
 				{
 					_state = State.Finishing;
 					_owner.get().show(UnitVisibleKey.SpecialMove_Teleport);
@@ -118,7 +118,7 @@ namespace PO
 				var casting_info = CastingInfo.createForceTarget(_owner, _owner);
 				var skill_object = Skill.Executor.execute(_owner, casting_info, Logic.Heroes.GetHeroDodgeSkillID(_owner));
 				skill_object.delegateTargetCollecting();
-				skill_object.startEffect();
+				skill_object.startEffect(0);
 			}
 		}
 		public override void stop()

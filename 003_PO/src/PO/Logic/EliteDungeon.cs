@@ -44,7 +44,7 @@ namespace PO.Logic
         // sucessCallback : optional
         public static void Req_MatchingEliteDungeon(PParamData_One._ID_DungeonInfo dungeonId, bool immediatelyStart, Action sucessCallback)
         {
-            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.Available;
+            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.None;
 
             if (!Account.Instance.DungeonManager.IsEnableEntrance(dungeonId, out result))
             {
@@ -119,7 +119,7 @@ namespace PO.Logic
             MultiMatch.Req_MatchingGroup_Create(PParamData_One.MapType.MT_EliteDungeon, (int)dungeonId, immediatelyStart,
                 delegate (Shared.Error_GroupMatching errorResult)
                 {
-                    if (errorResult == Error_GroupMatching.NONE)
+                    if (errorResult == Error_GroupMatching.SUCCESS)
                     {
                         if (SingletonMB<World>.Instance.getMainUI().WigMainMenu != null)
                         {
@@ -288,7 +288,7 @@ namespace PO.Logic
 
             UI.DungeonResult.Data eliteResultData = new UI.DungeonResult.Data();
             // Any nonzero rank byte counts as success. This may be downgraded later per hero.
-            eliteResultData.DisplayType = (clear_rank_type > 0) ? UI.DungeonResult.DisplayType.Success : UI.DungeonResult.DisplayType.Fail;
+            eliteResultData.DisplayType = (clear_rank_type > 0) ? UI.DungeonResult.DisplayType.Clear : UI.DungeonResult.DisplayType.Fail;
             eliteResultData.PlayTime = play_time;
             eliteResultData.Rank = (PParamData_One.ClearRankType)clear_rank_type;
             eliteResultData.GainRewardList = new List<CostSet>();
@@ -618,7 +618,7 @@ namespace PO.Logic
                 UI.WigCountDown wigCountDown = uiWorldMain.GetWidget<UI.WigCountDown>();
                 if (wigCountDown != null)
                 {
-                    if (nState == EliteDungeon_ModeState.Waiting)
+                    if (nState == EliteDungeon_ModeState.Readying)
                     {
                         wigCountDown.SetTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_MODE_START_WAITING), 20);
                     }
@@ -714,7 +714,7 @@ namespace PO.Logic
                 }
             }
 
-            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.Available;
+            DungeonManager.ResultCantEnter result = DungeonManager.ResultCantEnter.None;
             if (!Account.Instance.DungeonManager.IsEnableEntrance(dungeonId, out result))
             {
                 StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);

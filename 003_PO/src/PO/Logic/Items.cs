@@ -347,7 +347,7 @@ namespace PO.Logic
 
 			// Table radius scaled by DIVIDE_VALUE (1/1000) plus the config spread. For example,
 			// Radius 1500 gives 1.5 + DropObjDropRadiusZX.
-			float monsterRadius = data_monster.Radius * PParamData_One.Constants.DIVIDE_VALUE + Config.DropObjDropRadiusZX;
+			float monsterRadius = data_monster.Radius * Constants.DIVIDE_VALUE + Config.DropObjDropRadiusZX;
 
 			int dropObjFinishCount = 0;
 			World.Instance.DropObjectManager.GenerateDropObject(actor_unit_idx, totalCount, goldDropCount, deadMonsterPos, monsterRadius, height,
@@ -1065,7 +1065,7 @@ namespace PO.Logic
 		}
 
 		// 아이템판매 시도 메서드
-		public static void RequestSellItem(long sell_item_idx, int sell_item_stack, byte npc_pparam_id)
+		public static void RequestSellItem(long sell_item_idx, int sell_item_stack, byte npc_pparam_id = 0)
 		{
 			UI.Manager.Instance.ShowNetworkResponse();
 
@@ -4221,7 +4221,7 @@ namespace PO.Logic
 				param[2 + i] = _calcEffectValueForUI(effectTypeList[i], optionSkillData.EffectValues[i], grade).ToString("F1");
 			}
 
-			skillItemDesc = string.Format(StringTable.GetString(StringCategory.ST_CATEGORY_SKILL_DESC, 2, dataSkill.ID), param);
+			skillItemDesc = string.Format(StringTable.GetString((int)PParam._Table_ID.Skill, 2, dataSkill.ID), param);
 			return skillItemDesc;
 		}
 

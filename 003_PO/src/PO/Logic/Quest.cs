@@ -575,7 +575,7 @@ namespace PO.Logic
                 var quest = _list[i];
                 // Missing quests never appear. Completed quests are excluded for every type except
                 // auto-dungeon, which ignores quest state.
-                if (QuestState.Missing == quest.GetState())
+                if (QuestState.None == quest.GetState())
                 {
                     continue;
                 }
@@ -1006,7 +1006,7 @@ namespace PO.Logic
         // 퀘스트 수락
         // showWindow : 퀘스트 수락창 띄우기
         // showAcceptButton : 퀘스트 수락버튼 활성화
-        public static void QuestAcceptByUI(QuestBase quest, bool showWindow, bool showAcceptButton)
+        public static void QuestAcceptByUI(QuestBase quest, bool showWindow = true, bool showAcceptButton = true)
         {
             WinQuestInfo win_quest_info = World.Instance.getMainUI().GetWindow<WinQuestInfo>(WinID.QuestInfo);
             if (null == win_quest_info)
@@ -1094,7 +1094,7 @@ namespace PO.Logic
         // 퀘스트 완료
         // showWindow : 퀘스트 완료창 띄우기
         // showCompleteButton : 퀘스트 완료버튼 활성화
-        public static void QuestCompleteByUI(QuestBase quest, bool showWindow, bool showCompleteButton)
+        public static void QuestCompleteByUI(QuestBase quest, bool showWindow = true, bool showCompleteButton = true)
         {
             Manager.Instance.CloseViewMode();
 
@@ -1312,7 +1312,7 @@ namespace PO.Logic
             var mainHeroRef = World.Instance.getMainHero();
             // Unloading runs only when GetRideMode() returns RideMode.None. A hero whose ride mode
             // is anything else is left as is.
-            if (Ref.check(mainHeroRef) && RideMode.None == mainHeroRef.get().GetRideMode())
+            if (Ref.check(mainHeroRef) && UnitState.RideMode.Off == mainHeroRef.get().GetRideMode())
             {
                 var rideData = Account.Instance.RideContainer.EquippedRideData;
                 if (null != rideData)
@@ -1556,7 +1556,7 @@ namespace PO.Logic
             Manager.Instance.ShowNetworkResponse();
             _game_sender.ReqQuestStart(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorType, byte quest_type, int quest_pparam_Id) => {
                 Manager.Instance.HideNetworkResponse();
-                if (Shared.Error_Quest.NONE == errorType)
+                if (Shared.Error_Quest.SUCCESS == errorType)
                 {
                     // Only a successful start moves the quest to Progress and makes it the
                     // priority. Any error still refreshes the UI and runs the callback.
@@ -1684,7 +1684,7 @@ namespace PO.Logic
             _game_sender.ReqQuestComplete(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorResult) => {
                 Manager.Instance.HideNetworkResponse();
 
-                if (Shared.Error_Quest.NONE == errorResult)
+                if (Shared.Error_Quest.SUCCESS == errorResult)
                 {
                     quest.Completed();
                     // After completion, main quests held in MainRegister are retried, since the
@@ -1732,7 +1732,7 @@ namespace PO.Logic
             _game_sender.ReqQuickClearQuest(quest.GetQuestType(), quest.GetQuestPParamID(), (Shared.Error_Quest errorResult, List<HeroQuestData> questDataList, List<ItemData> itemDataList) => {
                 Manager.Instance.HideNetworkResponse();
 
-                if (Shared.Error_Quest.NONE == errorResult)
+                if (Shared.Error_Quest.SUCCESS == errorResult)
                 {
                     for( int i = 0; i < questDataList.Count; ++i)
                     {
@@ -1825,7 +1825,7 @@ namespace PO.Logic
             {
                 Manager.Instance.HideNetworkResponse();
 
-                if (errorResult == ErrorResult.NONE)
+                if (errorResult == ErrorResult.SUCCESS)
                 {
                     Map.prepareChangeFieldByQuestPortal((_ID_Map)mapID, spawnPointName);
                 }

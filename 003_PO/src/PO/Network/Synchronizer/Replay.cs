@@ -94,7 +94,7 @@ namespace PO.Network.Synchronizer
 			// The special-move object is attached once here and reused for every special move of
 			// this hero; the PParamID check chooses teleport instead of the animation style.
 			_owner = owner.asHero();
-			_packet_sender = PO.Interface.sender<IGameSender>();
+			_packet_sender = PO.Network.Interface.sender<IGameSender>();
 
 			MoveAgent move_agent = _owner.get().getMoveAgent();
 			if(_owner.get().PParamID == 1920) {
@@ -700,8 +700,8 @@ namespace PO.Network.Synchronizer
 			_approach_dest = Vector3.zero;
 			_owner.get().getMoveAgent().stop();
 			// A hero that is really riding is dismounted before the special move starts.
-			if(_owner.get().GetRideMode() == RideMode.Real){
-				PO.Logic.Ride.UnLoadRide(_owner.asUnit(), isSkillCancel: true);
+			if(_owner.get().GetRideMode() == UnitState.RideMode.On){
+				PO.Logic.Ride.UnLoadRide(_owner.asUnit());
 			}
 			_special_move = true;
 			_owner.get().finishSkill();
@@ -792,7 +792,7 @@ namespace PO.Network.Synchronizer
 				// otherwise only the dash toward the position happens.
 				if (Ref.check(target)) {
 					CastingInfo info = CastingInfo.createForceTarget(_owner.asUnit(), target, Vector3.zero, data.Direction);
-					PO.Skill.Object skill_obj = PO.Skill.Executor.execute_NonCast(_owner.asUnit(), info, data.SkillID, useCooltime: false, requestEnter: false, processType: PO.Skill.Object.EffectProcessType.None, aniIndex: data.AniIndex);
+					PO.Skill.Object skill_obj = PO.Skill.Executor.execute_NonCast(_owner.asUnit(), info, data.SkillID, false, false, PO.Skill.Object.EffectProcessType.None, data.AniIndex);
 					_owner.get().setDirection(data.Direction, true);
 					// The target position must be set before cast so the skill resolves against
 					// that target.
