@@ -1,6 +1,7 @@
 using PO;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
+using DepthOfField = UnityStandardAssets.ImageEffects.DepthOfField;
 
 namespace CinemaDirector
 {
