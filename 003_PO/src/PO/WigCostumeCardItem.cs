@@ -91,7 +91,7 @@ namespace PO
 
             public void SetLevel(int level, bool isEnchantMax)
 			{   
-                string iLv = String.Format(StringTable.GetString((int)eTEXTID.ENCHANT_LEVEL_INFO), level);
+                string iLv = String.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT_LEVEL), level);
                 
 				if (isEnchantMax)
 					_lblEnchantLevel.text = string.Format("{0}\nMAX", iLv);

@@ -453,11 +453,11 @@ namespace PO.Logic
             // Any alliance other than Arkand gets the Empire name.
             if (Account.Instance.CurrentAlliance == AllianceType.Arkand)
             {
-                alliance = StringTable.GetString(UI_Word.Alliance_Ruizerland_Name);
+                alliance = StringTable.GetString(PParamData_One._ID_TextTable.Alliance_Ruizerland_Name);
             }
             else
             {
-                alliance = StringTable.GetString(UI_Word.Alliance_Empire_Name);
+                alliance = StringTable.GetString(PParamData_One._ID_TextTable.Alliance_Empire_Name);
             }
 
             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage((int)GameString.System.Alliance_KillComment, killHeroName, alliance, deathHeroName);

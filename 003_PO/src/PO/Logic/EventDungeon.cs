@@ -802,12 +802,12 @@ namespace PO.Logic
             // 아칸
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand &&
                 PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
-                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, PParamStringFieldCategory.NAME, arkand_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, 1, arkand_questID);
 
             // 벨제뷔
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue &&
                 PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
-                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, PParamStringFieldCategory.NAME, belzabue_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, 1, belzabue_questID);
 
             return returnValue;
         }

@@ -795,7 +795,7 @@ namespace PO.Logic
 
             if (_is_currency_over == true)
             {
-                CostTypeInfo costInfo = CurrencyContainer.GetCostTypeInfo((CostType)(int)eventShopGoods.GoodsType, eventShopGoods.GoodsParam);
+                Data_CostTypeInfo costInfo = CurrencyContainer.GetCostTypeInfo((CostType)(int)eventShopGoods.GoodsType, eventShopGoods.GoodsParam);
                 string _param_button = StringTable.GetString(costInfo.Name);
                 string _param_title = StringTable.GetString(_ID_TextTable.T_WINDOW_EVENT_EXCHANGE_COSTOVER_TITLE);
                 string _param_msg = StringTable.GetString(739695, _param_button);

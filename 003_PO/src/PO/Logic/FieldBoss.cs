@@ -325,7 +325,7 @@ namespace PO.Logic
 
                     // The spawn sound depends on the notice message ID, not the start message ID.
                     // The same check gates the sound in the countdown notice.
-                    if(eventInfo.NoticeMessageID == (int)PParamData_One.TextTable.SM_WINDOW_SYSTEM_MESSAGE_80)
+                    if(eventInfo.NoticeMessageID == (int)PParamData_One._ID_TextTable.SM_WINDOW_SYSTEM_MESSAGE_80)
                     {
                         SoundHelper.startSound("SndUI_Field_Boss_spawn");
                     }
@@ -359,7 +359,7 @@ namespace PO.Logic
                 // still reads 1.
                 min = Math.Max(min, 1);
                 SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(eventInfo.NoticeMessageID, min, name);
-                if(eventInfo.NoticeMessageID == (int)PParamData_One.TextTable.SM_WINDOW_SYSTEM_MESSAGE_80)
+                if(eventInfo.NoticeMessageID == (int)PParamData_One._ID_TextTable.SM_WINDOW_SYSTEM_MESSAGE_80)
                 {
                     SoundHelper.startSound("SndUI_Field_Boss_spawn");
                 }

@@ -174,9 +174,8 @@ namespace PO.Logic
 			// 나갈 팝업 생성
 			var msgBox = MessageBoxManager.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer
 																				 , "SndUI_Popup_03"
-																				 , anchorType: MessageAnchorType.Center
-																				 , bIsGameBox: false
-																				 , strTableID: 980);
+																				 , useBackKey: false
+																				 , depth: 980);
 
 			if(msgBox != null)
 			{

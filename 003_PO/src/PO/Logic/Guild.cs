@@ -1290,7 +1290,7 @@ namespace PO.Logic
             // is at its cap.
             if (Account.Instance.CurrencyContainer.GetCurrency(currencyType) < paramData.DonationCostAmount)
             {
-                World.Instance.SystemMsgDeliverer.PushMessage(CTextTable.TFQ_INSUFFICIENT_FUNDS);
+                World.Instance.SystemMsgDeliverer.PushMessage(PParamData_One._ID_TextTable.TFQ_INSUFFICIENT_FUNDS);
 
                 return;
             }
@@ -2069,7 +2069,7 @@ namespace PO.Logic
                         strMessage = StringTable.GetString(T_DESC_UNATTACHED_GUILD_USER);
                         break;
                     case Shared.GuildActiveEnchantMessage.GUILD_ACTIVE_ENCHANT_FAILED_INSUFFICIENT_POINT:
-                        World.Instance.SystemMsgDeliverer.PushMessage(CTextTable.TFI_ALERT_LACKING_GUILD_POWER);
+                        World.Instance.SystemMsgDeliverer.PushMessage(PParamData_One._ID_TextTable.TFI_ALERT_LACKING_GUILD_POWER);
                         break;
                     case Shared.GuildActiveEnchantMessage.GUILD_ACTIVE_ENCHANT_FAILED_STORE_MAX_ENCHANTED:
                         strMessage = StringTable.GetString(T_DESC_GUILD_ACTIVE_ENCHANT_IMPOSSIBLE_03);
@@ -2137,7 +2137,7 @@ namespace PO.Logic
                         desc = StringTable.GetString(T_DESC_UNATTACHED_GUILD_USER);
                         break;
                     case Shared.GuildActiveEnchantMessage.GUILD_ACTIVE_ENCHANT_FAILED_INSUFFICIENT_POINT:
-                        World.Instance.SystemMsgDeliverer.PushMessage(CTextTable.TFI_ALERT_LACKING_GUILD_POWER);
+                        World.Instance.SystemMsgDeliverer.PushMessage(PParamData_One._ID_TextTable.TFI_ALERT_LACKING_GUILD_POWER);
                         break;
                     case Shared.GuildActiveEnchantMessage.GUILD_ACTIVE_ENCHANT_FAILED_STORE_MAX_ENCHANTED:
                         desc = StringTable.GetString(T_DESC_GUILD_ACTIVE_ENCHANT_IMPOSSIBLE_03);

@@ -372,7 +372,7 @@ namespace PO.Logic
 				{
 					// A wave time-over is shown as a failure even when the clear rank is above
 					// zero.
-					if (result_datas[i].ClearType == (int)ClearType.WaveTimeOver) //타임오버 일때 처리 고려.
+					if (result_datas[i].ClearType == (int)PParam3.PParamData_One.GameClearType.GCT_TimeOver) //타임오버 일때 처리 고려.
 					{
 						raidResultData.IsTimeOver = true;
 						raidResultData.DisplayType = DungeonResult.DisplayType.Fail;
@@ -503,7 +503,7 @@ namespace PO.Logic
 				SingletonMB<CameraAnchor>.Instance.setDofHeroFocus(myHero.get());
 
 				// The equipped ride is unloaded only when the hero is not currently mounted.
-				if( main_hero.get().GetRideMode() == UnitRideType.None )
+				if( main_hero.get().GetRideMode() == UnitState.RideMode.Off )
 				{
 					Shared.RideData equipRideData = Singleton<PO.Account>.Instance.RideContainer.EquippedRideData;
 					if (equipRideData != null)
