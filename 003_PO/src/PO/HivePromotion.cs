@@ -238,7 +238,7 @@ namespace PO
                 // Stops at the first announcement badge; other targets do not count.
                 for (int i = 0; i < badge_info_list.Count; i++)
                 {
-                    if (badge_info_list[i].target == PromotionTarget.ANNOUNCEMENT)
+                    if (badge_info_list[i].target == hive.PromotionBadgeTarget.NOTICE)
                     {
                         hasPromotionBadge = true;
                         break;
