@@ -533,7 +533,7 @@ namespace PO.Logic
 				// Drain heals are shown only when the drain display option is On.
 				if (isDrain)
 				{
-					if (Options.GetOptionValue(GameOptionType.Option_Game_DisplayDrain) == (int)GlobalSettingsForm.ToggleState.On)
+					if (Options.GetOptionValue(GameOptionType.Option_Game_DisplayDrain) == 1)
 					{
 						Singleton<UI.Manager>.Instance.DamageFlotter.heal(defender, heal, isMyHeroHealed, IsPartyMemberHealed, isDrain);
 					}
