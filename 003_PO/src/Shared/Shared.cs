@@ -626,6 +626,7 @@ namespace Shared
         Corpse,
         Deactivate,
         Sickness,
+        Rest,
     }
     public enum UseCouponResult
     {
