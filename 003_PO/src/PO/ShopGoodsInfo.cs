@@ -172,7 +172,7 @@ namespace PO
 		{
 			get
 			{
-				if (_shopGoods.PriceInfo.Type != (int)PriceType.PRICE_FREE)
+				if (_shopGoods.PriceInfo.Type != (int)PParam3.PParamData_One.CostType.Free)
 					return false;
 				return _shopGoods.BuyLimitUserCount < _shopGoods.BuyLimitValue1;
 			}
