@@ -122,7 +122,7 @@ namespace PO.Network
                 {
                     resAchievementDataList.Add(new Shared.AchievementData() {
                         PParamID = pparamAchievementList[i].ID,
-                        State = pparamAchievementList[i].ConditionAmount >= 5 ? AchievementState.Completed : AchievementState.InProgress,
+                        State = pparamAchievementList[i].ConditionAmount >= 5 ? AchievementState.Completed : AchievementState.Proceeding,
                         ProgressCount = pparamAchievementList[i].ConditionAmount >= 5 ? pparamAchievementList[i].ConditionAmount : 0,
                     });
                 }
