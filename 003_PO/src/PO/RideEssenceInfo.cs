@@ -160,7 +160,7 @@ namespace PO
 			System.Action<int, int> enchantStat =
 				(type, value) =>
 				{
-					if (type == I_StatType.BasicStatType.None)
+					if (type == (int)PParam3.PParamData_One._ID_StatInfo.STAT_None)
 						return;
 
 					if (type == I_StatType.BasicStatType.RideEssenceEnchantNeedGold)
