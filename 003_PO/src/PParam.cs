@@ -847,6 +847,7 @@ public static class PParam
         GuildQuest_Belzebue,
         QuestChapter,
         Talk,
+        DragonBlood,
     }
 
     public enum TrackingType

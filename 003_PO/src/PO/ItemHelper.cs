@@ -10,6 +10,11 @@ namespace PO
 {
     public class ItemHelper
     {
+        public enum Grade
+        {
+            Set = PParamData_One.ItemGrade.Unique,
+        }
+
         private static Dictionary<_ID_Hero, List<int>> setItemDictForHero;
         private static Dictionary<_ID_Hero, Dictionary<_ID_Item, int>> setItemDictForItem;
 

@@ -298,7 +298,7 @@ namespace PO
 							var unitData = hit.collider.gameObject.GetComponent<UnitColliderData>();
 							// In this mode only Monster units of type WALL shorten the step, to
 							// stop one radius short of the hit.
-							if (unitData != null && unitData.OwnerUnit.check() && unitData.OwnerUnit.Is<Monster>() && unitData.OwnerUnit.asMonster().get().getMonsterData().Type == Enums.MonsterType.WALL)
+							if (unitData != null && unitData.OwnerUnit.check() && unitData.OwnerUnit.Is<Monster>() && unitData.OwnerUnit.asMonster().get().getMonsterData().Type == (int)PParam3.PParamData_One.MonsterType.WALL)
 							{
 								offset = targetDir * (hit.distance - _radius);
 							}
@@ -308,7 +308,7 @@ namespace PO
 						if (hit.collider != null && hit.collider.gameObject != null)
 						{
 							var unitData = hit.collider.gameObject.GetComponent<UnitColliderData>();
-							if (unitData != null && unitData.OwnerUnit.check() && unitData.OwnerUnit.Is<Monster>() && unitData.OwnerUnit.asMonster().get().getMonsterData().Type == Enums.MonsterType.WALL)
+							if (unitData != null && unitData.OwnerUnit.check() && unitData.OwnerUnit.Is<Monster>() && unitData.OwnerUnit.asMonster().get().getMonsterData().Type == (int)PParam3.PParamData_One.MonsterType.WALL)
 							{
 								offset = targetDir * (hit.distance - _radius);
 							}

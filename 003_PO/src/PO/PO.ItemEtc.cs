@@ -36,6 +36,11 @@ namespace PO
 	/// </summary>
 	public class Item
 	{
+		public enum eGradeType
+		{
+			Magic = PParamData_One.ItemGrade.Star_2,
+		}
+
 		public long Idx { get { return _db_data.ItemIdx; } }
 		public int PParamID { get { return Data.ID; } }
 		public int ItemStack { get { return _db_data.ItemStack; } }
@@ -485,7 +490,7 @@ namespace PO
 					}
 					break;
 			}
-            return StringTable.GetString(stringTable.DragonBlood, 0, pParamID);
+            return StringTable.GetString((int)PParam._Table_ID.DragonBlood, 0, pParamID);
         }
 
 		public ItemStatInfo GetRandomStatInfo(int zeroBaseIndex)

@@ -163,7 +163,7 @@ namespace PO
 					if (type == (int)PParam3.PParamData_One._ID_StatInfo.STAT_None)
 						return;
 
-					if (type == I_StatType.BasicStatType.RideEssenceEnchantNeedGold)
+					if (type == (int)PParam3.PParamData_One._ID_StatInfo.RideEssenceEnchantNeedGold)
 						return;
 
 

@@ -160,6 +160,24 @@ namespace PO
 			}
 		}
 
+		// Boss and elite portraits are named after the monster's id.
+		public static string GetPortraitIcoNameByMonsterID(PParamData_One._ID_Monster monsterID)
+		{
+			return string.Format("Portrait_{0}", (int)monsterID);
+		}
+
+		// The bonus stat rows behind these texts are not known here: they give empty texts.
+		public static void GetBonusStatAchivementNameAndValueToString(int type, int bonusPparamIdx, out string text)
+		{
+			text = string.Empty;
+		}
+
+		public static void GetBonusStatNameAndValueToString(int type, int bonusPparamIdx, int index, out string name, out string value)
+		{
+			name = string.Empty;
+			value = string.Empty;
+		}
+
 		public static string GetUnitNameWithColor_ForKillLog(UnitRef unit)
 		{
 			return unit.@get().Name;

@@ -556,6 +556,7 @@ namespace PParam3
 			StatInfo_NONE = 0,
 			STAT_NotSync,
 			STAT_AttackPoint_NotSync,
+			RideEssenceEnchantNeedGold,
 		};
 		/// <summary>
 		/// Values are explicit IDs with gaps: 189770 and 189779 are unused. Declaration order is

@@ -379,6 +379,7 @@ namespace PParam3
 			IC_Middle_DragonBlood_Ring,
 			IC_Middle_DragonBlood_Neck,
 			IC_Middle_DragonBlood_EarRing,
+			Unidentified,
 		}
 
 		public enum ItemPromotionType
@@ -824,6 +825,7 @@ namespace PParam3
 			MT_MC,
 			MT_PC,
 			HP_Amount,
+			WALL,
 		}
 
 		public enum MultiDoorType

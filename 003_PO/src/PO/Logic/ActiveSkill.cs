@@ -8,6 +8,19 @@ namespace PO.Logic
 {
     public static class ActiveSkill
     {
+        // The effect targets a triggered skill is checked against, as the table's SkillEffectApplyType.
+        public enum EffectApplyType
+        {
+            Debuff = SkillEffectApplyType.SEAT_Enemy,
+        }
+
+        // The effect scopes a triggered skill is recast on the caster for, as the table's SkillEffectApplyScope.
+        public enum Apply
+        {
+            Self = SkillEffectApplyScope.SEAS_Caster,
+            AoE = SkillEffectApplyScope.SEAS_CasterCircle,
+        }
+
         static IGameSender      _game_sender = null;
         public static _ID_Skill SelectedSkillID = _ID_Skill.None;
         public static _ID_Skill SkillInfoID = _ID_Skill.None;

@@ -597,7 +597,7 @@ namespace PO.Logic
                 };
             }
 
-            MessageBoxGameModeTimer msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", (int)BackKeyExceptionCase.MainUiLoaded, is_close);
+            MessageBoxGameModeTimer msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", 6, is_close);
             msgBox.SetInfo(title, desc, max_time, is_esc, is_enter, ok_action);
             msgBox.SetUseBackKey(false);
 

@@ -912,7 +912,7 @@ namespace PO.Logic
                     PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(shopGoods.GoodsInfo.Param);
                     if (null != itemData)
                     {
-                        isTypeUnidentified = ((int)ItemMiddleCategory.Unidentified == itemData.MiddleCategory);
+                        isTypeUnidentified = ((int)PParam3.PParamData_One.ItemMiddleCategory.Unidentified == itemData.MiddleCategory);
                     }
                 }
                 else if (shopGoods.GoodsInfo.Type != (int)PParam3.PParamData_One.CostType.Relic && shopGoods.GoodsInfo.Type != (int)PParam3.PParamData_One.CostType.RelicPart && shopGoods.GoodsInfo.Type != (int)PParam3.PParamData_One.CostType.RelicRandom && shopGoods.GoodsInfo.Type != (int)PParam3.PParamData_One.CostType.RelicPartRandom)
