@@ -7,7 +7,7 @@ using ProtoBuf;
 using Xunit;
 using ValueType = PParamDTO.ValueType;
 
-namespace PO.Tests
+namespace Tests
 {
     // The job "write and read a game-data package": PParamDTOSerializer (002_part) over the PParamDTO classes (001).
     public class GameDataPackageTests

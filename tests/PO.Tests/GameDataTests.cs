@@ -4,7 +4,7 @@ using PParam3;
 using PParamDTO;
 using Xunit;
 
-namespace PO.Tests
+namespace Tests
 {
     // The job "load the game data": PParamData_One.Init, which PParam.InitByBytes calls, fills the tables from a package.
     public class GameDataTests

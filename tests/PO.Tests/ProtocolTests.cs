@@ -6,7 +6,7 @@ using Nettention.Proud;
 using Shared;
 using Xunit;
 
-namespace PO.Tests
+namespace Tests
 {
     // The job "send a request and handle its answer": the client's GameC2S proxy writes a call that
     // the ProudNet stand-in carries over TCP to this machine, where the matching GameC2S stub decodes
