@@ -95,7 +95,9 @@ namespace UnityEngine.SceneManagement
 				s_Names[handle] = p.Key;
 				if (p.Value == LoadSceneMode.Single) s_ActiveHandle = handle;
 				Action<Scene, LoadSceneMode> a = sceneLoaded;
-				if (a != null) a(new Scene(handle), p.Value);
+				// As in the engine, an exception in a handler is logged and the loop goes on.
+				try { if (a != null) a(new Scene(handle), p.Value); }
+				catch (Exception e) { Debug.LogException(e); }
 				if (op != null) op.Complete();
 			}
 		}
