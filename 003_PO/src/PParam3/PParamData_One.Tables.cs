@@ -2254,7 +2254,9 @@ namespace PParam3
 		public class Data_MultiRaidMsgInfo
 		{
 			public int Desc;
+			public int MapID;
 			public int MsgType;
+			public int TargetObject;
 		}
 		public Data_MultiRaidMsgInfo GetData_MultiRaidMsgInfo(int id) { return _Row(GetAllData_MultiRaidMsgInfo(), id); }
 		public Dictionary<int, Data_MultiRaidMsgInfo> GetAllData_MultiRaidMsgInfo() { return _Table<Data_MultiRaidMsgInfo>(); }
