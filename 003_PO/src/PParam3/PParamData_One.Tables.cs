@@ -2253,8 +2253,6 @@ namespace PParam3
 
 		public class Data_MultiRaidMsgInfo
 		{
-			public int MapID;
-			public int TargetObject;
 			public int Desc;
 			public int MapID;
 			public int MsgType;
