@@ -1,0 +1,22 @@
+using PO;
+using UnityEngine;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Tests
+{
+    // The job "start the game": the boot object with PO.Main on the stand-in engine, run by the frame loop as the start does.
+    public class StartTests
+    {
+        [Fact]
+        public void BootObjectBringsUpTheStateMachineInTheCIState()
+        {
+            new GameObject("Main").AddComponent<Main>();
+            for (int i = 0; i < 5; i++)
+                EngineLoop.Step(1f / 30f);
+
+            Assert.NotNull(Singleton<GameStateManager>.Instance);
+            Assert.Equal(GameState.Type.CI, Singleton<GameStateManager>.Instance.current().getType());
+        }
+    }
+}
