@@ -21,12 +21,6 @@ namespace UnityEngine
 		StopAll = 4
 	}
 
-	public enum QueueMode
-	{
-		CompleteOthers = 0,
-		PlayNow = 2
-	}
-
 	[Serializable]
 	public struct Keyframe
 	{
@@ -320,13 +314,6 @@ namespace UnityEngine
 		CullCompletely = 2
 	}
 
-	public enum AnimatorUpdateMode
-	{
-		Normal = 0,
-		AnimatePhysics = 1,
-		UnscaledTime = 2
-	}
-
 	public struct AnimatorStateInfo
 	{
 		internal int m_Name;
@@ -440,16 +427,5 @@ namespace UnityEngine
 		{
 			if ((object)gameObject != null && GetComponent<AnimationTicker>() == null) gameObject.AddComponent<AnimationTicker>();
 		}
-	}
-
-	public enum HumanBodyBones
-	{
-		Hips = 0,
-		Spine = 7,
-		Chest = 8,
-		Neck = 9,
-		Head = 10,
-		LeftHand = 17,
-		RightHand = 18
 	}
 }

@@ -21,15 +21,6 @@ namespace UnityEngine
 				localPosition = new Vector3(value.x, value.y, localPosition.z);
 			}
 		}
-		public Vector3 anchoredPosition3D
-		{
-			get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, localPosition.z); }
-			set
-			{
-				m_AnchoredPosition = new Vector2(value.x, value.y);
-				localPosition = value;
-			}
-		}
 
 		Vector2 ParentSize
 		{

@@ -320,24 +320,6 @@ namespace UnityEngine
 		internal Texture2D() : this(2, 2) { }
 
 		public TextureFormat format { get; private set; }
-		public static Texture2D whiteTexture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(4, 4);
-				for (int i = 0; i < t.m_Pixels.Length; i++) t.m_Pixels[i] = Color.white;
-				return t;
-			}
-		}
-		public static Texture2D blackTexture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(4, 4);
-				for (int i = 0; i < t.m_Pixels.Length; i++) t.m_Pixels[i] = Color.black;
-				return t;
-			}
-		}
 
 		public void SetPixel(int x, int y, Color color)
 		{
@@ -503,13 +485,6 @@ namespace UnityEngine
 		VeryHigh = 3
 	}
 
-	public enum BlendWeights
-	{
-		OneBone = 1,
-		TwoBones = 2,
-		FourBones = 4
-	}
-
 	public sealed class QualitySettings : Object
 	{
 		public static float lodBias { get; set; } = 1f;
@@ -521,7 +496,6 @@ namespace UnityEngine
 		public static ShadowQuality shadows { get; set; } = ShadowQuality.All;
 		public static SkinWeights skinWeights { get; set; } = SkinWeights.FourBones;
 		public static int vSyncCount { get; set; }
-		static int s_Level;
 	}
 
 	public enum SkinWeights

@@ -50,11 +50,6 @@ namespace UnityEngine
 			get { return m_LocalScale; }
 			set { m_LocalScale = value; hasChanged = true; }
 		}
-		public Vector3 localEulerAngles
-		{
-			get { return m_LocalRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
 
 		public Vector3 position
 		{
