@@ -32,9 +32,7 @@ namespace CinemaDirector
 		public event CutsceneHandler CutscenePaused;
 
 		public float Duration { get { return duration; } set { duration = Mathf.Max(0f, value); } }
-		public float PlaybackSpeed { get { return playbackSpeed; } set { playbackSpeed = value; } }
 		public bool IsSkippable { get { return isSkippable; } set { isSkippable = value; } }
-		public bool IsLooping { get { return isLooping; } set { isLooping = value; } }
 		public CutsceneState State { get { return state; } }
 		public float RunningTime { get { return runningTime; } set { SetRunningTime(value); } }
 

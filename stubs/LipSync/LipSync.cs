@@ -6,8 +6,6 @@ namespace RogoDigital.Lipsync
 {
 	public class LipSync : MonoBehaviour
 	{
-		public BlendSystem blendSystem;
-
 		LipSyncData mClip;
 		float mTime;
 		bool mPlaying;

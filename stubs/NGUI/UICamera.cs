@@ -9,13 +9,10 @@ public class UICamera : MonoBehaviour
 	public class MouseOrTouch
 	{
 		public Vector2 pos;
-		public Vector2 lastPos;
 		public Vector2 delta;
-		public Vector2 totalDelta;
 		public GameObject current;
 		public GameObject pressed;
 		public GameObject dragged;
-		public int clickCount;
 	}
 
 	public static List<UICamera> list = new List<UICamera>();
@@ -25,8 +22,6 @@ public class UICamera : MonoBehaviour
 
 	static GameObject mSelected;
 	static readonly HashSet<GameObject> mPressed = new HashSet<GameObject>();
-
-	public LayerMask eventReceiverMask = -1;
 
 	Camera mCam;
 

@@ -16,7 +16,6 @@ public class UIGrid : UIWidgetContainer
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool animateSmoothly = false;
 	public bool hideInactive = false;
 	public bool keepWithinPanel = false;
 	public OnReposition onReposition;

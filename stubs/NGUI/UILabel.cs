@@ -14,7 +14,6 @@ public class UILabel : UIWidget
 
 	[SerializeField] string mText = "";
 	[SerializeField] UIFont mFont;
-	[SerializeField] Font mTrueTypeFont;
 	[SerializeField] int mFontSize = 16;
 	[SerializeField] FontStyle mFontStyle = FontStyle.Normal;
 	[SerializeField] NGUIText.Alignment mAlignment = NGUIText.Alignment.Automatic;
@@ -45,7 +44,6 @@ public class UILabel : UIWidget
 	}
 
 	public UIFont bitmapFont { get { return mFont; } set { mFont = value; ProcessText(); } }
-	public Font trueTypeFont { get { return mTrueTypeFont; } set { mTrueTypeFont = value; ProcessText(); } }
 	public int fontSize { get { return mFontSize; } set { mFontSize = Mathf.Clamp(value, 0, 256); ProcessText(); } }
 	public int defaultFontSize { get { return mFont != null ? mFont.defaultSize : mFontSize; } }
 	public FontStyle fontStyle { get { return mFontStyle; } set { mFontStyle = value; } }
@@ -59,8 +57,6 @@ public class UILabel : UIWidget
 	public bool applyGradient { get { return mApplyGradient; } set { mApplyGradient = value; } }
 	public Color gradientTop { get { return mGradientTop; } set { mGradientTop = value; } }
 	public Color gradientBottom { get { return mGradientBottom; } set { mGradientBottom = value; } }
-	public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; } }
-	public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = value; ProcessText(); } }
 
 	public override int width { get { return base.width; } set { base.width = value; ProcessText(); } }
 	public override int height { get { return base.height; } set { base.height = value; } }

@@ -7,7 +7,6 @@ using UnityEngine;
 public class UIButtonOffset : MonoBehaviour
 {
 	public Transform tweenTarget;
-	public Vector3 hover = Vector3.zero;
 	public Vector3 pressed = new Vector3(2f, -2f);
 	public float duration = 0.2f;
 

@@ -57,7 +57,6 @@ public class UIPanel : UIRect
 	}
 
 	public UIDrawCall.Clipping clipping { get { return mClipping; } set { mClipping = value; } }
-	public bool hasClipping { get { return mClipping == UIDrawCall.Clipping.SoftClip || mClipping == UIDrawCall.Clipping.TextureMask; } }
 
 	// Centre (x, y) and size (z, w) of the clipped area, before the clip offset.
 	public Vector4 baseClipRegion { get { return mClipRange; } set { mClipRange = value; } }
@@ -92,9 +91,6 @@ public class UIPanel : UIRect
 
 public class UIRoot : MonoBehaviour
 {
-	public int manualHeight = 720;
-	public int minimumHeight = 320;
-	public int maximumHeight = 1536;
 }
 
 public class UIAnchor : MonoBehaviour

@@ -12,7 +12,6 @@ public class UIScrollView : MonoBehaviour
 	public DragEffect dragEffect = DragEffect.MomentumAndSpring;
 	public bool restrictWithinPanel = true;
 	public bool disableDragIfFits = false;
-	public bool smoothDragStart = true;
 	public float momentumAmount = 35f;
 	public Vector2 customMovement = new Vector2(1f, 0f);
 	public UIProgressBar horizontalScrollBar;
@@ -259,7 +258,6 @@ public class UICenterOnChild : MonoBehaviour
 	public delegate void OnCenterCallback(GameObject centeredObject);
 
 	public float springStrength = 8f;
-	public float nextPageThreshold = 0f;
 	public SpringPanel.OnFinished onFinished;
 	public OnCenterCallback onCenter;
 
