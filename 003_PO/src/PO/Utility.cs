@@ -22,7 +22,6 @@ namespace PO
 		{
 			public const int SecondsPerMinute = 60;
 			public const int SecondsPerHour = 60 * SecondsPerMinute;
-			public const int SecondsPerDay = 24 * SecondsPerHour;
 		}
 
 		/// <summary>

@@ -46,11 +46,6 @@ namespace PParam3
 			AM_DiagonalRear,
 		}
 
-		public enum B00LEAN
-		{
-			FALSE,
-		}
-
 		public enum BMActiveType
 		{
 			BM_FairyUpgrade,
@@ -394,11 +389,6 @@ namespace PParam3
 			ESG_Celestial_Plus,
 			ESG_UncommonUnique,
 			ESG_UnspeakableUnique,
-		}
-
-		public enum EventShopMessageID
-		{
-			TW_TooltipEndSale,
 		}
 
 		public enum EventType

@@ -8,7 +8,6 @@ namespace PO.UI
 	/// </summary>
 	public class UIReuseScrollView : UIScrollView
 	{
-		private bool _scrollEnable = true;
 		private UIReuseGrid _grid;
 
 		public UIReuseGrid Grid
@@ -21,14 +20,11 @@ namespace PO.UI
 			}
 		}
 
-		public bool ScrollEnable { get { return _scrollEnable; } }
-
 		/// <summary>
 		/// A disabled scroll view ignores drags; it can still be moved by code.
 		/// </summary>
 		public void SetScrollEnable(bool is_scroll)
 		{
-			_scrollEnable = is_scroll;
 			foreach (UIDragScrollView drag in GetComponentsInChildren<UIDragScrollView>(true))
 			{
 				if (drag.scrollView == this || drag.scrollView == null)
