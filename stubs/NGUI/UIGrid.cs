@@ -17,7 +17,6 @@ public class UIGrid : UIWidgetContainer
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public bool hideInactive = false;
-	public bool keepWithinPanel = false;
 	public OnReposition onReposition;
 	public Comparison<Transform> onCustomSort;
 
@@ -148,7 +147,6 @@ public class UITable : UIWidgetContainer
 	public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
 	public UIWidget.Pivot cellAlignment = UIWidget.Pivot.TopLeft;
 	public bool hideInactive = true;
-	public bool keepWithinPanel = false;
 	public Vector2 padding = Vector2.zero;
 	public OnReposition onReposition;
 	public Comparison<Transform> onCustomSort;

@@ -263,8 +263,6 @@ public class UICenterOnChild : MonoBehaviour
 
 	GameObject mCenteredObject;
 
-	public GameObject centeredObject { get { return mCenteredObject; } }
-
 	UIScrollView scrollView { get { return GetComponentInParent<UIScrollView>(); } }
 
 	void Start() { Recenter(); }

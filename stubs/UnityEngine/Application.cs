@@ -39,18 +39,15 @@ namespace UnityEngine
 		public delegate void LowMemoryCallback();
 
 		public static event LogCallback logMessageReceived;
-		public static event LogCallback logMessageReceivedThreaded;
 		public static event LowMemoryCallback lowMemory;
 
 		static readonly string s_Root = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
-			// As in the engine, logMessageReceived hears only the frame loop's thread; the threaded event hears all.
+			// As in the engine, logMessageReceived hears only the frame loop's thread.
 			LogCallback a = logMessageReceived;
 			if (a != null && EngineLoop.OnMainThread) a(condition, stackTrace, type);
-			a = logMessageReceivedThreaded;
-			if (a != null) a(condition, stackTrace, type);
 		}
 		// The host reports that memory runs low.
 		internal static void RaiseLowMemory()

@@ -135,9 +135,7 @@ namespace UnityEngine
 	{
 		public Vector3[] vertices { get; set; } = new Vector3[0];
 		public Vector3[] normals { get; set; } = new Vector3[0];
-		public Vector2[] uv { get; set; } = new Vector2[0];
 		public Color[] colors { get; set; } = new Color[0];
-		public int[] triangles { get; set; } = new int[0];
 		public Bounds bounds { get; set; }
 		public int blendShapeCount { get { return 0; } }
 		public string GetBlendShapeName(int shapeIndex) { throw new System.ArgumentOutOfRangeException("shapeIndex"); }
@@ -145,9 +143,7 @@ namespace UnityEngine
 		{
 			vertices = new Vector3[0];
 			normals = new Vector3[0];
-			uv = new Vector2[0];
 			colors = new Color[0];
-			triangles = new int[0];
 		}
 	}
 

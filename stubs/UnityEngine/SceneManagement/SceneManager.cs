@@ -44,8 +44,6 @@ namespace UnityEngine.SceneManagement
 		static readonly List<AsyncOperation> s_PendingOps = new List<AsyncOperation>();
 
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-		public static event Action<Scene> sceneUnloaded;
-
 
 		internal static string NameOf(int handle)
 		{
@@ -76,8 +74,6 @@ namespace UnityEngine.SceneManagement
 		{
 			foreach (GameObject go in new Scene(handle).GetRootGameObjects()) go.DestroyNow();
 			s_Names.Remove(handle);
-			Action<Scene> a = sceneUnloaded;
-			if (a != null) a(new Scene(handle));
 		}
 
 		internal static void ProcessPending()
