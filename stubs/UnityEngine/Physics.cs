@@ -43,11 +43,6 @@ namespace UnityEngine
 		public int direction { get; set; } = 1;
 	}
 
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh { get; set; }
-	}
-
 	public class Collider2D : Behaviour
 	{
 		public virtual bool OverlapPoint(Vector2 point) { return false; }
