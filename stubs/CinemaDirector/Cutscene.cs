@@ -27,9 +27,7 @@ namespace CinemaDirector
 		// Set when the player asked to skip (the skip button); items read it to cut their sound short.
 		public bool TouchedSkip;
 
-		public event CutsceneHandler CutsceneStarted;
 		public event CutsceneHandler CutsceneFinished;
-		public event CutsceneHandler CutscenePaused;
 
 		public float Duration { get { return duration; } set { duration = Mathf.Max(0f, value); } }
 		public bool IsSkippable { get { return isSkippable; } set { isSkippable = value; } }
@@ -69,7 +67,6 @@ namespace CinemaDirector
 				if (!initialized) Initialize();
 				runningTime = 0f;
 				state = CutsceneState.Playing;
-				if (CutsceneStarted != null) CutsceneStarted(this, new CutsceneEventArgs());
 				UpdateCutscene(0f);
 			}
 			else if (state == CutsceneState.Paused)
@@ -82,7 +79,6 @@ namespace CinemaDirector
 		{
 			if (state != CutsceneState.Playing) return;
 			state = CutsceneState.Paused;
-			if (CutscenePaused != null) CutscenePaused(this, new CutsceneEventArgs());
 		}
 
 		// Jumps to the end (running every item it passes) and finishes, when the cutscene may be skipped.

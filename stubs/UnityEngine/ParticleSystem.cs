@@ -47,8 +47,6 @@ namespace UnityEngine
 			public bool loop = true;
 			public MinMaxCurve startLifetime = 5f;
 			public MinMaxCurve startDelay = 0f;
-			public MinMaxCurve startSpeed = 5f;
-			public MinMaxCurve startSize = 1f;
 			public Color startColor = Color.white;
 			public float startRotationXMultiplier, startRotationYMultiplier, startRotationZMultiplier;
 			public float simulationSpeed = 1f;
@@ -68,8 +66,6 @@ namespace UnityEngine
 			public bool loop { get { return s.loop; } set { s.loop = value; } }
 			public MinMaxCurve startLifetime { get { return s.startLifetime; } set { s.startLifetime = value; } }
 			public MinMaxCurve startDelay { get { return s.startDelay; } set { s.startDelay = value; } }
-			public MinMaxCurve startSpeed { get { return s.startSpeed; } set { s.startSpeed = value; } }
-			public MinMaxCurve startSize { get { return s.startSize; } set { s.startSize = value; } }
 			public Color startColor { get { return s.startColor; } set { s.startColor = value; } }
 			public float startRotationXMultiplier { get { return s.startRotationXMultiplier; } set { s.startRotationXMultiplier = value; } }
 			public float startRotationYMultiplier { get { return s.startRotationYMultiplier; } set { s.startRotationYMultiplier = value; } }

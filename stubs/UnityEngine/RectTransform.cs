@@ -39,26 +39,6 @@ namespace UnityEngine
 				return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
 			}
 		}
-		public Vector2 offsetMin
-		{
-			get { return m_AnchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot); }
-			set
-			{
-				Vector2 d = value - offsetMin;
-				m_SizeDelta -= d;
-				anchoredPosition += Vector2.Scale(d, Vector2.one - m_Pivot);
-			}
-		}
-		public Vector2 offsetMax
-		{
-			get { return m_AnchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot); }
-			set
-			{
-				Vector2 d = value - offsetMax;
-				m_SizeDelta += d;
-				anchoredPosition += Vector2.Scale(d, m_Pivot);
-			}
-		}
 
 	}
 }

@@ -55,12 +55,6 @@ namespace UnityEngine.SceneManagement
 		public static Scene GetActiveScene() { return new Scene(s_ActiveHandle); }
 
 		// The scene loads at the start of the next frame, as in the engine.
-		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-		public static void LoadScene(string sceneName, LoadSceneMode mode)
-		{
-			s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode));
-			s_PendingOps.Add(null);
-		}
 		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
