@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The job "load the game data": PParamData_One.Init, which PParam.InitByBytes calls, fills the tables from a package.
+    // The job "load the game data": a package given to PParam.InitByBytes fills PParamData_One's tables.
     public class GameDataTests
     {
         const int StoryDungeon = 8001, DailyDungeon = 8002, MissingDungeon = 8999, StoryList = 31;
@@ -48,18 +48,32 @@ namespace Tests
         }
 
         [Fact]
-        public void PackageFillsTheTables()
+        public void PackageLoadsIntoTheTablesOnce()
         {
-            var one = new PParamData_One();
-            one.Init(new MemoryStream(Package(2)));
+            PParam.Destroy();
+            try
+            {
+                PParam.InitByBytes(Package(2));
 
-            Assert.Equal((2, 4, 7), (one.major_version, one.minor_version, one.patch_version));
-            var story = one.GetData_DungeonInfo(StoryDungeon);
-            Assert.Equal((StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, "Story_01"), (story.ID, story.Type, story.SceneName));
-            Assert.Equal("Daily_01", one.GetData_DungeonInfo(DailyDungeon).SceneName);
-            Assert.Equal(new[] { StoryDungeon, DailyDungeon }, one.GetAllData_DungeonInfo().Keys);
-            Assert.Null(one.GetData_DungeonInfo(MissingDungeon));
-            Assert.Equal(StoryDungeon, one.GetData_StoryDungeonList(StoryList).Normal);
+                Assert.Equal("2.4.7", PParam.Version);
+                var story = PParam.Instance.GetData_DungeonInfo(StoryDungeon);
+                Assert.Equal((StoryDungeon, (int)PParamData_One.DungeonInfoType.DUNGEON_INFO_STORY, "Story_01"), (story.ID, story.Type, story.SceneName));
+                Assert.Equal("Daily_01", PParam.Instance.GetData_DungeonInfo(DailyDungeon).SceneName);
+                Assert.Equal(new[] { StoryDungeon, DailyDungeon }, PParam.Instance.GetAllData_DungeonInfo().Keys);
+                Assert.Null(PParam.Instance.GetData_DungeonInfo(MissingDungeon));
+                Assert.Equal(StoryList, PParam.GetStoryDungeonListByDungeonInfoID(StoryDungeon).Index);
+                Assert.Null(PParam.GetStoryDungeonListByDungeonInfoID(DailyDungeon));
+
+                var loaded = PParam.Instance;
+                PParam.InitByBytes(Package(3));
+
+                Assert.Same(loaded, PParam.Instance);
+                Assert.Equal("2.4.7", PParam.Version);
+            }
+            finally
+            {
+                PParam.Destroy();
+            }
         }
     }
 }
