@@ -3,6 +3,9 @@ using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
 
+// The game's singletons and the engine's frame loop are static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // The job "start the game": the boot object with PO.Main on the stand-in engine, run by the frame loop as the start does.
