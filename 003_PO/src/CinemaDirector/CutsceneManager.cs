@@ -116,8 +116,8 @@ public class CutsceneManager : MonoBehaviour
 
         PO.Network.IGameSender sender = PO.Network.Interface.sender<PO.Network.IGameSender>();
 
-        // Play only replays whatever AddCutScene stored. If AddCutScene was never called, cutscene
-        // is null and subscribing throws.
+        // The cutscene that the prefab's loader handed on through AddCutScene (the one named
+        // cutsceneName in the loaded prefab).
         Cutscene cutscene = _currCutscene;
         // Every Play call adds another handler to the same cutscene. The first one to run sets
         // _currCutscene to null, so any handlers added later return at this check and cleanup

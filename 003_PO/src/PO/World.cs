@@ -4366,6 +4366,7 @@ namespace PO {
 
 				if (_reservedCutsceneData != null)
 				{
+					CutsceneManager.AddCutScene(Utility.findChildComponent<Cutscene>(goPrefab, _reservedCutsceneData.CutsceneName, true));
 					HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
 					{
 						if (_gamemode.Type == GameMode.Type.Dungeon_Single)
