@@ -2,7 +2,9 @@
 // messages to a server over TCP. Each message goes as a frame: its length (4 bytes,
 // little-endian), then its bytes, the RmiID first. Connecting, receiving and losing the
 // connection happen on a background thread; their results are handed to the handlers only
-// from FrameMove, on the caller's thread.
+// from FrameMove, on the caller's thread. A connection the server closes is left with
+// DisconnectFromRemote; one that breaks otherwise (socket error, reset, cut inside a frame)
+// with TCPConnectFailure.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -179,7 +181,7 @@ namespace Nettention.Proud
 			}
 			catch (Exception e)
 			{
-				Lost(session, e.Message);
+				Lost(session, e.Message, ErrorType.TCPConnectFailure);
 				return false;
 			}
 		}
@@ -254,11 +256,11 @@ namespace Nettention.Proud
 						throw new EndOfStreamException("connection closed inside a frame");
 					Post(session, () => Deliver(payload));
 				}
-				Lost(session, "closed by the server");
+				Lost(session, "closed by the server", ErrorType.DisconnectFromRemote);
 			}
 			catch (Exception e)
 			{
-				Lost(session, e.Message);
+				Lost(session, e.Message, ErrorType.TCPConnectFailure);
 			}
 		}
 
@@ -279,8 +281,8 @@ namespace Nettention.Proud
 			return true;
 		}
 
-		/// <summary>The connection broke or the server closed it: close it and tell LeaveServerHandler.</summary>
-		private void Lost(Session session, string comment)
+		/// <summary>The connection broke or the server closed it: close it and tell LeaveServerHandler why.</summary>
+		private void Lost(Session session, string comment, ErrorType errorType)
 		{
 			if (session.closed)
 				return;
@@ -289,7 +291,7 @@ namespace Nettention.Proud
 			{
 				_session = null;
 				if (LeaveServerHandler != null)
-					LeaveServerHandler(new ErrorInfo { errorType = ErrorType.DisconnectFromRemote, detailType = ErrorDetailType.Socket, comment = comment });
+					LeaveServerHandler(new ErrorInfo { errorType = errorType, detailType = ErrorDetailType.Socket, comment = comment });
 			});
 		}
 

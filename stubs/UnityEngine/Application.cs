@@ -1,4 +1,4 @@
-// Stands in for Unity's engine: Application (real: paths beside the program, platform of this machine, Quit, log and low-memory events).
+// Stands in for Unity's engine: Application (real: paths in the working folder, platform of this machine, Quit, log and low-memory events).
 using System;
 using System.IO;
 
@@ -41,7 +41,8 @@ namespace UnityEngine
 		public static event LogCallback logMessageReceived;
 		public static event LowMemoryCallback lowMemory;
 
-		static readonly string s_Root = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+		// The working folder the program was started in holds what the engine keeps beside the program.
+		static string Root { get { return Directory.GetCurrentDirectory().TrimEnd('/', '\\'); } }
 
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
@@ -94,13 +95,13 @@ namespace UnityEngine
 			get { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
 		}
 
-		// Folders beside the program.
+		// Folders in the working folder.
 		public static string dataPath { get { return Folder("Data"); } }
 		public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }
 		public static string persistentDataPath { get { return Folder("PersistentData"); } }
 		static string Folder(string name)
 		{
-			string p = Path.Combine(s_Root, name);
+			string p = Path.Combine(Root, name);
 			if (!Directory.Exists(p)) Directory.CreateDirectory(p);
 			return p.Replace('\\', '/');
 		}

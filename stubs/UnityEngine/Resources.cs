@@ -1,4 +1,4 @@
-// Stands in for Unity's engine: Resources and TextAsset (real: files in the Resources folder beside the program;
+// Stands in for Unity's engine: Resources and TextAsset (real: files in the Resources folder of the working folder;
 // art that is not there is a blank placeholder).
 using System;
 using System.Collections.Generic;
@@ -37,8 +37,8 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
-		// The Resources folder beside the program.
-		internal static string Root { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources"); } }
+		// The Resources folder of the working folder.
+		internal static string Root { get { return Path.Combine(Directory.GetCurrentDirectory(), "Resources"); } }
 
 		static string FindFile(string path)
 		{

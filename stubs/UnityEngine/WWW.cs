@@ -51,6 +51,7 @@ namespace UnityEngine
 						case "content-type": http.ContentType = h.Value; break;
 						case "user-agent": http.UserAgent = h.Value; break;
 						case "accept": http.Accept = h.Value; break;
+						case "range": AddRange(http, h.Value); break;
 						case "content-length": break;
 						default: http.Headers[h.Key] = h.Value; break;
 					}
@@ -101,6 +102,16 @@ namespace UnityEngine
 			downloadProgress = 1f;
 			done = true;
 			if (onDone != null) onDone();
+		}
+
+		// A Range header as written ("bytes=N-" or "bytes=N-M"), which HttpWebRequest takes only through AddRange.
+		static void AddRange(HttpWebRequest http, string value)
+		{
+			int eq = value.IndexOf('='), dash = value.IndexOf('-', eq + 1);
+			string unit = value.Substring(0, eq).Trim(), to = value.Substring(dash + 1).Trim();
+			long from = long.Parse(value.Substring(eq + 1, dash - eq - 1).Trim());
+			if (to.Length == 0) http.AddRange(unit, from);
+			else http.AddRange(unit, from, long.Parse(to));
 		}
 	}
 
