@@ -89,6 +89,8 @@ namespace Tests
             Assert.Equal(Quaternion.Euler(0f, 90f, 0f), actor.transform.parent.localRotation);
             Assert.True(ended);
             Assert.False(world.IsPlayingCutscene());
+            SingletonMB<World>._destroySingleton();
+            PParam.Destroy();
         }
     }
 }
