@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PO;
+using PO.Network;
+using PParam3;
+using PParamDTO;
+using Shared;
+using SharedWeb;
+using UnityEngine;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Tests
+{
+    // The offline jobs (Main.PlayWithoutServer): the game's offline senders answer as a server would, through the
+    // game's own receivers, on the stand-in engine's frame loop.
+    public class OfflineJobTests
+    {
+        // A game-data table: the first field is the key; strings are resources named by their cell.
+        static TableDTO Table(string name, string[] fields, params int[] content)
+        {
+            return new TableDTO
+            {
+                id_string = name, no_rows = content.Length / fields.Length, content = content,
+                fields = Enumerable.ToList(Enumerable.Select(fields, (f, i) => new FieldDTO { id_string = f, key_value = i == 0 ? 1 : 0 })),
+            };
+        }
+
+        // Every shared constant (SharedConstants reads them all once, when first used), each 1.
+        static TableDTO ShareConstants()
+        {
+            var content = new List<int>();
+            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
+                content.AddRange(new[] { id, 1 });
+            return Table("ShareConstant", new[] { "ID", "Value" }, content.ToArray());
+        }
+
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                EngineLoop.Step(1f / 30f);
+        }
+
+        // The engine's part and the game's start: the boot object, game data, offline network, and the singletons
+        // GameState_Prepare._prepare creates.
+        static void StartOffline(params TableDTO[] tables)
+        {
+            if (UnityEngine.Object.FindObjectOfType<Main>() == null)
+                new GameObject("Main").AddComponent<Main>();
+            Frames(2);
+
+            var stream = new MemoryStream();
+            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = Enumerable.ToList(Enumerable.Append(tables, ShareConstants())) });
+            PParam.Destroy();
+            PParam.InitByBytes(stream.ToArray());
+
+            Main.PlayWithoutServer = true;
+            Interface.setup();
+            Singleton<Account>._destroySingleton();
+            Singleton<Account>._createSingleton();
+            Singleton<ZENMERO.ContentsVersionController>._createSingleton();
+            Singleton<UnitManager>._createSingleton();
+            Singleton<AreaManager>._createSingleton();
+            Loading._createSingleton();
+            Loading.Instance.Init();
+        }
+
+        const int Warrior = (int)PParamData_One._ID_Hero.H_Warrior, Mage = (int)PParamData_One._ID_Hero.H_Mage;
+
+        // What the character-select state does on "enter": the chosen hero, the world state, and (once the state
+        // before it has left) the account's containers.
+        static void EnterWorld(HeroSimpleData2 hero)
+        {
+            Account account = Account.Instance;
+            account.ConnectedHeroIdx = hero.HIDX;
+            account.LastZonePParamID = hero.LastZonePParamID;
+            Singleton<GameStateManager>.Instance.changeState(GameState.Type.World);
+            Frames(1);
+            account.prepareInitialServerDataFlags();
+            account.prepareResettableServerDataFlags();
+            account.prepareContainers(false);
+            Frames(4);
+        }
+
+        [Fact]
+        public void HeroesAreCreatedDeletedAndTheEnteredOneLoads()
+        {
+            // The Arkand hero starts in zone 1478, which the game data has; the Belzabue hero's zone is not in it.
+            StartOffline(Table("Hero", new[] { "ID" }, Warrior, Mage), Table("Map", new[] { "ID" }, 1478));
+            Account account = Account.Instance;
+            account.CurrentHeroList = new List<HeroSimpleData2>();
+            IContentsSender contents = Interface.sender<IContentsSender>();
+
+            var created = new List<ResHeroCreate>();
+            contents.ReqCreateHero("player", 1, 0, Warrior, "First", AllianceType.Arkand, 100, new HeroShapeData(), created.Add);
+            contents.ReqCreateHero("player", 1, 0, Mage, "Second", AllianceType.Belzabue, 100, new HeroShapeData(), created.Add);
+            Frames(2);
+            created.ForEach(res => account.CurrentHeroList.Add(res.HeroData.converter()));
+            Assert.Equal(new[] { "First", "Second" }, account.CurrentHeroList.ConvertAll(h => h.HeroName));
+
+            EnterWorld(account.CurrentHeroList[1]);
+            Assert.Null(account.CurrentHeroData);
+
+            ResDeleteHero deleted = null;
+            contents.ReqDeleteHero("player", 1, 0, created[1].HeroData.HIDX, AllianceType.Belzabue, res => deleted = res);
+            Frames(2);
+            Assert.Equal(SharedWeb.Error_ContetntsServer.SUCCESS, deleted.ErrorResult);
+            EnterWorld(Assert.Single(account.CurrentHeroList));
+
+            Assert.Equal(("First", 1478), (account.CurrentHeroData.HeroName, account.CurrentHeroData.LastZonePParamID));
+            Assert.Equal(PParamData_One._ID_Hero.H_Warrior, account.CurrentHeroID);
+        }
+    }
+}
