@@ -6,11 +6,13 @@ using PO;
 using PO.Network;
 using PParam3;
 using PParamDTO;
+using Nettention.Proud;
 using Shared;
 using SharedWeb;
 using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
+using FriendState = PO.FriendState;
 
 namespace Tests
 {
@@ -84,6 +86,27 @@ namespace Tests
             Frames(4);
         }
 
+        // What a prefab holds: a serialized field the engine sets when it loads the prefab.
+        static void Holds(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(owner, value);
+        }
+
+        // The world state's part for jobs inside the world: the account's containers and the world and UI singletons.
+        static void EnterWorldState()
+        {
+            Account.Instance.prepareInitialServerDataFlags();
+            Account.Instance.prepareResettableServerDataFlags();
+            Account.Instance.prepareContainers(false);
+            PO.UI.Manager._createSingleton();
+            var circle = new GameObject("UILoadingCircle");
+            circle.SetActive(false);
+            Holds(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
+            Holds(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
+            PO.UI.MessageBoxManager._createSingleton();
+            SingletonMB<World>._createSingleton();
+        }
+
         [Fact]
         public void HeroesAreCreatedDeletedAndTheEnteredOneLoads()
         {
@@ -111,6 +134,35 @@ namespace Tests
 
             Assert.Equal(("First", 1478), (account.CurrentHeroData.HeroName, account.CurrentHeroData.LastZonePParamID));
             Assert.Equal(PParamData_One._ID_Hero.H_Warrior, account.CurrentHeroID);
+        }
+
+        [Fact]
+        public void FriendListSearchAndPushedRequestLandInTheirLists()
+        {
+            StartOffline();
+            EnterWorldState();
+            PO.Logic.Friend.prepare();
+            FriendContainer friends = Account.Instance.FriendContainer;
+
+            bool listed = false;
+            Interface.sender<IGameSender>().ReqGetFriendInfo(() => listed = true);
+            Frames(2);
+            Assert.True(listed);
+            Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
+
+            PO.Logic.Friend.ReqSearch("1abc");
+            Frames(3);
+            Assert.Empty(friends.GetFriendInfoList(FriendState.Search));
+            PO.Logic.Friend.ReqSearch("Seeker");
+            Frames(3);
+            Assert.Equal(10, Assert.Single(friends.GetFriendInfoList(FriendState.Search)).HeroIdx);
+
+            new GameReceiver().Send_NewFriendInfo(HostID.HostID_Server, RmiContext.ReliableSend, new FriendData
+            {
+                HeroDisplayData = new HeroDisplayData { HIDX = 42, HeroName = "Asker" }, FriendState = Shared.FriendState.Requested,
+            });
+            Assert.Equal(new[] { "Asker" }, friends.GetFriendInfoList(FriendState.Request).ConvertAll(f => f.Name));
+            Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
         }
     }
 }
