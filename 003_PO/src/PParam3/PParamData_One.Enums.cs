@@ -275,19 +275,25 @@ namespace PParam3
 			BuyPassiveSkillPoint,
 		}
 
+		/// <summary>
+		/// The main types are the high byte of PO.CurrencyType (0x100 cash, 0x2xx diamonds, 0x300
+		/// gold, 0x4xx mode tickets, 0x6xx storage sizes, 0x800 item ... 0xD00 mileage); the sub
+		/// parameter is its low byte. The other types are numbered after them.
+		/// </summary>
 		public enum CostType
 		{
-			CT_None,
-			None,
-			CT_ExpandStock,
-			CT_ModeTicket,
-			CT_Item,
-			CT_Gold,
-			CT_Costume,
-			CT_Wing,
-			CT_Ride,
-			CT_Fairy,
-			Item,
+			CT_None = 0,
+			CT_Cash = 1,
+			CT_Dia = 2,
+			CT_Gold = 3,
+			CT_ModeTicket = 4,
+			CT_ExpandStock = 6,
+			CT_Item = 8,
+			CT_Ride = 9,
+			CT_Wing = 10,
+			CT_Costume = 11,
+			CT_Fairy = 12,
+			CT_Mileage = 13,
 			Relic,
 			RelicPart,
 			RelicRandom,
@@ -297,9 +303,6 @@ namespace PParam3
 			CT_JewelBoxSlot,
 			CT_Currency,
 			DYNAMIC_ITEM,
-			CT_Dia,
-			CT_Cash,
-			CT_Mileage,
 			Exp,
 			CT_DungeonTicket,
 			CT_DungeonItemPoint,

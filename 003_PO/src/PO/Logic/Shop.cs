@@ -900,14 +900,14 @@ namespace PO.Logic
 
                 purchaseCompleteMB.SetupShopGoods(new ShopGoodsInfo(shopGoods));
 
-                if (shopGoods.GoodsInfo.Type == (int)PParam3.PParamData_One.CostType.Item && !toMail && string.IsNullOrEmpty(shopGoods.ProductID) == true)
+                if (shopGoods.GoodsInfo.Type == (int)PParam3.PParamData_One.CostType.CT_Item && !toMail && string.IsNullOrEmpty(shopGoods.ProductID) == true)
                 {
                     purchaseCompleteMB.setButtonInfo(MessageBox.ButtonType._1, null);
                 }
 
                 string message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_GET_ITEM_IN_MAIL);
 
-                if (shopGoods.GoodsInfo.Type == (int)PParam3.PParamData_One.CostType.Item)
+                if (shopGoods.GoodsInfo.Type == (int)PParam3.PParamData_One.CostType.CT_Item)
                 {
                     PParam3.PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(shopGoods.GoodsInfo.Param);
                     if (null != itemData)

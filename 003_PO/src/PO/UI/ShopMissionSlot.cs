@@ -49,7 +49,7 @@ namespace PO.UI
             {
                 // A CostType of None marks an unused reward column, and its slot is hidden rather
                 // than left showing an earlier cell's reward.
-                if (rewardCostType == (int)PParamData_One.CostType.None)
+                if (rewardCostType == (int)PParamData_One.CostType.CT_None)
                 {
                     //나가지 않은 보상은 보이지 않도록
                     _rewardItemSlotInstantiaters[index].gameObject.SetActive(false);
