@@ -13,6 +13,7 @@ using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
 using FriendState = PO.FriendState;
+using ItemData = Shared.ItemData;
 
 namespace Tests
 {
@@ -67,6 +68,8 @@ namespace Tests
             Singleton<AreaManager>._createSingleton();
             Loading._createSingleton();
             Loading.Instance.Init();
+            SoundManager._createSingleton();
+            SoundManager.Instance.initialize();
         }
 
         const int Warrior = (int)PParamData_One._ID_Hero.H_Warrior, Mage = (int)PParamData_One._ID_Hero.H_Mage;
@@ -92,6 +95,27 @@ namespace Tests
             owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(owner, value);
         }
 
+        // A message box as its prefab holds it (a child object for each of its widget fields), made known to the
+        // message box manager as MessageBoxManager.Initial does from the prefab.
+        static void Prototype(PO.UI.eMessageBox type, Type box, params string[] widgets)
+        {
+            var proto = new GameObject(box.Name);
+            proto.SetActive(false);
+            proto.AddComponent<UIPanel>();
+            var component = (PO.UI.MessageBox)proto.AddComponent(box);
+            component.objectWindow = new GameObject("PopupWindow");
+            component.objectDesc = new GameObject("Desc");
+            component.objectWindow.transform.parent = component.objectDesc.transform.parent = proto.transform;
+            foreach (string widget in widgets)
+            {
+                var child = new GameObject(widget);
+                child.transform.parent = proto.transform;
+                Holds(component, widget, child.AddComponent(box.GetField(widget, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType));
+            }
+            var prototypes = (System.Collections.IDictionary)typeof(PO.UI.MessageBoxManager).GetField("_prefabMsgBoxDict", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PO.UI.MessageBoxManager.Instance);
+            prototypes[type] = proto;
+        }
+
         // The world state's part for jobs inside the world: the account's containers and the world and UI singletons.
         static void EnterWorldState()
         {
@@ -103,8 +127,13 @@ namespace Tests
             circle.SetActive(false);
             Holds(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
             Holds(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
+            Holds(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
             PO.UI.MessageBoxManager._createSingleton();
             SingletonMB<World>._createSingleton();
+            Holds(World.Instance, "_goodItemRecommander", new PO.UI.GoodItemRecommander());
+            var mainUI = new GameObject("WorldMainUI");
+            mainUI.SetActive(false);
+            World.Instance.setMainUI(mainUI.AddComponent<PO.UI.WorldMainUI>());
         }
 
         [Fact]
@@ -163,6 +192,55 @@ namespace Tests
             });
             Assert.Equal(new[] { "Asker" }, friends.GetFriendInfoList(FriendState.Request).ConvertAll(f => f.Name));
             Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
+        }
+
+        [Fact]
+        public void DayAchievementsAreListedAndRewardedAndAPurchaseIsPaid()
+        {
+            const int Done = 701, Going = 702, OtherAlliance = 703, Oneday = (int)PParamData_One.AchievementCategory.AG_Oneday;
+            const int Potion = 9001, Tab = 31, Goods = 41;
+            StartOffline(
+                Table("OneDayAchievement", new[] { "ID", "Group", "MinLv", "MaxLv" }, 1, 1, 1, 99),
+                Table("Achievement", new[] { "ID", "Group", "Category", "ConditionAmount", "AllianceType" },
+                    Done, 1, Oneday, 5, 0,
+                    Going, 1, Oneday, 3, 0,
+                    OtherAlliance, 1, Oneday, 5, (int)AllianceType.Belzabue),
+                Table("Item", new[] { "ID", "MaxStack" }, Potion, 99),
+                Table("ShopTab", new[] { "ID", "TabType" }, Tab, 0),
+                Table("ShopGoods", new[] { "ID", "GoodsImage" }, Goods, 0));
+            EnterWorldState();
+            Account account = Account.Instance;
+            account.CurrentHeroData = new Shared.HeroData { Level = 10 };
+            account.CurrentAlliance = AllianceType.Arkand;
+            PO.Logic.Achievement.prepare();
+
+            bool listed = false;
+            PO.Logic.Achievement.Req_GetAchievementList_OneDay(() => listed = true);
+            Frames(2);
+            Assert.True(listed);
+            Assert.Equal(new[] { (Done, AchievementState.Completed, 5), (Going, AchievementState.Proceeding, 0) },
+                account.AchievementContainer.GetList().ConvertAll(a => (a.PParamID, a.State, a.ProgressCount)).OrderBy(a => a.PParamID));
+
+            bool rewarded = false;
+            PO.Logic.Achievement.Req_AchievementReward(Done, false, () => rewarded = true);
+            Frames(2);
+            Assert.True(rewarded);
+            Assert.Equal(AchievementState.Received, account.AchievementContainer.GetAchievementInfo(Done).State);
+
+            // Five potions for 300 gold, onto a stack of two.
+            account.CurrencyContainer.SetCurrency(CurrencyType.Gold, 1000);
+            account.ItemContainer.UpdateItems(new List<ItemData> { new ItemData { ItemIdx = 77, PParamID = Potion, ItemStack = 2, ItemState = ItemState.Inven } });
+            Prototype(PO.UI.eMessageBox.ShopPurchaseComplete, typeof(PO.UI.MessageBoxShopPurchaseComplete), "_goodsIcon", "_goodsInfoLabel", "_goodsName");
+            PO.Logic.Shop.prepare();
+            PO.Logic.Shop.ReqPurchasShopGoods(new ShopGoods
+            {
+                Index = Goods, TabIndex = Tab,
+                GoodsInfo = new CostSet { Type = (byte)PParamData_One.CostType.CT_Item, Param = Potion, Amount = 5 },
+                PriceInfo = new CostSet { Type = (byte)PParamData_One.CostType.CT_Gold, Amount = 300 },
+            }, 0);
+            Frames(2);
+            Assert.Equal(700, account.getCurrency(CurrencyType.Gold));
+            Assert.Equal(7, account.ItemContainer.GetItemByPParam(Potion).ItemStack);
         }
     }
 }
