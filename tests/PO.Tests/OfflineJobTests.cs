@@ -46,13 +46,19 @@ namespace Tests
                 EngineLoop.Step(1f / 30f);
         }
 
-        // The engine's part and the game's start: the boot object, game data, offline network, and the singletons
-        // GameState_Prepare._prepare creates.
-        static void StartOffline(params TableDTO[] tables)
+        // The boot object, as the start creates it (once: the engine keeps it), run for two frames.
+        internal static void Boot()
         {
             if (UnityEngine.Object.FindObjectOfType<Main>() == null)
                 new GameObject("Main").AddComponent<Main>();
             Frames(2);
+        }
+
+        // The game's start, offline: game data, the offline network, and the singletons GameState_Prepare._prepare
+        // creates (and the loading screen and sound it creates after the download).
+        static void StartOffline(params TableDTO[] tables)
+        {
+            Boot();
 
             var stream = new MemoryStream();
             new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = Enumerable.ToList(Enumerable.Append(tables, ShareConstants())) });
