@@ -185,6 +185,7 @@ namespace Tests
             Assert.True(listed);
             Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
 
+            // A name may not start with a digit: no search is sent.
             PO.Logic.Friend.ReqSearch("1abc");
             Frames(3);
             Assert.Empty(friends.GetFriendInfoList(FriendState.Search));
@@ -192,6 +193,7 @@ namespace Tests
             Frames(3);
             Assert.Equal(10, Assert.Single(friends.GetFriendInfoList(FriendState.Search)).HeroIdx);
 
+            // A request another player sends, pushed by the server to the game's receiver.
             new GameReceiver().Send_NewFriendInfo(HostID.HostID_Server, RmiContext.ReliableSend, new FriendData
             {
                 HeroDisplayData = new HeroDisplayData { HIDX = 42, HeroName = "Asker" }, FriendState = Shared.FriendState.Requested,
