@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PO;
+using PO.Network;
+using PParam3;
+using PParamDTO;
+using Nettention.Proud;
+using Shared;
+using SharedWeb;
+using UnityEngine;
+using Xunit;
+using Assert = Xunit.Assert;
+using FriendState = PO.FriendState;
+using ItemData = Shared.ItemData;
+
+namespace Tests
+{
+    // The offline jobs (Main.PlayWithoutServer): the game's offline senders answer as a server would, through the
+    // game's own receivers, on the stand-in engine's frame loop.
+    public class OfflineJobTests
+    {
+        // A game-data table: the first field is the key; strings are resources named by their cell.
+        static TableDTO Table(string name, string[] fields, params int[] content)
+        {
+            return new TableDTO
+            {
+                id_string = name, no_rows = content.Length / fields.Length, content = content,
+                fields = Enumerable.ToList(Enumerable.Select(fields, (f, i) => new FieldDTO { id_string = f, key_value = i == 0 ? 1 : 0 })),
+            };
+        }
+
+        // Every shared constant (SharedConstants reads them all once, when first used), each 1.
+        static TableDTO ShareConstants()
+        {
+            var content = new List<int>();
+            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
+                content.AddRange(new[] { id, 1 });
+            return Table("ShareConstant", new[] { "ID", "Value" }, content.ToArray());
+        }
+
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                EngineLoop.Step(1f / 30f);
+        }
+
+        // The boot object, as the start creates it (once: the engine keeps it), run for two frames.
+        internal static void Boot()
+        {
+            if (UnityEngine.Object.FindObjectOfType<Main>() == null)
+                new GameObject("Main").AddComponent<Main>();
+            Frames(2);
+        }
+
+        // The game's start, offline: game data, the offline network, and the singletons GameState_Prepare._prepare
+        // creates (and the loading screen and sound it creates after the download).
+        static void StartOffline(params TableDTO[] tables)
+        {
+            Boot();
+
+            var stream = new MemoryStream();
+            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = Enumerable.ToList(Enumerable.Append(tables, ShareConstants())) });
+            PParam.Destroy();
+            PParam.InitByBytes(stream.ToArray());
+
+            Main.PlayWithoutServer = true;
+            Interface.setup();
+            Singleton<Account>._destroySingleton();
+            Singleton<Account>._createSingleton();
+            Singleton<ZENMERO.ContentsVersionController>._createSingleton();
+            Singleton<UnitManager>._createSingleton();
+            Singleton<AreaManager>._createSingleton();
+            Loading._createSingleton();
+            Loading.Instance.Init();
+            SoundManager._createSingleton();
+            SoundManager.Instance.initialize();
+        }
+
+        const int Warrior = (int)PParamData_One._ID_Hero.H_Warrior, Mage = (int)PParamData_One._ID_Hero.H_Mage;
+
+        // What the character-select state does on "enter": the chosen hero, the world state, and (once the state
+        // before it has left) the account's containers.
+        static void EnterWorld(HeroSimpleData2 hero)
+        {
+            Account account = Account.Instance;
+            account.ConnectedHeroIdx = hero.HIDX;
+            account.LastZonePParamID = hero.LastZonePParamID;
+            Singleton<GameStateManager>.Instance.changeState(GameState.Type.World);
+            Frames(1);
+            account.prepareInitialServerDataFlags();
+            account.prepareResettableServerDataFlags();
+            account.prepareContainers(false);
+            Frames(4);
+        }
+
+        // What a prefab holds: a serialized field the engine sets when it loads the prefab.
+        static void Holds(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(owner, value);
+        }
+
+        // A message box as its prefab holds it (a child object for each of its widget fields), made known to the
+        // message box manager as MessageBoxManager.Initial does from the prefab.
+        static void Prototype(PO.UI.eMessageBox type, Type box, params string[] widgets)
+        {
+            var proto = new GameObject(box.Name);
+            proto.SetActive(false);
+            proto.AddComponent<UIPanel>();
+            var component = (PO.UI.MessageBox)proto.AddComponent(box);
+            component.objectWindow = new GameObject("PopupWindow");
+            component.objectDesc = new GameObject("Desc");
+            component.objectWindow.transform.parent = component.objectDesc.transform.parent = proto.transform;
+            foreach (string widget in widgets)
+            {
+                var child = new GameObject(widget);
+                child.transform.parent = proto.transform;
+                Holds(component, widget, child.AddComponent(box.GetField(widget, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType));
+            }
+            var prototypes = (System.Collections.IDictionary)typeof(PO.UI.MessageBoxManager).GetField("_prefabMsgBoxDict", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PO.UI.MessageBoxManager.Instance);
+            prototypes[type] = proto;
+        }
+
+        // The world state's part for jobs inside the world: the account's containers and the world and UI singletons.
+        static void EnterWorldState()
+        {
+            Account.Instance.prepareInitialServerDataFlags();
+            Account.Instance.prepareResettableServerDataFlags();
+            Account.Instance.prepareContainers(false);
+            PO.UI.Manager._createSingleton();
+            var circle = new GameObject("UILoadingCircle");
+            circle.SetActive(false);
+            Holds(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
+            Holds(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
+            Holds(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
+            PO.UI.MessageBoxManager._createSingleton();
+            SingletonMB<World>._createSingleton();
+            Holds(World.Instance, "_goodItemRecommander", new PO.UI.GoodItemRecommander());
+            var mainUI = new GameObject("WorldMainUI");
+            mainUI.SetActive(false);
+            World.Instance.setMainUI(mainUI.AddComponent<PO.UI.WorldMainUI>());
+        }
+
+        [Fact]
+        public void HeroesAreCreatedDeletedAndTheEnteredOneLoads()
+        {
+            // The Arkand hero starts in zone 1478, which the game data has; the Belzabue hero's zone is not in it.
+            StartOffline(Table("Hero", new[] { "ID" }, Warrior, Mage), Table("Map", new[] { "ID" }, 1478));
+            Account account = Account.Instance;
+            account.CurrentHeroList = new List<HeroSimpleData2>();
+            IContentsSender contents = Interface.sender<IContentsSender>();
+
+            var created = new List<ResHeroCreate>();
+            contents.ReqCreateHero("player", 1, 0, Warrior, "First", AllianceType.Arkand, 100, new HeroShapeData(), created.Add);
+            contents.ReqCreateHero("player", 1, 0, Mage, "Second", AllianceType.Belzabue, 100, new HeroShapeData(), created.Add);
+            Frames(2);
+            created.ForEach(res => account.CurrentHeroList.Add(res.HeroData.converter()));
+            Assert.Equal(new[] { "First", "Second" }, account.CurrentHeroList.ConvertAll(h => h.HeroName));
+
+            EnterWorld(account.CurrentHeroList[1]);
+            Assert.Null(account.CurrentHeroData);
+
+            ResDeleteHero deleted = null;
+            contents.ReqDeleteHero("player", 1, 0, created[1].HeroData.HIDX, AllianceType.Belzabue, res => deleted = res);
+            Frames(2);
+            Assert.Equal(SharedWeb.Error_ContetntsServer.SUCCESS, deleted.ErrorResult);
+            EnterWorld(Assert.Single(account.CurrentHeroList));
+
+            Assert.Equal(("First", 1478), (account.CurrentHeroData.HeroName, account.CurrentHeroData.LastZonePParamID));
+            Assert.Equal(PParamData_One._ID_Hero.H_Warrior, account.CurrentHeroID);
+        }
+
+        [Fact]
+        public void FriendListSearchAndPushedRequestLandInTheirLists()
+        {
+            StartOffline();
+            EnterWorldState();
+            PO.Logic.Friend.prepare();
+            FriendContainer friends = Account.Instance.FriendContainer;
+
+            bool listed = false;
+            Interface.sender<IGameSender>().ReqGetFriendInfo(() => listed = true);
+            Frames(2);
+            Assert.True(listed);
+            Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
+
+            // A name may not start with a digit: no search is sent.
+            PO.Logic.Friend.ReqSearch("1abc");
+            Frames(3);
+            Assert.Empty(friends.GetFriendInfoList(FriendState.Search));
+            PO.Logic.Friend.ReqSearch("Seeker");
+            Frames(3);
+            Assert.Equal(10, Assert.Single(friends.GetFriendInfoList(FriendState.Search)).HeroIdx);
+
+            // A request another player sends, pushed by the server to the game's receiver.
+            new GameReceiver().Send_NewFriendInfo(HostID.HostID_Server, RmiContext.ReliableSend, new FriendData
+            {
+                HeroDisplayData = new HeroDisplayData { HIDX = 42, HeroName = "Asker" }, FriendState = Shared.FriendState.Requested,
+            });
+            Assert.Equal(new[] { "Asker" }, friends.GetFriendInfoList(FriendState.Request).ConvertAll(f => f.Name));
+            Assert.Equal(10, friends.GetFriendInfoList(FriendState.Friend).Count);
+        }
+
+        [Fact]
+        public void DayAchievementsAreListedAndRewardedAndAPurchaseIsPaid()
+        {
+            const int Done = 701, Going = 702, OtherAlliance = 703, Oneday = (int)PParamData_One.AchievementCategory.AG_Oneday;
+            const int Potion = 9001, Tab = 31, Goods = 41;
+            StartOffline(
+                Table("OneDayAchievement", new[] { "ID", "Group", "MinLv", "MaxLv" }, 1, 1, 1, 99),
+                Table("Achievement", new[] { "ID", "Group", "Category", "ConditionAmount", "AllianceType" },
+                    Done, 1, Oneday, 5, 0,
+                    Going, 1, Oneday, 3, 0,
+                    OtherAlliance, 1, Oneday, 5, (int)AllianceType.Belzabue),
+                Table("Item", new[] { "ID", "MaxStack" }, Potion, 99),
+                Table("ShopTab", new[] { "ID", "TabType" }, Tab, 0),
+                Table("ShopGoods", new[] { "ID", "GoodsImage" }, Goods, 0));
+            EnterWorldState();
+            Account account = Account.Instance;
+            account.CurrentHeroData = new Shared.HeroData { Level = 10 };
+            account.CurrentAlliance = AllianceType.Arkand;
+            PO.Logic.Achievement.prepare();
+
+            bool listed = false;
+            PO.Logic.Achievement.Req_GetAchievementList_OneDay(() => listed = true);
+            Frames(2);
+            Assert.True(listed);
+            Assert.Equal(new[] { (Done, AchievementState.Completed, 5), (Going, AchievementState.Proceeding, 0) },
+                account.AchievementContainer.GetList().ConvertAll(a => (a.PParamID, a.State, a.ProgressCount)).OrderBy(a => a.PParamID));
+
+            bool rewarded = false;
+            PO.Logic.Achievement.Req_AchievementReward(Done, false, () => rewarded = true);
+            Frames(2);
+            Assert.True(rewarded);
+            Assert.Equal(AchievementState.Received, account.AchievementContainer.GetAchievementInfo(Done).State);
+
+            // Five potions for 300 gold, onto a stack of two.
+            account.CurrencyContainer.SetCurrency(CurrencyType.Gold, 1000);
+            account.ItemContainer.UpdateItems(new List<ItemData> { new ItemData { ItemIdx = 77, PParamID = Potion, ItemStack = 2, ItemState = ItemState.Inven } });
+            Prototype(PO.UI.eMessageBox.ShopPurchaseComplete, typeof(PO.UI.MessageBoxShopPurchaseComplete), "_goodsIcon", "_goodsInfoLabel", "_goodsName");
+            PO.Logic.Shop.prepare();
+            PO.Logic.Shop.ReqPurchasShopGoods(new ShopGoods
+            {
+                Index = Goods, TabIndex = Tab,
+                GoodsInfo = new CostSet { Type = (byte)PParamData_One.CostType.CT_Item, Param = Potion, Amount = 5 },
+                PriceInfo = new CostSet { Type = (byte)PParamData_One.CostType.CT_Gold, Amount = 300 },
+            }, 0);
+            Frames(2);
+            Assert.Equal(700, account.getCurrency(CurrencyType.Gold));
+            Assert.Equal(7, account.ItemContainer.GetItemByPParam(Potion).ItemStack);
+        }
+    }
+}
