@@ -14,6 +14,7 @@ namespace Tests
         [Fact]
         public void BootObjectBringsUpTheStateMachineInTheCIState()
         {
+            Singleton<GameStateManager>._destroySingleton(); // another test may have left its state machine
             new GameObject("Main").AddComponent<Main>();
             for (int i = 0; i < 5; i++)
                 EngineLoop.Step(1f / 30f);
