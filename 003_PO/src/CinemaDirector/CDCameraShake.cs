@@ -54,9 +54,9 @@ namespace CinemaDirector
 			}
 			else
 			{
-				// The cutscene camera shake goes through the ActorTrackGroup two levels up (item →
-				// actor track → group), not through CameraAnchor.
-				transform.parent.parent.GetComponent<ActorTrackGroup>().Shake( _shakeData );
+				// The cutscene camera shake goes through this event's ActorTrackGroup.Shake, not
+				// through CameraAnchor.
+				ActorTrackGroup.Shake( _shakeData );
 			}
 		}
 

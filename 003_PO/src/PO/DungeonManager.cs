@@ -362,7 +362,7 @@ namespace PO
 			clearRewardGroupList.Sort( ( x1, x2 ) =>
 			{
 				// 표시순서, 종류, 등급으로 정렬
-				if( ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x2.RewardType ) )
+				if( ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x2.RewardType ) )
 				{
 					if( x1.DisplayOrder == x2.DisplayOrder )
 					{
@@ -418,7 +418,7 @@ namespace PO
 			resultRewardGroupList.Sort( ( x1, x2 ) =>
 			{
 				// 표시순서, 종류, 등급으로 정렬
-				if( ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x2.RewardType ) )
+				if( ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x2.RewardType ) )
 				{
 					if( x1.DisplayOrder == x2.DisplayOrder )
 					{
@@ -502,7 +502,7 @@ namespace PO
 			resultRewardGroupList.Sort( ( x1, x2 ) =>
 			{
 				// 표시순서, 종류, 등급으로 정렬
-				if( ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One._ID_RewardType.OpenBoxOrItemListIDOrCurrency).Equals( x2.RewardType ) )
+				if( ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x1.RewardType ) && ((int)PParam3.PParamData_One.CostType.CT_Item).Equals( x2.RewardType ) )
 				{
 					if( x1.DisplayOrder == x2.DisplayOrder )
 					{

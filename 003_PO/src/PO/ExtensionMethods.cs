@@ -18,6 +18,15 @@ namespace PO
 	/// </summary>
 	public static class ExtensionMethods
 	{
+		/// <summary>
+		/// True once the engine object has been destroyed (or was never there): the engine's own
+		/// comparison with null.
+		/// </summary>
+		public static bool IsDestroy(this Object obj)
+		{
+			return obj == null;
+		}
+
 		public static void Shuffle<T>(this List<T> list)
 		{
 			System.Random rand = new System.Random();

@@ -37,7 +37,7 @@ namespace PO {
                         return;
 
                     // 사실 죽었다 살아나는 특성상 대부분 살아있기 때문에 적용되지 않음.
-                    if (this == null)
+                    if (this.IsDestroy())
                         return;
 
                     if (gameObject.activeInHierarchy == true)

@@ -263,6 +263,7 @@ namespace PO
 		Customzing,
 		Dungeon,
 		PVP,
+		Default,
 	}
 
 	public enum CameraType : int

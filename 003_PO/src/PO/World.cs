@@ -2737,7 +2737,7 @@ namespace PO {
 			
 			if (Singleton<Manager>.Instance != null)
 			{
-				Singleton<Manager>.Instance.ShowNetworkResponse();
+				Singleton<Manager>.Instance.ShowNetworkResponse(false, true);
 			}
 
 			if (AutoPlayManager != null)

@@ -881,6 +881,15 @@ namespace Shared
         END,      //몬스터 전멸
     }
 
+    /// <summary>
+    /// Server event types the client checks by name beside the event table's EventType; the guild
+    /// war's code is not known from the code, so it is one the event table does not use.
+    /// </summary>
+    public enum EventType
+    {
+        EVENTTYPE_GUILDWAR = 100,
+    }
+
     public enum ExtraAcquireType
     {
         DROP,

@@ -30,17 +30,19 @@ namespace PO.Event
 			CastingInfo casting_info = CastingInfo.create(
 				main_hero.asUnit(),
 				main_hero.@get().getDirection(),
-				check_dist: int.MaxValue,
-				check_height: int.MaxValue,
-				panFirstAndCircle: false);
+				casting_start_time: int.MaxValue,
+				casting_end_time: int.MaxValue,
+				always_success: false);
 
-			// The skill runs immediately. Its effects are processed the Self way,
+			// The skill runs immediately as a simulation. Its effects are processed the Self way,
 			// with the hero as the caster.
 			PO.Skill.Executor.execute(
 				main_hero.asUnit(),
 				casting_info,
 				PParam3.PParamData_One._ID_Skill.SKILL_AllKillMonster,
-				processType: PO.Skill.Object.EffectProcessType.Self);
+				simulate: true,
+				execute_imediate: true,
+				effect_process_type: PO.Skill.Object.EffectProcessType.Self);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace PO.Event
             // updates. Mode and direction stay as they were.
             if(World.Instance.AutoReconnEnterZone == true)
             {
-                SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: true);
+                SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: false);
                 SingletonMB<CameraAnchor>.Instance.setDofFocus(mainHero.get().getCachedBone("Head"));
                 SingletonMB<CameraAnchor>.Instance.enableUpdate();
                 return;
@@ -43,17 +43,17 @@ namespace PO.Event
 			// the parameter only has an effect through the Field check above.
 			_cameraMode = SingletonMB<CameraAnchor>.Instance.getLastCameraMode();
 			SingletonMB<CameraAnchor>.Instance.changeMode(Singleton<Account>.Instance.CurrentHeroID, _cameraMode);
-			SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: true);
+			SingletonMB<CameraAnchor>.Instance.setFollowTarget(mainHero, immediately_slap: false);
 			SingletonMB<CameraAnchor>.Instance.setDofFocus(mainHero.get().getCachedBone("Head"));
 
-			// On the first camera the view looks opposite the hero's facing. Coming from None (no mode yet),
+			// On the first camera the view looks opposite the hero's facing. Coming from Default,
 			// it looks along the facing. From any other mode, its offsets sync from the previous
 			// mode.
 			if (SingletonMB<CameraAnchor>.Instance.IsFirstCamera())
 			{
 				SingletonMB<CameraAnchor>.Instance.setDirection(-mainHero.get().getDirection(), 0f, true, 0);
 			}
-			else if (SingletonMB<CameraAnchor>.Instance.getPreviousMode() == CameraMode.None)
+			else if (SingletonMB<CameraAnchor>.Instance.getPreviousMode() == CameraMode.Default)
 			{
 				SingletonMB<CameraAnchor>.Instance.setDirection(mainHero.get().getDirection(), 0f, true, 0);
 			}

@@ -4,6 +4,7 @@ using PO.Network;
 using Shared;
 using System;
 using System.Collections.Generic;
+using EventType = PParam3.PParamData_One.EventType;
 
 namespace PO.Logic
 {

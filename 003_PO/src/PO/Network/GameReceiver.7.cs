@@ -157,7 +157,7 @@ namespace PO.Network
         /// </summary>
         public bool Send_OnOffEvent(HostID remote, RmiContext rmiContext, byte eventType, bool onOff)
         {
-            if (eventType == (byte)PParam3.PParamData_One.EventType.EventType_HotTimeBuff)
+            if (eventType == (byte)Shared.EventType.EVENTTYPE_GUILDWAR)
             {
                 GameModeCommon.Req_GetEventHotTImeBuffInfo();
             }

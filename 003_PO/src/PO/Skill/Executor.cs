@@ -54,6 +54,17 @@ namespace PO.Skill
             return _execute(caster, casting_info, skill_property, startCoolTime, stop_moving, processType, true, started_cooltime_callback);
         }
 
+        /// <summary>
+        /// A simulated skill runs with startCoolTime false; execute_imediate casts it at once, as
+        /// execute does, or leaves cast() to the caller, as execute_NonCast does.
+        /// </summary>
+        public static Skill.Object execute(UnitRef caster, CastingInfo casting_info, PParam3.PParamData_One._ID_Skill skill_id, Skill.Object.EffectProcessType effect_process_type, bool simulate, bool execute_imediate)
+        {
+            Property skill_property = new Property(PParam.Instance.GetData_Skill(((int)skill_id)));
+            skill_property.CalcTotalSkillAniLength(caster);
+            return _execute(caster, casting_info, skill_property, !simulate, true, effect_process_type, execute_imediate, null);
+        }
+
         public static Skill.Object execute_NonCast(UnitRef caster, CastingInfo casting_info, PParam3.PParamData_One._ID_Skill skill_id, bool startCoolTime, bool stop_moving = true, Skill.Object.EffectProcessType processType = Object.EffectProcessType.None, int ani_index = 0, Object.StartedCooltimeCallback started_cooltime_callback = null)
         {
             Property skill_property = new Property(PParam.Instance.GetData_Skill(((int)skill_id)));
