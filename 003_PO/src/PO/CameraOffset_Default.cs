@@ -70,7 +70,7 @@ namespace PO
 
             // The layer mask is built here rather than in a field initializer because
             // LayerMask.GetMask needs the engine running.
-            COLLISION_LAYERS = LayerMask.GetMask(new string[] { "Terrain", "Lightmapped_hi", "Cam_Collider" });
+            COLLISION_LAYERS = LayerMask.GetMask(new string[] { Layer.Terrain.ToString(), "Lightmapped_hi", "Cam_Collider" });
         }
 
         public override void rotate(float x_delta, float y_delta)

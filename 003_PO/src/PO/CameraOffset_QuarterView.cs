@@ -63,7 +63,7 @@ namespace PO
                 }
             }
 
-            COLLISION_LAYERS = LayerMask.GetMask(new string[] { "Terrain", "Lightmapped_hi", "Cam_Collider" });
+            COLLISION_LAYERS = LayerMask.GetMask(new string[] { Layer.Terrain.ToString(), "Lightmapped_hi", "Cam_Collider" });
         }
 
         public override void rotate(float x_delta, float y_delta)

@@ -117,7 +117,7 @@ namespace PO
 
             _target_to_dist = _values.TargetToDist;
 
-            COLLISION_LAYERS = LayerMask.GetMask(new string[] { "Terrain", "Lightmapped_hi", "Cam_Collider" });
+            COLLISION_LAYERS = LayerMask.GetMask(new string[] { Layer.Terrain.ToString(), "Lightmapped_hi", "Cam_Collider" });
             _anchorTr = _transform.parent;
 
             // The auto-turn speed comes from RotateSpeedX times 30 and is fixed at setup.

@@ -41,6 +41,16 @@ namespace PO
 								MAX,
 						}
 
+						// What a caller passes as MessageBoxManager.Show's fifth argument
+						// (buttonCount); its number is not known from the code.
+						public static class Command
+						{
+								public static class Order
+								{
+										public const int _1stReserved = 6;
+								}
+						}
+
 						protected Dictionary<ButtonType, MessageBoxButton> _buttons = new Dictionary<ButtonType, MessageBoxButton>( MessageBoxButtonTypeComparer.Instance );
 
 						private ButtonType _clicked_button_type = ButtonType.None;

@@ -87,8 +87,8 @@ namespace PO
 				_cultureInfo = Utility.GetCultureInfo();
 
 				// The remaining-time format takes three arguments: hours, minutes and seconds.
-				_remainTimeTextFormat = StringTable.GetString(866361);
-				_targetNameTextFormat = StringTable.GetString(866362);
+				_remainTimeTextFormat = StringTable.GetString(StringTableID._866361_UI_RESTORE_REMAIN_TIME);
+				_targetNameTextFormat = StringTable.GetString(StringTableID._866362_UI_RESTORE_REVENGE_MONSTER_NAME);
 
 				ButtonHandler.Click(_okButton, b =>
 				{
@@ -266,28 +266,28 @@ namespace PO
 
 			private void _SetNoticeText(int requiredCostAmount)
 			{
-				int resultStringTableID = 866368;
+				int resultStringTableID = StringTableID._866368_UI_RESTORE_CONFIRM_WITH_GOLD;
 
 				switch (_costType)
 				{
 				case Shared.RestoreBeyondExpCostType.Gold:
-					resultStringTableID = 866368;
+					resultStringTableID = StringTableID._866368_UI_RESTORE_CONFIRM_WITH_GOLD;
 					break;
 				case Shared.RestoreBeyondExpCostType.Dia:
-					resultStringTableID = 866369;
+					resultStringTableID = StringTableID._866369_UI_RESTORE_CONFIRM_WITH_DIA;
 					break;
 				case Shared.RestoreBeyondExpCostType.Elixir:
-					resultStringTableID = 866370;
+					resultStringTableID = StringTableID._866370_UI_RESTORE_CONFIRM_WITH_ELIXIR;
 					break;
 				case Shared.RestoreBeyondExpCostType.Advertise:
 					if (PO.Logic.AdReward.adSkipData != null &&
 						PO.Logic.AdReward.adSkipData.IsSkip)
 					{
-						resultStringTableID = 913565;
+						resultStringTableID = StringTableID._913565_UI_AD_BUY_OK_POPUP_DESCRIPTION_RESTORE;
 					}
 					else
 					{
-						resultStringTableID = 910518;
+						resultStringTableID = StringTableID._910518_UI_AD_OK_POPUP_DESCRIPTION_RESTORE;
 					}
 					break;
 				}

@@ -56,8 +56,8 @@ namespace PO
 			{
 				_cultureInfo = Utility.GetCultureInfo();
 
-				_remainTimeTextFormat = StringTable.GetString(866361);
-				_targetNameTextFormat = StringTable.GetString(866362);
+				_remainTimeTextFormat = StringTable.GetString(StringTableID._866361_UI_RESTORE_REMAIN_TIME);
+				_targetNameTextFormat = StringTable.GetString(StringTableID._866362_UI_RESTORE_REVENGE_MONSTER_NAME);
 
 				// The info button requests the hero by TargetHeroIDX. That value is set even for
 				// monster kills.

@@ -12,6 +12,12 @@ namespace PO
     public sealed class SoundManager : Singleton<SoundManager>, IUpdateListener
     {
         public const string SOUND_UI_POPUP_01 = "SndUI_Popup_01";
+        // What a caller passes as MessageBoxManager.Show's fifth argument (buttonCount); its
+        // number is not known from the code.
+        public static class SOUND_EFFECT_CHANNEL_INDEX
+        {
+            public const int UI = 6;
+        }
         private AudioListener _listener;
 
         private SoundHelper _old_bgm;

@@ -304,7 +304,7 @@ namespace PO
             {
                 base.gameObject.SetActive(true);
                 // A new escape listener is added on every show.
-                _escapeInfo = World.Instance.EscapeManager.AddListner(this, 0);
+                _escapeInfo = World.Instance.EscapeManager.AddListner(this, EscapeType.CloseWindow);
             }
 
             public void Hide()

@@ -218,7 +218,7 @@ namespace PO
             {
                 base.gameObject.SetActive(true);
                 _fx_background.SetActive(true);
-                _escapeInfo = World.Instance.EscapeManager.AddListner(this, 0);
+                _escapeInfo = World.Instance.EscapeManager.AddListner(this, EscapeType.CloseWindow);
             }
 
             /// <summary>

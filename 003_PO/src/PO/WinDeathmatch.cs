@@ -210,7 +210,7 @@ namespace PO
                 {
                     var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_MATCHINGTYPE_CHANGE), eMessageBox.YesNo
                     , "SndUI_Popup_01" // SND_CORRECT_ANSWER
-                    , 6, true, 980);
+                    , (byte)Cmd.SoundKind.KIND_UI, true, 980);
                     msgBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), delegate ()
                     {
                         Logic.MultiMatch.Req_Matching_Cancel(PParam3.PParamData_One.MapType.MT_DeathMatch, null);
@@ -703,7 +703,7 @@ namespace PO
                     string title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     MessageBox msgbox = SingletonMB<MessageBoxManager>.Instance.Show(title, strLackCost, eMessageBox.OK
                         , "SndUI_Popup_01" // SND_CORRECT_ANSWER
-                        , 6, true, 980);
+                        , (byte)Cmd.SoundKind.KIND_UI, true, 980);
                     return;
                 }
 

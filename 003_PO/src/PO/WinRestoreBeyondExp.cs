@@ -285,7 +285,7 @@ namespace PO
 				int curDia = Singleton<Account>.Instance.getCurrency(CurrencyType.Dia);
 				// The elixir item is looked up by the string-table id constant. When it is absent
 				// the held count is 0.
-				var elixirItem = Singleton<Account>.Instance.ItemContainer.GetItemByPParam(866355);
+				var elixirItem = Singleton<Account>.Instance.ItemContainer.GetItemByPParam(StringTableID._866355_UI_RESTORE_ELIXIR_ITEM_NAME);
 				int curElixir = 0;
 
 				if(elixirItem != null)

@@ -237,7 +237,7 @@ namespace PO.Event
 									stayRemainTimeSec % 60),
 									eMessageBox.YesNo,
 									"SndUI_Popup_01",
-									6,
+									MessageBoxLayer.Level,
 									depth: 980);
 
 						// Closing the popup by escape gives control back to the player.
@@ -263,7 +263,7 @@ namespace PO.Event
 								StringTable.GetString(_ID_TextTable.T_SYSTEM_MESSAGE_RAIDDUNGEON_CANT_ENTRY_MATCHING_02),
 								eMessageBox.OK,
 								"SndUI_Popup_01",
-								6,
+								MessageBoxLayer.Level,
 								depth: 980)
 								.setButtonInfo( MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 								{
@@ -291,7 +291,7 @@ namespace PO.Event
 											StringTable.GetString(_ID_TextTable.T_WINDOW_DESC_OUTLAW_ENTRANCE_IMPOSSIBLE_01),
 											eMessageBox.OK,
 											"SndUI_Popup_01",
-											6,
+											MessageBoxLayer.Level,
 											depth: 980)
 											.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 											{
@@ -324,7 +324,7 @@ namespace PO.Event
 										StringTable.GetString(_ID_TextTable.T_WINDOW_DESC_OUTLAW_TIMEOUT),
 										eMessageBox.OK,
 										"SndUI_Popup_01",
-										6,
+										MessageBoxLayer.Level,
 										depth: 980)
 										.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), () =>
 										{

@@ -151,7 +151,7 @@ namespace PO.Logic
                         // the block above allows for it being null.
                         if (pushInfo.LinkData == data.Type) {
                             int remainTime = data.RemainTime;
-                            HiveNotifications.CreateLocalPush(pushInfo.PushID, 0, remainTime);
+                            HiveNotifications.CreateLocalPush(pushInfo.PushID, TIME.SECOND, remainTime);
                             break;
                         }
                     }

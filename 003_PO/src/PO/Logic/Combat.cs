@@ -533,7 +533,7 @@ namespace PO.Logic
 				// Drain heals are shown only when the drain display option is On.
 				if (isDrain)
 				{
-					if (Options.GetOptionValue(GameOptionType.Option_Game_DisplayDrain) == 1)
+					if (Options.GetOptionValue(GameOptionType.Option_Game_DisplayDrain) == Options.ON)
 					{
 						Singleton<UI.Manager>.Instance.DamageFlotter.heal(defender, heal, isMyHeroHealed, IsPartyMemberHealed, isDrain);
 					}
@@ -960,7 +960,7 @@ namespace PO.Logic
 		/// </summary>
 		public static Dictionary<PParamData_One._ID_Skill, int> Check_SkillCount_Increase_Activation()
 		{
-			var completeSetItemInfo = ItemHelper.CheckSetItemInfo(PO.Account.Instance.ItemContainer.GetEquipItemList()).Find(v => v.CompleteCount == 4);
+			var completeSetItemInfo = ItemHelper.CheckSetItemInfo(PO.Account.Instance.ItemContainer.GetEquipItemList()).Find(v => v.CompleteCount == (int)ItemInvenInfo.SetItemCompleteCount._4_SETITEM);
 
 			if (completeSetItemInfo == null)
 			{
@@ -969,7 +969,7 @@ namespace PO.Logic
 
 			var CompID = completeSetItemInfo.CompleteOptionGroup;
 			var setOption = PParam.FindData<int, Data_ItemSetOptionInfo>(PParam.Instance.GetAllData_ItemSetOptionInfo(),
-				v => v.SetOptionGroup == CompID && v.SetItemCount == 4);
+				v => v.SetOptionGroup == CompID && v.SetItemCount == (int)ItemInvenInfo.SetItemCompleteCount._4_SETITEM);
 			var bonusSkill_Star_6_Plus = setOption.BonusSkill_Star_6_Plus;
 
 			if (bonusSkill_Star_6_Plus == 0)

@@ -1287,7 +1287,7 @@ namespace PO.Logic
             GameObject prf = SingletonMB<ResourceManager>.Instance.Load(uiname) as GameObject;
             Singleton<PO.UI.Manager>.Instance.AttachToChild(prf, PO.UI.Manager.Layer.BOTTOM, 1000);
 
-            string str = StringTable.GetString(14897);
+            string str = StringTable.GetString(StringID.STR_ID_14897);
             prf.GetComponent<PO.UI.AutoEquipValue>().SetInitValues(str, currentBattlePower - diff, diff);
 
             prf.transform.SetLocalPositionX(0);

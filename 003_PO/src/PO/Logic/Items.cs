@@ -539,7 +539,7 @@ namespace PO.Logic
 			{
 				string _caution = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
 				string _contents = StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_BOX_NOT_FOR_CLASS);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI, true, 980);
 				return;
 			}
 
@@ -614,7 +614,7 @@ namespace PO.Logic
 
 				string _caution = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
 				string _contents = StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_IMMORTAL_ACC_UNIQUE_OVERLAP_CAUTION);
-				UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI, true, 980);
 				msgBox.SetCallbackCloseFinished(() =>
 					{
 						UI.Manager.Instance.ShowNetworkResponse();
@@ -1305,7 +1305,7 @@ namespace PO.Logic
 					string _contents = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_AD_SKIP_APPLY,
 						System.TimeSpan.FromSeconds(playTimeEffect.EffectParam_2).Days
 					);
-					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caution, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				}
 
 				UI.WigItemQuickslot WigItemQuickslot = UI.Manager.Instance.UIBase.GetWidget<UI.WigItemQuickslot>();
@@ -1536,7 +1536,7 @@ namespace PO.Logic
 					UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(
 						StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_SHORTAGE),
 						StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_SHORTAGE_CHARGE_QUESTION),
-						UI.eMessageBox.YesNo, "SndUI_Popup_01", 6);
+						UI.eMessageBox.YesNo, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 
 					// 인벤슬롯충전 진행하기
 					msgBox.setButtonInfo(UI.MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), () =>
@@ -1586,7 +1586,7 @@ namespace PO.Logic
 						isDecompose = false;
 						strTitle = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_DECOMPOSE);
 						strDesc = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_MESSAGE_JEWELLERY_NOT_DECOMPOSITION);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(strTitle, strDesc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(strTitle, strDesc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						Account.Instance.ItemContainer.ClearSelectItemList();
 						return;
 					}
@@ -1607,7 +1607,7 @@ namespace PO.Logic
 			{
 				if (string.IsNullOrEmpty(strTitle) == false && string.IsNullOrEmpty(strDesc) == false)
 				{
-					SingletonMB<UI.MessageBoxManager>.Instance.Show(strTitle, strDesc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					SingletonMB<UI.MessageBoxManager>.Instance.Show(strTitle, strDesc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				}
 				if (callback != null)
 				{
@@ -1639,7 +1639,7 @@ namespace PO.Logic
 			UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(
 				StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_DECOMPOSE),
 				desc,
-				UI.eMessageBox.YesNo, "SndUI_Popup_01", 6);
+				UI.eMessageBox.YesNo, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 
 			msgBox.setButtonInfo(UI.MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), () =>
 				{
@@ -2045,43 +2045,43 @@ namespace PO.Logic
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(895270);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 			else if (message == Shared.GrowthItemMessage.GROWTH_ITEM_NOT_EXIST_SOURCE_ITEM)
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(895271);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 			else if (message == Shared.GrowthItemMessage.GROWTH_ITEM_INSUFFICIENT_COST)
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(895272);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 			else if (message == Shared.GrowthItemMessage.GROWTH_ITEM_ALREADY_MAX_LEVEL)
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(895273);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 			else if (message == Shared.GrowthItemMessage.GROWTH_ITEM_NOT_ENOUGH_GRADE)
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(895274);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 			else if (message == Shared.GrowthItemMessage.GROWTH_ITEM_FAILED_SOURCE_ITEM_ATTACH_JEWEL)
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(900661);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);	
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);	
 			}
 			else
 			{
 				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_EQUIPMENT_GROWTH);
 				string desc = StringTable.GetString(892904);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 			}
 		}
 
@@ -2170,37 +2170,37 @@ namespace PO.Logic
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_FAILED:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_DESC_UNKNOWN_ERROR);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_ENOUGH_GRADE:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_INCORRECT_GRADE);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_ALREADY_MAX_CCOUNT:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_COUNT);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_INSUFFICIENT_COST:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_MONEY);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_EXIST_SOURCE_ITEM:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_MATERIAL);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_EXIST_TARGET_ITEM:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_FOUND_ITEM);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 			}
@@ -2291,37 +2291,37 @@ namespace PO.Logic
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_FAILED:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_DESC_UNKNOWN_ERROR);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_ENOUGH_GRADE:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_INCORRECT_GRADE);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_ALREADY_MAX_CCOUNT:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_COUNT);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_INSUFFICIENT_COST:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_MONEY);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_EXIST_SOURCE_ITEM:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_ENOUGH_MATERIAL);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 				case Shared.ItemOptionChangeMessage.OPTION_CHANGE_NOT_EXIST_TARGET_ITEM:
 					{
 						desc = StringTable.GetString(PParamData_One._ID_TextTable.T_POPUP_DESC_RANDOM_OPTION_CHANGE_NOT_FOUND_ITEM);
-						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						break;
 					}
 			}
@@ -2683,7 +2683,7 @@ namespace PO.Logic
 				{
 					string _caption = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
 					string _contents = StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_BOX_ERROR_CANT_ENCHANT_MAX_LEVEL);
-					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caption, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caption, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 					return false;
 				}
 			}
@@ -2708,14 +2708,14 @@ namespace PO.Logic
 				{
 					string _caption = StringTable.GetString(PParamData_One._ID_TextTable.T_ITEM_SUCCESSION_EQUIP_WARNING_POPUP_TITLE);
 					string _contents = StringTable.GetString(PParamData_One._ID_TextTable.T_ITEM_SUCCESSION_EQUIP_WARNING_POPUP_DESC);
-					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caption, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					SingletonMB<UI.MessageBoxManager>.Instance.Show(_caption, _contents, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 					return false;
 				}
 				else if (destItem.IsLock)
 				{
 					string title = StringTable.GetString(PParamData_One._ID_TextTable.T_ITEM_SUCCESSION_LOCKED_WARNING_POPUP_TITLE);
 					string desc = StringTable.GetString(PParamData_One._ID_TextTable.T_ITEM_SUCCESSION_LOCKED_WARNING_POPUP_DESC);
-					SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					SingletonMB<UI.MessageBoxManager>.Instance.Show(title, desc, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 					return false;
 				}
 			}
@@ -3065,7 +3065,7 @@ namespace PO.Logic
 			if (IsNotEnoughInven)
 			{
 				string msgTitle = StringTable.GetString(14835);
-				SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, msg, UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+				SingletonMB<UI.MessageBoxManager>.Instance.Show(msgTitle, msg, UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3183,7 +3183,7 @@ namespace PO.Logic
 								// 유니크 : 보상 아이템 선택권
 								else if (data_ui_item_info.IsChoiceReward != 0)
 								{
-									UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", 6);
+									UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 									msgBox.setTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE));
 									msgBox.setDesc(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_GET_ITEM));
 									msgBox.SetData(changedCostSetDataList, uiResultItemList);
@@ -3192,7 +3192,7 @@ namespace PO.Logic
 								// blue, red, purple, artifice
 								else
 								{
-									UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", 6);
+									UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 									msgBox.setTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BOX_OPEN_RESULT));
 									msgBox.setDesc(StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BOX_OPEN_RESULT_DESC));
 									msgBox.SetData(changedCostSetDataList, uiResultItemList);
@@ -3230,7 +3230,7 @@ namespace PO.Logic
 							UI.WinBag bag_window = (UI.WinBag)SingletonMB<World>.Instance.getMainUI().GetWindow(UI.WinID.Bag);
 							bag_window.RefreshInvenInfos();
 
-							UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", 6);
+							UI.MessageBoxItemList msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show<UI.MessageBoxItemList>(UI.eMessageBox.ItemList, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 							msgBox.setTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BOX_OPEN_RESULT));
 							msgBox.setDesc(StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BOX_OPEN_RESULT_DESC));
 							msgBox.SetTalisman(talisman_datas);
@@ -3479,7 +3479,7 @@ namespace PO.Logic
 					}
 
 					var msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
-						StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_SUCCESS, Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize)), UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_BAG_SLOT_CHARGE_SUCCESS, Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize)), UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 					msgBox.ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
 				}
 			);
@@ -3710,7 +3710,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(299192),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3719,7 +3719,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(299190),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3733,7 +3733,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(299191),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3749,7 +3749,7 @@ namespace PO.Logic
 			UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(
 				StringTable.GetString(24765),
 				StringTable.GetString(299189),
-				UI.eMessageBox.YesNo, "SndUI_Popup_01", 6);
+				UI.eMessageBox.YesNo, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 
 			msgBox.setButtonInfo(UI.MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), () =>
 				{
@@ -3774,7 +3774,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(741473),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3783,7 +3783,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(741471),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3797,7 +3797,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(24765),
 					StringTable.GetString(741472),
-					UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+					UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3813,7 +3813,7 @@ namespace PO.Logic
 			UI.MessageBox msgBox = SingletonMB<UI.MessageBoxManager>.Instance.Show(
 				StringTable.GetString(24765),
 				StringTable.GetString(741470),
-				UI.eMessageBox.YesNo, "SndUI_Popup_01", 6);
+				UI.eMessageBox.YesNo, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 
 			msgBox.setButtonInfo(UI.MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), () =>
 			{
@@ -3836,7 +3836,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE),
 					StringTable.GetString(PParamData_One._ID_TextTable.T_TEXT_WING_NOWING), UI.eMessageBox.OK
-					, "SndUI_Popup_01", 6);
+					, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3846,7 +3846,7 @@ namespace PO.Logic
 				SingletonMB<UI.MessageBoxManager>.Instance.Show(
 					StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE),
 					StringTable.GetString(PParamData_One._ID_TextTable.T_TEXT_WING_NOT_CHARGE_INFO), UI.eMessageBox.OK
-					, "SndUI_Popup_01", 6);
+					, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				return;
 			}
 
@@ -3935,7 +3935,7 @@ namespace PO.Logic
 					}
 
 					UI.MessageBox msgBoxResult = SingletonMB<UI.MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE),
-						StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_USE_RESET_SP_ITEM), UI.eMessageBox.OK, "SndUI_Popup_01", 6);
+						StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_USE_RESET_SP_ITEM), UI.eMessageBox.OK, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 				}
 			);
 		}
@@ -3951,7 +3951,7 @@ namespace PO.Logic
 					{
 						var msgBoxResult = SingletonMB<UI.MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE),
 							StringTable.GetString(PParamData_One._ID_TextTable.T_TEXT_WING_CHARGE_INFO), UI.eMessageBox.OK
-							, "SndUI_Popup_01", 6);
+							, "SndUI_Popup_01", ROOT_SND_INPUT_TYPE.UI);
 						msgBoxResult.ShowFX("FX/Prefabs/FXUI/FX_UI_Gear_Dismantle_L");
 
 						List<Shared.CostData> costDatas = new List<Shared.CostData>();

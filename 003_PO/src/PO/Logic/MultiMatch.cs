@@ -143,7 +143,7 @@ namespace PO.Logic
                 {
                     string title_string = StringTable.GetString(14835); //공지
                     string desc_string = StringTable.GetString(317524);//파티 중일 때 다른 모드에 참여하려면 모든 파티원이 다른 모드에 참여하지 않은 상태여야 합니다.
-                    SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(title_string, desc_string, eMessageBox.OK, "SndUI_Popup_01", 6, true);
+                    SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(title_string, desc_string, eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
 
                     // 오류
                     if (callback != null)
@@ -156,7 +156,7 @@ namespace PO.Logic
                     string desc_string = StringTable.GetString(194636);
                     string desc_string2 = StringTable.GetString(194637);
 
-                    MessageBox msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true);
+                    MessageBox msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
                     msg_box.setTitleAndDesc(title_string, string.Format("{0}\n\n{1}", desc_string, desc_string2));
                     msg_box.setButtonInfo(MessageBox.ButtonType._1, () =>
                     {
@@ -183,7 +183,7 @@ namespace PO.Logic
             {
                 string ment = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                 string ment_2 = StringTable.GetString(PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_MATCHINGAPPLY_CANT_DUEL);
-                SingletonMB<MessageBoxManager>.Instance.Show(ment, ment_2, eMessageBox.OK, "SndUI_Popup_01", 6, true);
+                SingletonMB<MessageBoxManager>.Instance.Show(ment, ment_2, eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
 
                 return;
             }
@@ -597,7 +597,7 @@ namespace PO.Logic
                 };
             }
 
-            MessageBoxGameModeTimer msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", 6, is_close);
+            MessageBoxGameModeTimer msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer, "SndUI_Popup_03", (int)BackKeyExceptionCase.MainUiLoaded, is_close);
             msgBox.SetInfo(title, desc, max_time, is_esc, is_enter, ok_action);
             msgBox.SetUseBackKey(false);
 
@@ -672,7 +672,7 @@ namespace PO.Logic
                 }
                 else
                 {
-                    MessageBox msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", 6, true);
+                    MessageBox msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", (int)BackKeyExceptionCase.MessageBox, true);
 
                     string title = StringTable.GetString(PParamData_One._ID_TextTable.T_CANCEL_MATCHING_TITLE);
 

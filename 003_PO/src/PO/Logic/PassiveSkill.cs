@@ -323,7 +323,7 @@ namespace PO.Logic
 				desc = PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_PASSIVE_SETPASSIVE_NOT_BONUSSKILL);
 			}
 
-			PO.UI.MessageBox messageBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(title, desc, PO.UI.eMessageBox.YesNo, "SndUI_Popup_01",6, true, 980);
+			PO.UI.MessageBox messageBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(title, desc, PO.UI.eMessageBox.YesNo, "SndUI_Popup_01",SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 			messageBox.setButtonInfo(PO.UI.MessageBox.ButtonType._1, PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
 			{
 				Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
@@ -362,7 +362,7 @@ namespace PO.Logic
 						hero.get().GetStatForBattlePower().CalculateBattlePower();
 					}
 
-					SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE, PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_PASSIVE_CONFIRM, PO.UI.eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE, PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_PASSIVE_CONFIRM, PO.UI.eMessageBox.OK, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 				});
 			});
 			messageBox.setButtonInfo(PO.UI.MessageBox.ButtonType._2, PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NO), null);
@@ -399,7 +399,7 @@ namespace PO.Logic
 			// price.
 			int needCurrency = _calcResetGold(Singleton<PO.Account>.Instance.CurrentHeroData.Level);
 
-			var msgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBoxUseCost>(PO.UI.eMessageBox.UseCost, "SndUI_Popup_01", 6, true, 980);
+			var msgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBoxUseCost>(PO.UI.eMessageBox.UseCost, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 			msgBox.setTitle(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_T_WINDOW_SKILL_RESETPASSIVESKILL));
 			msgBox.init(PO.CurrencyType.Gold, needCurrency, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_T_WINDOW_SKILL_RESETPASSIVESKILL), true);
 
@@ -463,7 +463,7 @@ namespace PO.Logic
 						hero.get().GetStatForBattlePower().CalculateBattlePower();
 					}
 
-					SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE, PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_PASSIVE_RESETDONE, PO.UI.eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE, PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_PASSIVE_RESETDONE, PO.UI.eMessageBox.OK, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 				});
 			});
 			msgBox.setButtonInfo(PO.UI.MessageBox.ButtonType._2, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_CANCEL), () =>
@@ -640,7 +640,7 @@ namespace PO.Logic
 
 			string title = PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_BUYPASSIVEPOINT);
 
-			PO.UI.MessageBoxPurchasePassivePoint msgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBoxPurchasePassivePoint>(PO.UI.eMessageBox.PurchasePassivePoint, "SndUI_Popup_01", 6, true, 980);
+			PO.UI.MessageBoxPurchasePassivePoint msgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBoxPurchasePassivePoint>(PO.UI.eMessageBox.PurchasePassivePoint, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 			msgBox.setTitle(title);
 			msgBox.Init(buyalbePoint, PassiveSkill.CalcPurchasePointSum());
 			msgBox.setButtonInfo(PO.UI.MessageBox.ButtonType._1, PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_CONFIRM), () =>
@@ -658,7 +658,7 @@ namespace PO.Logic
 				// names. The shop that opens, however, is always Dia.
 				if (purchasePointAmount * costInfo.CostAmount > Singleton<PO.Account>.Instance.getCurrency(currencyType))
 				{
-					PO.UI.MessageBox insufficientMsgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBox>(PO.UI.eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+					PO.UI.MessageBox insufficientMsgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show<PO.UI.MessageBox>(PO.UI.eMessageBox.YesNo, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 					insufficientMsgBox.setTitleAndDesc(PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE), PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
 					insufficientMsgBox.setButtonInfo(PO.UI.MessageBox.ButtonType._1, PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), () =>
 					{
@@ -676,7 +676,7 @@ namespace PO.Logic
 					string newTitle = PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_SKILL_BUYPASSIVEPOINT);
 					string desc = string.Format(PO.StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_SKILL_BUYSKILLPOINT_COMPLETE), purchasePointAmount);
 
-					PO.UI.MessageBox completePurchaseMsgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(newTitle, desc, PO.UI.eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					PO.UI.MessageBox completePurchaseMsgBox = SingletonMB<PO.UI.MessageBoxManager>.Instance.Show(newTitle, desc, PO.UI.eMessageBox.OK, "SndUI_Popup_01", SoundManager.SOUND_EFFECT_CHANNEL_INDEX.UI, true, 980);
 					completePurchaseMsgBox.ShowFX("FX/Prefabs/FXUI/FX_UI_Charged_Contents");
 
 					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(PO.CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_POINT_BUY);

@@ -259,7 +259,7 @@ namespace PO.Logic
                 // 정리하던 퀘스트 목록중에 현재 종료된 이벤트가 있다?
                 if (show_message_box && is_ended_event)
                 {
-                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                     if (msgBox != null)
                     {
                         msgBox.setTitle(_ID_TextTable.T_COMMON_NOTICE);
@@ -1031,7 +1031,7 @@ namespace PO.Logic
                         // quests are in Progress or Achieve.
                         if (QuestType.Sub == quest.GetQuestType() && IsSubQuestFull())
                         {
-                            var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                            var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                             string title = StringTable.GetString(_ID_TextTable.T_COMMON_QUEST);
                             string message = StringTable.GetString(_ID_TextTable.T_MESSAGE_BOX_SUB_QUEST_FULL);
                             msgBox.setTitleAndDesc(title, message);
@@ -1565,11 +1565,11 @@ namespace PO.Logic
                 }
                 else if(Shared.Error_Quest.FAILED_ITEM_STORAGE_SHORTAGE == errorType)
                 {
-                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 }
                 else if(Shared.Error_Quest.FAILED_EVENT_OFF == errorType)
                 {
-                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                     if(null != msgBox)
                     {
                         msgBox.setTitle(_ID_TextTable.T_COMMON_NOTICE);
@@ -1701,11 +1701,11 @@ namespace PO.Logic
                 }
                 else if(Shared.Error_Quest.FAILED_ITEM_STORAGE_SHORTAGE == errorResult)
                 {
-                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 }
                 else if (Shared.Error_Quest.FAILED_EVENT_OFF == errorResult)
                 {
-                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                     if (null != msgBox)
                     {
                         msgBox.setTitle(_ID_TextTable.T_COMMON_NOTICE);
@@ -1766,7 +1766,7 @@ namespace PO.Logic
                 }
                 else if(Shared.Error_Quest.FAILED_QUICK_CLEAR_ITEM_SHORTAGE == errorResult)
                 {
-                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835), StringTable.GetString(879167), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), null);
+                    SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835), StringTable.GetString(879167), eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980).setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(_ID_TextTable.T_COMMON_CONFIRM), null);
                 }
                 else
                 {
@@ -2241,7 +2241,7 @@ namespace PO.Logic
                     return;
                 }
 
-                var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+                var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 string title = StringTable.GetString(_ID_TextTable.T_COMMON_TELEPORT);
                 string text = StringTable.GetString(_ID_TextTable.T_QUEST_PORTAL_ENTER);
                 msgBox.setTitleAndDesc(title, text);
@@ -2258,7 +2258,7 @@ namespace PO.Logic
             }
             else
             {
-                var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+                var msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 string title = StringTable.GetString(_ID_TextTable.T_COMMON_TELEPORT);
                 string text = StringTable.GetString(_ID_TextTable.T_QUEST_PORTAL_RETURN);
                 msgBox.setTitleAndDesc(title, text);
@@ -2348,7 +2348,7 @@ namespace PO.Logic
                     string currencyName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo(currencyType).Name);
                     string title = StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_TITLE_RECEIPT_COSTOVER);
                     string text = StringTable.GetString(112273, currencyName);
-                    SingletonMB<MessageBoxManager>.Instance.Show(title, text, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    SingletonMB<MessageBoxManager>.Instance.Show(title, text, eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                     return true;
                 }
             }
@@ -2374,7 +2374,7 @@ namespace PO.Logic
                     string currencyName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo(currencyType).Name);
                     string title = StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_TITLE_RECEIPT_COSTOVER);
                     string text = StringTable.GetString(112273, currencyName);
-                    SingletonMB<MessageBoxManager>.Instance.Show(title, text, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    SingletonMB<MessageBoxManager>.Instance.Show(title, text, eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                     return true;
                 }
             }
@@ -2397,7 +2397,7 @@ namespace PO.Logic
                     msg = StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_JEWELLERY);
                 }
 
-                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), msg, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), msg, eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 return true;
             }
 
@@ -2421,7 +2421,7 @@ namespace PO.Logic
             // 직업 아이템은 무조건 일반 인벤토리로 간다?
             if (0 != rewardClassItem && Account.Instance.ItemContainer.GetRemainStorageCount(true) <= 0)
             {
-                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_TITLE), StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_COMPLETE_FAIL_BAG), eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 return true;
             }
 
@@ -2429,7 +2429,7 @@ namespace PO.Logic
             // already full.
             if (0 < reward.Gold && Account.Instance.CurrencyContainer.IsCurrencyFull(CurrencyType.Gold))
             {
-                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_TITLE_RECEIPT_COSTOVER), string.Format(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_DONT_RECEIPT_COSTOVER), StringTable.GetString(_ID_TextTable.T_COMMON_GOLD)), eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_TITLE_RECEIPT_COSTOVER), string.Format(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_DONT_RECEIPT_COSTOVER), StringTable.GetString(_ID_TextTable.T_COMMON_GOLD)), eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxSoundType.OK, true, 980);
                 return true;
             }
 

@@ -41,7 +41,7 @@ namespace PO.Network
             // and unknown types fall through silently.
             if (string.IsNullOrEmpty(guideMsg) == false)
             {
-                MessageBoxManager.Instance.Show(StringTable.GetString(14835), guideMsg, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                MessageBoxManager.Instance.Show(StringTable.GetString(14835), guideMsg, eMessageBox.OK, "SndUI_Popup_01", MessageBoxType.OK, true, 980);
             }
 
             return true;

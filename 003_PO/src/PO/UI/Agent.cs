@@ -341,7 +341,7 @@ namespace PO.UI
             SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_MB_KIKIASSIST_TITLE_REQUEST),
                                                          StringTable.GetString(_ID_TextTable.T_MB_KIKIASSIST_DESC_REQUEST, _labelName.text), 
                                                          eMessageBox.YesNo,
-                                                         "SndUI_Popup_01",
+                                                         SoundManager.SOUND_UI_POPUP_01,
                                                          TOUCH_FX_ID)
                                                          .setButtonInfo(MessageBox.ButtonType._1, () =>
                                                          {
@@ -368,7 +368,7 @@ namespace PO.UI
                 color = Utility.hexToColor("#fe5d5d");
             }
 
-            MessageBoxUseCost msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxUseCost>(eMessageBox.UseCost, "SndUI_Popup_01", TOUCH_FX_ID);
+            MessageBoxUseCost msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxUseCost>(eMessageBox.UseCost, SoundManager.SOUND_UI_POPUP_01, TOUCH_FX_ID);
             msgBox.setTitle(StringTable.GetString(_ID_TextTable.T_KIKIASSIST_TITLE_ADDITIONAL_REQUEST));
             msgBox.SetCostTextColor(color);
             msgBox.init((CurrencyType)CurrencyContainer.ConvertToCurrencyType((CostType)contentsCostInfoData.CostType, contentsCostInfoData.CostParam), 
@@ -381,7 +381,7 @@ namespace PO.UI
                 if (!canBuy)
                 {
                     MessageBox msgPopup = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo,
-                                                                                                   "SndUI_Popup_01",
+                                                                                                   SoundManager.SOUND_UI_POPUP_01,
                                                                                                    TOUCH_FX_ID);
                     msgPopup.setTitleAndDesc(StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE),
                                              StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
@@ -534,7 +534,7 @@ namespace PO.UI
             SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(StringTable.GetString(_ID_TextTable.T_KIKIASSIST_TITLE_CANTGET),
                                                                      StringTable.GetString(_ID_TextTable.T_KIKIASSIST_DESC_CANTGET),
                                                                      eMessageBox.OK,
-                                                                     "SndUI_Popup_01",
+                                                                     SoundManager.SOUND_UI_POPUP_01,
                                                                      TOUCH_FX_ID);
         }
 
@@ -549,21 +549,21 @@ namespace PO.UI
                     msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_KIKIASSIST_TITLE_REWARD), 
                                                                           StringTable.GetString(_ID_TextTable.T_KIKIASSIST_DESC_REWARD_UNDERTIME, _GetFirstAgentInfoData().CompleteTime_1 / 60),
                                                                           eMessageBox.YesNo,
-                                                                          "SndUI_Popup_01",
+                                                                          SoundManager.SOUND_UI_POPUP_01,
                                                                           TOUCH_FX_ID);
                     break;
                 case State.Stage_2:
                     msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_KIKIASSIST_TITLE_REWARD),
                                                                                 StringTable.GetString(_ID_TextTable.T_KIKIASSIST_DESC_REWARD_UNDERTIME, _GetFirstAgentInfoData().CompleteTime_2 / 60),
                                                                                 eMessageBox.YesNo,
-                                                                                "SndUI_Popup_01",
+                                                                                SoundManager.SOUND_UI_POPUP_01,
                                                                                 TOUCH_FX_ID);
                     break;
                 case State.Stage_3:
                     msgBox = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(_ID_TextTable.T_KIKIASSIST_TITLE_REWARD),
                                                                         StringTable.GetString(_ID_TextTable.T_KIKIASSIST_DESC_REWARD),
                                                                         eMessageBox.YesNo,
-                                                                        "SndUI_Popup_01",
+                                                                        SoundManager.SOUND_UI_POPUP_01,
                                                                         TOUCH_FX_ID);
                     break;
                 default:

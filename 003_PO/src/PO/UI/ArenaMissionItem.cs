@@ -26,7 +26,7 @@ namespace PO.UI
 		{
             ButtonHandler.Click(gameObject, (ButtonHandler e) =>
             {
-                ItemHelper.ShowSimpleView(_currencyType, _pparamID, 0, true, WinID.NONE, 955, null);
+                ItemHelper.ShowSimpleView(_currencyType, _pparamID, 0, true, WinID.NONE, (int)STRING_TABLE.NOUN.ARENA, null);
             });
 		}
 

@@ -137,8 +137,8 @@ namespace PO.UI {
 
             var messageBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemConfirm>(
                                                       eMessageBox.ItemConfirm,
-                                                      "SndUI_Popup_01",
-                                                      6,
+                                                      SoundManager.SOUND_UI_POPUP_01,
+                                                      MessageBox.Command.Order._1stReserved,
                                                       true);
             string title = StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE);
             string desc = _rewardName.text + "\n\n" + StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_CHOICE_REWARD_DESC);

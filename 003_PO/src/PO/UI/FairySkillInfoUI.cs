@@ -48,7 +48,7 @@ namespace PO.UI
 
 			if ((_levelArrow != null) && (_currLevel != null) && (_prveLevel != null))
 			{
-				string format = StringTable.GetString(300500);
+				string format = StringTable.GetString(TextID.Fmt_Level);
 
 				_currLevel.gameObject.SetActive(true);
 				_currLevel.text = string.Format(format, skillInfo.Level);

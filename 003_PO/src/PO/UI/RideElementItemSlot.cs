@@ -145,7 +145,7 @@ namespace PO.UI
             _icon.gameObject.SetActive(false);
             if (null != _gradeIcon)
             {
-                var spriteName = string.Format("window_slot_{0}", 0);
+                var spriteName = string.Format("window_slot_{0}", (int)PO.ContentGrade.None);
                 _gradeIcon.spriteName = spriteName;
             }
 

@@ -33,7 +33,7 @@ namespace PO.UI
                 SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_ALLIANCE_SWAP_INFO),
                                                              StringTable.GetString(PParamData_One._ID_TextTable.T_MB_MESSAGE_ALLIANCE_SWAP_FAIL),
                                                              eMessageBox.OK, "SndUI_Popup_01", 
-                                                             6, true, 980);
+                                                             TitleType.NoticeGlossary, true, 980);
             }
             else
             {
@@ -61,7 +61,7 @@ namespace PO.UI
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_ALLIANCE_SWAP_INFO),
                                                                  string.Format(StringTable.GetString(PParamData_One._ID_TextTable.T_MB_MESSAGE_ALLIANCE_SWAP_FAIL_LEVEL), Account.Instance.EventContainer.CurrentAllianceMoveEventInfo.LimitLevel),
-                                                                 eMessageBox.OK, "SndUI_Popup_01", 6,
+                                                                 eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary,
                                                                  true, 980);
                     return;
                 }
@@ -71,7 +71,7 @@ namespace PO.UI
                 string strMsgTitle = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_TITLE_ALLIANCE_SWAP_INFO);
                 string strMessage = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_MESSAGE_ALLIANCE_SWAP_COMPLETE_CONF);
                 var msgbox = SingletonMB<MessageBoxManager>.Instance.Show(strMsgTitle, strMessage,
-                                                                          eMessageBox.YesNo, "SndUI_Popup_01", 6,
+                                                                          eMessageBox.YesNo, "SndUI_Popup_01", TitleType.NoticeGlossary,
                                                                           true, 980);
                 // Only Yes sends the switch request; No just closes the box.
                 msgbox.setButtonInfo(MessageBox.ButtonType._1, strYes,

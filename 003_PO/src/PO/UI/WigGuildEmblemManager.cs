@@ -117,13 +117,13 @@ namespace PO.UI
                     case CheckValidString.CHECK_NUMBER_ON_FIRST:
                         title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_ERROR);
                         message = StringTable.GetString((int)PParamData_One._ID_TextTable.T_GUILD_CREATE_FAILD_NAME_IS_NUMBER);
-                        SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                        SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", (int)MBButton.MB_BTN_OK, true, 980);
                         break;
 
                     case CheckValidString.CHECK_SPECIAL_CHARACTER:
                         title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_ERROR);
                         message = StringTable.GetString((int)PParamData_One._ID_TextTable.T_GUILD_CREATE_FAILD_NAME_IS_SPECIAL);
-                        SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                        SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", (int)MBButton.MB_BTN_OK, true, 980);
                         break;
 
                     case CheckValidString.EXCEPTION:

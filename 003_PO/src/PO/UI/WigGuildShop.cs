@@ -23,7 +23,7 @@ namespace PO.UI
 			base.Awake();
 
 			ButtonHandler.Click(_btnGuildShop, handler => {
-				Logic.Shop.InitRelayShopAndOpenShop(298905, 0, Logic.Shop.RelayShopIndex, false, true, WinID.RelayShop, (windowbase) =>
+				Logic.Shop.InitRelayShopAndOpenShop(298905, BasicInfo.None, Logic.Shop.RelayShopIndex, false, true, WinID.RelayShop, (windowbase) =>
 				{
 					return;
 				});

@@ -312,7 +312,7 @@ namespace PO.UI
             {
                 _Level.gameObject.SetActive(true);
 
-                _Level.text = string.Format(StringTable.GetString(300500), mainHero.get().getLevel());
+                _Level.text = string.Format(StringTable.GetString((int)Global.idOf.ID_COMMON_LV), mainHero.get().getLevel());
                 _objAwakenGroup.SetActive(false);
                 var foregroundSprite = _ExpProgressbar.foregroundWidget as UISprite;
                 if (foregroundSprite != null)

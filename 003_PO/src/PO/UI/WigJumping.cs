@@ -102,7 +102,7 @@ namespace PO.UI
             {
                 var attemptUseJumpingEventMsb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                                                              StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_02),
-                                                                                             eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+                                                                                             eMessageBox.YesNo, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980);
                 System.Action checkYesCallBack = () =>
                 {
                     Logic.Events.ReqReceiveJumpingReward(false, (JumpingEventMessage result) =>
@@ -111,7 +111,7 @@ namespace PO.UI
                         {
                             SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                                          StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_03),
-                                                                         eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                                         eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                                 .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM), () =>
                                 {
                                     // A successful jump leaves the world once the player confirms,
@@ -123,14 +123,14 @@ namespace PO.UI
                         {
                             SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                                          StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_IMPOSSIBLE_01),
-                                                                         eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                                         eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                                 .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM));
                         }
                         else if (result == JumpingEventMessage.JUMPING_EVENT_FAILED_CAN_NOT_HERO_LV_UNDER)
                         {
                             SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                                          StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_IMPOSSIBLE_02),
-                                                                         eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                                         eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                                 .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM));
                         }
                     });
@@ -147,7 +147,7 @@ namespace PO.UI
                                                                                          Account.Instance.CurrentHeroData.HeroName,
                                                                                          StringTable.GetString(PParamData_One._ID_TextTable.T_TEXT_LEVEL_TEXT_DEFAULT, Account.Instance.CurrentHeroData.Level),
                                                                                          StringTable.GetString((int)PParam._Table_ID.Hero, 0, Account.Instance.CurrentHeroData.PParamID)),
-                                                                   eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+                                                                   eMessageBox.YesNo, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980);
             msb.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), yesCallBack);
             msb.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NO));
         }
@@ -159,7 +159,7 @@ namespace PO.UI
             var rewardItems = from rewardInfo in PParam.Instance.GetAllData_Jumping_ReplaceReward().Values
                               select new Shared.CostSet() { Type =(byte)rewardInfo.RewardType, Param = rewardInfo.RewardParam, Amount = rewardInfo.Value };
 
-            var msbItemListYesNo = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemListYesNo>(eMessageBox.ItemListYesNo, "SndUI_Popup_01", 6, true, 980);
+            var msbItemListYesNo = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemListYesNo>(eMessageBox.ItemListYesNo, "SndUI_Popup_01", TitleType.Notice, true, 980);
             msbItemListYesNo.setTitle(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE));
             msbItemListYesNo.setDesc(StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_REPLACE_REWARD_USE_01));
             msbItemListYesNo.SetData(rewardItems.ToList());
@@ -172,7 +172,7 @@ namespace PO.UI
                         var costValue = PParam.FindData<int, PParamData_One.Data_Jumping_ReplaceReward>(PParam.Instance.GetAllData_Jumping_ReplaceReward(), v => v.JumpingType == (int)eJumpingType.ETC).Value;
                         SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                                      StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_REPLACE_REWARD_USE_02, costValue),
-                                                                     eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                                     eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                             .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM));
 
                         // The complete flag is set locally on success only, then badge and buttons
@@ -199,7 +199,7 @@ namespace PO.UI
             {
                 SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                              StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_IMPOSSIBLE_01),
-                                                             eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                             eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                     .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM)); 
                 return false;
             }
@@ -223,7 +223,7 @@ namespace PO.UI
             {
                 SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                                              StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_IMPOSSIBLE_02),
-                                                             eMessageBox.OK, "SndUI_Popup_01", 6, true, 980)
+                                                             eMessageBox.OK, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980)
                     .setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM));
                 return false;
             }

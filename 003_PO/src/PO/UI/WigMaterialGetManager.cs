@@ -300,7 +300,7 @@ namespace PO.UI
                     // A row is kept if it has a content id, or if it is an unlock-type row with no
                     // id. The unlock row is how a locked source reaches the notice below.
                     if (itr.Value.MaterialGetContentID > 0 ||
-                        itr.Value.GetContentsType == 5)
+                        itr.Value.GetContentsType == (int)LOCAL.ITEMGET_TABLE_CONTENTS.GET_CONTENTS_TYPE_CONTENTSUNLOCK)
                     {
                         node = new MaterialGetNode();
                         node.GetContentsType = (int)itr.Value.GetContentsType;
@@ -333,7 +333,7 @@ namespace PO.UI
                 // Only the first collected row is checked. If it is an unlock row, a notice is
                 // shown and the panel does not slide, even if other rows are valid sources. The
                 // order follows the table's enumeration order.
-                if (contents_id_list[0].GetContentsType == 5)
+                if (contents_id_list[0].GetContentsType == (int)LOCAL.ITEMGET_TABLE_CONTENTS.GET_CONTENTS_TYPE_CONTENTSUNLOCK)
                 {
                     var title = StringTable.GetString(50561);
                     var content = StringTable.GetString(contents_id_list[0].Desc);;

@@ -99,7 +99,7 @@ namespace PO.UI
                 gameObject.SetActive(false);
                 string title = StringTable.GetString(50561);
                 string message = StringTable.GetString(material_get_node_list[0].Desc);
-                SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", (int)eMessageBoxID.CannotEnter, true, 980);
                 return;
             }
 

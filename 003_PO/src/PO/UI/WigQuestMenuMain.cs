@@ -631,7 +631,7 @@ namespace PO.UI
                 levelString = StringTable.GetString(_ID_TextTable.T_WINDOW_QUEST_LEVEL, quest.GetOpenLevel());
             }
 
-            if (quest.GetStartNpcID() != 0)
+            if (quest.GetStartNpcID() != QuestStartType.QST_None)
             {
                 heroTitle = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Title, (int)quest.GetStartNpcID());
                 var data = PParam.Instance.GetData_Npc((int)quest.GetStartNpcID());

@@ -1754,7 +1754,7 @@ namespace PO.UI
 				}
 
 				detailInfo.SetSellButtonEnable(!refItem.IsLock);
-				detailInfo.SetDecomposeButtonEnable(!refItem.IsLock && refItem.Data.IsDecompose != 0);
+				detailInfo.SetDecomposeButtonEnable(!refItem.IsLock && refItem.Data.IsDecompose == (int)DecomposeState.Enable);
 				detailInfoWig.SetLockButtonState(refItem.IsLock);
 
 				detailInfo.SetCloseCallback(()=>{
@@ -1864,7 +1864,7 @@ namespace PO.UI
 			{
 				// Dimming in select mode matches the rejection rules in
 				// _slotTouchCallbackInHaveItemArea, so dimmed slots are the ones a touch refuses.
-				slot.SetDimmed(refItem.IsLock || refItem.Data.IsDecompose == 0 || refItem.IsEquipped() || refItem.IsPeriod());
+				slot.SetDimmed(refItem.IsLock || refItem.Data.IsDecompose == (int)DecomposeState.Disable || refItem.IsEquipped() || refItem.IsPeriod());
 				slot.SetChecked(Account.Instance.ItemContainer.IsContainSelectItemList(slot.GetItemIdx()));
 				slot.SetBadge(BadgeState.Hide);
 			}

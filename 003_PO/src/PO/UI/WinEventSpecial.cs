@@ -335,7 +335,7 @@ namespace PO.UI
             if (_msg_box == null)
             {
                 if (SingletonMB<MessageBoxManager>.Instance != null)
-                    _msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxEventSpecial>(eMessageBox.EventSpecial, "SndUI_Popup_01");
+                    _msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxEventSpecial>(eMessageBox.EventSpecial, SoundManager.SOUND_UI_POPUP_01);
                 else
                     Logger.error("UI.MessageBoxManager.Instance가 null 이다!!!");
             }

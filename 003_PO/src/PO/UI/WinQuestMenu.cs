@@ -142,7 +142,7 @@ namespace PO.UI
         /// Slot count comes from REWARD_ITEM_COUNT, but UpdateData reads indexes 0 to 2, so that
         /// constant must be at least 3.
         /// </summary>
-        private ItemSlot[] _rewardSlot = new ItemSlot[3];
+        private ItemSlot[] _rewardSlot = new ItemSlot[QuestConstants.REWARD_ITEM_COUNT];
         private bool _isAutoProgress = false;
         bool _enableAutoProgress = false;
         bool _enableTouchButton = false;

@@ -994,18 +994,18 @@ namespace PO.UI
                 return;
             }
 
-            int reason = 50632;
+            int reason = LogID._LOG_ID_50632_RIDE_ENCHANT_COMPLETE_NEED;
             if (this._selectedRideInfo.IsMaxEvolution)
             {
-                reason = 50633;
+                reason = LogID._LOG_ID_50633_NOT_EXIST_LAST_EVOLUTION;
             }
             else if (!this._selectedRideInfo.IsEnoughEvolutionGold)
             {
-                reason = 50630;
+                reason = LogID._LOG_ID_50630_NOT_ENOUGH_EVOLUTION_GOLD;
             }
             else if (!this._selectedRideInfo.IsEnoughSoulStone)
             {
-                reason = 50628;
+                reason = LogID._LOG_ID_50628_NOT_ENOUGH_SOUL_STONE;
             }
             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(reason);
         }

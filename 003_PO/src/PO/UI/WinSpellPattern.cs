@@ -219,7 +219,7 @@ namespace PO.UI
 				{
 					//오픈 레벨 진입 못함에 따른 체크
 					_pageButtonList[prev_page - 1].GetComponentInChildren<UIToggle>().value = true;
-					MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 					string title = StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_TITLE_ELEMENTALPATTERN_CANT_GO);
 					string description = StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_DESC_ELEMENTALPATTERN_CANT_GO);
 					msgBoxOK.setTitleAndDesc(title, description);
@@ -231,7 +231,7 @@ namespace PO.UI
 			if (page >= 2 && AccEXP < PParamList[_next_pattern_open_level - 2].AccEXP)
 			{
 				_pageButtonList[prev_page - 1].GetComponentInChildren<UIToggle>().value = true;
-				MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 				string title = string.Empty;
 				string description = string.Empty;
 				switch (page)
@@ -470,7 +470,7 @@ namespace PO.UI
 					}
 
 					//메시지 박스
-					MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					MessageBox msgBoxOK = SingletonMB<MessageBoxManager>.Instance.Show(eMessageBox.OK, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 					string title = string.Empty;
 					string description = string.Empty;
 					switch(nextPage)
@@ -543,7 +543,7 @@ namespace PO.UI
 				MessageBox msgBoxStatPoint = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(
 					 StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE)
 					, StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.WINDOW_SPELLPATTERN_LEVELUP)
-					, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+					, eMessageBox.OK, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 				_CheckRemovalPage();
 			}
 			else
@@ -714,7 +714,7 @@ namespace PO.UI
 
 			var spellPage = PParam.Instance.GetData_SpellPatternPage(_currentPage);
 			string title = StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_SPELLPATTERN_SEAL_NAME);
-			MessageBoxSpellPatternSeal msgBoxSpellSeal = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxSpellPatternSeal>(eMessageBox.SpellPatternSeal, "SndUI_Popup_01", 6, true, 980);
+			MessageBoxSpellPatternSeal msgBoxSpellSeal = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxSpellPatternSeal>(eMessageBox.SpellPatternSeal, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 
 			string description = "";
 			if(_haveHighGrade)
@@ -779,7 +779,7 @@ namespace PO.UI
 				own = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.Dia);
 				if (own < cost)
 				{
-					MessageBox msgBoxYesNo2 = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
+					MessageBox msgBoxYesNo2 = SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.YesNo, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 					msgBoxYesNo2.setTitleAndDesc(StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP_TITLE)
 						, StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_ASKMOVECHARGESHOP));
 					msgBoxYesNo2.setButtonInfo(MessageBox.ButtonType._1
@@ -960,7 +960,7 @@ namespace PO.UI
 		{
 			if(SingletonMB<MessageBoxManager>.Instance != null)
 			{
-				MessageBoxSpellPatternTGradeUp msgBoxSpellTGradeUp = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxSpellPatternTGradeUp>(eMessageBox.SpellPatternTGradeUp, "SndUI_Popup_01", 6, true, 980);
+				MessageBoxSpellPatternTGradeUp msgBoxSpellTGradeUp = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxSpellPatternTGradeUp>(eMessageBox.SpellPatternTGradeUp, "SndUI_Popup_01", 6, true, POProjectDefine.eSystemLayer_MessageBox);
 				msgBoxSpellTGradeUp.setTitle(StringTable.GetString((int)PParam3.PParamData_One._ID_TextTable.T_WINDOW_RIDE_SPELLPATTERN_ALLGRADEUP));
 				msgBoxSpellTGradeUp.Init(prevLv, gradeSum, description, prevValue, value);
 			}
