@@ -1,6 +1,6 @@
 // Stand-in for the PELLANIX (QY) publishing SDK's QYPluginManager: sign-in and role reporting. It takes the game's
 // HivePlayerInfo, so this folder is compiled into PO.csproj. Nobody is signed in: Login answers only when a test has
-// set UserId itself; Logout signs out; role information is only kept.
+// set UserId itself; Logout signs out; role reports go nowhere.
 using System;
 using PO;
 
@@ -12,9 +12,6 @@ namespace PELLANIX
 		public static string UserId = string.Empty;
 		public static string PlatformId = string.Empty;
 		public static string TimeStamp = string.Empty;
-
-		static HivePlayerInfo sRoleInfo;
-		static HivePlayerInfo.QYInfoType sRoleInfoType;
 
 		// Calls back only when a user is signed in; otherwise the sign-in never completes.
 		public static void Login(Action onLogin)
@@ -33,10 +30,6 @@ namespace PELLANIX
 
 		public static void SdkExit() { }
 
-		public static void SetRoleInfo(HivePlayerInfo info, HivePlayerInfo.QYInfoType type)
-		{
-			sRoleInfo = info;
-			sRoleInfoType = type;
-		}
+		public static void SetRoleInfo(HivePlayerInfo info, HivePlayerInfo.QYInfoType type) { }
 	}
 }
