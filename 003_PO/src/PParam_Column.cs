@@ -15,3 +15,12 @@ public static class PParam_EventCollabo { public enum _Column { EventTitle } }
 public static class PParam_Npc { public enum _Column { Name, Title } }
 public static class PParam_LoginServerRegion { public enum _Column { Name } }
 public static class PParam_EventMissionTitle { public enum _Column { Title, Name, Desc } }
+public static class PParam_NpcJob { public enum _Column { Name } }
+public static class PParam_QuestMain_Arkand { public enum _Column { QuestNum, Title, Desc, TargetDesc } }
+public static class PParam_QuestMain_Belzebue { public enum _Column { QuestNum, Title, Desc, TargetDesc } }
+public static class PParam_Hero { public enum _Column { Desc, Title, Name, Difficulty, Talent } }
+public static class PParam_AllianceClasses { public enum _Column { Name } }
+public static class PParam_ComboEffect { public enum _Column { Text } }
+public static class PParam_WingInfo { public enum _Column { Name, Desc } }
+public static class PParam_CostumeInfo { public enum _Column { Name, Desc } }
+public static class PParam_Fairy { public enum _Column { Name } }

@@ -282,7 +282,7 @@ namespace PO
 
             job.JobID = (PParamData_One._ID_NpcJob)npcJob.ID;
             job.JobType = (PParamData_One.JobType)npcJob.Type;
-			job.Name = StringTable.GetString((int)PParam._Table_ID.NpcJob, 0, (int)jobID);
+			job.Name = StringTable.GetString((int)PParam._Table_ID.NpcJob, (int)PParam_NpcJob._Column.Name, (int)jobID);
             job.Icon = npcJob.Icon;
 
             job.Closeup = npcJob.Closeup != 0;

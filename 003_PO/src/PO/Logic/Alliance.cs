@@ -239,7 +239,7 @@ namespace PO.Logic
             // Reads the class from CurrentHeroAllianceData, so it assumes alliance info was
             // already received.
             PParamData_One.Data_AllianceClasses data = PParam.Instance.GetData_AllianceClasses(Account.Instance.CurrentHeroAllianceData.ClassesPParamID);
-            string name = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, 0, data.ID);
+            string name = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, (int)PParam_AllianceClasses._Column.Name, data.ID);
             Manager.Instance.AlarmPopupManager.AddAllianceClassUpAlaram(data.IconName, data.IconFrameName, name, false);
         }
 

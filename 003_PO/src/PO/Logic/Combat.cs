@@ -91,7 +91,7 @@ namespace PO.Logic
 				if (comboData.ComboCount == count)
 				{
 					SingletonMB<World>.Instance.getMainUI().GetWidget<UI.WigCombo>().
-						criticalEffect(StringTable.GetString((int)PParam._Table_ID.ComboEffect, 0, comboData.Index));
+						criticalEffect(StringTable.GetString((int)PParam._Table_ID.ComboEffect, (int)PParam_ComboEffect._Column.Text, comboData.Index));
 					return;
 				}
 				else // ComboCount가 정확히 일치하는 효과를 찾지 못했다면 보통 공격 모션일 때 콤보카운트가 증가 된다는 의미일 것이다.

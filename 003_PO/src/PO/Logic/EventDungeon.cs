@@ -802,12 +802,12 @@ namespace PO.Logic
             // 아칸
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Arkand &&
                 PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
-                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, 1, arkand_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, arkand_questID);
 
             // 벨제뷔
             if (Singleton<PO.Account>.Instance.CurrentAlliance == AllianceType.Belzabue &&
                 PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
-                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, 1, belzabue_questID);
+                returnValue = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, belzabue_questID);
 
             return returnValue;
         }

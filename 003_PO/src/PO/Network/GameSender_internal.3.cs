@@ -61,13 +61,13 @@ namespace PO.Network
             // so the receiver can find and invoke it. Each new request replaces the previous
             // callback.
             GameReceiver.ResGetMailListCallback = getMailInfoListCallback;
-            this._receiver.ResGetMailList(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, mailDatas, page, new List<AdvertiseMailData>());
+            this._receiver.ResGetMailList(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, mailDatas, page, new List<AdvertiseMailData>());
         }
 
         public void ReqReceiveMail(long mail_idx, System.Action callback)
         {
             GameReceiver.ResReceiveMailCallback = callback;
-            this._receiver.ResReceiveMail(HostID.HostID_None, RmiContext.FastEncryptedReliableSend);
+            this._receiver.ResReceiveMail(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
         }
 
         public void ReqReceiveMail_All(List<long> mailIdxs, System.Action<ErrorResult, List<long> /*bAccount*/> callback)
@@ -83,9 +83,9 @@ namespace PO.Network
             // The cost and item update is sent before the receive-all result, so the reward
             // amounts are applied before the result callback runs. Every requested index is
             // reported back as received.
-            this._receiver.Send_UpdateCostNItemDatas(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ItemUpdateType.Mail, new List<CostData>(), new List<ItemData>(), new List<WingData>(), new List<RideData>(), new List<CostumeData>(), new List<FairyData>(), costSets, new List<TalismanData>());
+            this._receiver.Send_UpdateCostNItemDatas(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ItemUpdateType.Mail, new List<CostData>(), new List<ItemData>(), new List<WingData>(), new List<RideData>(), new List<CostumeData>(), new List<FairyData>(), costSets, new List<TalismanData>());
 
-            this._receiver.ResReceiveMail_All(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mailIdxs);
+            this._receiver.ResReceiveMail_All(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mailIdxs);
         }
 
         // 공지를 통한 우편 정보 가져오기
@@ -125,14 +125,14 @@ namespace PO.Network
             GameReceiver.ResGetServerMailListCallback = getMailInfoListCallback;
             // The server mails reuse the client-mail recipe, with a fixed second argument of 30
             // passed to the response.
-            this._receiver.ResGetServerMailList(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, mailDatas, 30);
+            this._receiver.ResGetServerMailList(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, mailDatas, 30);
         }
 
         // 받기
         public void ReqReceiveServerMail(long mail_idx, System.Action callback)
         {
             GameReceiver.ResReceiveServerMailCallback = callback;
-            this._receiver.ResReceiveServerMail(HostID.HostID_None, RmiContext.FastEncryptedReliableSend);
+            this._receiver.ResReceiveServerMail(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
         }
 
         public void ReqReceiveServerMail_All(List<long> mailIdxs, System.Action<ErrorResult, List<long>/*bAccount*/> callback)
@@ -145,8 +145,8 @@ namespace PO.Network
             costSets.Add(costSet);
             costSets.Add(costSet);
 
-            this._receiver.Send_UpdateCostNItemDatas(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ItemUpdateType.Mail, new List<CostData>(), new List<ItemData>(), new List<WingData>(), new List<RideData>(), new List<CostumeData>(), new List<FairyData>(), costSets, new List<TalismanData>());
-            this._receiver.ResReceiveServerMail_All(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mailIdxs);
+            this._receiver.Send_UpdateCostNItemDatas(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ItemUpdateType.Mail, new List<CostData>(), new List<ItemData>(), new List<WingData>(), new List<RideData>(), new List<CostumeData>(), new List<FairyData>(), costSets, new List<TalismanData>());
+            this._receiver.ResReceiveServerMail_All(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mailIdxs);
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace PO.Network
             data.adSerialKey = 1;
             result.Add(data);
 
-            this._receiver.Res_GetAdvertiseInfo(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, result);
+            this._receiver.Res_GetAdvertiseInfo(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, result);
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace PO.Network
             advertiseData.remainTime = 1;
 
             advertiseData.adSerialKey = 1;
-            this._receiver.Res_StartAdvertise(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, advertiseData.adSerialKey);
+            this._receiver.Res_StartAdvertise(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, advertiseData.adSerialKey);
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace PO.Network
             choiceRewardID = new List<int>();
             choiceRewardID.Add(1);
 
-            this._receiver.Res_EndAdvertise(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, new AdvertiseData());
+            this._receiver.Res_EndAdvertise(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, new AdvertiseData());
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace PO.Network
         public void Req_GetAdvertiseChoiceInfo(System.Action<AdvertiseMessage, List<AdvertiseChoiceData>> callback)
         {
             GameReceiver.Res_GetAdvertiseChoiceInfoCallback = callback;
-            this._receiver.Res_GetAdvertiseChoiceInfo(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, new List<AdvertiseChoiceData>());
+            this._receiver.Res_GetAdvertiseChoiceInfo(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, AdvertiseMessage.AD_SUCCESS, new List<AdvertiseChoiceData>());
         }
 
         /// <summary>
@@ -221,14 +221,14 @@ namespace PO.Network
         public void Req_AdvertiseSkipData(System.Action<AdvertiseSkipMessage, AdvertiseSkipData> callback)
         {
             // This sends an empty AdvertiseSkipData without storing the callback.
-            this._receiver.Res_AdvertiseSkipData(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, AdvertiseSkipMessage.AD_SUCCESS, new AdvertiseSkipData());
+            this._receiver.Res_AdvertiseSkipData(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, AdvertiseSkipMessage.AD_SUCCESS, new AdvertiseSkipData());
         }
 
         public void ReqGetCostumeList(System.Action getCostumeInfoListCallback)
         {
             List<CostumeData> costumeDatas = new List<CostumeData>();
             GameReceiver.ResGetCostumeListCallback = getCostumeInfoListCallback;
-            this._receiver.ResGetCostumeList(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, costumeDatas);
+            this._receiver.ResGetCostumeList(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, costumeDatas);
         }
 
         public void ReqActiveCostume(int coustmePParamID, System.Action<CostumeData, List<ItemData>, List<CostData>> callback)
@@ -246,7 +246,7 @@ namespace PO.Network
                 List<ItemData> itemDatas = new List<ItemData>();
                 List<CostData> costDatas = new List<CostData>();
 
-                this._receiver.ResActiveCostume(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, costumeData, itemDatas, costDatas);
+                this._receiver.ResActiveCostume(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, costumeData, itemDatas, costDatas);
             });
         }
 
@@ -264,7 +264,7 @@ namespace PO.Network
                 List<ItemData> itemDatas = new List<ItemData>();
                 List<CostData> costDatas = new List<CostData>();
 
-                this._receiver.ResEnchantCostume(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, costumeData, itemDatas, costDatas);
+                this._receiver.ResEnchantCostume(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, costumeData, itemDatas, costDatas);
             });
         }
 
@@ -278,7 +278,7 @@ namespace PO.Network
             costumeDatas.Add(costumeData);
 
             GameReceiver.ResEquipCostumeCallback = callback;
-            this._receiver.ResEquipCostume(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, costumeDatas);
+            this._receiver.ResEquipCostume(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, costumeDatas);
         }
 
         public void ReqUnEquipCostume(long costmeIdx, System.Action<List<CostumeData>> callback)
@@ -289,7 +289,7 @@ namespace PO.Network
             costumeDatas.Add(costumeData);
 
             GameReceiver.ResUnEquipCostumeCallback = callback;
-            this._receiver.ResUnEquipCostume(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, costumeDatas);
+            this._receiver.ResUnEquipCostume(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, costumeDatas);
         }
 
         #region ------------------------ 요청.
@@ -304,7 +304,7 @@ namespace PO.Network
 
                 List<HeroQuestData> searchedQuestDatas = new List<HeroQuestData>();
 
-                this._receiver.ResQuestList(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, searchedQuestDatas);
+                this._receiver.ResQuestList(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, searchedQuestDatas);
             });
         }
 
@@ -316,7 +316,7 @@ namespace PO.Network
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
             {
                 GameReceiver.ResQuestStartCallback = callback;
-                this._receiver.ResQuestStart(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS, (byte)questType, questPParamID);
+                this._receiver.ResQuestStart(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS, (byte)questType, questPParamID);
             });
         }
 
@@ -329,7 +329,7 @@ namespace PO.Network
             {
                 GameReceiver.ResQuestCompleteCallback = callback;
 
-                this._receiver.ResQuestComplete(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS);
+                this._receiver.ResQuestComplete(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS);
             });
         }
 
@@ -342,7 +342,7 @@ namespace PO.Network
             {
                 GameReceiver.ResQuickClearQuestCallback = callback;
 
-                this._receiver.ResQuickClearQuest(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS, new List<HeroQuestData>(), new List<ItemData>());
+                this._receiver.ResQuickClearQuest(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Error_Quest.SUCCESS, new List<HeroQuestData>(), new List<ItemData>());
             });
         }
 
@@ -354,7 +354,7 @@ namespace PO.Network
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
             {
                 GameReceiver.ResQuestGiveUpCallback = callback;
-                this._receiver.ResQuestGiveUp(HostID.HostID_None, RmiContext.FastEncryptedReliableSend);
+                this._receiver.ResQuestGiveUp(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
             });
         }
 
@@ -363,7 +363,7 @@ namespace PO.Network
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
             {
                 GameReceiver.ResGimmickCallback = callback;
-                this._receiver.ResGimmick(HostID.HostID_None, RmiContext.FastEncryptedReliableSend);
+                this._receiver.ResGimmick(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
             });
         }
 
@@ -376,7 +376,7 @@ namespace PO.Network
             // receiver already holds.
             HideSingletonMB<CoroutineDelegate>.Instance.nextFrame(() =>
             {
-                this._receiver.ResQuestNPCTalk(HostID.HostID_None, RmiContext.FastEncryptedReliableSend);
+                this._receiver.ResQuestNPCTalk(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend);
             });
         }
 
@@ -406,7 +406,7 @@ namespace PO.Network
                     mapData = PParam.Instance.GetData_Map(1478);
                 }
                 
-                this._receiver.ResQuestMoveZone(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mapData.ID, "StartPoint_Invasion_1");
+                this._receiver.ResQuestMoveZone(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, mapData.ID, "StartPoint_Invasion_1");
             });
         }
 
@@ -437,7 +437,7 @@ namespace PO.Network
                     mapData = PParam.Instance.GetData_Map(15465);
                 }
 
-                this._receiver.ResQuestReturnZone(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, mapData.ID, new Vector3(326.3287f, 81.4359f, 154.7666f), Vector3.forward);
+                this._receiver.ResQuestReturnZone(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, mapData.ID, new Vector3(326.3287f, 81.4359f, 154.7666f), Vector3.forward);
             });
         }
 
@@ -454,7 +454,7 @@ namespace PO.Network
 
                 List<BossEventData> bossEventDatas = new List<BossEventData>();
 
-                this._receiver.ResBossEvents(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, bossEventDatas);
+                this._receiver.ResBossEvents(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, bossEventDatas);
             });
         }
 
@@ -470,8 +470,8 @@ namespace PO.Network
                 // The role-select response is followed at once by the broadcast replay for the
                 // local hero and unit, so the client's own view updates as it would for any
                 // player.
-                this._receiver.Res_Occupy_Role_Select(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, nSelectRoleID);
-                this._receiver.Send_Occupy_Role_Select(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentHeroData.HIDX, Singleton<Account>.Instance.CurrentUnitIdx, nSelectRoleID);
+                this._receiver.Res_Occupy_Role_Select(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, nSelectRoleID);
+                this._receiver.Send_Occupy_Role_Select(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentHeroData.HIDX, Singleton<Account>.Instance.CurrentUnitIdx, nSelectRoleID);
             });
         }
 
@@ -484,13 +484,13 @@ namespace PO.Network
             {
                 GameReceiver.Res_Occupy_Leader_ChangeCallback = callback;
 
-                this._receiver.Res_Occupy_Leader_Change(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, nLeaderHeroIdx);
+                this._receiver.Res_Occupy_Leader_Change(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS, nLeaderHeroIdx);
             });
 
             // 실제로는 서버에서 연맹에게 방송한다.
             HideSingletonMB<CoroutineDelegate>.Instance.startTimer(0.5f, () =>
             {
-                this._receiver.Send_Occupy_Leader_Set(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nLeaderHeroIdx, (byte)Singleton<Account>.Instance.CurrentAlliance);
+                this._receiver.Send_Occupy_Leader_Set(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nLeaderHeroIdx, (byte)Singleton<Account>.Instance.CurrentAlliance);
             });
         }
 
@@ -503,7 +503,7 @@ namespace PO.Network
             {
                 GameReceiver.Res_Occupy_Leader_RequireCallback = callback;
 
-                this._receiver.Res_Occupy_Leader_Require(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS);
+                this._receiver.Res_Occupy_Leader_Require(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, ErrorResult.SUCCESS);
             });
 
             // 실제로는 현재 리더에게 보낸다.
@@ -511,12 +511,12 @@ namespace PO.Network
                 {
                     if (UnityEngine.Random.Range(0, 2) == 1)
                     {
-                        this._receiver.Send_Occupy_Leader_Require_ToUser(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, true);
-                        this._receiver.Send_Occupy_Leader_Set(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentHeroData.HIDX, (byte)Singleton<Account>.Instance.CurrentAlliance);
+                        this._receiver.Send_Occupy_Leader_Require_ToUser(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, true);
+                        this._receiver.Send_Occupy_Leader_Set(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentHeroData.HIDX, (byte)Singleton<Account>.Instance.CurrentAlliance);
                     }
                     else
                     {
-                        this._receiver.Send_Occupy_Leader_Require_ToUser(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, false);
+                        this._receiver.Send_Occupy_Leader_Require_ToUser(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, false);
                     }
                 });
         }
@@ -547,8 +547,8 @@ namespace PO.Network
 
                 // The response and the broadcast both echo the requested gimmick, object and order
                 // unchanged with SUCCESS, so every order is accepted.
-                this._receiver.Res_Occupy_Order(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nObj, nOrder, ErrorResult.SUCCESS);
-                this._receiver.Send_Occupy_Order(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nObj, nOrder);
+                this._receiver.Res_Occupy_Order(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nObj, nOrder, ErrorResult.SUCCESS);
+                this._receiver.Send_Occupy_Order(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nObj, nOrder);
             });
         }
 
@@ -569,8 +569,8 @@ namespace PO.Network
                 // The response to the caller goes out first, then the broadcast-style Send of the
                 // same action carrying the local unit index, so the client sees its own action
                 // echoed back the same way other players' actions would be.
-                this._receiver.Res_Obj_Handling_Action(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, eAction, ErrorResult.SUCCESS);
-                this._receiver.Send_Obj_Handling_Action(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentUnitIdx, nGimmickIdx, nTargetPParamID, eAction);
+                this._receiver.Res_Obj_Handling_Action(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, eAction, ErrorResult.SUCCESS);
+                this._receiver.Send_Obj_Handling_Action(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, Singleton<Account>.Instance.CurrentUnitIdx, nGimmickIdx, nTargetPParamID, eAction);
 
                 #region ------------------------ 점령전 테스트처리.
                 // START on a Stable, Alter or Catapult gimmick replays a timed state update:
@@ -603,31 +603,31 @@ namespace PO.Network
                     switch (gimmick.GetGimmickType())
                     {
                         case GimmickType.BasePoint:
-                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.OCCUPY, 0);
+                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.OCCUPY, 0);
                             break;
                         case GimmickType.Stable:
                         case GimmickType.Alter:
                             {
                                 if (gimmick.GetStateUnionType() != GimmickUnionType.Enemys)
-                                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.REPAIR, 0);
+                                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.REPAIR, 0);
                                 else
-                                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.DESTRUCTION, 0);
+                                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.DESTRUCTION, 0);
                             }
                             break;
                         case GimmickType.AncientPower:
-                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.RESPONSE, 0);
+                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.RESPONSE, 0);
                             break;
                         case GimmickType.Catapult:
-                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.SUPPLY, 0);
+                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.SUPPLY, 0);
                             break;
                         case GimmickType.CatapultSupply:
-                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.CARRY, 0);
+                            this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.CARRY, 0);
                             break;
                     }
                 }
                 else if (eAction == Obj_Handing_Action.CANCEL)
                 {
-                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.NONE, 0);
+                    this._receiver.Send_Obj_StateUpdate(HostID.HostID_Server, RmiContext.FastEncryptedReliableSend, nGimmickIdx, nTargetPParamID, Singleton<Account>.Instance.CurrentUnitIdx, (byte)Singleton<Account>.Instance.CurrentAlliance, Obj_Handing_State.NONE, 0);
                 }
                 #endregion
             });

@@ -311,7 +311,7 @@ public class ChatDisplayInfo : MonoBehaviour
                                 float.TryParse(array3[2].Replace(ChatManager.positionLinkXKey + ":", ""), out position.x);
                                 float.TryParse(array3[3].Replace(ChatManager.positionLinkYKey + ":", ""), out position.y);
                                 float.TryParse(array3[4].Replace(ChatManager.positionLinkZKey + ":", ""), out position.z);
-                                string text4 = StringTable.GetString((int)PParam._Table_ID.Map, 0, result27);
+                                string text4 = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, result27);
                                 if (!World.Instance.AutoPlayManager.IsEnabledNavMove() || result27 != (int)World.Instance.AutoPlayManager.GetAutoPlay().GetDestNavPointInfo().MapID)
                                 {
                                     if (result27 == 325600 || result27 == 738312)

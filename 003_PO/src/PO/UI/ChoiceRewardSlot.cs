@@ -106,8 +106,8 @@ namespace PO.UI {
                 var itemCode = (_ID_Item)currencyType_or_itemId;
                 var itemData = PParam.Instance.GetData_Item((int)itemCode);
                 if (itemData != null) {
-                    _rewardName.text = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
-                    string desc = StringTable.GetString((int)PParam._Table_ID.Item, 1, itemData.ID);
+                    _rewardName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID);
+                    string desc = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, itemData.ID);
                     _rewardDesc.text = desc;
                     _selectedIconName = itemData.IconName;
                 }

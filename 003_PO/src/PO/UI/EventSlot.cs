@@ -99,7 +99,7 @@ namespace PO.UI
                 {
                     grade = pItem.Grade;
                     strIconName = pItem.IconName;
-                    strItemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, param);
+                    strItemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, param);
                 }
             }
             else

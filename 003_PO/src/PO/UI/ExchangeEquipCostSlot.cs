@@ -30,7 +30,7 @@ namespace PO.UI
 				}
 
 				string costValue = string.Format("[{0}]{1}[-]\n/{2}", colorText, currentCount.ToString("N0", culture), amount.ToString("N0", culture));
-                string costName = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemID);
+                string costName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemID);
 
 				_SetCost(item.IconName, costName, costValue);
 			}

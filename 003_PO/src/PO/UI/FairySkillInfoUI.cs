@@ -43,7 +43,7 @@ namespace PO.UI
 
 			if (_name != null)
 			{
-				_name.text = StringTable.GetString((int)PParam._Table_ID.Skill, 0, skillInfo.SkillID);
+				_name.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillInfo.SkillID);
 			}
 
 			if ((_levelArrow != null) && (_currLevel != null) && (_prveLevel != null))

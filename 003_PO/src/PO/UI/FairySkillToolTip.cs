@@ -73,10 +73,10 @@ namespace PO.UI
 				_tooltipBoxRoot.SetActive(true);
 			}
 
-			_titleLabel.text = StringTable.GetString((int)PParam._Table_ID.Skill, 0, skillData.ID);
+			_titleLabel.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillData.ID);
 			_effectLabel.text = StringTable.GetString(_ID_TextTable.T_WINDOW_FAIRY_SKILL_TOOL_TIP_ENERGY_EFFECT_FORMAT, fairySkillInfo.SkillUseRate * Constants.DIVIDE_VALUE);
 			_costLabel.text = StringTable.GetString(_ID_TextTable.T_WINDOW_FAIRY_SKILL_TOOL_TIP_ENERGY_COST_FORMAT, fairySkillInfo.UseEnergy);
-			_descLabel.text = StringTable.GetString((int)PParam._Table_ID.Skill, 1, skillData.ID);
+			_descLabel.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, skillData.ID);
 			_cooltimeLabel.text = StringTable.GetString(_ID_TextTable.T_WINDOW_SKILL_SKILLINFOCOOLTIMEFORMAT, skillData.Cooltime * Constants.DIVIDE_VALUE);
 
 			// Forces the description and frame to re-layout now so _frame.localSize below reflects

@@ -459,7 +459,7 @@ namespace PO.UI
                 {
                     SetGrade(itemData.Grade, itemData.EquipmentSubGrade);
                     SetIcon(itemData.IconName);
-                    SetNameLabel(StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID));
+                    SetNameLabel(StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID));
                 }
                 else
                 {
@@ -533,7 +533,7 @@ namespace PO.UI
                 gradeColor = Config.TxtGradeColors[gradeNumber];
             }
 
-            string strName = StringTable.GetString((int)PParam._Table_ID.Item, 0, itemData.ID);
+            string strName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID);
             SetNameLabel(strName, gradeColor);
         }
 

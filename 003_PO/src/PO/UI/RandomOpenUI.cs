@@ -271,7 +271,7 @@ namespace PO.UI
                 if (costType == CurrencyType.Item)
                 {
                     PParamData_One.Data_Item data = PParam.Instance.GetData_Item(uiResults[i].Param);
-                    string name = StringTable.GetString((int)PParam._Table_ID.Item, 0, data.ID); ;
+                    string name = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, data.ID); ;
                     // Equipment shows no stack amount; an amount of 0 leaves the label empty.
                     int amount = (data.MainCategory == (int)PParamData_One.ItemMainCategory.IC_Main_Equipment) ? 0 : uiResults[i].Amount;
                     grade = data.Grade;
@@ -297,7 +297,7 @@ namespace PO.UI
                 else if (costType == CurrencyType.Wing)
                 {
                     PParamData_One.Data_WingInfo data = PParam.Instance.GetData_WingInfo(uiResults[i].Param);
-                    string name = StringTable.GetString((int)PParam._Table_ID.WingInfo, 0, data.ID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, data.ID);
                     _cardList[i].SetInfo(startGrade, data.Grade, subGrade, name, data.IconName, 0);
                     grade = data.Grade;
                 }
@@ -310,7 +310,7 @@ namespace PO.UI
                 else if (costType == CurrencyType.Costume)
                 {
                     PParamData_One.Data_CostumeInfo data = PParam.Instance.GetData_CostumeInfo(uiResults[i].Param);
-                    string name = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, 0, data.ID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, data.ID);
                     // Costumes and fairies have no grade in their data, so they count as grade 1
                     // for card and effect choice.
                     grade = 1;
@@ -319,7 +319,7 @@ namespace PO.UI
                 else if (costType == CurrencyType.Fairy)
                 {
                     PParamData_One.Data_Fairy data = PParam.Instance.GetData_Fairy(uiResults[i].Param);
-                    string name = StringTable.GetString((int)PParam._Table_ID.Fairy, 0, data.ID);
+                    string name = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, data.ID);
                     grade = 1;
                     _cardList[i].SetInfo(startGrade, grade, subGrade, name, data.IconName, 0);
                 }

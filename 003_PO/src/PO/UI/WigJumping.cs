@@ -146,7 +146,7 @@ namespace PO.UI
                                                                    StringTable.GetString(PParamData_One._ID_TextTable.T_EVENT_POPUP_DESC_JUMPING_USE_01,
                                                                                          Account.Instance.CurrentHeroData.HeroName,
                                                                                          StringTable.GetString(PParamData_One._ID_TextTable.T_TEXT_LEVEL_TEXT_DEFAULT, Account.Instance.CurrentHeroData.Level),
-                                                                                         StringTable.GetString((int)PParam._Table_ID.Hero, 0, Account.Instance.CurrentHeroData.PParamID)),
+                                                                                         StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, Account.Instance.CurrentHeroData.PParamID)),
                                                                    eMessageBox.YesNo, "SndUI_Popup_01", TitleType.NoticeGlossary, true, 980);
             msb.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_YES), yesCallBack);
             msb.setButtonInfo(MessageBox.ButtonType._2, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NO));

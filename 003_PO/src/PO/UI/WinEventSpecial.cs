@@ -140,12 +140,12 @@ namespace PO.UI
                 if (cost_type == CurrencyType.Item)
                 {
                     var data_Item = PParam.Instance.GetData_Item(reward.RewardParam);
-                    var itemName = StringTable.GetString((int)PParam._Table_ID.Item, 0, data_Item.ID);
+                    var itemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, data_Item.ID);
                     _list_reward_item_name.Add(string.Format(nameFormat, reward.ItemNameColor, itemName));
                     if (rewardIndex == _attend_event_data.AttendCount)
                     {
                         _reward_item_name = itemName;
-                        _reward_item_desc = StringTable.GetString((int)PParam._Table_ID.Item, 1, data_Item.ID);
+                        _reward_item_desc = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, data_Item.ID);
                         _reward_icon_name = data_Item.IconName;
                         // The slot frame follows item grade, for example grade 3 gives
                         // window_slot_3; currencies always use grade 1.
