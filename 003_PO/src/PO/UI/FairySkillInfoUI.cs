@@ -43,12 +43,12 @@ namespace PO.UI
 
 			if (_name != null)
 			{
-				_name.text = StringTable.GetString((int)PParam._Table_ID.Skill, 0, skillInfo.SkillID);
+				_name.text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillInfo.SkillID);
 			}
 
 			if ((_levelArrow != null) && (_currLevel != null) && (_prveLevel != null))
 			{
-				string format = StringTable.GetString(300500);
+				string format = StringTable.GetString(TextID.Fmt_Level);
 
 				_currLevel.gameObject.SetActive(true);
 				_currLevel.text = string.Format(format, skillInfo.Level);
