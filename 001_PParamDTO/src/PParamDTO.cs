@@ -157,22 +157,5 @@ namespace PParamDTO
         /// </summary>
         VT_ResourceBegin = 11,
         VT_Enum = 99,
-        // The names the serializer (002_part) gives the same wire numbers.
-        unknown = VT_None,
-        integer = VT_Any,
-        real = VT_Id,
-        character = VT_Int,
-        boolean = VT_FixedPont,
-        small_int = VT_Resource1,
-        int8 = VT_Resource2,
-        character_sequence = VT_Resource3,
-        real_sequence = VT_Resource4,
-        real_real_sequence = VT_Resource5,
-        character_matrix = VT_Resource6,
-        memory_address = VT_Resource7,
-        structure = VT_Resource8,
-        synonym = VT_Resource9,
-        python_lib_call = VT_Resource10,
-        custom = VT_Enum,
     }
 }

@@ -24,62 +24,62 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
         }
         global::PParamDTO.ValueType field_temp_1; 
         field_temp_1 = typed_instance.value_type;; 
-        // ValueType.unknown is the default and is left off the wire, just like zero ints. Every
+        // ValueType.VT_None is the default and is left off the wire, just like zero ints. Every
         // other member is written as its fixed wire number from the table below, not as its
         // underlying enum value. The numbers have gaps: there is nothing between 4 and 11, and
-        // custom is 99. Any change to this table must be mirrored in every Read switch, and in the
+        // VT_Enum is 99. Any change to this table must be mirrored in every Read switch, and in the
         // ValueType and ResourceDTO writers.
-        if(field_temp_1 != global::PParamDTO.ValueType.unknown)
+        if(field_temp_1 != global::PParamDTO.ValueType.VT_None)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             switch (field_temp_1)
             {
-                case global::PParamDTO.ValueType.unknown:
+                case global::PParamDTO.ValueType.VT_None:
                     ProtoBuf.ProtoWriter.WriteInt32(0,dest);
                     break;
-                case global::PParamDTO.ValueType.integer:
+                case global::PParamDTO.ValueType.VT_Any:
                     ProtoBuf.ProtoWriter.WriteInt32(1,dest);
                     break;
-                case global::PParamDTO.ValueType.real:
+                case global::PParamDTO.ValueType.VT_Id:
                     ProtoBuf.ProtoWriter.WriteInt32(2,dest);
                     break;
-                case global::PParamDTO.ValueType.character:
+                case global::PParamDTO.ValueType.VT_Int:
                     ProtoBuf.ProtoWriter.WriteInt32(3,dest);
                     break;
-                case global::PParamDTO.ValueType.boolean:
+                case global::PParamDTO.ValueType.VT_FixedPont:
                     ProtoBuf.ProtoWriter.WriteInt32(4,dest);
                     break;
-                case global::PParamDTO.ValueType.small_int:
+                case global::PParamDTO.ValueType.VT_Resource1:
                     ProtoBuf.ProtoWriter.WriteInt32(11,dest);
                     break;
-                case global::PParamDTO.ValueType.int8:
+                case global::PParamDTO.ValueType.VT_Resource2:
                     ProtoBuf.ProtoWriter.WriteInt32(12,dest);
                     break;
-                case global::PParamDTO.ValueType.character_sequence:
+                case global::PParamDTO.ValueType.VT_Resource3:
                     ProtoBuf.ProtoWriter.WriteInt32(13,dest);
                     break;
-                case global::PParamDTO.ValueType.real_sequence:
+                case global::PParamDTO.ValueType.VT_Resource4:
                     ProtoBuf.ProtoWriter.WriteInt32(14,dest);
                     break;
-                case global::PParamDTO.ValueType.real_real_sequence:
+                case global::PParamDTO.ValueType.VT_Resource5:
                     ProtoBuf.ProtoWriter.WriteInt32(15,dest);
                     break;
-                case global::PParamDTO.ValueType.character_matrix:
+                case global::PParamDTO.ValueType.VT_Resource6:
                     ProtoBuf.ProtoWriter.WriteInt32(16,dest);
                     break;
-                case global::PParamDTO.ValueType.memory_address:
+                case global::PParamDTO.ValueType.VT_Resource7:
                     ProtoBuf.ProtoWriter.WriteInt32(17,dest);
                     break;
-                case global::PParamDTO.ValueType.structure:
+                case global::PParamDTO.ValueType.VT_Resource8:
                     ProtoBuf.ProtoWriter.WriteInt32(18,dest);
                     break;
-                case global::PParamDTO.ValueType.synonym:
+                case global::PParamDTO.ValueType.VT_Resource9:
                     ProtoBuf.ProtoWriter.WriteInt32(19,dest);
                     break;
-                case global::PParamDTO.ValueType.python_lib_call:
+                case global::PParamDTO.ValueType.VT_Resource10:
                     ProtoBuf.ProtoWriter.WriteInt32(20,dest);
                     break;
-                case global::PParamDTO.ValueType.custom:
+                case global::PParamDTO.ValueType.VT_Enum:
                     ProtoBuf.ProtoWriter.WriteInt32(99,dest);
                     break;
                 default:
@@ -132,52 +132,52 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
                 switch (key_temp_3)
                 {
                     case 0:
-                        value_type = global::PParamDTO.ValueType.unknown;
+                        value_type = global::PParamDTO.ValueType.VT_None;
                         break;
                     case 1:
-                        value_type = global::PParamDTO.ValueType.integer;
+                        value_type = global::PParamDTO.ValueType.VT_Any;
                         break;
                     case 2:
-                        value_type = global::PParamDTO.ValueType.real;
+                        value_type = global::PParamDTO.ValueType.VT_Id;
                         break;
                     case 3:
-                        value_type = global::PParamDTO.ValueType.character;
+                        value_type = global::PParamDTO.ValueType.VT_Int;
                         break;
                     case 4:
-                        value_type = global::PParamDTO.ValueType.boolean;
+                        value_type = global::PParamDTO.ValueType.VT_FixedPont;
                         break;
                     case 11:
-                        value_type = global::PParamDTO.ValueType.small_int;
+                        value_type = global::PParamDTO.ValueType.VT_Resource1;
                         break;
                     case 12:
-                        value_type = global::PParamDTO.ValueType.int8;
+                        value_type = global::PParamDTO.ValueType.VT_Resource2;
                         break;
                     case 13:
-                        value_type = global::PParamDTO.ValueType.character_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource3;
                         break;
                     case 14:
-                        value_type = global::PParamDTO.ValueType.real_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource4;
                         break;
                     case 15:
-                        value_type = global::PParamDTO.ValueType.real_real_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource5;
                         break;
                     case 16:
-                        value_type = global::PParamDTO.ValueType.character_matrix;
+                        value_type = global::PParamDTO.ValueType.VT_Resource6;
                         break;
                     case 17:
-                        value_type = global::PParamDTO.ValueType.memory_address;
+                        value_type = global::PParamDTO.ValueType.VT_Resource7;
                         break;
                     case 18:
-                        value_type = global::PParamDTO.ValueType.structure;
+                        value_type = global::PParamDTO.ValueType.VT_Resource8;
                         break;
                     case 19:
-                        value_type = global::PParamDTO.ValueType.synonym;
+                        value_type = global::PParamDTO.ValueType.VT_Resource9;
                         break;
                     case 20:
-                        value_type = global::PParamDTO.ValueType.python_lib_call;
+                        value_type = global::PParamDTO.ValueType.VT_Resource10;
                         break;
                     case 99:
-                        value_type = global::PParamDTO.ValueType.custom;
+                        value_type = global::PParamDTO.ValueType.VT_Enum;
                         break;
                     default:
                         source.ThrowEnumException(typeof(PParamDTO.ValueType), key_temp_3); 
@@ -591,57 +591,57 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
         }
         global::PParamDTO.ValueType field_temp_1; 
         field_temp_1 = typed_instance.value_type;; 
-        if(field_temp_1 != global::PParamDTO.ValueType.unknown)
+        if(field_temp_1 != global::PParamDTO.ValueType.VT_None)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             switch (field_temp_1)
             {
-                case global::PParamDTO.ValueType.unknown:
+                case global::PParamDTO.ValueType.VT_None:
                     ProtoBuf.ProtoWriter.WriteInt32(0,dest);
                     break;
-                case global::PParamDTO.ValueType.integer:
+                case global::PParamDTO.ValueType.VT_Any:
                     ProtoBuf.ProtoWriter.WriteInt32(1,dest);
                     break;
-                case global::PParamDTO.ValueType.real:
+                case global::PParamDTO.ValueType.VT_Id:
                     ProtoBuf.ProtoWriter.WriteInt32(2,dest);
                     break;
-                case global::PParamDTO.ValueType.character:
+                case global::PParamDTO.ValueType.VT_Int:
                     ProtoBuf.ProtoWriter.WriteInt32(3,dest);
                     break;
-                case global::PParamDTO.ValueType.boolean:
+                case global::PParamDTO.ValueType.VT_FixedPont:
                     ProtoBuf.ProtoWriter.WriteInt32(4,dest);
                     break;
-                case global::PParamDTO.ValueType.small_int:
+                case global::PParamDTO.ValueType.VT_Resource1:
                     ProtoBuf.ProtoWriter.WriteInt32(11,dest);
                     break;
-                case global::PParamDTO.ValueType.int8:
+                case global::PParamDTO.ValueType.VT_Resource2:
                     ProtoBuf.ProtoWriter.WriteInt32(12,dest);
                     break;
-                case global::PParamDTO.ValueType.character_sequence:
+                case global::PParamDTO.ValueType.VT_Resource3:
                     ProtoBuf.ProtoWriter.WriteInt32(13,dest);
                     break;
-                case global::PParamDTO.ValueType.real_sequence:
+                case global::PParamDTO.ValueType.VT_Resource4:
                     ProtoBuf.ProtoWriter.WriteInt32(14,dest);
                     break;
-                case global::PParamDTO.ValueType.real_real_sequence:
+                case global::PParamDTO.ValueType.VT_Resource5:
                     ProtoBuf.ProtoWriter.WriteInt32(15,dest);
                     break;
-                case global::PParamDTO.ValueType.character_matrix:
+                case global::PParamDTO.ValueType.VT_Resource6:
                     ProtoBuf.ProtoWriter.WriteInt32(16,dest);
                     break;
-                case global::PParamDTO.ValueType.memory_address:
+                case global::PParamDTO.ValueType.VT_Resource7:
                     ProtoBuf.ProtoWriter.WriteInt32(17,dest);
                     break;
-                case global::PParamDTO.ValueType.structure:
+                case global::PParamDTO.ValueType.VT_Resource8:
                     ProtoBuf.ProtoWriter.WriteInt32(18,dest);
                     break;
-                case global::PParamDTO.ValueType.synonym:
+                case global::PParamDTO.ValueType.VT_Resource9:
                     ProtoBuf.ProtoWriter.WriteInt32(19,dest);
                     break;
-                case global::PParamDTO.ValueType.python_lib_call:
+                case global::PParamDTO.ValueType.VT_Resource10:
                     ProtoBuf.ProtoWriter.WriteInt32(20,dest);
                     break;
-                case global::PParamDTO.ValueType.custom:
+                case global::PParamDTO.ValueType.VT_Enum:
                     ProtoBuf.ProtoWriter.WriteInt32(99,dest);
                     break;
                 default:
@@ -678,52 +678,52 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
                 switch (key_temp_3)
                 {
                     case 0:
-                        value_type = global::PParamDTO.ValueType.unknown;
+                        value_type = global::PParamDTO.ValueType.VT_None;
                         break;
                     case 1:
-                        value_type = global::PParamDTO.ValueType.integer;
+                        value_type = global::PParamDTO.ValueType.VT_Any;
                         break;
                     case 2:
-                        value_type = global::PParamDTO.ValueType.real;
+                        value_type = global::PParamDTO.ValueType.VT_Id;
                         break;
                     case 3:
-                        value_type = global::PParamDTO.ValueType.character;
+                        value_type = global::PParamDTO.ValueType.VT_Int;
                         break;
                     case 4:
-                        value_type = global::PParamDTO.ValueType.boolean;
+                        value_type = global::PParamDTO.ValueType.VT_FixedPont;
                         break;
                     case 11:
-                        value_type = global::PParamDTO.ValueType.small_int;
+                        value_type = global::PParamDTO.ValueType.VT_Resource1;
                         break;
                     case 12:
-                        value_type = global::PParamDTO.ValueType.int8;
+                        value_type = global::PParamDTO.ValueType.VT_Resource2;
                         break;
                     case 13:
-                        value_type = global::PParamDTO.ValueType.character_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource3;
                         break;
                     case 14:
-                        value_type = global::PParamDTO.ValueType.real_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource4;
                         break;
                     case 15:
-                        value_type = global::PParamDTO.ValueType.real_real_sequence;
+                        value_type = global::PParamDTO.ValueType.VT_Resource5;
                         break;
                     case 16:
-                        value_type = global::PParamDTO.ValueType.character_matrix;
+                        value_type = global::PParamDTO.ValueType.VT_Resource6;
                         break;
                     case 17:
-                        value_type = global::PParamDTO.ValueType.memory_address;
+                        value_type = global::PParamDTO.ValueType.VT_Resource7;
                         break;
                     case 18:
-                        value_type = global::PParamDTO.ValueType.structure;
+                        value_type = global::PParamDTO.ValueType.VT_Resource8;
                         break;
                     case 19:
-                        value_type = global::PParamDTO.ValueType.synonym;
+                        value_type = global::PParamDTO.ValueType.VT_Resource9;
                         break;
                     case 20:
-                        value_type = global::PParamDTO.ValueType.python_lib_call;
+                        value_type = global::PParamDTO.ValueType.VT_Resource10;
                         break;
                     case 99:
-                        value_type = global::PParamDTO.ValueType.custom;
+                        value_type = global::PParamDTO.ValueType.VT_Enum;
                         break;
                     default:
                         source.ThrowEnumException(typeof(PParamDTO.ValueType), key_temp_3); 
@@ -902,7 +902,7 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
     } 
     /// <summary>
     /// This writes a bare ValueType, used when the enum is serialized as the root value. Unlike the
-    /// member fields, unknown is written explicitly as 0 here, under field 1.
+    /// member fields, VT_None is written explicitly as 0 here, under field 1.
     /// </summary>
     private static void Write(PParamDTO.ValueType instance, global::ProtoBuf.ProtoWriter writer) 
     { 
@@ -910,52 +910,52 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (chosen)
         {
-            case global::PParamDTO.ValueType.unknown:
+            case global::PParamDTO.ValueType.VT_None:
                 ProtoBuf.ProtoWriter.WriteInt32(0,writer);
                 break;
-            case global::PParamDTO.ValueType.integer:
+            case global::PParamDTO.ValueType.VT_Any:
                 ProtoBuf.ProtoWriter.WriteInt32(1,writer);
                 break;
-            case global::PParamDTO.ValueType.real:
+            case global::PParamDTO.ValueType.VT_Id:
                 ProtoBuf.ProtoWriter.WriteInt32(2,writer);
                 break;
-            case global::PParamDTO.ValueType.character:
+            case global::PParamDTO.ValueType.VT_Int:
                 ProtoBuf.ProtoWriter.WriteInt32(3,writer);
                 break;
-            case global::PParamDTO.ValueType.boolean:
+            case global::PParamDTO.ValueType.VT_FixedPont:
                 ProtoBuf.ProtoWriter.WriteInt32(4,writer);
                 break;
-            case global::PParamDTO.ValueType.small_int:
+            case global::PParamDTO.ValueType.VT_Resource1:
                 ProtoBuf.ProtoWriter.WriteInt32(11,writer);
                 break;
-            case global::PParamDTO.ValueType.int8:
+            case global::PParamDTO.ValueType.VT_Resource2:
                 ProtoBuf.ProtoWriter.WriteInt32(12,writer);
                 break;
-            case global::PParamDTO.ValueType.character_sequence:
+            case global::PParamDTO.ValueType.VT_Resource3:
                 ProtoBuf.ProtoWriter.WriteInt32(13,writer);
                 break;
-            case global::PParamDTO.ValueType.real_sequence:
+            case global::PParamDTO.ValueType.VT_Resource4:
                 ProtoBuf.ProtoWriter.WriteInt32(14,writer);
                 break;
-            case global::PParamDTO.ValueType.real_real_sequence:
+            case global::PParamDTO.ValueType.VT_Resource5:
                 ProtoBuf.ProtoWriter.WriteInt32(15,writer);
                 break;
-            case global::PParamDTO.ValueType.character_matrix:
+            case global::PParamDTO.ValueType.VT_Resource6:
                 ProtoBuf.ProtoWriter.WriteInt32(16,writer);
                 break;
-            case global::PParamDTO.ValueType.memory_address:
+            case global::PParamDTO.ValueType.VT_Resource7:
                 ProtoBuf.ProtoWriter.WriteInt32(17,writer);
                 break;
-            case global::PParamDTO.ValueType.structure:
+            case global::PParamDTO.ValueType.VT_Resource8:
                 ProtoBuf.ProtoWriter.WriteInt32(18,writer);
                 break;
-            case global::PParamDTO.ValueType.synonym:
+            case global::PParamDTO.ValueType.VT_Resource9:
                 ProtoBuf.ProtoWriter.WriteInt32(19,writer);
                 break;
-            case global::PParamDTO.ValueType.python_lib_call:
+            case global::PParamDTO.ValueType.VT_Resource10:
                 ProtoBuf.ProtoWriter.WriteInt32(20,writer);
                 break;
-            case global::PParamDTO.ValueType.custom:
+            case global::PParamDTO.ValueType.VT_Enum:
                 ProtoBuf.ProtoWriter.WriteInt32(99,writer);
                 break;
             default:
@@ -973,52 +973,52 @@ public sealed class PParamDTOSerializer : global::ProtoBuf.Meta.TypeModel {
         switch (ctx_1)
         {
             case 0:
-                chosen = global::PParamDTO.ValueType.unknown;
+                chosen = global::PParamDTO.ValueType.VT_None;
                 break;
             case 1:
-                chosen = global::PParamDTO.ValueType.integer;
+                chosen = global::PParamDTO.ValueType.VT_Any;
                 break;
             case 2:
-                chosen = global::PParamDTO.ValueType.real;
+                chosen = global::PParamDTO.ValueType.VT_Id;
                 break;
             case 3:
-                chosen = global::PParamDTO.ValueType.character;
+                chosen = global::PParamDTO.ValueType.VT_Int;
                 break;
             case 4:
-                chosen = global::PParamDTO.ValueType.boolean;
+                chosen = global::PParamDTO.ValueType.VT_FixedPont;
                 break;
             case 11:
-                chosen = global::PParamDTO.ValueType.small_int;
+                chosen = global::PParamDTO.ValueType.VT_Resource1;
                 break;
             case 12:
-                chosen = global::PParamDTO.ValueType.int8;
+                chosen = global::PParamDTO.ValueType.VT_Resource2;
                 break;
             case 13:
-                chosen = global::PParamDTO.ValueType.character_sequence;
+                chosen = global::PParamDTO.ValueType.VT_Resource3;
                 break;
             case 14:
-                chosen = global::PParamDTO.ValueType.real_sequence;
+                chosen = global::PParamDTO.ValueType.VT_Resource4;
                 break;
             case 15:
-                chosen = global::PParamDTO.ValueType.real_real_sequence;
+                chosen = global::PParamDTO.ValueType.VT_Resource5;
                 break;
             case 16:
-                chosen = global::PParamDTO.ValueType.character_matrix;
+                chosen = global::PParamDTO.ValueType.VT_Resource6;
                 break;
             case 17:
-                chosen = global::PParamDTO.ValueType.memory_address;
+                chosen = global::PParamDTO.ValueType.VT_Resource7;
                 break;
             case 18:
-                chosen = global::PParamDTO.ValueType.structure;
+                chosen = global::PParamDTO.ValueType.VT_Resource8;
                 break;
             case 19:
-                chosen = global::PParamDTO.ValueType.synonym;
+                chosen = global::PParamDTO.ValueType.VT_Resource9;
                 break;
             case 20:
-                chosen = global::PParamDTO.ValueType.python_lib_call;
+                chosen = global::PParamDTO.ValueType.VT_Resource10;
                 break;
             case 99:
-                chosen = global::PParamDTO.ValueType.custom;
+                chosen = global::PParamDTO.ValueType.VT_Enum;
                 break;
             default:
                 source.ThrowEnumException(typeof(PParamDTO.ValueType), ctx_1); 

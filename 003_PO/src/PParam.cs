@@ -430,7 +430,7 @@ public static class PParam
         {
             // 원본 스텟의 viewtype이 SVT_Result로 설정된 경우
             // ResultStatID 가 0이 아니라면 실제로 보여줘야하는 스텟은 해당 스텟이다.
-            if (calcStat.ResultStatID != (int)PParamData_One._ID_StatInfo.NONE
+            if (calcStat.ResultStatID != (int)PParamData_One._ID_StatInfo.Empty
                 && statInfoDictionary.TryGetValue(calcStat.ResultStatID, out statData))
             {
                 calcStat = statData;
@@ -440,7 +440,7 @@ public static class PParam
                 Logger.error("SVT_Result 타입인데 ResultStatID가 이상하다. Stat-{0}, ResultStatID-{1}", ((PParamData_One._ID_StatInfo)calcStat.ID).ToString(), ((PParamData_One._ID_StatInfo)calcStat.ResultStatID).ToString());
             }
         }
-        return calcStat.ViewType == (int)PParamData_One.StatViewType.SVT_Per;
+        return calcStat.ViewType == (int)PParamData_One.StatViewType.SVT_Percent;
     }
 
     public static PParamData_One.Data_SupportLanguage getLanguageData(PParamData_One.LanguageType language_type) {
@@ -736,10 +736,10 @@ public static class PParam
                 }
                 else
                 {
-                    return PParamData_One._ID_Skill.SKILL_NONE;
+                    return PParamData_One._ID_Skill.NONE;
                 }
             }
-            return PParamData_One._ID_Skill.SKILL_NONE;
+            return PParamData_One._ID_Skill.NONE;
         }
 
         if(_SecondClassSkillID_To_Src_Dict.ContainsKey(secondSkillID))
@@ -747,7 +747,7 @@ public static class PParam
             return _SecondClassSkillID_To_Src_Dict[secondSkillID];
         }
 
-        return PParamData_One._ID_Skill.SKILL_NONE;
+        return PParamData_One._ID_Skill.NONE;
     }
 
     private static Dictionary<PParamData_One._ID_Skill, PParamData_One._ID_Skill> _SecondClassSkillID_To_Src_Dict = null;

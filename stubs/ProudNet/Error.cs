@@ -13,10 +13,6 @@ namespace Nettention.Proud
 		AutoConnectionRecoveryFailed,
 		AlreadyConnected,
 
-		ErrorType_Ok = Ok,
-		ErrorType_DisconnectFromRemote = DisconnectFromRemote,
-		ErrorType_DisconnectFromLocal = DisconnectFromLocal,
-		ErrorType_TimeOut = TimeOut,
 	}
 
 	/// <summary>Finer reason that goes with an ErrorType.</summary>

@@ -12,6 +12,5 @@ namespace Nettention.Proud
 	public enum RmiID
 	{
 		RmiID_None = 0,
-		None = 0,
 	}
 }

@@ -15,7 +15,7 @@ namespace GameS2C
   		// Simple packet mode is copied from the core for every message so the framing matches what
   		// the connected peer expects.
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27618;
   		__msg__.Write(__rmiID__);
   		// Field order here is the wire format: message, then item list, then slot list. The
@@ -34,7 +34,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27619;
   		__msg__.Write(__rmiID__);
   		Shared.Marshaler.Write(__msg__, message);
@@ -50,7 +50,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27619;
   		__msg__.Write(__rmiID__);
   		Shared.Marshaler.Write(__msg__, message);
@@ -64,7 +64,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27620;
   		__msg__.Write(__rmiID__);
   		Shared.Marshaler.Write(__msg__, message);
@@ -81,7 +81,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27620;
   		__msg__.Write(__rmiID__);
   		Shared.Marshaler.Write(__msg__, message);
@@ -95,7 +95,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27621;
   		__msg__.Write(__rmiID__);
   		// Unlike the box responses, this one leads with the jewel error code rather than a box
@@ -111,7 +111,7 @@ namespace GameS2C
   	{
   		Nettention.Proud.Message __msg__=new Nettention.Proud.Message();
   		__msg__.SimplePacketMode= base.core.IsSimplePacketMode();
-  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.None;
+  		Nettention.Proud.RmiID __rmiID__=Nettention.Proud.RmiID.RmiID_None;
   		__rmiID__=(Nettention.Proud.RmiID)27621;
   		__msg__.Write(__rmiID__);
   		Shared.Marshaler.Write(__msg__, errorResult);

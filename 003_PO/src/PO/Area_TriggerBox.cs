@@ -10,7 +10,7 @@ namespace PO
 	{
         [SerializeField]
         protected bool triggerImmediately = false;
-        public PParam3.PParamData_One.GimmickType gimmickType = PParam3.PParamData_One.GimmickType.None;
+        public PParam3.PParamData_One.GimmickType gimmickType = PParam3.PParamData_One.GimmickType.GST_None;
         public int index;
 
         protected Collider _collider;

@@ -245,13 +245,13 @@ namespace PO
 					int itemCount = (int)args[0];
  					for (int i=0; i< itemCount; ++i)
 					{
-						if (itemGetActiveMainCategory != PParamData_One.ItemMainCategory.IMC_None &&
+						if (itemGetActiveMainCategory != PParamData_One.ItemMainCategory.IC_Main_None &&
 							itemGetActiveMainCategory != (PParamData_One.ItemMainCategory)args[i * 3 + 1])
 						{
 							continue;
 						}
 
-						if (itemGetActiveMiddleCategory != PParamData_One.ItemMiddleCategory.IMIDC_None &&
+						if (itemGetActiveMiddleCategory != PParamData_One.ItemMiddleCategory.IC_Middle_None &&
 							 itemGetActiveMiddleCategory != (PParamData_One.ItemMiddleCategory)args[i * 3 + 2])
 						{
 							continue;
@@ -275,11 +275,11 @@ namespace PO
 					PParamData_One.ItemMainCategory itemCommonActiveMainCategory = (PParamData_One.ItemMainCategory)x.groupPParamData.ActiveParam1;
 					PParamData_One.ItemMiddleCategory itemCommonActiveMiddleCategory = (PParamData_One.ItemMiddleCategory)x.groupPParamData.ActiveParam2;
 
-					if (itemCommonActiveMainCategory != PParamData_One.ItemMainCategory.IMC_None &&
+					if (itemCommonActiveMainCategory != PParamData_One.ItemMainCategory.IC_Main_None &&
 						itemCommonActiveMainCategory != (PParamData_One.ItemMainCategory)args[0])
 						return false;
 
-					if (itemCommonActiveMiddleCategory != PParamData_One.ItemMiddleCategory.IMIDC_None &&
+					if (itemCommonActiveMiddleCategory != PParamData_One.ItemMiddleCategory.IC_Middle_None &&
 						itemCommonActiveMiddleCategory != (PParamData_One.ItemMiddleCategory)args[1])
 						return false;
 

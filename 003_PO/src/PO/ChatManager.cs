@@ -1162,7 +1162,7 @@ namespace PO
                     }
                     else
                     {
-                        languageFilter = (1 << (int)(PParam3.PParamData_One.LanguageType.LT_Unknown));
+                        languageFilter = (1 << (int)(PParam3.PParamData_One.LanguageType.LT_ETC));
                         if (tempList[index].alreadyRead == false && ((languageFilterArray & languageFilter) == languageFilter))
                         {
                             notReadCount++;

@@ -543,7 +543,7 @@ namespace PO
 				if( (int)clearedDungeonID != v.ID)
 				{
 					bool isCorrectLevel = v.OpenHeroLevel <= HeroLv;
-					bool isClearedPreDungeon = v.PreClearDungeon == (int)clearedDungeonID || v.PreClearDungeon == (int)_ID_DungeonInfo.Empty;
+					bool isClearedPreDungeon = v.PreClearDungeon == (int)clearedDungeonID || v.PreClearDungeon == (int)_ID_DungeonInfo.DI_NONE;
 					bool isClearedOpenQuest = true;
 					
 					{
@@ -699,7 +699,7 @@ namespace PO
 				return false;
 			}
 
-			if( destDungeonPParamData.PreClearDungeon != (int)_ID_DungeonInfo.Empty
+			if( destDungeonPParamData.PreClearDungeon != (int)_ID_DungeonInfo.DI_NONE
 			    &&
 			    GetClearRankType( (_ID_DungeonInfo)destDungeonPParamData.PreClearDungeon ) == ClearRankType.Rank_None )
 			{
@@ -970,7 +970,7 @@ namespace PO
 					}
 				}
 
-				if( _ID_DungeonInfo.Empty != (_ID_DungeonInfo)dungeonData.PreClearDungeon
+				if( _ID_DungeonInfo.DI_NONE != (_ID_DungeonInfo)dungeonData.PreClearDungeon
 				    && GetClearRankType( (_ID_DungeonInfo)dungeonData.PreClearDungeon ) == ClearRankType.Rank_None )
 				{
 					outFailReasonList?.Add( EnterableFailReason.NotClearPreDungeon );

@@ -53,7 +53,7 @@ namespace PO
             Action<PParam3.PParamData_One._ID_StatInfo, int, int> func = (statType, statValue, grade) =>
             {
                 // NONE marks an unused bonus slot.
-                if (statType == PParam3.PParamData_One._ID_StatInfo.NONE)
+                if (statType == PParam3.PParamData_One._ID_StatInfo.Empty)
                     return;
 
                 if (existStatID.Contains(statType))

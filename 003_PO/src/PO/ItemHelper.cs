@@ -1489,7 +1489,7 @@ namespace PO
                                 haveCostItem = Account.Instance.ItemContainer.GetHaveItemList().Exists(x => x.MiddleCategory == ItemMiddleCategory.IC_Middle_UniqueMaterial
                                 && x.SubCategory == ItemSubCategory.IC_Sub_Unique_Ring_DragonBlood);
                             }
-                            else if (checkItem.Data.SubCategory == (int)ItemSubCategory.IC_Sub_Earring)
+                            else if (checkItem.Data.SubCategory == (int)ItemSubCategory.IC_Sub_EarRing)
                             {
                                 haveCostItem = Account.Instance.ItemContainer.GetHaveItemList().Exists(x => x.MiddleCategory == ItemMiddleCategory.IC_Middle_UniqueMaterial
                                 && x.SubCategory == ItemSubCategory.IC_Sub_Unique_EarRing_DragonBlood);
@@ -2535,7 +2535,7 @@ namespace PO
             BelongingType type = (BelongingType)belongingItemData.BelongingType;
             switch (type)
             {
-                case BelongingType.BT_None:
+                case BelongingType.BelongingType_None:
                     return "";
 
                 default:
@@ -2633,7 +2633,7 @@ namespace PO
                 {
                     sum_enchant_option_value = sum_enchant_option_value + enchant_info_data.OptionAdd_Head;
                 }
-                else if (pparam_item_data.SubCategory == (int)PParamData_One.ItemSubCategory.IC_Sub_Earring)
+                else if (pparam_item_data.SubCategory == (int)PParamData_One.ItemSubCategory.IC_Sub_EarRing)
                 {
                     sum_enchant_option_value = sum_enchant_option_value + enchant_info_data.OptionAdd_Earing;
                 }

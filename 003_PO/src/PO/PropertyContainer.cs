@@ -140,7 +140,7 @@ namespace PO
                     var pparam = skill_pparam.Value;
                     if (pparam.OwnerHero == (int)heroID)
                     {
-                        if ((SkillAttackType)pparam.AttackType == SkillAttackType.SAT_NormalAttack)
+                        if ((SkillAttackType)pparam.AttackType == SkillAttackType.NormalAttack)
                         {
                             Property p = new Property(pparam);
                             p.setLevel(1);

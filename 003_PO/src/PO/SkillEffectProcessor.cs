@@ -225,7 +225,7 @@ namespace PO
             }
 
             //부가버프
-            if ( effect_data.AdditionBuff_ConditionID != _ID_Buff.BUFFID_NONE )
+            if ( effect_data.AdditionBuff_ConditionID != _ID_Buff.B_None )
             {
                 Data_Buff buff_data = PParam.Instance.GetData_Buff((int)effect_data.AdditionBuff_ApplyID);
                 for(int i = 0; i < apply_target_list.Count; ++i)
@@ -250,7 +250,7 @@ namespace PO
             }
 
             //증폭버프
-            if ( effect_data.AmplifierBuffID != _ID_Buff.BUFFID_NONE )
+            if ( effect_data.AmplifierBuffID != _ID_Buff.B_None )
             {
                 for(int i = 0; i < apply_target_list.Count; ++i)
                 {
@@ -1069,7 +1069,7 @@ namespace PO
             }
 
             //정보가 없는 경우
-            return BuffFeature.BF_None;
+            return BuffFeature.None;
         }
 
         //> Debuff Resist

@@ -428,7 +428,7 @@ namespace PO
         {
             string returnString = null;
 
-            if (Options.GetLanguageType() == PParamData_One.LanguageType.KOREA)
+            if (Options.GetLanguageType() == PParamData_One.LanguageType.LT_Korean)
                 returnString = _GetStringFromKorean(p_table, p_column, p_id);
             else
             {

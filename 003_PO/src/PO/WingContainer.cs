@@ -58,7 +58,7 @@ namespace PO
             }
             else
             {
-                _displayWingID = PParam3.PParamData_One._ID_WingInfo._0;
+                _displayWingID = PParam3.PParamData_One._ID_WingInfo.INVALID;
             }
         }
 

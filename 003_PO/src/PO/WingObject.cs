@@ -14,8 +14,8 @@ namespace PO
         GameObject _wingGameObject = null;
         AssetLoader _assetLoader = null;
 		
-		PParamData_One._ID_WingInfo _wingID = PParamData_One._ID_WingInfo.Invalid;
-        PParamData_One._ID_WingInfo _displayWingID = PParamData_One._ID_WingInfo.Invalid;
+		PParamData_One._ID_WingInfo _wingID = PParamData_One._ID_WingInfo.INVALID;
+        PParamData_One._ID_WingInfo _displayWingID = PParamData_One._ID_WingInfo.INVALID;
         PParamData_One._ID_Hero _targetHeroID;
 		string _currentAniName = string.Empty;
         Dictionary<string, string> _wingAniData = new Dictionary<string, string>();
@@ -198,7 +198,7 @@ namespace PO
             int pparamID = (int)wingID;
             // A valid display ID overrides the real one for the effect grade, matching the load
             // path.
-            if (_displayWingID != PParamData_One._ID_WingInfo.Invalid) pparamID = (int)_displayWingID;
+            if (_displayWingID != PParamData_One._ID_WingInfo.INVALID) pparamID = (int)_displayWingID;
 
             var wingData                = PParam.Instance.GetData_WingInfo((int)pparamID);
             if( wingData != null)
@@ -256,7 +256,7 @@ namespace PO
             }
 
             int pparamID = (int)_wingID;
-            if (_displayWingID != PParamData_One._ID_WingInfo.Invalid) pparamID = (int)_displayWingID;
+            if (_displayWingID != PParamData_One._ID_WingInfo.INVALID) pparamID = (int)_displayWingID;
 
             float wingModelScale = 1.0f;
             var wingData                = PParam.Instance.GetData_WingInfo( (int)pparamID );

@@ -845,8 +845,6 @@ namespace PParam3
 			Dungeon_7th_21,
 			Dungeon_7th_22,
 			DI_NONE = 0,
-			_Empty = 0,
-			Empty = 0,
 		}
 
 		/// <summary>

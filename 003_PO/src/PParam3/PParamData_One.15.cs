@@ -444,19 +444,12 @@ namespace PParam3
 			FRICK_WARRIOR,
 			H_MainHero,
 			PHRAY_ASSASSIN,
-			ASSASSIN = H_Assassin,
-			GUNSLINER = H_Gunslinger,
-			MAGE = H_Mage,
-			WARRIOR = H_Warrior,
 			H_Empty = 0,
-			INVALID = 0,
 			Knight,
 			Hero_ElfMaleArcher,
 			Hero_HumanMaleTemplar,
 			Hero_HellMaleDoubleSword,
 			Blader,
-			H_Null = 0,
-			_ID_Hero_None = 0,
 		}
 
 		/// <summary>

@@ -109,8 +109,6 @@ namespace PParam3
             GrassA_FlameCity,
             GrassB_FlameCity,
             NONE = 0,
-            UNKNOWN = 0,
-            _Empty = 0,
         }
 
         /// <summary>

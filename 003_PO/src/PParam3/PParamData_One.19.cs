@@ -36,7 +36,6 @@ namespace PParam3
             Job_OutLawShop_03 = 880751,
             Job_OutLawShop_04 = 880752,
             JOB_NONE = 0,
-            NONE = 0,
         }
 
         /// <summary>

@@ -639,8 +639,6 @@ namespace PParam3
 			SET_MobGenerate = 8,
 			SET_TimeIncrese = 9,
 			SET_ADSkipIncrese = 10,
-			INVALID = 0,
-			None = 0,
 		}
 
 		public enum SkillKind
@@ -758,7 +756,6 @@ namespace PParam3
 			SVT_Normal = 0,
 			SVT_Percent = 1,
 			SVT_Result = 2,
-			SVT_Per = SVT_Percent,
 		}
 
 		public enum StochasticTriggerType

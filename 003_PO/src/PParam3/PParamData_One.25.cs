@@ -1182,12 +1182,7 @@ namespace PParam3
             SKILL_Fairy03_cv1_Skill02 = 930032, // 가을 단풍분장 요정 Skill02          
             IABP_SC_Garray_Stage2_JumpAttack,
             NONE = 0,
-            None = 0,
-            SKILL_EMPTY = 0,
-            SKILL_NONE = 0,
-            _0 = 0,
             Skill_Attack,
-            INVALID = 0,
         }
     }
 }

@@ -1592,8 +1592,6 @@ namespace PParam3
 			/// </summary>
 			BE_Fairy03_cv1_Skill02_CriUp = 930039,
 			None = 0,
-			_0 = 0,
-			SkillEffect_None = 0,
 		}
 	}
 }

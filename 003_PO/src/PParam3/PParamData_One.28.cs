@@ -412,8 +412,6 @@ namespace PParam3
 			// Category Wing_07 
 			Wing_07_9 = 885838,
 			INVALID = 0,
-			Invalid = 0,
-			_0 = 0,
 		}
     }
 }

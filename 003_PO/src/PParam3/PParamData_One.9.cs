@@ -1046,7 +1046,6 @@ namespace PParam3
 			/// </summary>
 			BUFF_GrowthAttrbute_Attack_Increase_Jump	 = 924642 ,
 			B_None = 0,
-			BUFFID_NONE = 0,
 		}
 		#endregion
 		#region Table : choiceAD
@@ -1201,7 +1200,6 @@ namespace PParam3
 			CostTalismanSuccessionStone	 = 883566 ,
 			CostOpenTalismanInventorySlot	 = 883803 ,
 			CostOpenJewelleryBoxSlot	 = 924734 ,
-			CreateGuild = CostCreateGuild,
 			RELICSLOT,
 		}
 		#endregion

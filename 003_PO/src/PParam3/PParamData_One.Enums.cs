@@ -75,7 +75,6 @@ namespace PParam3
 			BelongingType_None,
 			BT_Account,
 			BT_Hero,
-			BT_None = 0,
 		}
 
 		public enum BodyDNAType
@@ -91,7 +90,7 @@ namespace PParam3
 			BD_Leg_Length,
 			BD_Bust,
 			BD_Max,
-			BD_None = 0,
+			BD_None,
 		}
 
 		public enum BoneEffectStrength
@@ -161,7 +160,6 @@ namespace PParam3
 			BF_Invisible,
 			BF_LowDamage,
 			BF_Non_PvP,
-			BF_None = 0,
 		}
 
 		public enum BuffStore_Death
@@ -192,7 +190,6 @@ namespace PParam3
 			BLT_Week,
 			BLT_Month,
 			BLT_Mission,
-			None = 0,
 		}
 
 		public enum COST_TYPE
@@ -424,7 +421,7 @@ namespace PParam3
 		{
 			FAT_DontAttach,
 			FAT_AttachAndKeepRotation,
-			FAT_None = 0,
+			FAT_None,
 		}
 
 		public enum FXPosType
@@ -471,7 +468,7 @@ namespace PParam3
 			FD_Eye_Protrusion,
 			FD_Nose_Pos,
 			FD_Max,
-			FD_None = 0,
+			FD_None,
 		}
 
 		public enum FactionGroupType
@@ -591,7 +588,6 @@ namespace PParam3
 		public enum SkillAttackType
 		{
 			NormalAttack,
-			SAT_NormalAttack = NormalAttack,
 		}
 
 		public enum SocialActionType
@@ -696,7 +692,6 @@ namespace PParam3
 			GradeStone_Wea_Grade3,
 			GradeStone_Arm_Grade3,
 			GradeStone_Acc_Grade3,
-			NONE = 0,
 		}
 
 		public enum _ID_ItemCategory
@@ -2276,7 +2271,7 @@ namespace PParam3
 			TFI_ALERT_LACKING_GUILD_POWER,
 			Alliance_Ruizerland_Name,
 			Alliance_Empire_Name,
-			T_MB_FRIEND_SEARCH_ERROR_EMPTY = 0,
+			T_MB_FRIEND_SEARCH_ERROR_EMPTY,
 		}
 
 		public enum _ID_UniqueSkillType

@@ -145,7 +145,6 @@ namespace PParam3
 			GST_Door_Multi,
 			GST_MonsterSpawn,
 			GST_ExcuteSkill,
-			None = 0,
 		}
 
 		public enum GoodsLabelType
@@ -259,8 +258,6 @@ namespace PParam3
 			IC_Main_Talisman,
 			IC_MainSupplies,
 			IC_Main_Skill,
-			Material = IC_Main_Material,
-			IMC_None = 0,
 			IC_Main_Scroll,
 		}
 
@@ -370,9 +367,6 @@ namespace PParam3
 			IC_Middle_UseTimeLimitBuff,
 			IC_Middle_uniquecraft_iteload,
 			Robe,
-			Armor = IC_Middle_Armor,
-			Weapon = IC_Middle_Weapon,
-			IMIDC_None = 0,
 			IC_Middle_Consume,
 			IC_Middle_FlyingMarble,
 			IC_Middle_DragonBlood,
@@ -555,9 +549,6 @@ namespace PParam3
 			IC_Sub_Wristwatch,
 			Jewelry_High_Enchant,
 			Jewelry_Socket,
-			IC_Sub_Earring = IC_Sub_EarRing,
-			None = 0,
-			Unknown = 0,
 			Helmet,
 			IC_Sub_jewellery_Activity,
 			IC_Sub_jewellery_Azit,
@@ -636,8 +627,6 @@ namespace PParam3
 			LT_Arabic,
 			LT_Other,
 			LT_ETC,
-			KOREA = LT_Korean,
-			LT_Unknown = 0,
 		}
 
 		public enum LoadingContentType
@@ -1078,8 +1067,6 @@ namespace PParam3
 			GuildWarMVPWarbringer,
 			GuildWarPointScore,
 			RankBonusReward,
-			GuildOccupy = RT_GUILD_OCCUPY,
-			RankerBuff = RT_RANKER_BUFF,
 		}
 
 		public enum Ranker_Treatment

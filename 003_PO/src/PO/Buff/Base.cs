@@ -661,7 +661,7 @@ namespace PO.Buff
                 // when unattached.
                 if(type == DummyBone.DummyBoneType.None)
                 {
-                    if(fxAttachType != FXAttachType.FAT_DontAttach)
+                    if(fxAttachType != FXAttachType.FAT_None)
                     {
                         fx_helper.setParent(_owner.get().getRootGameObject());
                         if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)
@@ -674,7 +674,7 @@ namespace PO.Buff
                     GameObject dummy = _owner.get().getDummy(type);
                     if(dummy != null)
                     {
-                        if(fxAttachType != FXAttachType.FAT_DontAttach)
+                        if(fxAttachType != FXAttachType.FAT_None)
                         {
                             fx_helper.setParent(dummy);
                             if(fxAttachType == FXAttachType.FAT_AttachAndKeepRotation)

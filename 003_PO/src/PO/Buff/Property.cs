@@ -84,7 +84,7 @@ namespace PO.Buff {
 			// Name, icon, description and the death, travel and logout rules all come from the
 			// parent skill; with no skill, or no skill row, they keep their defaults (empty
 			// strings and the enums' zero value).
-			if(ParentSkillID != PParamData_One._ID_Skill.SKILL_NONE) {
+			if(ParentSkillID != PParamData_One._ID_Skill.NONE) {
 				PParamData_One.Data_Skill data_skill = PParam.Instance.GetData_Skill((int)ParentSkillID);
 				if(data_skill != null) {
 					Name = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, (int)ParentSkillID);

@@ -739,7 +739,7 @@ namespace PO.GameMode
 			{
                 // If party skill properties exist, the party slot is locked; otherwise the party
                 // skill button is disabled.
-                Skill.PropertyContainer pc = World.Instance.getSkillPropertyContainer( PParamData_One._ID_Hero.INVALID );
+                Skill.PropertyContainer pc = World.Instance.getSkillPropertyContainer( PParamData_One._ID_Hero.H_Empty );
                 if( pc != null && pc.getPartyskillproperty() != null )
                 {
                     battleController.lockPartySkillSlot();

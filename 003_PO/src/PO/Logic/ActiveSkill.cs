@@ -22,8 +22,8 @@ namespace PO.Logic
         }
 
         static IGameSender      _game_sender = null;
-        public static _ID_Skill SelectedSkillID = _ID_Skill.None;
-        public static _ID_Skill SkillInfoID = _ID_Skill.None;
+        public static _ID_Skill SelectedSkillID = _ID_Skill.NONE;
+        public static _ID_Skill SkillInfoID = _ID_Skill.NONE;
         static Queue<_ID_Skill> _learnSkills = new Queue<_ID_Skill>();
         public static bool      AlertLock = false;
 
@@ -158,9 +158,9 @@ namespace PO.Logic
                     {
                         // Each new skill takes the first empty slot of its own row; when the row
                         // is full it is learned but left off the quick slots.
-                        if (firstQuickSlots.Contains(_ID_Skill.None))
+                        if (firstQuickSlots.Contains(_ID_Skill.NONE))
                         {
-                            int index = firstQuickSlots.IndexOf(_ID_Skill.None);
+                            int index = firstQuickSlots.IndexOf(_ID_Skill.NONE);
 
                             firstQuickSlots[index] = skillList[i].ID;
                             added = true;
@@ -168,9 +168,9 @@ namespace PO.Logic
                     }
                     else if (skillList[i].LearnType == SkillLearnType.SLT_Secondary)
                     {
-                        if (secondarySlots.Contains(_ID_Skill.None))
+                        if (secondarySlots.Contains(_ID_Skill.NONE))
                         {
-                            int index = secondarySlots.IndexOf(_ID_Skill.None);
+                            int index = secondarySlots.IndexOf(_ID_Skill.NONE);
 
                             secondarySlots[index] = skillList[i].ID;
                             added = true;
@@ -209,9 +209,9 @@ namespace PO.Logic
                 {
                     if (skillList[i].LearnType == SkillLearnType.SLT_First)
                     {
-                        if (firstQuickSlots.Contains(_ID_Skill.None))
+                        if (firstQuickSlots.Contains(_ID_Skill.NONE))
                         {
-                            int index = firstQuickSlots.IndexOf(_ID_Skill.None);
+                            int index = firstQuickSlots.IndexOf(_ID_Skill.NONE);
 
                             firstQuickSlots[index] = skillList[i].ID;
                             added = true;
@@ -219,9 +219,9 @@ namespace PO.Logic
                     }
                     else if (skillList[i].LearnType == SkillLearnType.SLT_Secondary)
                     {
-                        if (secondarySlots.Contains(_ID_Skill.None))
+                        if (secondarySlots.Contains(_ID_Skill.NONE))
                         {
-                            int index = secondarySlots.IndexOf(_ID_Skill.None);
+                            int index = secondarySlots.IndexOf(_ID_Skill.NONE);
 
                             secondarySlots[index] = skillList[i].ID;
                             added = true;

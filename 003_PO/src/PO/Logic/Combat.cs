@@ -125,7 +125,7 @@ namespace PO.Logic
 		/// </summary>
 		public static void resetAllSkillCooltime()
 		{
-			var container = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.INVALID);
+			var container = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.H_Empty);
 			if (container == null)
 				return;
 
@@ -582,7 +582,7 @@ namespace PO.Logic
 				UI.QuickslotID slotIndex = container.getQuickslotID(skill_id);
 
 				bool destIsCurrentHero = destHeroId == PO.Account.Instance.CurrentHeroID;
-				bool ValidSlotIndex = (slotIndex >= UI.QuickslotID.First && slotIndex <= UI.QuickslotID.Max);
+				bool ValidSlotIndex = (slotIndex >= UI.QuickslotID._0 && slotIndex <= UI.QuickslotID._20);
 				if (!destIsCurrentHero && ValidSlotIndex)
 				{
 					return;
@@ -669,7 +669,7 @@ namespace PO.Logic
 		public static void ExecuteStochasticSkill(Int32 casterUnitIdx, Int32 targetIndex, StochasticSkill stochasticSkill)
 		{
 			// StochasticSkill에 대한 Property Container는 따로 없네요. 0번(AllHero)을 바라 보겠습니다.
-			PO.Skill.PropertyContainer skillPropertys = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.INVALID);
+			PO.Skill.PropertyContainer skillPropertys = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.H_Empty);
 			if (skillPropertys == null)
 			{
 				Logger.error("@발동스킬 - 발동스킬을 사용 하라고 왔는데 World.Instance.getSkillPropertyContainer() = null이다");
@@ -770,7 +770,7 @@ namespace PO.Logic
 				return;
 			}
 
-			PO.Skill.PropertyContainer skillContainer = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.INVALID);
+			PO.Skill.PropertyContainer skillContainer = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.H_Empty);
 			if (skillContainer == null)
 			{
 				Logger.error("Sync_HeroSkillDatas - World.Instance.getSkillPropertyContainer() = null이다.");
@@ -784,7 +784,7 @@ namespace PO.Logic
 				for (var i = 0; i < skills.Count; ++i)
 				{
 					PParamData_One._ID_Skill change_id = (_ID_Skill)ChangeClass.ConvertToSecondSkillID(PO.Account.Instance.CurrentHeroData.SecondClassID, (_ID_Skill)skills[i].PParamID);
-					if (change_id != _ID_Skill.INVALID)
+					if (change_id != _ID_Skill.NONE)
 					{
 						skills[i].PParamID = (int)change_id;
 					}
@@ -985,7 +985,7 @@ namespace PO.Logic
 				return null;
 
 			// 증가되도록 설정된 스킬이 현재 사용중인지 확인하고 넣어주어야 한다.
-			var skillPropertyContainer = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.INVALID);
+			var skillPropertyContainer = SingletonMB<World>.Instance.getSkillPropertyContainer(PParamData_One._ID_Hero.H_Empty);
 			// 점멸스킬 넣어 주어야 함.
 			var executedSkillIDs = skillPropertyContainer.getFirstSkillQuickslotIDList();
 			// The dodge skill is added so that it can also receive the bonus.

@@ -36,8 +36,8 @@ namespace PO.Logic
 
             public void Clear()
             {
-                MapID = PParam3.PParamData_One._ID_Map._Empty;
-                DungeonID = PParam3.PParamData_One._ID_DungeonInfo._Empty;
+                MapID = PParam3.PParamData_One._ID_Map.NONE;
+                DungeonID = PParam3.PParamData_One._ID_DungeonInfo.DI_NONE;
             }
         }
 
@@ -877,7 +877,7 @@ namespace PO.Logic
             string matching_name = MultiMatch.GetMatchingName(PParam3.PParamData_One.MapType.MT_EventEliteDungeon);
 
             // Dungeons not marked AlwaysOpen also need elite contents to be open.
-            if (dungeontInfo.ContentsOpenType != (int)PO.UI.ContentsOpenType.AlwaysOpen &&
+            if (dungeontInfo.ContentsOpenType != (int)PO.UI.ContentsOpenType.COT_None &&
                     !Singleton<ContentsVersionController>.Instance.IsOpenContents(ContentsVersionController.ContentsType.Elite, true)) // 엘리트 던전의, 공개됨 체크를 위한 return check
             {
                 string message = StringTable.GetString(317323, matching_name);

@@ -547,7 +547,7 @@ namespace PO.Logic
         /// </summary>
         public static void ReqCreateGuild(string guild_name, PParamData_One._ID_GuildEmblemInfo emblem_symbol, PParamData_One._ID_GuildEmblemInfo emblem_background)
         {            
-            var paramData = PParam.Instance.GetData_ContentsCostInfo((int)PParamData_One._ID_ContentsCostInfo.CreateGuild);
+            var paramData = PParam.Instance.GetData_ContentsCostInfo((int)PParamData_One._ID_ContentsCostInfo.CostCreateGuild);
             var currencyType = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)paramData.CostType, paramData.CostParam);
             if (Account.Instance.getCurrency(currencyType) < paramData.CostAmount)
             {

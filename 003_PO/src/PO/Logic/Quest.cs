@@ -2574,7 +2574,7 @@ namespace PO.Logic
             _SetCommonReward(slot_2, reward.RewardType_2, reward.RewardParam_2, reward.RewardAmount_2);
 
             // 전직보상아이템
-            _ID_Item rewardClassItem = _ID_Item.NONE;
+            _ID_Item rewardClassItem = _ID_Item.None;
             int rewardClassItemStack = 0;
             switch (Account.Instance.CurrentHeroID)
             {
@@ -2596,7 +2596,7 @@ namespace PO.Logic
                     break;
             }
 
-            if (_ID_Item.NONE != rewardClassItem)
+            if (_ID_Item.None != rewardClassItem)
             {
                 slot_3.EmptySlot();
                 slot_3.SetInfo(PParam.Instance.GetData_Item((int)rewardClassItem), rewardClassItemStack, 0, 0, false);

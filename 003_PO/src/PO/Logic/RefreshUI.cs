@@ -222,7 +222,7 @@ namespace PO.Logic
             {
                 // Slot IDs are consecutive from FIRST. Index 0 maps to FIRST, index 1 to FIRST+1,
                 // and so on.
-                QuickslotID qid = (QuickslotID)((int)QuickslotID.FIRST + q);
+                QuickslotID qid = (QuickslotID)((int)QuickslotID._1 + q);
 
                 Skill.Property skill_prop = protoContainer.getProperty(firstSkills[q]);
                 int level = SkillLearnData.CurrentData.getLearnSkillLevel(firstSkills[q]);
@@ -252,7 +252,7 @@ namespace PO.Logic
             {
                 // Secondary slot IDs are consecutive from SECONDARY, following the same rule as
                 // the first-skill loop.
-                QuickslotID qid = (QuickslotID)((int)QuickslotID.SECONDARY + q);
+                QuickslotID qid = (QuickslotID)((int)QuickslotID._10 + q);
 
                 Skill.Property skill_prop = protoContainer.getProperty(secondarySkills[q]);
                 int level = SkillLearnData.CurrentData.getLearnSkillLevel(secondarySkills[q]);

@@ -1252,19 +1252,19 @@ namespace PO.Logic
             {
                 List<WingStatInfo_PossessionEffect> appliedStat = new List<WingStatInfo_PossessionEffect>();
 
-                if (statEffectData[i].BonusOption_1 != (int)_ID_StatInfo.NULL)
+                if (statEffectData[i].BonusOption_1 != (int)_ID_StatInfo.Empty)
                 {
                     appliedStat.Add(new WingStatInfo_PossessionEffect((_ID_StatInfo)statEffectData[i].BonusOption_1, statEffectData[i].BonusOption_1Value, possessionCount));
                     _IncreaseMyHeroStat((_ID_StatInfo)statEffectData[i].BonusOption_1, statEffectData[i].BonusOption_1Value);
                 }
 
-                if (statEffectData[i].BonusOption_2 != (int)_ID_StatInfo.NULL)
+                if (statEffectData[i].BonusOption_2 != (int)_ID_StatInfo.Empty)
                 {
                     appliedStat.Add(new WingStatInfo_PossessionEffect((_ID_StatInfo)statEffectData[i].BonusOption_2, statEffectData[i].BonusOption_2Value, possessionCount));
                     _IncreaseMyHeroStat((_ID_StatInfo)statEffectData[i].BonusOption_2, statEffectData[i].BonusOption_2Value);
                 }
 
-                if (statEffectData[i].BonusOption_3 != (int)_ID_StatInfo.NULL)
+                if (statEffectData[i].BonusOption_3 != (int)_ID_StatInfo.Empty)
                 {
                     appliedStat.Add(new WingStatInfo_PossessionEffect((_ID_StatInfo)statEffectData[i].BonusOption_3, statEffectData[i].BonusOption_3Value, possessionCount));
                     _IncreaseMyHeroStat((_ID_StatInfo)statEffectData[i].BonusOption_3, statEffectData[i].BonusOption_3Value);

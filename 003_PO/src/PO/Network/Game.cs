@@ -219,7 +219,7 @@ namespace PO.Network
 			// Fires for both success and failure; the callback receives the final _connected
 			// value.
 			this._is_waiting_connect = false;
-			if (info.errorType == Nettention.Proud.ErrorType.ErrorType_Ok)
+			if (info.errorType == Nettention.Proud.ErrorType.Ok)
 			{
 				this.logging("연결 성공", new object[0]);
 				this._connected = true;
@@ -260,7 +260,7 @@ namespace PO.Network
 				Disconnection.Execute(DisconnectionMsg.World_ConnectFail, DisconnectedPostProcessing.Go_TitleState);
 				return;
 			}
-			if (info.errorType == Nettention.Proud.ErrorType.ErrorType_DisconnectFromRemote)
+			if (info.errorType == Nettention.Proud.ErrorType.DisconnectFromRemote)
 			{
 				// An expel reason recorded earlier by the server selects the message; unlisted
 				// reasons keep the generic remote-disconnect text.
@@ -404,7 +404,7 @@ namespace PO.Network
 
 		private void _ReconnectionTryResult(Nettention.Proud.ErrorType type)
 		{
-			if (type == Nettention.Proud.ErrorType.ErrorType_Ok)
+			if (type == Nettention.Proud.ErrorType.Ok)
 			{
 				this.logging("재연결 성공", new object[0]);
 				this._connected = true;
@@ -416,7 +416,7 @@ namespace PO.Network
 				return;
 			}
 			// On a remote disconnect the handlers stay as the reconnector left them.
-			if (type == Nettention.Proud.ErrorType.ErrorType_DisconnectFromRemote)
+			if (type == Nettention.Proud.ErrorType.DisconnectFromRemote)
 			{
 				this.logging("서버가 연결 끊음 errorType: {0}", new object[]
 				{

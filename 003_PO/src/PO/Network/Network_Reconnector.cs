@@ -96,7 +96,7 @@ namespace PO.Network
 				{
 					// A timeout goes through the same path as a server leave event, which clears
 					// the stopwatch, so this fires at most once.
-					OnLeaveServerFromGame( new ErrorInfo(){errorType = ErrorType.ErrorType_TimeOut} );
+					OnLeaveServerFromGame( new ErrorInfo(){errorType = ErrorType.TimeOut} );
 				}
 			}
 		}
@@ -193,7 +193,7 @@ namespace PO.Network
 				return;
 			}
 
-			if( info.errorType == ErrorType.ErrorType_Ok )
+			if( info.errorType == ErrorType.Ok )
 			{
 				_currentStateAction = null;
 
@@ -227,7 +227,7 @@ namespace PO.Network
 					// request.
 					if( mode == GameMode.Type.Field || mode == GameMode.Type.RVROccupyTutorial || mode == GameMode.Type.GuildTerritory)
 					{
-						_ReconnectionDone(ErrorType.ErrorType_Ok);
+						_ReconnectionDone(ErrorType.Ok);
 						Disconnection.StopWaitPacketTimer();
 						Singleton<ChatManager>.Instance.DisconnectServer(false);
 						World.Instance.AutoReconnEnterZone = true;
@@ -280,25 +280,25 @@ namespace PO.Network
 			}
 
 			// Error types other than remote disconnect and timeout are ignored here.
-			if( info.errorType == ErrorType.ErrorType_DisconnectFromRemote )
+			if( info.errorType == ErrorType.DisconnectFromRemote )
 			{
 				Disconnection.StopWaitPacketTimer();
 				if( World.Instance == null )
 				{
 					// Without a World the remote disconnect is reported as a local one, but both
 					// cases end in the title screen.
-					_ReconnectionDone( ErrorType.ErrorType_DisconnectFromLocal );
+					_ReconnectionDone( ErrorType.DisconnectFromLocal );
 					ReloginFail();
 				}
 				else
 				{
-					_ReconnectionDone( ErrorType.ErrorType_DisconnectFromRemote );
+					_ReconnectionDone( ErrorType.DisconnectFromRemote );
 					ReloginFail();
 				}
 			}
-			else if( info.errorType == ErrorType.ErrorType_TimeOut )
+			else if( info.errorType == ErrorType.TimeOut )
 			{
-				_ReconnectionDone( ErrorType.ErrorType_TimeOut );
+				_ReconnectionDone( ErrorType.TimeOut );
 				ReloginFail(true);
 			}
 		}
@@ -333,7 +333,7 @@ namespace PO.Network
 		{
 			if( !callbackCheckResult.SameVersion )
 			{
-				_ReconnectionDone( ErrorType.ErrorType_DisconnectFromLocal );
+				_ReconnectionDone( ErrorType.DisconnectFromLocal );
 				_ReleaseReloginListner();
 
 				// 클라이언트 버전이 틀림. 타이틀로
@@ -344,12 +344,12 @@ namespace PO.Network
 				// 게임에서 새로 시작하는 것
 				if( World.Instance != null )
 				{
-					_ReconnectionDone(ErrorType.ErrorType_Ok);
+					_ReconnectionDone(ErrorType.Ok);
 					World.Instance.OnReConnectedGameServer();
 				}
 				else
 				{
-					_ReconnectionDone( ErrorType.ErrorType_Ok ); 
+					_ReconnectionDone( ErrorType.Ok ); 
 				}
 			}
 		}
@@ -369,7 +369,7 @@ namespace PO.Network
 		private void _InternalFailAfterRejoin( DisconnectionMsg disconnMsg = DisconnectionMsg.Reconnection_Fail )
 		{
 			_ReleaseReloginListner();
-			_ReconnectionDone( ErrorType.ErrorType_DisconnectFromLocal );
+			_ReconnectionDone( ErrorType.DisconnectFromLocal );
 			Disconnection.Execute( disconnMsg, DisconnectedPostProcessing.Go_TitleState );
 		}
 

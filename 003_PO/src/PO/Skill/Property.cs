@@ -47,13 +47,13 @@ namespace PO.Skill
     public class Property
     {
         /// <summary>
-        /// Index into the skill's animation list. Shot and Disappear both name the second entry, the
-        /// one the base finishInstant plays after the start animation.
+        /// Index into the skill's animation list: Shot is the second entry, the one the base
+        /// finishInstant plays after the start animation, and Disappear the third.
         /// </summary>
         public enum ANIType
         {
             Shot = 1,
-            Disappear = 1,
+            Disappear = 2,
         }
 
         private PParam3.PParamData_One.Data_Skill _skill_data;

@@ -119,7 +119,7 @@ namespace PO.Skill
 
                 for (int j = 0; j < skilleffects.Count; j++)
                 {
-                    SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.SKILL_NONE, skilleffects[j]);
+                    SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.NONE, skilleffects[j]);
                 }
             }
             else
@@ -128,7 +128,7 @@ namespace PO.Skill
                 if (hitCheckList.Count > 0)
                 {
                     _target_position = _curPos;
-                    _requestDamageToServerSingleMonster(generateAttackID(), effect[0].ID, PParam3.PParamData_One._ID_SkillEffect._0, _target_position);
+                    _requestDamageToServerSingleMonster(generateAttackID(), effect[0].ID, PParam3.PParamData_One._ID_SkillEffect.None, _target_position);
                 }
             }
 

@@ -44,7 +44,7 @@ namespace PO.Skill
                     if (effect.Count > 0)
                     {
                         // The server request passes _target_position, which this class never sets.
-                        _requestDamageToServerSingleMonster(generateAttackID(), effect[0].ID, PParam3.PParamData_One._ID_SkillEffect._0, _target_position);
+                        _requestDamageToServerSingleMonster(generateAttackID(), effect[0].ID, PParam3.PParamData_One._ID_SkillEffect.None, _target_position);
                     }
                 }                   
             }
@@ -95,7 +95,7 @@ namespace PO.Skill
                 {
                     if (Main.PlayWithoutServer)
                     {
-                        SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.SKILL_NONE, skilleffects[j]);
+                        SkillEffectProcessor.apply(_caster, PParam3.PParamData_One._ID_Skill.NONE, skilleffects[j]);
                     }
                 }
 

@@ -8,7 +8,6 @@ namespace PO.UI
 	public enum ContentsOpenType
 	{
 		COT_None = 0,
-		AlwaysOpen = COT_None,
 		COT_ClearRank,
 		COT_GuildLevel,
 		COT_Event,

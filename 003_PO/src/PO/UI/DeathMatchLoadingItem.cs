@@ -222,7 +222,7 @@ namespace PO.UI
       _heroRef.get().enableAlwaysAnimate();
 
       // Assassin has base dynamic bones switched off on this screen.
-      if (data.PParamID == (int)PParamData_One._ID_Hero.ASSASSIN)
+      if (data.PParamID == (int)PParamData_One._ID_Hero.H_Assassin)
       {
         _heroRef.get().disableBaseDynamicBones();
       }
@@ -253,25 +253,25 @@ namespace PO.UI
             // (1,1,1).
             float fov = 1f; 
             Vector3 rot = Vector3.one;
-            if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.WARRIOR)
+            if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.H_Warrior)
             {
               additionalOffset = Config.DeathMatchHeroPos_Warrior;
               rot = Config.DeathMatchHeroRot_Warrior;
               fov = Config.DeathMatchHeroFov_Warrior;
             }
-            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.ASSASSIN)
+            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.H_Assassin)
             {
               additionalOffset = Config.DeathMatchHeroPos_Assassin;
               rot = Config.DeathMatchHeroRot_Assassin;
               fov = Config.DeathMatchHeroFov_Assassin;
             }
-            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.MAGE)
+            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.H_Mage)
             {
               additionalOffset = Config.DeathMatchHeroPos_Mage;
               rot = Config.DeathMatchHeroRot_Mage;
               fov = Config.DeathMatchHeroFov_Mage;
             }
-            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.GUNSLINER)
+            else if (loadedHero.get().PParamID == (int)PParamData_One._ID_Hero.H_Gunslinger)
             {
               additionalOffset = Config.DeathMatchHeroPos_Gunslinger;
               rot = Config.DeathMatchHeroRot_Gunslinger;

@@ -215,7 +215,7 @@ namespace PO.UI
 
 			// Only the basic attack re-sends Pressed every frame while held, which keeps a held
 			// attack button repeating.
-			if (quickslotID == QuickslotID.Attack)
+			if (quickslotID == QuickslotID._0)
 				Update_OnPress();
 		}
 
@@ -247,7 +247,7 @@ namespace PO.UI
 				{
 					Pressed(this.quickslotID);
 				}
-				if (this.quickslotID == QuickslotID.Attack)
+				if (this.quickslotID == QuickslotID._0)
 				{
 					Vector3 new_pos = _OriginPos;
 					new_pos.y -= 4;
@@ -300,7 +300,7 @@ namespace PO.UI
 		private void _RunSimpleOffset(bool pressed)
 		{
 			// Charge-attack slots give no press feedback until the secondary skills are open.
-			if (this.quickslotID >= QuickslotID.SkillChargeAttack_1 && this.quickslotID <= QuickslotID.SkillChargeAttack_4) 
+			if (this.quickslotID >= QuickslotID._10 && this.quickslotID <= QuickslotID._13) 
 			{
 				if (false == PO.Logic.RefreshUI.IsSecondarySkillOpen()) 
 				{
@@ -319,7 +319,7 @@ namespace PO.UI
 				HideSingletonMB<CoroutineDelegate>.Instance.frame(5, () => {
 					if (null != this.gameObject)
 					{
-						if (!UICamera.IsPressed(this.gameObject) || (UICamera.IsPressed(this.gameObject) && this.quickslotID != QuickslotID.Attack))
+						if (!UICamera.IsPressed(this.gameObject) || (UICamera.IsPressed(this.gameObject) && this.quickslotID != QuickslotID._0))
 							this.gameObject.transform.localPosition = _OriginPos;
 					}
 				});

@@ -27,15 +27,5 @@ namespace PO.UI
 		_23 = 23,
 		_24 = 24,
 		_25 = 25,
-
-		Attack = _0,
-		FIRST = _1,
-		SECONDARY = _10,
-		SkillChargeAttack_1 = _10,
-		SkillChargeAttack_4 = _13,
-
-		// The slots of the hero's own skills; the infinity tower slots lie beyond Max.
-		First = _0,
-		Max = _20,
 	}
 }

@@ -202,7 +202,7 @@ public class RecommendRewardToolTip : MonoBehaviour, IBackShieldHelper
 
     private void _setSubCategoryName(PParamData_One.ItemSubCategory sub)
     {
-        _labelSubCategory.text = (sub == PParamData_One.ItemSubCategory.Unknown)
+        _labelSubCategory.text = (sub == PParamData_One.ItemSubCategory.IC_Sub_None)
                 ? "" : ItemHelper.GetStringItemSubCategory(sub);
     }
 

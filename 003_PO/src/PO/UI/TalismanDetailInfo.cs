@@ -466,7 +466,7 @@ namespace PO.UI
         void _setSubCategoryName(ItemSubCategory sub)
         {
             // The None sub-category shows an empty label instead of a looked-up name.
-            _labelSubCategory.text = sub == ItemSubCategory.None ? "" : ItemHelper.GetStringItemSubCategory(sub);
+            _labelSubCategory.text = sub == ItemSubCategory.IC_Sub_None ? "" : ItemHelper.GetStringItemSubCategory(sub);
         }
 
         /// <summary>

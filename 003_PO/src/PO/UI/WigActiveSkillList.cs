@@ -234,7 +234,7 @@ namespace PO.UI
             for (int i = 0; i < _firstSkillItem.Length; ++i)
             {
                 // Empty slots are always unmarked, whatever IDs the equip list holds.
-                if (_firstSkillItem[i].GetSkillID() == _ID_Skill.SKILL_EMPTY)
+                if (_firstSkillItem[i].GetSkillID() == _ID_Skill.NONE)
                 {
                     _firstSkillItem[i].SetEquip(false);
                     continue;

@@ -46,7 +46,7 @@ namespace PO.UI
         /// </summary>
         private Dictionary<long, MapObject> _partyObject = new Dictionary<long, MapObject>();
 
-        private PParamData_One._ID_Map _openedMapID = PParamData_One._ID_Map.UNKNOWN;
+        private PParamData_One._ID_Map _openedMapID = PParamData_One._ID_Map.NONE;
         public PParamData_One._ID_Map OpenedMapID { get { return _openedMapID; } set { _openedMapID = value; } }
 
         private MapObject _heroObject = null;
@@ -119,7 +119,7 @@ namespace PO.UI
             var currentMapResourceID = (PParamData_One._ID_Map)World.Instance.CurrentMapResourceID;
             // The texture is kept while the map shown is the one the player stands in, so
             // reopening the window does not reload it.
-            if (OpenedMapID != PParamData_One._ID_Map.UNKNOWN && OpenedMapID != currentMapResourceID)
+            if (OpenedMapID != PParamData_One._ID_Map.NONE && OpenedMapID != currentMapResourceID)
             {
                 UnloadMapTexture();
             }
@@ -309,7 +309,7 @@ namespace PO.UI
             return mapObjectIcon;
         }
 
-        public string GetNpcMapIcon(PParamData_One._ID_Npc npcID, PParamData_One._ID_NpcJob jobID = PParamData_One._ID_NpcJob.NONE)
+        public string GetNpcMapIcon(PParamData_One._ID_Npc npcID, PParamData_One._ID_NpcJob jobID = PParamData_One._ID_NpcJob.JOB_NONE)
         {
             var icon = "";
             var markerType = Singleton<Manager>.Instance.QuestMarkManager.GetQuestMarkType(npcID);
@@ -321,7 +321,7 @@ namespace PO.UI
             icon = _setQuestMark(markerType);
 
             //NPC TYPE이 Job일 경우 뱃지 아이콘으로 대체
-            if (jobID > PParamData_One._ID_NpcJob.NONE)
+            if (jobID > PParamData_One._ID_NpcJob.JOB_NONE)
                 icon = "minimap_npc_2";
 
             return icon;

@@ -154,7 +154,7 @@ namespace PO.UI
         case 3:
           return _ID_Hero.H_Gunslinger;
         default:
-          return _ID_Hero.H_Null;
+          return _ID_Hero.H_Empty;
       }
     }
   }

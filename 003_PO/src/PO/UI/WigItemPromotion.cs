@@ -211,24 +211,24 @@ namespace PO.UI
 			// result gets 3 or 2. Other categories keep the table sub grade.
 			if(resultItemData.Grade == (byte)PParamData_One.ItemGrade.Unique)
 			{
-				if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Weapon
+				if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.IC_Middle_Weapon
 					|| 	destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Robe)
 				{
 					data.SubGrade = 5;
 				}
-				else if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Armor)
+				else if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.IC_Middle_Armor)
 				{
 					data.SubGrade = 7;
 				}
 			}
 			else if(destItem.Data.Grade >= (byte)PParamData_One.ItemGrade.Epic) 
 			{
-				if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Weapon
+				if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.IC_Middle_Weapon
 					|| 	destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Robe)
 				{
 					data.SubGrade = 3;
 				}
-				else if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.Armor)
+				else if(destItem.Data.MiddleCategory == (byte)PParamData_One.ItemMiddleCategory.IC_Middle_Armor)
 				{
 					data.SubGrade = 2;
 				}
@@ -296,7 +296,7 @@ namespace PO.UI
 			PParamData_One.Data_Item stoneData = PParam.FindData<int, PParamData_One.Data_Item>(
 				PParam.Instance.GetAllData_Item(),
 				v => 
-				v.MainCategory == (byte)PParamData_One.ItemMainCategory.Material
+				v.MainCategory == (byte)PParamData_One.ItemMainCategory.IC_Main_Material
 				&& v.MiddleCategory == promotionData.GradeStone
 				&& v.SubCategory == ItemHelper.GetStoneSubByPromotion(
 					(PParamData_One.ItemMiddleCategory)promotionData.GradeStone, item)

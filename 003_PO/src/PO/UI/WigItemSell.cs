@@ -269,7 +269,7 @@ namespace PO.UI
                 {
                     slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, item.EnchantLV, (int)item.ExtraLevel, false);
                     slot.SetLock(item.IsLock);
-                    slot.SetClass(false, PParamData_One._ID_Hero.INVALID);
+                    slot.SetClass(false, PParamData_One._ID_Hero.H_Empty);
                 }
                 else if ((int)item.Data.MiddleCategory == (int)PParamData_One.ItemMiddleCategory.IC_Middle_Relic
                         || (int)item.Data.MiddleCategory == (int)PParamData_One.ItemMiddleCategory.IC_Middle_EnchantStone
@@ -280,7 +280,7 @@ namespace PO.UI
                     int EnchantLv = PO.Logic.Items.GetImmortalDBEnchantLv(item);
                     slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, EnchantLv, (int)item.ExtraLevel, false);
                     slot.SetLock(item.IsLock);
-                    slot.SetClass(false, PParamData_One._ID_Hero.INVALID);
+                    slot.SetClass(false, PParamData_One._ID_Hero.H_Empty);
                 }
                 else
                     slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, 0, 0, false, false);

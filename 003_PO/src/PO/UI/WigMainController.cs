@@ -95,7 +95,7 @@ namespace PO.UI
 
             // Looks up the current hero's dodge skill property. Cooldown reset and the FX setup
             // follow and rely on it.
-            var currHero = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero._ID_Hero_None).getProperty(Logic.Heroes.GetCurrentHeroDodgeSkillID());
+            var currHero = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.H_Empty).getProperty(Logic.Heroes.GetCurrentHeroDodgeSkillID());
             ReferencingDodgeSkill(currHero);
             resetSpecialMoveCooltime();
             _initSpecialMoveCooldownFx();

@@ -114,7 +114,7 @@ namespace PO.UI
 		{
 			base.OnEnable();
 
-			var levelInfo = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.PassiveCard_OpenLevel);
+			var levelInfo = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.PASSIVE_CARD_OPEN_LEVEL);
 			// Below the unlock level, the lock notice is shown and the card data is not refreshed.
 			if (Account.Instance.CurrentHeroData.Level >= levelInfo.Value)
 			{

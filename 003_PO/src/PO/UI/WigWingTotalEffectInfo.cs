@@ -218,7 +218,7 @@ namespace PO.UI
 		void _calcBonusStatList (PParam3.PParamData_One._ID_StatInfo statType, int statValue, ref List<BonusStatInfo> bonusStatList)
 		{
 			// NONE marks an unused option slot.
-			if(statType == PParam3.PParamData_One._ID_StatInfo.NONE)
+			if(statType == PParam3.PParamData_One._ID_StatInfo.Empty)
 			{
 				return;
 			}

@@ -259,7 +259,7 @@ namespace PO.UI
                             // 길드 전투력.
                             switch (rankType)
                             {
-                                case PParamData_One.Rank_Type.GuildOccupy:
+                                case PParamData_One.Rank_Type.RT_GUILD_OCCUPY:
                                     {
                                         // Occupy, battle power and war point views show the guild
                                         // column layout and hide the class filter.
@@ -297,7 +297,7 @@ namespace PO.UI
                                     _wigRankingContents.RefreshGrid_BattlePowerRankingReward(PParam.Instance.GetAllData_RankBonusReward().Values.ToList(), Account.Instance.RankContainer.MyRankRewardIndex);
                                     break;
 
-                                case PParamData_One.Rank_Type.RankerBuff:
+                                case PParamData_One.Rank_Type.RT_RANKER_BUFF:
                                     // The ranker buff highlight uses the player's current rank
                                     // under rankerBuffKey.
                                     _wigRankingContents.RefreshGrid_RankerBuff(PParam.Instance.GetAllData_RankerBuff().Values.ToList(), Account.Instance.RankContainer.GetMyCurrentRank(rankerBuffKey).rank);
