@@ -90,7 +90,8 @@ namespace PParam3
 			BD_Leg_Length,
 			BD_Bust,
 			BD_Max,
-			BD_None,
+			// The customizing widgets read 19 as no body DNA.
+			BD_None = 19,
 		}
 
 		public enum BoneEffectStrength
@@ -468,7 +469,8 @@ namespace PParam3
 			FD_Eye_Protrusion,
 			FD_Nose_Pos,
 			FD_Max,
-			FD_None,
+			// The customizing widgets read 49 as no face DNA, as MakeupDNAType.MD_None.
+			FD_None = 49,
 		}
 
 		public enum FactionGroupType
