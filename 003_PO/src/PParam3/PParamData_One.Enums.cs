@@ -473,14 +473,16 @@ namespace PParam3
 			FD_None = 49,
 		}
 
+		// Numbered as the faction table's relation columns run (_Field.Faction): PC_1, PC_2,
+		// NPC_1 to NPC_7, MOB_1, MOB_2, PC_3, PC_4, Non_PvP_1, Non_PvP_2.
 		public enum FactionGroupType
 		{
 			FGT_None,
 			FGT_PC_1,
 			FGT_PC_2,
 			FGT_NPC_1,
-			FGT_MOB_1,
-			FGT_Non_PvP_1,
+			FGT_MOB_1 = 10,
+			FGT_Non_PvP_1 = 14,
 			FGT_Non_PvP_2,
 		}
 

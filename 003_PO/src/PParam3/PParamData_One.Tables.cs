@@ -7,7 +7,7 @@ namespace PParam3
 	{
 		public class Data_AIData
 		{
-			public int AIClass;
+			public string AIClass;
 			public string AIFile;
 			public int AttackDelay;
 			public int EngageMaxDist;
@@ -610,13 +610,23 @@ namespace PParam3
 			public int Level;
 			public int NeedGold;
 			public int NeedItemAmount_1;
+			public int NeedItemAmount_2;
+			public int NeedItemAmount_3;
 			public int NeedItemID_1;
+			public int NeedItemID_2;
+			public int NeedItemID_3;
 		}
 		public Data_CoustumeEnchantInfo GetData_CoustumeEnchantInfo(int id) { return _Row(GetAllData_CoustumeEnchantInfo(), id); }
 		public Dictionary<int, Data_CoustumeEnchantInfo> GetAllData_CoustumeEnchantInfo() { return _Table<Data_CoustumeEnchantInfo>(); }
 
 		public class Data_CoustumeStatInfo
 		{
+			public int BonusStatID_1;
+			public int BonusStatID_2;
+			public int BonusStatID_3;
+			public int BonusStatValue_1;
+			public int BonusStatValue_2;
+			public int BonusStatValue_3;
 			public int GroupID;
 			public int Level;
 		}
@@ -664,7 +674,9 @@ namespace PParam3
 
 		public class Data_CustomizingColorPickerInfo
 		{
+			public int BodyDNAType;
 			public int ColorGroupID;
+			public int FaceDNAType;
 			public int ID;
 			public int MakeupDNAType;
 			public string Title;
@@ -691,13 +703,22 @@ namespace PParam3
 			public int CameraPivotType;
 			public int ID;
 			public string MenuIcon;
+			public string TabIconName_1;
+			public string TabIconName_2;
+			public string TabIconName_3;
+			public int TabPageID_1;
+			public int TabPageID_2;
+			public int TabPageID_3;
 		}
 		public Data_CustomizingMenuInfo GetData_CustomizingMenuInfo(int id) { return _Row(GetAllData_CustomizingMenuInfo(), id); }
 		public Dictionary<int, Data_CustomizingMenuInfo> GetAllData_CustomizingMenuInfo() { return _Table<Data_CustomizingMenuInfo>(); }
 
 		public class Data_CustomizingPickerInfo
 		{
+			public int BodyDNAType;
+			public int FaceDNAType;
 			public int ID;
+			public int MakeupDNAType;
 			public int ResourceGroupID;
 			public string Title;
 		}
@@ -730,7 +751,9 @@ namespace PParam3
 		public class Data_CustomizingSliderInfo
 		{
 			public int BodyDNAType;
+			public int FaceDNAType;
 			public int ID;
+			public int MakeupDNAType;
 			public int SliderGroupInfo;
 			public string Title;
 		}
@@ -739,6 +762,16 @@ namespace PParam3
 
 		public class Data_CustomizingTabInfo
 		{
+			public int WidgetID_1;
+			public int WidgetID_2;
+			public int WidgetID_3;
+			public int WidgetID_4;
+			public int WidgetID_5;
+			public int WidgetID_6;
+			public int WidgetID_7;
+			public int WidgetID_8;
+			public int WidgetID_9;
+			public int WidgetID_10;
 		}
 		public Data_CustomizingTabInfo GetData_CustomizingTabInfo(int id) { return _Row(GetAllData_CustomizingTabInfo(), id); }
 		public Dictionary<int, Data_CustomizingTabInfo> GetAllData_CustomizingTabInfo() { return _Table<Data_CustomizingTabInfo>(); }
@@ -1078,9 +1111,27 @@ namespace PParam3
 		public Data_ExpTable GetData_ExpTable(int id) { return _Row(GetAllData_ExpTable(), id); }
 		public Dictionary<int, Data_ExpTable> GetAllData_ExpTable() { return _Table<Data_ExpTable>(); }
 
+		// Target.setupRelationData reads these fields by position: the third on is the relation
+		// (FactionRelationType) toward faction 1, 2, 3... (FactionGroupType), in the table's order.
 		public class Data_Faction
 		{
+			public int Index;
 			public int FactionGT;
+			public int FGT_PC_1;
+			public int FGT_PC_2;
+			public int FGT_NPC_1;
+			public int FGT_NPC_2;
+			public int FGT_NPC_3;
+			public int FGT_NPC_4;
+			public int FGT_NPC_5;
+			public int FGT_NPC_6;
+			public int FGT_NPC_7;
+			public int FGT_MOB_1;
+			public int FGT_MOB_2;
+			public int FGT_PC_3;
+			public int FGT_PC_4;
+			public int FGT_Non_PvP_1;
+			public int FGT_Non_PvP_2;
 		}
 		public Data_Faction GetData_Faction(int id) { return _Row(GetAllData_Faction(), id); }
 		public Dictionary<int, Data_Faction> GetAllData_Faction() { return _Table<Data_Faction>(); }
@@ -1480,6 +1531,10 @@ namespace PParam3
 			public int LegLength;
 			public string LevelupFX_01;
 			public string LevelupFX_02;
+			public int LobbySkill_01;
+			public int LobbySkill_02;
+			public int LobbySkill_03;
+			public int LobbySkill_04;
 			public string Lobby_Boots_Alliance_1;
 			public string Lobby_Boots_Alliance_2;
 			public string Lobby_Chest_Alliance_1;
@@ -1490,9 +1545,9 @@ namespace PParam3
 			public string Lobby_Head_Alliance_2;
 			public string Lobby_Weapon_Alliance_1;
 			public string Lobby_Weapon_Alliance_2;
+			public string Lobby_Weapon_EX2_Alliance_1;
 			public string Lobby_Weapon_EX_Alliance_1;
 			public string Lobby_Weapon_EX_Alliance_2;
-			public string Lobby_Weapon_EX2_Alliance_1;
 			public string Name;
 			public int NameTagHeight_Ride;
 			public int NameTagHeight_Stand;
@@ -1764,6 +1819,14 @@ namespace PParam3
 
 		public class Data_ItemEnchantInfo
 		{
+			public int CostType_S1;
+			public int CostType_S2;
+			public int CostType_S3;
+			public int CostType_S4;
+			public int CostType_S5;
+			public int CostType_S6;
+			public int CostType_S7;
+			public int CostType_S8;
 			public int CostValue_S1;
 			public int CostValue_S2;
 			public int CostValue_S3;
@@ -2264,6 +2327,9 @@ namespace PParam3
 		public class Data_NewUserAttendReward
 		{
 			public string Desc;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_NewUserAttendReward GetData_NewUserAttendReward(int id) { return _Row(GetAllData_NewUserAttendReward(), id); }
 		public Dictionary<int, Data_NewUserAttendReward> GetAllData_NewUserAttendReward() { return _Table<Data_NewUserAttendReward>(); }
@@ -2874,6 +2940,9 @@ namespace PParam3
 		public class Data_RegularAttendReward
 		{
 			public string Desc;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_RegularAttendReward GetData_RegularAttendReward(int id) { return _Row(GetAllData_RegularAttendReward(), id); }
 		public Dictionary<int, Data_RegularAttendReward> GetAllData_RegularAttendReward() { return _Table<Data_RegularAttendReward>(); }
@@ -2911,6 +2980,9 @@ namespace PParam3
 		public class Data_ReturnUserAttendReward
 		{
 			public string Desc;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_ReturnUserAttendReward GetData_ReturnUserAttendReward(int id) { return _Row(GetAllData_ReturnUserAttendReward(), id); }
 		public Dictionary<int, Data_ReturnUserAttendReward> GetAllData_ReturnUserAttendReward() { return _Table<Data_ReturnUserAttendReward>(); }
@@ -3031,6 +3103,9 @@ namespace PParam3
 		public class Data_SemiRegularAttendReward
 		{
 			public string Desc;
+			public int RewardAmount;
+			public int RewardParam;
+			public int RewardType;
 		}
 		public Data_SemiRegularAttendReward GetData_SemiRegularAttendReward(int id) { return _Row(GetAllData_SemiRegularAttendReward(), id); }
 		public Dictionary<int, Data_SemiRegularAttendReward> GetAllData_SemiRegularAttendReward() { return _Table<Data_SemiRegularAttendReward>(); }
