@@ -1,5 +1,5 @@
-// Stands in for Unity's engine: Resources and TextAsset (real: files in the Resources folder beside the program;
-// art that is not there is a blank placeholder).
+// Stands in for Unity's engine: Resources and TextAsset (real: files in the Resources folder beside the program,
+// a .prefab file an empty game object; art that is not there is a blank placeholder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,7 +60,9 @@ namespace UnityEngine
 			if (s_Loaded.TryGetValue(key, out cached) && cached) return cached;
 			Object result = null;
 			string file = FindFile(path);
-			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+			if (file != null && file.EndsWith(".prefab", StringComparison.Ordinal) && systemTypeInstance.IsAssignableFrom(typeof(GameObject)))
+				result = Prefab();
+			else if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 				result = new TextAsset(File.ReadAllBytes(file));
 			else
 				result = Placeholder(systemTypeInstance);
@@ -68,6 +70,13 @@ namespace UnityEngine
 			result.name = Path.GetFileName(path);
 			s_Loaded[key] = result;
 			return result;
+		}
+		// A prefab file: an asset game object (outside the scene; Instantiate puts a copy in it). Its contents are not read.
+		static GameObject Prefab()
+		{
+			GameObject asset = new GameObject();
+			GameObject.s_All.Remove(asset);
+			return asset;
 		}
 		// Art the program has not got: a blank object of the asked type.
 		static Object Placeholder(Type type)
