@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using PO;
+using PO.Skill;
+using PParamDTO;
+using UnityEngine;
+using Xunit;
+using static PParam3.PParamData_One;
+using Assert = Xunit.Assert;
+
+namespace Tests
+{
+    // The job "combat": monsters of opposing factions spawned out of a loaded package, one hit by the other's damage
+    // skill. Beside it, the enchant stone an item needs and the cost types of prices.
+    public class CombatTests
+    {
+        const int Stat = 500, Knight = 3001, Goblin = 3002, AiRow = 40, Slash = 7001, SlashHit = 7101, Damage = 120, MaxHP = 1000;
+        const int Sword = 9001, EnchantLevel = 3, Grade = 2, ModelName = 1, AiClassName = 2;
+        const int PC = (int)FactionGroupType.FGT_PC_1, MOB = (int)FactionGroupType.FGT_MOB_1;
+        static readonly string[] Factions = { "FGT_PC_1", "FGT_PC_2", "FGT_NPC_1", "FGT_NPC_2", "FGT_NPC_3", "FGT_NPC_4", "FGT_NPC_5", "FGT_NPC_6",
+            "FGT_NPC_7", "FGT_MOB_1", "FGT_MOB_2", "FGT_PC_3", "FGT_PC_4", "FGT_Non_PvP_1", "FGT_Non_PvP_2" };
+
+        static TableDTO Table(string name, string[] fields, params int[] content) => new TableDTO
+        {
+            id_string = name, no_rows = content.Length / fields.Length, content = content,
+            fields = fields.Select((f, i) => new FieldDTO { id_string = f, key_value = i == 0 ? 1 : 0 }).ToList(),
+        };
+
+        // A row and a column per faction: PC_1 and MOB_1 are enemies, the other pairs neutral.
+        static TableDTO FactionTable()
+        {
+            var content = new List<int>();
+            for (int f = 1; f <= Factions.Length; f++)
+            {
+                content.Add(f);
+                content.Add(f);
+                for (int g = 1; g <= Factions.Length; g++)
+                    content.Add((int)(f == g ? FactionRelationType.FRT_Same
+                        : (f, g) == (PC, MOB) || (g, f) == (PC, MOB) ? FactionRelationType.FRT_Enemy : FactionRelationType.FRT_Neutral));
+            }
+            return Table("Faction", new[] { "Index", "FactionGT" }.Concat(Factions).ToArray(), content.ToArray());
+        }
+
+        static void Load()
+        {
+            var data = new PParamData
+            {
+                tables = new List<TableDTO>
+                {
+                    Table("BaseStat", new[] { "ID", "MaxHPBase" }, Stat, MaxHP),
+                    Table("Monster", new[] { "ID", "Level", "BaseStatID", "BaseModel", "AIDataID" }, Knight, 1, Stat, ModelName, AiRow, Goblin, 1, Stat, ModelName, AiRow),
+                    Table("AIData", new[] { "ID", "AIClass" }, AiRow, AiClassName),
+                    FactionTable(),
+                    Table("Skill", new[] { "ID", "Effect_1_1" }, Slash, SlashHit),
+                    Table("SkillEffect", new[] { "ID", "EffectType", "EffectParam_1", "EffectParam_2" },
+                        SlashHit, (int)SkillEffectType.SET_DamageHP, (int)SkillDamageType.SDT_Const, Damage * 10000),
+                    Table("Item", new[] { "ID", "MiddleCategory", "Grade" }, Sword, (int)ItemMiddleCategory.IC_Middle_Weapon, Grade),
+                    Table("ItemEnchantInfo", new[] { "Enchant_Level", "CostType_S1", "CostType_S2", "CostType_S3" },
+                        EnchantLevel, 0, (int)ItemMiddleCategory.IC_Middle_EnchantStone_Grade4, 0),
+                },
+                resources = new List<ResourceDTO>
+                {
+                    new ResourceDTO { id = ModelName, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Monster_01" },
+                    new ResourceDTO { id = AiClassName, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Range" },
+                },
+            };
+            var stream = new MemoryStream();
+            new PParamDTOSerializer().Serialize(stream, data);
+            PParam.Destroy();
+            PParam.InitByBytes(stream.ToArray());
+        }
+
+        [Fact]
+        public void OpposingMonstersSpawnWithTheirAIAndOneHitsTheOther()
+        {
+            Load();
+            // The engine's part: the monsters' model prefab, and the scene's world object with the unit roots it holds.
+            var prefabs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "characters", "monster", "prefabs");
+            Directory.CreateDirectory(prefabs);
+            File.WriteAllText(Path.Combine(prefabs, "monster_01.prefab"), "");
+            var world = new GameObject("World").AddComponent<World>();
+            foreach (var root in new[] { "moveAgentRoot", "enemyRoot" })
+                typeof(World).GetField(root, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world, new GameObject(root, typeof(UnitTopRoot)));
+            try
+            {
+                // What the boot, World.Prepare and a field's map load bring up before monsters spawn.
+                SingletonMB<ResourceManager>._createSingleton();
+                HideSingletonMB<CurveDataContainer>._createSingleton();
+                Singleton<UnitManager>._createSingleton();
+                SingletonMB<World>._createSingleton();
+                typeof(World).GetField("_gamemode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world, PO.GameMode.Factory.create(PO.GameMode.Type.Field));
+                UnitStat.initCorrectionData();
+                Property.clearAllInitData();
+                Property.initSkillEffectParams();
+                Property.initSkillParams();
+                Target.setupRelationData();
+                Singleton<MonsterManager>._createSingleton();
+                Singleton<MonsterManager>.Instance.prepare(new List<PO.Event.MonsterRegisterInfo>(), world.MoveAgentRootGO, world.EnemyRootGO);
+                Singleton<MonsterManager>.Instance.PreparePool();
+
+                var knight = Singleton<MonsterManager>.Instance.spawn((_ID_Monster)Knight, UnitCreator.GET_INSTANT_HANDLE, Vector3.zero, Vector3.forward, false, FactionGroupType.FGT_PC_1).asUnit();
+                var goblin = Singleton<MonsterManager>.Instance.spawn((_ID_Monster)Goblin, UnitCreator.GET_INSTANT_HANDLE, Vector3.forward, Vector3.back, false, FactionGroupType.FGT_MOB_1);
+                Assert.IsType<PO.AI.Range>(goblin.get().getAI());
+                Assert.Equal(MaxHP, goblin.get().getHP());
+
+                var (relation, party, alliance) = (FactionRelationType.FRT_None, FactionRelationType.FRT_None, FactionRelationType.FRT_None);
+                Target.checkRelations(knight, goblin.asUnit(), ref relation, ref party, ref alliance);
+                Assert.Equal(FactionRelationType.FRT_Enemy, relation);
+
+                // The skill's first effect row, calculated and applied as Skill.Object applies it on a hit.
+                var effect = Property.getEffects((_ID_Skill)Slash, 0)[0];
+                foreach (var result in SkillEffectProcessor.calculate(1, knight, new List<UnitRef> { goblin.asUnit() }, effect, effect.EffectParams, 0,
+                             effect.Probability, 0f, 0, 1, false, true, false, 1, new DamageCalcData()))
+                    SkillEffectProcessor.apply(knight, (_ID_Skill)Slash, result);
+                Assert.Equal(MaxHP - Damage, goblin.get().getHP());
+            }
+            finally
+            {
+                Singleton<MonsterManager>._destroySingleton();
+                Singleton<UnitManager>._destroySingleton();
+                SingletonMB<World>._destroySingleton();
+                PParam.Destroy();
+            }
+        }
+
+        [Fact]
+        public void EnchantStoneAndPricesGoThroughTheCostTypes()
+        {
+            Load();
+            try
+            {
+                var sword = new Item(new Shared.ItemData { PParamID = Sword, EnchantLevel = EnchantLevel });
+                Assert.Equal((int)_ID_Item.EnchantStone_Wea_Grade4, ItemHelper.GetMatchEnchantStoneID(sword));
+            }
+            finally
+            {
+                PParam.Destroy();
+            }
+
+            Assert.Equal(new KeyValuePair<CostType, int>(CostType.CT_Gold, 0), CurrencyContainer.ConvertToCostType(CurrencyType.Gold));
+            Assert.Equal(new KeyValuePair<CostType, int>(CostType.CT_Dia, 1), CurrencyContainer.ConvertToCostType(CurrencyType.Dia));
+            Assert.Equal(new KeyValuePair<CostType, int>(CostType.CT_Item, 0), CurrencyContainer.ConvertToCostType(CurrencyType.Item));
+            Assert.Equal(CurrencyType.Gold, CurrencyContainer.ConvertToCurrencyType(CostType.CT_Gold, 0));
+            Assert.Equal(CurrencyType.Dia, CurrencyContainer.ConvertToCurrencyType(CostType.CT_Dia, 1));
+            Assert.Equal(CurrencyType.Item, CurrencyContainer.ConvertToCurrencyType(CostType.CT_Item, Sword));
+        }
+    }
+}
