@@ -75,7 +75,6 @@ namespace PParam3
 			BelongingType_None,
 			BT_Account,
 			BT_Hero,
-			BT_None = 0,
 		}
 
 		public enum BodyDNAType
@@ -91,7 +90,8 @@ namespace PParam3
 			BD_Leg_Length,
 			BD_Bust,
 			BD_Max,
-			BD_None = 0,
+			// The customizing widgets read 19 as no body DNA.
+			BD_None = 19,
 		}
 
 		public enum BoneEffectStrength
@@ -161,7 +161,6 @@ namespace PParam3
 			BF_Invisible,
 			BF_LowDamage,
 			BF_Non_PvP,
-			BF_None = 0,
 		}
 
 		public enum BuffStore_Death
@@ -192,7 +191,6 @@ namespace PParam3
 			BLT_Week,
 			BLT_Month,
 			BLT_Mission,
-			None = 0,
 		}
 
 		public enum COST_TYPE
@@ -424,7 +422,7 @@ namespace PParam3
 		{
 			FAT_DontAttach,
 			FAT_AttachAndKeepRotation,
-			FAT_None = 0,
+			FAT_None,
 		}
 
 		public enum FXPosType
@@ -471,17 +469,20 @@ namespace PParam3
 			FD_Eye_Protrusion,
 			FD_Nose_Pos,
 			FD_Max,
-			FD_None = 0,
+			// The customizing widgets read 49 as no face DNA, as MakeupDNAType.MD_None.
+			FD_None = 49,
 		}
 
+		// Numbered as the faction table's relation columns run (_Field.Faction): PC_1, PC_2,
+		// NPC_1 to NPC_7, MOB_1, MOB_2, PC_3, PC_4, Non_PvP_1, Non_PvP_2.
 		public enum FactionGroupType
 		{
 			FGT_None,
 			FGT_PC_1,
 			FGT_PC_2,
 			FGT_NPC_1,
-			FGT_MOB_1,
-			FGT_Non_PvP_1,
+			FGT_MOB_1 = 10,
+			FGT_Non_PvP_1 = 14,
 			FGT_Non_PvP_2,
 		}
 
@@ -591,7 +592,6 @@ namespace PParam3
 		public enum SkillAttackType
 		{
 			NormalAttack,
-			SAT_NormalAttack = NormalAttack,
 		}
 
 		public enum SocialActionType
@@ -696,7 +696,6 @@ namespace PParam3
 			GradeStone_Wea_Grade3,
 			GradeStone_Arm_Grade3,
 			GradeStone_Acc_Grade3,
-			NONE = 0,
 		}
 
 		public enum _ID_ItemCategory
@@ -2276,7 +2275,7 @@ namespace PParam3
 			TFI_ALERT_LACKING_GUILD_POWER,
 			Alliance_Ruizerland_Name,
 			Alliance_Empire_Name,
-			T_MB_FRIEND_SEARCH_ERROR_EMPTY = 0,
+			T_MB_FRIEND_SEARCH_ERROR_EMPTY,
 		}
 
 		public enum _ID_UniqueSkillType
