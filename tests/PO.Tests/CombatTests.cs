@@ -81,7 +81,9 @@ namespace Tests
             var prefabs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "characters", "monster", "prefabs");
             Directory.CreateDirectory(prefabs);
             File.WriteAllText(Path.Combine(prefabs, "monster_01.prefab"), "");
-            var world = new GameObject("World").AddComponent<World>();
+            new GameObject("World").AddComponent<World>();
+            SingletonMB<World>._createSingleton(); // the scene's world object, or the one an earlier job left
+            var world = SingletonMB<World>.Instance;
             foreach (var root in new[] { "moveAgentRoot", "enemyRoot" })
                 typeof(World).GetField(root, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world, new GameObject(root, typeof(UnitTopRoot)));
             try
@@ -90,7 +92,6 @@ namespace Tests
                 SingletonMB<ResourceManager>._createSingleton();
                 HideSingletonMB<CurveDataContainer>._createSingleton();
                 Singleton<UnitManager>._createSingleton();
-                SingletonMB<World>._createSingleton();
                 typeof(World).GetField("_gamemode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(world, PO.GameMode.Factory.create(PO.GameMode.Type.Field));
                 UnitStat.initCorrectionData();
                 Property.clearAllInitData();
