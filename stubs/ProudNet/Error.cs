@@ -1,7 +1,7 @@
 // Stands in for the ProudNet client library (Nettention.Proud): error types and error info.
 namespace Nettention.Proud
 {
-	/// <summary>Outcome of a connection or a call. Callers name some values also with an ErrorType_ prefix.</summary>
+	/// <summary>Outcome of a connection or a call.</summary>
 	public enum ErrorType
 	{
 		Ok = 0,
@@ -12,7 +12,6 @@ namespace Nettention.Proud
 		TimeOut,
 		AutoConnectionRecoveryFailed,
 		AlreadyConnected,
-
 	}
 
 	/// <summary>Finer reason that goes with an ErrorType.</summary>
