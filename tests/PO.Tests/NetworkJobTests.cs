@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using PO;
+using PO.Network;
+using PO.Webman;
+using SharedWeb;
+using UnityEngine;
+using Xunit;
+using ZENMERO;
+using Assert = Xunit.Assert;
+
+namespace Tests
+{
+    // The network jobs, started as the game starts them: the Prepare state's singletons and Interface.setup(),
+    // servers as listeners of the test on 127.0.0.1, found through the game's own settings.
+    public class NetworkJobTests : IDisposable
+    {
+        // What GameState_Prepare creates before and after Hive's sign-in (_onSceneLoadComplete, _prepare).
+        public NetworkJobTests()
+        {
+            Main.PlayWithoutServer = false;
+            HideSingletonMB<CoroutineDelegate>._createSingleton();
+            Singleton<Updater>._createSingleton();
+            WebSocketMessenger._createSingleton();
+            Login_WebPostRequest._createSingleton();
+            Content_WebPostRequest._createSingleton();
+            Interface.setup();
+            HiveMain.initAuthSystem((ready, error, code) => Singleton<Account>._createSingleton());
+            Singleton<Account>.Instance.LoginKey = 0;
+            ShowNetworkResponseWithoutPrefab();
+        }
+
+        public void Dispose()
+        {
+            Interface.disconnect();
+        }
+
+        // The loading circle of the UI manager comes from the UIRoot prefab (engine data): the test builds its objects.
+        static void ShowNetworkResponseWithoutPrefab()
+        {
+            Singleton<PO.UI.Manager>._createSingleton();
+            var holder = new GameObject("UILoadingCircle");
+            holder.SetActive(false);
+            var circle = holder.AddComponent<PO.UI.UILoadingCircle>();
+            SetField(circle, "_loadingCircle", new GameObject("Circle"));
+            SetField(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", circle);
+        }
+
+        static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        // One frame: the engine's loop and Main.Update's network update.
+        internal static void Pump(Func<bool> done)
+        {
+            DateTime until = DateTime.UtcNow.AddSeconds(10);
+            while (!done() && DateTime.UtcNow < until)
+            {
+                EngineLoop.Step(1f / 30f);
+                Interface.update(1f / 30f);
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        // A web server of the test: each request ("POST /path", body) is recorded and answered with the given JSON.
+        internal sealed class WebListener : IDisposable
+        {
+            readonly HttpListener _http = new HttpListener();
+            public readonly string Url;
+            public readonly List<string> Requests = new List<string>();
+
+            public WebListener(Func<string, string, string> answer)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                _http.Prefixes.Add(Url + "/");
+                _http.Start();
+                new Thread(() =>
+                {
+                    while (_http.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try { ctx = _http.GetContext(); }
+                        catch (Exception) { return; }
+                        string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                        string request = ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath;
+                        lock (Requests) Requests.Add(request + " " + body);
+                        byte[] reply = Encoding.UTF8.GetBytes(answer(request, body) ?? "{}");
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                        ctx.Response.Close();
+                    }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose() { _http.Close(); }
+        }
+
+        // LoginModule_DevLS as the title state runs it; its steps are reached the way TitleUI's buttons reach them.
+        sealed class DevLogin : LoginModule_DevLS
+        {
+            public DevLogin() : base(null) { }
+            public List<ResGetServerGroupInfos_ServerGroupData> Groups { get { return _listServerGroupData; } }
+            public void GetServerList(Action done) { _getSeverList(done); }
+            public void Login(short group, Action done)
+            {
+                _selectServerGroupID = group;
+                _loginToLoginServer(done);
+            }
+        }
+
+        [Fact]
+        public void SignsInGetsTheServerGroupsAndLogsInButABlackListedAnswerSetsNoKey()
+        {
+            Error_Login loginAnswer = Error_Login.SUCCESS;
+            using (var server = new WebListener((request, body) =>
+            {
+                if (request == "POST /open/game/login")
+                    return body == "account=hero01&password=secret" ? "{\"code\":0,\"data\":{\"user\":{\"id\":77},\"token\":\"tk-1\"}}" : "{\"code\":1}";
+                if (request == "POST /login/ReqGetServerGroupInfos")
+                    return "{\"LastSGID\":2,\"ResponseCode\":200,\"ServerGroupList\":[{\"ID\":1,\"ServerName\":\"Dawn\",\"CurUser\":120,\"MaxUser\":2000},{\"ID\":2,\"ServerName\":\"Dusk\",\"CurUser\":1900,\"MaxUser\":2000}]}";
+                if (request == "POST /login/ReqLogin")
+                    return "{\"ErrorResult\":" + (int)loginAnswer + ",\"LoginKey\":5150,\"ResponseCode\":200}";
+                return null;
+            }))
+            {
+                // The title screen's settings: the web account server and the saved account.
+                WebmanAuthConfig.SetUserApiBaseUrl(server.Url);
+                WebmanAuthConfig.PersistSuccessfulWebmanLogin("hero01", "secret");
+                hive.ResultAPI.ErrorCode? signedIn = null;
+                WebmanAccountGate.BeginLoginFlow(null, (code, player) => signedIn = code, false);
+                Pump(() => signedIn != null);
+                Assert.Equal(hive.ResultAPI.ErrorCode.SUCCESS, signedIn);
+                Assert.Equal(("77", "tk-1", "wm:77"), (WebmanSession.UserIdNumeric, WebmanSession.Token, Main.LoginAuthKey));
+
+                // The login server's address, as the region row gives it to the title state.
+                Main.LoginServerIP = server.Url + "/login/";
+                Interface.client<ILogin>().connect(Main.LoginServerIP, 0, null);
+                var login = new DevLogin();
+                bool listed = false;
+                login.GetServerList(() => listed = true);
+                Pump(() => listed);
+                Assert.Equal(new[] { "1 Dawn 120/2000", "2 Dusk 1900/2000" }, login.Groups.ConvertAll(g => g.ID + " " + g.ServerName + " " + g.CurUser + "/" + g.MaxUser));
+
+                bool loggedIn = false;
+                login.Login(2, () => loggedIn = true);
+                Pump(() => loggedIn);
+                Assert.Equal(5150, Singleton<Account>.Instance.LoginKey);
+                Assert.Contains(server.Requests, r => r.StartsWith("POST /login/ReqLogin") && r.Contains("\"ServiceGroupID\":2") && r.Contains("\"WebmanToken\":\"tk-1\""));
+
+                Singleton<Account>.Instance.LoginKey = 0;
+                loginAnswer = Error_Login.FAILED_IN_BLACK_LIST;
+                login.Login(2, () => loggedIn = false);
+                Pump(() => !Singleton<PO.UI.Manager>.Instance.IsWaitingNetworkResponse());
+                Assert.True(loggedIn);
+                Assert.Equal(0, Singleton<Account>.Instance.LoginKey);
+                WebmanAuthConfig.SetUserApiBaseUrl(string.Empty);
+            }
+        }
+        [Fact]
+        public void EnterGameRequestReachesTheServerAndItsAnswersReachTheReceiverButAnUnknownIdReachesNone()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var server = new Nettention.Proud.NetClient();
+            try
+            {
+                // The game server's address, as the contents server's answer gives it to the character-select state.
+                IGame game = Interface.client<IGame>();
+                game.IP = "127.0.0.1";
+                game.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                bool? connected = null;
+                game.connect(game.IP, game.Port, ok => connected = ok);
+                Socket clientConn = listener.AcceptSocket();
+                Pump(() => connected != null);
+                Assert.True(connected);
+
+                Singleton<Account>.Instance.LoginKey = 5150;
+                var got = new List<string>();
+                Interface.sender<IGameSender>().ReqEnterGame(31, 9001, 16936, (error, unit) => got.Add(error + " " + unit), hero => got.Add(hero.HIDX + " " + hero.HeroName));
+
+                var c2s = new GameC2S.Stub();
+                c2s.Req_EnterGame = (remote, ctx, account, hero, zone, info, key) => { got.Add(account + " " + hero + " " + zone + " " + info.market + " " + key); return true; };
+                // The client's heartbeat may come first.
+                while (got.Count == 0)
+                    Assert.True(c2s.ProcessReceivedMessage(new Nettention.Proud.ReceivedMessage(new Nettention.Proud.Message(ProtocolTests.ReadFrame(clientConn)), (Nettention.Proud.HostID)7), null));
+
+                // The server's answers, written by the game's own GameS2C proxy.
+                var s2c = new GameS2C.Proxy();
+                server.AttachProxy(s2c);
+                bool joined = false;
+                server.JoinServerCompleteHandler = (info, reply) => joined = true;
+                server.Connect(new Nettention.Proud.NetConnectionParam { serverIP = game.IP, serverPort = (ushort)game.Port });
+                Socket serverConn = listener.AcceptSocket();
+                Pump(() => { server.FrameMove(); return joined; });
+                s2c.Res_EnterGame(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, Shared.ErrorResult.SUCCESS, 4242);
+                byte[] answer = ProtocolTests.ReadFrame(serverConn);
+                Guid mode = Guid.NewGuid();
+                s2c.Send_ServerLoadComplete(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, new Shared.HeroData { HIDX = 9001, HeroName = "Ria", GuildSimpleData = new Shared.GuildSimpleData(), HeroShapeData = new Shared._HeroShapeData() }, mode);
+                byte[] loaded = ProtocolTests.ReadFrame(serverConn);
+
+                byte[] unknown = (byte[])answer.Clone();
+                BitConverter.GetBytes(9999999).CopyTo(unknown, 0);
+                ProtocolTests.WriteFrame(clientConn, unknown);
+                ProtocolTests.WriteFrame(clientConn, answer);
+                ProtocolTests.WriteFrame(clientConn, loaded);
+                Pump(() => got.Count == 3);
+
+                Assert.Equal(new[] { "31 9001 16936 100 5150", "SUCCESS 4242", "9001 Ria" }, got);
+                Assert.Equal(mode, Singleton<Account>.Instance.Mode_GUID);
+                Assert.True(game.isConnected());
+                clientConn.Close();
+                serverConn.Close();
+            }
+            finally
+            {
+                server.Disconnect();
+                listener.Stop();
+            }
+        }
+    }
+}
