@@ -21,11 +21,19 @@ namespace Tests
     // servers as listeners of the test on 127.0.0.1, found through the game's own settings.
     public class NetworkJobTests : IDisposable
     {
-        // What GameState_Prepare creates before and after Hive's sign-in (_onSceneLoadComplete, _prepare).
+        // What Main.Start and GameState_Prepare set up before and after Hive's sign-in (enter, _onSceneLoadComplete, _prepare).
         public NetworkJobTests()
         {
+            Prepare();
+        }
+
+        internal static void Prepare()
+        {
             Main.PlayWithoutServer = false;
+            Options.initForStartup();
+            Options.InitLanguageType();
             HideSingletonMB<CoroutineDelegate>._createSingleton();
+            SingletonMB<ResourceManager>._createSingleton();
             Singleton<Updater>._createSingleton();
             WebSocketMessenger._createSingleton();
             Login_WebPostRequest._createSingleton();
@@ -52,7 +60,7 @@ namespace Tests
             SetField(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", circle);
         }
 
-        static void SetField(object target, string name, object value)
+        internal static void SetField(object target, string name, object value)
         {
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
@@ -167,65 +175,97 @@ namespace Tests
                 WebmanAuthConfig.SetUserApiBaseUrl(string.Empty);
             }
         }
+        // A ProudNet server of the test on 127.0.0.1: the game's client connects to it; what the server's own proxy
+        // writes (carried by a NetClient of the test) is read back here and sent on to the game's client.
+        internal sealed class ProudListener : IDisposable
+        {
+            readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+            readonly Nettention.Proud.NetClient _writer = new Nettention.Proud.NetClient();
+            Socket _client, _written;
+            public readonly int Port;
+
+            public ProudListener()
+            {
+                _listener.Start();
+                Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            }
+
+            public void Accept() { _client = _listener.AcceptSocket(); }
+
+            // The client's calls, until the stub has taken one it handles (a heartbeat may come first).
+            public void Read(Nettention.Proud.RmiStub stub, Func<bool> handled)
+            {
+                while (!handled())
+                {
+                    Pump(() => _client.Available > 0);
+                    stub.ProcessReceivedMessage(new Nettention.Proud.ReceivedMessage(new Nettention.Proud.Message(ProtocolTests.ReadFrame(_client)), (Nettention.Proud.HostID)7), null);
+                }
+            }
+
+            public byte[] Written<T>(T proxy, Action<T> send) where T : Nettention.Proud.RmiProxy
+            {
+                if (_written == null)
+                {
+                    bool joined = false;
+                    _writer.JoinServerCompleteHandler = (info, reply) => joined = true;
+                    _writer.Connect(new Nettention.Proud.NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)Port });
+                    _written = _listener.AcceptSocket();
+                    Pump(() => { _writer.FrameMove(); return joined; });
+                }
+                _writer.AttachProxy(proxy);
+                send(proxy);
+                return ProtocolTests.ReadFrame(_written);
+            }
+
+            public void Send(byte[] frame) { ProtocolTests.WriteFrame(_client, frame); }
+
+            public void Dispose()
+            {
+                _writer.Disconnect();
+                if (_client != null) _client.Close();
+                if (_written != null) _written.Close();
+                _listener.Stop();
+            }
+        }
+
         [Fact]
         public void EnterGameRequestReachesTheServerAndItsAnswersReachTheReceiverButAnUnknownIdReachesNone()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var server = new Nettention.Proud.NetClient();
-            try
+            using (var server = new ProudListener())
             {
                 // The game server's address, as the contents server's answer gives it to the character-select state.
                 IGame game = Interface.client<IGame>();
                 game.IP = "127.0.0.1";
-                game.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                game.Port = server.Port;
                 bool? connected = null;
                 game.connect(game.IP, game.Port, ok => connected = ok);
-                Socket clientConn = listener.AcceptSocket();
+                server.Accept();
                 Pump(() => connected != null);
                 Assert.True(connected);
 
                 Singleton<Account>.Instance.LoginKey = 5150;
                 var got = new List<string>();
                 Interface.sender<IGameSender>().ReqEnterGame(31, 9001, 16936, (error, unit) => got.Add(error + " " + unit), hero => got.Add(hero.HIDX + " " + hero.HeroName));
-
                 var c2s = new GameC2S.Stub();
                 c2s.Req_EnterGame = (remote, ctx, account, hero, zone, info, key) => { got.Add(account + " " + hero + " " + zone + " " + info.market + " " + key); return true; };
-                // The client's heartbeat may come first.
-                while (got.Count == 0)
-                    Assert.True(c2s.ProcessReceivedMessage(new Nettention.Proud.ReceivedMessage(new Nettention.Proud.Message(ProtocolTests.ReadFrame(clientConn)), (Nettention.Proud.HostID)7), null));
+                server.Read(c2s, () => got.Count > 0);
 
                 // The server's answers, written by the game's own GameS2C proxy.
                 var s2c = new GameS2C.Proxy();
-                server.AttachProxy(s2c);
-                bool joined = false;
-                server.JoinServerCompleteHandler = (info, reply) => joined = true;
-                server.Connect(new Nettention.Proud.NetConnectionParam { serverIP = game.IP, serverPort = (ushort)game.Port });
-                Socket serverConn = listener.AcceptSocket();
-                Pump(() => { server.FrameMove(); return joined; });
-                s2c.Res_EnterGame(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, Shared.ErrorResult.SUCCESS, 4242);
-                byte[] answer = ProtocolTests.ReadFrame(serverConn);
+                byte[] answer = server.Written(s2c, p => p.Res_EnterGame(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, Shared.ErrorResult.SUCCESS, 4242));
                 Guid mode = Guid.NewGuid();
-                s2c.Send_ServerLoadComplete(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, new Shared.HeroData { HIDX = 9001, HeroName = "Ria", GuildSimpleData = new Shared.GuildSimpleData(), HeroShapeData = new Shared._HeroShapeData() }, mode);
-                byte[] loaded = ProtocolTests.ReadFrame(serverConn);
-
+                var hero9001 = new Shared.HeroData { HIDX = 9001, HeroName = "Ria", GuildSimpleData = new Shared.GuildSimpleData(), HeroShapeData = new Shared._HeroShapeData() };
+                byte[] loaded = server.Written(s2c, p => p.Send_ServerLoadComplete(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, hero9001, mode));
                 byte[] unknown = (byte[])answer.Clone();
                 BitConverter.GetBytes(9999999).CopyTo(unknown, 0);
-                ProtocolTests.WriteFrame(clientConn, unknown);
-                ProtocolTests.WriteFrame(clientConn, answer);
-                ProtocolTests.WriteFrame(clientConn, loaded);
+                server.Send(unknown);
+                server.Send(answer);
+                server.Send(loaded);
                 Pump(() => got.Count == 3);
 
                 Assert.Equal(new[] { "31 9001 16936 100 5150", "SUCCESS 4242", "9001 Ria" }, got);
                 Assert.Equal(mode, Singleton<Account>.Instance.Mode_GUID);
                 Assert.True(game.isConnected());
-                clientConn.Close();
-                serverConn.Close();
-            }
-            finally
-            {
-                server.Disconnect();
-                listener.Stop();
             }
         }
     }
