@@ -9,7 +9,9 @@ using PParam3;
 using PParamDTO;
 using Shared;
 using UnityEngine;
+using WebSocketSharp.Server;
 using Xunit;
+using ZENMERO;
 using Assert = Xunit.Assert;
 
 namespace Tests
@@ -107,6 +109,64 @@ namespace Tests
                 NetworkJobTests.Pump(() => chat.GetListChatDataInfo(ChatMsgType.WHISPER).Count == 1);
                 Assert.Equal(new[] { "Kai hi all" }, chat.GetListChatDataInfo(ChatMsgType.ALLIANCE).ConvertAll(c => c.senderName + " " + c.srcMessage));
                 Assert.Equal(new[] { "Mia psst" }, chat.GetListChatDataInfo(ChatMsgType.WHISPER).ConvertAll(c => c.senderName + " " + c.srcMessage));
+            }
+        }
+        // The messenger's websocket server (websocket-sharp's): its web API answers the health check and the client
+        // request, and its socket service pushes to the client.
+        sealed class Pusher : WebSocketBehavior { }
+
+        [Fact]
+        public void WebSocketMessengerConnectsAndFilesPushedJsonButDropsTheRest()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var server = new HttpServer(System.Net.IPAddress.Loopback, port);
+            var asked = new List<string>();
+            server.OnGet += (sender, e) =>
+            {
+                lock (asked) asked.Add(e.Request.Url.AbsolutePath);
+                string path = e.Request.Url.AbsolutePath;
+                string reply = path == "/_healthcheck" ? "{}" : path == "/api/client/39001" ? "{\"id\":\"39001\",\"token\":\"tk-ws\",\"channels\":[]}" : null;
+                e.Response.StatusCode = reply == null ? 404 : 200;
+                WebSocketSharp.Ext.WriteContent(e.Response, System.Text.Encoding.UTF8.GetBytes(reply ?? string.Empty));
+            };
+            server.AddWebSocketService<Pusher>("/");
+            server.Start();
+            Config.EnableWebSocketChatSever = 1;
+            try
+            {
+                // The character-select state's messenger, of the region the title state chose; the chat server's
+                // address, as the contents server's answer gives it.
+                Singleton<Account>.Instance.CurrentRegionData = new PParamData_One.Data_LoginServerRegion { ID = 3 };
+                SingletonMB<WebSocketMessenger>.Instance.Init();
+                ChatManager.serverIP = "127.0.0.1";
+                ChatManager.serverPort = port;
+                ChatManager chat = Singleton<ChatManager>.Instance;
+                var connected = new List<bool>();
+                chat.TryConnectServer(connected.Add);
+                NetworkJobTests.Pump(() => connected.Count > 0);
+                Assert.Equal(new[] { true }, connected);
+                Assert.Equal(new[] { "/_healthcheck", "/api/client/39001" }, asked);
+
+                WebSocketSessionManager sessions = server.WebSocketServices["/"].Sessions;
+                sessions.Broadcast("not json");
+                sessions.Broadcast("{\"from_client\":\"377\",\"from_client_name\":\"Kai\",\"data\":\"T:0|L:en|C:-1|M:hi all\",\"message_type\":\"Normal\",\"channel_type\":\"Alliance\"}");
+                NetworkJobTests.Pump(() => chat.GetListChatDataInfo(ChatMsgType.ALLIANCE).Count == 1);
+                sessions.Broadcast("{\"from_client\":\"378\",\"from_client_name\":\"Mia\",\"data\":\"T:0|L:en|C:-1|M:psst\",\"message_type\":\"Whisper\",\"channel_type\":\"None\"}");
+                NetworkJobTests.Pump(() => chat.GetListChatDataInfo(ChatMsgType.WHISPER).Count == 1);
+
+                Assert.Equal(new[] { "Kai 77 hi all" }, chat.GetListChatDataInfo(ChatMsgType.ALLIANCE).ConvertAll(c => c.senderName + " " + c.refHeroIdx + " " + c.srcMessage));
+                Assert.Equal(new[] { "Mia 78 psst" }, chat.GetListChatDataInfo(ChatMsgType.WHISPER).ConvertAll(c => c.senderName + " " + c.refHeroIdx + " " + c.srcMessage));
+                Assert.True(SingletonMB<WebSocketMessenger>.Instance.IsConnected);
+                Assert.Equal(new[] { true }, connected);
+                SingletonMB<WebSocketMessenger>.Instance.DisconnectServer();
+            }
+            finally
+            {
+                Config.EnableWebSocketChatSever = 0;
+                server.Stop();
             }
         }
     }
