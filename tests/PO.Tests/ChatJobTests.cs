@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Nettention.Proud;
 using PO;
 using PO.Network;
 using PO.UI;
 using PParam3;
-using PParamDTO;
 using Shared;
 using UnityEngine;
 using WebSocketSharp.Server;
@@ -24,7 +22,7 @@ namespace Tests
         public ChatJobTests()
         {
             NetworkJobTests.Prepare();
-            LoadSharedConstants();
+            NetworkJobTests.LoadGameData();
             ChatManager._createSingleton();
             Singleton<ChatManager>.Instance.Init();
             Account account = Singleton<Account>.Instance;
@@ -38,20 +36,8 @@ namespace Tests
         public void Dispose()
         {
             Interface.disconnect();
+            SingletonMB<World>._destroySingleton();
             PParam.Destroy();
-        }
-
-        // The account's containers read the shared constants of the game data: every one, each 1.
-        internal static void LoadSharedConstants()
-        {
-            var content = new List<int>();
-            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
-                content.AddRange(new[] { id, 1 });
-            var table = new TableDTO { id_string = "ShareConstant", no_rows = content.Count / 2, content = content.ToArray(), fields = new List<FieldDTO> { new FieldDTO { id_string = "ID", key_value = 1 }, new FieldDTO { id_string = "Value" } } };
-            var stream = new MemoryStream();
-            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = new List<TableDTO> { table } });
-            PParam.Destroy();
-            PParam.InitByBytes(stream.ToArray());
         }
 
         // The chat window's prefab holds its list area (engine data): the test builds the window without its art.

@@ -9,6 +9,8 @@ using System.Threading;
 using PO;
 using PO.Network;
 using PO.Webman;
+using PParam3;
+using PParamDTO;
 using SharedWeb;
 using UnityEngine;
 using Xunit;
@@ -17,36 +19,64 @@ using Assert = Xunit.Assert;
 
 namespace Tests
 {
-    // The network jobs, started as the game starts them: the Prepare state's singletons and Interface.setup(),
-    // servers as listeners of the test on 127.0.0.1, found through the game's own settings.
+    // The network jobs, started as the game starts them: the boot object, the Prepare state's singletons and
+    // Interface.setup(); servers are listeners of the test on 127.0.0.1, found through the game's own settings.
     public class NetworkJobTests : IDisposable
     {
-        // What Main.Start and GameState_Prepare set up before and after Hive's sign-in (enter, _onSceneLoadComplete, _prepare).
         public NetworkJobTests()
         {
             Prepare();
         }
 
+        // The boot object (Main.Start creates the core singletons; Main.Update runs the network each frame), then what
+        // GameState_Prepare sets up before and after Hive's sign-in (enter, _onSceneLoadComplete, _prepare).
         internal static void Prepare()
         {
+            if (UnityEngine.Object.FindObjectOfType<Main>() == null)
+                new GameObject("Main").AddComponent<Main>();
+            EngineLoop.Step(1f / 30f);
+            // A world object an earlier test left half made would stop the world state's leave.
+            SingletonMB<World>._destroySingleton();
             Main.PlayWithoutServer = false;
-            Options.initForStartup();
             Options.InitLanguageType();
-            HideSingletonMB<CoroutineDelegate>._createSingleton();
-            SingletonMB<ResourceManager>._createSingleton();
-            Singleton<Updater>._createSingleton();
             WebSocketMessenger._createSingleton();
             Login_WebPostRequest._createSingleton();
             Content_WebPostRequest._createSingleton();
             Interface.setup();
+            Singleton<Account>._destroySingleton();
             HiveMain.initAuthSystem((ready, error, code) => Singleton<Account>._createSingleton());
-            Singleton<Account>.Instance.LoginKey = 0;
+            Loading._createSingleton();
+            Loading.Instance.Init();
             ShowNetworkResponseWithoutPrefab();
+        }
+
+        // Game data (PParam.InitByBytes): the given tables (the first field is the key) and every shared constant,
+        // each 1 (the account's containers read them all).
+        internal static void LoadGameData(params TableDTO[] tables)
+        {
+            var constants = new List<int>();
+            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
+                constants.AddRange(new[] { id, 1 });
+            var all = new List<TableDTO>(tables) { Table("ShareConstant", new[] { "ID", "Value" }, constants.ToArray()) };
+            var stream = new MemoryStream();
+            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = all });
+            PParam.Destroy();
+            PParam.InitByBytes(stream.ToArray());
+        }
+
+        internal static TableDTO Table(string name, string[] fields, params int[] content)
+        {
+            var table = new TableDTO { id_string = name, no_rows = content.Length / fields.Length, content = content, fields = new List<FieldDTO>() };
+            foreach (string field in fields)
+                table.fields.Add(new FieldDTO { id_string = field, key_value = table.fields.Count == 0 ? 1 : 0 });
+            return table;
         }
 
         public void Dispose()
         {
             Interface.disconnect();
+            WebmanAuthConfig.SetUserApiBaseUrl(string.Empty);
+            PParam.Destroy();
         }
 
         // The loading circle of the UI manager comes from the UIRoot prefab (engine data): the test builds its objects.
@@ -65,14 +95,13 @@ namespace Tests
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
-        // One frame: the engine's loop and Main.Update's network update.
+        // Frames of the engine's loop until done.
         internal static void Pump(Func<bool> done)
         {
             DateTime until = DateTime.UtcNow.AddSeconds(10);
             while (!done() && DateTime.UtcNow < until)
             {
                 EngineLoop.Step(1f / 30f);
-                Interface.update(1f / 30f);
                 Thread.Sleep(5);
             }
             Assert.True(done());
@@ -172,7 +201,6 @@ namespace Tests
                 Pump(() => !Singleton<PO.UI.Manager>.Instance.IsWaitingNetworkResponse());
                 Assert.True(loggedIn);
                 Assert.Equal(0, Singleton<Account>.Instance.LoginKey);
-                WebmanAuthConfig.SetUserApiBaseUrl(string.Empty);
             }
         }
         // A ProudNet server of the test on 127.0.0.1: the game's client connects to it; what the server's own proxy
@@ -190,7 +218,11 @@ namespace Tests
                 Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
             }
 
-            public void Accept() { _client = _listener.AcceptSocket(); }
+            public void Accept()
+            {
+                Pump(() => _listener.Pending());
+                _client = _listener.AcceptSocket();
+            }
 
             // The client's calls, until the stub has taken one it handles (a heartbeat may come first).
             public void Read(Nettention.Proud.RmiStub stub, Func<bool> handled)
@@ -229,43 +261,53 @@ namespace Tests
         }
 
         [Fact]
-        public void EnterGameRequestReachesTheServerAndItsAnswersReachTheReceiverButAnUnknownIdReachesNone()
+        public void WorldStateEntersTheGameAndTheServersAnswersReachTheReceiverButAnUnknownIdReachesNone()
         {
+            const int Map = 1478, Warrior = (int)PParamData_One._ID_Hero.H_Warrior;
+            LoadGameData(Table("Map", new[] { "ID" }, Map), Table("Hero", new[] { "ID" }, Warrior));
             using (var server = new ProudListener())
             {
-                // The game server's address, as the contents server's answer gives it to the character-select state.
-                IGame game = Interface.client<IGame>();
-                game.IP = "127.0.0.1";
-                game.Port = server.Port;
-                bool? connected = null;
-                game.connect(game.IP, game.Port, ok => connected = ok);
+                // What the character-select state does on the contents server's answer: the login key, the game
+                // server's address, the chosen hero, the world state and (once the state before it has left, as
+                // leaving a world removes them) the account's containers.
+                Account account = Singleton<Account>.Instance;
+                account.LoginKey = 5150;
+                account.AccountIDX = 31;
+                account.ConnectedHeroIdx = 9001;
+                account.LastZonePParamID = Map;
+                Interface.client<IGame>().IP = "127.0.0.1";
+                Interface.client<IGame>().Port = server.Port;
+                Singleton<GameStateManager>.Instance.changeState(GameState.Type.World);
+                EngineLoop.Step(1f / 30f);
+                account.prepareContainers(false);
                 server.Accept();
-                Pump(() => connected != null);
-                Assert.True(connected);
 
-                Singleton<Account>.Instance.LoginKey = 5150;
                 var got = new List<string>();
-                Interface.sender<IGameSender>().ReqEnterGame(31, 9001, 16936, (error, unit) => got.Add(error + " " + unit), hero => got.Add(hero.HIDX + " " + hero.HeroName));
                 var c2s = new GameC2S.Stub();
-                c2s.Req_EnterGame = (remote, ctx, account, hero, zone, info, key) => { got.Add(account + " " + hero + " " + zone + " " + info.market + " " + key); return true; };
-                server.Read(c2s, () => got.Count > 0);
-
-                // The server's answers, written by the game's own GameS2C proxy.
+                c2s.Req_GetPParamVersion = (remote, ctx) => { got.Add("version"); return true; };
+                c2s.Req_EnterGame = (remote, ctx, accountIdx, hero, zone, info, key) => { got.Add(accountIdx + " " + hero + " " + zone + " " + info.market + " " + key); return true; };
+                server.Read(c2s, () => got.Count == 1);
                 var s2c = new GameS2C.Proxy();
+                server.Send(server.Written(s2c, p => p.Res_GetPParamVersion(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, 1, 0, 0)));
+                server.Read(c2s, () => got.Count == 2);
+                Assert.Equal(new[] { "version", "31 9001 1478 100 5150" }, got);
+
+                // The server's answers, written by the game's own GameS2C proxy; before them, one of an id no call has.
                 byte[] answer = server.Written(s2c, p => p.Res_EnterGame(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, Shared.ErrorResult.SUCCESS, 4242));
-                Guid mode = Guid.NewGuid();
-                var hero9001 = new Shared.HeroData { HIDX = 9001, HeroName = "Ria", GuildSimpleData = new Shared.GuildSimpleData(), HeroShapeData = new Shared._HeroShapeData() };
-                byte[] loaded = server.Written(s2c, p => p.Send_ServerLoadComplete(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, hero9001, mode));
                 byte[] unknown = (byte[])answer.Clone();
                 BitConverter.GetBytes(9999999).CopyTo(unknown, 0);
+                BitConverter.GetBytes(1111).CopyTo(unknown, unknown.Length - 4);
+                Guid mode = Guid.NewGuid();
+                var hero9001 = new Shared.HeroData { HIDX = 9001, PParamID = Warrior, HeroName = "Ria", LastZonePParamID = Map, GuildSimpleData = new Shared.GuildSimpleData(), HeroShapeData = new Shared._HeroShapeData() };
                 server.Send(unknown);
                 server.Send(answer);
-                server.Send(loaded);
-                Pump(() => got.Count == 3);
+                server.Send(server.Written(s2c, p => p.Send_ServerLoadComplete(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, hero9001, mode)));
+                Pump(() => account.CurrentHeroData != null);
 
-                Assert.Equal(new[] { "31 9001 16936 100 5150", "SUCCESS 4242", "9001 Ria" }, got);
-                Assert.Equal(mode, Singleton<Account>.Instance.Mode_GUID);
-                Assert.True(game.isConnected());
+                Assert.Equal(4242, account.CurrentUnitIdx);
+                Assert.Equal(mode, account.Mode_GUID);
+                Assert.Equal(("Ria", PParamData_One._ID_Hero.H_Warrior), (account.CurrentHeroData.HeroName, account.CurrentHeroID));
+                Assert.True(Interface.client<IGame>().isConnected());
             }
         }
     }
