@@ -18,7 +18,8 @@ namespace Tests
     // sends what is typed in the chat window and files what the server pushes.
     public class ChatJobTests : IDisposable
     {
-        // The character-select state's chat manager; the contents server's answer prepares the account; the world of the hero.
+        // The chat manager (the Prepare state creates it, the character-select state readies it), the account as the
+        // contents server's answer and the entered hero leave it, and the world of that hero.
         public ChatJobTests()
         {
             NetworkJobTests.Prepare();
@@ -76,15 +77,15 @@ namespace Tests
                 Assert.True(Interface.client<IChat>().IsLogin);
 
                 WinChatting window = ChatWindow();
-                byte[] sent = server.Written(s2c, p => p.ResChat(HostID.HostID_Server, RmiContext.ReliableSend, ErrorResult.SUCCESS, string.Empty));
+                byte[] chatAnswer = server.Written(s2c, p => p.ResChat(HostID.HostID_Server, RmiContext.ReliableSend, ErrorResult.SUCCESS, string.Empty));
                 foreach (string typed in new[] { "hello", "", "again" })
                 {
                     int before = got.Count;
-                    window.OnContentSubmitFromMacro(-1, typed);
+                    window.OnContentSubmitFromMacro(-1, typed); // what the input line submits: no macro (-1)
                     if (typed.Length == 0)
                         continue;
                     server.Read(c2s, () => got.Count > before);
-                    server.Send(sent);
+                    server.Send(chatAnswer);
                     NetworkJobTests.Pump(() => !ResponseLock.IsWaitingPacket);
                 }
                 string language = Utility.CheckLanguageCode(TalionUtilPlugin.GetLanguageCode());

@@ -195,14 +195,17 @@ namespace Tests
                 Assert.Equal(5150, Singleton<Account>.Instance.LoginKey);
                 Assert.Contains(server.Requests, r => r.StartsWith("POST /login/ReqLogin") && r.Contains("\"ServiceGroupID\":2") && r.Contains("\"WebmanToken\":\"tk-1\""));
 
+                // A black-listed answer: the login goes no further (the network response is hidden once it is read).
                 Singleton<Account>.Instance.LoginKey = 0;
                 loginAnswer = Error_Login.FAILED_IN_BLACK_LIST;
-                login.Login(2, () => loggedIn = false);
+                bool blackListedIn = false;
+                login.Login(2, () => blackListedIn = true);
                 Pump(() => !Singleton<PO.UI.Manager>.Instance.IsWaitingNetworkResponse());
-                Assert.True(loggedIn);
+                Assert.False(blackListedIn);
                 Assert.Equal(0, Singleton<Account>.Instance.LoginKey);
             }
         }
+
         // A ProudNet server of the test on 127.0.0.1: the game's client connects to it; what the server's own proxy
         // writes (carried by a NetClient of the test) is read back here and sent on to the game's client.
         internal sealed class ProudListener : IDisposable
