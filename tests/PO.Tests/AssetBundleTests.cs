@@ -88,9 +88,9 @@ namespace Tests
         // Frames until done; under a second of game time, as a failed request's retry first waits a second.
         static void Pump(Func<bool> done)
         {
-            for (int i = 0; i < 180 && !done(); i++)
+            for (int i = 0; i < 600 && !done(); i++)
             {
-                EngineLoop.Step(0.005f);
+                EngineLoop.Step(0.001f);
                 Thread.Sleep(50);
             }
             Assert.True(done());

@@ -23,7 +23,7 @@ namespace Tests
         public ChatJobTests()
         {
             NetworkJobTests.Prepare();
-            NetworkJobTests.LoadGameData();
+            GameSetup.LoadGameData();
             ChatManager._createSingleton();
             Singleton<ChatManager>.Instance.Init();
             Account account = Singleton<Account>.Instance;
@@ -48,7 +48,7 @@ namespace Tests
             window.SetActive(false);
             var area = new GameObject("WigChatListArea");
             area.SetActive(false);
-            NetworkJobTests.SetField(window.AddComponent<WinChatting>(), "_chatListArea", area.AddComponent<WigChatListArea>());
+            GameSetup.SetField(window.AddComponent<WinChatting>(), "_chatListArea", area.AddComponent<WigChatListArea>());
             window.SetActive(true);
             return window.GetComponent<WinChatting>();
         }

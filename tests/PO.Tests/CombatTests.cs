@@ -10,6 +10,7 @@ using UnityEngine;
 using Xunit;
 using static PParam3.PParamData_One;
 using Assert = Xunit.Assert;
+using static Tests.GameSetup;
 
 namespace Tests
 {
@@ -22,12 +23,6 @@ namespace Tests
         const int PC = (int)FactionGroupType.FGT_PC_1, MOB = (int)FactionGroupType.FGT_MOB_1;
         static readonly string[] Factions = { "FGT_PC_1", "FGT_PC_2", "FGT_NPC_1", "FGT_NPC_2", "FGT_NPC_3", "FGT_NPC_4", "FGT_NPC_5", "FGT_NPC_6",
             "FGT_NPC_7", "FGT_MOB_1", "FGT_MOB_2", "FGT_PC_3", "FGT_PC_4", "FGT_Non_PvP_1", "FGT_Non_PvP_2" };
-
-        static TableDTO Table(string name, string[] fields, params int[] content) => new TableDTO
-        {
-            id_string = name, no_rows = content.Length / fields.Length, content = content,
-            fields = fields.Select((f, i) => new FieldDTO { id_string = f, key_value = i == 0 ? 1 : 0 }).ToList(),
-        };
 
         // A row and a column per faction: PC_1 and MOB_1 are enemies, the other pairs neutral.
         static TableDTO FactionTable()

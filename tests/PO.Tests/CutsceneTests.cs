@@ -4,6 +4,7 @@ using PO;
 using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
+using static Tests.GameSetup;
 
 namespace Tests
 {
@@ -12,11 +13,6 @@ namespace Tests
     public class CutsceneTests
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-        static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, Private).SetValue(target, value);
-        }
 
         static GameObject Child(string name, GameObject parent)
         {
@@ -29,7 +25,7 @@ namespace Tests
         {
             var item = Child(typeof(T).Name, track).AddComponent<T>();
             item.Firetime = time;
-            Set(item, field, value);
+            SetField(item, field, value);
         }
 
         [Fact]
@@ -53,11 +49,11 @@ namespace Tests
             Singleton<HeroController>._createSingleton();
             Singleton<PO.UI.Manager>._createSingleton();
             var uiRoot = new GameObject("PO.UI.Root");
-            Set(Singleton<PO.UI.Manager>.Instance, "_layer_Middle", Child("Layer-Middle", uiRoot));
-            Set(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", Child("UILoadingCircle", uiRoot).AddComponent<PO.UI.UILoadingCircle>());
+            SetField(Singleton<PO.UI.Manager>.Instance, "_layer_Middle", Child("Layer-Middle", uiRoot));
+            SetField(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", Child("UILoadingCircle", uiRoot).AddComponent<PO.UI.UILoadingCircle>());
             SingletonMB<World>._createSingleton();
             World world = SingletonMB<World>.Instance;
-            Set(world, "_gamemode", PO.GameMode.Factory.create(PO.GameMode.Type.Field));
+            SetField(world, "_gamemode", PO.GameMode.Factory.create(PO.GameMode.Type.Field));
             world.setMainUI(Child("WorldMainUI", uiRoot).AddComponent<PO.UI.WorldMainUI>());
 
             // The prefab as it holds a cutscene: a CutsceneManager child, another cutscene and the one the world names,

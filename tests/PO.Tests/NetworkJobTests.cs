@@ -16,6 +16,7 @@ using UnityEngine;
 using Xunit;
 using ZENMERO;
 using Assert = Xunit.Assert;
+using static Tests.GameSetup;
 
 namespace Tests
 {
@@ -50,28 +51,6 @@ namespace Tests
             ShowNetworkResponseWithoutPrefab();
         }
 
-        // Game data (PParam.InitByBytes): the given tables (the first field is the key) and every shared constant,
-        // each 1 (the account's containers read them all).
-        internal static void LoadGameData(params TableDTO[] tables)
-        {
-            var constants = new List<int>();
-            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
-                constants.AddRange(new[] { id, 1 });
-            var all = new List<TableDTO>(tables) { Table("ShareConstant", new[] { "ID", "Value" }, constants.ToArray()) };
-            var stream = new MemoryStream();
-            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = all });
-            PParam.Destroy();
-            PParam.InitByBytes(stream.ToArray());
-        }
-
-        internal static TableDTO Table(string name, string[] fields, params int[] content)
-        {
-            var table = new TableDTO { id_string = name, no_rows = content.Length / fields.Length, content = content, fields = new List<FieldDTO>() };
-            foreach (string field in fields)
-                table.fields.Add(new FieldDTO { id_string = field, key_value = table.fields.Count == 0 ? 1 : 0 });
-            return table;
-        }
-
         public void Dispose()
         {
             Interface.disconnect();
@@ -88,11 +67,6 @@ namespace Tests
             var circle = holder.AddComponent<PO.UI.UILoadingCircle>();
             SetField(circle, "_loadingCircle", new GameObject("Circle"));
             SetField(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", circle);
-        }
-
-        internal static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         // Frames of the engine's loop until done.

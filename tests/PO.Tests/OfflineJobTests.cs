@@ -14,6 +14,7 @@ using Xunit;
 using Assert = Xunit.Assert;
 using FriendState = PO.FriendState;
 using ItemData = Shared.ItemData;
+using static Tests.GameSetup;
 
 namespace Tests
 {
@@ -21,25 +22,6 @@ namespace Tests
     // game's own receivers, on the stand-in engine's frame loop.
     public class OfflineJobTests
     {
-        // A game-data table: the first field is the key; strings are resources named by their cell.
-        static TableDTO Table(string name, string[] fields, params int[] content)
-        {
-            return new TableDTO
-            {
-                id_string = name, no_rows = content.Length / fields.Length, content = content,
-                fields = Enumerable.ToList(Enumerable.Select(fields, (f, i) => new FieldDTO { id_string = f, key_value = i == 0 ? 1 : 0 })),
-            };
-        }
-
-        // Every shared constant (SharedConstants reads them all once, when first used), each 1.
-        static TableDTO ShareConstants()
-        {
-            var content = new List<int>();
-            foreach (int id in Enum.GetValues(typeof(PParamData_One._ID_ShareConstant)))
-                content.AddRange(new[] { id, 1 });
-            return Table("ShareConstant", new[] { "ID", "Value" }, content.ToArray());
-        }
-
         static void Frames(int count)
         {
             for (int i = 0; i < count; i++)
@@ -60,10 +42,7 @@ namespace Tests
         {
             Boot();
 
-            var stream = new MemoryStream();
-            new PParamDTOSerializer().Serialize(stream, new PParamData { header = new HeaderDTO { major_version = 1 }, tables = Enumerable.ToList(Enumerable.Append(tables, ShareConstants())) });
-            PParam.Destroy();
-            PParam.InitByBytes(stream.ToArray());
+            LoadGameData(tables);
 
             Main.PlayWithoutServer = true;
             Interface.setup();
@@ -95,12 +74,6 @@ namespace Tests
             Frames(4);
         }
 
-        // What a prefab holds: a serialized field the engine sets when it loads the prefab.
-        static void Holds(object owner, string field, object value)
-        {
-            owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(owner, value);
-        }
-
         // A message box as its prefab holds it (a child object for each of its widget fields), made known to the
         // message box manager as MessageBoxManager.Initial does from the prefab.
         static void Prototype(PO.UI.eMessageBox type, Type box, params string[] widgets)
@@ -116,7 +89,7 @@ namespace Tests
             {
                 var child = new GameObject(widget);
                 child.transform.parent = proto.transform;
-                Holds(component, widget, child.AddComponent(box.GetField(widget, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType));
+                SetField(component, widget, child.AddComponent(box.GetField(widget, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType));
             }
             var prototypes = (System.Collections.IDictionary)typeof(PO.UI.MessageBoxManager).GetField("_prefabMsgBoxDict", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PO.UI.MessageBoxManager.Instance);
             prototypes[type] = proto;
@@ -131,12 +104,12 @@ namespace Tests
             PO.UI.Manager._createSingleton();
             var circle = new GameObject("UILoadingCircle");
             circle.SetActive(false);
-            Holds(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
-            Holds(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
-            Holds(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
+            SetField(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
+            SetField(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
+            SetField(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
             PO.UI.MessageBoxManager._createSingleton();
             SingletonMB<World>._createSingleton();
-            Holds(World.Instance, "_goodItemRecommander", new PO.UI.GoodItemRecommander());
+            SetField(World.Instance, "_goodItemRecommander", new PO.UI.GoodItemRecommander());
             var mainUI = new GameObject("WorldMainUI");
             mainUI.SetActive(false);
             World.Instance.setMainUI(mainUI.AddComponent<PO.UI.WorldMainUI>());
