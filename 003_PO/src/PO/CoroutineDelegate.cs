@@ -45,9 +45,11 @@ namespace PO
 
 		/// <summary>
 		/// A zero or negative delay runs the callback at once, synchronously, and returns null, so
-		/// callers must not assume a Coroutine handle.
+		/// callers must not assume a Coroutine handle. scaled_time false waits in unscaled time, so
+		/// Time.timeScale does not stretch the wait; repeat runs the callback every time_sec until
+		/// the returned coroutine is stopped.
 		/// </summary>
-		public Coroutine startTimer(float time_sec, Callback callback)
+		public Coroutine startTimer(float time_sec, Callback callback, bool scaled_time = true, bool repeat = false)
         {
 			if (time_sec <= 0)
 			{
@@ -57,7 +59,7 @@ namespace PO
 				}
 				return null;
 			}
-			return StartCoroutine(_startTime(time_sec, callback));
+			return StartCoroutine(_startTime(time_sec, callback, scaled_time, repeat));
 
 		}
 
@@ -114,13 +116,28 @@ namespace PO
 			startTimer(newTime, finished);
 		}
 
-		private IEnumerator _startTime(float time_sec, Callback callback)
+		private IEnumerator _startTime(float time_sec, Callback callback, bool scaled_time, bool repeat)
         {
-			yield return YieldHelper.WaitForSeconds(time_sec);
-			if (callback != null)
-            {
-				callback();
-            }
+			do
+			{
+				if (scaled_time)
+				{
+					yield return YieldHelper.WaitForSeconds(time_sec);
+				}
+				else
+				{
+					float end_time = Time.unscaledTime + time_sec;
+					while (Time.unscaledTime < end_time)
+					{
+						yield return null;
+					}
+				}
+
+				if (callback != null)
+				{
+					callback();
+				}
+			} while (repeat);
 
 		}
 

@@ -108,7 +108,7 @@ namespace PO.Skill
             HideSingletonMB<CoroutineDelegate>.Instance.startTimer(randomDelay, delegate
             {
                 _Launch(pos, projectileName);
-            });
+            }, true, false);
         }
         private void _Launch(Vector3 pos, string projectileName)
         {
