@@ -433,7 +433,7 @@ namespace PO
 						}
 							   
 
-						monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), force: true );
+						monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), nextAni: true, fix: true );
 
 						_KnockbackDead( deadKnockbackData, monster.asUnit(), caster, new List< float >{ deadKnockbackData.GetKnockbackDist(), deadKnockbackData.GetKnockbackSpeed() }, deadTypeElementIdx );
 					}

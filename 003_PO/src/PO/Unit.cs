@@ -1668,10 +1668,16 @@ namespace PO
             return _animatorAgent.OriginalController;
         }
 
-        virtual public void playAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool isBlending = false, Action action = null, float time = 0f, bool isLooping = false)
+        /// <summary>
+        /// nextAni keeps the animations queued by nextAni to play after this one instead of
+        /// dropping them. fix plays the clip fixed on the unit even where a plain call is ignored:
+        /// on a corpse or over the same clip.
+        /// </summary>
+        virtual public void playAni(string name, bool loop = false, float speed = 1.0f, bool force = false, bool isBlending = false, Action action = null, float time = 0f, bool isLooping = false, bool nextAni = false, bool fix = false)
         {            
-            _playAni(name, loop || isLooping, speed, force, isBlending, action, time);
-            _animatorAgent.ClearReservedNextAni();
+            _playAni(name, loop || isLooping, speed, force || fix, isBlending, action, time);
+            if (!nextAni)
+                _animatorAgent.ClearReservedNextAni();
 
             if (_managedFXController != null)
             {
