@@ -2827,8 +2827,8 @@ namespace PO {
 				Singleton<Manager>.Instance.HideNetworkResponse();
 				
 				var mb = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835),
-				                                                      StringTable.GetString(207732), eMessageBox.OK, soundName:"SndUI_Popup_01", buttonCount:6,
-				                                                      useBackKey:true, depth:980);
+				                                                      StringTable.GetString(207732), eMessageBox.OK, soundName:"SndUI_Popup_01",
+				                                                      depth:980);
 				mb.setButtonInfo(MessageBox.ButtonType._1, exit);
 				mb.SetCallbackTouchEscape(exit);
 				if (Interface.containsKey<IGame>())

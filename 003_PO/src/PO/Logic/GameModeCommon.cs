@@ -173,9 +173,7 @@ namespace PO.Logic
 
 			// 나갈 팝업 생성
 			var msgBox = MessageBoxManager.Instance.Show<MessageBoxGameModeTimer>(eMessageBox.GameModeTimer
-																				 , "SndUI_Popup_03"
-																				 , useBackKey: false
-																				 , depth: 980);
+																				 , "SndUI_Popup_03");
 
 			if(msgBox != null)
 			{

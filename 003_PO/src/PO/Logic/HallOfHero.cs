@@ -95,10 +95,7 @@ namespace PO.Logic
                             StringTable.GetString(_ID_TextTable.T_COMMON_NOTICE),
                             StringTable.GetString(_ID_TextTable.T_MB_MESSAGE_FULLINVENTORY),
                             eMessageBox.OK,
-                            "SndUI_Popup_01",
-                            buttonCount: 6,
-                            useBackKey: true,
-                            depth: 980);
+                            "SndUI_Popup_01");
                         break;
                     case Error_HollOfHeros.FAILED_UNKOWN:
                     case Error_HollOfHeros.FAILED_LACK_COST_USE_CONTENTS:
@@ -566,7 +563,7 @@ namespace PO.Logic
 
         static void _ShowHallOfHeroResult(string title, List<Shared.ItemData> itemDataList, List<Shared.CostData> costDataList)
         {
-            var wigUIResult = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemList>(eMessageBox.ItemList, "SndUI_Popup_01", buttonCount: 1, useBackKey: true, depth: 980);
+            var wigUIResult = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxItemList>(eMessageBox.ItemList, "SndUI_Popup_01", 1);
             wigUIResult.ShowFX("FX/Prefabs/FXUI/FX_UI_KiKiAssist_Reward_L");
             wigUIResult.setTitle(title);
             wigUIResult.setDesc(StringTable.GetString(_ID_TextTable.T_COMMON_GET_ITEM));

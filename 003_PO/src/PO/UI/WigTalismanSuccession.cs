@@ -244,7 +244,7 @@ namespace PO.UI
                 item_datas.Add(data_item);
             }
 
-            MessageBoxMaterialSelect msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxMaterialSelect>(eMessageBox.MaterialSelect, "SndUI_Popup_01", 6, true, 980);
+            MessageBoxMaterialSelect msgBox = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxMaterialSelect>(eMessageBox.MaterialSelect, "SndUI_Popup_01", 6, true);
             msgBox.setTitleAndDesc(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ITEM_SUBCATEGORY_110), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_TALISMAN_SUCCESSION_PROB));
             msgBox.SetItems(item_datas);
             msgBox.SetRateInfo(_rate, 0f);
@@ -325,7 +325,7 @@ namespace PO.UI
                 {
                     SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ITEM_SUBCATEGORY_110),
                                                                  StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SYSTEM_MESSAGE_NOT_ENOUGH_MATERIAL),
-                                                                 eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                                                                 eMessageBox.OK, "SndUI_Popup_01", 6, true);
                     //클릭 안한거처럼 원복
                     _OnClick_ProbUp_Item_Cancle_Btn(msgBox, _rate);
                     return;
