@@ -215,7 +215,7 @@ namespace PO.UI
             ItemCellData itemData = data as ItemCellData;
             PParam3.PParamData_One.Data_Item itemData2 = PParam.Instance.GetData_Item((int)itemData.pParamID);
             ItemHelper.ShowSimpleView(CurrencyType.Item, itemData2.ID, 0, true, WinID.NONE ,
-            955);    
+            Constants.DEPTH_ITEM_TOOLTIP);    
         }
         
         public override void OnCloseWindowDone()
