@@ -114,7 +114,7 @@ namespace PO
 	// What the callers pass as MessageBoxManager.Show's depth.
 	public static class POProjectDefine
 	{
-		public const int eSystemLayer_MessageBox = 980;
+		public const int eSystemLayer_MessageBox = Constants.DEPTH_MESSAGE_BOX;
 	}
 
 	// What the callers pass as ItemHelper.ShowSimpleView's depth.

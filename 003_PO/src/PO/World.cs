@@ -2737,7 +2737,7 @@ namespace PO {
 			
 			if (Singleton<Manager>.Instance != null)
 			{
-				Singleton<Manager>.Instance.ShowNetworkResponse(false, true);
+				Singleton<Manager>.Instance.ShowNetworkResponse(check_timeout: false, showLoadingCircle: true); // not cover only; no packet timeout after the drop
 			}
 
 			if (AutoPlayManager != null)
