@@ -339,6 +339,7 @@ namespace PO
                     float preUnzipProgressRate = 0;
                     ZipHelper zipHelper = new ZipHelper();
                     _zipHelperList.Add(zipHelper);
+                    _unzipping = true;
                     zipHelper.UnZip(storageZipPath
                                     , _bundleDataPath
                                     , (float progress) =>
@@ -363,7 +364,6 @@ namespace PO
                                         Logger.error(string.Format("{0}", unzipErrorMsg));
                                     });
 
-                    _unzipping = true;
                     while (_unzipping || zipHelper.IsThreadAlive())
                     {
                         yield return null;
