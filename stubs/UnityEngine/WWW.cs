@@ -104,14 +104,11 @@ namespace UnityEngine
 			if (onDone != null) onDone();
 		}
 
-		// A Range header as written ("bytes=N-" or "bytes=N-M"), which HttpWebRequest takes only through AddRange.
+		// A Range header as the game writes it ("bytes=N-"), which HttpWebRequest takes only through AddRange.
 		static void AddRange(HttpWebRequest http, string value)
 		{
-			int eq = value.IndexOf('='), dash = value.IndexOf('-', eq + 1);
-			string unit = value.Substring(0, eq).Trim(), to = value.Substring(dash + 1).Trim();
-			long from = long.Parse(value.Substring(eq + 1, dash - eq - 1).Trim());
-			if (to.Length == 0) http.AddRange(unit, from);
-			else http.AddRange(unit, from, long.Parse(to));
+			int eq = value.IndexOf('=');
+			http.AddRange(value.Substring(0, eq).Trim(), long.Parse(value.Substring(eq + 1).TrimEnd('-', ' ')));
 		}
 	}
 

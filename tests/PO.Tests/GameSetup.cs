@@ -39,5 +39,17 @@ namespace Tests
         {
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
+
+        // The UI manager's loading circle (the network response cover) comes from the UIRoot prefab (engine data): the
+        // test builds its objects.
+        internal static void LoadingCircle()
+        {
+            PO.UI.Manager._createSingleton();
+            var holder = new UnityEngine.GameObject("UILoadingCircle");
+            holder.SetActive(false);
+            var circle = holder.AddComponent<PO.UI.UILoadingCircle>();
+            SetField(circle, "_loadingCircle", new UnityEngine.GameObject("Circle"));
+            SetField(PO.UI.Manager.Instance, "_loadingCircle", circle);
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace Tests
             HiveMain.initAuthSystem((ready, error, code) => Singleton<Account>._createSingleton());
             Loading._createSingleton();
             Loading.Instance.Init();
-            ShowNetworkResponseWithoutPrefab();
+            LoadingCircle();
         }
 
         public void Dispose()
@@ -56,17 +56,6 @@ namespace Tests
             Interface.disconnect();
             WebmanAuthConfig.SetUserApiBaseUrl(string.Empty);
             PParam.Destroy();
-        }
-
-        // The loading circle of the UI manager comes from the UIRoot prefab (engine data): the test builds its objects.
-        static void ShowNetworkResponseWithoutPrefab()
-        {
-            Singleton<PO.UI.Manager>._createSingleton();
-            var holder = new GameObject("UILoadingCircle");
-            holder.SetActive(false);
-            var circle = holder.AddComponent<PO.UI.UILoadingCircle>();
-            SetField(circle, "_loadingCircle", new GameObject("Circle"));
-            SetField(Singleton<PO.UI.Manager>.Instance, "_loadingCircle", circle);
         }
 
         // Frames of the engine's loop until done.

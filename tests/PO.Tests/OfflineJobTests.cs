@@ -101,11 +101,7 @@ namespace Tests
             Account.Instance.prepareInitialServerDataFlags();
             Account.Instance.prepareResettableServerDataFlags();
             Account.Instance.prepareContainers(false);
-            PO.UI.Manager._createSingleton();
-            var circle = new GameObject("UILoadingCircle");
-            circle.SetActive(false);
-            SetField(circle.AddComponent<PO.UI.UILoadingCircle>(), "_loadingCircle", new GameObject("Circle"));
-            SetField(PO.UI.Manager.Instance, "_loadingCircle", circle.GetComponent<PO.UI.UILoadingCircle>());
+            LoadingCircle();
             SetField(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
             PO.UI.MessageBoxManager._createSingleton();
             SingletonMB<World>._createSingleton();

@@ -37,18 +37,6 @@ namespace PO
 			get;
 			private set;
 		}
-		public int CastingStartTime
-		{
-			get; private set;
-		}
-		public int CastingEndTime
-		{
-			get; private set;
-		}
-		public bool AlwaysSuccess
-		{
-			get; private set;
-		}
 		/// <summary>
 		/// Shared self-targeting info for the main hero, built once by setup.
 		/// </summary>
@@ -113,16 +101,12 @@ namespace PO
 
 		/// <summary>
 		/// A cast along the given direction that gathers units around the caster with no distance or
-		/// height bound, and carries its casting window (casting_start_time to casting_end_time) and
-		/// whether it always succeeds.
+		/// height bound. Nothing in the casting reads always_success or the casting window
+		/// (casting_start_time to casting_end_time).
 		/// </summary>
 		public static CastingInfo create( UnitRef caster, Vector3 direction, bool always_success, int casting_start_time, int casting_end_time )
 		{
-			CastingInfo info = create( caster, direction, float.MaxValue, float.MaxValue );
-			info.CastingStartTime = casting_start_time;
-			info.CastingEndTime = casting_end_time;
-			info.AlwaysSuccess = always_success;
-			return info;
+			return create( caster, direction, float.MaxValue, float.MaxValue );
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace PO
 	/// </summary>
 	public static class TextID
 	{
-		public const int Fmt_Level = 300500;
+		public const int Fmt_Level = (int)Global.idOf.ID_COMMON_LV;
 	}
 
 	public static class Global
