@@ -40,22 +40,27 @@ namespace UnityEngine
 		// The Resources folder of the working folder.
 		internal static string Root { get { return Path.Combine(Directory.GetCurrentDirectory(), "Resources"); } }
 
+		// As in Unity, folder and file names match whatever their case.
 		static string FindFile(string path)
 		{
-			string full = Path.Combine(Root, path.Replace('\\', '/'));
-			string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-			if (!Directory.Exists(dir)) return null;
-			foreach (string f in Directory.GetFiles(dir, file + ".*"))
-				if (Path.GetFileNameWithoutExtension(f) == file && !f.EndsWith(".meta", StringComparison.Ordinal)) return f;
-			return File.Exists(full) ? full : null;
+			string[] names = path.Replace('\\', '/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+			string dir = Directory.Exists(Root) ? Root : null;
+			for (int i = 0; i < names.Length - 1 && dir != null; i++)
+				dir = Array.Find(Directory.GetDirectories(dir), d => Same(Path.GetFileName(d), names[i]));
+			if (dir == null || names.Length == 0) return null;
+			string file = names[names.Length - 1];
+			string[] files = Directory.GetFiles(dir);
+			return Array.Find(files, f => Same(Path.GetFileNameWithoutExtension(f), file) && !f.EndsWith(".meta", StringComparison.Ordinal))
+				?? Array.Find(files, f => Same(Path.GetFileName(f), file));
 		}
+		static bool Same(string a, string b) { return string.Equals(a, b, StringComparison.OrdinalIgnoreCase); }
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
-			string key = systemTypeInstance.FullName + ":" + path;
+			string key = systemTypeInstance.FullName + ":" + path.ToLowerInvariant();
 			Object cached;
 			if (s_Loaded.TryGetValue(key, out cached) && cached) return cached;
 			Object result = null;

@@ -16,7 +16,7 @@ namespace Tests
 {
     // The job "asset bundles and resources": run from a working folder, the game's downloader fetches the version file
     // and two zipped bundles from a listener on this machine, resumes a partial one and unzips both; ResourceManager
-    // loads what the working folder's Resources/ holds.
+    // loads what the working folder's Resources/ holds, by name whatever its case, as one asset sync or async.
     public class AssetBundleTests : IDisposable
     {
         readonly string _work = Path.Combine(Path.GetTempPath(), "po-assets-" + Guid.NewGuid().ToString("N"));
@@ -38,7 +38,7 @@ namespace Tests
             // The game's bundle address setting, pointed at the listener.
             AssetBundleDownloader.BundleDomain = "http://127.0.0.1:" + port;
 
-            Directory.CreateDirectory(Path.Combine(_work, "Resources/gamedata"));
+            Directory.CreateDirectory(Path.Combine(_work, "Resources/GameData"));
             Directory.CreateDirectory(Path.Combine(_work, "PersistentData"));
             Directory.SetCurrentDirectory(_work);
         }
@@ -109,7 +109,7 @@ namespace Tests
             Directory.CreateDirectory("BundleDatas");
             File.WriteAllText("BundleDatas/" + AssetBundleDownloader.VersionInfoFileName, "1,-1\n2,second.zip,-1,0,7,\n");
             File.WriteAllBytes("BundleDatas/second.zip", second.Take(second.Length / 2).ToArray());
-            File.WriteAllText("Resources/gamedata/greeting.txt", "hello");
+            File.WriteAllText("Resources/GameData/Greeting.txt", "hello");
 
             var downloader = new GameObject("AssetBundleDownloader").AddComponent<AssetBundleDownloader_Rel>();
             string failed = null;
@@ -130,6 +130,11 @@ namespace Tests
             SingletonMB<ResourceManager>._createSingleton();
             var greeting = SingletonMB<ResourceManager>.Instance.Load("GameData", "Greeting") as TextAsset;
             Assert.Equal("hello", greeting.text);
+            // The sync load lower-cases the path; the async one passes the name as given (as a hero's model is loaded).
+            UnityEngine.Object loaded = null;
+            SingletonMB<ResourceManager>.Instance.LoadAsync("GameData", "Greeting", asset => loaded = asset);
+            Pump(() => loaded != null);
+            Assert.Same(greeting, loaded);
             Assert.Null(SingletonMB<ResourceManager>.Instance.Load("GameData", "NoSuchAsset"));
         }
     }
