@@ -19,6 +19,7 @@ namespace Tests
     public class CombatTests
     {
         const int Stat = 500, Knight = 3001, Goblin = 3002, AiRow = 40, Slash = 7001, SlashHit = 7101, Damage = 120, MaxHP = 1000;
+        const int Warrior = (int)_ID_Hero.H_Warrior;
         const int Sword = 9001, EnchantLevel = 3, Grade = 2, ModelName = 1, AiClassName = 2;
         const int PC = (int)FactionGroupType.FGT_PC_1, MOB = (int)FactionGroupType.FGT_MOB_1;
         static readonly string[] Factions = { "FGT_PC_1", "FGT_PC_2", "FGT_NPC_1", "FGT_NPC_2", "FGT_NPC_3", "FGT_NPC_4", "FGT_NPC_5", "FGT_NPC_6",
@@ -46,7 +47,9 @@ namespace Tests
                 tables = new List<TableDTO>
                 {
                     Table("BaseStat", new[] { "ID", "MaxHPBase" }, Stat, MaxHP),
-                    Table("Monster", new[] { "ID", "Level", "BaseStatID", "BaseModel", "AIDataID" }, Knight, 1, Stat, ModelName, AiRow, Goblin, 1, Stat, ModelName, AiRow),
+                    Table("Monster", new[] { "ID", "Level", "BaseStatID", "BaseModel", "AIDataID", "SkinType" },
+                        Knight, 1, Stat, ModelName, AiRow, (int)SkinType.GAS_SKIN, Goblin, 1, Stat, ModelName, AiRow, (int)SkinType.GAS_SKIN),
+                    Table("Hero", new[] { "ID", "BaseStatID", "BaseModel" }, Warrior, Stat, ModelName),
                     Table("AIData", new[] { "ID", "AIClass" }, AiRow, AiClassName),
                     FactionTable(),
                     Table("Skill", new[] { "ID", "Effect_1_1" }, Slash, SlashHit),
@@ -72,10 +75,13 @@ namespace Tests
         public void OpposingMonstersSpawnWithTheirAIAndOneHitsTheOther()
         {
             Load();
-            // The engine's part: the monsters' model prefab, and the scene's world object with the unit roots it holds.
-            var prefabs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "characters", "monster", "prefabs");
-            Directory.CreateDirectory(prefabs);
-            File.WriteAllText(Path.Combine(prefabs, "monster_01.prefab"), "");
+            // The engine's part: the monsters' and the hero's model prefab, and the scene's world object with the unit roots it holds.
+            foreach (var kind in new[] { "monster", "pc" })
+            {
+                var prefabs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "characters", kind, "prefabs");
+                Directory.CreateDirectory(prefabs);
+                File.WriteAllText(Path.Combine(prefabs, "monster_01.prefab"), "");
+            }
             new GameObject("World").AddComponent<World>();
             SingletonMB<World>._createSingleton(); // the scene's world object, or the one an earlier job left
             var world = SingletonMB<World>.Instance;
@@ -106,12 +112,19 @@ namespace Tests
                 Target.checkRelations(knight, goblin.asUnit(), ref relation, ref party, ref alliance);
                 Assert.Equal(FactionRelationType.FRT_Enemy, relation);
 
-                // The skill's first effect row, calculated and applied as Skill.Object applies it on a hit.
+                // The skill's first effect row, calculated and applied by Skill.Object's hit code (the damage, then the hit sound
+                // the target's skin picks).
                 var effect = Property.getEffects((_ID_Skill)Slash, 0)[0];
-                foreach (var result in SkillEffectProcessor.calculate(1, knight, new List<UnitRef> { goblin.asUnit() }, effect, effect.EffectParams, 0,
-                             effect.Probability, 0f, 0, 1, false, true, false, 1, new DamageCalcData()))
-                    SkillEffectProcessor.apply(knight, (_ID_Skill)Slash, result);
+                void Hit(UnitRef caster, UnitRef target) => PO.Skill.Object.applyEffect(caster, 1, (_ID_Skill)Slash, 0, SkillEffectProcessor.calculate(1, caster,
+                    new List<UnitRef> { target }, effect, effect.EffectParams, 0, effect.Probability, 0f, 0, 1, false, true, false, 1, new DamageCalcData()));
+                Hit(knight, goblin.asUnit());
                 Assert.Equal(MaxHP - Damage, goblin.get().getHP());
+
+                // The goblin hits a hero of the other faction.
+                var hero = UnitCreator.createRemoteHero(new Shared.ZoneHeroData { UnitIdx = UnitCreator.GET_INSTANT_HANDLE, PParamID = Warrior, Level = 1,
+                    FactionGroupType = PC, GuildSimpleData = new Shared.GuildSimpleData(), HeroVisibleData = new Shared.HeroVisibleData() }, false, false, false, null);
+                Hit(goblin.asUnit(), hero.asUnit());
+                Assert.Equal(MaxHP - Damage, hero.get().getHP());
             }
             finally
             {

@@ -576,11 +576,11 @@ namespace PParam3
 
 		public enum SFX_PositionType
 		{
-			PT_Normal,
-			PT_Leather,
-			PT_Metal,
-			PT_Stone,
-			PT_Hero,
+			PT_Normal = 4,
+			PT_Leather = 1,
+			PT_Metal = 2,
+			PT_Stone = 3,
+			PT_Hero = 5,
 		}
 
 		public enum ShopMission
