@@ -172,6 +172,29 @@ namespace Tests
         }
 
         [Fact]
+        public void TheServersSkillGaugeReachesTheOwnHeroAndASingleDungeonResetsIt()
+        {
+            StartOffline(Table("Skill", new[] { "ID" }, (int)PParamData_One._ID_Skill.SKILL_ImmuneDodge1));
+            EnterWorldState();
+            // What World.Prepare creates before the map's game mode prepares: the message center and the own hero's skills.
+            Singleton<MessageCenter>._createSingleton();
+            PO.Skill.Property.clearAllInitData();
+            PO.Skill.Property.initSkillEffectParams();
+            PO.Skill.Property.initSkillParams();
+            var skills = PO.Skill.PropertyContainer.Create(PParamData_One._ID_Hero.H_Warrior, new List<Shared.SkillData>(), new List<int>());
+            SetField(World.Instance, "_main_skill_property_container", skills);
+
+            PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
+            Assert.True(skills.UseableSecondarySkill());
+            var dungeon = PO.GameMode.Factory.create(PO.GameMode.Type.Dungeon_Single);
+            dungeon.prepare();
+            Assert.False(skills.UseableSecondarySkill());
+            PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
+            dungeon.clear();
+            Assert.False(skills.UseableSecondarySkill());
+        }
+
+        [Fact]
         public void DayAchievementsAreListedAndRewardedAndAPurchaseIsPaid()
         {
             const int Done = 701, Going = 702, OtherAlliance = 703, Oneday = (int)PParamData_One.AchievementCategory.AG_Oneday;

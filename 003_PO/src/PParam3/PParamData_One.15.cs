@@ -442,14 +442,11 @@ namespace PParam3
 			H_Mage = 1920,
 			H_Gunslinger = 132237,
 			FRICK_WARRIOR,
-			H_MainHero,
 			PHRAY_ASSASSIN,
 			H_Empty = 0,
-			Knight,
 			Hero_ElfMaleArcher,
 			Hero_HumanMaleTemplar,
 			Hero_HellMaleDoubleSword,
-			Blader,
 		}
 
 		/// <summary>

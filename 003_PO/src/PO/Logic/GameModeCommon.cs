@@ -30,7 +30,7 @@ namespace PO.Logic
 		
 		public static void resetSkillChargeCount()
 		{
-			var skillCnt = World.Instance.getSkillPropertyContainer(_ID_Hero.Blader);
+			var skillCnt = World.Instance.getSkillPropertyContainer(_ID_Hero.H_Empty);
 
 			skillCnt.ResetAllCharge();
 		}

@@ -23,7 +23,7 @@ namespace PO.Logic
 
         public static void Receive_SecondSkillGaugeRatio(float ratio, bool secondSkillOpen, byte useCount)
         {
-            PO.Skill.PropertyContainer pc = SingletonMB<World>.Instance.getSkillPropertyContainer(PParam3.PParamData_One._ID_Hero.H_MainHero);
+            PO.Skill.PropertyContainer pc = SingletonMB<World>.Instance.getSkillPropertyContainer(PParam3.PParamData_One._ID_Hero.H_Empty);
             if (pc == null)
             {
                 Logger.error("스킬차지 게이지 변동싱크데이터 패킷이 날라왔는데 내 히어로의 Skill.PropertyContainer = null 이다");

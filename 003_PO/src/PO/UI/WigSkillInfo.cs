@@ -115,7 +115,7 @@ namespace PO.UI
 			// may lag behind upgrades made while it was hidden.
 			if (tab == Tab.SlotEditor)
 			{
-				Skill.PropertyContainer skillcontainer = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.Knight);
+				Skill.PropertyContainer skillcontainer = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.H_Empty);
 				_skillSlotEditor.Refresh(skillcontainer);
 			}
 
@@ -174,7 +174,7 @@ namespace PO.UI
 			var skillData = PParam.Instance.GetData_Skill((int)skillId);
 			var learnData = SkillLearnData.CurrentData.getData(skillId);
 
-			var container = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.Knight);
+			var container = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.H_Empty);
 			var skill = container.getProperty(skillId);
 			var t_ID = StringTable.GetString(32, 0, skillData.ID);
 
