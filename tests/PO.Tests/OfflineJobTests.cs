@@ -175,14 +175,16 @@ namespace Tests
         public void DayAchievementsAreListedAndRewardedAndAPurchaseIsPaid()
         {
             const int Done = 701, Going = 702, OtherAlliance = 703, Oneday = (int)PParamData_One.AchievementCategory.AG_Oneday;
-            const int Potion = 9001, Tab = 31, Goods = 41;
+            const int Potion = 9001, Tab = 31, Goods = 41, Sword = 9002, Stone = (int)PParamData_One._ID_Item.EnchantStone_Wea_Grade2;
             StartOffline(
                 Table("OneDayAchievement", new[] { "ID", "Group", "MinLv", "MaxLv" }, 1, 1, 1, 99),
                 Table("Achievement", new[] { "ID", "Group", "Category", "ConditionAmount", "AllianceType" },
                     Done, 1, Oneday, 5, 0,
                     Going, 1, Oneday, 3, 0,
                     OtherAlliance, 1, Oneday, 5, (int)AllianceType.Belzabue),
-                Table("Item", new[] { "ID", "MaxStack" }, Potion, 99),
+                Table("Item", new[] { "ID", "MaxStack", "MiddleCategory", "Grade" },
+                    Potion, 99, 0, 0, Sword, 1, (int)PParamData_One.ItemMiddleCategory.IC_Middle_Weapon, (int)PParamData_One.ItemGrade.Star_2, Stone, 99, 0, 0),
+                Table("ItemEnchantInfo", new[] { "Enchant_Level", "CostType_S2", "CostValue_S2" }, 1, (int)PParamData_One.ItemMiddleCategory.IC_Middle_EnchantStone_Grade2, 3),
                 Table("ShopTab", new[] { "ID", "TabType" }, Tab, 0),
                 Table("ShopGoods", new[] { "ID", "GoodsImage" }, Goods, 0));
             EnterWorldState();
@@ -218,6 +220,22 @@ namespace Tests
             Frames(2);
             Assert.Equal(700, account.getCurrency(CurrencyType.Gold));
             Assert.Equal(7, account.ItemContainer.GetItemByPParam(Potion).ItemStack);
+
+            // An enchant of the grade-2 sword takes CostValue_S2 stones of the twelve held.
+            account.ItemContainer.UpdateItems(new List<ItemData> { new ItemData { ItemIdx = 78, PParamID = Sword, EnchantLevel = 1, ItemStack = 1, ItemState = ItemState.Inven },
+                new ItemData { ItemIdx = 79, PParamID = Stone, ItemStack = 12, ItemState = ItemState.Inven } });
+            Interface.sender<IGameSender>().ReqEnchnatItem(78, 1, (results, items, costs) => PO.Logic.Items.updateItems(items, false));
+            Frames(2);
+            Assert.Equal(9, account.ItemContainer.GetItemTotalCount(Stone));
+
+            // A warehouse expansion grows the warehouse by five.
+            int warehouse = account.getCurrency(CurrencyType.WarehouseSize);
+            Prototype(PO.UI.eMessageBox.OK, typeof(PO.UI.MessageBox));
+            SetField(PO.UI.Manager.Instance, "_curr_ui_base", World.Instance.getMainUI());
+            SetField(World.Instance.getMainUI(), "_winManager", new GameObject("WindowManager").AddComponent<PO.UI.WindowManager>());
+            PO.Logic.WareHouse.prepare();
+            PO.Logic.WareHouse.RequestExtandItemStorage(ItemState.Warehouse, 1);
+            Assert.Equal(warehouse + 5, account.getCurrency(CurrencyType.WarehouseSize));
         }
     }
 }

@@ -50,13 +50,13 @@ namespace PO.Network
                 Shared.ItemData cost_enchant_stone_item = _createItem(matching_stone_item.Data);
                 cost_enchant_stone_item.ItemIdx = matching_stone_item.Idx;
                 // The grade selects a field by name through reflection, so grade 2 reads
-                // CostType_S2 and Gold_S2. A grade with no such field makes GetField return null
+                // CostValue_S2 and Gold_S2. A grade with no such field makes GetField return null
                 // and the call throws, so the field names must match the grades that reach this
                 // method.
-                int cost_stone = (int)enchantinfo.GetType().GetField(string.Format("CostType_S{0}", target_item.Data.Grade)).GetValue(enchantinfo);
+                int cost_stone = (int)enchantinfo.GetType().GetField(string.Format("CostValue_S{0}", target_item.Data.Grade)).GetValue(enchantinfo);
                 int cost_gold = (int)enchantinfo.GetType().GetField(string.Format("Gold_S{0}", target_item.Data.Grade)).GetValue(enchantinfo);
                 // The stone's new stack is a plain subtraction: 12 held minus a cost of 3 gives
-                // 11. Nothing stops it from going below zero.
+                // 9. Nothing stops it from going below zero.
                 cost_enchant_stone_item.ItemStack = matching_stone_item.ItemStack - cost_stone;
                 itemDatas.Add(cost_enchant_stone_item);
 
@@ -663,7 +663,7 @@ namespace PO.Network
 
             List<Shared.CostData> cost_data_list = new List<Shared.CostData>();
             Shared.CostData cost_data = new Shared.CostData();
-            Shared.CostSet cost_set = new Shared.CostSet() { Type = (byte)warehouseSize_type.Key, Amount = warehouse_size};
+            Shared.CostSet cost_set = new Shared.CostSet() { Type = (byte)warehouseSize_type.Key, Param = warehouseSize_type.Value, Amount = warehouse_size};
             cost_data.CostSet = cost_set;
             cost_data_list.Add(cost_data);
 
