@@ -591,7 +591,7 @@ namespace PParam3
 
 		public enum SkillAttackType
 		{
-			NormalAttack,
+			NormalAttack = 1,
 		}
 
 		public enum SocialActionType
