@@ -72,7 +72,7 @@ namespace UnityEngine
 			else
 				result = Placeholder(systemTypeInstance);
 			if ((object)result == null) return null;
-			result.name = Path.GetFileName(path);
+			result.name = file != null ? Path.GetFileNameWithoutExtension(file) : Path.GetFileName(path);
 			s_Loaded[key] = result;
 			return result;
 		}

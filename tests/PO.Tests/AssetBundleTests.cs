@@ -130,6 +130,7 @@ namespace Tests
             SingletonMB<ResourceManager>._createSingleton();
             var greeting = SingletonMB<ResourceManager>.Instance.Load("GameData", "Greeting") as TextAsset;
             Assert.Equal("hello", greeting.text);
+            Assert.Equal("Greeting", greeting.name); // the asset's name is its file's, whatever the case asked
             // The sync load lower-cases the path; the async one passes the name as given (as a hero's model is loaded).
             UnityEngine.Object loaded = null;
             SingletonMB<ResourceManager>.Instance.LoadAsync("GameData", "Greeting", asset => loaded = asset);
