@@ -174,7 +174,10 @@ namespace Tests
         [Fact]
         public void TheServersSkillGaugeReachesTheOwnHeroAndASingleDungeonResetsIt()
         {
-            StartOffline(Table("Skill", new[] { "ID" }, (int)PParamData_One._ID_Skill.SKILL_ImmuneDodge1));
+            // The hero's rows as the game data holds them: its normal attack (attack type 1) and its dodge skill (type 0).
+            const int Slash = 7001;
+            StartOffline(Table("Skill", new[] { "ID", "OwnerHero", "AttackType" },
+                Slash, Warrior, 1, (int)PParamData_One._ID_Skill.SKILL_ImmuneDodge1, Warrior, 0));
             EnterWorldState();
             // What World.Prepare creates before the map's game mode prepares: the message center and the own hero's skills.
             Singleton<MessageCenter>._createSingleton();
@@ -183,6 +186,7 @@ namespace Tests
             PO.Skill.Property.initSkillParams();
             var skills = PO.Skill.PropertyContainer.Create(PParamData_One._ID_Hero.H_Warrior, new List<Shared.SkillData>(), new List<int>());
             SetField(World.Instance, "_main_skill_property_container", skills);
+            Assert.Equal(new[] { Slash }, skills.getNormalAttackList().ConvertAll(p => (int)p.ID));
 
             PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
             Assert.True(skills.UseableSecondarySkill());
