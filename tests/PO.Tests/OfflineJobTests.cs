@@ -199,7 +199,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DayAchievementsAreListedAndRewardedAndAPurchaseIsPaid()
+        public void DayAchievementsAreRewardedAndPurchasesEnchantsAndWarehouseExpansionsArePaid()
         {
             const int Done = 701, Going = 702, OtherAlliance = 703, Oneday = (int)PParamData_One.AchievementCategory.AG_Oneday;
             const int Potion = 9001, Tab = 31, Goods = 41, Sword = 9002, Stone = (int)PParamData_One._ID_Item.EnchantStone_Wea_Grade2;
