@@ -44,6 +44,8 @@ namespace Tests
 
             LoadGameData(tables);
 
+            // A world object an earlier test left half made would stop the world state's leave.
+            SingletonMB<World>._destroySingleton();
             Main.PlayWithoutServer = true;
             Interface.setup();
             Singleton<Account>._destroySingleton();
