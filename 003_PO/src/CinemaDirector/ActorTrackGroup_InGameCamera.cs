@@ -20,6 +20,8 @@ namespace CinemaDirector
 		Quaternion _originalOffsetRot;
 		bool _originalDOFValue;
 		bool _existFOVCurve;
+		bool _originalTransformCaptured;
+		bool _originalDOFCaptured;
 
 		void Awake()
 		{
@@ -41,6 +43,8 @@ namespace CinemaDirector
 		public override void Initialize()
 		{
 			base.Initialize();
+			_originalTransformCaptured = false;
+			_originalDOFCaptured = false;
 
 			if( SingletonMB<World>.Instance != null )
 			{
@@ -52,6 +56,7 @@ namespace CinemaDirector
 					{
 						_originalAnchorPos = CameraAnchor.Instance.transform.position;
 						_originalAnchorRot = CameraAnchor.Instance.transform.rotation;
+						_originalTransformCaptured = true;
 
 						GameObject offsetObj = CameraAnchor.Instance.GetCurrentCameraOffsetObj();
 						Actor			 = offsetObj.transform;
@@ -65,6 +70,7 @@ namespace CinemaDirector
 						if( dofValue != null )
 						{
 							_originalDOFValue = dofValue.enabled;
+							_originalDOFCaptured = true;
 							// Depth of field stays off during the cutscene, and its earlier
 							// enabled state is put back in Stop.
 							dofValue.enabled = false;
@@ -92,7 +98,7 @@ namespace CinemaDirector
 		{
 			base.Stop();
 
-			if( SetOriginalTransformWhenStop == true )
+			if( SetOriginalTransformWhenStop == true && _originalTransformCaptured == true )
 			{
 				if( CameraAnchor.Instance != null )
 				{
@@ -108,7 +114,7 @@ namespace CinemaDirector
 			if( CameraAnchor.Instance != null )
 			{
 				DepthOfField dofValue = CameraAnchor.Instance.CurrentCamera.GetComponent<DepthOfField>();
-				if( dofValue != null )
+				if( dofValue != null && _originalDOFCaptured == true )
 				{
 					dofValue.enabled = _originalDOFValue;
 				}
@@ -174,7 +180,7 @@ namespace CinemaDirector
 
 		protected override void _UpdateScale( float deltaTime )
 		{
-			if( _existFOVCurve == true )
+			if( _existFOVCurve == true && Actor != null )
 			{
 				// The FOV curve travels in the actor's x scale: x = 60 sets the field of view to
 				// 60. Scale is reset to one, so 1 means "no new value".
