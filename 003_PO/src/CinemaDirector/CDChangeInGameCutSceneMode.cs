@@ -110,7 +110,6 @@ namespace CinemaDirector
                 if (main_menu != null)
                 {
                     main_menu.CloseMainMenu();
-                    return;
                 }
             }
 
