@@ -88,6 +88,7 @@ namespace UnityEngine.AI
 		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
 		public Vector3 velocity { get; set; }
 		public bool isOnNavMesh { get { return isActiveAndEnabled; } }
+		public bool pathPending { get { return false; } }   // paths are computed at once
 		public bool hasPath { get { return m_Path.m_Status != NavMeshPathStatus.PathInvalid && m_Corner < m_Path.m_Corners.Length; } }
 		public NavMeshPath path { get { return m_Path; } set { SetPath(value); } }
 		public Vector3 destination

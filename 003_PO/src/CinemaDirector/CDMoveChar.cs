@@ -138,7 +138,7 @@ public sealed class CDMoveChar : CinemaActorAction, IRevertable
 
 			// A missing path counts as arrival too, so an unreachable target stops the actor at
 			// once instead of looping.
-			if (!_agent.hasPath || _agent.remainingDistance <= 0.1f)
+			if (!_agent.pathPending && (!_agent.hasPath || _agent.remainingDistance <= 0.1f))
 			{
 				// 목적지 도착
 				_agent.isStopped = true;
