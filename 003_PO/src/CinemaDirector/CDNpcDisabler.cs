@@ -39,7 +39,11 @@ public sealed class CDNpcDisabler : CinemaGlobalAction, IRevertable
 
 		if (_allHide)
         {
-			// Assumes World exists here, unlike Trigger which checks for it first.
+			// Checks that World exists first, as Trigger does.
+			if (SingletonMB<World>.Instance == null)
+			{
+				return state.ToArray();
+			}
 			state.Add(new RevertInfo(this, SingletonMB<World>.Instance.NpcRootGO,
 				"Activation", SingletonMB<World>.Instance.NpcRootGO.activeInHierarchy));
 		}
@@ -56,8 +60,7 @@ public sealed class CDNpcDisabler : CinemaGlobalAction, IRevertable
 				for (int j = 0; j < npcRefs.Count; ++j)
 				{
 					NpcRef npcRef = npcRefs[j];
-					// Ref.check runs before get() here; Trigger and _Finish call get() before the
-					// check.
+					// Ref.check runs before get() here, as in Trigger and _Finish.
 					if (Ref.check(npcRef) && cutsceneIds[i] == npcRef.get().GetCutsceneID())
 					{
 						objects.Add(npcRef.get().getRootGameObject());
@@ -125,7 +128,7 @@ public sealed class CDNpcDisabler : CinemaGlobalAction, IRevertable
 			{
 				for (int j = 0; j < npcRefs.Count; ++j)
 				{
-					if (cutsceneIds[i] == npcRefs[j].get().GetCutsceneID())
+					if (Ref.check(npcRefs[j]) && cutsceneIds[i] == npcRefs[j].get().GetCutsceneID())
 					{
 						NpcRef npcRef = npcRefs[j];
 						if (Ref.check(npcRef))
@@ -192,7 +195,7 @@ public sealed class CDNpcDisabler : CinemaGlobalAction, IRevertable
 			{
 				for (int j = 0; j < npcRefs.Count; ++j)
 				{
-					if (cutsceneIds[i] == npcRefs[j].get().GetCutsceneID())
+					if (Ref.check(npcRefs[j]) && cutsceneIds[i] == npcRefs[j].get().GetCutsceneID())
 					{
 						NpcRef npcRef = npcRefs[j];
 						if (Ref.check(npcRef))
