@@ -126,6 +126,14 @@ namespace CinemaDirector
                 textValue	=	StringTable.GetCutSceneString(this._cutsceneTextID);
             }
 
+            // UGUI
+            UnityEngine.UI.Text	uiText	=	actor.GetComponent<UnityEngine.UI.Text>();
+
+            if(uiText != null)
+            {
+                uiText.text	=	string.IsNullOrEmpty(textValue) ? this._text : textValue;
+            }
+
             // NGUI
             UILabel label	=	actor.GetComponent<UILabel>();
 
