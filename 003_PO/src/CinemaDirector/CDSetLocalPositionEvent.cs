@@ -52,9 +52,9 @@ namespace CinemaDirector
 
                 Vector3	offset			=	Quaternion.AngleAxis(randomAngle, Vector3.up) * Vector3.forward * randomDistance + new Vector3(0, randomHeight, 0);
 
-                // Adds the parent's local position to the offset, and requires the actor to have a
+                // The offset is in the parent's local frame, so it lands on the arc around the
                 // parent.
-                actor.transform.localPosition	=	actor.transform.parent.localPosition + offset;
+                actor.transform.localPosition	=	offset;
             }
             else
             {
