@@ -125,9 +125,9 @@ public class DungeonResult_AnimationController : MonoBehaviour
         }
         float prev = _aniStepEndTime[index - 1];
         float curr = _aniStepEndTime[index];
-        // A previous end that is not earlier than this one marks the first step of a new clip,
+        // A step whose clip differs from the previous step's clip is the first step of a new clip,
         // which is measured from zero. With [2, 5, 3], index 2 returns 3.
-        if( prev >= curr )
+        if( _GetClipIndexOfStep( index - 1 ) != _GetClipIndexOfStep( index ) )
         {
             return curr;
         }
@@ -257,9 +257,9 @@ public class DungeonResult_AnimationController : MonoBehaviour
             return;
         }
         _currentAniStep++;
-        // The next clip starts only once the current clip's time has reached its length. Otherwise
+        // The next clip starts once the new step belongs to it. Otherwise
         // the counter advances within the same clip.
-        if( _animation[_currentAniName].time >= _animation[_currentAniName].length )
+        if( _GetClipIndexOfStep( _currentAniStep ) != _currentAniIndex )
         {
             _currentAniIndex++;
             if( _aniNames.Count > _currentAniIndex )
@@ -319,6 +319,19 @@ public class DungeonResult_AnimationController : MonoBehaviour
         {
             _animation[_currentAniName].time = _aniStepEndTime[_currentAniStep];
         }
+    }
+    private int _GetClipIndexOfStep( int step )
+    {
+        for( int i = 0; i < _aniNames.Count; ++i )
+        {
+            int count = _animation[_aniNames[i]].clip.events.Length;
+            if( step < count )
+            {
+                return i;
+            }
+            step -= count;
+        }
+        return _aniNames.Count - 1;
     }
     /// <summary>
     /// Empties all step data so a repeated InitAniData starts fresh rather than appending.
