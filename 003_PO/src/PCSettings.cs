@@ -68,9 +68,9 @@ public class PCSettings : MonoBehaviour
         ScreenWidth = Mathf.Max(640, width);
         ScreenHeight = Mathf.Max(360, height);
 
-        // With seven or more arguments, args[3] is a fullscreen flag that shifts lobby and account
-        // one place. args[5] is not read.
-        if (args.Length >= 7)
+        // With eight or more arguments, or seven whose args[3] is a fullscreen flag, args[3] shifts
+        // lobby and account one place. args[5] is not read.
+        if (args.Length >= 8 || (args.Length == 7 && bool.TryParse(args[3], out _)))
         {
             if (bool.TryParse(args[3], out bool fullScreen))
             {
