@@ -476,6 +476,7 @@ namespace PO.AI
 
             if (handle != Handle.None)
             {
+                _encirlce_1[handle].StopDistance = stop_distance;
                 // YieldFlag marks that a previous holder lost this spot. It is set only when a
                 // valid owner was replaced, and it is never reset here.
                 if(Ref.check(_encirlce_1[handle].Owner))
