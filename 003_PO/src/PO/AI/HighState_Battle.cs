@@ -338,7 +338,7 @@ namespace PO.AI {
       if( skill_property.IsNormalAttack == true ) {
         // 일반 스킬이 예약 되었으니까 다음 번엔 다른 모션의 스킬이 나갈 수 있도록 조정한다.
         _normal_attack_ani_index++;
-        if( _normal_attack_ani_index >= skill_property.AniCount ) {
+        if( _normal_attack_ani_index >= _normal_attack_skill.AniCount ) {
           _normal_attack_ani_index = 0;
           _normal_attack_skill = Property.SkillPropertyContainer.getNormalAttackList().Random();
         }
