@@ -61,7 +61,9 @@ namespace PO.AI {
           EncircleFormation.Handle bypass = EncircleFormation.Handle.None;
           if( _ticket != null ) {
             bypass = _ticket.Handle;
-            _ticket.free();
+            if( (_ticket.Owner != null) && _ticket.Owner.Equals( Property.Owner ) ) {
+              _ticket.free();
+            }
             _ticket = null;
           }
 
