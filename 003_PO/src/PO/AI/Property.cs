@@ -465,7 +465,8 @@ namespace PO.AI
                         scale = 100f / remain_value;
                         for (int i = 0; i < enumerator.Current.Value.Count; ++i)
                         {
-                            enumerator.Current.Value[i].Probability *= scale;
+                            if (enumerator.Current.Value[i].Probability.Equals(-1) == false)
+                                enumerator.Current.Value[i].Probability *= scale;
                         }
                     }
                 }
