@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace PO.AI
@@ -46,7 +47,7 @@ namespace PO.AI
 
             public bool getValue(out float value)
             {
-                return float.TryParse(_value, out value);
+                return float.TryParse(_value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
             }
         }
     }
