@@ -251,7 +251,8 @@ namespace PO
                         if (null != _ticket)
                         {
                             yield_target_handle = _ticket.Handle;
-                            _ticket.free();
+                            if (_ticket.Owner != null && _ticket.Owner.Equals(this.Property.Owner))
+                                _ticket.free();
                             _ticket = null;
                         }
 
@@ -339,6 +340,12 @@ namespace PO
 
             public override void leave()
             {
+                if (null != _ticket)
+                {
+                    if (_ticket.Owner != null && _ticket.Owner.Equals(this.Property.Owner))
+                        _ticket.free();
+                    _ticket = null;
+                }
             }
 
             public override void message(Message msg_data)
