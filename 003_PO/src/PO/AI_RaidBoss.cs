@@ -991,6 +991,7 @@ namespace PO
                 }
                 else if (_phaseData.PhaseType == Type.Skill)
                 {
+                    _phaseSkill = null;
                     PParam3.PParamData_One._ID_Skill skillID = PParam3.PParamData_One._ID_Skill.SKILL_Temp_Attack;
                     // When there are fewer parameters than phases, nothing is reserved for the
                     // extra phases. A parse failure leaves the default SKILL_Temp_Attack.
