@@ -90,8 +90,9 @@ namespace PO
             if (_cur_ani_finished_callback != null &&
                 IsAnimationFinished("") == true)
             {
-                _cur_ani_finished_callback();
+                Action finished_callback = _cur_ani_finished_callback;
                 _cur_ani_finished_callback = null;
+                finished_callback();
             }
 
             // 애니매이션 플레이 스케쥴이 있는지
@@ -327,19 +328,18 @@ namespace PO
             if (_animator == null)
                 return;
 
+            _cur_ani_name = string.Empty;
+
             if (!string.IsNullOrEmpty(next_ani))
             {
-                // The next clip could be blocked if it has the same name as the current one, and
-                // the name is cleared just after. The name is cleared even when the next clip was
-                // played, so IsAnimationFinished treats it as finished.
+                // The name is cleared first, so the next clip plays even when it has the same
+                // name as the current one, and its name is kept afterwards.
                 PlayAni(next_ani, loop);
             }
             else
             {
                 _animator.enabled = false;
             }
-
-            _cur_ani_name = string.Empty;
 
             ClearReservedNextAni();
         }
