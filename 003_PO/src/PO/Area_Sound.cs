@@ -82,7 +82,7 @@ namespace PO
         private void _SoundPlay()
         {
             // If no sound comes back, the zone stays silent and _alreadyPlay stops any retry.
-            _soundHelper = Singleton<SoundManager>.Instance.getSound(_audioPrefabName, true, _audioDuckingRatio, gameObject, Vector3.zero, true, true, eSoundType.Ambient);
+            _soundHelper = Singleton<SoundManager>.Instance.getSound(_audioPrefabName, true, _loop ? 0f : _audioDuckingRatio, gameObject, Vector3.zero, true, true, eSoundType.Ambient);
             if (_soundHelper == null)
             {
                 return;
@@ -92,8 +92,6 @@ namespace PO
             // Ducking의 모든 문제를 해결하는 작업은 시간이 너무 오래 걸리므로 여기서 해결해준다.
             if (_loop && _audioDuckingRatio > 0)
             {
-                // This is changed after getSound has already received the ratio, so it only
-                // affects later reads of the field.
                 _audioDuckingRatio = 0;
             }
 
