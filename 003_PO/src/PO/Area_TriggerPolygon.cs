@@ -84,6 +84,7 @@ namespace PO
         {
             deactivate();
             activate();
+            _triggerList.Clear();
             // A zero timer makes the next Update check straight away.
             _checkTimer = 0;
         }
