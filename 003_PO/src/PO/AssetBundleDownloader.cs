@@ -509,6 +509,7 @@ namespace PO
 
         private bool _CreateBundleAndRegionInfo(string jsonStr, out string errStr)
         {
+            try {
             Dictionary<string, object> addressDictionary = JsonReader.Deserialize(jsonStr) as Dictionary<string, object>;
 
             if (addressDictionary == null) {
@@ -570,6 +571,11 @@ namespace PO
             
             errStr = "";
             return true;
+            }
+            catch (Exception ex) {
+                errStr = ex.Message;
+                return false;
+            }
         }
 
 
