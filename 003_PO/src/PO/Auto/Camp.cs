@@ -229,7 +229,7 @@ namespace PO.Auto
 
         private void _FinishTaunt(Message_FinishTaunt msg)
         {
-            if (IsEnabled() == false)
+            if (IsEnabled() == false && _isTaunted == false)
                 return;
 
             if (_isTaunted == false)
