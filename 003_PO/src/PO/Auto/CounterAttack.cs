@@ -71,6 +71,12 @@ namespace PO.Auto
                 return;
             }
 
+            if (_property.Owner.get().isCorpse() == true)
+            {
+                changeState(HighState.Type.Corpse);
+                return;
+            }
+
             // The counterattack ends once its target is dead or invalid. There is no patrol to
             // fall back to.
             if (_property.TargetUnit.check() == false || _property.TargetUnit.get().isCorpse() == true)
