@@ -187,7 +187,6 @@ namespace PO.Auto
 
 					if (area.getMonsterList().Exists( v => v == monsterId ) && distance < closestDistance)
 					{
-						closestDistance = distance;
 						MoveAgent agent = _property.Owner.get().getMoveAgent();
 						if (agent.isEnabled())
 						{
@@ -205,6 +204,7 @@ namespace PO.Auto
 
 								if (path.status == UnityEngine.AI.NavMeshPathStatus.PathComplete)
 								{
+									closestDistance = distance;
 									_property.SetStartPos( area.getPosition() );
 									found = true;
 									continue;
@@ -217,6 +217,7 @@ namespace PO.Auto
 									continue;
 								}
 
+								closestDistance = distance;
 								_property.SetStartPos( area.getPosition() );
 								found = true;
 							}
