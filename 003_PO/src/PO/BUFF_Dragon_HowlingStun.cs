@@ -133,14 +133,14 @@ namespace PO
             /// </summary>
             public override void resetMez( Property property )
             {
-                float start_ani_time = _owner.get().getAniTime("KNOCKDOWN_start");
-                float end_ani_time = _owner.get().getAniTime("KNOCKDOWN_end");
+                float start_ani_time = _owner.get().getAniTime(START_ANI_NAME);
+                float end_ani_time = _owner.get().getAniTime(END_ANI_NAME);
                 float total_ani_time = start_ani_time + end_ani_time;
                 float remain_duration = 0.0f;
 
                 if (property.Duration > start_ani_time + end_ani_time)
                 {
-                    remain_duration = this.Property.Duration - total_ani_time;
+                    remain_duration = property.Duration - total_ani_time;
                 }
 
                 if (_remain_duration < remain_duration)
