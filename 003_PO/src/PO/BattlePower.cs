@@ -166,9 +166,11 @@ namespace PO
 					{
 						for (int j = 0, cnt = equippedItemList[i].OptionSkillDataList.Count; j < cnt; ++j)
 						{
-							// Add throws if two equipped items carry the same option skill id,
-							// unlike the max-level merge in the overload above.
-							itemEquippedOptionSkillDic.Add(equippedItemList[i].OptionSkillDataList[j].PParamID, (int)equippedItemList[i].OptionSkillDataList[j].Level);
+							// When several normal armour pieces carry the same option skill, only
+							// the highest level is kept, as in the overload above.
+							int prevLevel;
+							if (!itemEquippedOptionSkillDic.TryGetValue(equippedItemList[i].OptionSkillDataList[j].PParamID, out prevLevel) || prevLevel < equippedItemList[i].OptionSkillDataList[j].Level)
+								itemEquippedOptionSkillDic[equippedItemList[i].OptionSkillDataList[j].PParamID] = (int)equippedItemList[i].OptionSkillDataList[j].Level;
 						}
 					}
 				}
