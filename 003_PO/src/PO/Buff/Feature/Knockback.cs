@@ -117,7 +117,7 @@ public sealed class Knockback : Base
 		dir.Normalize();
 		// Speed that covers the whole distance in 1/ani_speed seconds. Example: 3 m at ani_speed 2
 		// gives 6 m/s.
-		float ani_speed_2 = _remain_dist * ani_time;
+		float ani_speed_2 = _remain_dist / ani_time;
 		
 		// The unit faces against the push, so it looks back toward the source.
 		_owner.get().setDirection(-dir, true);
