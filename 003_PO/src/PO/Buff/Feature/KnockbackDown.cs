@@ -138,7 +138,7 @@ public sealed class KnockbackDown : Base
 		_remain_dist = dir.magnitude;
 		// Unlike Knockback, the distance here is measured before y is cleared, so for Self it
 		// includes any height difference.
-		float ani_speed_2 = _remain_dist * ani_time;
+		float ani_speed_2 = _remain_dist / ani_time;
 		
 		dir.y = 0;
 		dir.Normalize();
