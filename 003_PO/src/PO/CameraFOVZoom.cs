@@ -29,8 +29,8 @@ namespace PO
         /// </summary>
         public void Start(CameraFOVZoomData fovZoomData)
         {
-            // Elapsed time is not reset here, so a reused instance resumes from its previous
-            // elapsed value.
+            // Elapsed time is reset here, so a reused instance replays from the start.
+            _elapsed_time = 0.0f;
             _fovZoomData = fovZoomData;
             _fovRatio = fovZoomData.GetFOVZoomCurve(0.0f);
             _fovZoomTime = fovZoomData.Time;
