@@ -117,6 +117,9 @@ namespace PO
 		{
 			_currTime = 0;
 			_isChanging = true;
+			_startPos = _transform.position;
+			_startFOV = _camera.fieldOfView;
+			_startAngleFromHorizon = _values.AngleFromHorizon;
 			// Needs a curve set by SetPivotType first; before that the curve is null.
 			_offset_y = _curveData.evaluate_1( _values.CurveRatio );
 
