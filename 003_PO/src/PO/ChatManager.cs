@@ -1880,6 +1880,8 @@ namespace PO
                             if (itemPParamData == null)
                             {
                                 Logger.error("ConvertProudContentsToSystemMessage::잘못된 itemID : {0}", pparmID);
+                                destChatData.srcMessage = string.Empty;
+                                return;
                             }
 
                             int gradeIndex = 0;
@@ -2665,7 +2667,8 @@ namespace PO
                     Logic.Items.updateCurrency(costDatas, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_MEGAPHONE);
 
                     // 여기에서 웹 소켓으로 보내준다.
-                    SingletonMB<WebSocketMessenger>.Instance.sendChannelMessage(Shared.ChatType.Megaphone, ChannelType.Alliance, _sendedMessage);
+                    if (errorResult == ErrorResult.SUCCESS)
+                        SingletonMB<WebSocketMessenger>.Instance.sendChannelMessage(Shared.ChatType.Megaphone, ChannelType.Alliance, _sendedMessage);
                     if (errorResult == ErrorResult.SUCCESS && sendMessageCallback != null)
                         sendMessageCallback(string.Empty);
                 });
