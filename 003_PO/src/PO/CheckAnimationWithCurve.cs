@@ -51,7 +51,7 @@ namespace PO
                 _ani_length = _ani_clip.length;
             }
 
-            _init_pos = transform.position;
+            _init_pos = transform.position - _pos;
         }
 
         void Start()
@@ -73,6 +73,7 @@ namespace PO
             }
 
             // _proportion is kept at 1 or more and the sample time stays within the clip length.
+            _ani_length = _ani_clip.length;
             _proportion = Mathf.Max(_proportion, 1);
             _ani_sampling = Mathf.Min(_ani_sampling, _ani_length);
 
