@@ -29,6 +29,7 @@ namespace PO
 				// Assigning to Renderer.material gives this renderer its own instance, so later
 				// SetFloat calls go to that instance.
 				destRenderer.material = clipMaterial;
+				clipMaterial = destRenderer.material;
 			}
 			else
 			{
