@@ -136,7 +136,7 @@ namespace PO
             bool isAllCompleted = false;
             
             //서버로부터 받은 인덱스가 보유중인 ContentsBlocks보다 큰 경우 예외처리
-            if(completedContentsBlockIndex >= contentsNaviGroupInfo.contentsNaviBlocks.Count) {
+            if(completedContentsBlockIndex > contentsNaviGroupInfo.contentsNaviBlocks.Count) {
                 Logger.error ($"콘텐츠 네비를 업데이트 하는 중 서버로부터 받은 인덱스 값 {completedContentsBlockIndex}가 GroupIndex {groupIndex}의 ContentNaviBlocks 크기를 초과한다. " );
                 return;
             }
