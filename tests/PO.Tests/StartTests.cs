@@ -21,6 +21,17 @@ namespace Tests
 
             Assert.NotNull(Singleton<GameStateManager>.Instance);
             Assert.Equal(GameState.Type.CI, Singleton<GameStateManager>.Instance.current().getType());
+
+            // A late-update callback that queues another runs once; the one it queued runs in the next late update.
+            int first = 0, second = 0;
+            HideSingletonMB<CoroutineDelegate>.Instance.LateUpdateCallback(() =>
+            {
+                first++;
+                HideSingletonMB<CoroutineDelegate>.Instance.LateUpdateCallback(() => second++);
+            });
+            for (int i = 0; i < 3; i++)
+                EngineLoop.Step(1f / 30f);
+            Assert.Equal((1, 1), (first, second));
         }
     }
 }

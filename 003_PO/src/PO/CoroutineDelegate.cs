@@ -24,14 +24,16 @@ namespace PO
 		{
 			if (_list_late_update_callback.Count == 0) { return; }
 
-			// A callback that calls LateUpdateCallback while this loop runs changes the list
-			// during enumeration, which throws.
-			foreach (System.Action act in _list_late_update_callback)
+			// A callback that calls LateUpdateCallback while this loop runs adds to a fresh list,
+			// so it runs in the next LateUpdate.
+			List<System.Action> list = _list_late_update_callback;
+			_list_late_update_callback = new List<System.Action>();
+			foreach (System.Action act in list)
 			{
 				act();
 			}
 
-			_list_late_update_callback.Clear();
+			list.Clear();
 		}
 
 		public void LateUpdateCallback(System.Action callback)
