@@ -101,8 +101,9 @@ namespace PO
                 if (currencyType != CurrencyType.Gold //골드, 장비만 드랍을 허용한다.
                     && currencyType != CurrencyType.Item)
                 {
-                    // Returning here does not advance dropItemDataIndex, so every later tick reads
-                    // this same entry again.
+                    // Such an entry makes no object; the index moves on so later ticks read the
+                    // following entries.
+                    dropItemDataIndex++;
                     return;
                 }
 
@@ -131,8 +132,15 @@ namespace PO
                         }
                     }
 
-                    // A full entry makes no object and also leaves the index unchanged, so later
-                    // ticks hit this entry and repeat the message.
+                    // A full entry makes no object; the index moves on as for a normal drop.
+                    if (currencyType == CurrencyType.Gold && goldRepeatCount > 0)
+                    {
+                        goldRepeatCount--;
+                    }
+                    else
+                    {
+                        dropItemDataIndex++;
+                    }
                     return;
                 }
                 else 
