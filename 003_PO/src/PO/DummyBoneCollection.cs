@@ -126,7 +126,26 @@ namespace PO
 
 			if (newBoneObj != null)
 			{
-				collect(newBoneObj);
+				DummyBone[] dummyBone = newBoneObj.GetComponentsInChildren<DummyBone>();
+				for (int i = 0; i < dummyBone.Length; ++i)
+				{
+					if (!_dummy_bones.ContainsKey(dummyBone[i].Type))
+						_dummy_bones.Add(dummyBone[i].Type, dummyBone[i].gameObject);
+				}
+
+				Transform[] bone_trans = newBoneObj.GetComponentsInChildren<Transform>();
+				for (int i = 0; i < bone_trans.Length; ++i)
+				{
+					if (bone_trans[i].gameObject.GetComponent<Renderer>() != null)
+						continue;
+
+					if (!_bones.ContainsKey(bone_trans[i].name))
+						_bones.Add(bone_trans[i].name, bone_trans[i].gameObject);
+
+					var hash = bone_trans[i].name.GetHashCode();
+					if (!_bonesHash.ContainsKey(hash))
+						_bonesHash.Add(hash, bone_trans[i].gameObject);
+				}
 			}
 		}
 
