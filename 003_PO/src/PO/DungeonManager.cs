@@ -352,8 +352,9 @@ namespace PO
 			// 가격 정보 제거
 			for (int i = 0; i < clearRewardGroupList.Count; i++)
 			{
-				// These writes change the shared table rows returned by PParam, not copies, so
-				// every later reader of those rows sees zero min and max.
+				// Each row is copied first, so these writes do not change the shared table rows
+				// returned by PParam.
+				clearRewardGroupList[i] = _copyRewardGroupInfo( clearRewardGroupList[i] );
 				clearRewardGroupList[i].RewardMin = 0;
 				clearRewardGroupList[i].RewardMax = 0;
 			}
@@ -405,7 +406,7 @@ namespace PO
 			if( rewardGoodsData == null )
 				return resultRewardGroupList;
 				
-			resultRewardGroupList.AddRange( rewardGoodsData );
+			resultRewardGroupList.AddRange( rewardGoodsData.ConvertAll<Data_RewardGroupInfo>( _copyRewardGroupInfo ) );
 			        
 			// 가격 정보 제거
 			for (int i = 0; i < resultRewardGroupList.Count; i++)
@@ -460,12 +461,12 @@ namespace PO
 			int participateRewardGroupID = guildDungeonData.ParticipateReward;
 			var participateRewardGroupList = PParam.FindDataList<int, Data_RewardGroupInfo>(
 				PParam.Instance.GetAllData_RewardGroupInfo(),
-				v => v.Group == participateRewardGroupID && v.RewardDisplay == 1);
+				v => v.Group == participateRewardGroupID && v.RewardDisplay == 1).ConvertAll<Data_RewardGroupInfo>( _copyRewardGroupInfo );
 
 			int clearRewardGroupID = guildDungeonData.ClearReward;
 			var clearRewardGroupList = PParam.FindDataList<int, Data_RewardGroupInfo>(
 				PParam.Instance.GetAllData_RewardGroupInfo(),
-				v => v.Group == clearRewardGroupID && v.RewardDisplay == 1);
+				v => v.Group == clearRewardGroupID && v.RewardDisplay == 1).ConvertAll<Data_RewardGroupInfo>( _copyRewardGroupInfo );
 				
 			resultRewardGroupList.AddRange(participateRewardGroupList);
 			        
@@ -1107,6 +1108,11 @@ namespace PO
 					_addBadgeData( daily, BadgeType.Dungeon_Daily );
 				}
 			}
+		}
+
+		private static Data_RewardGroupInfo _copyRewardGroupInfo( Data_RewardGroupInfo src )
+		{
+			return JsonConvert.DeserializeObject<Data_RewardGroupInfo>( JsonConvert.SerializeObject( src ) );
 		}
 
 		private void _addBadgeData( List<Data_DungeonInfo> list, BadgeType type )
