@@ -66,6 +66,8 @@ namespace PO
 		private EnvironmentEvent _originalEvent = null;
 		private float _lastEventDuration = 0.0f;
 		private MapRoot _mapRoot = null;
+		// 맵 포그가 컷씬 카메라를 따라가고 있는지
+		private bool _volumeFogFollowsCutscene = false;
 
 		private Dictionary<string, GameObject> _eventSystemMapProbTable = new Dictionary<string, GameObject>();
 
@@ -462,7 +464,10 @@ namespace PO
 								_mapRoot.volumeFog.gameObject.SetActive(false);
 							}
 							else
+							{
 								fog = _mapRoot.volumeFog;
+								_volumeFogFollowsCutscene = true;
+							}
 
 							fog.gameObject.SetActive(true);
 
@@ -497,6 +502,14 @@ namespace PO
 				{
 					_mapRoot.cutsceneVolumeFog.gameObject.SetActive(false);
 				}
+			}
+
+			// When the map fog itself followed the cutscene camera, its target is cleared so the
+			// normal follow target is set again below.
+			if (_volumeFogFollowsCutscene == true)
+			{
+				_volumeFogFollowsCutscene = false;
+				_mapRoot.volumeFog.ThirdPerson = null;
 			}
 
 			if (_mapRoot.volumeFog.View == VolumetricFog.ViewMode.ThirdPerson)
