@@ -104,9 +104,9 @@ namespace PO
 			default:
 				break;
 			case Type.Float:
-				Value = Mathf.Lerp(_currentValue, _tartgetValue, t);
-				// Completion needs the lerped value to equal the target exactly. Mathf.Lerp clamps
-				// t to 1, so that happens once the eased t reaches 1. A curve whose end is below 1
+				Value = (t >= 1.0f) ? _tartgetValue : Mathf.Lerp(_currentValue, _tartgetValue, t);
+				// Completion needs the lerped value to equal the target exactly. The value is set
+				// to the target once the eased t reaches 1. A curve whose end is below 1
 				// never finishes.
 				if (Value == _tartgetValue)
 				{
