@@ -113,10 +113,13 @@ namespace PO
             int groupIndex = _listnerGroupList[lastListenerGroupIndex];
             List<EscapeListenerInfo> infoList = _dictListenerInfo[groupIndex];
 
-            // Listeners calling Release here would change infoList during the loop.
-            for (int i = 0; i < infoList.Count; i++)
+            // Listeners calling Release here change infoList, so a copy is iterated.
+            EscapeListenerInfo[] snapshot = infoList.ToArray();
+            for (int i = 0; i < snapshot.Length; i++)
             {
-                infoList[i].EscapeListener.OnTouchEscapeKey();
+                IEscapeKeyListener listener = snapshot[i].EscapeListener;
+                if (listener != null)
+                    listener.OnTouchEscapeKey();
             }
         }
 
