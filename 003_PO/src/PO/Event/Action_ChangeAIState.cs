@@ -32,6 +32,8 @@ namespace PO.Event
 			for (int i = 0; i < monsters.Count; ++i)
 			{
 				var ref_check = Ref.check(monsters[i]);
+				if (!ref_check)
+					continue;
 
 				// The configured tag starts empty and is never null, so calling Equals on it is
 				// always defined.
