@@ -39,7 +39,7 @@ namespace PO.Event
             {
                 // All live monsters with that ID are collected, whatever their individual tag is.
                 List<PO.MonsterRef> monsters = Singleton<PO.UnitManager>.Instance.getAllMonsters().FindAll(
-                    v => v.get().getMonsterData().ID == (int)monsterIdList[i]);
+                    v => Ref.check(v) && v.get().getMonsterData().ID == (int)monsterIdList[i]);
 
                 monsterRef.AddRange(monsters);
             }
