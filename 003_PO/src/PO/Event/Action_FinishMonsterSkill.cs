@@ -97,6 +97,9 @@ namespace PO.Event
                 totalFinishCount = _finishLimit - this._totalFinishCount;
             }
 
+            if (totalFinishCount > findMonsterList.Count)
+                totalFinishCount = findMonsterList.Count;
+
             _totalFinishCount += totalFinishCount;
             findMonsterList.Shuffle();//비용은 vector3 길이 계산보단 저렴합니다. 무작위로 해주면 끝
             // Indexes the candidate list directly, so the count must not exceed the number of
