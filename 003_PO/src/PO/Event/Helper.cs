@@ -72,6 +72,8 @@ namespace PO.Event
 								// Tags are matched exactly and the first registered match wins; a
 								// missing tag leaves regInfo null.
 								NpcRegisterInfo regInfo = registerNpc.Find( delegate ( NpcRegisterInfo v ) { return v.Tag == npcTag; } );
+								if( regInfo == null )
+									continue;
 
 								NpcInfo info = new NpcInfo();
 								info.AreaName = areaName;
@@ -140,7 +142,7 @@ namespace PO.Event
 
 								// The lookup is by NpcID rather than area, so when the same NPC is
 								// spawned in two areas only the first one is affected.
-								NpcInfo info = npcList.Find( delegate ( NpcInfo x ) { return x.NpcID == regInfo.NpcID; } );
+								NpcInfo info = npcList.Find( delegate ( NpcInfo x ) { return regInfo != null && x.NpcID == regInfo.NpcID; } );
 								if( info == null )
 								{
 									Logger.error( "맵기믹 파싱중 hideNpc액션을 등록하는데 NpcTag : {0}, NpcID : {1}를 가진 npcInfo를 찾는데 실패했다.", npcTag, ( regInfo != null ) ? ( object )regInfo.NpcID : null );
@@ -186,7 +188,7 @@ namespace PO.Event
 								string npcTag = arrAction[1];
 								NpcRegisterInfo regInfo = registerNpc.Find( delegate ( NpcRegisterInfo v ) { return v.Tag == npcTag; } );
 
-								NpcInfo info = npcList.Find( delegate ( NpcInfo x ) { return x.NpcID == regInfo.NpcID; } );
+								NpcInfo info = npcList.Find( delegate ( NpcInfo x ) { return regInfo != null && x.NpcID == regInfo.NpcID; } );
 								if( info == null )
 								{
 									Logger.error( "맵기믹 파싱중 ShowNpc액션을 등록하는데 NpcTag : {0}, NpcID : {1}를 가진 npcInfo를 찾는데 실패했다.", npcTag, ( regInfo != null ) ? ( object )regInfo.NpcID : null );
