@@ -34,9 +34,9 @@ namespace PO
 			T element = default(T);
 			for(int i = 0 ; i < list.Count ; ++i)
 			{
-				// Each pass swaps position i with any index in the whole list, including i itself.
+				// Each pass swaps position i with any index from i to the end, including i itself.
 				// An empty or one-element list is left unchanged.
-				randIndex = rand.Next(0, list.Count);
+				randIndex = rand.Next(i, list.Count);
 				element = list[i];
 				list[i] = list[randIndex];
 				list[randIndex] = element;
@@ -138,7 +138,7 @@ namespace PO
 			Component component = go.GetComponent( componentName );
 			if( component == null )
 			{
-				component = go.AddComponent( Type.GetType( componentName ) );
+				component = go.AddComponent( FindComponentType( componentName ) );
 			}
 
 			return component;
@@ -153,10 +153,26 @@ namespace PO
 			Component component = child.GetComponent( componentName );
 			if( component == null )
 			{
-				component = child.gameObject.AddComponent( Type.GetType( componentName ) );
+				component = child.gameObject.AddComponent( FindComponentType( componentName ) );
 			}
 
 			return component;
+		}
+
+		private static Type FindComponentType( string componentName )
+		{
+			Type type = Type.GetType( componentName );
+			if( type != null )
+				return type;
+
+			foreach( Assembly assembly in AppDomain.CurrentDomain.GetAssemblies() )
+			{
+				type = assembly.GetType( "UnityEngine." + componentName );
+				if( type != null )
+					return type;
+			}
+
+			return null;
 		}
 
 		/// <summary>
@@ -405,7 +421,7 @@ namespace PO
 			IEnumerator itr = source.GetEnumerator();
 			
 			while( itr.MoveNext() )
-				if( itr.Current.Equals(value) == true )
+				if( object.Equals(itr.Current, value) == true )
 					return true;
 			
 			return false;
