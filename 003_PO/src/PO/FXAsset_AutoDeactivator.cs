@@ -58,12 +58,12 @@ namespace PO
 
 		void OnEnable()
 		{
-			StartCoroutine(_check_alive());
+			StartCoroutine("_check_alive");
 		}
 
 		void OnDisable()
 		{
-			// Stopping by name does not match a coroutine started from the IEnumerator in
+			// Stopping by name matches the coroutine started by name in
 			// OnEnable.
 			StopCoroutine("_check_alive");
 		}
