@@ -327,6 +327,7 @@ namespace PO {
 		public void animateScale (float from, float to, float time)
 		{
 			_animate_scale = true;
+			_elapsed_time = 0.0f;
 			setScale (from);
 			_animate_scale_from = from;
 			_animate_scale_to = to;
