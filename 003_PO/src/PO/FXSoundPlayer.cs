@@ -55,9 +55,9 @@ namespace PO {
 			string sound_name = _soundPrefabName;
 			if(_randomSoundPrefabNameList.Count > 0)
 			{
-				// A 50% chance keeps the base name even when random names exist; the base name may
-				// be empty.
-				if (UnityEngine.Random.Range(0, 2) == 1)
+				// A 50% chance keeps the base name even when random names exist; an empty base name
+				// always uses a random name.
+				if (_soundPrefabName == string.Empty || UnityEngine.Random.Range(0, 2) == 1)
 				{
 					int __random_index = UnityEngine.Random.Range(0, _randomSoundPrefabNameList.Count);
 					sound_name = _randomSoundPrefabNameList[__random_index];
