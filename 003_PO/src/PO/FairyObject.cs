@@ -404,8 +404,11 @@ namespace PO
                             direction.y = 0;
                             direction.Normalize();
 
-                            // This reads _owner without Ref.check, unlike the Idle branch.
-                            GetModel().transform.rotation = _owner.get().getRootTransform().rotation;
+                            // The rotation follows the owner only while it holds a valid hero.
+                            if (Ref.check(_owner))
+                            {
+                                GetModel().transform.rotation = _owner.get().getRootTransform().rotation;
+                            }
 
                             // The target is re-sampled after each step so a moving owner is
                             // chased.
