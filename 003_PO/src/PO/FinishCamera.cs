@@ -127,8 +127,8 @@ namespace PO
                 if (_curFadeTime > 0)
                 {
                     image.enabled = true;
-                    // The transition goes from 1 down to 0. Lerp(From, To, t) at t=1 gives To,
-                    // clear, so the colour moves from clear toward black as the time runs out.
+                    // The transition goes from 0 up to 1. Lerp(From, To, t) at t=1 gives To,
+                    // clear, so the colour moves from black toward clear as the time runs out.
                     UpdateTime(_curFadeTime, _fadeTime);
                 }
                 else
@@ -147,7 +147,7 @@ namespace PO
 
         void UpdateTime(float curFadeTime, float fadeTime)
         {
-            float Fade = curFadeTime / fadeTime;
+            float Fade = 1f - curFadeTime / fadeTime;
 
             FadeToColor(From, To, Fade);
         }
