@@ -571,9 +571,9 @@ namespace PO
                 return StringTable.GetString(BaseData._ID_TextTable.T_WINDOW_FRIEND_CONNECTED);
             }
 
-            // The Unix timestamp is converted with the UTC+9 offset and then compared against
-            // local DateTime.Now.
-            System.DateTime dispTime 	= Utility.UnixTimeStampToDateTime(lastPlayTime, (int)ETimeZone.UTC9_KOREA);
+            // The Unix timestamp is converted to local time and then compared against local
+            // DateTime.Now.
+            System.DateTime dispTime 	= Utility.UnixTimeStampToDateTime(lastPlayTime);
             var passedTime              = System.DateTime.Now - dispTime;
             strConvert                  = Utility.GetRemainTime_Short(passedTime.TotalSeconds);
 
