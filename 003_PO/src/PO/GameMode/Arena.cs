@@ -276,7 +276,7 @@ namespace PO.GameMode
         }
 
         /// <summary>
-        /// Sets _reconnection so the next hero load can restore the crown from buffs, since the
+        /// Sets _reconnection so the hero loads that follow can restore the crown from buffs, since the
         /// crown state was cleared on disconnect.
         /// </summary>
         public override void OnReConnectedGameServer()
@@ -418,16 +418,15 @@ namespace PO.GameMode
 
             unit.get().enableAlwaysAnimate();
 
-            // The flag is cleared by the first hero that loads, so the crown buff check after a
-            // reconnect only looks at that hero.
+            // After a reconnect each loaded hero is checked for the crown buff; the flag is
+            // cleared once the holder is found.
             if (_reconnection == true)
             {
-                _reconnection = false;
-
                 PO.Buff.Manager bm = unit.asHero().get().getBuffManager();
 
                 if (bm != null && bm.HasBuff(_ID_Buff.BUFF_Arena_Crown) == true)
                 {
+                    _reconnection = false;
                     SetCrownHero(unit.asHero().get().HeroIdx);
                 }
             }
@@ -612,9 +611,9 @@ namespace PO.GameMode
 
             for (int i = 0; i < playersList.Count; i++)
             {
-                // findMine is dereferenced here even after the error log above, so the local
-                // player must be in the arena container.
-                if (playersList[i].HeroIdx != findMine.HeroIdx && playersList[i].AllianceType == findMine.AllianceType)
+                // Without the local player in the arena container no allies can be told apart,
+                // so none are added.
+                if (findMine != null && playersList[i].HeroIdx != findMine.HeroIdx && playersList[i].AllianceType == findMine.AllianceType)
                 {
                     // Allies are added with the fixed arena calibration level rather than their
                     // own level.
@@ -639,13 +638,16 @@ namespace PO.GameMode
                 Logger.error("팀전투 맵로드 끝나고 내 히어로의 입장전 레벨/경험치 세팅하려는데 Ref.check = false 이다, 결과화면 경험치바가 미쳐 돌아갈 수 있다.");
             }
 
-            PO.Logic.Heroes.SetHeroLevelCorretionPerMode(hero);
+            if (Ref.check(hero) == true)
+            {
+                PO.Logic.Heroes.SetHeroLevelCorretionPerMode(hero);
 
-            hero.get().resetHP();
+                hero.get().resetHP();
+            }
 
             WigHeroPortrait mainHeroUI = World.Instance.getMainUI().WigHeroPortrait;
 
-            if (mainHeroUI != null)
+            if (mainHeroUI != null && Ref.check(hero) == true)
             {
                 mainHeroUI.refreshLevel(hero);
                 mainHeroUI.ModifyHpBar(hero.get().getHP(), hero.get().getMaxHP());
