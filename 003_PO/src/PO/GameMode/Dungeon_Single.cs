@@ -1298,7 +1298,24 @@ namespace PO.GameMode
 				Item serverItem = Account.Instance.ItemContainer.GetItemByIdx(gameResult.UpdateItems[i].ItemIdx);
 				if (serverItem == null)
 				{
-					newItemDataList.Add(gameResult.UpdateItems[i]);
+					ItemData srcItem = gameResult.UpdateItems[i];
+					newItemDataList.Add(new ItemData()
+					{
+						ItemIdx = srcItem.ItemIdx,
+						PParamID = srcItem.PParamID,
+						IsEquipped = srcItem.IsEquipped,
+						EnchantLevel = srcItem.EnchantLevel,
+						IsLock = srcItem.IsLock,
+						ItemStack = srcItem.ItemStack,
+						itemOptionDataList = srcItem.itemOptionDataList,
+						ItemState = srcItem.ItemState,
+						UniqueOptionDataList = srcItem.UniqueOptionDataList,
+						OptionSkillDataList = srcItem.OptionSkillDataList,
+						SubGrade = srcItem.SubGrade,
+						AcquireType = srcItem.AcquireType,
+						ExtraLevel = srcItem.ExtraLevel,
+						ExtraEnchantPoint = srcItem.ExtraEnchantPoint
+					});
 				}
 				else
 				{
