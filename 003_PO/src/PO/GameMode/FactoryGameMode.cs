@@ -417,12 +417,22 @@ namespace PO.GameMode
 				var box = SingletonMB<UI.MessageBoxManager>.Instance.Show(UI.eMessageBox.OK, "SndUI_Popup_01");
 				box.setTitle(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_MB_TITLE);
 				box.setDesc(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_BOX_DISCONNECT_SERVER);				
+				bool changedToCharacter = false;
 				box.setButtonInfo(UI.MessageBox.ButtonType._1, ()=>
 					{
+						if(changedToCharacter)
+							return;
+						changedToCharacter = true;
 						Singleton<GameStateManager>.Instance.changeState(GameState.Type.Character);
                         Singleton<UI.Manager>.Instance.IgnoreHideResponse = false;
                     });
-				HideSingletonMB<CoroutineDelegate>.Instance.startTimer(3.0f, _ChangeStateToCharacter);
+				HideSingletonMB<CoroutineDelegate>.Instance.startTimer(3.0f, ()=>
+					{
+						if(changedToCharacter)
+							return;
+						changedToCharacter = true;
+						_ChangeStateToCharacter();
+					});
 			}
 		}
 
