@@ -710,6 +710,7 @@ namespace PO.GameMode
         {
             WigRaidInterationButton strategyButton = _mainUI.GetWidget<WigRaidInterationButton>();
             WigCastingBar wigCasting = _mainUI.GetWidget<WigCastingBar>();
+            _wigCastingBar = wigCasting;
             if (strategyButton == null || wigCasting == null)
             {
                 return;
