@@ -331,7 +331,7 @@ namespace PO.GameMode
 				Logger.error("데스매치 로드에 나타난 유닛이 영웅이 아니다! unitType : {0} HeroIdx : {1}", new object[]
 				{
 					unit.get().getType(),
-					heroRef.get().HeroIdx
+					null
 				});
 				return;
 			}
