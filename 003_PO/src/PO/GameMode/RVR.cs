@@ -155,9 +155,9 @@ namespace PO.GameMode
         public override void OnDisconnectedGameServer()
         {
             var heroes = Singleton<UnitManager>.Instance.getAllHeroes();
-            // Disappearing units may shrink this list while it is iterated; the loop reads Count
-            // on every pass and keeps indexing by position.
-            for (int i = 0; i < heroes.Count; i++)
+            // Disappearing units may shrink this list while it is iterated; the loop walks from
+            // the end so removals do not shift entries not yet visited.
+            for (int i = heroes.Count - 1; i >= 0; i--)
             {
                 if (SingletonMB<World>.Instance.isMyHero(heroes[i]) == false)
                 {
