@@ -91,6 +91,9 @@ namespace PO
 		/// </summary>
 		public void Push( Key key, Path path, PoolValue value )
 		{
+			if( _keyPathDic.ContainsKey( key ) == false )
+				_keyPathDic.Add( key, path );
+
 			if( _pairPool.ContainsKey( key ) == false )
 				_pairPool.Add( key, new Stack<PoolValue>() );
 			
