@@ -82,7 +82,8 @@ public class CI : MonoBehaviour
 			return;
 
 		// Pauses the running logo tween while the quit prompt is up.
-		_current.enabled = false;
+		if (_current != null)
+			_current.enabled = false;
 
 		_messageBoxObj = Instantiate(Resources.Load("UI/Prefabs/PreBundleMessageBox")) as GameObject;
 		_messageBoxObj.transform.parent = transform;
