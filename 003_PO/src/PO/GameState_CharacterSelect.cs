@@ -944,9 +944,11 @@ namespace PO
                     {
                     });
                     _req_server_info_timeout_flag = true;
+                    ClickLock.Unlock("character_hero_clicked");
                     break;
 
                 default:
+                    ClickLock.Unlock("character_hero_clicked");
                     MaintenancePopup.ShowPopup(MessageBoxErrorLogOK.Sector.Character, result.ErrorResult, PParamData_One._ID_TextTable.T_MB_CANNOT_RECEIVE_GAME_SERVER_INFO, () =>
                     {
                     });
@@ -1177,6 +1179,7 @@ namespace PO
             }
             else if (result == SharedWeb.Error_ContetntsServer.FAILED_ACCOUNT_ACTIVE_STATE_1)
             {
+                Manager.Instance.HideNetworkResponse();
                 MessageBox msg = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),
                                 StringTable.GetString(PParamData_One._ID_TextTable.T_LOBBY_ACCOUNT_ACTIVE_STATE_1), eMessageBox.OK, "SndUI_Popup_01");
             }
