@@ -236,8 +236,8 @@ namespace PO
 		public override void StateUpdate( int unitIdx , PParamData_One.FactionGroupType factionType , Obj_Handing_State handingState , int remainSec )
 		{
 			// Because && binds tighter than ||, the null check guards only the RESPONSE branch;
-			// entering REPAIR starts a new loop even when one is already held, and the old helper
-			// reference is replaced.
+			// entering REPAIR starts a new loop even when one is already held, and the old loop
+			// is stopped before its helper reference is replaced.
 			if ( _responsedSoundHelper == null && 
 				 _handingState != Obj_Handing_State.RESPONSE 
 				 && handingState == Obj_Handing_State.RESPONSE ||
@@ -246,6 +246,7 @@ namespace PO
 			{
 				// The loop is started before base.StateUpdate so _handingState still holds the
 				// previous state for the transition test.
+				_responsedSoundStop();
 				_responsedSoundHelper = SoundHelper.startSound( "SndE_RVR_Altar_Occupying" , null , this.getPosition() , false , 0f , true , true );
 				if( _responsedSoundHelper != null )
 				{
