@@ -181,6 +181,7 @@ namespace PO
 				 _handingState != Obj_Handing_State.REPAIR 
 				 && handingState == Obj_Handing_State.REPAIR )
 			{
+				_responsedSoundStop();
 				_responsedSoundHelper = SoundHelper.startSound( "SndE_RVR_Altar_Occupying" , null , this.getPosition() , false , 0f , true , true );
 				if( _responsedSoundHelper != null )
 				{
