@@ -238,6 +238,11 @@ namespace PO
 			foreach (KeyValuePair<WeaponHandType, AssetLoader> pair in _weapon_loaders)
 				pair.Value.Destroy();
 
+			_element_loaders.Clear();
+			_weapon_loaders.Clear();
+			_load_completed_element = true;
+			_load_completed_weapon = true;
+
 			_customizing = null;
 
 		}
@@ -728,10 +733,10 @@ namespace PO
 			if (string.IsNullOrEmpty(prefab_name))
 				return;
 
-			_load_completed_element = false;
-
 			if (HasForceElement)
 				return;
+
+			_load_completed_element = false;
 
 			if (IsShow() == false)
 			{
@@ -846,6 +851,8 @@ namespace PO
 					Listner = listner
 				});
 			}
+			else
+				_load_completed_weapon = _reserved_weapons.Count == 0 && _reserved_weapons_by_hide.Count == 0;
 		}
 
 		/// <summary>
