@@ -1425,7 +1425,7 @@ namespace PO
 			if (unit.isCorpse() == true) return;
 
 			// 데이터 가져오기
-			SkillProperty skill_data = SingletonMB<World>.Instance.getSkillPropertyContainer(0).getProperty(quickslot_id);
+			SkillProperty skill_data = SingletonMB<World>.Instance.getSkillPropertyContainer((PParamData_One._ID_Hero)unit.PParamID).getProperty(quickslot_id);
 			if (skill_data == null) return;
 
 			_battleController = Controller.None;
@@ -2046,7 +2046,7 @@ namespace PO
 
 				// Slot _1 is used only by the automatic path, which calls with checkHaveItem
 				// false.
-				if (id == QuickslotID._1)
+				if (id == QuickslotID._1 && checkHaveItem == true)
 				{
 					// 이곳에서 자동 연계를 하고 있지 않음. 들어오지 말아야 하는 루틴인데 들어옴.
 					return;
