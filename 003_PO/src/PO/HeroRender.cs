@@ -204,13 +204,15 @@ namespace PO
 				renderer = v_go.GetComponent<Renderer>();
 				if (renderer == null)
 				{
-					// These child MeshData objects are not added to m_matData, unlike the branch
-					// above.
+					// The previous MeshData for this type is replaced by one MeshData per child,
+					// as in the branch above.
+					m_matData.Remove(meshData);
 					Renderer[] componentsInChildren2 = v_go.GetComponentsInChildren<Renderer>();
 					for (int j = 0; j < componentsInChildren2.Length; j++)
 					{
 						meshData = new MeshData();
 						meshData.SetData(componentsInChildren2[j], v_type, this, v_elementId);
+						m_matData.Add(meshData);
 						componentsInChildren2[j].enabled = m_visible;
 						// Visibility follows m_visible, but parts that are force-hidden are left
 						// inactive.
