@@ -43,8 +43,8 @@ namespace PO {
 		}
 
 		/// <summary>
-		/// The enumerator is created once, outside the agent loop. The first agent with time left
-		/// consumes every entry, so later agents find no entries to match.
+		/// A fresh enumerator is taken for each agent with time left, so every such agent is
+		/// matched against all entries.
 		/// </summary>
 		public static void SetLocalPush_Agent(bool isCreate) {
 			List<Shared.AgentData> _agentDataList = null;
@@ -60,6 +60,7 @@ namespace PO {
 					if(_agentDataList != null) {
 						for(int i = 0; i < _agentDataList.Count; i++) {
 							if(_agentDataList[i].RemainTime > 0) {
+								localPushDatas = PParam.Instance.GetAllData_PushInfo().GetEnumerator();
 								while (localPushDatas.MoveNext()) {
 									PParam3.PParamData_One.Data_PushInfo p_info = localPushDatas.Current.Value;
 									if(p_info.LinkData == _agentDataList[i].Type) {
@@ -140,7 +141,8 @@ namespace PO {
 							}
 						}
 					}
-				} else {
+				}
+			} else {
 					
 					var localPushDatas = PParam.Instance.GetAllData_PushInfo().GetEnumerator();
 
@@ -150,7 +152,6 @@ namespace PO {
 							ClearLocalPush(p_info.PushID);
 						}
 					}
-				}
 			}
 		}
 		
