@@ -405,11 +405,12 @@ namespace PO
                    newItem.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_OutLawPotion)
                 {
                     // The group includes newItem itself, which was added above. So pots[0] can be
-                    // the item itself, and it can end up listed twice in the cooling list.
+                    // the item itself, and it is listed only once in the cooling list.
                     List<Item> pots = GetAllItemByCoolTimeGroup(newItem);
                     if(pots.Count != 0){
                         newItem.setReminderCooltime(pots[0].GetRemainCoolTime());
-                        _coolingItemList.Add(newItem);
+                        if(!_coolingItemList.Contains(newItem))
+                            _coolingItemList.Add(newItem);
                     }
                 }else{
                     // Anything other than a potion takes on the cooldown of a cooling item with
