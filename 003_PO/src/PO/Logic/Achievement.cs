@@ -381,7 +381,7 @@ namespace PO.Logic
 
                 // With showPopup set, the callback is handed to the currency popup and runs when
                 // it closes; if RewardAmount is zero and only a title is granted, the callback
-                // never runs on this path.
+                // runs at once instead.
                 if (showPopup)
                 {
                     if (0 < rewardTitlePParamID)
@@ -392,6 +392,10 @@ namespace PO.Logic
                     if (achievementData.RewardAmount > 0)
                     {
                         _PopupRewardItemConfirm(rewardType, achievementData.RewardAmount, achievementData.RewardParam, isPost, callback);
+                    }
+                    else
+                    {
+                        callback?.Invoke();
                     }
                 }
                 else
