@@ -147,10 +147,8 @@ namespace PO.Logic
                 if (PlayerPrefs.GetInt(PParam3.PParamData_One.GameOptionType.Option_Push_Game.ToString(), 1) == 1){			// 푸쉬 켜있으면
 					foreach (var each in PParam.Instance.GetAllData_PushInfo()){
                         var pushInfo = each.Value;
-                        // data comes from agent.GetAgentData and is dereferenced here even though
-                        // the block above allows for it being null.
-                        if (pushInfo.LinkData == data.Type) {
-                            int remainTime = data.RemainTime;
+                        if (pushInfo.LinkData == agentData.Type) {
+                            int remainTime = agentData.RemainTime;
                             HiveNotifications.CreateLocalPush(pushInfo.PushID, TIME.SECOND, remainTime);
                             break;
                         }
@@ -215,11 +213,12 @@ namespace PO.Logic
                     data.Exp = exp;
                 }
 
-                _updateCompleteTime(data);
+                if (data != null)
+                    _updateCompleteTime(data);
 
 				foreach (var each in PParam.Instance.GetAllData_PushInfo()){
                     var pushInfo = each.Value;
-                    if (pushInfo.LinkData == data.Type)
+                    if (pushInfo.LinkData == (byte)(int)agent.GetAgentType())
                     {
                         HiveNotifications.ClearLocalPush(pushInfo.PushID);
                         break;
