@@ -236,9 +236,9 @@ namespace PO.Logic
                 Account.Instance.CurrentHeroAllianceData.ClassesPParamID = classesPParmaID;
             }
 
-            // Reads the class from CurrentHeroAllianceData, so it assumes alliance info was
-            // already received.
-            PParamData_One.Data_AllianceClasses data = PParam.Instance.GetData_AllianceClasses(Account.Instance.CurrentHeroAllianceData.ClassesPParamID);
+            // Reads the class from the pushed value, so it also works before alliance info was
+            // received.
+            PParamData_One.Data_AllianceClasses data = PParam.Instance.GetData_AllianceClasses(classesPParmaID);
             string name = StringTable.GetString((int)PParam._Table_ID.AllianceClasses, (int)PParam_AllianceClasses._Column.Name, data.ID);
             Manager.Instance.AlarmPopupManager.AddAllianceClassUpAlaram(data.IconName, data.IconFrameName, name, false);
         }
