@@ -145,9 +145,12 @@ namespace PO.Logic
 
         public static void Received_Arena_Progress_State(Shared.Arena_ModeState nState, int nRemainSec)
         {
-            // The cast yields null outside arena mode, and every case except None and unknown
-            // states would then dereference it.
+            // The cast yields null outside arena mode, and the update is then ignored.
             PO.GameMode.Arena gameMode = SingletonMB<World>.Instance.getGameMode() as PO.GameMode.Arena;
+            if (gameMode == null)
+            {
+                return;
+            }
             switch (nState)
             {
                 case Shared.Arena_ModeState.EnterWaiting:
@@ -271,6 +274,10 @@ namespace PO.Logic
         {
             Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(gimmickIdx, gimmickPparamId).HitPointUpdate(unitIdx, addHitPoint, currHitPoint);
             PO.GameMode.Arena gameMode = SingletonMB<World>.Instance.getGameMode() as PO.GameMode.Arena;
+            if (gameMode == null)
+            {
+                return;
+            }
             if (currHitPoint == 0)
             {
                 UnitRef unit = Singleton<UnitManager>.Instance.getUnit(unitIdx);
@@ -366,13 +373,12 @@ namespace PO.Logic
             {
                 return;
             }
-            // The lock is taken before the mode check. Outside arena mode it stays locked, since
-            // only the response unlocks it.
-            Singleton<PO.Network.PacketChecker>.Instance.ForceLock(PO.Network.PacketCheckType.SyncArena);
+            // The lock is taken after the mode check, and only the response unlocks it.
             if (SingletonMB<World>.Instance.getCurrentGameModeType() != PO.GameMode.Type.Arena)
             {
                 return;
             }
+            Singleton<PO.Network.PacketChecker>.Instance.ForceLock(PO.Network.PacketCheckType.SyncArena);
             Singleton<PO.UI.Manager>.Instance.ShowNetworkResponse();
             _gameSender.Req_SyncArena(delegate (Shared.Arena_ModeState modeState, int remainTime, int owner, int scoreA, int scoreB) {
                 // If the world is not loaded when the reply arrives, the lock and network
