@@ -199,6 +199,7 @@ namespace PO.Logic
 
 			SplinePointSteering _steering = null;
 			GameObject rootGameObject = null;
+			PathManager pathManager = null;
 
 			string path = GetPath(flightRoute);
 
@@ -215,13 +216,18 @@ namespace PO.Logic
 				_move.lookAhead = 0.01f;
 
 				_steering.SetHero(heroRef);
-				PathManager pathManager = SingletonMB<TimeoutPool>.Instance.Pop<PathManager>(path);
+				pathManager = SingletonMB<TimeoutPool>.Instance.Pop<PathManager>(path);
 				RideObject rideObject = hero.GetTransportObject();
 
 				_steering.Init(pathManager, rideObject);
 			}
 			catch (System.Exception ex)
 			{
+				if (pathManager != null) pathManager.GetComponent<IPoolObject>().Recycle();
+				if (_steering != null) rootGameObject.RemoveComponent<SplinePointSteering>();
+				hero.SetRideMode(UnitState.RideMode.Off);
+				Alliance.RefreshAliianceFX(heroRef);
+				return;
 			}
 
 			// 자신이 동석하는 마차의 레이더 이미지 끄기
