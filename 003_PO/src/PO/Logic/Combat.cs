@@ -411,7 +411,7 @@ namespace PO.Logic
 			}
 
 			// 누가 죽였는지 표시
-			if (isMyHero && defender.get().getHP() <= 0 && attacker.get().UnitIdx != PO.Account.Instance.CurrentUnitIdx)
+			if (isMyHero && defender.get().getHP() <= 0 && attacker.check() && attacker.get().UnitIdx != PO.Account.Instance.CurrentUnitIdx)
 			{
 				WhoKilledMe = attacker.get().Name;
 			}
@@ -904,11 +904,11 @@ namespace PO.Logic
 			// 개인기 리스트를 돌면서...
 			for (Int32 i = 0; i < HeroAppliedOptionSkillDatas.Count; ++i)
 			{
-				// If any option is on cooldown, the method returns and no later option in the list
-				// is tried for this trigger.
+				// An option on cooldown is skipped, and later options in the list are still tried
+				// for this trigger.
 				if(skillPropertys.StochasticSkillCoolTimeCheck((_ID_Hero)castHeroUnit.get().PParamID, (_ID_Skill)HeroAppliedOptionSkillDatas[i].PParamID) == false)
 				{
-					return;
+					continue;
 				}
 
 				// 발동스킬 테이블 정보를 불러온다.
@@ -1002,6 +1002,7 @@ namespace PO.Logic
 			for ( int i = 0; i < executedSkillIDs.Count; ++i )
 			{
 				baseSkillID = executedSkillIDs[i];
+				real_skillID = baseSkillID;
 
 				if(PO.Account.Instance != null)
 				{
