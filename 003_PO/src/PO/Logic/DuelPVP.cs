@@ -489,6 +489,11 @@ namespace PO.Logic
                     wigCountDown.SetTitle(string.Empty, -1);
                     wigCountDown.StartCount(4, 4, delegate ()
                     {
+                        if (_isDuel == false)
+                        {
+                            return;
+                        }
+
                         UI.WigDuelPVP wigDuelPVP = uiDuelPVP.GetWidget<UI.WigDuelPVP>();
                         if (wigDuelPVP != null)
                         {
