@@ -326,9 +326,8 @@ namespace PO.Logic
             CurrencyType costType = CurrencyContainer.ConvertToCurrencyType(PParamData_One.CostType.CT_ModeTicket, dungeonInfo.EnterCost);
             eliteResultData.CurrentRemainCurrency = Account.Instance.CurrencyContainer.GetCurrency(costType);
 
-            // gameMode is dereferenced here without the null check used above, so a result
-            // arriving after the mode is gone will throw.
-            if (gameMode.IsExit)
+            // The exit branch applies only while the elite game mode is still present.
+            if (gameMode != null && gameMode.IsExit)
             {
                 DungeonManager dungeonMgr = Account.Instance.DungeonManager;
                 PParamData_One.Data_DungeonInfo dungeionInfo = PParam.Instance.GetData_DungeonInfo(eliteResultData.DungeonID);
@@ -411,7 +410,8 @@ namespace PO.Logic
                         switch (type)
                         {
                             case CurrencyType.Gold:
-                                eliteResultData.GainGold = gameMode.GetGainGoldAtDungeonFinish();
+                                if (gameMode != null)
+                                    eliteResultData.GainGold = gameMode.GetGainGoldAtDungeonFinish();
                                 break;
                             case CurrencyType.Dia:
                                 break;
@@ -463,7 +463,8 @@ namespace PO.Logic
 
                     // Container updates happen after the gain list is built, because the stack
                     // differences above read the pre-reward local counts.
-                    Account.Instance.ItemContainer.UpdateItems(gameMode.GetItems_Total());
+                    if (gameMode != null)
+                        Account.Instance.ItemContainer.UpdateItems(gameMode.GetItems_Total());
 
                     Items.updateItems(result_data[i].ItemDatas, true);
 
@@ -501,13 +502,13 @@ namespace PO.Logic
             }
 
             // 에테르 정리.
-            int etherCost = Account.Instance.getCurrency(CurrencyType.Ether) - gameMode.GetEther();
+            int etherCost = Account.Instance.getCurrency(CurrencyType.Ether) - (gameMode != null ? gameMode.GetEther() : 0);
             int maxCurrency = Wing.GetMaxEther();
             // The result screen shows only the ether that fits under the cap. Gain is computed as
             // held-before-dungeon (current minus what the mode reports gained) plus the mode's
             // ether. Example: cap 1000, before 950, mode ether 100 gives last 1050, over 50, so a
             // shown gain of 120 becomes 70.
-            int lastCurrency = etherCost + gameMode.GetEther();
+            int lastCurrency = etherCost + (gameMode != null ? gameMode.GetEther() : 0);
             // If the amount held before the dungeon already reached the cap, nothing counts as
             // gained and the full flag drives the UI notice.
             if (etherCost >= maxCurrency)
@@ -527,8 +528,8 @@ namespace PO.Logic
             if (worldMainUI != null)
                 worldMainUI.HideUIWhenDungeonEnd();
 
-            // worldMainUI is used here even when the null check above failed.
-            UI.DungeonResult_Elite uiDungeonResult = worldMainUI.CreateUI<UI.DungeonResult_Elite>("UIPrefab_DungeonResult_Elite", UI.Manager.Layer.TOP);
+            // The result UI is created only when the world main UI is present.
+            UI.DungeonResult_Elite uiDungeonResult = worldMainUI != null ? worldMainUI.CreateUI<UI.DungeonResult_Elite>("UIPrefab_DungeonResult_Elite", UI.Manager.Layer.TOP) : null;
             if (uiDungeonResult != null)
             {
                 uiDungeonResult.SetResultInfo(eliteResultData, rankInfoList, delegate ()
