@@ -1011,7 +1011,7 @@ namespace PO.Logic
                 eliteMode.SetGameEnd();
             }
 
-            if (eliteMode.IsExit)
+            if (eliteMode != null && eliteMode.IsExit)
             {
                 var dungeon_manager = Singleton<PO.Account>.Instance.DungeonManager;
                 // 만약 카운트 다운이 시작하기 전에 나갔다면 보여주지 않음
@@ -1088,7 +1088,8 @@ namespace PO.Logic
                             case CurrencyType.Gold:
                                 // Gold shown is the amount the mode tracked during the run, not
                                 // the packet value.
-                                eliteResultData.GainGold = eliteMode.GetGainGoldAtDungeonFinish();
+                                if (eliteMode != null)
+                                    eliteResultData.GainGold = eliteMode.GetGainGoldAtDungeonFinish();
                                 break;
                         }
                     }
@@ -1132,7 +1133,8 @@ namespace PO.Logic
                     }
 
                     // 아이템 지급
-                    Singleton<PO.Account>.Instance.ItemContainer.UpdateItems(eliteMode.GetItems_Total());
+                    if (eliteMode != null)
+                        Singleton<PO.Account>.Instance.ItemContainer.UpdateItems(eliteMode.GetItems_Total());
                     Items.updateItems(result_data[i].ItemDatas, true);
 
                     // 재화도 지급
@@ -1172,7 +1174,8 @@ namespace PO.Logic
             // 결과 UI 표시
             System.Action showDungeonResult = () =>
             {
-                eliteResultData.GainEther += eliteMode.GetEtherAfterDungeonResult();
+                if (eliteMode != null)
+                    eliteResultData.GainEther += eliteMode.GetEtherAfterDungeonResult();
 
                 int etherAmount = eliteResultData.GainEther;
                 // The ether gain may already be in the balance, so the prior amount is recovered
@@ -1241,7 +1244,7 @@ namespace PO.Logic
 
             // With any wing owned and a clear, the result window waits for the wing reward scene
             // to call it.
-            if (0 < clear_rank_type && isFindFirstHaveItemWing == true)
+            if (0 < clear_rank_type && isFindFirstHaveItemWing == true && eliteMode != null)
             {
                 eliteMode.SetShowDungeonResultCallback(showDungeonResult);
             }
