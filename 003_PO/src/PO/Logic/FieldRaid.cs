@@ -339,7 +339,6 @@ namespace PO.Logic
                             PO.UI.WigMainMenu mainMenu = mainUI.WigMainMenu;
                             if(mainMenu != null ) {
                                 mainMenu.CloseMainMenu();
-                                return;
                             }
                         }
                         var et = mainUI.CreateUI<PO.UI.FieldRaidSimpleResult>("UIPrefab_FieldRaidSimpleResult", PO.UI.Manager.Layer.TOP, 900);
