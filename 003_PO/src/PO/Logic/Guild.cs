@@ -641,7 +641,7 @@ namespace PO.Logic
                 UI.Manager.Instance.HideNetworkResponse();
 
                 // searchData can be null if the recommend list changed while the request was in
-                // flight. The branches below that write IsApplicant do not check for null.
+                // flight. The branches below that write IsApplicant check for null first.
                 var searchData = Account.Instance.GuildContainer.GetRecommendGuildList()
                     .Find(x => x.GIDX == Account.Instance.GuildContainer.SelectedRecommendGuildIdx);
 
@@ -671,7 +671,8 @@ namespace PO.Logic
                     }
                     else
                     {
-                        searchData.IsApplicant = true;
+                        if (searchData != null)
+                            searchData.IsApplicant = true;
 
                         MessageBoxManager.Instance.Show(StringTable.GetString(14835),
                             StringTable.GetString(313898));
@@ -688,14 +689,16 @@ namespace PO.Logic
                     // cleared so the button resets.
                     if (errorResult_join == Shared.Error_Guild.FAILED_ALREADY_GUILD_MEMBER)
                     {
-                        searchData.IsApplicant = false;
+                        if (searchData != null)
+                            searchData.IsApplicant = false;
 
                         if (callback != null)
                             callback();
                     }
                     else if (errorResult_join == Shared.Error_Guild.FAILED_NUMBER_OF_MEMBER_OVER)
                     {
-                        searchData.IsApplicant = false;
+                        if (searchData != null)
+                            searchData.IsApplicant = false;
 
                         if (callback != null)
                             callback();
@@ -2222,13 +2225,15 @@ namespace PO.Logic
         }
         
         /// <summary>
-        /// Applies another unit's guild data to its label. It also overwrites the current hero's
-        /// GuildSimpleData with that data. A unit that has joined our guild is added to the member
-        /// list.
+        /// Applies another unit's guild data to its label. When the unit is the current hero, its
+        /// GuildSimpleData is also replaced with that data. A unit that has joined our guild is
+        /// added to the member list.
         /// </summary>
         public static void SyncGuildSimpleData(int unitIdx, Shared.GuildSimpleData guildSimpleData)
         {
-            Account.Instance.CurrentHeroData.GuildSimpleData = guildSimpleData;
+            var syncUnit = Singleton<UnitManager>.Instance.getUnit(unitIdx);
+            if (Ref.check(syncUnit) && syncUnit.asHero().get().HeroIdx == Account.Instance.CurrentHeroData.HIDX)
+                Account.Instance.CurrentHeroData.GuildSimpleData = guildSimpleData;
 
             var unitLabelManager = Manager.Instance.UnitLabelManager;
             if (unitLabelManager != null)
