@@ -543,13 +543,12 @@ namespace PO.Logic
                 //창이 잠깐 안열린 상황이라면, 남은 시간을 정확하게 계산하지 못한다.
                 int totalMinute = data.OpenDuration * 60;
                 // NextDestTime is treated here as the moment the match-start window closes, so the
-                // seconds still to go are subtracted from the window length. Example: OpenDuration
-                // 30 gives 1800; with 600 seconds to go the result is 1200. If NextDestTime has
-                // already passed, nothing is subtracted and the full length is shown.
+                // seconds still to go are shown, capped at the window length. Example: OpenDuration
+                // 30 gives 1800; with 600 seconds to go the result is 600. If NextDestTime has
+                // already passed, the result is zero or less.
                 int minus = (int)(infoMatchStart.NextDestTime - now).TotalSeconds;
-                if (minus > 0)
                 {
-                    totalMinute -= minus;
+                    totalMinute = Math.Min(totalMinute, minus);
                 }
                 // Zero or less means the countdown has run out, and strTime stays empty rather
                 // than showing a zero or negative time.
