@@ -111,6 +111,8 @@ namespace PO.Logic
         /// </summary>
         public static void ReceiveAwakenInfo(int level, long exp, int rewardLowAmount, int rewardHighAmount, int bonusExp)
         {
+            Account.Instance.AwakenData.AwakenLevel = level;
+            Account.Instance.AwakenData.AwakenExp = exp;
             Account.Instance.AwakenData.AwakenRewardLowAmount = rewardLowAmount;
             Account.Instance.AwakenData.AwakenRewardHightAmount = rewardHighAmount;
             Account.Instance.AwakenData.BonusExp = bonusExp;
