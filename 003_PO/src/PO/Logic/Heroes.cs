@@ -1342,6 +1342,7 @@ namespace PO.Logic
             if (questionInfo == null)
             {
                 Logger.error("부활 UI를 위한 ReviveQuestionInfo 정보가 NULL !!\n부활 UI를 위한 ReviveQuestionInfo 정보가 NULL !!, 임시로 데이터 채움(editor)");
+                return;
             }
             else if (SingletonMB<World>.Instance.CurrentInifinityTower())
             {
