@@ -806,12 +806,12 @@ namespace PO.Logic
 			UI.WorldMainUI mainUI = SingletonMB<World>.Instance.getMainUI();
 
 			List<EquipElementInfo> list = new List<EquipElementInfo>();
+			// 먼저 반영된 장비 아이템들을 제거하고, 
+			ItemHelper.ChangeStatBySetItem(main_hero.get().getStat(), main_hero.get().GetStatForBattlePower(),
+				Account.Instance.ItemContainer.GetEquipItemList(), false);
+
 			for (int i = 0; i < update_item_list.Count; i++)
 			{
-				// 먼저 반영된 장비 아이템들을 제거하고, 
-				ItemHelper.ChangeStatBySetItem(main_hero.get().getStat(), main_hero.get().GetStatForBattlePower(),
-					Account.Instance.ItemContainer.GetEquipItemList(), false);
-
 				ItemHelper.ReplaceSharedItem(update_item_list[i]);
 				Item item = Account.Instance.ItemContainer.GetItemByIdx(update_item_list[i].ItemIdx);
 
@@ -2856,9 +2856,12 @@ namespace PO.Logic
 
 							if (0 < slotItemCount)
 							{
-								UI.WigPocketItemArea wig = bagWindow.FindWidgetInChildren<UI.WigPocketItemArea>();
-								Item equipItem = Account.Instance.ItemContainer.GetItemByPParam(receiveItemList[i].PParamID);
-								wig.EquipItem(equipItem);
+								if (bagWindow != null)
+								{
+									UI.WigPocketItemArea wig = bagWindow.FindWidgetInChildren<UI.WigPocketItemArea>();
+									Item equipItem = Account.Instance.ItemContainer.GetItemByPParam(receiveItemList[i].PParamID);
+									wig.EquipItem(equipItem);
+								}
 							}
 							else
 							{
@@ -4430,6 +4433,9 @@ namespace PO.Logic
 			_game_sender.Req_ChangeUniqueItemOption(mainItemIdx, materialItemIdx, (List<Shared.ItemData> itemList, List<Shared.CostData> costList) =>
 			{
 				UI.Manager.Instance.HideNetworkResponse();
+				Item prevEquipItem = Account.Instance.ItemContainer.GetItemByIdx(itemIdx);
+				List<ItemStatInfo> prevUniqueInfo = (prevEquipItem != null) ? new List<ItemStatInfo>(prevEquipItem.GetUniqueStatInfoList()) : null;
+
 				Logic.Items.updateItems(itemList);
 
 				Logic.Items.updateCurrency(costList, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_EQUIPMENT_CHANGE_UNIQUE_OPTION);
@@ -4451,6 +4457,15 @@ namespace PO.Logic
 						UnitStat statBattle = mainHero.get().GetStatForBattlePower();
 						if (stat != null && statBattle != null)
 						{
+							if (prevUniqueInfo != null)
+							{
+								for (int i = 0; i < prevUniqueInfo.Count; ++i)
+								{
+									stat.increase(prevUniqueInfo[i]._type, -prevUniqueInfo[i]._value);
+									statBattle.increase(prevUniqueInfo[i]._type, -prevUniqueInfo[i]._value);
+								}
+							}
+
 							List<ItemStatInfo> uniqueInfo = equipItem.GetUniqueStatInfoList();
 							for (int i = 0; i < uniqueInfo.Count; ++i)
 							{
