@@ -338,8 +338,9 @@ namespace PO.Logic
                             MultiRaid.delayForMultiRaid = Time.realtimeSinceStartup + 5;
                             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(813133);
 
-                            // The MoveHeroPortal lock taken in _prepareChangeFieldByPortal is not
-                            // released on this path; it stays held until its 30-second timeout.
+                            // The MoveHeroPortal lock taken in _prepareChangeFieldByPortal is
+                            // released on this path so the next portal touch is handled.
+                            PacketChecker.Instance.UnLock(PacketCheckType.MoveHeroPortal);
                             Singleton<HeroController>.Instance.enable(false);
                             Singleton<HeroController>.Instance.EnableMove();
                             return;
@@ -494,10 +495,11 @@ namespace PO.Logic
                     }
 
                     // The retry goes back through _processMoveField with the same ChangeMapInfo
-                    // and move type. The MoveZone lock is 2 seconds, so a retry after 1 second can
-                    // still find it held and return there, leaving the network-response UI shown.
+                    // and move type. The MoveZone lock is released first, so the 2-second lock
+                    // taken by the previous attempt does not block the retry.
                     HideSingletonMB<CoroutineDelegate>.Instance.startTimer(1.0f, delegate ()
                     {
+                        PacketChecker.Instance.UnLock(PacketCheckType.MoveZone);
                         _processMoveField(change_map_info, move_type);
                     });
                 }
@@ -1013,6 +1015,12 @@ namespace PO.Logic
         {
             PParamData_One.Data_DungeonInfo dungeonData = PParam.Instance.GetData_DungeonInfo(SingletonMB<World>.Instance.CurrentMapInfo.ResourceID);
             PParamData_One.Data_DungeonInfo nextDungeonData = PParam.Instance.GetData_DungeonInfo(dungeonData.NextDungeonID);
+
+            // The last dungeon in a chain has no next entry, and nothing happens in that case.
+            if (nextDungeonData == null)
+            {
+                return;
+            }
 
             HeroRef eRef = SingletonMB<World>.Instance.getMainHero();
             // The ride check uses the next dungeon's Rideable flag, since that is the dungeon
