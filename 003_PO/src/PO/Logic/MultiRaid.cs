@@ -95,9 +95,10 @@ namespace PO.Logic
 		{
 			bool bMyGimmick = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
 			var gimmickObj = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Raid>( gimmickIdx, gimmickPParamId );
-			bool isBasePoint = gimmickObj.GetGimmickType() == GimmickType.BasePoint;
+			bool isBasePoint = gimmickObj != null && gimmickObj.GetGimmickType() == GimmickType.BasePoint;
 
-			gimmickObj.HandleEvent(unitIdx, actionType);
+			if (gimmickObj != null)
+				gimmickObj.HandleEvent(unitIdx, actionType);
 
 			var gameMode = SingletonMB<World>.Instance.getGameMode<GameMode.MultiRaid>();
 			if( gameMode == null )
@@ -121,7 +122,7 @@ namespace PO.Logic
 				PParam3.PParamData_One.FactionRelationType factionRelationType = Target.checkRelation(connectedHero.asUnit(), otherUnitRef);
 				if (factionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_Enemy)
 				{
-					var gimmickType = gimmickObj.GetGimmickType();
+					if (gimmickObj != null) { var gimmickType = gimmickObj.GetGimmickType(); }
 				}
 				else if (factionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_Friendly
 					  || factionRelationType == PParam3.PParamData_One.FactionRelationType.FRT_None)
