@@ -642,7 +642,7 @@ namespace PO.Logic
 			dataContainer.RequestingReadyRecommandPartyList();
 			dataContainer.RequestingReadyRecommandHeroList();
 			
-			List<PartyData> currentMemberList	= dataContainer.GetMemberDataList();
+			List<PartyData> currentMemberList	= new List<PartyData>(dataContainer.GetMemberDataList());
 			long heroIdx						= Account.Instance.CurrentHeroData.HIDX;
 			PartyData myData					= Account.Instance.PartyDataContainer.GetMemberData( heroIdx );
 			currentMemberList.Remove( myData );
@@ -653,6 +653,7 @@ namespace PO.Logic
 			}
 			
 			RefreshMemberUI();
+			_leaveParty							= false;
 		}
 		#endregion
 
@@ -898,14 +899,13 @@ namespace PO.Logic
 			List<PartyData> result								= new List<PartyData>();
 			for (int i = 0; i < party_data_info_list.Count; i++)
 			{
-				// partyInfo is replaced by a new object right after being set; only the leader's
-				// second class is kept.
+				// partyInfo keeps the received party info; the leader's second class is copied
+				// onto it.
 				PartyData newData								= new PartyData();
 				newData.partyIDX								= party_data_info_list[i].PartyIdx;
 
 				newData.partyInfo								= party_data_info_list[i];
 				newData.inviteOrJoinRequested					= false;
-				newData.partyInfo								= new Shared.PartyInfoData();
 				newData.partyInfo.OwnerHeroSecondClassID		= party_data_info_list[i].OwnerHeroSecondClassID;
 				
 				result.Add( newData );
