@@ -338,8 +338,9 @@ namespace PO.Logic
 						// reply is used only for points and AddLevel.
 						passiveDatas[i].Level = 1;
 					}
-					// The apply pass runs before SetPassiveAddLevelDataSync(passives) below, so
-					// the AddLevel from the server is not reflected in stats until the next apply.
+					// The AddLevel from the server is synced before the apply pass, so stats
+					// reflect it right away.
+					SetPassiveAddLevelDataSync(passives);
 					SetPassiveSkillEffect(SingletonMB<World>.Instance.getMainHero(), passiveDatas, true);
 					Singleton<PO.Account>.Instance.CurrencyContainer.SetCurrency(CurrencyType.PassiveSkillPoint, skillPoint, PParam3.PParamData_One._ID_IMS_Action_ID.IMS_ACTION_PASSIVE_SET);
 
@@ -348,8 +349,6 @@ namespace PO.Logic
 					// Confirmation locks the set. Slot taps now select instead of removing.
 					Singleton<PO.Account>.Instance.PassiveContainer.PassiveApplyComplete = true;
 					Singleton<PO.Account>.Instance.PassiveContainer.PassiveSelectInfo = null;
-
-					SetPassiveAddLevelDataSync(passives);
 
 					RefreshSkillWindowUI();
 					RefreshUI.mainHeroHP();
