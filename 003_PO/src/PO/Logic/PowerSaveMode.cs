@@ -35,10 +35,13 @@ namespace PO.Logic
 		public static void fixedUpdate( float delta_time )
 		{
 			_elapsedTime += delta_time;
-			// Reaching the require time only restarts the count.
+			// Reaching the require time restarts the count and, in power save, dims the screen
+			// again after a touch brightened it.
 			if( _elapsedTime >= _requireTime )
 			{
 				_elapsedTime = 0f;
+				if( isOnPowerSave )
+					_SetScreenBrightness(false);
             }
 		}
 		
