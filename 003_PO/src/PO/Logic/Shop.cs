@@ -1389,7 +1389,10 @@ namespace PO.Logic
                     {
                         WinShop winShop = Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow<WinShop>(WinID.Shop);
 
-                        OpenShop(winShop.CurrentShopID, winShop.SelectedTabIndex, winShop.CurrentShopGroupIndex, true, winShop.IsShortCutMode, winShop.GetReserveWhenClose(), winShop.UniqueID);
+                        if (null != winShop)
+                        {
+                            OpenShop(winShop.CurrentShopID, winShop.SelectedTabIndex, winShop.CurrentShopGroupIndex, true, winShop.IsShortCutMode, winShop.GetReserveWhenClose(), winShop.UniqueID);
+                        }
 
                         errorMsg = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_BUY_FAIL_DATA_EXPIRED);
                     }
@@ -1407,7 +1410,10 @@ namespace PO.Logic
                     {
                         WinShop winShop = Singleton<UI.Manager>.Instance.GetUIBase<WorldMainUI>().GetWindow<WinShop>(WinID.Shop);
 
-                        OpenShop(winShop.CurrentShopID, winShop.SelectedTabIndex, winShop.CurrentShopGroupIndex, true, winShop.IsShortCutMode, winShop.GetReserveWhenClose(), winShop.UniqueID);
+                        if (null != winShop)
+                        {
+                            OpenShop(winShop.CurrentShopID, winShop.SelectedTabIndex, winShop.CurrentShopGroupIndex, true, winShop.IsShortCutMode, winShop.GetReserveWhenClose(), winShop.UniqueID);
+                        }
 
                         errorMsg = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_EVENTSHOP_ENDMESSAGE);
                     }
