@@ -128,9 +128,9 @@ namespace PO.Logic
                 return;
             }
 
-            // With checkTabID false this stays 1 and tabIndex is ignored. After subtracting one,
-            // the shop opens on its first tab.
-            int checkTabIdx = 1;
+            // With checkTabID false tabIndex is used directly as the one-based position. After
+            // subtracting one, it becomes the zero-based tab index.
+            int checkTabIdx = tabIndex;
             if (checkTabID)
             {
                 checkTabIdx = 0;
