@@ -272,6 +272,7 @@ namespace PO.Logic
       {
         GameMode.Arena arena = World.Instance.getGameMode<GameMode.Arena>();
         long crownHeroIdx = arena.CurrentCrownHeroIdx;
+        CrownUnitIdx = 0;
         if (crownHeroIdx != 0L)
         {
           CrownUnitIdx = 0;
@@ -331,10 +332,10 @@ namespace PO.Logic
         bool isTargetInList = _targetItemIndex != INVALID_ITEM_INDEX;
         if(CrownUnitIdx != 0)
         {
-          if(isTargetInList == false)
+          if(isTargetInList == false && _distanceCache.ContainsKey(_targetUnitIdx))
           {
-            // Both lookups throw KeyNotFoundException if the unit was not cached as an enemy in
-            // this pass, for example when it has become a corpse.
+            // A target not cached as an enemy in this pass, for example when it has become a
+            // corpse, is dropped by _UpdateTarget instead.
             float crownDist = _distanceCache[CrownUnitIdx];
             float targetDist = _distanceCache[_targetUnitIdx];
             int crownItemIdx = INVALID_ITEM_INDEX;
