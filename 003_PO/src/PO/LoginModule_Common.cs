@@ -921,7 +921,7 @@ namespace PO
                     if (_listServerGroupData != null)
                     {
                         _waitingReconnectCount = 0;
-                        ResGetServerGroupInfos_ServerGroupData data = _listServerGroupData.Find((ResGetServerGroupInfos_ServerGroupData x) => { return x.ID == Account.Instance.CurrentRegionData.ID; });
+                        ResGetServerGroupInfos_ServerGroupData data = _listServerGroupData.Find((ResGetServerGroupInfos_ServerGroupData x) => { return x.ID == _selectServerGroupID; });
 
                         Network.Interface.client<IContents>().connect(data.URL, 0, null);
                         _loginToContentsServer();
