@@ -74,6 +74,7 @@ namespace PO
                 if (!wsession)
                 {
                     Logger.error("Webman 세션이 없습니다. 타이틀에서 Webman 로그인을 완료해야 합니다.");
+                    PO.UI.Manager.Instance.HideNetworkResponse();
                     if (_title_ui != null)
                         _title_ui.ShowTouchScreen(true);
                     if (this._autoReloginListner != null)
