@@ -357,7 +357,7 @@ namespace PO
             {
                 PO.UI.Manager.Instance.HideNetworkResponse();
 
-                if (ServerGroupID != -1)
+                if (ServerGroupID != -1 && System.Linq.Enumerable.Any(result.ServerGroupList, x => x.ID == ServerGroupID))
                 {
                     // The int is narrowed to short, so values outside the short range wrap.
                     _lastConnectServerGroupID = (short)ServerGroupID;
