@@ -156,7 +156,7 @@ namespace PO
 				_buff_table.Add( property.ID, buff );
 				// The ID must also come off the pending list, or the next update would delete the
 				// fresh buff.
-				_removed_list.Remove( property.ID );
+				_removed_list.RemoveAll( id => id == property.ID );
 
 				buff.activate( property );
 
