@@ -1153,7 +1153,7 @@ namespace PO
 				{
 					if (m_matData[i].m_meshType == (int)eMeshType.Head && m_matData[i].m_render != null)
 					{
-						m_matData[i].ChangeHairColor(m_hairColor);
+						m_matData[i].ChangeHairColor(v_hairColor);
 						return;
 					}
 				}
