@@ -87,7 +87,7 @@ namespace PO
 
 						int _button_index = 0;
 
-						void Awke()
+						void Awake()
 						{
 								for ( int i = 0; i < ButtonList.Count; ++i )
 										ButtonList[i].gameObject.SetActive( false );
