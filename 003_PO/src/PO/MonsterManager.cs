@@ -414,11 +414,11 @@ namespace PO
 						}
 						
 
-						// The knockback data is read before the null check on m_fxSettingData that
-						// follows, so this branch needs that setting data to exist.
-						var deadKnockbackData = World.Instance.m_fxSettingData.GetDeadKnockbackData( deadTypeElementIdx );
+						// Without setting data or an entry for the index, the corpse only dissolves
+						// and no knockback is played.
+						var deadKnockbackData = ( World.Instance != null && World.Instance.m_fxSettingData != null ) ? World.Instance.m_fxSettingData.GetDeadKnockbackData( deadTypeElementIdx ) : null;
 
-						if( World.Instance != null && World.Instance.m_fxSettingData != null )
+						if( World.Instance != null && World.Instance.m_fxSettingData != null && deadKnockbackData != null )
 						{
 							var dissolveData = World.Instance.m_fxSettingData.GetData( deadKnockbackData.GetDissolveTypeIndex() );
 							if( dissolveData != null )
@@ -433,9 +433,12 @@ namespace PO
 						}
 							   
 
-						monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), nextAni: true, fix: true );
+						if( deadKnockbackData != null )
+						{
+							monster.get().playAni( deadKnockbackData.GetKnockbackAniName(), loop: false, speed: deadKnockbackData.GetKnockbackAniSpeed(), nextAni: true, fix: true );
 
-						_KnockbackDead( deadKnockbackData, monster.asUnit(), caster, new List< float >{ deadKnockbackData.GetKnockbackDist(), deadKnockbackData.GetKnockbackSpeed() }, deadTypeElementIdx );
+							_KnockbackDead( deadKnockbackData, monster.asUnit(), caster, new List< float >{ deadKnockbackData.GetKnockbackDist(), deadKnockbackData.GetKnockbackSpeed() }, deadTypeElementIdx );
+						}
 					}
 					break;
 			}
@@ -871,7 +874,7 @@ namespace PO
 					var spawnedMonster = spawn(_spawnMonsterInfoListInSingle[i].ID, handle, _spawnMonsterInfoListInSingle[i].spawnPos, _spawnMonsterInfoListInSingle[i].spawnDir, false, FactionGroupType.FGT_MOB_1, _spawnMonsterInfoListInSingle[i].Tag);
                     // Monsters made from reserved spawns are remembered by unit index so
                     // IsSummonMonster can tell them apart; a repeated index is not added twice.
-                    if (!_summonMonIdxList.Contains(spawnedMonster.get().UnitIdx))
+                    if (spawnedMonster.check() && !_summonMonIdxList.Contains(spawnedMonster.get().UnitIdx))
                     {
                         _summonMonIdxList.Add(spawnedMonster.get().UnitIdx);
                     }
