@@ -59,6 +59,7 @@ namespace PO
 		private float _last_jump_value;
 		private float _jump_y;
 		private bool _isJumpDown;
+		private bool _jump_from_path;
 
 		// Collide Priority
 		public enum CollidePriority
@@ -105,7 +106,7 @@ namespace PO
 			if ( _state == State.MovingToPosition )
 			{
 				// 끝났는지 체크해야 한다.
-				if ( _navi_agent.remainingDistance <= 0.1f )
+				if ( !_navi_agent.pathPending && _navi_agent.remainingDistance <= 0.1f )
 				{
 					_state = State.Staying;
 					_stopAlways();
@@ -331,6 +332,12 @@ namespace PO
 					_cur_ani_data = null;
 					_elapsedMoveDataTime = 0;
 				}
+				else if (_cur_ani_data == null && _jump_from_path && _jump == false)
+				{
+					_jump_from_path = false;
+					_relativeValue = Vector3.zero;
+					_state = State.MovingFromPathData;
+				}
 			}
 			// PathData를 활용한 이동!
 			else if ( _state == State.MovingFromPathData )
@@ -345,6 +352,7 @@ namespace PO
 				// moves along the last segment's direction.
 				if (_jump == true)
 				{
+					_jump_from_path = true;
 					_state = State.MovingByAniData;
 					return;
 				}
@@ -887,6 +895,7 @@ namespace PO
 				return;
 			
 			_state = State.MovingByAniData;
+			_jump_from_path = false;
 			_ani_move_with_collision = with_collision;
 			_cur_ani_data = ani_data;
 			_elapsedMoveDataTime = 0;
