@@ -70,7 +70,7 @@ namespace PO
 				
 				// The localized file is used only if it exists; otherwise the name as given is
 				// passed on.
-				if(File.Exists(Application.streamingAssetsPath + subTitlePath))
+				if(File.Exists(Path.Combine(Application.streamingAssetsPath, subTitlePath)))
 				{
 					subTitleFilePath = subTitlePath;
 				}
