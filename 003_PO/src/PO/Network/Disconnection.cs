@@ -79,7 +79,10 @@ namespace PO.Network
             // Locks are released and loading is cancelled first, so the error box is not blocked
             // behind a waiting-for-response screen.
             ResponseLock.UnlockAll();
-            SingletonMB<Loading>.Instance.LoadCancel(false);
+            if (SingletonMB<Loading>.Instance != null)
+            {
+                SingletonMB<Loading>.Instance.LoadCancel(false);
+            }
 
             if(Singleton<PO.UI.Manager>.Instance != null)
             {
