@@ -128,7 +128,7 @@ namespace PO.Network
           MonsterSpawnData spawnData = groupData.SpawnData[j];
           // Only occupied slots are matched, by handle. The freed slot waits the area's respawn
           // interval.
-          if(spawnData.NeedRespawn == false && spawnData.MonsterUnit.get().getHandle() == monster.get().getHandle())
+          if(spawnData.NeedRespawn == false && spawnData.MonsterHandle == monster.get().getHandle())
           {
             spawnData.NeedRespawn = true;
             spawnData.RespawnTimer = groupData.RespawnIntervalSec;
