@@ -541,7 +541,7 @@ namespace PO.Network
                 case PParamData_One.OptionFlags.OptionFlags_DuelActive:
                     // The duel option is stored only in local player prefs, keyed by the enum
                     // name.
-                    PlayerPrefs.SetInt(PParamData_One.OptionFlags.OptionFlags_DuelActive.ToString(), optionFlag);
+                    PlayerPrefs.SetInt(PParamData_One.OptionFlags.OptionFlags_DuelActive.ToString(), OnOff ? 1 : 0);
                     break;
                 case PParamData_One.OptionFlags.OptionFlags_ShowSecondClassDress:
                     Costume.Receive_Send_SyncGameOption_ShowSecondClassDress(unitIDX, OnOff);
