@@ -38,7 +38,7 @@ namespace PO.Network
 					if (equipTalismanData.StackCount == 0)
 						Singleton<Account>.Instance.TalismanContainer.RemoveData(TalismanStorageType.Equip, localEquipedTalismanData.ItemIdx);
 					else
-						Singleton<Account>.Instance.TalismanContainer.ChangeData(localEquipedTalismanData);
+						Singleton<Account>.Instance.TalismanContainer.ChangeData(equipTalismanData);
 				}
 			}
 
@@ -48,14 +48,14 @@ namespace PO.Network
 				var localInvenTalismanData = invenTalismanList.Find(v => v.ItemIdx == invenTalismanData.ItemIdx);
 				if (localInvenTalismanData == null)
 				{
-					Logic.Talisman.ReceiverTalisman(invenTalismandatas);
+					Logic.Talisman.ReceiverTalisman(new List<TalismanData> { invenTalismanData });
 				}
 				else
 				{
 					if (invenTalismanData.StackCount == 0)
 						Singleton<Account>.Instance.TalismanContainer.RemoveData(TalismanStorageType.Inven, localInvenTalismanData.ItemIdx);
 					else
-						Singleton<Account>.Instance.TalismanContainer.ChangeData(localInvenTalismanData);
+						Singleton<Account>.Instance.TalismanContainer.ChangeData(invenTalismanData);
 				}
 			}
 
@@ -289,8 +289,12 @@ namespace PO.Network
 
 		void _Send_Unit_DamagedData_DrainBoold(UnitDamagedData damagedData)
 		{
-			// The defender is used without a Ref.check here, unlike the other damage paths.
+			// The defender is checked with Ref.check here, as in the other damage paths.
 			var defender = Singleton<UnitManager>.Instance.getUnit(damagedData.TargetUnitIdx);
+			if (Ref.check(defender) == false)
+			{
+				return;
+			}
 			defender.get().setHP(damagedData.CurrentHP);
 
 			if (SingletonMB<World>.Instance.isMyHero(defender))
