@@ -554,9 +554,9 @@ namespace PO.Network
         // 일단 갯수. 장비가아닌 아이템용
         public void ReqMoveItem_Stackable(ItemState in_item_state, ItemState out_item_state, int pparamId, int enchantLevel, int param1, int move_stack)
         {
-            // Takes the request out of matching stacks in order. The first stack gets stack minus
-            // remaining, and the remainder drops by that stack's size. For stacks 10 and 10 with a
-            // request of 15, the first becomes -5 and the second 0. Stacks reached once the
+            // Takes the request out of matching stacks in order. Each stack gives up at most its
+            // own size, and the remainder drops by the amount taken. For stacks 10 and 10 with a
+            // request of 15, the first becomes 0 and the second 5. Stacks reached once the
             // remainder is 0 or less are sent unchanged.
             int numberRequest = move_stack;
             List<Shared.ItemData> proto_item_list = new List<Shared.ItemData>();
@@ -569,8 +569,9 @@ namespace PO.Network
                     proto_item.ItemIdx = out_items[i].Idx;
                     if (numberRequest > 0)
                     {
-                        proto_item.ItemStack = out_items[i].ItemStack - numberRequest;
-                        numberRequest -= out_items[i].ItemStack;
+                        int take = Math.Min(out_items[i].ItemStack, numberRequest);
+                        proto_item.ItemStack = out_items[i].ItemStack - take;
+                        numberRequest -= take;
                     }
                     else
                     {
@@ -589,8 +590,9 @@ namespace PO.Network
                     proto_item.ItemIdx = out_items[i].Idx;
                     if (numberRequest > 0)
                     {
-                        proto_item.ItemStack = out_items[i].ItemStack - numberRequest;
-                        numberRequest -= out_items[i].ItemStack;
+                        int take = Math.Min(out_items[i].ItemStack, numberRequest);
+                        proto_item.ItemStack = out_items[i].ItemStack - take;
+                        numberRequest -= take;
                     }
                     else
                     {
@@ -618,8 +620,9 @@ namespace PO.Network
                     proto_item.ItemIdx = out_items[i].Idx;
                     if (numberRequest > 0)
                     {
-                        proto_item.ItemStack = out_items[i].ItemStack - numberRequest;
-                        numberRequest -= out_items[i].ItemStack;
+                        int take = Math.Min(out_items[i].ItemStack, numberRequest);
+                        proto_item.ItemStack = out_items[i].ItemStack - take;
+                        numberRequest -= take;
                     }
                     else
                     {
@@ -638,8 +641,9 @@ namespace PO.Network
                     proto_item.ItemIdx = out_items[i].Idx;
                     if (numberRequest > 0)
                     {
-                        proto_item.ItemStack = out_items[i].ItemStack - numberRequest;
-                        numberRequest -= out_items[i].ItemStack;
+                        int take = Math.Min(out_items[i].ItemStack, numberRequest);
+                        proto_item.ItemStack = out_items[i].ItemStack - take;
+                        numberRequest -= take;
                     }
                     else
                     {
