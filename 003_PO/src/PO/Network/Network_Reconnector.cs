@@ -239,6 +239,14 @@ namespace PO.Network
 
 						gs.onConnectedGameServer(true);
 					}
+					else
+					{
+						// 대기 체크 Stopwatch
+						_serverSuccessWaitingSW = new System.Diagnostics.Stopwatch();
+						_serverSuccessWaitingSW.Start();
+
+						Interface.sender<IGameSender>().SendReConnectionRequest(Account.Instance.AccountIDX, _OnRecvReconnectionSuccess);
+					}
 					return;
 				}
 				else
