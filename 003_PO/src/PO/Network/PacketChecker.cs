@@ -71,7 +71,7 @@ namespace PO.Network
 
             // When a type has both kinds of lock, this call only ends the timed one. A second
             // UnLock is needed to clear the once lock.
-            if (packetLockInfo != null)
+            if (packetLockInfo != null && packetLockInfo.Duration > 0f)
             {
                 // The timed entry stays in the list until the next update removes it.
                 packetLockInfo.Duration = 0f;
