@@ -45,6 +45,7 @@ namespace PO.Network
 			_waitingRmiTable.Keys.CopyTo( allRmiKeys, 0 /* Index To Start */ );
 
 			for( int i = 0; i < allRmiKeys.Length; i ++ ) { _waitingRmiTable[ allRmiKeys[ i ] ] = false; }
+			_waitingRmiIDList.Clear();
 
 			IsWaitingPacket = false;
 		}
