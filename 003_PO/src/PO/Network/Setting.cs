@@ -131,7 +131,7 @@ namespace PO.Network
 				return (ulong)((TimeSpan)(now - baseTime)).TotalMilliseconds;
 			}
 		}
-		public static ulong KeepDelta { get { return Delta; } }
+		public static ulong KeepDelta { get { return _keep; } }
         private static System.Diagnostics.Stopwatch _stopwatch = null;
 		public static void start()
 		{ 
