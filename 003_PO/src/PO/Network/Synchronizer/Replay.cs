@@ -631,6 +631,7 @@ namespace PO.Network.Synchronizer
 				_owner.get().setState(UnitState.Type.Idle, false, null);
 			}
 			_approach = false;
+			_move_sync_data.Add(data);
 			break;
 			case DataType.Hero_ChangedStance_BattleToNormal:
 			_owner.get().setBattleStance(BattleStance.Normal, false);
@@ -665,6 +666,7 @@ namespace PO.Network.Synchronizer
 			// points are left alone.
 			if(_setupApproach())
 			{
+				_approach = false;
 				_clearSyncData();
 				_approach = true;
 				_owner.get().setState(UnitState.Type.Approach, true, null);
@@ -1216,6 +1218,7 @@ namespace PO.Network.Synchronizer
 				D.StateType = UnitState.Type.Skill;
 				D.TargetUnitIdx = data.TargetUnitIdx;
 				D.StochasticSkill_NewTarget = data.skill;
+				D.Direction = _convertData(data.Dir);
 			}
 			break;
 			case DataType.Skill_Finish:
