@@ -188,11 +188,11 @@ namespace PO
                     PParam3.PParamData_One.Data_OpenEventInfo firstTimeEvent = null;
 
                     int curDay = (int)nowTime.DayOfWeek + (dayIndex + 1);
-                    // Wraps day numbers by 6 rather than 7, e.g. Friday (5) plus 1 gives 0; the
+                    // Wraps day numbers by 7, e.g. Saturday (6) plus 1 gives 0; the
                     // results feed Utility.DayCheck, which defines which day each number means.
-                    if (curDay >= 6) // DayOfWeek는 0~6을 주나 나머지 데이터 계산에서는 9를 일주일로 정하고 있음, 이유는 요일 별 보스 습격 등의 데이터를 setFlag 방식으로 셋팅하는데 있음
+                    if (curDay >= 7) // DayOfWeek는 0~6을 주나 나머지 데이터 계산에서는 9를 일주일로 정하고 있음, 이유는 요일 별 보스 습격 등의 데이터를 setFlag 방식으로 셋팅하는데 있음
                     {
-                        curDay = curDay - 6;
+                        curDay = curDay - 7;
                     }
 
                     for (int i = 0; i < eventGroupList.Count; i++)
@@ -272,9 +272,9 @@ namespace PO
                 for (int dayIndex = 0; dayIndex < WeekOfDay; dayIndex++)
                 {
                     int curDay = (int)nowTime.DayOfWeek + (dayIndex + 1);
-                    if (curDay >= 6) // DayOfWeek는 0~6을 주나 나머지 데이터 계산에서는 9를 일주일로 정하고 있음, 이유는 요일 별 보스 습격 등의 데이터를 setFlag 방식으로 셋팅하는데 있음
+                    if (curDay >= 7) // DayOfWeek는 0~6을 주나 나머지 데이터 계산에서는 9를 일주일로 정하고 있음, 이유는 요일 별 보스 습격 등의 데이터를 setFlag 방식으로 셋팅하는데 있음
                     {
-                        curDay = curDay - 6;
+                        curDay = curDay - 7;
                     }
 
                     for (int i = 0; i < OpenEventDataList.Count; i++)
