@@ -13,10 +13,10 @@ namespace Tests
     // The job "change the settings": the options screen's setter stores each option, a fresh load reads it back.
     public class OptionsTests
     {
-        // The graphic-option table (Resources/GameData/GraphicOptionData): this machine ("Default"/"DevPC") may run at
-        // most the Mid frame rate; each frame quality's vSync count.
+        // The graphic-option table (Resources/GameData/GraphicOptionData): a GPU it does not list takes the
+        // "Default"/"Default" entry, which may run at most the Mid frame rate; each frame quality's vSync count.
         const string GraphicOptionData = @"{
-            ""AutoDetectData"": { ""GPUList"": { ""Default"": [ [""DevPC"", 1, 1, 1, 1, 1, 1] ] } },
+            ""AutoDetectData"": { ""GPUList"": { ""Default"": [ [""Default"", 1, 1, 1, 1, 1, 1] ] } },
             ""OptionValues"": { ""MaxFrame"": [ [""Low"", 4], [""Mid"", 3], [""High"", 2], [""VeryHigh"", 1], [""Ultra"", 0] ] }
         }";
 

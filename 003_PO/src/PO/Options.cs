@@ -1206,11 +1206,13 @@ namespace PO
                 string vendor_name = SystemInfo.graphicsDeviceVendor;
                 string gpu_name = SystemInfo.graphicsDeviceName;
 
-                // The vendor and GPU name read from SystemInfo are overwritten here, so lookup
-                // always uses the "Default"/"DevPC" entry first, then falls back to
+                // In the editor the vendor and GPU name read from SystemInfo are overwritten here,
+                // so lookup uses the "Default"/"DevPC" entry first. Lookup falls back to
                 // "Default"/"Default".
+#if UNITY_EDITOR
                 vendor_name = "Default";
                 gpu_name = "DevPC";
+#endif
 
                 Data data = null;
                 data = _getData(vendor_name, gpu_name);
