@@ -173,8 +173,9 @@ namespace PO
         public bool IsPartyLeader(long heroIdx)
         {
             // Find returns null when no member has the leader flag, so a non-empty list without a
-            // leader fails here instead of returning false.
-            return (!this._partyMemberList.Count.Equals(0) && (this._partyMemberList.Find(v => v.isLeader).heroIdx == heroIdx));
+            // leader returns false.
+            PartyData leader = this._partyMemberList.Find(v => v.isLeader);
+            return (!this._partyMemberList.Count.Equals(0) && (leader != null) && (leader.heroIdx == heroIdx));
         }
 
         public bool IsPartyMember(long heroIdx)
