@@ -128,9 +128,9 @@ namespace PO
                 var x = j * v_curveStep;
                 curve.Evaluate(x);
                 var y = curve.Evaluate(x);
-                // The row stride is v_curvePrecision * 2, so line 2 starts at index 512 and line 3
-                // at 768 when precision is 128; the texture is 128 x 16, so both fit.
-                v_pixels[j + v_line * v_curvePrecision * 2] = new Color(y, y, y, y);
+                // The row stride is v_curvePrecision, so line 2 starts at index 256 and line 3
+                // at 384 when precision is 128; the texture is 128 x 16, so both fit.
+                v_pixels[j + v_line * v_curvePrecision] = new Color(y, y, y, y);
             }
         }
 
@@ -213,6 +213,12 @@ namespace PO
                 m_material.SetFloat("_Blur2Value", bloom.m_blurInfo2.m_invColor);
                 m_material.SetFloat("_Blur2Intensity", bloom.m_blurInfo2.m_intensity);
                 m_material.SetFloat("_Blur2CurveScale", bloom.m_blurInfo2.m_curveScale);
+                if (!bloom.m_blurInfo1.m_enable)
+                {
+                    m_material.SetFloat("_Blur1Value", bloom.m_blurInfo2.m_invColor);
+                    m_material.SetFloat("_Blur1Intensity", bloom.m_blurInfo2.m_intensity);
+                    m_material.SetFloat("_Blur1CurveScale", bloom.m_blurInfo2.m_curveScale);
+                }
                 m_blurInfoList.Add(bloom.m_blurInfo2);
             }
 
@@ -421,8 +427,8 @@ namespace PO
                 }
                 if (i >= 3)
                     break;
-                // Selects curve row 2 for the first blur and row 3 for the second.
-                m_material.SetFloat("_CurveStep", i + 2);
+                // Selects curve row 2 for blur 1 and row 3 for blur 2.
+                m_material.SetFloat("_CurveStep", m_context.m_data._bloom.m_blurInfo1.m_enable ? i + 2 : 3);
 
                 m_material.SetFloat("_Radius", m_blurInfoList[i].m_radius);
                 m_material.SetFloat("_BlurScale", nezhaScale);
