@@ -335,9 +335,10 @@ namespace PO
 			_isInside = false;
 			if (Ref.check(_target_unit))
 			{
-				// Compares squared distance with the plain radius, not the radius squared. A
-				// radius of 4 flags starts within 2 units.
-				if ((start - _target_unit.get().getPosition()).sqrMagnitude < _target_unit.get().getRadius())
+				// Compares squared distance with the radius squared. A radius of 4 flags starts
+				// within 4 units.
+				float target_radius = _target_unit.get().getRadius();
+				if ((start - _target_unit.get().getPosition()).sqrMagnitude < target_radius * target_radius)
 					_isInside = true;
 			}
 		}
