@@ -338,6 +338,7 @@ namespace PO {
             }
 
             // 2. 찾은 인덱스만큼 맨 위로 땡겨 올리자.
+            indexList.Sort();
             QuestBase select = new QuestBase();
             foreach (int index in indexList)
             {
@@ -625,7 +626,7 @@ namespace PO {
         }
 
         /// <summary>
-        /// Replaces any queued entry for the same quest, so each quest holds at most one message.
+        /// Replaces any waiting entry for the same quest, so each quest holds at most one waiting message.
         /// The new message plays at once only if nothing is playing. Otherwise it waits in the
         /// queue.
         /// </summary>
@@ -634,7 +635,7 @@ namespace PO {
                 Logger.error("퀘스트 홀드메세지에 서로 다른상태가 있네, {0}", simpleInfo.QuestPParamID);
             }
 
-            HoldInfo info = _holdInfoList.Find(v => v.SimpleInfo.IsSame(simpleInfo));
+            HoldInfo info = _holdInfoList.Find(v => v.SimpleInfo.IsSame(simpleInfo) && v.IsReadingMessage == false);
             if (info != null) {
                 _holdInfoList.Remove(info);
             }
@@ -648,7 +649,7 @@ namespace PO {
         }
 
         /// <summary>
-        /// Removes the last entry that matches releaseInfo, then starts the first queued message
+        /// Removes the playing entry that matches releaseInfo, or else the last matching entry, then starts the first queued message
         /// that is not null, if one exists.
         /// </summary>
         public void ReleaseHoldingQuest(SimpleQuestInfo releaseInfo) {
@@ -666,7 +667,7 @@ namespace PO {
                     continue;
                 }
 
-                if(temp.SimpleInfo.IsSame(releaseInfo) == true) {
+                if(temp.SimpleInfo.IsSame(releaseInfo) == true && (removeHoldInfo == null || removeHoldInfo.IsReadingMessage == false)) {
                     removeHoldInfo = temp;
                 }
             }
