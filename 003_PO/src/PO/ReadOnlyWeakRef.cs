@@ -46,20 +46,12 @@ namespace PO
 		}
 
 		/// <summary>
-		/// Target is read again after alive(), so it may have been collected between the two reads.
+		/// Target is read again after alive(), and a true result always comes with a non-null value.
 		/// </summary>
 		public virtual bool tryGet( out T result )
 		{
-			if ( this.alive() )
-			{	
-				result = _reference.Target as T;
-				return true;
-			}
-			else
-			{
-				result = null;
-				return false;
-			}
+			result = this.alive() ? this.get() : null;
+			return result != null;
 		}
 
 		public void reset( )
