@@ -532,9 +532,12 @@ namespace PO
 					LoadingProgressCallback(loadingIndex, 1f, true);
 				}
 
-				// Drops this request's hold on the bundle even though the asset came from
-				// Resources. This balances the RefCount taken in LoadAsync.
-				_assetBundleOperDict[key].Release(false);
+				// Drops this request's hold on each bundle in the list even though the asset came
+				// from Resources. This balances the RefCount taken in LoadAsync.
+				for (int i = 0; i < assetList.Count; ++i)
+				{
+					_AssetUnload(assetList[i]);
+				}
 				yield break;
 			}
 
@@ -549,7 +552,7 @@ namespace PO
 
 				if (completeCallback != null)
 				{
-					outObj = _ObjInstantiate(outObj);
+					outObj = (outObj != null) ? _ObjInstantiate(outObj) : null;
 					completeCallback(outObj);
 				}
 
@@ -805,9 +808,8 @@ namespace PO
 			{
 				Texture2D _outTexture = loadedRes as Texture2D;
 
-				// Add throws if a stale entry with a null Texture already exists under this name.
-				// GetIcon replaces such entries instead.
-				_texture_list.Add(minimapName, new ResourceManager.TextureRef() { RefCount = 1, Texture = _outTexture });
+				// A stale entry with a null Texture under this name is replaced, as GetIcon does.
+				_texture_list[minimapName] = new ResourceManager.TextureRef() { RefCount = 1, Texture = _outTexture };
 				IsTextureRefCountChange = true;
 				return _outTexture;
 			}
@@ -831,7 +833,7 @@ namespace PO
 			{
 				Texture2D _outTexture = loadedRes as Texture2D;
 
-				_texture_list.Add(_textureName, new ResourceManager.TextureRef() { RefCount = 1, Texture = _outTexture });
+				_texture_list[_textureName] = new ResourceManager.TextureRef() { RefCount = 1, Texture = _outTexture };
 				IsTextureRefCountChange = true;
 				return _outTexture;
 			}
