@@ -58,9 +58,9 @@ namespace PO.Skill
             {
                 PO.Logic.Combat.startedMez(target_unit);
                 // Speed is distance over time in seconds, e.g. 6 units in 1500 ms gives 6 * (1000
-                // / 1500) = 4 units per second. The distance is measured from the actor, not from
-                // the target.
-                float spd = (target_position - _actor_unit.get().getPosition()).magnitude * (1000.0f / (float)_data.TimeMS);
+                // / 1500) = 4 units per second. The distance is measured from the target, not from
+                // the actor.
+                float spd = (target_position - target_unit.get().getPosition()).magnitude * (1000.0f / (float)_data.TimeMS);
                 // Speed is set after moveTo, so any speed that moveTo applies is overridden.
                 move_agent.moveTo(target_position);
                 move_agent.setSpeed(spd);
