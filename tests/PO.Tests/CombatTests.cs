@@ -18,7 +18,7 @@ namespace Tests
     // skill. Beside it, the enchant stone an item needs and the cost types of prices.
     public class CombatTests
     {
-        const int Stat = 500, Knight = 3001, Goblin = 3002, AiRow = 40, Slash = 7001, SlashHit = 7101, Damage = 120, MaxHP = 1000;
+        const int Stat = 500, Knight = 3001, Goblin = 3002, AiRow = 40, Slash = 7001, Stab = 7002, SlashHit = 7101, Damage = 120, MaxHP = 1000;
         const int Warrior = (int)_ID_Hero.H_Warrior;
         const int Sword = 9001, EnchantLevel = 3, Grade = 2, ModelName = 1, AiClassName = 2;
         const int PC = (int)FactionGroupType.FGT_PC_1, MOB = (int)FactionGroupType.FGT_MOB_1;
@@ -52,7 +52,7 @@ namespace Tests
                     Table("Hero", new[] { "ID", "BaseStatID", "BaseModel" }, Warrior, Stat, ModelName),
                     Table("AIData", new[] { "ID", "AIClass" }, AiRow, AiClassName),
                     FactionTable(),
-                    Table("Skill", new[] { "ID", "Effect_1_1" }, Slash, SlashHit),
+                    Table("Skill", new[] { "ID", "Effect_1_1", "Effect_1_1_P" }, Slash, SlashHit, 0, Stab, SlashHit, 500000),
                     Table("SkillEffect", new[] { "ID", "EffectType", "EffectParam_1", "EffectParam_2" },
                         SlashHit, (int)SkillEffectType.SET_DamageHP, (int)SkillDamageType.SDT_Const, Damage * 10000),
                     Table("Item", new[] { "ID", "MiddleCategory", "Grade" }, Sword, (int)ItemMiddleCategory.IC_Middle_Weapon, Grade),
@@ -119,6 +119,9 @@ namespace Tests
                     new List<UnitRef> { target }, effect, effect.EffectParams, 0, effect.Probability, 0f, 0, 1, false, true, false, 1, new DamageCalcData()));
                 Hit(knight, goblin.asUnit());
                 Assert.Equal(MaxHP - Damage, goblin.get().getHP());
+                // Each skill keeps its own chance for the effect row it shares with another: Slash's column is empty (always), Stab's 50%.
+                Assert.Equal(100f, effect.Probability);
+                Assert.Equal(50f, Property.getEffects((_ID_Skill)Stab, 0)[0].Probability, 3);
 
                 // The goblin hits a hero of the other faction.
                 var hero = UnitCreator.createRemoteHero(new Shared.ZoneHeroData { UnitIdx = UnitCreator.GET_INSTANT_HANDLE, PParamID = Warrior, Level = 1,

@@ -451,8 +451,8 @@ namespace PO.Skill
 
         /// <summary>
         /// Returns the cached object when this effect ID was converted before. Skills that use the
-        /// same effect therefore share one instance, and the Probability written by _initSkillData
-        /// is the value from the last skill row processed.
+        /// same effect therefore share one instance, and _initSkillData copies it before writing
+        /// each skill's Probability.
         /// </summary>
         public static EffectPParamData convertEffectData(PParamData_One.Data_SkillEffect effect_data)
         {
@@ -546,6 +546,37 @@ namespace PO.Skill
             return outvalue;
         }
 
+        private static EffectPParamData _copyEffectData(EffectPParamData src)
+        {
+            return new EffectPParamData()
+            {
+                ID = src.ID,
+                ApplyType = src.ApplyType,
+                ApplyScope = src.ApplyScope,
+                ApplyMaxCount = src.ApplyMaxCount,
+                ApplyScopeParams = src.ApplyScopeParams,
+                EffectType = src.EffectType,
+                EffectParams = src.EffectParams,
+                EffectAddParams = src.EffectAddParams,
+                EffectParams_INT = src.EffectParams_INT,
+                EffectAddParams_INT = src.EffectAddParams_INT,
+                HitFX = src.HitFX,
+                HitFXPosType = src.HitFXPosType,
+                HitFXHasParent = src.HitFXHasParent,
+                HitFXRandomMinAngle = src.HitFXRandomMinAngle,
+                HitFXRandomMaxAngle = src.HitFXRandomMaxAngle,
+                AmplifierBuffID = src.AmplifierBuffID,
+                AmplifierDamageType = src.AmplifierDamageType,
+                AmplifierValue = src.AmplifierValue,
+                HitSfxList = src.HitSfxList,
+                AdditionBuff_ConditionID = src.AdditionBuff_ConditionID,
+                AdditionBuff_ApplyID = src.AdditionBuff_ApplyID,
+                NextEffectDelayTime = src.NextEffectDelayTime,
+                NextEffectID = src.NextEffectID,
+                Probability = src.Probability
+            };
+        }
+
         /// <summary>
         /// Fills the three per-skill caches for one row. Each Add throws ArgumentException if the
         /// ID is already present, so call clearAllInitData before initialising again.
@@ -591,7 +622,7 @@ namespace PO.Skill
             if (skill_data.Effect_1_1 != 0)
             {
                 var params_ = new List<EffectPParamData>();
-                var data = convertEffectData(skill_data.Effect_1_1);
+                var data = _copyEffectData(convertEffectData(skill_data.Effect_1_1));
                 // A probability of zero or less is treated as 100, so leaving the chance column
                 // empty means the effect always applies.
                 data.Probability = skill_data.Effect_1_1_P * Constants.DIVIDE_VALUE;
@@ -600,7 +631,7 @@ namespace PO.Skill
 
                 if (skill_data.Effect_1_2 != 0)
                 {
-                    var data2 = convertEffectData(skill_data.Effect_1_2);
+                    var data2 = _copyEffectData(convertEffectData(skill_data.Effect_1_2));
                     data2.Probability = skill_data.Effect_1_2_P * Constants.DIVIDE_VALUE;
                     data2.Probability = data2.Probability <= 0.0f ? 100.0f : data2.Probability;
                     params_.Add(data2);
@@ -612,14 +643,14 @@ namespace PO.Skill
             if (skill_data.Effect_2_1 != 0)
             {
                 var params_ = new List<EffectPParamData>();
-                var data = convertEffectData(skill_data.Effect_2_1);
+                var data = _copyEffectData(convertEffectData(skill_data.Effect_2_1));
                 data.Probability = skill_data.Effect_2_1_P * Constants.DIVIDE_VALUE;
                 data.Probability = data.Probability <= 0.0f ? 100.0f : data.Probability;
                 params_.Add(data);
 
                 if (skill_data.Effect_2_2 != 0)
                 {
-                    var data2 = convertEffectData(skill_data.Effect_2_2);
+                    var data2 = _copyEffectData(convertEffectData(skill_data.Effect_2_2));
                     data2.Probability = skill_data.Effect_2_2_P * Constants.DIVIDE_VALUE;
                     data2.Probability = data2.Probability <= 0.0f ? 100.0f : data2.Probability;
                     params_.Add(data2);
@@ -631,14 +662,14 @@ namespace PO.Skill
             if (skill_data.Effect_3_1 != 0)
             {
                 var params_ = new List<EffectPParamData>();
-                var data = convertEffectData(skill_data.Effect_3_1);
+                var data = _copyEffectData(convertEffectData(skill_data.Effect_3_1));
                 data.Probability = skill_data.Effect_3_1_P * Constants.DIVIDE_VALUE;
                 data.Probability = data.Probability <= 0.0f ? 100.0f : data.Probability;
                 params_.Add(data);
 
                 if (skill_data.Effect_3_2 != 0)
                 {
-                    var data2 = convertEffectData(skill_data.Effect_3_2);
+                    var data2 = _copyEffectData(convertEffectData(skill_data.Effect_3_2));
                     data2.Probability = skill_data.Effect_3_2_P * Constants.DIVIDE_VALUE;
                     data2.Probability = data2.Probability <= 0.0f ? 100.0f : data2.Probability;
                     params_.Add(data2);
