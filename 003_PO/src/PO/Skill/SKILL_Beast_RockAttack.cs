@@ -93,6 +93,9 @@ namespace PO.Skill
 
 			_caster.asMonster().get().getAI().currentState().message(new AI.Message_ClearReserveSkill());
 			_caster.get().disableAlwaysAnimate();
+
+			_caster.get().includeSearching(UnitExcludeKey.SKILL_Beast_RockAttack);
+			_caster.get().showUnitTag(UnitTagVisibleKey.Beast_Jump);
 		}
 
 		public override void customPoint(SkillCustomPoint point)
