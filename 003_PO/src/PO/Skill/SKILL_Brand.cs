@@ -241,9 +241,12 @@ namespace PO.Skill
         public override void finishProc()
         {
             base.finishProc();
-            _caster.get().includeSearching(UnitExcludeKey.SKILL_Brand);
-            _caster.get().showUnitTag(UnitTagVisibleKey.SKILL_Brand);
-            _caster.get().show(UnitVisibleKey.SKILL_Brand);
+            if (Ref.check(this._caster))
+            {
+                _caster.get().includeSearching(UnitExcludeKey.SKILL_Brand);
+                _caster.get().showUnitTag(UnitTagVisibleKey.SKILL_Brand);
+                _caster.get().show(UnitVisibleKey.SKILL_Brand);
+            }
 
             for (int i = 0; i < _model_list.Count; i++)
             {
