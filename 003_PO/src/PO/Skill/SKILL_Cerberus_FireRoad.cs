@@ -92,6 +92,12 @@ namespace PO.Skill
             // target, then starts another rush or finishes after the third.
             if (_rotate)
             {
+                if (!_casting_info.PinnedTarget.check())
+                {
+                    this.forceFinish();
+                    return;
+                }
+
                 Vector3 temp1 = (_casting_info.PinnedTarget.get().getPosition2D() - _caster.get().getPosition2D()).normalized;
                 Vector3 temp2 = _caster.get().getDirection();
 
