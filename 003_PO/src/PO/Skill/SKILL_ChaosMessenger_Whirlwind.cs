@@ -80,11 +80,12 @@ namespace PO.Skill
                 }
 
                 // 거리를 벌릴 수 없다는 가정하에 타겟에 무조건 붙게 셋팅
-                var v = _casting_info.PinnedTarget.get().getPosition() - _caster.get().getPosition();
+                var target = _casting_info.PinnedTarget.get();
+                var v = target != null ? target.getPosition() - _caster.get().getPosition() : default;
                 var distance = v.sqrMagnitude;
                 // A squared distance comparison: the caster chases only while farther than the
                 // threshold and otherwise waits.
-                if (_fWhirlwindTargetToDistance < distance)
+                if (target != null && _fWhirlwindTargetToDistance < distance)
                 {
                     _caster.get().setDirection(v.normalized);
                     _moveAgentCaster.moveToDir(_caster.get().getDirection(), 0f);
