@@ -116,12 +116,13 @@ namespace PO.Skill
             }
 
             _createdAcidData.ElapsedTime += deltaTime;
-            // Once elapsed time reaches the duration the pool is dropped; the next update then
-            // lifts any slow through the null branch below.
+            // Once elapsed time reaches the duration the pool is dropped and any slow is lifted
+            // at once.
             if (DURATION_TIME <= _createdAcidData.ElapsedTime)
             {
                 _createdAcidData = null;
                 _acidTimeOver = true;
+                _SpeedIncreseDebuffUnit();
             }
             else
             {
@@ -215,10 +216,14 @@ namespace PO.Skill
                 var targetRef = monRef.get().getMainTargetUnit();
                 if (Ref.check(targetRef))
                 {
-                    // A target whose move speed ratio is already negative is counted as slowed, so
-                    // leaving the pool will apply the matching increase.
+                    // A target whose move speed ratio is already negative gets the pool slow now,
+                    // so leaving the pool will apply the matching increase.
                     if (targetRef.get().getStat().getStat(PParamData_One._ID_StatInfo.STAT_MoveSpeedRatio) < 0L)
+                    {
                         _debuffUnit = targetRef;
+                        _ApplySkillEffectStat(targetRef, PParamData_One._ID_SkillEffect.BE_FleshGolem_AcidBlood_SpeedDec);
+                        targetRef.get().getMoveAgent().setSpeed(targetRef.get().getMoveSpeed());
+                    }
                 }
                 else
                     willAffect = false;
