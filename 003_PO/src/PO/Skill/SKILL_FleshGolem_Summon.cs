@@ -81,6 +81,10 @@ namespace PO.Skill
         public override void finishProc()
         {
             base.finishProc();
+            if (_currentAttackStep == AttackStep.JUMP)
+            {
+                _caster.get().includeSearching(UnitExcludeKey.SKILL_FleshGolem_Summon);
+            }
             _caster.asMonster().get().getAI().currentState().message(new PO.AI.Message_ClearReserveSkill());
         }
 
