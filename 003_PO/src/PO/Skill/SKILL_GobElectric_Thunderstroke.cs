@@ -72,7 +72,7 @@ namespace PO.Skill
 
                         // 캐릭터 로컬 좌표 + 보정 값
                         var startPos = _startTargetPos + _targetDir * (_skillRadius * 2f) * _projectileCheckCount;
-                        var destPos = _startTargetPos + Vector3.down * 10;
+                        var destPos = startPos + Vector3.down * 10;
                         
                         // 스킬 처리는 발사체의 목표 지점으로 판단하기 때문에 강제 지정을 위해 destPosition에 Vector를 적는다.
                         Singleton<ProjectileLauncher>.Instance.launch(_dmgPrefabName, startPos, startPos, Vector3.down, destPos, null, null, _caster, PParamData_One.FactionRelationType.FRT_Friendly, collisionProjectile);
