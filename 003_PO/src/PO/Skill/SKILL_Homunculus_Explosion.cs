@@ -25,6 +25,8 @@ namespace PO.Skill
             if (!target.check() || target.get().isCorpse())
             {
                 finishInstant();
+                
+                return;
             }
             
             _fireLoopFX = FXHelper.startFX(
@@ -119,6 +121,11 @@ namespace PO.Skill
             }
             
             startEffect(0);
+            
+            if (!_caster.check())
+            {
+                return;
+            }
             
             FXHelper.startFX("FX_Mon_Homunculus_Bombing_Fire", _caster.get().getPosition(), _caster, false);
 
