@@ -53,6 +53,10 @@ namespace PO.Skill {
 
                         // Direction and distance are taken once, at release time, so the rush goes
                         // to where the pinned target stood then and does not follow it afterwards.
+                        if( !Ref.check(_casting_info.PinnedTarget) ) {
+                            _state = State.Instant_End;
+                            break;
+                        }
                         _move_dir = _casting_info.PinnedTarget.get().getPosition() - _caster.get().getPosition();
                         _dist = _move_dir.magnitude;
                         _move_dir.Normalize();
