@@ -213,9 +213,9 @@ namespace PO.Skill {
                                     );
 
             if (tmpProjectile != null) {
-                // The effect index is the shot number, and _effect applies damage only for indices
-                // 0 and 1.
-                tmpProjectile.EffectIndex = _currentAttackCount++;
+                // The effect index is the shot number capped at 1, since _effect applies damage only
+                // for indices 0 and 1.
+                tmpProjectile.EffectIndex = Mathf.Min(_currentAttackCount++, 1);
             }
         }
 
