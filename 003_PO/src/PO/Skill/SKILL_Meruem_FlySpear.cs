@@ -251,9 +251,9 @@ namespace PO.Skill
 			Vector3 diffDir = Quaternion.Euler(0, 90, 0) * _caster.get().getDirection();
 			
 			// 창 크기에 따른 간격
-			float createIntervalSize = _createLineSize / (_spearCreateCount - 1);
-			float curveIntervalSize = _bezierLineSize / (_spearCreateCount - 1);
-			float displayIntervalSize = _displayLineSize / (_spearCreateCount - 1);
+			float createIntervalSize = _createLineSize / Mathf.Max(1, _spearCreateCount - 1);
+			float curveIntervalSize = _bezierLineSize / Mathf.Max(1, _spearCreateCount - 1);
+			float displayIntervalSize = _displayLineSize / Mathf.Max(1, _spearCreateCount - 1);
 			
 			for (int i = 0; i < _spearCreateCount; ++i)
 			{
@@ -289,10 +289,10 @@ namespace PO.Skill
 		private void _spearUpdate(float elapsed_time)
 		{
 			UnitRef targetRef = _casting_info.PinnedTarget;
-			if (Ref.check(targetRef) == false) return;
+			bool hasTarget = Ref.check(targetRef);
 			
 			// 종속된 타겟의 센터 (y가 땅으로 들어가지 않기 위한 요소)
-			Vector3 targetCenterPos = targetRef.get().getCenter();
+			Vector3 targetCenterPos = hasTarget ? targetRef.get().getCenter() : Vector3.zero;
 			
 			// 창 움직이기
 			for (int i = 0; i < _spearList.Count; ++i)
@@ -308,7 +308,7 @@ namespace PO.Skill
 					}
 					case SpearState.Display:
 					{
-						_spearList[i].TargetDir = (targetCenterPos - _spearList[i].PJT_Object.transform.position).normalized;
+						if (hasTarget) _spearList[i].TargetDir = (targetCenterPos - _spearList[i].PJT_Object.transform.position).normalized;
 						
 						// The step is scaled by the curve sampled at the current progress, so the
 						// curve shapes the pace along the path; progress is then clamped to 0..1.
@@ -318,7 +318,7 @@ namespace PO.Skill
 						// The final facing aims from the spear's end slot toward the target
 						// centre, while TargetDir aims from its current position and is frozen
 						// once it stops updating at launch.
-						Vector3 dir = (targetCenterPos - _endPosList[_spearList[i].SpearIndex]).normalized;
+						Vector3 dir = hasTarget ? (targetCenterPos - _endPosList[_spearList[i].SpearIndex]).normalized : _spearList[i].TargetDir;
 						
 						_spearList[i].PJT_Object.transform.forward = Vector3.Lerp(Vector3.down,
 							dir, _spearList[i].BezierTime);
@@ -379,10 +379,10 @@ namespace PO.Skill
 					List<UnitRef> targetList = new List<UnitRef>();
 					
 					UnitRef target = _casting_info.PinnedTarget;
-					// The pinned target is added to the scan's exception list, so it is not among
+					// The caster is added to the scan's exception list, so it is not among
 					// the units collected by this search.
-					if (Ref.check(target))
-						exceptions.Add(target);
+					if (Ref.check(_caster))
+						exceptions.Add(_caster);
 
 					// 원형 서치
 					Scanner.circle(_spearList[i].PJT_Object.transform.position, _spearRadius, Config.TargetSearchDist_Y, exceptions, out targetList);
