@@ -45,6 +45,7 @@ namespace PO.Skill
 
         private float _skillDelayTimer = 0f;
         private bool _skillEnd = false;
+        private float? _savedEffectParam1 = null;
 
 
         public override void startCasting()
@@ -110,7 +111,8 @@ namespace PO.Skill
             if (SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.RVROccupyTutorial)
             {
                 // In the tutorial mode, parameter 1 of that effect is overwritten with 200 on the
-                // shared effect data.
+                // shared effect data until the skill finishes.
+                _savedEffectParam1 = Property.getEffects(0)[0].EffectParams[1];
                 Property.getEffects(0)[0].EffectParams[1] = 200f;
             }
         }
@@ -182,6 +184,11 @@ namespace PO.Skill
         public override void finishProc()
         {
             base.finishProc();
+            if (_savedEffectParam1.HasValue)
+            {
+                Property.getEffects(0)[0].EffectParams[1] = _savedEffectParam1.Value;
+                _savedEffectParam1 = null;
+            }
             if (SingletonMB<World>.Instance.isMyHero(_caster))
             {
                 var test = SingletonMB<World>.Instance.getMainUI().GetWidget<PO.UI.WigRVROccupyCatapultFire>();
