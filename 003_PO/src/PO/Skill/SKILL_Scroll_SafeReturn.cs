@@ -122,10 +122,10 @@ namespace PO.Skill
             if (!_isCompleCasting)
             {
                 Singleton<Account>.Instance.ItemContainer.ResetUseItemResultCallback();
+                return;
             }
 
-            // Reached for every local finish, completed or cancelled, because it comes after the
-            // only early return.
+            // Reached only for a local finish whose cast completed.
             Logic.Items.Req_SafeEscapeHero();
         }
 
