@@ -74,6 +74,11 @@ namespace PO.Skill
 		
 		public override void finishProc()
 		{
+			if (_currentStep == Step.HIDE)
+			{
+				_caster.get().show(UnitVisibleKey.SKILL_SoulAbyss_AmbushAttack);
+				_caster.get().includeSearching(UnitExcludeKey.SKILL_SoulAbyss_AmbushAttack);
+			}
 			base.finishProc();
 		}
 		
