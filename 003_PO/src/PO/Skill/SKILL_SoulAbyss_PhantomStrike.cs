@@ -63,6 +63,8 @@ namespace PO.Skill
 		
 		public override void finishProc()
 		{
+			_caster.get().show(UnitVisibleKey.SKILL_SoulAbyss_PhantomStrike);
+			_caster.get().includeSearching(UnitExcludeKey.SKILL_SoulAbyss_PhantomStrike);
 			base.finishProc();
 		}
 
