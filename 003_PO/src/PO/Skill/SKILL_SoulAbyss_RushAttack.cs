@@ -71,6 +71,7 @@ namespace PO.Skill
                 string ani_name = _getAniName(1);
                 _cur_ani_name = _playAni(1, ani_name, true, 1f);
                 var dist = _rushDestPos - _caster.get().getPosition();
+                _rushDir = dist;
                 // Speed comes from the distance to the destination: 25 units over 0.5 s gives 50
                 // units per second.
                 _rushSpeedPerSec = dist.magnitude / _rushTime;
@@ -94,6 +95,8 @@ namespace PO.Skill
             base.finishProc();
 
             _caster.get().includeSearching(UnitExcludeKey.SKILL_SoulAbyss_RushAttack);
+
+            _DestroryWarning();
          }
 
 		protected override void _updateCustom(float deltaTime)
