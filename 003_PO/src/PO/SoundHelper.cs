@@ -364,10 +364,13 @@ namespace PO
             if (_source_data != null)
             {
 
-                _source_data.Source.Stop();
-                // Restores the authored volume before the source goes back to the container, so
-                // the next OriginVolume read is not the faded value.
-                _source_data.Source.volume = OriginVolume;
+                if (!isStolenSource())
+                {
+                    _source_data.Source.Stop();
+                    // Restores the authored volume before the source goes back to the container, so
+                    // the next OriginVolume read is not the faded value.
+                    _source_data.Source.volume = OriginVolume;
+                }
                 if (_managed)
                 {
                     // A stolen source now belongs to someone else and must not be returned a
