@@ -313,12 +313,10 @@ namespace PO
                 this._bgm = go.AddComponent<SoundHelper>();
             }
 
-            // Stops even when the same name is requested; stop() sets no new Name, so the check
-            // below can still return with the BGM stopped.
-            this._bgm.stop();
-
+            // An empty name stops the BGM; the same name keeps the current BGM playing.
             if (string.IsNullOrEmpty(bgm))
             {
+                this._bgm.stop();
                 return;
             }
 
@@ -326,6 +324,8 @@ namespace PO
             {
                 return;
             }
+
+            this._bgm.stop();
 
             AudioSourceData source = AudioSourceContainer.getBGM(bgm);
             this._bgm._setSource(source);
