@@ -58,9 +58,10 @@ namespace PO
             string tempString = string.Empty;
             if (outputChat && Singleton<ChatManager>.Instance != null)
                 Singleton<ChatManager>.Instance.ReceivedMessageSystem(message, ChatMsgType.NOTICE, out tempString);
+            else
+                tempString = message;
 
-            // When chat output is off or ChatManager is absent, tempString stays empty and nothing
-            // reaches the screen either.
+            // When chat output is off or ChatManager is absent, the message is shown as given.
             if (string.IsNullOrEmpty(tempString))
                 return;
 
