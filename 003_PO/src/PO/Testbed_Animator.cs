@@ -10,13 +10,15 @@ namespace PO
         
         private Animator _animator;
 
-        private int _screen_width = Screen.width;
-        private int _screen_height = Screen.height;
+        private int _screen_width;
+        private int _screen_height;
         
 
         private void Awake() {
             Main.EnableLog = true;
             _animator = GetComponent<Animator>();
+            _screen_width = Screen.width;
+            _screen_height = Screen.height;
         }
         
         private void Start() {
