@@ -227,8 +227,8 @@ namespace PO
 			{
             }
 
-			// Runs after a swallowed failure with go null, which throws.
-			return go.GetComponent<T>();
+			// Runs after a swallowed failure with go null, which returns null.
+			return go != null ? go.GetComponent<T>() : null;
 		}
 
 		void _PopProcess(GameObject go, string key, Transform pop_parent)
