@@ -174,7 +174,7 @@ namespace PO
 		public override void StateUpdate( int unitIdx , PParamData_One.FactionGroupType factionType , Obj_Handing_State handingState , int remainSec )
 		{
 			// Same precedence as the altar: the null check applies only to the OCCUPY branch, so
-			// entering REPAIR always starts a new loop.
+			// entering REPAIR always starts a new loop, after the old one is stopped.
 			if ( _responsedSoundHelper == null && 
 				 _handingState != Obj_Handing_State.OCCUPY 
 				 && handingState == Obj_Handing_State.OCCUPY ||
