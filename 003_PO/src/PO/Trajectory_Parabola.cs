@@ -50,7 +50,7 @@ namespace PO
                 this._flying_direction.Normalize();
                 // If the start facing points away from the target, the projectile flies along the
                 // start facing instead of turning back.
-                if (Mathf.Clamp(Vector3.Dot(start_direction, base._direction), -1f, 1f) < 0f)
+                if (Mathf.Clamp(Vector3.Dot(start_direction, this._flying_direction), -1f, 1f) < 0f)
                 {
                     this._flying_direction = start_direction;
                 }
