@@ -76,12 +76,13 @@ namespace PO
 		{
 			trap.get().SetCoolTime(0.0f, null);
 			trap.get().setMainTargetUnit(null, false, true);
+			_coolingTrapList.Remove(trap);
 		}
 
         public void ActivateTrap(TrapRef trap, UnitRef target)
         {
-            if (Ref.check(target))
-                target.get().isCorpse();
+            if (Ref.check(target) && target.get().isCorpse())
+                return;
 
             // A trap that is still cooling is ignored, so it cannot fire twice in one cooldown.
             if (_coolingTrapList.Exists(v => (v.Equals(trap))))
