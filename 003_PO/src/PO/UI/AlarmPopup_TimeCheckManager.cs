@@ -157,7 +157,7 @@ public class AlarmPopup_TimeCheckManager : MonoBehaviour
 			var dataOpenEventInfo = PParam.GetData_OpenEventInfo( temp.eventParamID );
 
 			if( dataOpenEventInfo.StartMessageID <= 0 ) {
-				return;
+				continue;
 			}
 
 			// Rounds the minutes up. For example, 125 s left gives 2 + 1 = 3, and 30 s left gives
