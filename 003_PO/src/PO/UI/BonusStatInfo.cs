@@ -46,13 +46,14 @@ namespace PO.UI
 		}
 
 		/// <summary>
-		/// Unlike SetInfo, achievementLabel is used here without a null check.
+		/// As in SetInfo, achievementLabel is only used when it is assigned.
 		/// </summary>
 		public void SetApplyColor(bool isAppliedStatBonus)
 		{
 			if (isAppliedStatBonus == true)
 			{
-				achievementLabel.color = Utility.hexToColor("41B98F");
+				if (achievementLabel != null)
+					achievementLabel.color = Utility.hexToColor("41B98F");
 				for (int i = 0; i < _labelCount; ++i)
 				{
 					_nameLabel_List[i].color = Utility.hexToColor("41B98F");
@@ -61,7 +62,8 @@ namespace PO.UI
 			}
 			else
 			{
-				achievementLabel.color = Color.white;
+				if (achievementLabel != null)
+					achievementLabel.color = Color.white;
 				for (int i = 0; i < _labelCount; ++i)
 				{
 					_nameLabel_List[i].color = Color.white;
