@@ -108,6 +108,7 @@ namespace PO.UI
                 {
                     // Only the first reward's amount is kept in _reward_count.
                     _reward_count = tmpType.RewardMax;
+                    _id_item = 0;
                     _SetData(tmpType, _rewardIcon_1, _rewardAmount_1);
                 }
                 else if (i == 1)
@@ -145,7 +146,8 @@ namespace PO.UI
                 else
                 {
                     textureIcon = ItemHelper.GetCurrencyOrItemIcon(rewardInfo.RewardParam);
-                    _id_item = rewardInfo.RewardParam;
+                    if (uiTexture == _rewardIcon_1)
+                        _id_item = rewardInfo.RewardParam;
                 }
 
                 if (textureIcon != null)
