@@ -104,7 +104,8 @@ public class CharacterUIHeroSlot : MonoBehaviour
 
 	private void _selectTween()
 	{
-		var position = this.gameObject.transform.localPosition;
+		var running = this.gameObject.GetComponent<TweenPosition>();
+		var position = (running != null && running.enabled) ? running.to : this.gameObject.transform.localPosition;
 		// Slides the card 90 to the left from wherever it is now; a deselect slides it 90 right,
 		// so the pair has to alternate.
 		var toPosition = position + Vector3.left * 90;
@@ -115,7 +116,8 @@ public class CharacterUIHeroSlot : MonoBehaviour
 
 	private void _deseleteTween()
 	{
-		var position = this.gameObject.transform.localPosition;
+		var running = this.gameObject.GetComponent<TweenPosition>();
+		var position = (running != null && running.enabled) ? running.to : this.gameObject.transform.localPosition;
 		var toPosition = position + Vector3.right * 90;
 
 		var t = TweenPosition.Begin(this.gameObject, 0.3f, toPosition);
