@@ -348,16 +348,16 @@ public class ChatDisplayInfo : MonoBehaviour
                             }
                             else if (userChatMessageType2 == ChatManager.UserChatMessageType.PassiveCardLink)
                             {
-                                if (array3.Length < 4)
+                                if (array3.Length < 5)
                                 {
                                     return;
                                 }
-                                string text5 = array3[0].Replace(ChatManager.passiveCardPParmIDKey, "");
-                                int result18 = Convert.ToInt32(text5);
+                                string text5 = array3[1].Replace(ChatManager.passiveCardPParmIDKey, "");
+                                int result18 = 0;
                                 int.TryParse(text5, out result18);
-                                string value = array3[1].Replace(ChatManager.passiveCardPercentage, "");
-                                string value2 = array3[2].Replace(ChatManager.passiveStatValue1, "");
-                                string value3 = array3[3].Replace(ChatManager.passiveStatValue2, "");
+                                string value = array3[2].Replace(ChatManager.passiveCardPercentage, "");
+                                string value2 = array3[3].Replace(ChatManager.passiveStatValue1, "");
+                                string value3 = array3[4].Replace(ChatManager.passiveStatValue2, "");
                                 ShowPassiveCardToolTip(result18, value, value2, value3);
                             }
                         }
