@@ -366,9 +366,9 @@ namespace PO.UI
             // 획득 메달 수
             _labelGetMedal.SetData(_gainGamePoint, 0.5f);
 
-            // The animation is built with isClear = (ClearType == GCT_Cleared). That value is not
-            // one of the three types checked above.
-            _InitAniData((PParamData_One.GameClearType.GCT_Cleared == gameClear));
+            // The animation is built with isClear = (ClearType == GCT_Win). Lose and draw are
+            // both treated as not cleared.
+            _InitAniData((PParamData_One.GameClearType.GCT_Win == gameClear));
         }
 
         public void OnTouchEscapeKey()
