@@ -253,7 +253,7 @@ namespace PO.UI
 						var messageBox = SingletonMB<MessageBoxManager>.Instance.Show(
 							StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_TITLE_OUTLAW_ENTRANCE),
 							StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_OUTLAW_ENTRANCE, (isDay) ? StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_DAY) : StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_NIGHT),
-							remainChangeTimeSec / 60 - 1u, (isDay) ? StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_NIGHT) : StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_DAY),
+							(remainChangeTimeSec >= 60u) ? remainChangeTimeSec / 60 - 1u : 0u, (isDay) ? StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_NIGHT) : StringTable.GetString(PParamData_One._ID_TextTable.T_OUTLAW_DAY),
 							stayRemainTimeSec / 60, stayRemainTimeSec % 60),
 							eMessageBox.YesNo,
 							"SndUI_Popup_01", 6, true, 980);
