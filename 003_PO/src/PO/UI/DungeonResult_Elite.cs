@@ -285,10 +285,13 @@ namespace PO.UI
 				else
 					_labelGetEtere_Group2.Increase();
 
-				// Without a third-currency group the THIRD_CURRENCY step is jumped over, and the
-				// exp bar is then started only by that step's callback.
+				// Without a third-currency group the THIRD_CURRENCY step is jumped over, so the
+				// exp bar is started here instead of by that step's callback.
 				if (_objThirdCurrencyGroup.activeInHierarchy == false)
+				{
+					expRunner.Run();
 					_animationController.JumpToAniStep((int)ANI_STEP.SHOW_ITEM);
+				}
 			});
 			_animationController.AddAniStepEndCallback((int)ANI_STEP.THIRD_CURRENCY, () =>
 			{
