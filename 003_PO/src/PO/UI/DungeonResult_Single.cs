@@ -374,16 +374,18 @@ namespace PO.UI
                     {
                         _labelGetTowerPoint_Group1.Increase();
 
-                        if (_objGroupTowerPoint_Group1 == null && !_objGroupTowerPoint_Group1.activeInHierarchy)
+                        if (_objGroupTowerPoint_Group1 == null || !_objGroupTowerPoint_Group1.activeInHierarchy)
                         {
+                            progressBarRunner.Run();
                             _animationController.JumpToAniStep((int)ANI_STEP.SHOW_ITEM);
                         }
                     }
                     if (_resultGroup2.activeInHierarchy)
                     {
                         _labelGetTowerPoint_Group2.Increase();
-                        if (_objGroupTowerPoint_Group2 == null && !_objGroupTowerPoint_Group2.activeInHierarchy)
+                        if (_objGroupTowerPoint_Group2 == null || !_objGroupTowerPoint_Group2.activeInHierarchy)
                         {
+                            progressBarRunner.Run();
                             _animationController.JumpToAniStep((int)ANI_STEP.SHOW_ITEM);
                         }
                     }
@@ -528,7 +530,7 @@ namespace PO.UI
         private void _OnTouchNextTowerFloor()
         {
             // _packetlock lets only one of next floor, regame or exit act per screen. It is
-            // cleared only when the entry check fails.
+            // cleared only when there is no next dungeon or the entry check fails.
             if (_packetlock == true)
             {
                 return;
@@ -536,8 +538,13 @@ namespace PO.UI
             _packetlock = true;
 
             PParamData_One.Data_DungeonInfo curDungeonData = PParam.Instance.GetData_DungeonInfo(World.Instance.CurrentMapInfo.ResourceID);
-            // nextDungeonData can be null, and line 537 still dereferences it when it is.
+            // nextDungeonData can be null; the lock is then released and nothing else happens.
             PParamData_One.Data_DungeonInfo nextDungeonData = PParam.Instance.GetData_DungeonInfo(curDungeonData.NextDungeonID);
+            if (nextDungeonData == null)
+            {
+                _packetlock = false;
+                return;
+            }
 
             if(nextDungeonData != null)
             {
