@@ -188,7 +188,7 @@ namespace PO.UI
             // 랭킹
             for (int i = 0; i < _maxRankerRange; i++)
             {
-                if (rankDatas.Count <= i)
+                if (MAX_RANK_ITEM <= i || rankDatas.Count <= i)
                     break;
 
                 var raidRankData      = rankDatas[i];
