@@ -83,10 +83,9 @@ namespace PO.UI
             if (null == findItem)
             {
                 _ReleaseCurrentUIObj();
-                // The item is gone from the inventory, so skip to the next one; false is returned
-                // even if that call opened a prompt.
-                NextItem();
-                return false;
+                // The item is gone from the inventory, so skip to the next one and return whether
+                // that call opened a prompt.
+                return NextItem();
             }
             // Items that are not allowed in the current map mode are skipped in both directions:
             // outlaw field and the other modes.
@@ -358,8 +357,7 @@ namespace PO.UI
             {
                 if(_notUseItemList[i] == Item.PParamID)
                 {
-                    // Returns false only if the item is both declined and already queued; a
-                    // declined ID on a new item index can still pass.
+                    // A declined item ID returns false, whether or not the item is already queued.
                     for (int j = 0 ; j < goodItemCount; j ++)
                     {
                         if(_goodItemIdxList[j] == Item.Idx)
@@ -368,6 +366,7 @@ namespace PO.UI
                             return false;
                         }
                     }
+                    return false;
                 }
             }
             // The item is recommended when the slot is empty, meaning no table row matches the
@@ -411,6 +410,7 @@ namespace PO.UI
                             isEmpty = false;
                         }
                     }
+                    return;
                 }
             }
 
@@ -484,7 +484,13 @@ namespace PO.UI
             Item findItem = Account.Instance.ItemContainer.GetItemByIdx(_currentItemIdx);
 
 
-            // findItem is read here without a null check, unlike the equip path.
+            if (null == findItem)
+            {
+                NextItem();
+                return;
+            }
+
+            // findItem is checked for null above, like the equip path.
             if (World.Instance.getCurrentGameModeType() == GameMode.Type.OutLawField && global::PParam.Instance.GetData_ItemMapFactionInfo(findItem.Data.ItemMapFaction).MT_OutLawField == 0)
             {
                 NextItem();
@@ -544,6 +550,11 @@ namespace PO.UI
             _ReleaseCurrentUIObj();
 
             Item destItem = Account.Instance.ItemContainer.GetItemByIdx(_currentItemIdx);
+            if (null == destItem)
+            {
+                NextItem();
+                return;
+            }
             _touchedItemIdx = _currentItemIdx;
 
             if (ItemMiddleCategory.IC_Middle_PackageBox == destItem.MiddleCategory ||
