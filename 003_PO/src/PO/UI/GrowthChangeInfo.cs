@@ -37,8 +37,9 @@ namespace PO.UI
 
             PParam3.PParamData_One.Data_GrowthAttributeOption prevGrowthAttributeOption =
                 PParam.Instance.GetData_GrowthAttributeOption(targetData.AttrPParamID);
-            PParam3.PParamData_One.Data_GrowthAttributeOption nextGrowthAttributeOption =
-                PParam.Instance.GetData_GrowthAttributeOption(next_growthAttributeData.GrowthAttributeID);
+            PParam3.PParamData_One.Data_GrowthAttributeOption nextGrowthAttributeOption = next_growthAttributeData == null
+                ? null
+                : PParam.Instance.GetData_GrowthAttributeOption(next_growthAttributeData.GrowthAttributeID);
 
             //다음 레벨 텍스트 생성
             string nextLvText = targetData.GrowthLevel < nextLv
