@@ -96,7 +96,7 @@ namespace PO.UI
             // Stays hidden until Start, so the modal blocker does not take touches before setup
             // ends.
             _objInputInterrupt.SetActive(false);    
-            var buttons = _objInputInterrupt.GetComponentsInChildren<ButtonHandler>();
+            var buttons = _objInputInterrupt.GetComponentsInChildren<ButtonHandler>(true);
             foreach (var button in buttons)
             {
                 // Only the child named "InterruptBox" closes the popup; other buttons under the
