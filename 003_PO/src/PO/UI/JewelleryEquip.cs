@@ -2832,8 +2832,11 @@ namespace PO.UI
 		{
 			_setLeftSocket();
 			_setRightSocket();
-			_setLeftSwitchSocket();
-			_setRightSwitchSocket();
+			if (_selectedItem != null && _selectedItem.Data.Grade >= 7)
+			{
+				_setLeftSwitchSocket();
+				_setRightSwitchSocket();
+			}
 		}
 		//---------------------------------------------------------------------
 		public bool IsTargetItemSet()
