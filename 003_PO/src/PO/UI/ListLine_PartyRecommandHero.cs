@@ -83,12 +83,12 @@ namespace PO.UI
 		{
 			PartyListCellData partyListCellData = CellData as PartyListCellData;
 			System.Collections.Generic.List<PartyData> recommandHeroListDataList = Singleton<Account>.Instance.PartyDataContainer.GetRecommandHeroListDataList();
-			if (recommandHeroListDataList.Count.Equals(0))
+			PartyData partyData = null;
+			if (!recommandHeroListDataList.Count.Equals(0))
 			{
-				return;
+				partyData = recommandHeroListDataList.Find((PartyData v) => v.heroIdx == partyListCellData.refHeroIdx);
 			}
 			// When the hero is not in the recommended list, the find list is searched next.
-			PartyData partyData = recommandHeroListDataList.Find((PartyData v) => v.heroIdx == partyListCellData.refHeroIdx);
 			if (partyData == null)
 			{
 				partyData = Singleton<Account>.Instance.PartyDataContainer.GetFindList().Find((PartyData v) => v.heroIdx == partyListCellData.refHeroIdx);
