@@ -233,6 +233,7 @@ namespace PO.UI
 					return;
 				}
 				this._serverMailData = serverMail;
+				this._mailData = null;
 				// Received and expired are both derived from RemoveReason, so they are never true
 				// together on a fresh bind.
 				this._isOpen = (this._serverMailData.RemoveReason == MailRemoveReason.Receive);
