@@ -68,6 +68,7 @@ namespace PO.UI
 		{
 			_msgState = MsgState.PadeIN;
 			_message = message;
+			_messageTimer = 0f;
 
 			// A duration of exactly 0 falls back to Config.SystemMessageRemainTime.
 			if (durationTime.Equals(0f))
@@ -102,8 +103,8 @@ namespace PO.UI
 			}
 			else if (_msgState == MsgState.Show)
 			{
-				// _messageTimer is never reset in the code shown, so a reused instance carries
-				// time over from its previous message.
+				// _messageTimer is reset in InitMessage, so a reused instance starts each
+				// message's show phase from zero.
 				_messageTimer += Time.unscaledDeltaTime;
 				if (_messageTimer >= _messageDurationTime)
 				{
