@@ -53,6 +53,7 @@ namespace PO.UI
 			_costSlot.SetInfo((int)cost_type, Singleton<Account>.Instance.CurrencyContainer.GetCurrency(cost_type));
 			_costSlot.SetScaleAtCountLabel(2.5f);
 			_costLabel.text = _costSlot.GetName();
+			_count = 0;
 			_updateCount();
 		}
 
@@ -63,8 +64,8 @@ namespace PO.UI
 		#region Private method
 		private void _updateCount()
 		{
-			// _count is the step from the last button press (+1 or -1). On Init it still holds the
-			// last step from an earlier use, and the clamp keeps the result inside min and max.
+			// _count is the step from the last button press (+1 or -1). On Init it is reset to 0,
+			// so no earlier step is added, and the clamp keeps the result inside min and max.
 			// Example: max 5, value 5, step +1 gives 6, clamped to 5.
 			_currentValeu = Mathf.Clamp(_count + _currentValeu, _min, _max);
 			_currentValueLabel.text = string.Format("{0}", _currentValeu);
