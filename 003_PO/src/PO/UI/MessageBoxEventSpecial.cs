@@ -34,9 +34,8 @@ namespace PO.UI
 		}
 		public void SetMainDesc(string desc)
 		{
-			// The main description label is disabled here, so the text is set but not drawn unless
-			// the label is enabled elsewhere.
-			_desc_main.enabled = false;
+			// The main description label is enabled here, so the text that is set is drawn.
+			_desc_main.enabled = true;
 			_desc_main.text = desc;
 		}
         public void SetSubDesc(string desc)
