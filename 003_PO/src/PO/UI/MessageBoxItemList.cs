@@ -118,13 +118,17 @@ namespace PO.UI
 							Shared.ItemData data = itemList.Find((Shared.ItemData v) => v.PParamID == costSetList[i].Param);
 							Item itemByIdx = (data != null) ? Singleton<Account>.Instance.ItemContainer.GetItemByIdx(data.ItemIdx) : null;
 							// The item must also exist in the account's inventory; otherwise the
-							// slot is left unset apart from sockets.
+							// slot shows the plain item, as without an item list.
 							if (data != null && itemByIdx != null)
 							{
 								itemSlot.SetInfo(data.ItemIdx, (int)data.SubGrade, data_Item, 0, (int)data.EnchantLevel, (int)data.ExtraLevel, ItemHelper.IsEnchantMax(itemByIdx), false);
 								// Removing the match lets a second cost entry with the same ID
 								// pick the next matching item rather than the same one.
 								itemList.Remove(data);
+							}
+							else
+							{
+								itemSlot.SetInfo(data_Item, 0, 0, 0, false);
 							}
 						}
 						else
@@ -140,6 +144,10 @@ namespace PO.UI
 						{
 							itemSlot.SetInfo(data_Item, costSetList[i].Amount, (int)data2.EnchantLevel, (int)data2.ExtraLevel, false);
 							itemList.Remove(data2);
+						}
+						else
+						{
+							itemSlot.SetInfo(data_Item, costSetList[i].Amount, 0, 0, false);
 						}
 					}
 					else
