@@ -58,8 +58,20 @@ namespace PO.UI
 					_costIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(Logic.Shop.getCurrencyIconName(priceType));
 				}
 
-				// Affordability is checked against gold regardless of priceType.
-				int currency = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold);
+				// Affordability is checked against the balance of priceType.
+				int currency = 0;
+				if(priceType == CurrencyType.Item)
+				{
+					var priceItem = Account.Instance.ItemContainer.GetItemByPParam(itemID);
+					if(priceItem != null)
+					{
+						currency = priceItem.ItemStack;
+					}
+				}
+				else
+				{
+					currency = Account.Instance.CurrencyContainer.GetCurrency(priceType);
+				}
 				if(currency < cost)
 				{
 					_costLabel.color = Color.red;
