@@ -485,8 +485,7 @@ namespace PO.UI
 		}
 
 		/// <summary>
-		/// Removes the party entry and then the first match in the full list. With a duplicate
-		/// handle that match can be a different marker, which is left undestroyed.
+		/// Removes the party entry and then the party marker with this handle from the full list.
 		/// </summary>
 		public void DeletePartyObject(string handle)
 		{
@@ -501,7 +500,7 @@ namespace PO.UI
 			}
 
 			// 전체 리스트에서 삭제
-			var obj = _allObjectList.Find(v => v.Handle == handle);
+			var obj = _allObjectList.Find(v => v.Handle == handle && v is MiniMap_PartyMember);
 			if (obj != null)
 			{
 				_allObjectList.Remove(obj);
