@@ -57,6 +57,7 @@ namespace PO.UI
             {
                 // The skip handler is registered again on every Play call.
                 ButtonHandler.Click(_skipButton, _OnTouchSkip).UseOffset = false;
+                _skipButton.SetActive(false);
             }
 
             _mediaPlayer.gameObject.SetActive( true );
