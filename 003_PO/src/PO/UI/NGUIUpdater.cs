@@ -57,8 +57,12 @@ namespace PO.UI
 			if (!isAdded)
 			{
 				updatable.IsAdded = true;
+				bool isPending = updatable.IsRemoved && this._list.Contains(updatable);
 				updatable.IsRemoved = false;
-				this._list.Add(updatable);
+				if (!isPending)
+				{
+					this._list.Add(updatable);
+				}
 			}
 		}
 		/// <summary>
