@@ -48,6 +48,7 @@ namespace PO.UI
         public void Init()
         {
             _newbieGuideList.Clear();
+            _newbieGuideUpdateList.Clear();
 
             _newbieGuideList.Add(new NewbieGuide_UsePotion());
             _newbieGuideList.Add(new NewbieGuide_RecommandItem());
