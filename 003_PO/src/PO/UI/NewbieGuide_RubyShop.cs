@@ -79,7 +79,7 @@ namespace PO.UI
 
             if (realShopTabInfo != null && realShopTabInfo.goodsInfoList != null)
             {
-                for (int i = 0; i < realShopTabInfo.goodsInfoList.Count; i++)
+                for (int i = 0; i < realShopTabInfo.goodsInfoList.Count && i < copyCell.Length; i++)
                 {
                     int index = (copyCell[i] as ShopGoodsSlot).Index;
                 }
@@ -212,7 +212,7 @@ namespace PO.UI
                     case StepType.Normal:
                         // Looks for the goods at tab order 2; Find gives null if there is none.
                         ShopGoodsInfo normalInfo = realShopTabInfo.goodsInfoList.Find(x => x.ShopGoods.TabOrder == 2);
-                        if (normalInfo.ShopGoods.BuyLimitUserCount != 0)
+                        if (normalInfo != null && normalInfo.ShopGoods.BuyLimitUserCount != 0)
                         {
                             _currStepType = StepType.Normal;
                         }
