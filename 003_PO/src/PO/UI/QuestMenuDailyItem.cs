@@ -72,15 +72,16 @@ namespace PO.UI {
 		/// acting.
 		/// </summary>
 		void _ClickSuppression() {
+			SimpleQuestInfo clickedInfo = _simpleInfo;
 			MessageBox messageBox = MessageBoxManager.Instance.Show(
 				StringTable.GetString( 879165 ),
 				StringTable.GetString( 879166 ),
 				eMessageBox.YesNo );
 
 			messageBox.setButtonInfo( MessageBox.ButtonType._1, StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_USE ), () => {
-				// The quest is looked up again when Yes is pressed, not captured at click time, so
-				// it follows whatever the cell shows by then.
-				Logic.Quest.QuestCompleteClearTicket( Account.Instance.QuestContainer.Find( _simpleInfo ) );
+				// The quest info is captured at click time and looked up again when Yes is pressed,
+				// so it stays the quest that was clicked even if the cell is reused meanwhile.
+				Logic.Quest.QuestCompleteClearTicket( Account.Instance.QuestContainer.Find( clickedInfo ) );
 			} );
 
 			messageBox.setButtonInfo( MessageBox.ButtonType._2, StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_CANCEL ), null );
