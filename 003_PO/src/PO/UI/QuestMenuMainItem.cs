@@ -25,6 +25,9 @@ namespace PO.UI {
 			// UseOffset is turned off so the whole row does not shift on press.
 			_thisButton = ButtonHandler.Click( this.gameObject, e => _ClickItem() );
 			_thisButton.UseOffset = false;
+			if ( _simpleInfo != null ) {
+				UpdateItem( _simpleInfo );
+			}
 		}
 		#endregion
 		#region private Function
@@ -75,8 +78,8 @@ namespace PO.UI {
 				_labelTitle.color = Constants.COLOR_QUEST_EVENT;
 			}
 
-			// _thisButton is null until Start runs, so the disabled colour is set only after the
-			// first frame.
+			// _thisButton is null until Start runs, so Start refreshes the row to set the disabled
+			// colour.
 			if ( _thisButton != null ) {
 				_thisButton.SetupUIWidget();
 				_thisButton.IsDisableColor = (questState == QuestState.Completed);
