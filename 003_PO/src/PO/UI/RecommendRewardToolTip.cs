@@ -213,11 +213,15 @@ public class RecommendRewardToolTip : MonoBehaviour, IBackShieldHelper
             return;
         }
 
-        // An empty state hides the label. _objExchange is only ever switched on here and is not
-        // switched back off.
+        // An empty state hides the label. _objExchange is switched on with a state and off
+        // without one.
         if (state == "")
         {
             _labelBelongingState.gameObject.SetActive(false);
+            if (_objExchange != null)
+            {
+                _objExchange.SetActive(false);
+            }
             return;
         }
 
