@@ -120,8 +120,9 @@ namespace PO.UI
 			{
 				return;
 			}
-			// Always reads the ShopBase table, even for an ad banner's ID.
-			PParamData_One.Data_ShopBase data_ShopBase = PParam.Instance.GetData_ShopBase(this._currentCellData.shopBaseID);
+			// An ad banner's badge follows the shop base it links to.
+			int shopBaseID = this.IsADBanner ? PParam.Instance.GetData_ShopADBase(this._currentCellData.shopBaseID).ShopBase : this._currentCellData.shopBaseID;
+			PParamData_One.Data_ShopBase data_ShopBase = PParam.Instance.GetData_ShopBase(shopBaseID);
 			BadgeState state = BadgeState.Hide;
 			List<int> shopTabsWithFreeShopGoods = Singleton<Account>.Instance.ShopDataContainer.GetShopTabsWithFreeShopGoods();
 			List<BadgeShopGoods> badgeGoodsList = Singleton<Account>.Instance.ShopDataContainer.GetBadgeGoodsList();
