@@ -34,6 +34,8 @@ namespace PO.UI
 
         private void Start()
         {
+            if (null != _gradeUpFx)
+                return;
             _gradeUpFx = FXUIHelper.GetFxUI("FX/Prefabs/FXUI/FX_UI_Conveyance_Essence_ST", _enchantLevel.transform, _enchantLevel, 0, 1);
             _gradeUpFx.SetActive(false);
         }
@@ -112,6 +114,9 @@ namespace PO.UI
         /// </summary>
         public void PlayGradeUpFx()
         {
+            if (null == _gradeUpFx)
+                Start();
+
             if (_gradeUpFx.activeSelf)
             {
                 var particle = _gradeUpFx.GetComponentInChildren<ParticleSystem>();
