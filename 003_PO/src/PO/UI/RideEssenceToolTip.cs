@@ -80,6 +80,7 @@ namespace PO.UI
                 {
                     uiInfo.title.gameObject.SetActive(true);
                     uiInfo.value.gameObject.SetActive(true);
+                    uiInfo.compare.gameObject.SetActive(true);
 
                     var openInfo = statOpenInfos[i];
 
