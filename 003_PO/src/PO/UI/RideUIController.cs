@@ -76,6 +76,7 @@ namespace PO.UI
             {
                 _speed = 0;
                 _lastTouchPos = Input.mousePosition;
+                _CalcSpeed();
                 _ridePressed = false;
                 // Releasing returns before any rotation, so that frame does not rotate.
                 return;
