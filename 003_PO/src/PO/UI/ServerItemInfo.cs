@@ -103,6 +103,7 @@ namespace PO.UI
 			// MaxUser of 0 gives Infinity, or NaN when CurUser is also 0. NaN fails every
 			// comparison and falls through to saturation, and so does Infinity.
 			float rate = (float)_currentCellData.serverGroupData.CurUser / (float)_currentCellData.serverGroupData.MaxUser;
+			bool isBlocked = false;
 			if (_currentCellData.serverGroupData.IsAccountCreateLimit == true)
 			{
 				_limitedGenerateObject.SetActive(true);
@@ -110,8 +111,8 @@ namespace PO.UI
 				// 블자, 아칸 둘다 없는 경우
 				if (_currentCellData.myHeroserverInfoData.HeroCount == 0 && _currentCellData.myHeroserverInfoData.HeroCount_2 == 0)
 				{
-					// This disabling never takes effect, because both the maintenance and the
-					// normal branch below call _SetButtonActive(true).
+					// The maintenance and normal branches below keep this disabled through isBlocked.
+					isBlocked = true;
 					_SetButtonActive(false);
 				}
 			}
@@ -129,13 +130,13 @@ namespace PO.UI
 				_congestionStateObject.SetActive(false);
 				_saturationStateObject.SetActive(false);
 
-				_SetButtonActive(true);
+				_SetButtonActive(!isBlocked);
 			}
 			else
 			{
 				_maintenanceStateObject.SetActive(false);
 
-				_SetButtonActive(true);
+				_SetButtonActive(!isBlocked);
 
 				// The thresholds must rise in order seamless ≤ normal ≤ congestion; e.g. 300/1000
 				// = 0.3 lands in the first band it does not exceed.
