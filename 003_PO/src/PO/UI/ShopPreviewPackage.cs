@@ -90,7 +90,7 @@ namespace PO.UI
                     // The detail view opens 10 above this popup's panel depth, so it draws on top.
                     // For a depth of 50 that is 60.
                     int depth = GetComponent<UIPanel>().depth + 10;
-                    ItemHelper.ShowSimpleView(packetageCurrenctType, rewardParam, amount, true, WinID.NONE, depth);
+                    ItemHelper.ShowSimpleView(currencyType, rewardParam, amount, true, WinID.NONE, depth);
                 });
                 PParamData_One.Data_Item data = PParam.Instance.GetData_Item(rewardParam);
 
