@@ -119,12 +119,16 @@ namespace PO.UI
 
 			_labelBroken.gameObject.SetActive (isBroken);
 
-			// The button is only disabled when the jewel is not enchantable. Nothing here
-			// re-enables it for enchantable jewels.
+			// The button is disabled when the jewel is not enchantable and enabled otherwise.
 			if (!isEnchantable)
 			{
 				_btnRegistration.GetComponent<ButtonHandler> ().IsEnabledWithColor = false; 
 				Utility.SetColorAtButtonSpriteAndLabel (_btnRegistration, false, true, "button_1_3", "button_1_2");
+			}
+			else
+			{
+				_btnRegistration.GetComponent<ButtonHandler> ().IsEnabledWithColor = true;
+				Utility.SetColorAtButtonSpriteAndLabel (_btnRegistration, true, true, "button_1_3", "button_1_2");
 			}
 			// The click handler is registered again on every call, in addition to the one
 			// registered in Awake.
