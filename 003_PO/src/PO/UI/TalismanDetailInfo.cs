@@ -105,6 +105,7 @@ namespace PO.UI
 
             _objButtonSell = Utility.findChild(gameObject, "ButtonSell");
             _objButtonEnchant = Utility.findChild(gameObject, "ButtonEnchant");
+            _objButtonSuccession = Utility.findChild(gameObject, "ButtonSuccession");
             _objButtonLink = Utility.findChild(gameObject, "ButtonLink");
             _objButtonDecompose = Utility.findChild(gameObject, "ButtonDecompose");
             _objButtonEnchantRegist = Utility.findChild(gameObject, "ButtonEnchantRegist");
@@ -323,6 +324,8 @@ namespace PO.UI
 
         public void ForceBtnSuccessionEnable(bool enable)
         {
+            if (_objButtonSuccession == null)
+                return;
             _btnEnable(_objButtonSuccession, enable);
         }
 
