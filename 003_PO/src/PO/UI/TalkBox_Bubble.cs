@@ -45,9 +45,12 @@ namespace PO.UI
                 {
                     Logger.error("말풍선을 생성하는데 UnitIdx : {0} 인 유닛의 TagBase가 없다.", info.UnitIDX);
                 }
-                // Bubbles from units that are not the player's heroes get a depth from 130 up to
-                // 230, depending on DistRatio. For example, a DistRatio of 0.5 gives 180.
-                depth = DEPTH_VALUE_OTHER_HERO + DEPTH_VALUE_OTHER_HERO_ADD_BY_DIST * _unitTagBase.DistRatio;
+                else
+                {
+                    // Bubbles from units that are not the player's heroes get a depth from 130 up to
+                    // 230, depending on DistRatio. For example, a DistRatio of 0.5 gives 180.
+                    depth = DEPTH_VALUE_OTHER_HERO + DEPTH_VALUE_OTHER_HERO_ADD_BY_DIST * _unitTagBase.DistRatio;
+                }
             }
             
 
