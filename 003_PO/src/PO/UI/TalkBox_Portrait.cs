@@ -343,7 +343,7 @@ namespace PO.UI
                 }
                 else if (uiTexture.mainTexture.name != trueportraitName.Remove(0, 4))
                 {
-                    ResourceManager.unloadTexture(uiTexture.mainTexture);
+                    _ReleasePortrait(uiTexture);
                     iconTex = SingletonMB<ResourceManager>.Instance.GetIcon(trueportraitName);
                 }
 									
@@ -508,10 +508,10 @@ namespace PO.UI
 
             gameObject.SetActive(false);
 
-            // Both portrait textures are released on close; _SetTexutre loads them again on the
-            // next open.
-            ResourceManager.unloadTexture(_portraitTextreLeft.mainTexture);
-            ResourceManager.unloadTexture(_portraitTextreRight.mainTexture);
+            // Both loaded portrait textures are released on close; _SetTexutre loads them again on
+            // the next open.
+            _ReleasePortrait(_portraitTextreLeft);
+            _ReleasePortrait(_portraitTextreRight);
 
             // 대화 상호작용 쉴드
             Singleton<Manager>.Instance.OnShieldHelperDisappear(this);
@@ -521,6 +521,16 @@ namespace PO.UI
                 _escapeInfo.Release();
                 _escapeInfo = null;
             }
+        }
+
+        private void _ReleasePortrait(UITexture uiTexture)
+        {
+            Texture tex = uiTexture.mainTexture;
+            if (tex != SingletonMB<HeroPortraitStudio>.Instance.Current && tex != SingletonMB<HeroPortraitStudio>.Instance.Second)
+            {
+                ResourceManager.unloadTexture(tex);
+            }
+            uiTexture.mainTexture = null;
         }
 
         public void OnTouchEscapeKey()
