@@ -373,7 +373,7 @@ namespace PO.UI
 						// pass null and rely on the cached data.
 						Interface.sender<PO.Network.ILoginSender>().ReqCNMyHeroServerInfos(login_authkey, delegate(ResCNMyHeroServerInfos myheroServerInfos)
 						{
-							this._serverList.Init(this, selectedServerGroupID, serverGroupDatas, myheroServerInfos.cnMyHeroServerInfoList);
+							this._serverList.Init(this, selectedServerGroupID, serverGroupDatas, (myheroServerInfos != null && myheroServerInfos.cnMyHeroServerInfoList != null) ? myheroServerInfos.cnMyHeroServerInfoList : new List<SharedWeb.CNMyHeroServerInfoData>());
 						});
 						return;
 					}
