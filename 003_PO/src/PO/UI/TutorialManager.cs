@@ -30,6 +30,7 @@ namespace PO.UI
 
         private TutorialStepData _currStepData;
         private float _currElapsedTime;
+        private int _stepSerial;
 
         public bool IsStartTutorial
         {
@@ -185,7 +186,12 @@ namespace PO.UI
             _mainMaskFrame.alpha = DEFAULT_MASK_ALPHA_VALUE * stepData.FrameAlpha;
             // Drawing waits for StepStartDelay. The null check on stepData runs only after that
             // delay, inside _ShowStep.
-            HideSingletonMB<CoroutineDelegate>.Instance.startTimer(stepData.StepStartDelay, () => _ShowStep(stepData));
+            int serial = ++_stepSerial;
+            HideSingletonMB<CoroutineDelegate>.Instance.startTimer(stepData.StepStartDelay, () =>
+            {
+                if (serial == _stepSerial)
+                    _ShowStep(stepData);
+            });
         }
 
         private void _ShowStep(TutorialStepData stepData)
@@ -266,9 +272,10 @@ namespace PO.UI
                             else
                             {
                                 fxMaskObject = SingletonMB<ResourceManager>.Instance.Load(TUTORIAL_PREFAB_PATH_MASK_RACTANGLE, false) as GameObject;
-                                // This needs a BoxCollider on the target. Without one,
-                                // targetBoxCollider is null here.
-                                FXMaskSize = new Vector2(targetBoxCollider.size.x + MASK_PADDING, targetBoxCollider.size.y + MASK_PADDING);
+                                // Uses the target's BoxCollider size. Without one, the target's
+                                // widget bounds are used instead.
+                                Vector3 maskBaseSize = targetBoxCollider != null ? targetBoxCollider.size : NGUIMath.CalculateRelativeWidgetBounds(_targetObject.transform).size;
+                                FXMaskSize = new Vector2(maskBaseSize.x + MASK_PADDING, maskBaseSize.y + MASK_PADDING);
                             }
 
                             if (fxMaskObject != null)
@@ -333,6 +340,7 @@ namespace PO.UI
         {
             // Clearing _isStartTutorial makes the next lateUpdate deactivate this object.
             _isStartTutorial = false;
+            _stepSerial++;
             SingletonMB<World>.Instance.UnLockEscapeKey(LockEscapeKeyType.QuestTutorial);
             if (_escapeInfo != null)
             {
