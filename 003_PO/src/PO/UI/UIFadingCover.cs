@@ -78,10 +78,11 @@ namespace PO.UI
 			this._background.color = color;
 			this._background.alpha = 0f;
 
-			// A zero or negative duration snaps to opaque and the fade-in callback is not called.
+			// A zero or negative duration snaps to opaque and the fade-in callback is called at once.
 			if (duration <= 0f)
 			{
 				this._background.alpha = 1f;
+				this._OnFinishedFadeIn();
 				return;
 			}
 
