@@ -163,9 +163,9 @@ namespace PO.UI
                     _actionFXProgressDone = null;
                 }
 
-                // The target callback can fire here and again in the next block in the same frame
-                // when target equals bound.
-                if (_actionProgressSatisfyTargetPoint != null)
+                // When target equals bound the target callback is left to the next block, so it
+                // fires once per frame.
+                if (_actionProgressSatisfyTargetPoint != null && _currentValue < _targetValue)
                     _actionProgressSatisfyTargetPoint();
             }
 
