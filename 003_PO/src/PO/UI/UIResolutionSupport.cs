@@ -58,6 +58,7 @@ namespace PO.UI
         bool _is_notch_left_applied = true;
 
         TweenPosition _tweenPosition;
+        float _applied_tween_offset_x = 0f;
 
         bool _is_initialized = false;
 
@@ -154,20 +155,24 @@ namespace PO.UI
             //edit에서 다시 Init()호출되는 것을 막기 위해.
             is_update_in_edit = false;
 
-            _transform = transform;
+            if (_transform == null)
+            {
+                _transform = transform;
+                _init_local_pos = _transform.localPosition;
+                _init_local_scale = _transform.localScale;
+            }
             _tweenPosition = this.GetComponent<TweenPosition>();
-            _init_local_pos = _transform.localPosition;
-            _init_local_scale = _transform.localScale;
 
             _SetResolutionInfo();
 
             //tween offset
             if (_tweenPosition != null)
             {
-                // This shift is added in place on every Init call. Calling Init twice, for example
-                // through SetResolutionModify, shifts the tween twice.
-                _tweenPosition.from.x += _cur_resolution_info._tween_offset_x;
-                _tweenPosition.to.x += _cur_resolution_info._tween_offset_x;
+                // Only the change from the previously applied shift is added, so calling Init again
+                // does not shift the tween twice.
+                _tweenPosition.from.x += _cur_resolution_info._tween_offset_x - _applied_tween_offset_x;
+                _tweenPosition.to.x += _cur_resolution_info._tween_offset_x - _applied_tween_offset_x;
+                _applied_tween_offset_x = _cur_resolution_info._tween_offset_x;
             }
 
             // On screens narrower than 16:9 the wide-only flags are cleared for good on this
