@@ -215,9 +215,8 @@ namespace PO.UI
 				    // Scale runs from NameTagMinScale at ratio 0 up to 1 at ratio 1.
 				    _thisTransform.localScale = Vector3.one * Mathf.Lerp(Config.NameTagMinScale, 1f, _preDistRatio);
 				    // Other units fade linearly below ratio 0.3, e.g. ratio 0.15 gives alpha 0.5;
-				    // at 0.3 or above the alpha is not raised again here.
-				    if (_unitIdx != Singleton<Account>.Instance.CurrentUnitIdx &&
-				       _preDistRatio < FADE_OUT_DIST_RATIO)
+				    // at 0.3 or above the alpha is clamped back to 1.
+				    if (_unitIdx != Singleton<Account>.Instance.CurrentUnitIdx)
 				        _setAlphaColor(_preDistRatio / FADE_OUT_DIST_RATIO);
 				}
 			}
