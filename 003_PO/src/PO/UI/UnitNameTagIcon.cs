@@ -249,7 +249,7 @@ namespace PO.UI
 			{
 				_loadingImg.gameObject.SetActive( true );
 
-				SingletonMB<ResourceManager>.Instance.GetIcon( iconPath );
+				_loadingImg.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon( iconPath );
 			}
 			else
 			{
@@ -260,7 +260,7 @@ namespace PO.UI
 			{
 				_loadingImg2.gameObject.SetActive( true );
 
-				SingletonMB<ResourceManager>.Instance.GetIcon( iconPath2 );
+				_loadingImg2.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon( iconPath2 );
 			}
 			else
 			{
