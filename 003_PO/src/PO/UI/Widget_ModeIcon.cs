@@ -170,11 +170,11 @@ namespace PO.UI
             if (dstObject != null)
             {
                 // The timer is registered once per category. Note that the result may be null if
-                // the icon has no active RVRTimerLabelcs child, and _ChangeTimer would then call
+                // the icon has no RVRTimerLabelcs child, and _ChangeTimer would then call
                 // into a null reference.
                 if (!_goTimer.ContainsKey(matchKey))
                 {
-                    var timerLabel = dstObject.GetComponentInChildren<RVRTimerLabelcs>(false);
+                    var timerLabel = dstObject.GetComponentInChildren<RVRTimerLabelcs>(true);
                     _goTimer.Add(matchKey, timerLabel);
                 }
             }
