@@ -228,9 +228,9 @@ namespace PO.UI
         /// </summary>
         public void SetBuffIconState(bool state, bool beyondState)
         {
-            // activeInHierarchy is also false when the panel itself is inactive, so calling this
-            // while hidden always takes the group 2 branch.
-            if (_resultGroup1.activeInHierarchy)
+            // activeSelf reflects the group chosen by SetGainExp even while the panel itself is
+            // inactive.
+            if (_resultGroup1.activeSelf)
             {
                 _spriteExpBuffIcon_Group1.SetActive(state);
             }
@@ -260,7 +260,7 @@ namespace PO.UI
         /// </summary>
         public void IncreaseGainExp()
         {
-            if (_resultGroup1.activeInHierarchy)
+            if (_resultGroup1.activeSelf)
             {
                 _increaseNumberGainExp_Group1.Increase();
             }
