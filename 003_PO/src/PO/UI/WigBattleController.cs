@@ -964,11 +964,14 @@ namespace PO.UI
 
         void _DisappearSecondSkill()
         {
-            // An open during the wait clears nothing but replaces the tween; the flag check skips
-            // the hide once the slide in has finished.
+            // An open during the wait keeps the bar where it is and clears the delay flag instead
+            // of hiding it.
             if (_runSecondSkillDelay)
             {
-                _SlideSecondSkill(false);
+                if (_isOpenSecondarySkill)
+                    _runSecondSkillDelay = false;
+                else
+                    _SlideSecondSkill(false);
             }
         }
 
