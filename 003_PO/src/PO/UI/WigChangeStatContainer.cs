@@ -61,14 +61,15 @@ namespace PO.UI
             }
             else if (_time >= 2.5f)
             {
-                // Only the first _max_index labels are faded. If more than statLabels.Count stats
-                // were added, _max_index goes past the list and this would index out of range.
-                for (int i = 0; i < _max_index; i++)
+                // Only the first _max_index labels are faded, capped at statLabels.Count since
+                // labels are reused in a ring once more stats than labels were added.
+                int fade_count = Mathf.Min(_max_index, statLabels.Count);
+                for (int i = 0; i < fade_count; i++)
                 {
                     TweenAlpha tween = TweenAlpha.Begin(statLabels[i].gameObject, 0.2f, 0.0f, 0.0f);
                     // Only the last label's tween hides the widget, so it hides once the final
                     // fade ends.
-                    if (i == _max_index - 1)
+                    if (i == fade_count - 1)
                         tween.AddOnFinished(delegate()
                         {
                             this.Hide();
