@@ -144,7 +144,7 @@ namespace PO.UI
                     // time, so a bar fills in about 0.3 seconds whatever its length, even while
                     // the game is paused. At 60 fps and a 200 target, that is about 11 pixels per
                     // frame.
-                    imgStatusbar.width += ( int )((float)finalImageSize * Time.unscaledDeltaTime / _plyaTime );
+                    imgStatusbar.width += Mathf.Max( 1, ( int )((float)finalImageSize * Time.unscaledDeltaTime / _plyaTime ) );
 
                     // Clamps the last step so the width never overshoots the target.
                     if( imgStatusbar.width > finalImageSize )
