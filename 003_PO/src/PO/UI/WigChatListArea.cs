@@ -188,8 +188,9 @@ namespace PO.UI
 			// Object Pullin
 			if (Config.ChatDisplayCount <= _displayInfoList.Count)
 			{
-				var popinObj = _displayInfoList[0];
-				_displayInfoList.RemoveAt(0);
+				int popinIndex = asFirstSibling ? _displayInfoList.Count - 1 : 0;
+				var popinObj = _displayInfoList[popinIndex];
+				_displayInfoList.RemoveAt(popinIndex);
 				(_ownerWindow as WinChatting).ReturnDisplayInfo(popinObj);
 			}
 		}
