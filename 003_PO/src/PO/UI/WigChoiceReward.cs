@@ -200,6 +200,13 @@ namespace PO.UI
                 _escapeInfo.Release();
                 _escapeInfo = null;
             }
+
+            if (_closeCallback != null)
+            {
+                var callback = _closeCallback;
+                _closeCallback = null;
+                callback();
+            }
         }
     }
 }
