@@ -108,7 +108,7 @@ namespace PO.UI
 
                 _wigEnchantCounter.SetCount(1);
                 _wigEnchantCounter.SetEnableBtnMinus(false);
-                _wigEnchantCounter.SetEnableBtnPlus(!_costumeCardItemData.isEnchantMax);
+                _wigEnchantCounter.SetEnableBtnPlus(!_costumeCardItemData.isEnchantMax && _GetEnchantEnableMaxCount(_costumeCardItemData) > 1);
 
                 _wigCostumeCardItem.SetLevel( _costumeCardItemData.costumeData.EnchantLevel + 1 , _costumeCardItemData.isEnchantMax);
 
@@ -495,9 +495,9 @@ namespace PO.UI
             int needGold = 0;
             int availableCount = 0;
 
-            // The loop runs with enchantCount below enchantMaxCount, so the last level is never
-            // checked; reaching it returns enchantMaxCount whether or not it is affordable.
-            for(int enchantCount = 1; enchantCount < enchantMaxCount; enchantCount++)
+            // The loop checks every level up to and including enchantMaxCount; when all are
+            // affordable it ends and returns enchantMaxCount.
+            for(int enchantCount = 1; enchantCount <= enchantMaxCount; enchantCount++)
             {
                 var enchantInfo = _enchantInfoList[_currEnchantLevel + enchantCount - 1];
                 needGold += enchantInfo.NeedGold;
