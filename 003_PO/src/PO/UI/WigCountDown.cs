@@ -22,8 +22,8 @@ namespace PO.UI
         private double _remain_time;
         private int _displayLimitCount;
         /// <summary>
-        /// Starts at -1 so the first qualifying second always shows. It is not reset by StartCount,
-        /// so a restarted count skips any second equal to the last one shown.
+        /// Starts at -1 so the first qualifying second always shows. StartCount resets it to -1,
+        /// so a restarted count shows every qualifying second again.
         /// </summary>
         private int _preRemain_time = -1;
         private bool _finished;
@@ -51,6 +51,7 @@ namespace PO.UI
         public void StartCount(int totalTime, int displayLimitCount, Action completeCallback = null)
         {
             _finished = false;
+            _preRemain_time = -1;
             _remain_time = totalTime;
             _displayLimitCount = displayLimitCount;
             _completeCallback = completeCallback;
