@@ -68,7 +68,7 @@ namespace PO.UI
         }
 
         /// <summary>
-        /// This sets the range and value to zero whatever is_enable is; afterwards _Refresh
+        /// When is_enable is false this sets the range and value to zero; afterwards _Refresh
         /// disables all four buttons because 0 is both the min and the max.
         /// </summary>
         public void UpdateEnable(bool is_enable)
@@ -77,9 +77,12 @@ namespace PO.UI
             _bh_plus.IsEnabledWithColor = is_enable;
             _bh_min.IsEnabledWithColor = is_enable;
             _bh_max.IsEnabledWithColor = is_enable;
-            _min_count = 0;
-            _cur_count = 0;
-            _max_count = 0;
+            if (!is_enable)
+            {
+                _min_count = 0;
+                _cur_count = 0;
+                _max_count = 0;
+            }
 
             _Refresh();
 
