@@ -87,7 +87,12 @@ namespace PO.UI
 			ButtonHandler.Click(_btnCancel, (x) => {if (null != OnCancelPreReserve) OnCancelPreReserve();} );
 			ButtonHandler.Click(_btnSave, (x) => 
 			{ 
-				ScreenCapture.CaptureScreenshotAsTexture();
+				Destroy( ScreenCapture.CaptureScreenshotAsTexture() );
+				
+				if (null != OnSavePreReserve) 
+					OnSavePreReserve();
+				
+				_completePopup.SetActive( true );
 			} );
 			
 			ButtonHandler.Click(_btnTwitter, (x) => 
