@@ -78,11 +78,10 @@ namespace PO.UI
             for (int i = 0; i < this._list_slot.Count; i++)
             {
                 BoardSlot boardSlot = this._list_slot[i];
-                // Row comes from the column size, but the column comes from the row size. This
-                // only matches row-major order while both are equal (5 and 5: slot 7 gives x 2, y
-                // 1).
+                // Row and column both come from the column size, matching row-major order (5
+                // columns: slot 7 gives x 2, y 1).
                 int num = i / this._column_size;
-                int num1 = i % this._row_size;
+                int num1 = i % this._column_size;
                 boardSlot.SetXY(num1, num);
                 ButtonHandler.Click(boardSlot.gameObject, new ButtonHandler.listener(this.OnClick));
                 ButtonHandler.LongPress(boardSlot.gameObject, new ButtonHandler.listener(this.OnLongPress), "");
