@@ -377,13 +377,16 @@ namespace PO.UI
 
             _dungeonDifficulty.text = StringTable.GetString(dungeonInfo.DifficultyText);
             CultureInfo enUsCultureInfo = Utility.GetCultureInfo();
-            // Assumes dungeonID is in the list; itemData is dereferenced without a null check. The
+            // Skipped when dungeonID is not in the list. The
             // displayed difficulty number is the one-based position, and the prev/next buttons
             // hide at the first and last items.
             DungeonListScrollItem itemData = _dungeonItemList.Find((x) => x.GetDungeonID() == dungeonID);
-            _dungeonDifficultyNumber.text = String.Format("{0} {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DUNGEON_DIFFICULTY), (itemData.Index + 1).ToString("N0", enUsCultureInfo));
-            _prevDungeonBtn.SetActive(itemData.Index != 0);
-            _nextDungeonBtn.SetActive(itemData.Index != _dungeonItemList.Count - 1);
+            if (itemData != null)
+            {
+                _dungeonDifficultyNumber.text = String.Format("{0} {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DUNGEON_DIFFICULTY), (itemData.Index + 1).ToString("N0", enUsCultureInfo));
+                _prevDungeonBtn.SetActive(itemData.Index != 0);
+                _nextDungeonBtn.SetActive(itemData.Index != _dungeonItemList.Count - 1);
+            }
 
             _recommendLevel.text = dungeonInfo.RecommandLevel.ToString("N0", enUsCultureInfo);
             // Red when the recommended level exceeds the hero level by more than the configured
