@@ -104,6 +104,11 @@ namespace PO.UI
         /// </summary>
         void _ClearAllTab()
         {
+            if (_selector != null)
+            {
+                _selector.transform.SetParent(null, false);
+            }
+            
             List<Transform> tabItemList = _grid.GetChildList();
             for (int i = 0; i < tabItemList.Count; i++)
             {
