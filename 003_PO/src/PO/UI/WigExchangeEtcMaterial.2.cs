@@ -105,11 +105,14 @@ namespace PO.UI
         }
 
         /// <summary>
-        /// Opens the count picker for the selected offer. This relies on an offer having been
-        /// touched first, since _cur_exchange_data is dereferenced before any null check.
+        /// Opens the count picker for the selected offer. It does nothing while no offer is
+        /// selected.
         /// </summary>
         void _OnExchange(ButtonHandler buttonHandle)
         {
+            if (_cur_exchange_data == null)
+                return;
+
             var Data_Exchange = _cur_exchange_data.Data;
 
 			//변경되는 아이템을 가져온다
@@ -472,6 +475,12 @@ namespace PO.UI
             if (_cur_material_item != null)
             {
 				var pParamData_One = PParam.Instance.GetData_ItemExchangeGetInfo( _cur_material_item.ID );
+
+				if (pParamData_One == null)
+				{
+					Logger.error(" cur_itemExchangeInfo가 null이다!!! ");
+					return;
+				}
 
 				var msgBox		= SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 
