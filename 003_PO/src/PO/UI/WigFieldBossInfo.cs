@@ -100,13 +100,14 @@ namespace PO.UI
 
             for (int i = 0; i < reuseGrid.gameObject.transform.childCount; ++i)
             {
-                // bossItem can be null, and the first branch calls it without checking for null.
+                // bossItem can be null, so both branches check it before use.
                 FieldBossInfoItem bossItem = reuseGrid.gameObject.transform.GetChild(i).gameObject.GetComponent<FieldBossInfoItem>();
                 PParam3.PParamData_One.Data_BossEventInfo bossData = bossEventInfo != null ? PParam.Instance.GetData_BossEventInfo(bossEventInfo.BossEventID) : null;
 
                 if (bossEventInfo == null || bossData == null)
                 {
-                    bossItem.SetSelectedFrame(false);
+                    if (bossItem != null)
+                        bossItem.SetSelectedFrame(false);
                 }
                 else if (bossItem != null && bossItem.GetBossEventInfo_Name != null)
                 {
