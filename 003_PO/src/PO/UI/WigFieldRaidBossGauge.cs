@@ -105,6 +105,8 @@ namespace PO.UI
 			_info		= null;
 			_bossUnit	= null;
 			_bossType	= BossType.None;
+			_tempHpRatio		= 10;
+			_check_hp5percent	= false;
 
 			gameObject.SetActive(false);
 		}
