@@ -199,6 +199,14 @@ namespace PO.UI
             {
                 int settingCount = 0;
 
+                for (int c = _uiGrid_Reward.transform.childCount - 1; c >= 0; c--)
+                {
+                    Transform oldSlot = _uiGrid_Reward.transform.GetChild(c);
+                    oldSlot.gameObject.SetActive(false);
+                    oldSlot.parent = null;
+                    Destroy(oldSlot.gameObject);
+                }
+
                 for (int i = 0; i < _rewardGroupDataList.Count; i++)
                 {
                     GameObject clone = Instantiate<GameObject>(_prefab_rewardSlot);
