@@ -160,8 +160,9 @@ namespace PO.UI
         /// <param name="targetItem"></param>
         public void SetTargetItemSlot(Item targetItem)
         {
-            // A new slot is created under _targetItemSlotTr on every call; the earlier one is not
-            // removed here.
+            // A new slot is created under _targetItemSlotTr on every call; the earlier one is
+            // removed first.
+            NGUITools.DestroyChildren(_targetItemSlotTr);
             _targetItemSlot = ItemHelper.CreateItemSlot(_targetItemSlotTr, 0.8f);
             _targetItemSlot.SetInfo(targetItem.Idx, targetItem.SubGrade, targetItem.Data, targetItem.ItemStack, targetItem.EnchantLV, (int)targetItem.ExtraLevel, false, false);
 
