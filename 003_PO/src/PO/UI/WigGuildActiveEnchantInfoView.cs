@@ -77,14 +77,14 @@ namespace PO.UI
                             // sends no request.
                             if (!this.cur_new_enchantItemInfo.isLifted)
                             {
-                                Data_GuildActiveEnchant data_guildActiveEnchant = PParam.Instance.GetData_GuildActiveEnchant(cur_type_GAE_data.MaxGAEnchantPParamID);
-                                if (data_guildActiveEnchant != null)
+                                Data_GuildActiveEnchant data_guildActiveEnchant = (cur_type_GAE_data != null) ? PParam.Instance.GetData_GuildActiveEnchant(cur_type_GAE_data.MaxGAEnchantPParamID) : null;
+                                if ((cur_type_GAE_data == null) || (data_guildActiveEnchant != null))
                                 {
-                                    // The next level is looked up by EnchantLevel alone, taking
-                                    // the first match across all groups, and that level's cost is
-                                    // what is checked against the guild points.
-                                    int next_level = data_guildActiveEnchant.EnchantLevel + 1;
-                                    Data_GuildActiveEnchant data_guildActiveEnchant2 = PParam.Instance.GetAllData_GuildActiveEnchant().Find<KeyValuePair<int, Data_GuildActiveEnchant>>(y => y.Value.EnchantLevel == next_level).Value;
+                                    // The next level is looked up by EnchantLevel within this
+                                    // enchant type's group, and that level's cost is what is
+                                    // checked against the guild points.
+                                    int next_level = ((data_guildActiveEnchant != null) ? data_guildActiveEnchant.EnchantLevel : 0) + 1;
+                                    Data_GuildActiveEnchant data_guildActiveEnchant2 = PParam.Instance.GetAllData_GuildActiveEnchant().Find<KeyValuePair<int, Data_GuildActiveEnchant>>(y => y.Value.GroupType == this.cur_new_enchant_type && y.Value.EnchantLevel == next_level).Value;
                                     if (data_guildActiveEnchant2 != null)
                                     {
                                         if (Singleton<PO.Account>.Instance.GuildContainer.MyGuildData.GuildActivePoint >= data_guildActiveEnchant2.CostPoint)
