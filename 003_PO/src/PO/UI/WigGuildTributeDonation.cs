@@ -194,7 +194,10 @@ namespace PO.UI
         private void _Close()
         {
             if (_escape_info != null)
+            {
                 _escape_info.Release();
+                _escape_info = null;
+            }
 
             // Closing clears the shared selection list so picks from this screen do not carry over
             // into other bag screens.
@@ -405,6 +408,8 @@ namespace PO.UI
             Item tempItem = null;
             int totalAddTributeValue = 0;
             List<long> selectedItemList = Singleton<Account>.Instance.ItemContainer.GetSelectItemList();
+            Dictionary<long, int> selectedStackableItemData = wigItemTribute.GetStackableItemData();
+            int selectedStackCount = 0;
             for (int i = 0; i < selectedItemList.Count; ++i)
             {
                 tempItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(selectedItemList[i]);
@@ -413,15 +418,17 @@ namespace PO.UI
                     Logger.error("없는 아이템에 대한 데이터 접근!! 길드 공물 대상으로 선택할 수 없습니다!!");
                     continue;
                 }
-                // Each selected item adds its unit TributeValue once here, even when a larger
-                // stack amount was recorded for it, so this sum can be lower than the total shown
-                // by _SetAddedTributePoint.
-                totalAddTributeValue += tempItem.Data.TributeValue;
+                // Each selected item adds its TributeValue times its recorded stack amount, or
+                // once when no amount was recorded, matching _SetAddedTributePoint.
+                if (selectedStackableItemData.TryGetValue(selectedItemList[i], out selectedStackCount))
+                    totalAddTributeValue += tempItem.Data.TributeValue * selectedStackCount;
+                else
+                    totalAddTributeValue += tempItem.Data.TributeValue;
             }
-            // The check sums today's item-tribute count, every selected item once at its unit
-            // value, and this pick at value times count. E.g. used 40, selected 2 items worth 5
-            // each, picking 3 of a 10-value item gives 40 + 10 + 30 = 80, which against a limit of
-            // 60 asks for confirmation instead of refusing.
+            // The check sums today's item-tribute count, every selected item at its value times
+            // its recorded amount, and this pick at value times count. E.g. used 40, selected 2
+            // items worth 5 each, picking 3 of a 10-value item gives 40 + 10 + 30 = 80, which
+            // against a limit of 60 asks for confirmation instead of refusing.
             if (currentUsedTributePointFromDailyMaterialItem + totalAddTributeValue + itemData.TributeValue * tributeTargetItemStackCount > _itemTributeDonationDailyLimit)
             {
                 var title = StringTable.GetString(14835);
