@@ -75,7 +75,7 @@ namespace PO.UI
 			int size = storedItemList.Count;
 			int row = 0;
 			bool isNewItemOn = false;
-			for ( int i = 0; i < size; i++ )
+			for ( int i = 0; i < size && isNewItemOn == false; i++ )
 			{
 				if( i % 4 == 0 && i > 4 )
 				{
