@@ -152,6 +152,7 @@ namespace PO.UI {
 			
 			//슬롯 셋팅 
 			_SetEnchantItemSlot(registerDestItem);
+			_selctEnchantDestItem = registerDestItem;
 
 			// 라벨 셋팅
 			_SetEnchantLabel(registerDestItem, plusEnchantInfo);
