@@ -332,8 +332,9 @@ namespace PO.UI
             List<int> dismountItemIndexList = new List<int>();
             for (int i = 0; i < slotButtonList.Length; i++)
             {
-                // Expects the hero's quick slot list to hold at least as many entries as there are
-                // buttons.
+                // Slots beyond the hero's quick slot list are empty and have nothing to dismount.
+                if (i >= Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs.Count)
+                    continue;
                 int itemPParamID = Account.Instance.CurrentHeroData.ItemQuickSlotPParamIDs[i];
                 Item item = Account.Instance.ItemContainer.GetItemByPParam(itemPParamID);
                 if (item != null)
