@@ -643,11 +643,11 @@ namespace PO.UI
 			}
 
 			_ID_StatInfo statInfo_ID = data.statInfo_ID;
-			// The correction value is first scaled by 0.01 and rounded to a whole multiplier, then
+			// The correction value is first divided by 100 to give the multiplier, then
 			// the result drops everything below 100 and divides by 100. Example: stat_value 500,
-			// _curCorrectionValue 250 gives Round(2.5) = 2 (Unity rounds half to even), tmpValue
-			// 1000, and 1000 minus 0 times 0.01 gives 10.
-			float tmpValue = data.stat_value * Mathf.Round(_curCorrectionValue * 0.01f);
+			// _curCorrectionValue 250 gives a multiplier of 2.5, tmpValue
+			// 1250, and 1250 minus 50 times 0.01 gives 12.
+			float tmpValue = data.stat_value * (_curCorrectionValue / 100f);
 			int stat_value = Mathf.RoundToInt((tmpValue - (tmpValue % 100)) * 0.01f);
 			slot.SetInfo(statInfo_ID, stat_value);
 		}
