@@ -116,7 +116,10 @@ namespace PO.UI
 		protected override void Awake()
 		{
 			base.Awake();
-			_Init();
+			if( this._initialized == false )
+			{
+				_Init();
+			}
 		}
 
 		private void _Init()
