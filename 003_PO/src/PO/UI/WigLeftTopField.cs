@@ -63,10 +63,13 @@ namespace PO.UI
 		
 			//hive 프로모션 컨텐츠 숨기기
 			var isHiveContentOn = Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_Announcement_Button);
-			// Runs even when _buttonHiveNews is null, unlike the null-guarded click binding above.
+			// Skipped when _buttonHiveNews is null, like the null-guarded click binding above.
 			// The news button's visibility is decided here by the content-hide config, after the
 			// checkNews request has been sent.
-			_buttonHiveNews.SetActive(isHiveContentOn);
+			if (_buttonHiveNews != null)
+			{
+				_buttonHiveNews.SetActive(isHiveContentOn);
+			}
 		}
 
 
@@ -141,6 +144,10 @@ namespace PO.UI
 		}
 
 		public void SetAdRewardBtn(bool on_off){
+			if (_buttonAdReward == null)
+			{
+				return;
+			}
 			_buttonAdReward.SetActive(on_off);
 		}
 
