@@ -535,7 +535,7 @@ namespace PO.UI
 			// The one-time "new content" badge is cleared and saved on the first real click. This
 			// relies on ContentsType, which _UpdateContentsVersionUI sets only for buttons under
 			// version control; for the rest it keeps its default value.
-			if (BadgeManager.Contain(BadgeType.Contents, (int)subButtonInfo.ContentsType))
+			if (subButtonInfo.Badge != null && BadgeManager.Contain(BadgeType.Contents, (int)subButtonInfo.ContentsType))
 			{
 				// Badge can be null for buttons registered without a badge.
 				subButtonInfo.Badge.Ones(false);
