@@ -349,6 +349,8 @@ namespace PO.UI
 			else
 			{
 				_currencyType = currencyType;
+				_chargeable = true;
+				_currencyChargeTimer.enabled = true;
 				
 				PParam3.PParamData_One.Data_CostTypeInfo currencyTypeInfo = CurrencyContainer.GetCostTypeInfo(_currencyType);
 				if (currencyTypeInfo != null)
@@ -379,7 +381,7 @@ namespace PO.UI
 				
 				ButtonHandler.Click(_addbuttonGO, e=> {_onOpenCurrncyShop(_currencyType);});
 				// The add button is shown only when the currency has a shop.
-				_addbuttonGO.SetActive(currencyTypeInfo.ShopBase != 0);
+				_addbuttonGO.SetActive(currencyTypeInfo != null && currencyTypeInfo.ShopBase != 0);
 
 				_is_last_currency = true;
 			}
