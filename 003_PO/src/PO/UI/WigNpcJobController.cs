@@ -66,7 +66,7 @@ namespace PO.UI
         }
 
         /// <summary>
-        /// Clicks every active job button, not just the first. If none are active, an error is
+        /// Clicks only the first active job button. If none are active, an error is
         /// logged.
         /// </summary>
         public void OpenOneNpcJob()
@@ -79,6 +79,7 @@ namespace PO.UI
                 {
                     _OnClickJob(btn.GetComponent<ButtonHandler>());
                     isOpenedJob = true;
+                    break;
                 }
             }
 
