@@ -325,11 +325,13 @@ namespace PO.UI
             if (slot != null)
                 slot._useMagicStone(toggleState);
 
-            slot.StartCoolTime(1, 1);
+            if (slot != null)
+                slot.StartCoolTime(1, 1);
             // The button is disabled for 1 second so that repeated taps cannot send a burst of
             // toggle requests.
             _buttonAutoMagicStone.IsEnabled = false;
-            slot.StartCoolTime(1, 1);
+            if (slot != null)
+                slot.StartCoolTime(1, 1);
             HideSingletonMB<CoroutineDelegate>.Instance.startTimer(1, _EnableButtonAutoMagicStone);
         }
         void _EnableButtonAutoMagicStone()
