@@ -211,8 +211,9 @@ namespace PO.UI
             var title = StringTable.GetString(_ID_TextTable.T_COMMON_QUEST);
             var message = StringTable.GetString(_ID_TextTable.T_MESSAGE_BOX_QUEST_GIVE_UP);
 
-            // The callback reads _seletedSimpleInfo when Yes is pressed, not when the box opens. A
-            // refresh in between changes which quest is given up.
+            // The quest is taken when the box opens, so a refresh before Yes is pressed does not
+            // change which quest is given up.
+            var giveUpInfo = _seletedSimpleInfo;
             SingletonMB<MessageBoxManager>.Instance.Show(title,
                                                          message,
                                                          eMessageBox.YesNo,
@@ -223,7 +224,7 @@ namespace PO.UI
                                                                           {
                                                                               if (GiveUpButtonCallback != null)
                                                                               {
-                                                                                  GiveUpButtonCallback.Invoke(_seletedSimpleInfo);
+                                                                                  GiveUpButtonCallback.Invoke(giveUpInfo);
                                                                               }
                                                                           });
         }
@@ -449,7 +450,8 @@ namespace PO.UI
             if (isEmpty)
             {
                 _seletedSimpleInfo = null;
-                noQuestNotice.SetActive(true);
+                var hasQuest = mainCount + subCount + etcCount > 0;
+                noQuestNotice.SetActive(!hasQuest);
 
                 _trackButtonHandle.IsEnabledWithColor = false;
                 _giveUpButtonHandle.IsEnabledWithColor = false;
@@ -457,7 +459,7 @@ namespace PO.UI
                 button_sprite.color = Utility.hexToColor("646464ff");
                 var button_label = _giveUpButtonHandle.GetComponentInChildren<UILabel>();
                 button_label.color = Utility.hexToColor("787878ff");
-                _uiScrollView.gameObject.SetActive(false);
+                _uiScrollView.gameObject.SetActive(hasQuest);
             }
             else
             {
