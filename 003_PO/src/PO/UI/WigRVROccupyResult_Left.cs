@@ -163,7 +163,7 @@ namespace PO.UI
 			// Both groups show the same alliance-coin icon, so it is set once here, before SetData
 			// decides which group is visible.
 			this._SetCurrencyTexture();
-			if (_minimapCore == null)
+			if (_minimapCoreGO == null)
 			{
 				return;
 			}
@@ -648,6 +648,7 @@ namespace PO.UI
 			HeroRef hero = World.Instance.getMainHero();
 			_currentHeroLevel = hero.get().getLevel();
 			int preHeroExp, maxHeroExp;
+			bool isBeyondBar = false;
 			// The bar values are relative to the start of the current level. At max level they are
 			// measured within the awaken range, beyond the exp table within the beyond-exp range,
 			// and otherwise within the normal level range.
@@ -662,6 +663,7 @@ namespace PO.UI
 				var expTable = PParam.Instance.GetAllData_ExpTable();
 				if (hero.get().getLevel() >= expTable.Count)
 				{
+					isBeyondBar = true;
 					preHeroExp = (int)(hero.get().getBeyondExp() - hero.get().getStartBeyondExp());
 					maxHeroExp = (int)(hero.get().getEndBeyondExp() - hero.get().getStartBeyondExp());
 				}
@@ -685,13 +687,14 @@ namespace PO.UI
 			}
 
 			_currentHeroAwakenLevel = awakenLevel;
+			int barGainExp = isBeyondBar ? gainBeyondExp : gainExp;
 			// This is the experience left after filling the current bar. For example, with pre
 			// 300, gain 500 and max 600, it is 200. It is negative when no level is gained.
-			_excessExpForProgress = preHeroExp + gainExp - maxHeroExp;
+			_excessExpForProgress = preHeroExp + barGainExp - maxHeroExp;
 			_progressExp.Init();
 			// The bar animates from the old value to the old value plus the gain. When it reaches
 			// max, _progressRunDone handles the level-up.
-			_progressExp.SetValues(preHeroExp, preHeroExp + gainExp, maxHeroExp);
+			_progressExp.SetValues(preHeroExp, preHeroExp + barGainExp, maxHeroExp);
 			_progressExp.SetDoneCallback(_progressRunDone);
 
 			if(true == isGuildWar)
