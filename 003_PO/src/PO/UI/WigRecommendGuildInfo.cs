@@ -120,7 +120,11 @@ namespace PO.UI
             _imgGuildEmblemBack.gameObject.SetActive(true);
 
             _imgGuildEmblemSymbol.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(PParam.Instance.GetData_GuildEmblemInfo(_currSelectGuildData.EmblemSymbol).EmblemImage);
-            _imgGuildEmblemBack.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(PParam.Instance.GetData_GuildEmblemInfo(_currSelectGuildData.EmblemBackground).EmblemImage);
+            var emblemBackInfo = PParam.Instance.GetData_GuildEmblemInfo(_currSelectGuildData.EmblemBackground);
+            if (emblemBackInfo != null)
+                _imgGuildEmblemBack.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(emblemBackInfo.EmblemImage);
+            else
+                _imgGuildEmblemBack.gameObject.SetActive(false);
             _lblGuildName.text = _currSelectGuildData.GuildName;
             _lblGuildLevel.text = string.Format("{0}", _currSelectGuildData.GuildLevel);
             _lblGuildMaster.text = _currSelectGuildData.MasterName;
