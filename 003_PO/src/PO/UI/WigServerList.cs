@@ -135,10 +135,18 @@ namespace PO.UI
             // otherwise only the old cell is cleared here and the caller must mark the new one.
             if (_selectedIndex == selectedIndex)
                 return false;
-            ServerInfoCellData cellData = _grid.GetCellData(_selectedIndex) as ServerInfoCellData;
-            if (cellData != null)
-                cellData.isSelected = false;
-            _grid.UpdateCellData(_selectedIndex);
+            int gridIndex = 0;
+            foreach (var data in _grid.GetAllCellData())
+            {
+                ServerInfoCellData cellData = data as ServerInfoCellData;
+                if (cellData != null && cellData.Index == _selectedIndex)
+                {
+                    cellData.isSelected = false;
+                    _grid.UpdateCellData(gridIndex);
+                    break;
+                }
+                ++gridIndex;
+            }
             _selectedIndex = selectedIndex;
             return true;
         }
@@ -167,9 +175,8 @@ namespace PO.UI
 
             _current_tabType = tabType;
 
-            // A zero group ID skips the rebuild, so the tab decoration changes but the list keeps
-            // its old contents.
-            if (_selectedServerGroupID != 0)
+            // The list is rebuilt once server data has been set.
+            if (_listServerData != null)
                 _SetServerInfoList(_selectedServerGroupID);
         }
 
