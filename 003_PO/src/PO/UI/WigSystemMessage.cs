@@ -104,12 +104,33 @@ namespace PO.UI
         }
         
         /// <summary>
-        /// Passed to SystemMessage as its expiry callback and always drops the oldest notice. It
-        /// throws on an empty queue, so it relies on messages expiring oldest-first.
+        /// Always drops the oldest notice. It throws on an empty queue.
         /// </summary>
         public void DeleteNoticeMessage()
         {
             this._message_Top.Dequeue();
+            this._disableCheck();
+        }
+
+        private void _deleteNoticeMessage(SystemMessage expired)
+        {
+            var remaining = new Queue<SystemMessage>();
+            foreach (SystemMessage eachMessage in this._message_Top)
+            {
+                if (eachMessage != expired)
+                {
+                    remaining.Enqueue(eachMessage);
+                }
+            }
+            this._message_Top = remaining;
+
+            SystemMessage[] messages = this._message_Top.ToArray();
+            for (int i = 0; i < this.Label_Top.Length; i++)
+            {
+                int index = messages.Length - 1 - i;
+                Label_Top[i].text = index >= 0 ? messages[index].Message : string.Empty;
+            }
+
             this._disableCheck();
         }
 
@@ -150,7 +171,7 @@ namespace PO.UI
 
             {
                 var newMessage = new SystemMessage();
-                newMessage.InitMessage(noticeMsg, durationTime, DeleteNoticeMessage);
+                newMessage.InitMessage(noticeMsg, durationTime, () => this._deleteNoticeMessage(newMessage));
                 this._message_Top.Enqueue(newMessage);
             }
 
