@@ -889,14 +889,15 @@ namespace PO.UI
         // 뒤로가기 대응.
         public void OnTouchEscapeKey()
         {
+            _clearAllStatInfo(true);
             this.Close();
         }
 
         #region Network Event
 
         /// <summary>
-        /// On reconnect the popup simply closes, the same as the back key. Its stored data is not
-        /// cleared.
+        /// On reconnect the popup simply closes, the same as the back key. Its stored data is
+        /// cleared as well.
         /// </summary>
         public void OnReconnectedGameServer()
         {
