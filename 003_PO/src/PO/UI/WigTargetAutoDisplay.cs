@@ -75,7 +75,7 @@ namespace PO.UI
 
                 if (dataList != null)
                 {
-                    if (!dataList[i].IsTarget)
+                    if (i < dataList.Length && !dataList[i].IsTarget)
                         _itemList[i].SetActiveTarget(false);
                 }
 
