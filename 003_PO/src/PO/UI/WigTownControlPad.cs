@@ -132,9 +132,9 @@ namespace PO.UI
 				find_index = 1;
 				// Walks the clip offset down one slot at a time to find the current slot, then
 				// adds one. Example: clip offset 180 gives find_index 3. The loop stops at
-				// _townSlot_Counts - 1.
+				// _townSlot_Counts - _SHOW_SIZE.
 				find_x_pos = _reuseGridItemList.m_ReuseScrollView.panel.clipOffset.x;
-				for (int slot_index = 2; slot_index < _townSlot_Counts; slot_index++)
+				for (int slot_index = 2; slot_index <= _townSlot_Counts - _SHOW_SIZE; slot_index++)
 				{
 					if (find_x_pos < _SLOT_SIZE)
 					{
@@ -150,7 +150,7 @@ namespace PO.UI
 				// 左側描画(Aに行く方向)
 				find_index = -1;
 				// The negated clip offset is used here, so the loop stops as soon as it is zero or
-				// positive. From a positive clip offset this leaves find_index at -1.
+				// positive. From a zero clip offset find_index is held at 0.
 				find_x_pos = -_reuseGridItemList.m_ReuseScrollView.panel.clipOffset.x;
 				for (int slot_index = _townSlot_Counts; slot_index > _SHOW_SIZE; slot_index--)
 				{
@@ -162,6 +162,7 @@ namespace PO.UI
 					find_x_pos += _SLOT_SIZE;
 					find_index++;
 				}
+				find_index = Mathf.Max(find_index, 0);
 			}
 
 			_FocusSlot(find_index);
