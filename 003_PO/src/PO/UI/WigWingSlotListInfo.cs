@@ -498,7 +498,10 @@ namespace PO.UI
 				_promotionBtnHander.IsEnabledWithColor = false;
 			}
 
-			SingletonMB<World>.Instance .getMainUI().GetWidget<WigWingDisplayInfo>().IsEnablePromotionMaterialCount();
+			bool enoughPromotionMaterial = SingletonMB<World>.Instance .getMainUI().GetWidget<WigWingDisplayInfo>().IsEnablePromotionMaterialCount();
+			if (_objEnablePromotionFX != null) {
+				_objEnablePromotionFX.SetActive (wing.HasItem && wing.WingPParamData.TranscendenceResultID != 0 && enoughPromotionMaterial);
+			}
 			// Promotion shows only for owned wings and acquisition only for missing ones; the two
 			// are never visible together.
 			_promotionBtn.SetActive (wing.HasItem);
