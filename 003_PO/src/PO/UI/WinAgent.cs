@@ -73,6 +73,10 @@ namespace PO.UI
                 }
                 , () =>
                 {
+                    if (_agentDataList == null)
+                    {
+                        return;
+                    }
                     _UpdateAgents();
                     _UpdateTip();
                 });
