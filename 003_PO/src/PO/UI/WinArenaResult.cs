@@ -641,7 +641,7 @@ namespace PO.UI
             {
                 foreach (var tmpData in data)
                 {
-                    if (tmpData.Key > level)
+                    if (tmpData.Key >= level)
                     {
                         break;
                     }
