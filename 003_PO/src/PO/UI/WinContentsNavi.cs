@@ -280,11 +280,10 @@ namespace PO.UI
                     {
                         if (contentsNaviBlock.activeSelf)
                         {
-                            UpdateRewardableFX();
-                            UpdateComplete();
-
                             if (_currentCellData != null && _currentCellData.contentsNaviBlockInfo != null)
                             {
+                                UpdateRewardableFX();
+                                UpdateComplete();
                                 _currentCellData.currentWindUI.UpdateRewardSelectBlock(_currentCellData.contentsNaviBlockInfo.pparam.Index);
                             }
 
@@ -817,14 +816,25 @@ namespace PO.UI
         {
             // The request sends the group, the block position and the reward. After the response,
             // only the button state is refreshed here.
-            if (_selectedContentsNaviBlock != null && _selectedContentsNaviBlock.ContentsNaviBlockInfo.IsRewardable())
+            ContentsNaviBlockInfo selectedInfo = null;
+            var contentsNaviGroup = Account.Instance.ContentsNaviContainer.ContentsNaviGroups[_sortedContentsNaviGroupIndices[_selectedTabIndex]];
+            for (int i = 0; i < contentsNaviGroup.contentsNaviBlocks.Count; i++)
+            {
+                if (contentsNaviGroup.contentsNaviBlocks[i].pparam.Index == SelectedContentsNaviBlockIndex)
+                {
+                    selectedInfo = contentsNaviGroup.contentsNaviBlocks[i];
+                    break;
+                }
+            }
+
+            if (_selectedContentsNaviBlock != null && selectedInfo != null && selectedInfo.IsRewardable())
             {
                 Logic.ContentsNavi.ReqReciveContentNavigation(
-                    _selectedContentsNaviBlock.ContentsNaviBlockInfo.pparam.ContentsGroup,
-                    _selectedContentsNaviBlock.ContentsNaviBlockInfo.pparam.ContentsBlockIndex,
-                    _selectedContentsNaviBlock.ContentsNaviBlockInfo.pparam.RewardType,
-                    _selectedContentsNaviBlock.ContentsNaviBlockInfo.pparam.RewardParam,
-                    _selectedContentsNaviBlock.ContentsNaviBlockInfo.pparam.RewardAmount,
+                    selectedInfo.pparam.ContentsGroup,
+                    selectedInfo.pparam.ContentsBlockIndex,
+                    selectedInfo.pparam.RewardType,
+                    selectedInfo.pparam.RewardParam,
+                    selectedInfo.pparam.RewardAmount,
                     () =>
                     {
                         _UpdateButtonState();
