@@ -158,6 +158,10 @@ namespace PO.UI
             ValueNotification.Register(ValueNotification.Type.GolemTicket, _valueNotificationCabllack);
 
             // Dev clear buttons and cheat objects are always removed at startup.
+            for (int i = 0; i < _devClearButtonList.Count; i++)
+            {
+                Destroy(_devClearButtonList[i]);
+            }
             _devClearButtonList.Clear();
 
             Destroy(Utility.findChild(gameObject, "CheatObjs"));
