@@ -312,11 +312,12 @@ namespace PO.UI
 				}
 
 				// In DPS mode the stored total is divided by the seconds between the first and
-				// last hit. For example, 300 over 2 s gives 150. A zero total skips the division.
+				// last hit. For example, 300 over 2 s gives 150. A zero total or a zero time span
+				// skips the division.
 				if(_currentValueType == ValueType.Damage)
 					cellData.value = attackerInfo.Value.totalDamage;
 				else if(_currentValueType == ValueType.DPS)
-					cellData.value = attackerInfo.Value.totalDamageDPS == 0f ? 0f : attackerInfo.Value.totalDamageDPS / (float)(attackerInfo.Value.endTime - attackerInfo.Value.startTime).TotalSeconds;
+					cellData.value = (attackerInfo.Value.totalDamageDPS == 0f || (attackerInfo.Value.endTime - attackerInfo.Value.startTime).TotalSeconds <= 0) ? 0f : attackerInfo.Value.totalDamageDPS / (float)(attackerInfo.Value.endTime - attackerInfo.Value.startTime).TotalSeconds;
 			}
 
             if(_currentSortType != SortType.None)
@@ -404,7 +405,7 @@ namespace PO.UI
 		private void _UpdateSeletectedDefenderName()
 		{
 			// Unit index 0 means no defender is selected.
-			if(_selectedDefenderUnitIdx == 0)
+			if(_selectedDefenderUnitIdx == 0 || SelectedDefenderInfo == null)
 				_name.text = "클릭하여 피격 유닛 선택";
 			else
 				_name.text = string.Format("{0} {1}", _selectedDefenderUnitIdx, SelectedDefenderInfo.name);
