@@ -94,9 +94,9 @@ namespace PO.UI
         {
             base.OnCloseWindow();
 
-            // The growth widget is always cleared; _slotClear only clears the current tab, so the
-            // option widget is cleared only when it is the active tab.
+            // Both widgets are always cleared; _slotClear only clears the current tab.
             _wig_growthAttributeEnchant.Clear();
+            _wig_optionChange.Clear();
             _growthTargetItem = null;
             _growthRscItem = null;
             _optionChangeItem = null;
