@@ -50,7 +50,7 @@ namespace PO.UI
         void _refreshTicektAmount(int amount)
         {
             Logic.EventDungeon.RefreshEventDungeonUI();
-            if( this.IsActive())
+            if( this.IsActive() && _eventDungeonList.Count > 0)
                 _SelectTab(_currTabIdx, _currStageIdx, true);
         }
         protected override void OnOpenWindowDone()
