@@ -216,10 +216,11 @@ namespace PO.UI
                     return;
                 _is_window_clicked = true;
                 // Nothing is left to claim, so only the event banner is turned off and the window
-                // stays open.
+                // closes.
                 if (_attend_event_data.AttendCount >= _attend_event_data.Rewards.Count)
                 {
                     Logic.Events.UpdateEventBanner(PParamData_One.EventType.EventType_SpecialAttend, false);
+                    Close(false);
                 }
                 else
                 {
