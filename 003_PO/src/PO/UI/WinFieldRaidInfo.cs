@@ -387,8 +387,11 @@ namespace PO.UI
                 
                 // This runs even when the loop above already selected a default, redrawing the
                 // same dungeon twice. If no entry has Type 8 and nothing was selected before,
-                // _selectedDungeonInfo is still null here.
-                _ShowMultiRaidDetailInfo(_selectedDungeonInfo);
+                // _selectedDungeonInfo is still null here and the redraw is skipped.
+                if (_selectedDungeonInfo != null)
+                {
+                    _ShowMultiRaidDetailInfo(_selectedDungeonInfo);
+                }
             }
 
             if(_recommandLV != null)
@@ -518,8 +521,8 @@ namespace PO.UI
                     }
 
                     _enterCostAmount.text = string.Format("X {0}", _amount);
-                    // costTypeInfo is dereferenced here even when the lookup above returned null.
-                    Texture2D currencyIcon = ResourceManager.Instance.GetIcon(costTypeInfo.Icon);
+                    // The icon is looked up only when the lookup above found cost type info.
+                    Texture2D currencyIcon = costTypeInfo != null ? ResourceManager.Instance.GetIcon(costTypeInfo.Icon) : null;
                     if (currencyIcon != null)
                         _enterCurrency.mainTexture = currencyIcon;
 
