@@ -44,12 +44,22 @@ namespace PO.UI
             // 가이드 리스트.
             List<PParam3.PParamData_One.Data_GuideList> guideList = PParam.FindDataList<int,PParam3.PParamData_One.Data_GuideList>(PParam.Instance.GetAllData_GuideList(),(PParam3.PParamData_One.Data_GuideList v)=> { return (v.GuideListGroup == (int)guideInfoID); });
 
+            for (int c = _table.transform.childCount - 1; c >= 0; c--)
+            {
+                GameObject oldTab = _table.transform.GetChild(c).gameObject;
+                if (oldTab != _objMainTabSample)
+                {
+                    oldTab.SetActive(false);
+                    Destroy(oldTab);
+                }
+            }
+
             for (int i = 0; i < guideList.Count; i++)
             {
                 PParam3.PParamData_One.Data_GuideList guide = guideList[i];
 
-                // Tabs are instantiated under the table without clearing it, so calling Init again
-                // on a window that was not destroyed adds a second set of tabs.
+                // Tabs from a previous Init are removed above, and new tabs are instantiated under
+                // the table.
                 GameObject goTab = Instantiate(_objMainTabSample, _table.transform) as GameObject;
                 goTab.transform.localScale = Vector3.one;
                 goTab.SetActive(true);
