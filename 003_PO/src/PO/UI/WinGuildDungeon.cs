@@ -174,9 +174,9 @@ namespace PO.UI
                     _seconds += _deltaTime.Seconds;
                 }
 
-                // Only minutes and seconds reach the label; the hour count computed above is not
-                // shown.
-                _remainTime.text = string.Format(_remainTimeTextFormat, _minutes, _seconds);
+                // Only minutes and seconds reach the label; whole hours and days are folded into
+                // the minute count.
+                _remainTime.text = string.Format(_remainTimeTextFormat, (int)_deltaTime.TotalMinutes, _seconds);
 
             }
         }
