@@ -60,6 +60,8 @@ namespace PO.UI
         bool _enterableFloor = true;
         bool _dummyFloor = true;
         List<WigFloorSelectItem> _floorSelectItemList = new List<WigFloorSelectItem>();
+        private Coroutine _buildRewardSlotsCoroutine;
+        private Coroutine _currentRewardSlotCoroutine;
 
 
         public WinInfinityTower() : base(WinID.InfinityTower, UpdateType.None)
@@ -149,7 +151,7 @@ namespace PO.UI
 
             // Reward slots of each floor item are built one after another, one coroutine at a
             // time, to spread the work.
-            StartCoroutine(_coroBuildRewardSlots());
+            _buildRewardSlotsCoroutine = StartCoroutine(_coroBuildRewardSlots());
         }
 
         protected override void OnCloseWindow()
@@ -694,9 +696,15 @@ namespace PO.UI
                         Logger.error("무한탑 해당층의 데이터가 없네...{0}층", currFloorData);
                         continue;
                     }
-                    // Throws if every row of this group was filtered out for the current hero,
-                    // since the group then never got a dictionary entry.
-                    floorItemData.SetRewardInfo(currFloorData, _reward_Dictionary[foundRewardData.RewardGroup]);
+                    // If every row of this group was filtered out for the current hero, the group
+                    // gets an empty entry so the floor shows no rewards.
+                    List<PParamData_One.Data_RewardGroupInfo> rewardList;
+                    if (!_reward_Dictionary.TryGetValue(foundRewardData.RewardGroup, out rewardList))
+                    {
+                        rewardList = new List<PParamData_One.Data_RewardGroupInfo>();
+                        _reward_Dictionary.Add(foundRewardData.RewardGroup, rewardList);
+                    }
+                    floorItemData.SetRewardInfo(currFloorData, rewardList);
                 }
 
                 // Markers (-1, -2) are below any current floor of 1 or more and so start in the
@@ -726,12 +734,17 @@ namespace PO.UI
 
         private void _StopCoroutineProcessing()
 		{
-            for (int i = 0; i < _floorSelectItemList.Count; i++)
+            if (_buildRewardSlotsCoroutine != null)
             {
-                StopCoroutine(_floorSelectItemList[i].CoroBuildRewardSlot());
+                StopCoroutine(_buildRewardSlotsCoroutine);
+                _buildRewardSlotsCoroutine = null;
             }
 
-            StopCoroutine(_coroBuildRewardSlots());
+            if (_currentRewardSlotCoroutine != null)
+            {
+                StopCoroutine(_currentRewardSlotCoroutine);
+                _currentRewardSlotCoroutine = null;
+            }
 
         }
 
@@ -802,7 +815,8 @@ namespace PO.UI
 
             for (int i = 0; i < _floorSelectItemList.Count; i++)
             {
-                yield return StartCoroutine(_floorSelectItemList[i].CoroBuildRewardSlot());
+                _currentRewardSlotCoroutine = StartCoroutine(_floorSelectItemList[i].CoroBuildRewardSlot());
+                yield return _currentRewardSlotCoroutine;
             }
         }
     }
