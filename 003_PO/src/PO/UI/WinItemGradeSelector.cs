@@ -382,11 +382,14 @@ namespace PO.UI
                 }
                 this._gradeCheckBoxList[6].gameObject.SetActive(false);
 
-                if (this._gradeCheckBoxList[7].value == true)
+                if (this._gradeCheckBoxList[7] != null)
                 {
-                    this._gradeCheckBoxList[7].value = false;
+                    if (this._gradeCheckBoxList[7].value == true)
+                    {
+                        this._gradeCheckBoxList[7].value = false;
+                    }
+                    this._gradeCheckBoxList[7].gameObject.SetActive(false);
                 }
-                this._gradeCheckBoxList[7].gameObject.SetActive(false);
 
             }
 
