@@ -428,8 +428,8 @@ namespace PO.UI
 				List<long> CorrectionJewelList = new List<long>();					// 보정재료 리스트
 
 				List<Item> ItemList_sorted = new List<Item>();
-				// In the Equip branch this is a running count across all items, not a count per
-				// item.
+				// In the Equip branch this counts the placed copies of the current item; it is
+				// reset for each item.
 				int selected = 0;
 				// Passed to SortingByActive; true in every Enchant stage except EMPTY, and always
 				// true in Compose.
@@ -454,12 +454,12 @@ namespace PO.UI
 							{
 								for( int i = 0;  i < ItemList.Count; ++i )
 								{
+									selected = 0;
 									if( objJewelleryEquip.CheckIsSet(ItemList[i].Idx) )
 									{
 										// Example: the first set item with ItemStack 1 gives 1 - 1
-										// = 0, so it leaves the list. A later unset item is dimmed
-										// only if its stack is still above the running count at
-										// that point.
+										// = 0, so it leaves the list. An unset item is dimmed
+										// only if its stack is above its own placed count.
 										selected += 1;
 										if( ItemList[i].ItemStack - selected <= 0 )
 											ItemList_sorted.Remove(ItemList[i]);
@@ -980,8 +980,8 @@ namespace PO.UI
 							{
 								for( int i = 0; i < ItemList.Count; ++i )
 								{
-									// Reset for each item: the count here is per item, unlike the
-									// running count in Equip.
+									// Reset for each item: the count here is per item, as in
+									// Equip.
 									selected = 0;
 									
 									for( int j = 0; j < itemList.Count; ++j )
