@@ -154,7 +154,8 @@ namespace PO.UI
             }
 
             tempSimpleData.EquippedWingData = new Shared.WingData();
-            tempSimpleData.EquippedWingData.PParamID = remoteData.EquippedWing.First;
+            if (remoteData.EquippedWing != null)
+                tempSimpleData.EquippedWingData.PParamID = remoteData.EquippedWing.First;
 
             tempSimpleData.EquippedCostumeList = new List<CostumeData>();
             for (int i = 0; i < remoteData.EquippedCostumes.Count; ++i)
