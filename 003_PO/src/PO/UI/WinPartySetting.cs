@@ -11,8 +11,7 @@ namespace PO.UI
 	public class WinPartySetting : WindowBase
 	{
 		/// <summary>
-		/// Only set by _OnTouchFilterKindButton; OnOpenWindow does not load it from the party info,
-		/// so it keeps its last value between openings.
+		/// Loaded from the party info in OnOpenWindow and then changed by _OnTouchFilterKindButton.
 		/// </summary>
 		private WinPartyFind.FilterType _selectFilterType;
 		public WinPartySetting() : base(WinID.PartySetting, PO.UpdateType.None)
@@ -152,6 +151,7 @@ namespace PO.UI
 			_receiveApplicant = System.Convert.ToBoolean(info.EnableApply);
 
 			//	募集種別フィルター
+			_selectFilterType = (WinPartyFind.FilterType)info.MapType;
 			if (_controller_Filter != null)
 			{
 				// The shown filter follows the stored MapType, but the filter buttons start
