@@ -346,7 +346,12 @@ namespace PO.UI
             base.UpdateData(slotData);
 
             FriendInfo friend = Account.Instance.FriendContainer.GetFriendInfoByIndex(_refFriendCellData.HeroIdx);
-            // friend is not null-checked here, so a missing entry throws; the badge shows while
+            if (friend == null)
+            {
+                return;
+            }
+
+            // A missing entry is skipped; the badge shows while
             // the hero is not yet in the FriendRequest badge set.
             _setBadge(!BadgeManager.Contain(BadgeType.FriendRequest, friend.HeroIdx));
         }
