@@ -198,8 +198,10 @@ namespace PO.UI
 
         public void Init()
         {
-            // Clears any lock left over from a summon that was cut short when the window closed.
+            // Clears any lock and shield left over from a summon that was cut short when the
+            // window closed.
             this._isClickLock = false;
+            this._frontShield.SetActive(false);
 
             this._statDropBox.Open(true, true);
             
