@@ -190,10 +190,8 @@ namespace PO.UI
                 // gives "123", then clamped to [min, max]. With max 100 any third digit collapses
                 // to 100.
                 StringBuilder countText = new StringBuilder(_purchaseCount.ToString());
-                int.TryParse(clickedButtonName, out number);
-                // A parsed 0 returns early, so the 0 key never appends a digit; a failed parse
-                // also yields 0 and is ignored the same way.
-                if (number == 0) return;
+                // A failed parse returns early; a parsed 0 is appended like any other digit.
+                if (!int.TryParse(clickedButtonName, out number)) return;
                 countText.Append(number);
                 // Convert.ToInt32 throws on overflow, but the count is already clamped to max, so
                 // the text stays short enough to parse.
