@@ -346,17 +346,15 @@ namespace PO.UI
             }
 
             var wingObject = heroRef.get().GetWingObject();
-            // If the viewer's hero already wears this wing, the method returns early. The labels
-            // and stats from the previous setup stay as they were.
-            if (wingObject != null &&
-                 wingObject.GetWingID() == wingID)
+            // If the viewer's hero already wears this wing, the wing object is kept. The labels
+            // and stats are still set up below.
+            if (!(wingObject != null &&
+                 wingObject.GetWingID() == wingID))
             {
-                return;
+                Logic.Wing.UnequipWingObject(heroRef);
+
+                Logic.Wing.EquipWingObject(heroRef, wingID, (PParam3.PParamData_One._ID_WingInfo)0, "RTT_Hero");
             }
-
-            Logic.Wing.UnequipWingObject(heroRef);
-
-            Logic.Wing.EquipWingObject(heroRef, wingID, (PParam3.PParamData_One._ID_WingInfo)0, "RTT_Hero");
 
             if (_escapeInfo == null)
                 _escapeInfo = World.Instance.EscapeManager.AddListner(this, 0);
