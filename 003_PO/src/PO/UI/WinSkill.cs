@@ -160,14 +160,14 @@ namespace PO.UI
             _hero = hero;
             _skill_property_container = skillContainer;
 
-            // Tab panels are switched before the lists are set up, so the active list's badges are
-            // computed by RefreshTabBadge before Setup has run on it.
-            _changeTab();
-
             _wigActiveSkillList.Setup(_hero.get().getLevel(), _skill_property_container);
             // The slot editor is set up with the list's current selection, so the list must be set
             // up first.
             _wigSkillSlotEditor.Setup(_skill_property_container, _wigActiveSkillList.Selected);
+
+            // Tab panels are switched after the lists are set up, so RefreshTabBadge computes the
+            // active list's badges from the current skills.
+            _changeTab();
 
             Refresh();
         }
@@ -328,7 +328,7 @@ namespace PO.UI
                 _active_enchant_badge_list.Clear();
             }
             // 패시브 스킬
-            else
+            else if (prev_tab == Tab.Passive)
             {
                 List<PassiveData> list = Singleton<Account>.Instance.CurrentHeroData.PassiveDataList;
                 for (int i = 0; i < list.Count; ++i)
