@@ -200,7 +200,7 @@ namespace PO.UI
 			var PParams = PParam.Instance.GetAllData_SpellPatternEXP();
 			// Pages 2 and 3 are unlocked by the previous page's progress, so page N reads the
 			// AccEXP of the page N-1 entry (index N-2). Page 1 reads its own entry.
-			var AccEXP = page >= 2 ? Singleton<Account>.Instance.CurrentHeroSpellPatternData[page-2].AccEXP : Singleton<Account>.Instance.CurrentHeroSpellPatternData[0].AccEXP;
+			var AccEXP = page >= 2 ? (Singleton<Account>.Instance.CurrentHeroSpellPatternData.Count >= page - 1 ? Singleton<Account>.Instance.CurrentHeroSpellPatternData[page-2].AccEXP : 0) : Singleton<Account>.Instance.CurrentHeroSpellPatternData[0].AccEXP;
 			// The level rows come from the previous page for the same reason. Page 1 uses its own
 			// rows.
 			var PParamList = page >= 2 ? PParam.FindDataList<int, PParam3.PParamData_One.Data_SpellPatternEXP>(PParams, x => x.Page == page - 1) : PParam.FindDataList<int, PParam3.PParamData_One.Data_SpellPatternEXP>(PParams, x => x.Page == 1);
@@ -1150,11 +1150,8 @@ namespace PO.UI
 				_pageButtonList[1].SetActive(false);
 				if(_currentPage == 2)
 				{
-					// Assigning 1 before calling _setPage makes its "already on this page" guard
-					// return at once, so the page objects, title and currency are not switched
-					// back here.
-					_currentPage = 1;
-					_setPage(_currentPage);
+					// _setPage switches the page objects, title and currency back to page 1.
+					_setPage(1);
 				}
 			}
 
@@ -1164,8 +1161,7 @@ namespace PO.UI
 				_pageButtonList[2].SetActive(false);
 				if(_currentPage == 3)
 				{
-					_currentPage = 1;
-					_setPage(_currentPage);
+					_setPage(1);
 				}
 			}
 		}
