@@ -802,10 +802,10 @@ namespace PO.UI
                 else if (isTalismanEnchantPlus == true)
                     beforeEnchantLevel++;
 
-                // The before list is read at the same index as the after list, so it needs at
-                // least as many entries.
-                int beforeStatID = PParam.Instance.GetData_TalismanStatEnchant(beforeStatList[i].OptionIndex).StatID;
-                int beforeValue = ItemHelper.GetTalismanStatValue(beforeStatList[i].OptionIndex, beforeEnchantLevel);
+                // The before value is read for the same option at the before level, and is shown
+                // only when that option is found in the before list.
+                int beforeStatID = PParam.Instance.GetData_TalismanStatEnchant(afterStatList[i].OptionIndex).StatID;
+                int beforeValue = ItemHelper.GetTalismanStatValue(afterStatList[i].OptionIndex, beforeEnchantLevel);
 
                 int afterStatID = PParam.Instance.GetData_TalismanStatEnchant(afterStatList[i].OptionIndex).StatID;
                 int afterValue = ItemHelper.GetTalismanStatValue(afterStatList[i].OptionIndex, enchantLevel);
