@@ -521,11 +521,14 @@ namespace PO.UI
         if (wigMainMenu == null || !wigMainMenu.TryOpenMainMenu(_openReserveWhenClose, _openReserveUniqueIdWhenClose))
         {
           WindowBase wnd = m_wndManager.GetWindow(_openReserveWhenClose);
-          WinID reserveCommonWnd = wnd._openReserveWhenClose;
-          if (m_wndManager.Exist_ReserveWindowID_ForDestroy(_openReserveWhenClose))
-            reserveCommonWnd = m_wndManager.Get_ReserveWindowID_ForDestroy(_openReserveWhenClose);
+          if (wnd != null)
+          {
+            WinID reserveCommonWnd = wnd._openReserveWhenClose;
+            if (m_wndManager.Exist_ReserveWindowID_ForDestroy(_openReserveWhenClose))
+              reserveCommonWnd = m_wndManager.Get_ReserveWindowID_ForDestroy(_openReserveWhenClose);
 
-          wnd.Open(reserveCommonWnd);
+            wnd.Open(reserveCommonWnd);
+          }
         }
         this._backClose = false;
       }
@@ -562,6 +565,7 @@ namespace PO.UI
       bool useAnimation = this._anim != null && this._anim.GetClip(ClipNameOpen) != null;
       if (useToObject || useAnimation)
       {
+        gameObject.SetActive(true);
         StartCoroutine(WindowAnimation(true));
       }
       else
