@@ -200,10 +200,13 @@ namespace PO.UI
 				}
 				
 				// AddChild 문제의 해결을 위해  윈도우베이스가 부모에게 껴달라고 하는식으로 바꾼다.
-				if ( !_registeredWindows.ContainsKey( wnd_id ) )
+				if ( _registeredWindows.ContainsKey( wnd_id ) )
 				{
-					_registeredWindows.Add(wnd_id, new_born_wnd_base);
+					Destroy( new_born_obj );
+					_preparing_windows.Remove( wnd_id );
+					return;
 				}
+				_registeredWindows.Add(wnd_id, new_born_wnd_base);
 				
 				
 				// OnInit의 수정으로 manager 를 받기 위해 넘겨준다.
