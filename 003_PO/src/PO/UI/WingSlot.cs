@@ -36,6 +36,7 @@ public class WingSlot : UIReuseScrollViewCell
     [SerializeField] GameObject _cheatBtn;
 
     WingSlotCellData _currentCellData;
+    WingSlotCellData _battlePowerCellData;
     GameObject _selcetFX;
 
     public static Action<int> OnSelectWingSlot;
@@ -148,11 +149,12 @@ public class WingSlot : UIReuseScrollViewCell
         }
 
         // 비교 수치 갱신 (배틀파워, 특성치)
-        if (_currentCellData.BattlePowerUpdateFlag == true)
+        if (_currentCellData.BattlePowerUpdateFlag == true || _battlePowerCellData != _currentCellData)
         {
-            // The flag is cleared so the comparison runs once per request. Later refreshes keep
-            // the last values shown.
+            // The flag is cleared so the comparison runs once per request. Later refreshes of the
+            // same cell data keep the last values shown.
             _currentCellData.BattlePowerUpdateFlag = false;
+            _battlePowerCellData = _currentCellData;
 
             bool isSame = false;
             long hero_persentage = 0;
