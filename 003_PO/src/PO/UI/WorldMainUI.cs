@@ -274,9 +274,9 @@ namespace PO.UI
             WigHeroPortrait = GetWidget<WigHeroPortrait>();
             WigExpAndPhoneInfo = this.GetWidget<WigExpAndPhoneInfo>();
             WigMainMenu = GetWidget<WigMainMenu>();
-            // The indexer throws KeyNotFoundException if the input lock prefab was not in the list
+            // The lock area stays null if the input lock prefab was not in the list
             // or did not load.
-            _objInputLockArea = createdObjMap["UIPrefab_InputLockArea"];            
+            createdObjMap.TryGetValue("UIPrefab_InputLockArea", out _objInputLockArea);
             _rideQuickButton = GetWidget<WigRideQuickButton>();
 
             var subheroskillQuickSlot = GetWidget<WigSubHeroSkillQuickSlot>();
