@@ -464,11 +464,11 @@ namespace PO
 
             _description = desc;
 
-            _buildModel(_description.ModelFileName, async);
-
-            // Assigned after _buildModel. A synchronous load runs InitModel before this line, so
-            // code on that path must use _root rather than _root_transform.
+            // Assigned before _buildModel, because a synchronous load runs InitModel and
+            // InitRenderManager inside it.
             _root_transform = _root.transform;
+
+            _buildModel(_description.ModelFileName, async);
         }
         
         /// <summary>
@@ -2227,7 +2227,7 @@ namespace PO
 
         /// <summary>
         /// The cached layer wins over the prefab's. The collider radius is multiplied by scale
-        /// here. A Scale of 0 keeps the prefab size, yet the radius still becomes 0. A capsule on
+        /// here. A Scale of 0 keeps the prefab size and the unscaled radius. A capsule on
         /// the model sets the height and is then disabled so it does not collide twice.
         /// </summary>
         protected void InitModel(GameObject asset)
@@ -2250,20 +2250,21 @@ namespace PO
             _model.transform.localPosition = Vector3.zero;
             _model.transform.localRotation = Quaternion.identity;
 
+            float scale = (_description.Scale != 0.0f) ? _description.Scale : 1.0f;
             if (_description.Scale != 0.0f)
             {
                 _model.transform.localScale = _origin_scale * _description.Scale;
             }
 
             // Radius is changed in place, so running InitModel again would apply the scale twice.
-            _description.Radius = _description.Radius * _description.Scale;
+            _description.Radius = _description.Radius * scale;
             _collider.radius = _description.Radius;
             _collider.height = _description.Radius * 3.0f;
 
             CapsuleCollider capsuleCollider = _model.GetComponent<CapsuleCollider>();
             if (capsuleCollider != null)
             {
-                _collider.height = capsuleCollider.height * _description.Scale;
+                _collider.height = capsuleCollider.height * scale;
                 capsuleCollider.enabled = false;
             }
 
