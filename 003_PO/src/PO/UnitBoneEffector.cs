@@ -121,8 +121,11 @@ namespace PO
 				_current_upper_rotation = Quaternion.Slerp(_current_upper_rotation, _target_upper_rotation, elapsed_time * Config.CameraLookupSpeed);
 				// The rotations are applied on top of this frame's animated pose, so this must run
 				// after animation has written the bones.
-				spine_bone.transform.rotation = _current_under_rotation * spine_bone.transform.rotation;
-				head_bone.transform.rotation = _current_upper_rotation * head_bone.transform.rotation;
+				if (spine_bone != null && head_bone != null)
+				{
+					spine_bone.transform.rotation = _current_under_rotation * spine_bone.transform.rotation;
+					head_bone.transform.rotation = _current_upper_rotation * head_bone.transform.rotation;
+				}
 			}
 			if (hit == true)
 			{
