@@ -89,7 +89,8 @@ namespace PO
                 itemData.IsEquipped = true;
                 // MiddleCategory 1 marks a weapon. Only the weapon takes the hero's weapon break
                 // count, and every other item keeps the default.
-                if (PParam.Instance.GetData_Item(itemData.PParamID).MiddleCategory == 1)
+                var itemPParam = PParam.Instance.GetData_Item(itemData.PParamID);
+                if (itemPParam != null && itemPParam.MiddleCategory == 1)
                 {
                     itemData.BreakCount = hero_simple_data.EquippedWeaponBreakCount;
                 }
@@ -503,7 +504,7 @@ namespace PO
             string lobbyGlovesPrefabName = Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand ? hero_data.Lobby_Gloves_Alliance_1 : hero_data.Lobby_Gloves_Alliance_2;
             string lobbyWeaponName = Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand ? hero_data.Lobby_Weapon_Alliance_1 : hero_data.Lobby_Weapon_Alliance_2;
             string lobbyWeaponEXName = Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand ? hero_data.Lobby_Weapon_EX_Alliance_1 : hero_data.Lobby_Weapon_EX_Alliance_2;
-            string lobbyWeaponEX2Name = Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand ? hero_data.Lobby_Weapon_EX2_Alliance_1 : hero_data.Lobby_Weapon_EX2_Alliance_1;
+            string lobbyWeaponEX2Name = Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand ? hero_data.Lobby_Weapon_EX2_Alliance_1 : hero_data.Lobby_Weapon_EX2_Alliance_2;
 
             // hair
             EquipElementInfo hair_meta = new EquipElementInfo()

@@ -1546,6 +1546,7 @@ namespace PParam3
 			public string Lobby_Weapon_Alliance_1;
 			public string Lobby_Weapon_Alliance_2;
 			public string Lobby_Weapon_EX2_Alliance_1;
+			public string Lobby_Weapon_EX2_Alliance_2;
 			public string Lobby_Weapon_EX_Alliance_1;
 			public string Lobby_Weapon_EX_Alliance_2;
 			public string Name;
