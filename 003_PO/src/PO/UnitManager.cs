@@ -68,7 +68,7 @@ namespace PO
 			{
 				if (SingletonMB<World>.Instance.getCurrentGameModeType() == GameMode.Type.MultiRaid)
 					cleanupDisappeared();
-				else
+				if (_unit_table.ContainsKey(handle))
 					return UnitRef.Null;
 			}
 
