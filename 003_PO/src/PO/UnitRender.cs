@@ -84,6 +84,7 @@ namespace PO
             m_fadeRate = 1f;
             ChangeFadeRate(m_fadeRate);
             ShowAllFx(true);
+            m_sqrDistance = float.NaN;
         }
 
         public void StartFadeOut()
@@ -186,13 +187,13 @@ namespace PO
         }
 
         /// <summary>
-        /// Restores full materials, but m_renderLevel keeps its old value, so a later
-        /// ChangeRenderLevel(Low) could be skipped as unchanged.
+        /// Restores full materials and sets m_renderLevel to High to match them.
         /// </summary>
         public void PauseLod()
         {
             m_active = false;
             RestoreAllMaterials();
+            m_renderLevel = eQualityLevel.High;
         }
 
         public void ResumeLod()
