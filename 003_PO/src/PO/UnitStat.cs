@@ -1027,10 +1027,9 @@ namespace PO
 			// 0일때는 공식stat적용 하지 않는다.
 			if ( 0 < BaseAtk )	setStat(PParamData_One._ID_StatInfo.STAT_AttackBase,	BaseAtk );
 			if ( 0 < BaseDef )	setStat(PParamData_One._ID_StatInfo.STAT_DefenceBase,	BaseDef );
-			// Static damage is written to the derived IgnoreAttack stat directly. The calculate()
-			// call below then recomputes that stat from its base, add and ratio, which replaces
-			// this value.
-			if ( 0 < BaseDmg )	setStat(PParamData_One._ID_StatInfo.STAT_IgnoreAttack,	BaseDmg );
+			// Static damage is written to the IgnoreAttack base stat. The calculate() call below
+			// then derives IgnoreAttack from that base, add and ratio.
+			if ( 0 < BaseDmg )	setStat(PParamData_One._ID_StatInfo.STAT_IgnoreAttackBase,	BaseDmg );
 			if ( 0 < BaseHp )	setStat(PParamData_One._ID_StatInfo.STAT_MaxHPBase,		BaseHp );
 
 			calculate();
