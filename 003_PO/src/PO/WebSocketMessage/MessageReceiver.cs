@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using UnityEngine;
 using ZENMERO;
 using Unity.WebSockets;
@@ -25,10 +26,11 @@ public class MessageReceiver : Unity.WebSockets.DataReceiver
 
 	void Update()
 	{
-		if (null != data)
+		WebsocketMessage msg = Interlocked.Exchange(ref data, null);
+		if (null != msg)
         {
 			// The single chatData instance is reused and overwritten for each message.
-			data.ConvertChatData(ref chatData);
+			msg.ConvertChatData(ref chatData);
 			if (chatData.ChatType == Shared.ChatType.Whisper)
 			{
 				Singleton<ChatManager>.Instance.ReceivedMessageWhisper(chatData.FromHeroName, chatData.FromHIDX, chatData.Content);
@@ -43,7 +45,7 @@ public class MessageReceiver : Unity.WebSockets.DataReceiver
 				Singleton<ChatManager>.Instance.ReceivedMessageNormal(0, false, chatData);
 			}
 
-			data = null; // OnReceivedData는 WebSocket thread에서 주기적으로 호출되므로, event handler에서는 시간이 오래걸리는 작업을 하지 않고 걍 data만 가져온 다음, Update()에서 처리함.
+			// OnReceivedData는 WebSocket thread에서 주기적으로 호출되므로, event handler에서는 시간이 오래걸리는 작업을 하지 않고 걍 data만 가져온 다음, Update()에서 처리함.
 		}
 	}
 	
