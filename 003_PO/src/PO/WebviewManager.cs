@@ -72,8 +72,8 @@ namespace PO
                 size = new GpmWebViewRequest.Size()
                 {
                     hasValue = true,
-                    width = (int)(Screen.width * 0.8f),
-                    height = (int)(Screen.height * 0.8f)
+                    width = (int)(Screen.width * size_ratio),
+                    height = (int)(Screen.height * size_ratio)
                 },
                 supportMultipleWindows = true,
                 title = title,
