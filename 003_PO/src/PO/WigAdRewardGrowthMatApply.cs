@@ -487,10 +487,10 @@ namespace UI
             switch (adChoiceType)
             {
                 case Shared.AdvertiseChoiceType.CAT_Base:
-                    adData = _currAdChoiceDataDic.Find(x => x.Key == adChoiceType).Value.advertiseData;
+                    adData = _currAdChoiceDataDic.Find(x => x.Key == adChoiceType).Value?.advertiseData;
                     break;
                 case Shared.AdvertiseChoiceType.CAT_Choice:
-                    adData = _currAdChoiceDataDic.Find(x => x.Key == adChoiceType).Value.advertiseData;
+                    adData = _currAdChoiceDataDic.Find(x => x.Key == adChoiceType).Value?.advertiseData;
                     // The choice ad needs a picked item. Without one the request is refused before
                     // any server call.
                     if (_selectItemID == Constants.INVALID_ITEM_IDX)
