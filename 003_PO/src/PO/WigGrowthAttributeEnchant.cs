@@ -103,8 +103,8 @@ namespace PO
         {
             if ((((this._objSlotSelectFX_target != null) && (this._objSlotSelectFX_resource != null)) && (this._objSlotComplete != null)) && (this._objSlotComplete_back != null))
             {
-                this._objSlotSelectFX_target.SetActive(this._validTargetItem && !this._validRscItem);
-                this._objSlotSelectFX_resource.SetActive(!this._validTargetItem && !this._validRscItem);
+                this._objSlotSelectFX_target.SetActive(!this._validTargetItem && !this._validRscItem);
+                this._objSlotSelectFX_resource.SetActive(this._validTargetItem && !this._validRscItem);
                 bool active = this._validRscItem && this._validTargetItem;
                 this._objSlotComplete.SetActive(active);
                 this._objSlotComplete_back.SetActive(active);
