@@ -176,6 +176,7 @@ namespace PO
                 _objSelectChangeInfo.SetActive(false);
                 _objAllChangeInfo.SetActive(true);
                 var registItem = Singleton<Account>.Instance.ItemContainer.GetItemByIdx(itemData.ItemIdx);
+                _ClearAllChangeStatInfo();
                 _SetAllChangeStatInfo(registItem, false);
                 _objAllChangeArrow.SetActive(false);
             }
