@@ -356,8 +356,8 @@ namespace PO
 			}
 
 			/// <summary>
-			/// Index is both the grid cell index and the tick list index; these match only while no
-			/// finished quest comes before it, since finished quests add tick entries but no cells.
+			/// Index is the grid cell index; the tick list is reached through the cell's own list
+			/// index, since finished quests add tick entries but no cells.
 			/// </summary>
 			public void CheckAutoProgressQuest(bool checkAutoQuest, int index)
 			{
@@ -366,7 +366,7 @@ namespace PO
 				reuseGrid.UpdateCellData(index, questAutoProgressCellData);
 				if (_checkAutoProcessQuestCellInfo != null)
 				{
-					_checkAutoProcessQuestCellInfo[index].IsAutoProgress = checkAutoQuest;
+					_checkAutoProcessQuestCellInfo[questAutoProgressCellData.Index].IsAutoProgress = checkAutoQuest;
 				}
 				ChangeProgressQuestButtonState();
 			}
