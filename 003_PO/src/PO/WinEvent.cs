@@ -644,8 +644,8 @@ namespace PO
                 }
                 _obj_noEvent.SetActive(false);
 
-                // Tabs are ordered by event type, then by event id. Position 0 of this sorted list
-                // supplies the default tab and the initially toggled tab.
+                // Tabs are ordered by event type, then by event id. The first tab built from this
+                // sorted list supplies the default tab and the initially toggled tab.
                 events.Sort((a, b) =>
                 {
                     if (a.EventType == b.EventType)
@@ -672,7 +672,7 @@ namespace PO
                     tab.transform.localPosition = Vector3.zero;
                     tab.transform.localScale = Vector3.one;
                     tab.SetActive(true);
-                    tab.GetComponent<UIToggle>().Set(i == 0, true);
+                    tab.GetComponent<UIToggle>().Set(defalt_type == PParamData_One.EventType.EventType_None, true);
                     tab.GetComponentInChildren<UILabel>().text = _getTabName(events[i].EventType, events[i].EventID);
                     ButtonHandler button = null;
                     if(events[i].EventType == PParamData_One.EventType.EventType_Alliance_Change)
@@ -704,7 +704,7 @@ namespace PO
                     badgeItem.SetBadge(BadgeState.Hide);
                     _dic_badge.Add(button.gameObject, badgeItem);
 
-                    if (i == 0)
+                    if (defalt_type == PParamData_One.EventType.EventType_None)
                     {
                         defalt_type = events[i].EventType;
                         defalt_id = events[i].EventID;
