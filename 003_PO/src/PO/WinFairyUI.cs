@@ -1087,7 +1087,7 @@ namespace PO
                 // The grid is rebuilt, so the selected fairy's cell may have moved or gone
                 // off-screen. The obtain effect is moved to it, or destroyed if no visible cell
                 // holds it.
-                _CreateFairySlotCellDatas();
+                _RefreshViewFairyList();
                 _UpdateTotalPossessionStat();
                 _UpdateSelectedFairyButtons();
                 _UpdateSelectedFairyGrede();
