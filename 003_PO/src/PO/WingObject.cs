@@ -211,7 +211,7 @@ namespace PO
 		{
             // A pending load is cancelled so its completion callback cannot build a wing after
             // Destroy.
-            if (_assetLoader.isLoading())
+            if (_assetLoader != null && _assetLoader.isLoading())
             {
                 _assetLoader.Destroy();
             }
@@ -349,9 +349,7 @@ namespace PO
         private void _showFX(int grade)
         {
             if (_attachComplete == false) return;
-            // Once an effect exists it is never replaced, so the name comparison and destroy below
-            // only matter for the first effect.
-            if (_fx_maxLevel != null) return;
+            // An existing effect is replaced only when the effect name changes.
 
             string fxName = _getFXName(grade);
             if (string.IsNullOrEmpty(fxName)) return;
