@@ -370,8 +370,8 @@ namespace PO
 
             for (int i = 0; i < warpList.Count; ++i)
             {
-                // Edges are added from each warp's own area to every area that has a warp landing
-                // in it.
+                // Edges are added from each warp's own area to every area that a warp in it lands
+                // in.
                 var linkedList = _getLinkedWarpData(mapID, warpList[i].Section);
 
                 Dictionary<int, PO.Auto.Node> nodes = new Dictionary<int, PO.Auto.Node>();
@@ -766,7 +766,7 @@ namespace PO
         }
 
         /// <summary>
-        /// Lists the areas whose warps land in the given area; the map must have an entry or the
+        /// Lists the areas that warps in the given area land in; the map must have an entry or the
         /// count below throws.
         /// </summary>
         private List<byte> _getLinkedWarpData(PParamData_One._ID_Map mapID, byte section)
@@ -777,8 +777,8 @@ namespace PO
 
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].LinkedSection == section)
-                    linkedWarpList.Add(list[i].Section);
+                if (list[i].Section == section)
+                    linkedWarpList.Add(list[i].LinkedSection);
             }
 
             return linkedWarpList;
