@@ -188,12 +188,12 @@ public static class PParam
 
         if (string.IsNullOrEmpty(data.TextField_2) == false && string.IsNullOrEmpty(data.TextValue_2) == false) {
             _replaceDataField(origin_data, originDataType, data.TargetID, data.TableName, data.TextField_2, data.TextValue_2);
-            _replaceDataTextField(data.Index, data.TargetID, data.TableName, data.TextField_2, "TextValue_1");
+            _replaceDataTextField(data.Index, data.TargetID, data.TableName, data.TextField_2, "TextValue_2");
         }
 
         if (string.IsNullOrEmpty(data.TextField_3) == false && string.IsNullOrEmpty(data.TextValue_3) == false) {
             _replaceDataField(origin_data, originDataType, data.TargetID, data.TableName, data.TextField_3, data.TextValue_3);
-            _replaceDataTextField(data.Index, data.TargetID, data.TableName, data.TextField_3, "TextValue_1");
+            _replaceDataTextField(data.Index, data.TargetID, data.TableName, data.TextField_3, "TextValue_3");
         }
 
         // Int fields are applied whenever a field name is given, even when the value is zero,
