@@ -418,9 +418,11 @@ namespace Timeline
 					valueHash = 0;
 					//  타입이 string 이고 값이 key인 경우(Hash변수 이름 문제로인해 수정)
 					string[] hashKey = value.Split( new string[] { "_" }, StringSplitOptions.None );
-					if( hashKey[0].Equals("Hash") && hashKey.GetLength(0) > 1 && hashKey[1] != string.Empty )
+					if( abstractEvent != null && hashKey[0].Equals("Hash") && hashKey.GetLength(0) > 1 && hashKey[1] != string.Empty )
 					{
-						valueHash = ValueConverter.convertObject_String( abstractEvent.GetParam(hashKey[1]).Values[0] ).GetHashCode();
+						ParamInfo hashParam = abstractEvent.GetParam(hashKey[1]);
+						if( hashParam != null )
+							valueHash = ValueConverter.convertObject_String( hashParam.Values[0] ).GetHashCode();
 					}
 					
 				}
@@ -513,7 +515,7 @@ namespace Timeline
 
 		private static void _extract(string line, ref string key, ref string value)
 		{
-			string[] tokens = line.Trim( _trim_chars ).Split( _sperators, StringSplitOptions.None );
+			string[] tokens = line.Trim( _trim_chars ).Split( _sperators, 2, StringSplitOptions.None );
 			
 			if( tokens.Length == 2 )
 			{
