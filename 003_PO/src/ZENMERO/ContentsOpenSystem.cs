@@ -168,6 +168,9 @@ namespace ZENMERO
             if (null == contents)
                 return false;
 
+            if (!contents.isServerOpen)
+                return false;
+
             // The level test runs before the quest test, so a player who fails both sees only the
             // level message.
             if (contents.RequireOpenLevel != 0 && ! contents.IsCheckLevel)
