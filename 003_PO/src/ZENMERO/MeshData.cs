@@ -164,9 +164,10 @@ namespace ZENMERO {
 		public void Clear()
 		{
 			m_render = null;
-			// m_dissolveMaterials is not cleared here, so a reused MeshData keeps the old dissolve
+			// m_dissolveMaterials is cleared here too, so a reused MeshData builds a new dissolve
 			// set.
 			m_orgMaterials = null;
+			m_dissolveMaterials = null;
 			m_simpleMaterials = null;
 			m_statusMaterial = false;
 		}
