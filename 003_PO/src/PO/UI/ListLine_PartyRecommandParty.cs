@@ -100,13 +100,13 @@ namespace PO.UI
 		{
 			PartyListCellData partyListCellData = CellData as PartyListCellData;
 			System.Collections.Generic.List<PartyData> recommandPartyListDataList = Singleton<Account>.Instance.PartyDataContainer.GetRecommandPartyListDataList();
-			if (recommandPartyListDataList.Count.Equals(0))
+			PartyData partyData = null;
+			if (!recommandPartyListDataList.Count.Equals(0))
 			{
-				return;
+				partyData = recommandPartyListDataList.Find((PartyData v) => v.partyIDX == partyListCellData.refPartyId);
 			}
 			// Parties are matched by party index, first in the recommended list and then in the
 			// find list.
-			PartyData partyData = recommandPartyListDataList.Find((PartyData v) => v.partyIDX == partyListCellData.refPartyId);
 			if (partyData == null)
 			{
 				partyData = Singleton<Account>.Instance.PartyDataContainer.GetFindList().Find((PartyData v) => v.partyIDX == partyListCellData.refPartyId);
