@@ -87,7 +87,7 @@ namespace PO
                 use_noblend = (state_data as UnitStateData_Idle).NoBlend;
             }
 
-            // isBlending is given the NoBlend flag as it stands.
+            // isBlending is given the NoBlend flag as it stands: playAni hands it on as no_blend.
             this._owner.get().playAni(this._IDLE_ANI_NAME(), true, isBlending:use_noblend);
         }
 

@@ -130,7 +130,7 @@ namespace PO.UI
            
             _animationController.InitAniData(_animation);
 
-            // On a non-clear result the controller skips the FAIL step.
+            // On a non-clear result one step (VICTORY) is skipped, so the FAIL step plays.
             if (!isClear)
             {
                 // 탈락시에는 패배애니 스킵해줌

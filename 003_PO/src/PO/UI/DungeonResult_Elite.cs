@@ -209,8 +209,8 @@ namespace PO.UI
 
 			_animationController.InitAniData(_animation);
 
-			// On a fail the clear step is skipped, so playback starts at RESULT_FAIL; 1 is the
-			// value of that step.
+			// On a fail the clear step is skipped, so playback starts at RESULT_FAIL; SkipAni
+			// takes a step count.
 			if (isClear == false)
 				_animationController.SkipAni(1);
 

@@ -296,8 +296,8 @@ namespace PO.UI
 
 			this._animationController.InitAniData(_animation);
 
-			// On clear, the fail step is skipped from the start; on fail, the step-end callbacks
-			// below do nothing for the clear step.
+			// SkipAni takes a step count: on fail the clear step is skipped from the start, and on
+			// clear the clear step's end callback below skips the fail step.
 			if (!isClear) { this._animationController.SkipAni((int)ANI_STEP.RESULT_FAIL); }
 
 			// 던전 승패에 따라 BGM 재생

@@ -50,8 +50,8 @@ namespace PO.UI
             // Example: name "Dragon" loads key "UIPrefab_BossAlert_Dragon" from "UI/Prefabs".
             string key = string.Format("UIPrefab_BossAlert_{0}", name);
             GameObject prefab = SingletonMB<ResourceManager>.Instance.Load(path, key, false) as GameObject;
-            // Returns the component on the loaded prefab itself; no Instantiate happens here.
-            // Reparenting and Destroy therefore act on that object.
+            // ResourceManager.Load already returns a new instance, so no Instantiate happens here.
+            // Reparenting and Destroy therefore act on that instance.
             return prefab.GetComponent<BossAlert>();
         }
     }
