@@ -138,6 +138,18 @@ namespace Tests
             }
         }
 
+        // A projectile's arc: a target behind the shooter is not turned back to, as a direct shot does not.
+        [Fact]
+        public void AnArcedShotAtATargetBehindTheShooterFliesAlongItsFacing()
+        {
+            var target = new GameObject("Target");
+            target.transform.position = new Vector3(0f, 0f, -10f);
+            var shot = new Trajectory_Parabola(new GameObject("Shot").AddComponent<TrajectoryData_Parabola>());
+            shot.start(Vector3.zero, Vector3.forward, target.transform.position, target);
+            shot.calculate(0.5f);
+            Assert.True(shot.getPosition().z > 0f);
+        }
+
         [Fact]
         public void EnchantStoneAndPricesGoThroughTheCostTypes()
         {

@@ -200,6 +200,36 @@ namespace Tests
             Assert.False(skills.UseableSecondarySkill());
         }
 
+        // The screens the jobs open: a window with an open tween is shown, then grows back to its size.
+        [Fact]
+        public void AWindowThatOpensWithATweenShowsAndFinishesOpening()
+        {
+            Boot();
+            // The engine's part: the window prefab, loaded active and put away hidden as WindowManager prepares it.
+            var go = new GameObject("WinGuildRaidBoss");
+            go.SetActive(false);
+            go.AddComponent<UIPanel>();
+            go.AddComponent<TweenScale>();
+            var window = go.AddComponent<PO.UI.WinGuildRaidBoss>();
+            SetField(window, "reuseGrid", new GameObject("Grid").AddComponent<PO.UI.UIReuseGrid>());
+            go.SetActive(true);
+            go.SetActive(false);
+
+            try
+            {
+                window.Open();
+                Frames(10);
+
+                Assert.True(go.activeSelf);
+                Assert.Equal(Vector3.one, go.transform.localScale);
+            }
+            finally
+            {
+                PO.UI.Manager.Instance?.OnShieldHelperDisappear(window);
+                UnityEngine.Object.Destroy(go);
+            }
+        }
+
         [Fact]
         public void DayAchievementsAreRewardedAndPurchasesEnchantsAndWarehouseExpansionsArePaid()
         {
