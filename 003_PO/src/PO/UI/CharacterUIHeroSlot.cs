@@ -106,8 +106,8 @@ public class CharacterUIHeroSlot : MonoBehaviour
 	{
 		var running = this.gameObject.GetComponent<TweenPosition>();
 		var position = (running != null && running.enabled) ? running.to : this.gameObject.transform.localPosition;
-		// Slides the card 90 to the left from wherever it is now; a deselect slides it 90 right,
-		// so the pair has to alternate.
+		// Slides the card 90 to the left from where it rests, or from where a running slide ends;
+		// a deselect slides it 90 right, so the pair has to alternate.
 		var toPosition = position + Vector3.left * 90;
 
 		var t = TweenPosition.Begin(this.gameObject, 0.3f, toPosition);

@@ -64,7 +64,7 @@ namespace PO.UI
         {
             if(reqAgentDatas)
             {
-                // The failure callback still refreshes using the previously held list.
+                // The failure callback refreshes using the previously held list, if there is one.
                 Logic.Agent.ReqAgentDatas((list) =>
                 {
                     _agentDataList = list;
