@@ -1,496 +1,604 @@
+using UnityEngine;
 using System;
 using System.Collections.Generic;
-
-using System.Linq;
-using System.Text;
-
-using UnityEngine;
-using PParam3;
+using static PParam3.PParamData_One;
 using Shared;
-using PO;
+using PO.UI;
 
 namespace PO
 {
-	/// <summary>업적 정보</summary>
-	public class AchievementInfo
+	public class CollectionContainer
 	{
-		public readonly Int32				PParamID;			///< 업적 파람아이디
-		public readonly String				Title;				///< 타이틀
-		public readonly String				Desc;				///< 설명
-		public readonly AllianceType		AllianceType;		///< 관련 영웅진영
-		public readonly PParamData_One.AchievementCategory	Category;			///< 업적분류
-		public readonly Int32				Group;				///< 그룹
-		public readonly Int32				MissionType;		///< 달성타입
-		public readonly Int32				ConditionAmount;	///< 목표갯수
-		public readonly CurrencyType		RewardType;			///< 보상타입
-		public readonly Int32				RewardParamID;		///< 보상파람
-		public readonly Int32				RewardAmount;		///< 보상수량
-		public readonly Int32				RewardTitleID;		///< 보상타이틀
-		public readonly Shared.AchievementState	State;				///< 달성상태
-		public readonly Int32				ProgressCount;		///< 갯수 현재값
-		/// <summary>
-		/// When the achievement id is missing from the table, only an error is logged and every
-		/// field keeps its default (zero, null), including PParamID.
-		/// </summary>
-		public AchievementInfo(Int32 pparamId, Shared.AchievementState state, int count)
+
+		List<Shared.Collection> _list_db_collection_current = new List<Shared.Collection>();
+		List<Shared.Collection> _list_db_collection_for_stat_calc = new List<Shared.Collection>();
+		List<PO.UI.ItemCollectionCellData> _list_collection_haveitem = new List<PO.UI.ItemCollectionCellData>();
+
+		int _NextUpdateUnixTime;
+
+		Dictionary<int, List<Data_CollectionInfo>> _dic_group_collection_list = new Dictionary<int, List<Data_CollectionInfo>>();
+		Dictionary<int, List<Data_CollectionInfo>> _dic_collectiontype_list = new Dictionary<int, List<Data_CollectionInfo>>();
+
+		public Dictionary<int, List<Data_CollectionInfo>> Dic_Group_Collection_List { get { return _dic_group_collection_list; } }
+		public Dictionary<int, List<Data_CollectionInfo>> Dic_Collectiontype_List { get { return _dic_collectiontype_list; } }
+
+		//DB에 기록되는 회차마다 갱신되기 때문에 Container 안에서 관리.
+		Dictionary<_ID_StatInfo, int> _dic_completed_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		public Dictionary<_ID_StatInfo, int> Dic_Completed_Collection_Stat { get { return _dic_completed_collection_stat; } }
+
+		//PParam에 있는 데이터를 _ID_StatInfo별로 모아놓은 상태. 그대로 쓰면 안되고 Utility.GetAccountStatValueByCondition을 통해 가져와야한다.
+		Dictionary<_ID_StatInfo, int> _dic_total_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		public Dictionary<_ID_StatInfo, int> Dic_Total_Collection_Stat { get { return _dic_total_collection_stat; } }
+
+		//CollectionType에 따른 합계 패시브 능력치.
+
+		//DB에 기록되는 회차마다 갱신되기 때문에 Container 안에서 관리.
+		Dictionary<_ID_StatInfo, int> _dic_material_completed_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_material_total_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_equip_completed_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_equip_total_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_adventure_completed_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_adventure_total_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_shortterm_completed_collection_stat = new Dictionary<_ID_StatInfo, int>();
+		Dictionary<_ID_StatInfo, int> _dic_shortterm_total_collection_stat = new Dictionary<_ID_StatInfo, int>();
+
+		public Dictionary<_ID_StatInfo, int> GetTotaCollectionDic(CollectionType collection_type)
 		{
-			PParamData_One.Data_Achievement PData = PParam.Instance.GetData_Achievement(pparamId);
-			if(PData != null)
+			// Unknown types return null, so callers must check. A raw value of 0 selects the equip
+			// totals.
+			if (collection_type == CollectionType.CollectionType_Material) return _dic_material_total_collection_stat;
+			else if ((int)collection_type == 0) return _dic_equip_total_collection_stat;
+			else if (collection_type == CollectionType.CollectionType_Adventure) return _dic_adventure_total_collection_stat;
+			else if (collection_type == CollectionType.CollectionType_ShortTerm) return _dic_shortterm_total_collection_stat;
+			return null;
+		}
+		public Dictionary<_ID_StatInfo, int> GetCompletedCollectionDic(CollectionType collection_type)
+		{
+			// Same mapping as the totals lookup: 0 means equip, and an unknown type gives null.
+			if (collection_type == CollectionType.CollectionType_Material) return _dic_material_completed_collection_stat;
+			else if ((int)collection_type == 0) return _dic_equip_completed_collection_stat;
+			else if (collection_type == CollectionType.CollectionType_Adventure) return _dic_adventure_completed_collection_stat;
+			else if (collection_type == CollectionType.CollectionType_ShortTerm) return _dic_shortterm_completed_collection_stat;
+			return null;
+		}
+
+		// Container init시 실행.
+		public void Init()
+		{
+			// Order matters: the group and type tables are built before the stat totals. Each
+			// build uses Dictionary.Add, so a second Init without clearing throws on duplicate
+			// keys.
+			_Build_Group_Collection();
+			_Build_Type_Collection();
+			_Build_Total_Collection_Stat();
+		}
+
+		void _Build_Group_Collection()
+		{
+			Dictionary<int, Data_CollectionInfo> alldata_collection = PParam.Instance.GetAllData_CollectionInfo();
+			// There is one entry per distinct GroupIndex. Each holds every row of that group,
+			// whatever its GroupType.
+			foreach (int group_index in alldata_collection.DistinctFieldSelector(t => t.Value.GroupIndex))
 			{
-				PParamID			= pparamId;
-				Title				= StringTable.GetString((int)PParam._Table_ID.Achievement, 0, pparamId);
-				Desc				= StringTable.GetString((int)PParam._Table_ID.Achievement, 1, pparamId);
-				AllianceType		= (AllianceType)PData.AllianceType;	
-				Category			= (PParamData_One.AchievementCategory)PData.Category;
-				Group				= PData.Group;
-				MissionType			= PData.MissionType;
-				ConditionAmount		= PData.ConditionAmount;
-				CurrencyType type	= CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)PData.RewardType, PData.RewardParam);
-				RewardType			= type;
-				RewardParamID		= PData.RewardParam;
-				RewardAmount		= PData.RewardAmount;
-				RewardTitleID		= PData.RewardTitleID;
-				// A reward must be either a currency or a title; having neither is logged but
-				// construction continues.
-				if (type == CurrencyType.None && RewardTitleID == 0)
-					Logger.error("업적보상이 pparam에 설정되지 않았다: pparamId:{0}", PData.ID);
-				// Registers the reward title before State is set; AddRewardTitle keeps the first
-				// PParamID seen for a title, including title id 0.
-				Singleton<Account>.Instance.AchievementContainer.AddRewardTitle(RewardTitleID, PParamID);
-				State				= state;
-				ProgressCount		= count;
-			}
-			else
-			{
-				Logger.error("업적테이블에서 찾을수 없는 pparamId:{0}", pparamId);
-			}
-		}
-	}
-
-	/// <summary>업적 컨테이너 - 유저데이타</summary>
-	public class AchievementContainer
-	{
-		private List<AchievementInfo>	_achievementList = new List<AchievementInfo>();
-		private Dictionary<Int32, Int32> _titleAchievement = new Dictionary<Int32, Int32>();	/// TitleID, PParamID
-		private bool					_dirty = false;
-
-		public DateTime ReceivedOnedayTime { get; set; }
-
-		public AchievementContainer(){}
-
-		public void Add(AchievementInfo info)
-		{
-			// Replaces any earlier entry with the same PParamID, so the list holds at most one
-			// info per achievement.
-			Remove(info.PParamID);
-			_achievementList.Add(info);
-			_dirty = true;
-		}
-
-		public List<AchievementInfo> GetList()
-		{
-			return _achievementList;
-		}
-
-		/// <summary>업적 정보 검색</summary>
-		public AchievementInfo GetAchievementInfo(Int32 pparamId)
-		{
-			return _achievementList.Find(v => v.PParamID == pparamId);
-		}
-		
-		/// <summary>업적 정보 전부 삭제</summary>
-		public void Clear()
-		{
-			// Only the achievement list is cleared; the title-to-achievement map and _dirty keep
-			// their values.
-			_achievementList.Clear();
-		}
-
-		/// <summary>업적 정보 삭제</summary>
-		public void Remove(Int32 pparamId)
-		{
-			AchievementInfo foundAchievementInfo = _achievementList.Find(v => v.PParamID == pparamId);
-			if (foundAchievementInfo != null)
-				_achievementList.Remove(foundAchievementInfo);
-		}
-		
-		/// <summary>업적 순서 갱신</summary>
-		public void Sort()
-		{
-			if (!_dirty)
-				return;
-
-			// Skips re-sorting when nothing was added since construction; _dirty is set by Add and
-			// never cleared here, so after the first Add every call sorts again.
-			_achievementList.Sort((p1, p2) =>
-			{
-				// Progress ratio, e.g. 3 of 10 gives 0.3. A ConditionAmount of zero yields
-				// infinity or NaN rather than throwing, so such entries still sort without an
-				// exception.
-				float compare1 = ((float)p1.ProgressCount / (float)p1.ConditionAmount);
-				float compare2 = ((float)p2.ProgressCount / (float)p2.ConditionAmount);
-				// Arguments are swapped so the higher ratio comes first; equal ratios fall back to
-				// ascending PParamID to keep the order stable between calls.
-				int result = (compare2).CompareTo(compare1);
-
-				if (result == 0)
-					return p1.PParamID.CompareTo(p2.PParamID);
-				else
-					return result;
-			});
-		
-			// List.Sort is not stable, so completed entries are split out after sorting and placed
-			// ahead of the rest; each group keeps the ratio order from the sort above.
-			List<AchievementInfo> finishedList = new List<AchievementInfo>();
-			List<AchievementInfo> createdList = new List<AchievementInfo>();
-
-			for (int i = 0; i < _achievementList.Count; ++i)
-			{
-				AchievementInfo info = _achievementList[i];
-				if (info.State == AchievementState.Completed)
-					finishedList.Add(info);
-				else 
-					createdList.Add(info);
-			}
-
-			// The list is emptied and refilled in place so callers holding the reference from
-			// GetList see the new order.
-			_achievementList.Clear();
-			_achievementList.From(finishedList);
-			_achievementList.From(createdList);
-		}
-
-		public void AddRewardTitle(int titleID, int pparamId)
-		{
-			if(_titleAchievement.ContainsKey(titleID) == false)
-				_titleAchievement.Add(titleID, pparamId);
-		}
-
-		/// <summary>
-		/// Returns 0 when no achievement grants the title.
-		/// </summary>
-		public int FindAchievementIdByTitle(int titleID)
-		{
-			int PParamId;
-			if (_titleAchievement.TryGetValue(titleID, out PParamId) == true)
-				return PParamId;
-			return 0;
-		}
-	}
-
-	public class ArenaPlayerInfo
-	{
-		public Int64		HeroIdx;
-		public Int32		PParamID;
-		public Int32		SecondClassID;
-		public String		HeroName;
-		public AllianceType	AllianceType;
-		public Int32		Level;
-		public Int16		Kill;
-		public Int16		Score;
-		public bool			IsMvp;			///< mvp 여부. 전장중 판단.
-		public bool			IsCrown;		///< mvp 왕관여부. 전장종료후 판단.
-		public bool			IsLoading;		///< 로딩여부
-		public bool			IsLogout;		///< 로그아웃여부
-	};
-
-	public class ArenaContainer
-	{
-		private List<Shared.ArenaMission>	_missionList = new List<Shared.ArenaMission>();
-		private List<ArenaPlayerInfo>		_playerInfoList = new List<ArenaPlayerInfo>();
-		private Int32						_winCount;
-
-		public void Init(List<Shared.ArenaMission> missionList, int winCount)
-		{
-			_winCount = winCount;
-
-			_missionList.Clear();
-			_missionList.AddRange(missionList);
-		}
-
-		/// <summary> 오늘 이긴 횟수 얻기 </summary>
-		public Int32 GetTodayWinCount()
-		{
-			return _winCount;
-		}
-
-		/// <summary> 플레이어리스트 초기화</summary>
-		public void InitPlayerInfo(List<Shared.HeroSimpleData2> arkHeroDataList, List<Shared.HeroSimpleData2> belHeroDataList)
-		{
-			_playerInfoList.Clear();
-			
-			// Arkand heroes are added before Belzabue heroes, so list order follows faction.
-			for (int i = 0; i < arkHeroDataList.Count; i++)
-			{
-				_createPlayerInfo(arkHeroDataList[i], AllianceType.Arkand);
-			}
-
-			for (int i = 0; i < belHeroDataList.Count; i++)
-			{
-				_createPlayerInfo(belHeroDataList[i], AllianceType.Belzabue);
+				var group_index_info = group_index;
+				var lstgroup = alldata_collection.ListSelector(t => (t.Value.GroupIndex == group_index_info) ? t.Value : null);
+				_dic_group_collection_list.Add(group_index_info, lstgroup);
 			}
 		}
 
-		/// <summary>플레이어정보 생성</summary>
-		private void _createPlayerInfo(Shared.HeroSimpleData2 heroData, AllianceType alliance_type)
+		void _Build_Type_Collection()
 		{
-			ArenaPlayerInfo info = new ArenaPlayerInfo();
-
-			info.HeroIdx		= heroData.HIDX;
-			info.PParamID		= heroData.PParamID;
-			info.SecondClassID	= heroData.SecondClassID;
-			info.HeroName		= heroData.HeroName;
-			info.Level			= heroData.Level;
-			info.Kill			= 0;
-			info.Score			= 0; ;
-			info.IsMvp			= false;
-			info.IsCrown		= false;
-			// Every player starts as still loading with no kills, score, MVP or crown until a
-			// result arrives.
-			info.IsLoading		= true;
-		    info.IsLogout       = false;
-            info.AllianceType   = alliance_type;
-
-			_playerInfoList.Add(info);
-		}
-
-		/// <summary>플레이어정보 수정</summary>
-		public void UpdatePlayerInfo(Shared.ArenaHeroResult playerInfo)
-		{
-			// Results for heroes not in the current match list are ignored.
-			ArenaPlayerInfo info = _playerInfoList.Find(x => x.HeroIdx == playerInfo.HIDX);
-			if (info == null)
-				return;
-
-			info.Kill		= playerInfo.KillCount;
-			info.Score		= playerInfo.Score;
-			// Updates only the in-match MVP flag; IsCrown is set separately through SetCrownHero
-			// once the match ends.
-			info.IsMvp		= playerInfo.bMvp;
-		}
-
-		/// <summary>모든플레이어정보 얻기</summary>
-		public List<ArenaPlayerInfo> GetAllPlayerInfo()
-		{
-			return _playerInfoList;
-		}
-
-		/// <summary>플레이어정보 얻기</summary>
-		public ArenaPlayerInfo GetPlayerInfo(Int64 heroIdx)
-		{
-			ArenaPlayerInfo info = _playerInfoList.Find(x => x.HeroIdx == heroIdx);
-			if (info == null)
-				return null;
-
-			return info;
-		}
-
-		/// <summary>크라운 영웅 초기화</summary>
-		public void ResetCrownHero()
-		{
-			for (int i = 0; i < _playerInfoList.Count; i++)
+			Dictionary<int, Data_CollectionInfo> alldata_collection = PParam.Instance.GetAllData_CollectionInfo();
+			foreach (int collection_type in alldata_collection.DistinctFieldSelector(t => t.Value.CollectionType))
 			{
-				_playerInfoList[i].IsCrown = false;
+				var collection_type_info = collection_type;
+				List<Data_CollectionInfo> lsttypecollection = alldata_collection.ListSelector(
+					t =>
+					{
+						// Rows with GroupType 0 are left out of the per-type lists. A type key is
+						// still added even if all of its rows are excluded.
+						if (t.Value.GroupType == 0) return null;
+
+						return (t.Value.CollectionType == collection_type_info) ? t.Value : null;
+					}
+				);
+				_dic_collectiontype_list.Add(collection_type_info, lsttypecollection);
 			}
 		}
 
-		/// <summary>크라운 영웅 설정</summary>
-		public void SetCrownHero(Int64 heroIdx)
+
+		//컬렉션 종류 별 패시브 능력치 합계
+		void _Build_Total_Collection_Stat()
 		{
-			// Clears every other crown so at most one player holds it; an unknown heroIdx leaves
-			// nobody crowned.
-			for (int i = 0; i < _playerInfoList.Count; i++)
+			//모두 클리어.
+			_dic_total_collection_stat.Clear();
+
+			_dic_material_total_collection_stat.Clear();
+			_dic_equip_total_collection_stat.Clear();
+			_dic_adventure_total_collection_stat.Clear();
+			_dic_shortterm_total_collection_stat.Clear();
+
+			Dictionary<int, Data_CollectionInfo> dic_pparam = PParam.Instance.GetAllData_CollectionInfo();
+			// Sums StatValue per stat over the whole table. For example, two rows with the same
+			// StatID and values 10 and 5 give a total of 15.
+			foreach (var info in dic_pparam.Values)
 			{
-				if (_playerInfoList[i].HeroIdx == heroIdx)
-					_playerInfoList[i].IsCrown = true;
-				else
-					_playerInfoList[i].IsCrown = false;
-			}
-		}
-
-		public ArenaPlayerInfo GetCrownPlayerInfo()
-		{
-			ArenaPlayerInfo info = _playerInfoList.Find(x => x.IsCrown == true);
-			if (info == null)
-				return null;
-
-			return info;
-		}
-
-		public List<Shared.ArenaMission> GetTodayMissionList()
-		{
-			return _missionList;
-		}
-	}
-
-	public class BossEventInfo
-	{
-		public Int32			BossEventID;
-		public BossEventState	EventState;
-		public Int32			RemainTime;
-
-		public PParamData_One.Data_BossEventInfo	PParamData;
-		public PParamData_One.BossEventType			EventType;
-		public DateTime				DataReceivedTime;	//< 데이타 수신시간
-		public Int32				MapPParamID;			//< 맵 pparamID
-		public Int32				MonsterPParamID;		//< 몬스터 pparamID
-		public Int64				MonsterMaxHp;
-	}
-	public class BossEventContainer
-	{
-		private List<BossEventInfo> _bossEventList = new List<BossEventInfo>();
-
-		public DateTime clearOrFailFieldRaidTime;
-
-		public int lastRound = -1;
-		public int lastEventID = -1;
-		public Int64 lastFieldRaidMyDamage = -1;
-
-		/// <summary>초기화</summary>
-		public void Clear()
-		{
-			_bossEventList.Clear();
-		}
-
-		/// <summary>보스이벤트 정보 업데이트</summary>
-		public BossEventInfo EventInfoUpdate(BossEventData data)
-		{
-			// 받은값을 갱신한다.
-			PParamData_One.Data_BossEventInfo PData = PParam.Instance.GetData_BossEventInfo(data.BossEventID);
-
-			//	이벤트 객체를 찾는다.
-			BossEventInfo bossEventInfo = FindBossEventInfo(data.BossEventID);
-			// Existing events only refresh state, remaining time and receive time; table-derived
-			// fields are filled once when the event is first added.
-			if(bossEventInfo != null)
-			{
-				bossEventInfo.EventState = data.BossEventState;
-				bossEventInfo.RemainTime = data.RemainTime;
-				// RemainTime is relative to this UTC receive time, so elapsed time can be computed
-				// from DataReceivedTime.
-				bossEventInfo.DataReceivedTime = DateTime.UtcNow;
-			}
-			else
-			{
-				//	데이타가 없으면 추가
-				bossEventInfo = new BossEventInfo();
-				bossEventInfo.BossEventID = data.BossEventID;
-				bossEventInfo.EventState = data.BossEventState;
-				bossEventInfo.RemainTime = data.RemainTime;
-				bossEventInfo.DataReceivedTime = DateTime.UtcNow;
-				bossEventInfo.PParamData = PData;
-				// PData is dereferenced without a null check, so an event id absent from the table
-				// throws here on first insert.
-				bossEventInfo.EventType = (PParamData_One.BossEventType)PData.Type;
-				bossEventInfo.MapPParamID = PData.MapID;
-				bossEventInfo.MonsterPParamID = PData.MonsterID;
-				_bossEventList.Add(bossEventInfo);
-			}
-
-			// 보스 이벤트 정보 반환
-			return bossEventInfo;
-		}
-
-		/// <summary>객체 찾기</summary>
-		public BossEventInfo FindBossEventInfo(Int32 eventPParamId)
-		{
-			return _bossEventList.Find(v => v.BossEventID == eventPParamId);
-		}
-
-		/// <summary>객체 찾기</summary>
-		public BossEventInfo FindOpendBossEventInfo(Int32 mapPParamId, Int32 monsterPParamId)
-		{
-			return _bossEventList.Find(v => v.EventState == BossEventState.Open && v.MapPParamID == mapPParamId && v.MonsterPParamID == monsterPParamId);
-		}
-
-		/// <summary>객체 찾기</summary>
-		public List<BossEventInfo> FindBossEventInfoList(PParamData_One.BossEventType eventType)
-		{
-			return _bossEventList.FindAll(v => v.EventType == eventType);
-		}
-
-		/// <summary>객체 찾기</summary>
-		public List<BossEventInfo> FindBossEventInfoList(params PParamData_One.BossEventType[] eventTypeList)
-		{
-			List<BossEventInfo> data = new List<BossEventInfo>();
-			for (int i = 0; i < eventTypeList.Length; ++i)
-			{
-				// Results are appended in the order of the requested types, and a type listed
-				// twice adds its events twice.
-				List<BossEventInfo> findList = _bossEventList.FindAll(v => v.EventType == eventTypeList[i]);
-				if (findList != null && 0 < findList.Count)
-					data.AddRange(findList);
-			}
-			return data;
-		}
-
-		/// <summary>내 보유 이벤트 정보 가져오기</summary>
-		public List<BossEventInfo> GetBossEventInfoList()
-		{
-			return _bossEventList;
-		}
-
-		/// <summary>오픈순서로 정렬</summary>
-		public void SortByRemainderTime(List<BossEventInfo> list)
-		{
-			// Despite the name, ordering uses the table's OrderList value, not RemainTime.
-			list.Sort((p1, p2) => { return p1.PParamData.OrderList.CompareTo(p2.PParamData.OrderList); });
-		}
-
-		public void Filter_RaidBoss(List<BossEventInfo> raidBossList)
-		{
-			List<BossEventInfo> newList = new List<BossEventInfo>();
-
-			// 1. 레이드 보스 타입이 변신이 아닌 레이드 보스는 먼저 추가
-			List<BossEventInfo> tmpList = raidBossList.FindAll(v => v.PParamData.RaidBossType == (int)PParamData_One.RaidBossType.RBT_Normal);
-			if (tmpList != null)
-			{
-				newList.AddRange(tmpList);
-			}
-
-			BossEventInfo raidBossFriendly = null;
-			BossEventInfo raidBossEnemy = null;
-
-			// 2. 나머지를 넣되, 진영이 내 진영인 '변신' 타입과 캐릭터진영이 다른 '변신'타입중 최근에 수신한 데이터가 있으면 위치를 바꾼다.
-			for (int i = 0; i < raidBossList.Count; ++i)
-			{
-				// 이미 추가한 리스트는 제외
-				if (newList.Contains(raidBossList[i]) == true)
-					continue;
-
-				PParamData_One.Data_Monster monsterPData = PParam.Instance.GetData_Monster(raidBossList[i].MonsterPParamID);
-				if (monsterPData != null)
+				//StatID가 존재 할 때만
+				if (info.StatID != 0)
 				{
-					// Relation is judged against the account's current faction, so the result
-					// changes when the player switches faction.
-					PParamData_One.FactionRelationType faction = Target.checkRelationExceptSameUnit(Account.Instance.CurrentFactionType, (PParamData_One.FactionGroupType)monsterPData.Faction);
-
-					if (faction == PParamData_One.FactionRelationType.FRT_Friendly)
-						raidBossFriendly = raidBossList[i];
-					else if (faction == PParamData_One.FactionRelationType.FRT_Enemy)
-						raidBossEnemy = raidBossList[i];
+					_ID_StatInfo st = (_ID_StatInfo)info.StatID;
+					CollectionType collection_type = (CollectionType)info.CollectionType;
+					if (_dic_total_collection_stat.ContainsKey(st) == false)
+					{
+						_dic_total_collection_stat.Add(st, info.StatValue);
+					}
 					else
-						Logger.error("나와 관계가 {0} 인 레이드보스 {1} 는 뭐임???", faction.ToString(), monsterPData.Name);
+						_dic_total_collection_stat[st] += info.StatValue;
+
+					//CollectionType에 따른 _ID_StatInfo Data 모으기
+					Dictionary<_ID_StatInfo, int> dic_collecionddata = null;
+					// A row with an unsupported type still counts toward the overall total above,
+					// but it is logged and kept out of every per-type total.
+					switch (collection_type)
+					{
+						case CollectionType.CollectionType_Material:
+							dic_collecionddata = _dic_material_total_collection_stat;
+							break;
+						case CollectionType.CollectionType_Equip:
+							dic_collecionddata = _dic_equip_total_collection_stat;
+							break;
+						case CollectionType.CollectionType_Adventure:
+							dic_collecionddata = _dic_adventure_total_collection_stat;
+							break;
+						case CollectionType.CollectionType_ShortTerm:
+							dic_collecionddata = _dic_shortterm_total_collection_stat;
+							break;
+						default:
+							Logger.error("지원하지 않는 CollectionType : {0}", collection_type);
+							break;
+					}
+
+					if (dic_collecionddata == null)
+						continue;
+
+					if (dic_collecionddata.ContainsKey(st) == false)
+					{
+						dic_collecionddata.Add(st, info.StatValue);
+					}
+					else
+						dic_collecionddata[st] += info.StatValue;
 				}
 			}
-			// Only the enemy-faction boss is appended; the friendly one is picked out but never
-			// added.
-			if (raidBossEnemy != null)
-				newList.Add(raidBossEnemy);
-
-			// Filters in place, so the caller's list is rewritten with the filtered result.
-			raidBossList.Clear();
-			raidBossList.AddRange(newList);
 		}
-	}
 
-	public class CollectionProgressInfo
-	{
-		public PParamData_One.Data_CollectionInfo	PParamData;	
-		public int								RegisterdCount;
-		public int								TotalCount;
-		public string							Title;
-		public string							Category;
-		public string							Condition;			
+		//완료 컬렉션 기록
+		public void Build_Completed_Collection_Stat()
+		{
+			_dic_completed_collection_stat.Clear();
+
+			_dic_material_completed_collection_stat.Clear();
+			_dic_equip_completed_collection_stat.Clear();
+			_dic_adventure_completed_collection_stat.Clear();
+			_dic_shortterm_completed_collection_stat.Clear();
+
+			// Recomputed from scratch on each call from the current DB list. Indexes with no table
+			// row, or with StatID 0, add nothing.
+			foreach (var v in _list_db_collection_current)
+			{
+				int index = v.index;
+				var colln_info = PParam.Instance.GetData_CollectionInfo(index);
+				if (colln_info != null && colln_info.StatID != 0)
+				{
+					_ID_StatInfo st = (_ID_StatInfo)colln_info.StatID;
+					CollectionType collection_type = (CollectionType)colln_info.CollectionType;
+					if (_dic_completed_collection_stat.ContainsKey(st) == false)
+					{
+						_dic_completed_collection_stat.Add(st, colln_info.StatValue);
+					}
+					else
+						_dic_completed_collection_stat[st] += colln_info.StatValue;
+
+					//CollectionType에 따른 _ID_StatInfo Data 모으기
+					Dictionary<_ID_StatInfo, int> dic_collecionddata = null;
+					// As with the totals, an unsupported type only reaches the overall completed
+					// sum.
+					switch (collection_type)
+					{
+						case CollectionType.CollectionType_Material:
+							dic_collecionddata = _dic_material_completed_collection_stat;
+							break;
+						case CollectionType.CollectionType_Equip:
+							dic_collecionddata = _dic_equip_completed_collection_stat;
+							break;
+						case CollectionType.CollectionType_Adventure:
+							dic_collecionddata = _dic_adventure_completed_collection_stat;
+							break;
+						case CollectionType.CollectionType_ShortTerm:
+							dic_collecionddata = _dic_shortterm_completed_collection_stat;
+							break;
+						default:
+							Logger.error("지원하지 않는 CollectionType : {0}", collection_type);
+							break;
+					}
+
+					if (dic_collecionddata == null)
+						continue;
+
+					if (dic_collecionddata.ContainsKey(st) == false)
+					{
+						dic_collecionddata.Add(st, colln_info.StatValue);
+					}
+					else
+						dic_collecionddata[st] += colln_info.StatValue;
+				}
+			}
+		}
+
+		public void Input_Data_Collections_Current(List<Shared.Collection> collection_list, int NextUpdateUnixTime = -1)
+		{
+			// Keeps the caller's list reference, so later changes to that list show up here.
+			_list_db_collection_current = collection_list;
+
+			// Only positive times replace the stored one. The default of -1 leaves the previous
+			// value.
+			if (NextUpdateUnixTime > 0)
+				_NextUpdateUnixTime = NextUpdateUnixTime;
+		}
+
+		/// <summary>
+		/// 서버로부터 받은 List를 저장한다.
+		/// </summary>
+		/// <param name="list_collection"></param>
+		public void UpdatePrvCollection(List<Shared.Collection> list_collection)
+		{
+			// Copies the entries into a list this container owns, so the caller's list can change
+			// afterwards without affecting it.
+			_list_db_collection_for_stat_calc.Clear();
+			_list_db_collection_for_stat_calc.AddRange(list_collection);
+		}
+
+		/// <summary>
+		/// 가지고있는 아이템들을 collection container 내의 리스트에 집어 넣습니다.
+		/// </summary>
+		public void Build_Collection_HaveItems()
+		{
+			_list_collection_haveitem.Clear();
+
+			List<Item> list_items = Singleton<Account>.Instance.ItemContainer.GetHaveItemList();
+			foreach (var item in list_items)
+			{
+				//장착중이거나 잠긴아이템은 들어가지 않음.
+				if (item.IsLock || item.IsEquipped()) continue;
+
+				ItemCollectionCellData instance = new ItemCollectionCellData();
+				instance.refItemIdx = item.Idx;
+				instance.pParamID = (_ID_Item)item.PParamID;
+				instance.have_count = item.ItemStack;
+				instance.Demand_ItemEnchant = item.EnchantLV;
+				instance.Demand_ItemBreak = item.BreakLimitCount;
+				instance.Demand_ItemPlusEnchant = item.ExtraLevel;
+				_list_collection_haveitem.Add(instance);
+			}
+
+			var talismanList = Singleton<Account>.Instance.TalismanContainer.GetInvenList();
+			foreach (var talisman in talismanList)
+			{
+				// Talismans are added without the lock or equip check. Their break and
+				// plus-enchant fields keep their defaults.
+				ItemCollectionCellData instance = new ItemCollectionCellData();
+				instance.refItemIdx = talisman.ItemIdx;
+				instance.pParamID = (_ID_Item)talisman.PParamID;
+				instance.have_count = talisman.StackCount;
+				instance.Demand_ItemEnchant = talisman.EnchantLevel;
+				_list_collection_haveitem.Add(instance);
+			}
+		}
+
+		public List<ItemCollectionCellData> GetCollectionHaveItemList()
+		{
+			return _list_collection_haveitem;
+		}
+
+		public List<Shared.Collection> GetDBCollectionList()
+		{
+			return _list_db_collection_current;
+		}
+
+		public List<Shared.Collection> GetDBPrvCollectionList()
+		{
+			return _list_db_collection_for_stat_calc;
+		}
+
+		public void ClearPrvCollectionList()
+		{
+			_list_db_collection_for_stat_calc.Clear();
+		}
+
+		public bool IsSingleOrSubCollectionRegisterPossible(Data_CollectionInfo data_collection_info)
+		{
+			// In sandbox mode every registration is allowed without checking items.
+			if (Main.IsSandbox)
+				return true;
+
+			// GroupType 0 rows are never registrable directly.
+			if (data_collection_info.GroupType == 0)
+				return false;
+			//이미 _Completed_List이면, 레벨업 못함
+			if (IsSingleOrSubComplete(data_collection_info.Index))
+				return false;
+			//아직 _Completed_List가 아니면, 강화, 돌파, 초월 조건 충족되면 가능.
+			bool bIsItemOK = Singleton<Account>.Instance.ItemContainer.GetHaveItemList().Exists(t =>
+			{
+				if (t.IsLock || t.IsEquipped()) return false;
+
+				//서브일 경우 아이템3개 + 강화 합쳐서 체크
+				if (data_collection_info.SubCategoryType == 0
+					|| data_collection_info.SubCategoryType == 1
+					|| data_collection_info.SubCategoryType == 2)
+				{
+					bool check_get_item = false;
+					if (t.PParamID == data_collection_info.Demand_ItemID
+						|| t.PParamID == data_collection_info.Demand_ItemID_02
+						|| t.PParamID == data_collection_info.Demand_ItemID_03)
+					{
+						check_get_item = true;
+					}
+
+					bool bIsEnchantOK = check_get_item &&
+										t.EnchantLV >= data_collection_info.Demand_ItemEnchant &&
+										t.BreakLimitCount >= data_collection_info.Demand_ItemBreak &&
+										t.ExtraLevel >= data_collection_info.Demand_ItemPlusEnchant;
+
+					if (bIsEnchantOK)
+						return true;
+				}
+				//그 외에는 단일 비교.
+				else
+				{
+					//가지고 있는 아이템과 조건 일치하면.
+					if (t.PParamID == data_collection_info.Demand_ItemID)
+						return true;
+				}
+
+				return false;
+			});
+
+			//도깨비 장터용 장신구 가져옴
+			if (bIsItemOK == false)
+			{
+				// Fallback only when no item matched. Only Demand_ItemID and enchant level are
+				// compared for talismans.
+				Shared.TalismanData talisman = Singleton<Account>.Instance.TalismanContainer.GetHaveTalismanByPParamID(data_collection_info.Demand_ItemID);
+				if (talisman != null)
+				{
+					if (talisman.EnchantLevel >= data_collection_info.Demand_ItemEnchant)
+						bIsItemOK = true;
+				}
+			}
+			return bIsItemOK;
+		}
+
+		public bool IsSingleOrSubComplete(int index)
+		{
+			Shared.Collection find_collection = _list_db_collection_current.Find(t =>
+			{
+				if (t.index == index)
+					return true;
+				return false;
+			});
+			// An index missing from the DB list counts as not complete.
+			if (find_collection == null)
+				return false;
+
+			return find_collection.complete;
+		}
+
+		public bool IsChildCompletePossible(int groupIndex)
+		{
+			if (Main.IsSandbox)
+				return true;
+
+			//컬렉션이 가진 아이템 리스트 build해서 담아놓기.
+			List<ItemCollectionCellData> list_have_item = Singleton<Account>.Instance.CollectionContainer.GetCollectionHaveItemList();
+
+			List<Data_CollectionInfo> list_child = PParam.Instance.GetAllData_CollectionInfo().ListSelector((t) =>
+			{
+				// Only GroupType 1 rows are children here.
+				if (t.Value.GroupIndex == groupIndex && t.Value.GroupType == 1)
+					return t.Value;
+				return null;
+			});
+
+			//"단일" or "서브" 중 하나라도 레벨업이 가능할 때 종합 완료 가능.
+			return list_child.Exists(lg =>
+			{
+				return list_have_item.Exists(lhi =>
+				{
+					bool check_have_item = false;
+					if ((int)lhi.pParamID == lg.Demand_ItemID
+						|| (int)lhi.pParamID == lg.Demand_ItemID_02
+						|| (int)lhi.pParamID == lg.Demand_ItemID_03)
+					{
+						check_have_item = true;
+					}
+
+					bool bIsRegisterPossible = check_have_item &&
+												lhi.Demand_ItemEnchant >= lg.Demand_ItemEnchant &&
+												lhi.Demand_ItemBreak >= lg.Demand_ItemBreak &&
+												lhi.Demand_ItemPlusEnchant >= lg.Demand_ItemPlusEnchant &&
+												IsSingleOrSubComplete(lg.Index) == false;
+					return bIsRegisterPossible;
+				});
+			});
+		}
+
+		public bool IsAllComplete(int index)
+		{
+			Data_CollectionInfo data_collection_info = PParam.Instance.GetData_CollectionInfo(index);
+			int group_index = data_collection_info.GroupIndex;
+
+			// Throws if the group index is absent from the group table. A missing table row fails
+			// one line earlier.
+			List<Data_CollectionInfo> group_list = _dic_group_collection_list[group_index];
+
+			bool go_all = true;
+			// Every row of the group, the main one included, must be present and flagged complete.
+			foreach (Data_CollectionInfo one_data in group_list)
+			{
+				if (_list_db_collection_current.Exists(t => t.index == one_data.Index && t.complete) == false)
+				{
+					go_all = false;
+					break;
+				}
+			}
+			return go_all;
+		}
+
+		public int GetChildCompleteCount(int index)
+		{
+			Data_CollectionInfo data_collection_info = PParam.Instance.GetData_CollectionInfo(index);
+			int group_index = data_collection_info.GroupIndex;
+
+			List<Data_CollectionInfo> group_list = _dic_group_collection_list[group_index];
+
+			int complete_count = 0;
+			foreach (Data_CollectionInfo one_data in group_list)
+			{
+				// Counts rows present in the DB list, regardless of their complete flag.
+				if (_list_db_collection_current.Exists(t => t.index == one_data.Index))
+					complete_count += 1;
+			}
+
+			return complete_count;
+		}
+
+		public int GetRegisterdCount(int index)
+		{
+			int count = 0;
+			foreach (var one in _list_db_collection_current)
+			{
+				// Uses the first match. An unregistered index gives 0.
+				if (one.index == index)
+				{
+					count = one.count;
+					break;
+				}
+			}
+			return count;
+		}
+
+		public Data_CollectionInfo GetMainItemByGroupIndex(int group_index)
+		{
+			return PParam.FindData(PParam.Instance.GetAllData_CollectionInfo(), (Data_CollectionInfo t) =>
+				{
+					if (t.GroupIndex != group_index)
+						return false;
+					// GroupType 0 or 2 marks the group's main row. The first match is returned.
+					if (t.GroupType == 0 || t.GroupType == 2)
+					{
+						return true;
+					}
+
+					return false;
+				});
+		}
+
+		public int GetMainItemDiaDemand(int group_index)
+		{
+			List<Data_CollectionInfo> lst_collection_info = _dic_group_collection_list[group_index];
+			int total_demand_dia = 0;
+			foreach (Data_CollectionInfo one_data in lst_collection_info)
+			{
+				// The main row itself (GroupType 0) has no cost. The group cost is the sum of its
+				// children's remaining costs.
+				if (one_data.GroupType == 0)
+					continue;
+				total_demand_dia += GetSubDiaDemand(one_data.Index);
+			}
+
+			return total_demand_dia;
+		}
+
+		public int GetSubDiaDemand(int index)
+		{
+			Data_CollectionInfo data_collection_info = PParam.Instance.GetData_CollectionInfo(index);
+			int registerd_count = GetRegisterdCount(index);
+			int demand_count = data_collection_info.DemandValue;
+			// The cost scales with the remaining share. For example, DiaValue 100, DemandValue 4
+			// and 1 registered give 100 × 0.75 = 75.
+			float dia_demand = (float)data_collection_info.DiaValue * (1f - (float)registerd_count / (float)demand_count);
+			// Any fraction between 0 and 1 is charged as 1. For example, DiaValue 3, DemandValue 4
+			// and 3 registered give 0.75, which becomes 1. Larger values are truncated, so 1.67
+			// becomes 1.
+			if(dia_demand > 0 && dia_demand < 1f)
+				return 1;
+			return (int)dia_demand;
+		}
+
+		public int GetTotalChildItemCountByGroupIndex(int group_index)
+		{
+			var child_data_list = PParam.Instance.GetAllData_CollectionInfo().ListSelector((t) =>
+			{
+				if (t.Value.GroupIndex == group_index)
+					return t.Value;
+				return null;
+			});
+
+			// The count includes every row in the group, main row included.
+			if (child_data_list == null)
+				return 0;
+
+			return child_data_list.Count;
+		}
+
+
+		public int GetNextUpdateUnixTime()
+		{
+			return _NextUpdateUnixTime;
+		}
+
+		public bool IsRegisterPossibleByPParamID(int collection_pparamid)
+		{
+			string item_name = ItemHelper.GetItemNameByPParamID(collection_pparamid);
+			List<Data_CollectionInfo> list_data_collection = ItemHelper.GetCollectionSingleOrSubIndexList(collection_pparamid);
+
+			foreach (var data_collection in list_data_collection)
+			{
+				if (IsSingleOrSubCollectionRegisterPossible(data_collection))
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// This one list is reused. Each call clears it, so a list returned earlier changes on the
+		/// next call.
+		/// </summary>
+		List<CollectionProgressInfo> list_collection_progress = new List<CollectionProgressInfo>();
+		public List<CollectionProgressInfo> GetCollectionProgressInfoByPParamID(int collection_pparamid)
+		{
+			list_collection_progress.Clear();
+
+			string item_name = ItemHelper.GetItemNameByPParamID(collection_pparamid);
+			List<Data_CollectionInfo> list_data_collection = ItemHelper.GetCollectionSingleOrSubIndexList(collection_pparamid);
+
+			foreach (var data_collection in list_data_collection)
+			{
+				int total_count = data_collection.DemandValue;
+				int registerd_count = GetRegisterdCount(data_collection.Index);
+				//컬렉션 종류
+				string category = ItemHelper.GetStringCollectionTitle(data_collection.CollectionType);
+				//컬렉션 서브
+				string sub_category = ItemHelper.GetStringCollectionCategory(data_collection.SubCategoryType);
+				//강화 / 돌파 / 초진
+				string conditions = string.Format("{0} {1} / {2} {3} / {4} {5}",
+					data_collection.Demand_ItemEnchant, StringTable.GetString(_ID_TextTable.T_WINDOW_ITEM_CONTENTS_ENCHANT),
+					data_collection.Demand_ItemBreak, StringTable.GetString(_ID_TextTable.T_WINDOW_ITEM_CONTENTS_BREAKLIMIT),
+					data_collection.Demand_ItemPlusEnchant, StringTable.GetString(_ID_TextTable.T_WINDOW_ITEM_CONTENTS_PLUS_ENCHANT));
+
+				list_collection_progress.Add(new CollectionProgressInfo { PParamData = data_collection, RegisterdCount = registerd_count, TotalCount = total_count, Title = category, Category = sub_category, Condition = conditions });
+			}
+			return list_collection_progress;
+		}
 	}
 }

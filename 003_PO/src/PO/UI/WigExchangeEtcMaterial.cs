@@ -1,383 +1,549 @@
 using UnityEngine;
+using System.Collections.Generic;
 using PO;
-using PParam3;
+using System;
+using System.Linq;
+using static PParam3.PParamData_One;
 
 namespace PO.UI
 {
-    public class ExchangeMaterialItem : UIReuseScrollViewCell
-    {
-        //선택시 표현할 배경object 이미지
-        [SerializeField]
-        private GameObject _selectedObject;
-
-        //구매 완료시 표현할 Dim Object
-        [SerializeField]
-        private GameObject _dim;
-
-        [SerializeField]
-        private UILabel _material_amount;
-        [SerializeField]
-        private UILabel _nameLabel;
-        [SerializeField]
-        private UILabel _valueLabel;
-        [SerializeField]
-        private UITexture _costIcon;
-        [SerializeField]
-        UIPrefabInstantiater _itemSlot;
-
-        [SerializeField]
-        private GameObject _btn_detail_info;
-
-        [SerializeField]
-        private UILabel _belonging_type;
-        [SerializeField]
-        private UILabel _buy_limit_value;
-
-        private WigExchangeEtcMaterial.ExchangeCellData _cell_data = null;
-
-        private WigExchangeEtcMaterial _widget_parent = null;
-
-        /// <summary>
-        /// Index reads the cell data set by UpdateData, so it throws until UpdateData has run with
-        /// a non-null cell.
-        /// </summary>
-        public override int Index { get { return _cell_data.Index; } }
-
-        public ExchangeMaterialItem() :
-            base(UpdateType.None)
-        {
-        }
-
-        private void Awake()
-        {
-            // Awake registers the touch handlers once per pooled cell instance. The same cell is
-            // later reused for different rows through UpdateData.
-            ButtonHandler.Click(this.gameObject, _OnTouch).UseOffset = false;
-            if(null == _btn_detail_info)
-            {
-                Debug.LogError("버튼 정보 오브젝트가 없다", this.gameObject);
-            }
-            ButtonHandler.Click(_btn_detail_info, _OnTouch_DetailInfo).UseOffset = false;
-
-            if (null == _widget_parent)
-            {
-                // The parent widget is looked up once and cached. It must already be registered
-                // with WorldMainUI when a cell wakes, or the field stays null.
-                _widget_parent = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWidget<WigExchangeEtcMaterial>();
-            }
-
-            // The dim starts hidden, and UpdateData shows it again only for rows whose purchases
-            // are finished.
-            _dim.SetActive(false);
-        }
-
-        public override void UpdateData(IReuseCellData CellData)
-        {
-            // A failed cast gives null and the method returns early. The labels then keep the
-            // previous row's text, because this cell is recycled.
-            _cell_data = (WigExchangeEtcMaterial.ExchangeCellData)CellData;
-            if (_cell_data == null)
-                return;
-
-            Texture2D icon = ItemHelper.GetCurrencyOrItemIcon(CurrencyContainer.GetCostTypeInfo((PParamData_One.CostType)_cell_data.Data.CostType,
-                _cell_data.Data.CostSubType).ID);
-            _costIcon.mainTexture = icon;
-
-            PParamData_One.Data_Item itemData = PParam.Instance.GetData_Item(_cell_data.Data.ItemID);
-
-            ItemSlot slot = _itemSlot.instance.GetComponent<ItemSlot>();
-            int amount = Singleton<Account>.Instance.ItemContainer.GetHaveTotalAmountByPParamId(itemData.ID);
-            slot.SetInfo(itemData.ID, amount);
-
-            //필요 재료
-            _material_amount.text = string.Format("{0} {1}", StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_ITEM_CATEGORY3),
-                _cell_data.Data.PriceAmount);
-            // The material line turns red when the owned count of the price item is below the
-            // required amount. Equal counts stay white.
-            if (Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(_cell_data.Data.PriceParam) < _cell_data.Data.PriceAmount)
-            {
-                _material_amount.color = Utility.hexToColor("FE5D5D");
-            }
-            else
-            {
-                _material_amount.color = Utility.hexToColor("FFFFFFFF");
-            }
-
-            //물품 이름
-            _nameLabel.text = StringTable.GetString(14, 0, itemData.ID);
-            // Grade is 1-based while the colour table is 0-based, so grade 1 reads entry 0. A
-            // grade of 0 or above the table length throws an index exception.
-            _nameLabel.color = Utility.hexToColor(Config.TxtGradeColors[itemData.Grade - 1]);
-
-            //물품 거래 가격
-            _valueLabel.text = string.Format(Utility.GetCultureInfo(), "{0:N0}", _cell_data.Data.CostAmount);
-            CurrencyType type = CurrencyContainer.ConvertToCurrencyType((PParamData_One.CostType)_cell_data.Data.CostType, _cell_data.Data.CostSubType);
-            // This is the same red-or-white rule as above, applied to the currency the item costs.
-            if (Singleton<Account>.Instance.CurrencyContainer.GetCurrency(type) < _cell_data.Data.CostAmount)
-            {
-                _valueLabel.color = Utility.hexToColor("FE5D5D");
-            }
-            else
-            {
-                _valueLabel.color = Utility.hexToColor("FFFFFFFF");
-            }
-
-            //선택상태 활성화
-            _selectedObject.SetActive(_cell_data.isSelected);
-
-            //구매 한계 도달
-            _dim.SetActive(_cell_data.IsFinished);
-
-            // The limit labels are refreshed on every data update so a recycled cell never shows
-            // another row's limit.
-            _UpdateBuyLimit();
-        }
-
-        /// <summary>
-        /// The belonging label and the limit label are set independently. Each one falls back to
-        /// empty text for unlisted enum values.
-        /// </summary>
-        private void _UpdateBuyLimit()
-        {
-            PParamData_One.BelongingType belongingType = (PParamData_One.BelongingType)_cell_data.Data.BelongingType;
-            PParamData_One.BuyLimitType buyLimitType = (PParamData_One.BuyLimitType)_cell_data.Data.BuyLimitType;
-
-            switch (belongingType)
-            {
-                case PParamData_One.BelongingType.BelongingType_None:
-                    {
-                        _belonging_type.text = string.Empty;
-                    }
-                    break;
-                case PParamData_One.BelongingType.BT_Account:
-                    {
-                        _belonging_type.text = StringTable.GetString(PParamData_One._ID_TextTable.T_EXCHANGE_ETC_GOODS_BUY_LIMIT_FORMAT_ACCOUNT);
-                    }
-                    break;
-                case PParamData_One.BelongingType.BT_Hero:
-                    {
-                        _belonging_type.text = StringTable.GetString(PParamData_One._ID_TextTable.T_EXCHANGE_ETC_GOODS_BUY_LIMIT_FORMAT_CHARACTER);
-                    }
-                    break;
-
-                default:
-                    {
-                        _belonging_type.text = string.Empty;
-                    }
-                    break;
-            }
-
-            // Each period prefix is joined to a shared format whose {0} and {1} get the purchase
-            // count and the limit. For example, a count of 2 and a limit of 5 fill in as 2 and 5.
-            string template = string.Empty;
-            switch (buyLimitType)
-            {
-                case PParamData_One.BuyLimitType.BLT_NoneType:
-                    {
-                        _buy_limit_value.text = string.Empty;
-                        // No limit type means there is nothing to count, so the label is cleared
-                        // and the method returns before any formatting.
-                        return;
-                    }
-                case PParamData_One.BuyLimitType.BLT_Forever:
-                    {
-                        template = string.Format("{0} {1}", StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_FOREVER),
-                            StringTable.GetString(PParamData_One._ID_TextTable.T_SHOP_GOODS_BUY_LIMIT_MESSAGE_FORMAT_FOREVER_RENEWAL));
-                        _buy_limit_value.text = string.Format(template, _cell_data.PurchaseCount, _cell_data.Data.BuyLimitValue);
-                        return;
-                    }
-                case PParamData_One.BuyLimitType.BLT_Day:
-                    {
-                        // The daily and monthly templates join with two spaces, and the forever
-                        // and weekly ones with one.
-                        template = string.Format("{0}  {1}", StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_DAILY),
-                            StringTable.GetString(PParamData_One._ID_TextTable.T_SHOP_GOODS_BUY_LIMIT_MESSAGE_FORMAT_FOREVER_RENEWAL));
-                        _buy_limit_value.text = string.Format(template, _cell_data.PurchaseCount, _cell_data.Data.BuyLimitValue);
-                        return;
-                    }
-                case PParamData_One.BuyLimitType.BLT_Week:
-                    {
-                        template = string.Format("{0} {1}", StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_ALLIANCE_WEEK),
-                            StringTable.GetString(PParamData_One._ID_TextTable.T_SHOP_GOODS_BUY_LIMIT_MESSAGE_FORMAT_FOREVER_RENEWAL));
-                        _buy_limit_value.text = string.Format(template, _cell_data.PurchaseCount, _cell_data.Data.BuyLimitValue);
-                        return;
-                    }
-                case PParamData_One.BuyLimitType.BLT_Month:
-                    {
-                        template = string.Format("{0}  {1}", StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_MONTHLY),
-                            StringTable.GetString(PParamData_One._ID_TextTable.T_SHOP_GOODS_BUY_LIMIT_MESSAGE_FORMAT_FOREVER_RENEWAL));
-                        _buy_limit_value.text = string.Format(template, _cell_data.PurchaseCount, _cell_data.Data.BuyLimitValue);
-                        return;
-                    }
-                // Mission-based limits show no count text in this cell.
-                case PParamData_One.BuyLimitType.BLT_Mission:
-                    {
-                        _buy_limit_value.text = string.Empty;
-                        return;
-                    }
-                default:
-                    {
-                        _buy_limit_value.text = string.Empty;
-                        return;
-                    }
-
-            }
-
-        }
-
-        private void _OnTouch(ButtonHandler buttonHandle)
-        {
-            // Touches on rows that have reached their purchase limit are ignored, so the callback
-            // only ever sees rows that can still be bought.
-            if(_cell_data.IsFinished)
-            {
-                return;
-            }
-
-            _cell_data.Callback_Touch.Invoke(_cell_data);
-        }
-
-        void _OnTouch_DetailInfo(ButtonHandler buttonHandler)
-        {
-            // The detail view opens for the item being sold, not for the material paid.
-            ItemHelper.ShowSimpleView(PParam.Instance.GetData_Item(_cell_data.Data.ItemID), true, WinID.NONE, 955, null);
-        }
-    }
     /// <summary>
-    /// 물물 목표 물품 셀
+    /// Screen for trading owned material items plus a currency cost for other items: the left grid
+    /// lists materials, the right grid lists the offers that consume the chosen material.
     /// </summary>
-    public class ExchangeTargetItem : UIReuseScrollViewCell
-    {        
-        //선택시 표현할 배경object 이미지
+    public class WigExchangeEtcMaterial : Widget
+    {
+        #region UI_Target
         [SerializeField]
-        private GameObject  _selectedObject;
+        private WigHaveItemArea_ExchangeEtc _haveItemArea;
 
         [SerializeField]
-        private UILabel     _nameLabel; 
+        private WigExchangeModeUIMaterial _wigExchaneModeUI;
+
         [SerializeField]
-        private UILabel     _valueLabel; 
+        private WigExchangeEtcResult _wigExchaneEtcResult;
+
         [SerializeField]
-        private UITexture   _costIcon;
+        private UIReuseGrid _TargetGrid;
+
         [SerializeField]
-        UIPrefabInstantiater        _itemSlot;
+        private UIReuseScrollView _TargetScrollView;
+
+        [SerializeField]
+        private GameObject _BtnBeginExchange;
+
+        [SerializeField]
+        private GameObject _BtnGetRoute;
+
+        [SerializeField]
+        private UILabel _label_exchange_desc;
+
+        [SerializeField]
+        private UILabel _lbael_material_desc;
+        #endregion
+
+        #region Variables
+
+        private bool _is_first_setting;
+
+        private List<ExchangeCellData> _list_exchange_data = new List<ExchangeCellData>();
+
+        private List<Shared.ExtraExchangeHistory> _list_exchange_history_data = new List<Shared.ExtraExchangeHistory>();
+		
+        private ButtonHandler _btn_exchange_handler;
+
+        private PParam3.PParamData_One.Data_Item _cur_material_item;
+
+        private ExchangeCellData _cur_exchange_data;
+        #endregion
+
+        #region Unity_Functions
+        public WigExchangeEtcMaterial()
+            : base(PO.UpdateType.None)
+        {
+        }
+
+        protected override void Awake()
+        {
+            base.Awake();
+        }
+        #endregion
+        #region Base_Functions
+        public override bool OnTouchBackButton()
+        {
+            return base.OnTouchBackButton();
+        }
+
+        public override void OnOpenWindowDone()
+        {
+            base.OnOpenWindowDone();
+
+            // Handlers and slot callbacks are bound only on the first open, so reopening the
+            // window does not register them twice.
+            if (_is_first_setting == false)
+            {
+                _btn_exchange_handler = ButtonHandler.Click(_BtnBeginExchange, _OnExchange);
+
+                ButtonHandler.Click(_BtnGetRoute, (v) =>
+                {
+                    _OnClick_BtnGetRoute();
+                }
+                );
+                _Set_BtnGetRoute(false);
+
+                _haveItemArea.SetSlotCallback(_OnHaveItemAreaTouch, null, _OnHaveItemAreaDataUpdate);
+
+                _is_first_setting = true;
+            }
+
+            // Every open starts from an empty selection; the purchase history is then refreshed
+            // from the server asynchronously and only read when the offer grid is rebuilt.
+            _Clear();
+
+            //현재 유저가 신물교환한 기록이 얼마나 있는지를 갱신 한다.
+            PO.Logic.Logic_Exchange.Req_ExtraExchangePurchaseInfo((extra_exchange_hitstorys) => { _list_exchange_history_data = extra_exchange_hitstorys; });
+        }
 
         /// <summary>
-        /// This holds the row currently bound to this recycled cell. The selection flag is written
-        /// back into it, so the row keeps its state after scrolling.
+        /// Opens the count picker for the selected offer. It does nothing while no offer is
+        /// selected.
         /// </summary>
-        WigExchangeEtc.ExchangeTargetCellData curTargetItemData;
-
-        WigExchangeEtc _wigExchangeEtc;
-
-        public override int Index { get { return curTargetItemData.Index; } }
-
-        public ExchangeTargetItem() :
-            base(UpdateType.None)
+        void _OnExchange(ButtonHandler buttonHandle)
         {
-        }
+            if (_cur_exchange_data == null)
+                return;
 
-        private void Awake()
-        {
-            ButtonHandler.Click(this.gameObject, _OnTouch).UseOffset = false;
-        }
+            var Data_Exchange = _cur_exchange_data.Data;
 
-        public override void UpdateData(IReuseCellData CellData)
-        {
-            curTargetItemData = (WigExchangeEtc.ExchangeTargetCellData)CellData;
-            // A null or wrong-type cell skips all display updates. The widget lookup below still
-            // runs either way.
-            if (curTargetItemData != null)
+			//변경되는 아이템을 가져온다
+            var material_item       = PParam.Instance.GetData_Item(Data_Exchange.PriceParam);
+
+			//이후 획득될 아이템을 가져온다
+            var exchange_item       = PParam.Instance.GetData_Item(Data_Exchange.ItemID);
+
+			//소모되는 부수 재화타입
+            var cost_currency_type  = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)Data_Exchange.CostType, Data_Exchange.CostSubType);
+
+			//소모되는 부수 재화의 한계점을 가져온다
+            var cost_currency_max   = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(cost_currency_type);
+
+			//한단위가 변경되기 위한 재화량 가져옴
+            var price_one_amount    = Data_Exchange.PriceAmount;
+
+			//보유하고 있는 재료 아이템의 개수를 가져옴
+             var my_material_count   = Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(Data_Exchange.PriceParam);
+
+			//변경이 가능한 최대의 횟수를 뽑는다. 작은 값
+            var can_buy_max         = Mathf.Min((cost_currency_max / Data_Exchange.CostAmount) , (my_material_count / price_one_amount) );
+            
+            // A positive BuyLimitValue caps the count further by the purchases left. For example,
+            // a limit of 5 with 3 already bought leaves 2.
+            if( Data_Exchange.BuyLimitValue > 0 && _cur_exchange_data != null ) 
             {
-                PParamData_One.Data_CostTypeInfo costInfo = CurrencyContainer.GetCostTypeInfo((PParamData_One.CostType)curTargetItemData.pparamData.CostType, curTargetItemData.pparamData.CostParam);
-                // If no cost info is found, the icon keeps its previous texture. Note that
-                // costInfo is still dereferenced further down when the item data exists.
-                if (costInfo != null)
-                {
-                    Texture2D icon = ItemHelper.GetCurrencyOrItemIcon(costInfo.ID);
-                    _costIcon.mainTexture = icon;
-                }
+                can_buy_max = Mathf.Min(can_buy_max, Data_Exchange.BuyLimitValue - _cur_exchange_data.PurchaseCount);
+            }
 
-                PParamData_One.Data_Item data = PParam.Instance.GetData_Item(curTargetItemData.pparamData.ItemID);
-                if (data != null)
+            var input_info = new WigExchangeModeUIMaterial.InputInfo
+            {
+                _material_item       = material_item,
+                _material_count      = price_one_amount,
+                _exchange_item       = exchange_item, 
+                _exchange_count      = 1,
+                _cost_type           = Data_Exchange.CostType, 
+                _cost_subtype        = Data_Exchange.CostSubType,
+                _cost_amount         = Data_Exchange.CostAmount,	
+                _cost_amount_max     = cost_currency_max,	
+                _exchange_max_count  = can_buy_max,
+            };
+
+
+            _wigExchaneModeUI.gameObject.SetActive(true);
+            _wigExchaneModeUI.Input_Data(input_info, (confirm_count) =>
+            {
+				//서버에 변경을 요청한다.
+                PO.Logic.Logic_Exchange.Req_ExtraExchangedItem(Data_Exchange.Index, confirm_count, (error , extra_exchange_hitstorys) =>
                 {
-                    ItemSlot slot = _itemSlot.instance.GetComponent<ItemSlot>();
-                    // The slot check relies on Unity's overloaded bool, so a destroyed component
-                    // counts as missing as well.
-                    if (slot)
+                    // The result panel and the grid rebuild run only after the success effect
+                    // ends; on an error the picker just closes.
+                    _wigExchaneModeUI.Input_Result(error, () =>
                     {
-                        int amount = Singleton<Account>.Instance.ItemContainer.GetHaveTotalAmountByPParamId(curTargetItemData.pparamData.ItemID);
-                        slot.SetInfo(curTargetItemData.pparamData.ItemID, amount);
-                    }
+                        _wigExchaneEtcResult.gameObject.SetActive(true);
+                        _wigExchaneEtcResult.SetData(exchange_item.ID, confirm_count);
 
-                    if (_nameLabel != null && _valueLabel != null)
+                        // Storing the server's returned history before the rebuild keeps the
+                        // purchase counts and finished flags current.
+                        _list_exchange_history_data = extra_exchange_hitstorys;
+
+                        // Clearing drops both selections, so the offer grid stays empty until a
+                        // material is picked again.
+                        _Clear();
+                        _SetData_MaterialItemArea();
+                        _SetData_ExchangeArea();
+
+                    });
+                });
+            });
+        }
+
+        /// <summary>
+        /// Fills one material slot from its cell data; empty cells are shown as empty slots rather
+        /// than skipped.
+        /// </summary>
+        void _OnHaveItemAreaDataUpdate(ItemSlot slot, IReuseCellData slotData)
+        {
+            ItemCellData itemCellData = slotData as ItemCellData;
+            if (itemCellData == null)
+            {
+                Logger.error(": _updateDataCallback itemCellData 가 null 이다.");
+                return;
+            }
+
+            slot.RefItemCellData = itemCellData;
+
+            if (itemCellData.isEmpty)
+            {
+                slot.EmptySlot();
+                return;
+            }
+            else
+            {
+                slot.SetDimmed(false);
+                slot.SetSelected(itemCellData.selected);
+
+                slot.SetInfo( (int)itemCellData.pParamID, itemCellData.have_count);
+            }
+        }
+
+        void _OnHaveItemAreaTouch(ItemSlot slot)
+        {
+            // The trade button stays disabled until an offer is touched and passes the material
+            // and currency checks.
+            _btn_exchange_handler.IsEnabledWithColor = false;
+
+            var itemCellData = slot.RefItemCellData;
+
+            // A cell with no item ID and no item index is a placeholder and is ignored.
+            if (itemCellData.pParamID == 0 && itemCellData.refItemIdx == Constants.INVALID_ITEM_IDX)
+                return;
+
+            _haveItemArea.DeselectAll();
+            itemCellData.selected = true;
+            slot.SetSelected(true);
+
+            // The material must be selected before the offer grid is built, because that build
+            // returns early while no material is set.
+            _Select_HaveItemArea(PParam.Instance.GetData_Item((int)itemCellData.pParamID));
+
+            _SetData_ExchangeArea();
+
+            _label_exchange_desc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_EXCHANGE_ETC_BASE_NO_SELECT);
+            _lbael_material_desc.text = StringTable.GetString( (int)PParam._Table_ID.Item , 0, (int)itemCellData.pParamID );
+        }
+
+        /// <summary>
+        /// Selects one offer and enables the trade button only if at least one trade can be
+        /// afforded in both material and currency.
+        /// </summary>
+        void _OnExcangeSlotTouch(ExchangeCellData cell_data)
+        {
+            _cur_exchange_data = cell_data;
+
+            _DeselectAll_ExchangeArea();
+            _cur_exchange_data.isSelected = true;
+
+            // Redraws the grid so the cleared and new selection states become visible.
+            _Refresh_ExchangeArea();
+
+            var exchange_one_value = _cur_exchange_data.Data.PriceAmount;
+
+			// 변경하려는 재료 아이템을 개수 검사 
+            var my_material_count   = Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(_cur_exchange_data.Data.PriceParam);
+			bool is_material_enough = my_material_count >= exchange_one_value ? true : false ;
+
+			// 변경해 봤자 사용되는 재화를 검사 
+            var cost_amount = _cur_exchange_data.Data.CostAmount;
+            var cost_currency_type = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)_cur_exchange_data.Data.CostType, _cur_exchange_data.Data.CostSubType);
+            var my_cost_value = Singleton<Account>.Instance.CurrencyContainer.GetCurrency(cost_currency_type);
+			bool is_cost_enough = my_cost_value >= cost_amount ? true : false ;
+
+			//변경이 가능한 요건인가 ?
+            bool is_exchange_enable = is_material_enough && is_cost_enough;
+            _btn_exchange_handler.IsEnabledWithColor = is_exchange_enable;
+        }
+        #endregion
+        #region Functions
+
+        /// <summary>
+        /// Resets labels and selections and empties both grids. It leaves the trade button state
+        /// unchanged.
+        /// </summary>
+        void _Clear()
+        {
+            _label_exchange_desc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_EXCHANGE_ETC_NO_SELECT);
+            _lbael_material_desc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_SELECT_EXCHANGE_ITEM);
+
+            _cur_material_item = null;
+            _cur_exchange_data = null;
+
+            _haveItemArea.ClearContents();
+            _TargetGrid.RemoveCellAll();
+            _TargetGrid.InitData(null);
+            _TargetGrid.ClearItem();
+        }
+
+        /// <summary>
+        /// Only activation rebuilds the grids; deactivation just hides the object.
+        /// </summary>
+        public void SetActive(bool active)
+        {
+            this.gameObject.SetActive(active);
+            if (!active)
+                return;
+
+            //초기 State를 Clear한다.
+            _btn_exchange_handler.IsEnabledWithColor = false;
+
+            _SetData_MaterialItemArea();
+            _SetData_ExchangeArea();
+        }
+
+        /// <summary>
+        /// Builds the material list with one entry per distinct PriceParam, so a material used by
+        /// several offers appears only once.
+        /// </summary>
+        void _SetData_MaterialItemArea()
+        {
+            _haveItemArea.ClearContents();
+
+            #region 아이템 district 보유 데이터
+			var all_data = PParam.Instance.GetAllData_ItemExchangeETCInfo();
+			 
+			// 교환가능한 아이템  리스트
+			List<PParam3.PParamData_One.Data_ItemExchangeETCInfo> list_exchange_info = new  List<PParam3.PParamData_One.Data_ItemExchangeETCInfo> ();
+
+			// 중복된 신물변경 정보의 PriceParam만 추려서 구함 
+			foreach( var exchange_data in all_data.Values )
+			{
+				//이미교환된 목록들이 나타나는 현상 해결을 위해 PriceParam 만 중복되지 않게 값을 추려서 만들게 함 
+				if( !list_exchange_info.Exists(t => t.PriceParam == exchange_data.PriceParam ) )
+					list_exchange_info.Add( exchange_data );
+			}
+
+			//타입변경 
+            var table_item = new List<Item_Data_Have_Count>();
+			foreach( var extra_info in list_exchange_info )
+			{
+				var exchange_item = PParam.Instance.GetData_Item( extra_info.PriceParam  );
+
+				// 이 아니템을 얼마나 보유하고 있는지 체크한다.
+                int items_have_count = Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(exchange_item.ID);
+                var item_data_haves = new Item_Data_Have_Count { Data = exchange_item, Have_Count = items_have_count };
+                table_item.Add(item_data_haves);
+            }
+
+            // Counts are read from the inventory at build time, so this must run again after a
+            // trade to show new amounts.
+            _haveItemArea.BuildItemGrid(table_item);
+            #endregion
+        }
+
+        /// <summary>
+        /// Lists every offer whose price item is the selected material and merges in server
+        /// purchase counts. It does nothing while no material is selected.
+        /// </summary>
+        void _SetData_ExchangeArea()
+        {
+            if (_cur_material_item == null)
+                return;
+
+            _list_exchange_data.Clear();
+
+            //초기화
+			_TargetGrid.RemoveCellAll();
+            _TargetGrid.InitData(null);
+            _TargetGrid.ClearItem();
+			
+            var all_data    = PParam.Instance.GetAllData_ItemExchangeETCInfo();
+			var product_data = all_data.Where( t => t.Value.PriceParam == _cur_material_item.ID);
+
+			//선택된 아이템의 교환가능한 ETC Extra 아이템 정보
+            foreach (var product in product_data)
+            {
+				var exchange_item_Info  = PParam.Instance.GetData_Item( product.Value.ItemID );
+
+                var exchange_info       = new ExchangeCellData
+                {
+                    Data             = product.Value,
+                    isSelected       = false,
+                    Callback_Touch   = _OnExcangeSlotTouch,
+                };
+
+                _list_exchange_data.Add(exchange_info);
+            }
+
+            // _list_exchange_history_data 가 있는데 교환시 null 이 되고, 다시 목록을 요청할때 초기화 되어있으면 참조 하지 않음 
+            // 그래서 null 검사 추가 함 
+            if( _list_exchange_history_data != null )
+            {
+                // 코스튬 신물은 구매제한이 걸려있어서 구매제한 횟수를 갱신 해준다.
+                foreach (var exchange_history in _list_exchange_history_data)
+                {
+                    var cell_data = _list_exchange_data.Find(t =>
                     {
-                        _nameLabel.text = StringTable.GetString(14, 0, curTargetItemData.pparamData.ItemID);
-                        // This uses the same 1-based grade into 0-based colour lookup as the
-                        // material cell.
-                        _nameLabel.color = Utility.hexToColor(Config.TxtGradeColors[data.Grade - 1]);
-                        _valueLabel.text = string.Format(Utility.GetCultureInfo(), "{0:N0}", curTargetItemData.pparamData.CostAmount);
-                        CurrencyType type = CurrencyContainer.ConvertToCurrencyType(
-                            (PParamData_One.CostType)costInfo.MainType, 
-                            costInfo.SubType);
-                        if (Singleton<Account>.Instance.CurrencyContainer.GetCurrency(type) < curTargetItemData.pparamData.CostAmount)
+                        if (t.Data.Index == exchange_history.Index)
                         {
-                            _valueLabel.color = Utility.hexToColor("FE5D5D");
+                            return true;
                         }
-                        else
-                        {
-                            _valueLabel.color = Utility.hexToColor("FFFFFFFF");
-                        }
+                        return false;
+                    });
+
+                    if (cell_data != null)
+                    {
+                        cell_data.PurchaseCount = exchange_history.PurchaseCount;
+
+                        // An offer counts as finished only if it has a limit type and its count
+                        // has reached the limit value.
+                        cell_data.IsFinished = BuyLimitType.BLT_None != (BuyLimitType)cell_data.Data.BuyLimitType && cell_data.PurchaseCount >= cell_data.Data.BuyLimitValue;
                     }
                 }
+            }
 
-                // Selection is rebuilt from the shared static target ID, not from the stored flag.
-                // Zero or a negative value means nothing is selected, so at most the one matching
-                // item is highlighted.
-                if (WigExchangeEtc.TargetPParam > 0)
+			// 소진되어 달성된 (구매제한을 다 이용한) 아이템 순서 조정 
+			// bool bValue형에 대해 오름차순으로 정리한다. 그러면 false가 제일 앞에온다 
+			_list_exchange_data.Sort( (lh, rh )=> lh.IsFinished.CompareTo( rh.IsFinished ) );
+            
+            foreach ( var data in _list_exchange_data)
+                _TargetGrid.AddItem(data, false);
+
+            _Refresh_ExchangeArea();
+
+        }
+
+        /// <summary>
+        /// Stores the chosen material and dims the how-to-get button unless that material's info
+        /// has ButtonOnOff equal to 1.
+        /// </summary>
+        void _Select_HaveItemArea(PParam3.PParamData_One.Data_Item item)
+        {
+            _cur_material_item = item;
+
+			var one_itemExchangeInfo = PParam.Instance.GetData_ItemExchangeGetInfo(_cur_material_item.ID);
+
+			var all_one_itemExchangeInfo = PParam.Instance.GetAllData_ItemExchangeGetInfo();
+
+			if ( one_itemExchangeInfo != null )
+            {
+                if (one_itemExchangeInfo.ButtonOnOff == 1)
                 {
-                    curTargetItemData.isSelected = curTargetItemData.pparamData.ItemID == WigExchangeEtc.TargetPParam ? true : false;
+                    _Set_BtnGetRoute(true);
                 }
                 else
                 {
-                    curTargetItemData.isSelected = false;
+                    _Set_BtnGetRoute(false);
                 }
-                _selectedObject.SetActive(curTargetItemData.isSelected);
-
             }
-
-            if(null == _wigExchangeEtc)
+            else
             {
-                // The widget is fetched lazily after the first data update. Touches that arrive
-                // before it is found do nothing.
-                _wigExchangeEtc = Singleton<Manager>.Instance.GetUIBase<WorldMainUI>().GetWidget<WigExchangeEtc>();
+                _Set_BtnGetRoute(false);
+
+                Logger.error(" cur_itemExchangeInfo가 null이다!!! ");
             }
         }
 
-        void _OnTouch(ButtonHandler buttonHandler)
+        /// <summary>
+        /// Rather than hiding the button, this toggles its "Dimmed" child: active shows the button
+        /// as usable.
+        /// </summary>
+        private void _Set_BtnGetRoute(bool active)
         {
-            //선택
-            if (null != _wigExchangeEtc)
+            if (null != _BtnGetRoute)
             {
-                // Touching the selected target clears the shared ID to 0, which deselects it.
-                // Touching any other cell replaces the ID, and other visible cells only pick up
-                // the change on their next UpdateData.
-                if ((0 != WigExchangeEtc.TargetPParam) &&
-                    (WigExchangeEtc.TargetPParam == curTargetItemData.pparamData.ItemID))
-                {
-                    //선택 된 상태에서 터치시 해제하는 조건
-                    WigExchangeEtc.TargetPParam = 0;
-                    curTargetItemData.isSelected = false;
-                }
-                else
-                {
-                    WigExchangeEtc.TargetPParam = curTargetItemData.pparamData.ItemID;
-                    curTargetItemData.isSelected = true;
-                }
-
-                // The held-item area is refreshed with the new selection state, so it is shown or
-                // hidden in step with the toggle.
-                _wigExchangeEtc.InitHaveItemArea(curTargetItemData.isSelected);
+				Utility.findChild(_BtnGetRoute,"Dimmed").SetActive( !active ) ;
+            }
+            else
+            {
+                Logger.error(" 2_ButtonGetRoute가 null이다!!! ");
             }
         }
+
+        /// <summary>
+        /// The popup text comes from the selected material's how-to-get info. This needs a material
+        /// to be selected first.
+        /// </summary>
+        private void _OnClick_BtnGetRoute()
+        {
+            if (_cur_material_item != null)
+            {
+				var pParamData_One = PParam.Instance.GetData_ItemExchangeGetInfo( _cur_material_item.ID );
+
+				if (pParamData_One == null)
+				{
+					Logger.error(" cur_itemExchangeInfo가 null이다!!! ");
+					return;
+				}
+
+				var msgBox		= SingletonMB<MessageBoxManager>.Instance.Show<MessageBox>(eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+
+                var title = StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_POPUP_TITLE_EXCHANGE_ITEM_HOW_TO_GET );
+
+                var desc = StringTable.GetString(pParamData_One.TextID);
+
+                msgBox.setTitleAndDesc(title, desc);
+            }
+            else
+            {
+                Logger.error(" _cur_material_item이 null이다!!! ");
+            }
+        }
+
+        /// <summary>
+        /// Assumes every cell in the target grid is an ExchangeCellData.
+        /// </summary>
+        void _DeselectAll_ExchangeArea()
+        {
+            var cell_datas = _TargetGrid.GetAllCellData();
+            foreach (IReuseCellData datum in cell_datas)
+            {
+                (datum as ExchangeCellData).isSelected = false;
+            }
+        }
+
+        void _Refresh_ExchangeArea()
+        {
+            _TargetGrid.UpdateAllCellData();
+        }
+
+
+        /// <summary>
+        /// Grid cell state for one offer; PurchaseCount and IsFinished are filled in from the
+        /// server history.
+        /// </summary>
+        public class ExchangeCellData : IReuseCellData
+        {
+            public PParam3.PParamData_One.Data_ItemExchangeETCInfo Data;
+            public bool isSelected;
+            public Action<ExchangeCellData> Callback_Touch;
+
+            public int PurchaseCount;
+
+            //구매시 타입에 따라 갯수가 남아 있음
+            public bool IsFinished;
+
+            private int _index;
+            public int Index { get { return _index; } set { _index = value; } }
+
+            public bool Selected
+            {
+                get
+                {
+                    return isSelected;
+                }
+                set
+                {
+                    isSelected = value;
+                }
+            }
+        }
+        #endregion
     }
 }

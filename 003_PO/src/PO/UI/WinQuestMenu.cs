@@ -1,285 +1,240 @@
-using Shared;
-using System;
 using UnityEngine;
-using PO.Logic;
-using PO;
+using System.Collections.Generic;
+using ZENMERO;
 
 namespace PO.UI
 {
-    public class NpcQuestListItem : MonoBehaviour
+    /// <summary>
+    /// Quest list window with four tabs. Main and Event use the main widget; Daily and Repeat use
+    /// the daily widget.
+    /// </summary>
+    public class WinQuestMenu : WindowBase
     {
-        [SerializeField] UILabel _labelTitle = null;        
-        [SerializeField] UILabel _labelState = null;
-        [SerializeField] GameObject _slotSelected = null;
-
-        private SimpleQuestInfo _simpleInfo;
-
-        public Action<SimpleQuestInfo> ClickItemCallback { private get; set; }
-
-        //============================================================
-        // MonoBehaviour Func
-        //============================================================
-        void Start()
+        public enum TabType
         {
-            ButtonHandler.Click(gameObject, (e) => {
-                _ClickItem();
-            }).UseOffset = false;
+            MainAndSub,
+            Daily,
+            Repeat,
+            Event,
         }
 
-        //============================================================
-        // public Func
-        //============================================================
-        public void UpdateItem(QuestBase quest)
-        {
-            _slotSelected.SetActive(false);
-            _simpleInfo = quest.GetSimpleInfo();
+        //-----------------------------------------------------------------------
+        // 프로필 셋업
+        //-----------------------------------------------------------------------
 
-            if (quest.GetQuestType() == QuestType.Main)
-            {
-                // Title is prefixed with the localized quest type tag, for example "[Main] Title",
-                // and colored by type.
-                _labelTitle.text = string.Format("[{0}] {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_MAIN), quest.GetTitle());
-                _labelTitle.color = Constants.COLOR_QUEST_MAIN;
-            }
-            else if (quest.GetQuestType() == QuestType.Sub)
-            {
-                _labelTitle.text = string.Format("[{0}] {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_SUB), quest.GetTitle());
-                _labelTitle.color = Constants.COLOR_QUEST_SUB;
-            }
-            else if (quest.GetQuestType() == QuestType.Daily)
-            {
-                _labelTitle.text = string.Format("[{0}] {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_DAILY), quest.GetTitle());
-                _labelTitle.color = Constants.COLOR_QUEST_DAILY;
-            }
-            else if (quest.GetQuestType() == QuestType.Repeat)
-            {
-                _labelTitle.text = string.Format("[{0}] {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_REPEAT), quest.GetTitle());
-                _labelTitle.color = Constants.COLOR_QUEST_REPEAT;
-            }
-            else if (quest.GetQuestType() == QuestType.Event)
-            {
-                _labelTitle.text = string.Format("[{0}] {1}", StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_EVENT), quest.GetTitle());
-                _labelTitle.color = Constants.COLOR_QUEST_EVENT;
-            }
-            else
-            {
-                Logger.error("알수 없는 퀘스트 타입 questType:{0}", quest.GetQuestType());
-            }
+        #region Profile
 
-            // Only the register and progress UI states have a label; any other state is logged and
-            // the label keeps its old text.
-            QuestState uiQuestState = Logic.Quest.CheckQuestStateForUI(quest.GetTargetType(), quest.GetState());
-            if (uiQuestState == QuestState.MainRegister)
-            {
-                _labelState.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_NPCQUEST_STATE_REGISTER);
-                _labelState.color = Color.yellow;
-            }
-            else if (uiQuestState == QuestState.Progress)
-            {
-                _labelState.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_NPCQUEST_STATE_PROGRESS);
-                _labelState.color = new Color32(255, 150, 0, 255);
-            }
-            else
-            {
-                Logger.error("알수 없는 퀘스트 상태 pparamId:{0}/questState:{1}", _simpleInfo.QuestPParamID, uiQuestState);
-            }
-        }
+        // Tab
+        [SerializeField]
+        private GameObject _tabMain = default;
+        [SerializeField]
+        private GameObject _tabDaily = default;
+        [SerializeField]
+        private GameObject _tabRepeat = default;
+        [SerializeField]
+        private GameObject _tabEvent = default;
 
-        //============================================================
-        // priavte Func
-        //============================================================
-        private void _ClickItem()
-        {
-            _slotSelected.SetActive(true);
-            // Short delay so the selected highlight is visible before the callback acts, which may
-            // close or replace this list.
-            HideSingletonMB<CoroutineDelegate>.Instance.startTimer(0.1f, () =>
-            {
-                if (ClickItemCallback != null)
-                {
-                    ClickItemCallback(_simpleInfo);
-                }
-            });
-        }
-    }
-}
 
-namespace PO.UI
-{
-    public class QuestAutoProgressCellData : IReuseCellData
-    {
-        public int Index { get; set; }
-        public bool Selected { get; set; }
-        public SimpleQuestInfo SimpleInfo { get; set; }
-        public WinQuestMenu.TabType TabType { get; set; }
-        public int EnableAutoProgress = 0;
-        public bool IsAutoProgress = false;
-        public bool IsAutoProcessing = false;
-        public bool EnableTouchButton = false;
-    }
-}
+        [SerializeField]
+        private WigQuestMenuMain _wig_menuMain = default;
+        [SerializeField]
+        private WigQuestMenuDaily _wig_menuDaily = default;
 
-namespace PO.UI
-{
-    public class QuestAutoProgressItem : UIReuseScrollViewCell
-    {
-        [SerializeField] private UILabel questTitle = null;
-        [SerializeField] private UILabel questTargetDesc = null;
-        [SerializeField] private UILabel questDesc = null;
-        [SerializeField] private UILabel rewardGold = null;
-        [SerializeField] private UILabel rewardExp = null;
-        [SerializeField] private UILabel rewardBeyondExp = null;
-        [SerializeField] private UIGrid _rewardSlotGrid = null;
-        [SerializeField] private UILabel _questStateLabel = null;
-        [SerializeField] private GameObject _checkAutoProgressQuestButton = null;
-        [SerializeField] private GameObject _checkAutoProgressQuestIcon = null;
-        [SerializeField] private GameObject _checkIcon = null;
-        [SerializeField] private GameObject _progressImg = null;
-        [SerializeField] private UISprite _backGroundImg = null;
+        [SerializeField]
+        private BadgeItem _badgeMain = default;
+        [SerializeField]
+        private BadgeItem _badgeDaily = default;
+        [SerializeField]
+        private BadgeItem _badgeRepeat = default;
+        [SerializeField]
+        private BadgeItem _badgeEvent = default;
 
-        private SimpleQuestInfo _simpleInfo;
+        [SerializeField]
+        private UIGrid _tabGrid = default;
+        #endregion
+
+        private TabType _currentTab;
+
         /// <summary>
-        /// Slot count comes from REWARD_ITEM_COUNT, but UpdateData reads indexes 0 to 2, so that
-        /// constant must be at least 3.
+        /// Static callback, so it is shared by all instances. It runs on every actual tab change.
         /// </summary>
-        private ItemSlot[] _rewardSlot = new ItemSlot[QuestConstants.REWARD_ITEM_COUNT];
-        private bool _isAutoProgress = false;
-        bool _enableAutoProgress = false;
-        bool _enableTouchButton = false;
-        int index = -1;
+        private static System.Action _changedTabCallback;
+        public static System.Action ChangedTabCallback { private get { return _changedTabCallback; } set { _changedTabCallback = value; } }
 
-        //============================================================
-        // MonoBehaviour Func
-        //============================================================
-        private void Awake()
+
+        public WinQuestMenu()
+            : base(WinID.QuestMenu, PO.UpdateType.None)
         {
-            for (int i = 0; i < _rewardSlot.Length; i++)
-            {
-                _rewardSlot[i] = ItemHelper.CreateItemSlot(_rewardSlotGrid.transform, 0.8f);
-            }
-            _rewardSlotGrid.Reposition();
-            
-            ButtonHandler.Click(_checkAutoProgressQuestButton, (e) => {
-                _CheckAutoProgress();
-            }).UseOffset = false;
+
         }
 
-        private void _CheckAutoProgress()
+
+        protected override void Awake()
         {
-            // Both gates must be open: the quest must be in a progressable state and the touch
-            // button must be allowed by the cell data.
-            if (_enableAutoProgress == false)
-                return;
+            base.Awake();
+            _wig_menuMain.gameObject.SetActive(true);
+            _wig_menuDaily.gameObject.SetActive(false);
 
-            if (_enableTouchButton == false)
-                return;
+            var handler = ButtonHandler.Click(_tabMain, (e) => _ChangeTab(TabType.MainAndSub));
+            handler.UseTab(null, "SelectTab", "LabelButton");
+            handler.UseOffset = false;
 
-            _isAutoProgress = !_isAutoProgress;
+            // 일일 탭
+            handler = ButtonHandler.Click(_tabDaily, (e) => _ChangeTab(TabType.Daily));
+            handler.UseTab(null, "SelectTab", "LabelButton");
+            handler.UseOffset = false;
 
-            //퀘스트푸쉬 하도록 컨트롤러에 전달
-            transform.GetComponentInParent<WinAutoProgressDailyQuest>().CheckAutoProgressQuest(_isAutoProgress, index);
+            // 반복 탭
+            handler = ButtonHandler.Click(_tabRepeat, (e) => _ChangeTab(TabType.Repeat));
+            handler.UseTab(null, "SelectTab", "LabelButton");
+            handler.UseOffset = false;
 
-            _checkAutoProgressQuestIcon.SetActive(_isAutoProgress);
-            _backGroundImg.color = _isAutoProgress ? Color.white : Color.gray;
+
+            // 이벤트 탭
+            handler = ButtonHandler.Click(_tabEvent, (e) => _ChangeTab(TabType.Event));
+            handler.UseTab(null, "SelectTab", "LabelButton");
+            handler.UseOffset = false;
+
+            // Active 위치를 바꾼 탓에 강제로 한번 로우레벨로 내려줌..
+            ChangeTabWithToggle(_currentTab);
         }
 
-        //============================================================
-        // public Func
-        //============================================================
-        public override void UpdateData(IReuseCellData CellData)
+        /// <summary>
+        /// Starts each UIToggle by hand before setting it, so it is ready even if Unity has not run
+        /// its Start yet. The matching tab's click is then simulated, and that goes through
+        /// _ChangeTab.
+        /// </summary>
+        public void ChangeTabWithToggle(TabType tabType)
         {
-            var cellData = CellData as QuestAutoProgressCellData;
-            _simpleInfo = cellData.SimpleInfo;
+            _tabEvent.GetComponent<UIToggle>().Start();
+            _tabMain.GetComponent<UIToggle>().Start();
+            _tabRepeat.GetComponent<UIToggle>().Start();
+            _tabDaily.GetComponent<UIToggle>().Start();
 
-            var questBase = Singleton<Account>.Instance.QuestContainer.Find(_simpleInfo);
-            // Index is stored before any early return so clicks refer to the row this cell
-            // currently shows.
-            index = cellData.Index;
-
-            //퀘스트 제목 + 맵 명칭
-            var mapName = StringTable.GetString((int)PParam._Table_ID.Map, 0, questBase.GetTargetMapID());
-            questTitle.text = string.Format("{0} [{1}]", questBase.GetTitle(), mapName);
-
-            //tab타입에 따라 제목 색깔 변경
-            if (cellData.TabType == WinQuestMenu.TabType.Daily)
-                questTitle.color = Constants.COLOR_QUEST_DAILY;
-            else if (cellData.TabType == WinQuestMenu.TabType.Repeat)
-                questTitle.color = Constants.COLOR_QUEST_REPEAT;
-
+            _tabMain.GetComponent<UIToggle>().Set(tabType == TabType.MainAndSub, true);
             
-            questTargetDesc.text = string.Format(questBase.GetTargetDesc(), questBase.CurrentTargetValue(), questBase.GetTargetValue());
-            questDesc.text = questBase.GetDescription();            
-            Logic.Quest.SetupQuestRewardData(_rewardSlot[0], _rewardSlot[1], _rewardSlot[2], _rewardSlotGrid, rewardGold, rewardExp, rewardBeyondExp, questBase.GetRewardIndex());
-            
-            var questState = Logic.Quest.CheckQuestStateForUI(questBase.GetTargetType(), questBase.GetState());
-            _progressImg.SetActive(questState == QuestState.Progress);
+            _tabDaily.GetComponent<UIToggle>().Set(tabType == TabType.Daily, true);
+            _tabRepeat.GetComponent<UIToggle>().Set(tabType == TabType.Repeat, true);
+            _tabEvent.GetComponent<UIToggle>().Set(tabType == TabType.Event, true);
 
-            //헬퍼카드와 연결
-            var cardManager = World.Instance.getMainUI().GetHelperCardManager();
-            if (cardManager == null)
+            switch (tabType)
             {
-                Logger.error("퀘스트윈도우를 이용하려면 카드매니저가 함께 있어야 하는데 없다. 점령전, 팀전투, 데스매치 같은경우는 없을 수 있으니 무시.");
-                // Returning here leaves the toggle state, check icon and touch flag as they were
-                // for this reused cell.
-                return;
+                case TabType.MainAndSub:
+                    _tabMain.GetComponent<ButtonHandler>().OnClick();
+                    break;
+                case TabType.Daily:
+                    _tabDaily.GetComponent<ButtonHandler>().OnClick();
+                    break;
+                case TabType.Repeat:
+                    _tabRepeat.GetComponent<ButtonHandler>().OnClick();
+                    break;
+                case TabType.Event:
+                    _tabEvent.GetComponent<ButtonHandler>().OnClick();
+                    break;
             }
-
-            cardManager.FindQuestHelperCard(questBase.GetSimpleInfo());
-
-            //다음번 위도우를 열때 활성화 할지 결정
-            _enableAutoProgress = false;
-            if (_checkAutoProgressQuestButton)
-                _checkAutoProgressQuestButton.SetActive(true);
-            // EnableAutoProgress: 0 means not possible, and 1 means possible while the quest is in
-            // progress.
-            if (cellData.EnableAutoProgress == 0)
-            {
-                if (_checkAutoProgressQuestButton)
-                    _checkAutoProgressQuestButton.SetActive(false);
-                _questStateLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_AUTOPROGRESS_IMPOSSIBLE);
-                _questStateLabel.color = Color.red;
-            }
-            else if (questState == QuestState.Completed)
-            {
-                _questStateLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_COMPLETE);
-                _questStateLabel.color = Color.green;
-            }
-            else if (questState == QuestState.Achieve)
-            {
-                _questStateLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_COMPLETE);
-                _questStateLabel.color = Color.green;
-            }
-            else if (cellData.IsAutoProcessing)
-            {
-                _questStateLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_PROCESSING);
-                _questStateLabel.color = Color.yellow;
-            }
-            else if (cellData.EnableAutoProgress == 1 && questState == QuestState.Progress)
-            {
-                _enableAutoProgress = true;
-                _questStateLabel.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_PROGRESS_POSSIBLE);
-                _questStateLabel.color = Color.white;
-            }
-
-            _isAutoProgress = cellData.IsAutoProgress;
-            _checkAutoProgressQuestIcon.SetActive(_isAutoProgress);
-            _backGroundImg.color = _isAutoProgress ? Color.white : Color.gray;
-
-            _checkIcon.SetActive(cellData.IsAutoProcessing);
-
-            _enableTouchButton = cellData.EnableTouchButton;
         }
-    }
-}
+        
+        protected override void OnOpenWindow()
+        {
+            base.OnOpenWindow();
+            UpdateContentsVersionUIs();
 
-namespace PO.UI
-{
-    public class QuestMenuDailyCellData : IReuseCellData
-    {
-        public int Index { get; set; }
-        public bool Selected { get; set; }
-        public SimpleQuestInfo SimpleInfo { get; set; }
-        public WinQuestMenu.TabType TabType { get; set; }
-        public bool EnableSuppression = true;
+            // Daily and Repeat lists are cleared on open so they are filled again.
+            if (_currentTab == TabType.Daily ||
+                _currentTab == TabType.Repeat)
+            {
+                _wig_menuDaily.Clear();
+            }
+        }
+
+        protected override void OnCloseWindowDone()
+        {
+            base.OnCloseWindowDone();
+
+            
+            // After closing, the quest container is re-sorted and the helper card refreshed.
+            Account.Instance.QuestContainer.Sort();
+            PO.Logic.Quest.RefreshHelperCard();
+        }
+
+        public void Refresh(List<SimpleQuestInfo> menuInfoList)
+        {
+            if (_currentTab == TabType.MainAndSub || _currentTab == TabType.Event)
+            {
+                _wig_menuMain.Refresh(_currentTab, menuInfoList);
+            }
+            else
+            {
+                _wig_menuDaily.Refresh(_currentTab, menuInfoList);
+            }
+
+
+            _tabGrid.Reposition();
+        }
+
+        
+        private void _ChangeTab(TabType tabType, bool force = false)
+        {
+            // Choosing the tab that is already selected does nothing, unless force is set.
+            if (force == false && _currentTab == tabType)
+                return;
+
+
+            
+
+            _currentTab = tabType;
+
+            // 서버에서 리스트 다시 받도록..
+            if (_currentTab == TabType.Daily ||
+                _currentTab == TabType.Repeat)
+            {
+                _wig_menuDaily.Clear();
+            }
+
+            if (_changedTabCallback != null)
+            {
+                _changedTabCallback();
+            }
+        }
+
+
+        public void SetBadge(TabType tabType, BadgeState state)
+        {
+            switch (tabType)
+            {
+                case TabType.MainAndSub:
+                    _badgeMain.SetBadge(state);
+                    break;
+                case TabType.Daily:
+                    _badgeDaily.SetBadge(state);
+                    break;
+                case TabType.Repeat:
+                    _badgeRepeat.SetBadge(state);
+                    break;
+                case TabType.Event:
+                    _badgeEvent.SetBadge(state);
+                    break;
+            }
+        }
+
+
+        public TabType GetCurrentTab()
+        {
+            return _currentTab;
+        }
+
+        /// <summary>
+        /// The Daily and Repeat tabs are shown only when the content is both open on the server and
+        /// open locally. This expects both content types to be present in contentsInfos.
+        /// </summary>
+        public void UpdateContentsVersionUIs()
+        {
+            // 일일 / 반복
+            var contentsInfo = Singleton<ContentsVersionController>.Instance.contentsInfos[ContentsVersionController.ContentsType.DailyQuest];
+            _tabDaily.SetActive(contentsInfo.isServerOpen && contentsInfo.isOpen);
+
+            contentsInfo = Singleton<ContentsVersionController>.Instance.contentsInfos[ContentsVersionController.ContentsType.RepeatQuest];
+            _tabRepeat.SetActive(contentsInfo.isServerOpen && contentsInfo.isOpen);
+        }
     }
 }
