@@ -1,5 +1,5 @@
 // Stand-in for RenderHeads AVProVideo's MediaPlayer (with MediaPlayerEvent and IMediaInfo). The plug-in's other
-// types (IMediaProducer, IMediaSubtitles, ErrorCode...) are in the game's own files (PO/Network/PORT_TARGET.cs), so
+// types (IMediaProducer, IMediaSubtitles, ErrorCode...) are in the game's own files (PO/Network/Declarations.cs), so
 // this folder is compiled into PO.csproj. No video can be decoded here: a file that is there opens and plays as a
 // clip of no length (Started, FirstFrameReady, then FinishedPlaying on the next frames, no frame texture); a file
 // that is not there raises Error with LoadFailed.
