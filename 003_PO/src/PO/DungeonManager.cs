@@ -274,7 +274,7 @@ namespace PO
 				
 				// The ticket push is only armed when the push option is on; an unset option counts
 				// as on.
-				if( PlayerPrefs.GetInt( GameOptionType.Option_Push_Game.ToString(), (int) 1) == 1 && destDungeonPParamData != null && (int) destDungeonPParamData.EnterCost == (int)CostType.CT_DungeonTicket)
+				if( PlayerPrefs.GetInt( GameOptionType.Option_Push_Game.ToString(), 1) == 1 && destDungeonPParamData != null && (int) destDungeonPParamData.EnterCost == (int)CostType.CT_DungeonTicket)
 				{
 					HiveNotifications.SetLocalPush_Ticket(true);
 				}

@@ -2235,7 +2235,7 @@ namespace PO
         {
             Manager.Instance.ShowNetworkResponse();
 
-            Interface.sender<IContentsSender>().ReqDeleteHero(HiveMain.PlayerInfo.playerIDText, Account.Instance.AccountIDX, Account.Instance.LoginKey, deleteHeroSimpleData.HIDX, (AllianceType)(Account.Instance.CurrentAlliance), (SharedWeb.ResDeleteHero result) =>
+            Interface.sender<IContentsSender>().ReqDeleteHero(HiveMain.PlayerInfo.playerIDText, Account.Instance.AccountIDX, Account.Instance.LoginKey, deleteHeroSimpleData.HIDX, Account.Instance.CurrentAlliance, (SharedWeb.ResDeleteHero result) =>
             {
                 Manager.Instance.HideNetworkResponse();
 

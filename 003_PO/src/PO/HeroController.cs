@@ -2089,7 +2089,7 @@ namespace PO
 						return;
 					}
 					AllianceType alliance = Singleton<Account>.Instance.CurrentAlliance;
-					PParamData_One.Data_Map mapdata = PParam.Instance.GetData_Map((int)SingletonMB<World>.Instance.CurrentMapResourceID);
+					PParamData_One.Data_Map mapdata = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.CurrentMapResourceID);
 					if (mapdata != null)
 					{
 						AllianceType mapAlliance = (AllianceType)mapdata.AllianceType;
@@ -2141,7 +2141,7 @@ namespace PO
 					return;
 				}
 				AllianceType alliance = Singleton<Account>.Instance.CurrentAlliance;
-				PParamData_One.Data_Map mapdata = PParam.Instance.GetData_Map((int)SingletonMB<World>.Instance.CurrentMapResourceID);
+				PParamData_One.Data_Map mapdata = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.CurrentMapResourceID);
 				if (mapdata != null)
 				{
 					AllianceType mapAlliance = (AllianceType)mapdata.AllianceType;

@@ -1552,7 +1552,7 @@ namespace PO
             // The max level is the base MaxLV plus BreakAddLV for each limit break. For example,
             // with MaxLV 10, BreakAddLV 5 and two breaks, the max is 20. A grade missing from the
             // table throws on null.
-            return GradeEnchantData.MaxLV + ((int)item.BreakLimitCount * GradeEnchantData.BreakAddLV);
+            return GradeEnchantData.MaxLV + (item.BreakLimitCount * GradeEnchantData.BreakAddLV);
         }
 
         public static bool IsEnchantMax(Item item)

@@ -36,7 +36,7 @@ namespace PO
             IsRemove = false;
             RemoveReason = MailRemoveReason.None;            
 
-            PParam3.PParamData_One.Data_PostInfo pd = PParam.Instance.GetData_PostInfo((int)Data.PostInfoPParamID);            
+            PParam3.PParamData_One.Data_PostInfo pd = PParam.Instance.GetData_PostInfo(Data.PostInfoPParamID);            
             if (pd != null)
             {
                 if (Data.RemainTime == 0)
@@ -89,7 +89,7 @@ namespace PO
             IsRemove = false;
             RemoveReason = MailRemoveReason.None;
 
-            PParam3.PParamData_One.Data_PostInfo pd = PParam.Instance.GetData_PostInfo((int)Data.PostInfoPParamID);            
+            PParam3.PParamData_One.Data_PostInfo pd = PParam.Instance.GetData_PostInfo(Data.PostInfoPParamID);            
             if (pd != null)
             {
                 if (Data.RemainTime == 0)

@@ -729,12 +729,12 @@ namespace PO
 
         public void ChangeParts(Hero.ElementType v_type, GameObject v_go , int v_elementId)
         {          
-            ChangeParts((int)GetMeshType(v_type), v_go , v_elementId);
+            ChangeParts(GetMeshType(v_type), v_go , v_elementId);
         }
 
         public virtual void ChangeWeapon(Hero.WeaponHandType v_type, GameObject v_go , int v_elementId)
 		{
-            ChangeParts((int)GetMeshType(v_type), v_go, v_elementId);
+            ChangeParts(GetMeshType(v_type), v_go, v_elementId);
         }
 
         public virtual void ChangeParts(int v_type, GameObject v_go, int v_elementId)

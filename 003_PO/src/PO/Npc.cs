@@ -257,7 +257,7 @@ namespace PO
             else
             {
                 open_check = Singleton<ContentsVersionController>.Instance.IsOpenContents(
-                    (ContentsVersionController.ContentsType)contentsType, true);
+                    contentsType, true);
             }
 
 

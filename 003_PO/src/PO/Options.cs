@@ -1127,7 +1127,7 @@ namespace PO
                     return 1;
                 case GameOptionType.Option_Game_SecondClassDressView:
                     return 0;
-                case GameOptionType.Option_Graphic_AutoDetect: return (int)(1);
+                case GameOptionType.Option_Graphic_AutoDetect: return 1;
                 case GameOptionType.Option_Graphic_PostProcess: return (int)(OptionQuality.Mid);
                 case GameOptionType.Option_Graphic_Effect: return (int)(OptionQuality.Mid);
                 case GameOptionType.Option_Graphic_Common: return (int)(OptionQuality.Mid);
@@ -1136,7 +1136,7 @@ namespace PO
 
                 case GameOptionType.Option_Graphic_GameFrame: return (int)(OptionQuality.High);
                 case GameOptionType.Option_Graphic_Resolution: return (int)(OptionQuality.High);
-                case GameOptionType.Option_Sound_Effect: return (int)100;
+                case GameOptionType.Option_Sound_Effect: return 100;
             }
 
             return 0;

@@ -160,7 +160,7 @@ namespace PO
                 return null;
             }
 
-            PParam3.PParamData_One.Data_Hero baseData = PParam.Instance.GetData_Hero((int)hero_data.PParamID);
+            PParam3.PParamData_One.Data_Hero baseData = PParam.Instance.GetData_Hero(hero_data.PParamID);
             if (baseData == null)
             {
                 Logger.error("이런 웁스~ 히어로 데이터가 없다니!!!, {0}/{1}", hero_data.HIDX, hero_data.HeroName);

@@ -368,9 +368,9 @@ namespace PO
                 this._enoughGold = accountGold >= targetGold;
                 this._enoughMaterial = accountMaterial >= targetMaterial;
                 this._goldSlot.SetInfo(0x300, targetGold);
-                this._goldSlot.SetCountCheckLabel((int) accountGold, (int) targetGold, false, "FFFFFFFF", "F77373FF");
+                this._goldSlot.SetCountCheckLabel(accountGold, targetGold, false, "FFFFFFFF", "F77373FF");
                 this._materialSlot.SetInfo(growthAttributeCostData.MaterialItem01, targetMaterial);
-                this._materialSlot.SetCountCheckLabel((int) accountMaterial, (int) targetMaterial, false, "FFFFFFFF", "F77373FF");
+                this._materialSlot.SetCountCheckLabel(accountMaterial, targetMaterial, false, "FFFFFFFF", "F77373FF");
                 // The purchase button is re-bound on each refresh so its shortcut always points at
                 // the material item of the current cost row.
                 ButtonHandler.Click(this._objPurchaseBtn, delegate (ButtonHandler e) {
@@ -439,7 +439,7 @@ namespace PO
                     // stack count; any other resource counts as enough.
                     if (isMat)
                     {
-                        this._rscItemSlot.SetCountCheckLabel((int) item.ItemStack, enchantMatInfo.MaterialCategory02_Value, true, "FFFFFFFF", "F77373FF");
+                        this._rscItemSlot.SetCountCheckLabel(item.ItemStack, enchantMatInfo.MaterialCategory02_Value, true, "FFFFFFFF", "F77373FF");
                         this._enoughEnchantMaterial = item.ItemStack >= enchantMatInfo.MaterialCategory02_Value;
                     }
                     else

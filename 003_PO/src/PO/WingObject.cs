@@ -200,7 +200,7 @@ namespace PO
             // path.
             if (_displayWingID != PParamData_One._ID_WingInfo.INVALID) pparamID = (int)_displayWingID;
 
-            var wingData                = PParam.Instance.GetData_WingInfo((int)pparamID);
+            var wingData                = PParam.Instance.GetData_WingInfo(pparamID);
             if( wingData != null)
             {
                 _showFX(wingData.Grade);
@@ -259,7 +259,7 @@ namespace PO
             if (_displayWingID != PParamData_One._ID_WingInfo.INVALID) pparamID = (int)_displayWingID;
 
             float wingModelScale = 1.0f;
-            var wingData                = PParam.Instance.GetData_WingInfo( (int)pparamID );
+            var wingData                = PParam.Instance.GetData_WingInfo( pparamID );
             if (wingData != null)
             {
                 // Table scales are integers scaled by Constants.DIVIDE_VALUE; heroes outside the

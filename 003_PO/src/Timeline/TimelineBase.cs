@@ -105,7 +105,7 @@ namespace Timeline
 					{
 						for( int i=0; i<val.Length; i++)
 						{
-							item.Values.Add( ValueConverter.convertBytes_String(val[i] as string) );
+							item.Values.Add( ValueConverter.convertBytes_String(val[i]) );
 						}
 					}
 				}
@@ -113,7 +113,7 @@ namespace Timeline
 				{
 					if( value == null )
 					{
-						value = (int)0;
+						value = 0;
 					}
 					item.Values.Add( ValueConverter.convertBytes(value) );
 				}
@@ -169,7 +169,7 @@ namespace Timeline
 						{
 							for(int i = 0; i < val.Length; i++)
 							{
-								item.Values.Add( ValueConverter.convertBytes_String(val[i] as string) );
+								item.Values.Add( ValueConverter.convertBytes_String(val[i]) );
 							}
 						}
 					}
@@ -177,7 +177,7 @@ namespace Timeline
 					{
 						if( pop == null)
 						{
-							pop = (int) 0;
+							pop = 0;
 						}
 						item.Values.Add( ValueConverter.convertBytes(pop) );
 					}

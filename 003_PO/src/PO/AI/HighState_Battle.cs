@@ -322,7 +322,7 @@ namespace PO.AI {
       }
 
       // 사용할 스킬 데이터를 예약한다.
-      Skill.Property skill_property = (Skill.Property)Property.SkillPropertyContainer.getProperty( id );
+      Skill.Property skill_property = Property.SkillPropertyContainer.getProperty( id );
       if( skill_property == null ) {
         return false;
       }

@@ -60,7 +60,7 @@ namespace PO.Event
             }
 
             // Throws if the tag is not in the register NPC list.
-            var npcID = (PParam3.PParamData_One._ID_Npc)Singleton<Register>.Instance.getNpcList().Find(v => v.Tag == _npc_tag).NpcID;
+            var npcID = Singleton<Register>.Instance.getNpcList().Find(v => v.Tag == _npc_tag).NpcID;
             NpcRef npcRef = Singleton<NpcManager>.Instance.SpawnNpc(_npc_tag, npcID, position, direction, spawnArea.AllianceType);
             npcRef.get().getDescription().SpawnPointName = _areaName;
 

@@ -579,7 +579,7 @@ namespace PO.GameMode
             World.Instance.AutoPlayManager.StopAll(false);
 
             // 아레나는 결과UI가 늦게 생성되므로 남은시간을 설정
-            var resultArena = World.Instance.getMainUI().GetWindow<WinArenaResult>(WinID.ArenaResult) as WinArenaResult;
+            var resultArena = World.Instance.getMainUI().GetWindow<WinArenaResult>(WinID.ArenaResult);
             if (resultArena != null)
             {
                 resultArena.SetRemainTime(remain_sec);

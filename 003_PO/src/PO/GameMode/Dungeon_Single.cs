@@ -905,12 +905,12 @@ namespace PO.GameMode
 					//! 레벨이 올랐을 경우에 레벨업 이펙트가 생성될 수 있도록 셋팅.
 					delegate(int level)
 					{
-						PO.Logic.Heroes.heroLevelupEffect((bool)false, level);
+						PO.Logic.Heroes.heroLevelupEffect(false, level);
 					},
 					//! 각성이 올랐다면.
 					delegate(int level)
 					{
-						PO.Logic.Heroes.heroAwakenLevelupEffect((bool)false, level);
+						PO.Logic.Heroes.heroAwakenLevelupEffect(false, level);
 					}
 				);
 			}

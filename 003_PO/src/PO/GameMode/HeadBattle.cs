@@ -999,15 +999,15 @@ namespace PO.GameMode
 					int rhsPoint = r.GetTotalPoint();
 					if (lhsPoint < rhsPoint)
 					{
-						return (int)1;
+						return 1;
 					}
 					else if (lhsPoint > rhsPoint)
 					{
-						return (int)-1;
+						return -1;
 					}
 					else
 					{
-						return (int)0;
+						return 0;
 					}
 				};
 			_currentPlayerPointList.Sort(compComparer);

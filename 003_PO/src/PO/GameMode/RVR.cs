@@ -146,7 +146,7 @@ namespace PO.GameMode
             }
             // The revive screen may not be open, so GetUI can return null and the resume is
             // skipped in that case.
-            UI.HeroDieAndReviveUI popup = ((global::PO.World)SingletonMB<World>.Instance).getMainUI().GetUI<UI.HeroDieAndReviveUI>(UI.Manager.Layer.MIDDLE);
+            UI.HeroDieAndReviveUI popup = SingletonMB<World>.Instance.getMainUI().GetUI<UI.HeroDieAndReviveUI>(UI.Manager.Layer.MIDDLE);
             if (popup != null)
             {
                 popup.Resume();
@@ -167,7 +167,7 @@ namespace PO.GameMode
                 }
             }
             // Pausing the revive screen on disconnect pairs with the resume on reconnect.
-            UI.HeroDieAndReviveUI popup = ((global::PO.World)SingletonMB<World>.Instance).getMainUI().GetUI<UI.HeroDieAndReviveUI>(UI.Manager.Layer.MIDDLE);
+            UI.HeroDieAndReviveUI popup = SingletonMB<World>.Instance.getMainUI().GetUI<UI.HeroDieAndReviveUI>(UI.Manager.Layer.MIDDLE);
             if (popup != null)
             {
                 popup.Pause();

@@ -132,7 +132,7 @@ namespace PO.Logic
                     {
                         // Mirrors the new level into account data, adding an entry when the skill
                         // has none so later syncs can find it.
-                        var skillData = Singleton<PO.Account>.Instance.CurrentHeroData.SkillDataList.Find(v => (int)v.PParamID == (int)updatedProperty.ID);
+                        var skillData = Singleton<PO.Account>.Instance.CurrentHeroData.SkillDataList.Find(v => v.PParamID == (int)updatedProperty.ID);
 
                         if (skillData == null)
                         {

@@ -30,7 +30,7 @@ namespace PO.Logic
                 var isAllCompleteds = new List<bool>();
                 for(int i=0; i< list.Count; i++)
                 {
-                    Singleton<PO.Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward((int)list[i].Group, (int)list[i].Index, (isAllCompleted)=>
+                    Singleton<PO.Account>.Instance.ContentsNaviContainer.UpdateContentsNaviReward((int)list[i].Group, list[i].Index, (isAllCompleted)=>
                     {
                         isAllCompleteds.Add(isAllCompleted);
                     });

@@ -1051,7 +1051,7 @@ namespace PO.Logic
                 // 데이터 수집
                 UI.DungeonResult_Elite.RankInfo rankInfo = new UI.DungeonResult_Elite.RankInfo();
                 {
-                    rankInfo.Rank = (int)result_data[i].Ranking;
+                    rankInfo.Rank = result_data[i].Ranking;
                     rankInfo.Damage = result_data[i].TotalDamage;
                     rankInfo.HeroName = result_data[i].HeroName;
                     rankInfo.IsMyInfo = myInfo;

@@ -356,7 +356,7 @@ namespace PO.Logic
 
             // Never asks for more than the banked bonus exp, so the request shrinks to whatever
             // remains when the bank runs low.
-            return (int)Math.Min(Account.Instance.AwakenData.BonusExp, gap);
+            return Math.Min(Account.Instance.AwakenData.BonusExp, gap);
         }
 
         static void ShowLevelupEffect(bool awakenLevelup)

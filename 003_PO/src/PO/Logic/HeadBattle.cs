@@ -376,7 +376,7 @@ namespace PO.Logic
 				int unitIdx = bossHPs[i].First;
 				long hp = bossHPs[i].Second;
 
-				UnitRef bossUnit = UnitManager.Instance.getUnit((int)unitIdx);
+				UnitRef bossUnit = UnitManager.Instance.getUnit(unitIdx);
 				if (Ref.check(bossUnit) == false)
 				{
 					continue;

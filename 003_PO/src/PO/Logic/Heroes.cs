@@ -370,7 +370,7 @@ namespace PO.Logic
                 
                 // Each milestone event is tracked only once per account. An account flag is read
                 // first, then written and sent to the server.
-                if ((int)level == 20)
+                if (level == 20)
                 {
                     if (Singleton<PO.Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level20) == false)
                     {
@@ -378,7 +378,7 @@ namespace PO.Logic
                         Singleton<PO.Account>.Instance.writeFlagAndSendPacket(DBFlagPerAccount.FLAG_Level20, true);
                     }
                 }
-                else if ((int)level == 40)
+                else if (level == 40)
                 {
                     if (Singleton<PO.Account>.Instance.readFlag(DBFlagPerAccount.FLAG_Level40) == false)
                     {
@@ -1864,15 +1864,15 @@ namespace PO.Logic
                         Singleton<PO.Account>.Instance.AccountIDX,
                         spawnHero.get().HeroID,
                         PParam3.PParamData_One.GameOptionType.Option_Game_WingView.ToString()),
-                        (int)1);
+                        1);
 
-                    Wing.SetWingViewing(spawnHero.get().UnitIdx, hideWing == (int)1 ? true : false);
+                    Wing.SetWingViewing(spawnHero.get().UnitIdx, hideWing == 1 ? true : false);
                         
                     int hideHelmetType = PlayerPrefs.GetInt(string.Format("{0}_{1}_{2}",
                         Singleton<PO.Account>.Instance.AccountIDX,
                         spawnHero.get().HeroID,
                         PParam3.PParamData_One.GameOptionType.Option_Game_HelmetView.ToString()),
-                        (int)1);
+                        1);
 
                     Items.SetHelmetViewing(spawnHero.get().UnitIdx, hideHelmetType == 1 ? true : false);
                 }

@@ -534,7 +534,7 @@ namespace PO.Logic
 				return;
 			}
 
-			PParamData_One._ID_Hero _id_heroclass = (PParamData_One._ID_Hero)Account.Instance.CurrentHeroID;
+			PParamData_One._ID_Hero _id_heroclass = Account.Instance.CurrentHeroID;
 			if (ItemHelper.IsEnableEquip((PParamData_One._ID_Item)item.PParamID, _id_heroclass) == false)
 			{
 				string _caution = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);

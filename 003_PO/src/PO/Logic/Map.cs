@@ -1340,13 +1340,13 @@ namespace PO.Logic
             // riding.
             if (change_map_info.MapType == MapType.Field)
             {
-                PParamData_One.Data_Map map_data = PParam.Instance.GetData_Map((int)change_map_info.ResourceID);
+                PParamData_One.Data_Map map_data = PParam.Instance.GetData_Map(change_map_info.ResourceID);
                 // Only the value 1 allows riding; any other value does not.
                 eRide = map_data.Rideable == 1;
             }
             else if (change_map_info.MapType == MapType.Dungeon)
             {
-                PParamData_One.Data_DungeonInfo map_data = PParam.Instance.GetData_DungeonInfo((int)change_map_info.ResourceID);
+                PParamData_One.Data_DungeonInfo map_data = PParam.Instance.GetData_DungeonInfo(change_map_info.ResourceID);
                 eRide = map_data.Rideable == 1;
             }
 

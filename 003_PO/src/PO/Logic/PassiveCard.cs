@@ -666,7 +666,7 @@ namespace PO.Logic
             string addedStatValueText = string.Empty;
             // The text is current power minus power without cards, that is, what the cards add.
             // Example: 12000 now and 11000 without gives 1000.
-            Utility.GetStatNameAndValueToString(_ID_StatInfo.STAT_BattlePower, (int)(after_battle_power - diff_battle_power), out statName, out addedStatValueText);
+            Utility.GetStatNameAndValueToString(_ID_StatInfo.STAT_BattlePower, after_battle_power - diff_battle_power, out statName, out addedStatValueText);
 
             return addedStatValueText;
         }

@@ -558,7 +558,7 @@ namespace PO.Logic
                 for (int i = 0; i < gimmickSimpleData.Count; ++i)
                 {
                     var z_GimmickSimpleData = gimmickSimpleData[i];
-                    var z_Gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(z_GimmickSimpleData.GimmickIdx, (int)z_GimmickSimpleData.PParamID);
+                    var z_Gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(z_GimmickSimpleData.GimmickIdx, z_GimmickSimpleData.PParamID);
                     if (z_Gimmick != null)
                     {
                         z_Gimmick.HitPointUpdate(z_GimmickSimpleData.handingObjIdx, 0, z_GimmickSimpleData.nHitPoint);

@@ -207,7 +207,7 @@ namespace PO.Logic
       }
 
       bool is_targeted = false;
-      var ap = World.Instance.AutoPlayManager.GetAutoPlay() as Auto.Object;
+      var ap = World.Instance.AutoPlayManager.GetAutoPlay();
       if (ap != null)
       {
         // Auto play sets is_targeted through this callback while it handles the message, and only
@@ -224,7 +224,7 @@ namespace PO.Logic
     public static void SetMenualTarget(UnitRef mainHero, UnitRef target)
     {
       bool is_targeted = false;
-      var ap = World.Instance.AutoPlayManager.GetAutoPlay() as Auto.Object;
+      var ap = World.Instance.AutoPlayManager.GetAutoPlay();
       if(ap != null)
       {
         TargetedCallback = () => { is_targeted = true; };
@@ -246,7 +246,7 @@ namespace PO.Logic
         return;
       }
       bool is_targeted = false;
-      var ap = World.Instance.AutoPlayManager.GetAutoPlay() as Auto.Object;
+      var ap = World.Instance.AutoPlayManager.GetAutoPlay();
       if (ap != null)
       {
         TargetedCallback = () => { is_targeted = true; };
@@ -279,7 +279,7 @@ namespace PO.Logic
       // whereas prepare counts only 1 as on when it reads the option back.
       PlayerPrefs.SetInt(type.ToString(), value);
 
-      var instMainUI = World.Instance.getMainUI() as UI.WorldMainUI;
+      var instMainUI = World.Instance.getMainUI();
       var instBattleController = instMainUI.WigBattleController;
 
       switch (type)

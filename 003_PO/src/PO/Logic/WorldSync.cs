@@ -1009,8 +1009,8 @@ namespace PO.Logic
 								ObstacleAvoidanceType.NoObstacleAvoidance,
 			                    WingInfo,
 			                    (_ID_WingInfo)hero_data.DisplayWing,
-								((ZoneHeroData)hero_data).LoadRide,
-								((ZoneHeroData)hero_data).DisplayRide,
+								hero_data.LoadRide,
+								hero_data.DisplayRide,
 								equipped_fairy_data,
 								true,
 								World.Instance.heroLoadCompleted);
@@ -1067,7 +1067,7 @@ namespace PO.Logic
 
 			// A hero that arrives already dead is turned straight into a corpse and its label is
 			// hidden. HP is set after this.
-			if (((ZoneHeroData)hero_data).state == (int)UnitAIState.Corpse)
+			if (hero_data.state == (int)UnitAIState.Corpse)
 			{
 				new_born.get().makeCorpse( new UnitStateData_Corpse(){IsAreadyDead=true} );
 				UnitLabel label = Singleton<PO.UI.Manager>.Instance.UnitLabelManager.GetLabel(new_born.get().GetUnitTagIdx());

@@ -384,7 +384,7 @@ namespace PO.Network
 				{
 					// Each material talisman has its stack count set to zero and is returned in
 					// the same list as the main talisman.
-					TalismanData materialTalismanData = (TalismanData)Singleton<Account>.Instance.TalismanContainer.GetTalismanDataByIdx(materialUID);
+					TalismanData materialTalismanData = Singleton<Account>.Instance.TalismanContainer.GetTalismanDataByIdx(materialUID);
 
 					// A stack count of zero in the reply marks the material as used up.
 					materialTalismanData.StackCount = 0;

@@ -233,7 +233,7 @@ namespace PO.Network
                 Gimmick_Strategy strategy = strategyList[i];
                 if (strategy.GetGimmickType() == GimmickType.AncientPower)
                     continue;
-                receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, strategy.GetGimmickIdx(), strategy.GetGimmickPParamID(), (int)unit_idx, 0, Obj_Handing_State.NONE, 0);
+                receiver.Send_Obj_StateUpdate(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, strategy.GetGimmickIdx(), strategy.GetGimmickPParamID(), unit_idx, 0, Obj_Handing_State.NONE, 0);
             }
 
             int PalnTime = 5;

@@ -128,7 +128,7 @@ namespace PO.Network
 				DateTime baseTime = new DateTime(1970, 1, 1);
 				DateTime now = DateTime.UtcNow;
 				// Milliseconds since 1970-01-01 UTC, with the fraction truncated.
-				return (ulong)((TimeSpan)(now - baseTime)).TotalMilliseconds;
+				return (ulong)(now - baseTime).TotalMilliseconds;
 			}
 		}
 		public static ulong KeepDelta { get { return _keep; } }
@@ -151,7 +151,7 @@ namespace PO.Network
 		{
 			DateTime baseTime = new DateTime(1970, 1, 1);
 			DateTime now = DateTime.UtcNow;
-			TimeSpan span = (TimeSpan)(now - baseTime);
+			TimeSpan span = now - baseTime;
 
 			// This is the local clock minus the server's utime. The int cast wraps if the two
 			// differ by more than about 24.8 days.

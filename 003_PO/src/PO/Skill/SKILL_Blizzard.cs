@@ -30,7 +30,7 @@ namespace PO.Skill
 
 			CastingInfo forcetargetCinfo = CastingInfo.createForceTarget(_caster, null, _target_position, _caster.get().getDirection());
             // The caster's own handle is excluded from both effects.
-            List<int> ignoreList = new List<int>(); ignoreList.Add((int)_caster.get().getHandle());
+            List<int> ignoreList = new List<int>(); ignoreList.Add(_caster.get().getHandle());
 
             startEffect(0, forcetargetCinfo, ignoreList, 0.0f);
             startEffect(1, forcetargetCinfo, ignoreList, 0.0f);

@@ -122,8 +122,8 @@ namespace PO.Skill
             bool is_evade = false;
 
             skilleffect.EffectValue = DamageCalculator.damage(
-                (UnitStat)_caster.get().getStat(),
-                (UnitStat)_casting_info.PinnedTarget.get().getStat(),
+                _caster.get().getStat(),
+                _casting_info.PinnedTarget.get().getStat(),
                 skilleffect.DamageType,
                 skilleffect.EffectValue,
                 0,

@@ -73,7 +73,7 @@ namespace PO.Skill
             }
             else
             {
-                startEffect((int)index, 0f, 0, 0f);
+                startEffect(index, 0f, 0, 0f);
             }
 
             _rushCount++;
@@ -233,7 +233,7 @@ namespace PO.Skill
             if (TargetList.Count > 0 && !TargetList[0].Equals(_hitUnitRef))
             {
                 _hitUnitRef = TargetList[0];
-                startEffect((int)0, 0.0f, 0, 0.0f);
+                startEffect(0, 0.0f, 0, 0.0f);
             }
         }
 

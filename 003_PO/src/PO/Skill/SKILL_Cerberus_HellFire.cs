@@ -92,13 +92,13 @@ namespace PO.Skill
                 Scanner.circle(collision_data.ContactPoint, _collisionRadius, (Config.TargetSearchDist_Y), TargetUnitList, out TargetList);
                 if (TargetList.Count > 0)
                 {
-                    startEffect((int)0, 0.0f, 0, 0.0f);
+                    startEffect(0, 0.0f, 0, 0.0f);
                 }
             }
             else
             {
                 startPos = collision_data.Unit.get().getPosition();
-                startEffect((int)0, 0.0f, 0, 0.0f);
+                startEffect(0, 0.0f, 0, 0.0f);
             }
 
             SKILL_Cerberus_FireField ff = _caster.get().GetSkillList().Find(x => x.getID() == PParam3.PParamData_One._ID_Skill.SKILL_Cerberus_FireField) as SKILL_Cerberus_FireField;

@@ -243,8 +243,8 @@ namespace PO.Skill
             // The boss is the attacker, and the pinned target's stat is the defender for every
             // unit hit.
             skilleffect.EffectValue = DamageCalculator.damage(
-                (UnitStat)_bossStat,
-                (UnitStat)_casting_info.PinnedTarget.get().getStat(),
+                _bossStat,
+                _casting_info.PinnedTarget.get().getStat(),
                 skilleffect.DamageType,
                 skilleffect.EffectValue,
                 0,

@@ -128,7 +128,7 @@ namespace PO.Skill
 
             // If another skill has replaced this one on the caster, this one's motion counts as
             // over.
-            if ((_caster.get().getCurrentSkill() as Object) != this)
+            if (_caster.get().getCurrentSkill() != this)
             {
                 _is_motion_finished = true;
                 return true;

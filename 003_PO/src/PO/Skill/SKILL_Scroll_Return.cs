@@ -155,7 +155,7 @@ namespace PO.Skill
             if (_is_motion_finished)
                 return true;
 
-            if ((_caster.get().getCurrentSkill() as Object) != this)
+            if (_caster.get().getCurrentSkill() != this)
             {
                 _is_motion_finished = true;
                 return true;

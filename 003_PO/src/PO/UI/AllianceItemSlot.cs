@@ -33,7 +33,7 @@ namespace PO.UI
 
         public void SetData(int index, CostType costType, int rewardParam, int amount)
         {
-            var currencyType = CurrencyContainer.ConvertToCurrencyType((CostType)costType, rewardParam);
+            var currencyType = CurrencyContainer.ConvertToCurrencyType(costType, rewardParam);
 
             // Only rewards that map to a defined currency are shown; otherwise the tap is disabled
             // by clearing the cost.

@@ -23,7 +23,7 @@ namespace PO.UI
 			ChannelSelectorItemCellData itemCellData = CellData as ChannelSelectorItemCellData;
 			_cellData = itemCellData;
 
-			ChannelInfo info = itemCellData.ChannelInfo as ChannelInfo;
+			ChannelInfo info = itemCellData.ChannelInfo;
 			// Channel indices are zero-based, so channel 0 is shown as 1.
 			_modeTitle.text = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_CHANGECHANNEL_DESC_01, new object[] { info.channelIndex + 1 });
 

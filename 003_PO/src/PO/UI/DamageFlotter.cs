@@ -57,7 +57,7 @@ namespace PO.UI
 			// 表示終了してるプレートを管理する
 			for (int i = 0; i < lstPlotted.Count; i++)
 			{
-				var flot = lstPlotted[i] as DamageFlot;
+				var flot = lstPlotted[i];
 				if (null != flot)
 				{
 					// A popup counts as finished once FinishTweenPos deactivates its GameObject;
@@ -71,7 +71,7 @@ namespace PO.UI
 
 			for (int i = 0; i < lstRemove.Count; i++)
 			{
-				var flot = lstRemove[i] as DamageFlot;
+				var flot = lstRemove[i];
 				if (flot != null)
 				{
 					lstPlotted.Remove(flot);

@@ -244,7 +244,7 @@ namespace PO.UI
                 var costByValue = new Shared.CostSet();
                 costByValue.Type = (int)PParamData_One.RewardType.CostByValue;
                 costByValue.Param = (int)PParamData_One.MoneyType.Crystal;
-                costByValue.Amount = (int)resultInfo.mvpRewardCoin;
+                costByValue.Amount = resultInfo.mvpRewardCoin;
 
                 result.Add(costByValue);
             }

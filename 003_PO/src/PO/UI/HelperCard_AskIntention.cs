@@ -126,7 +126,7 @@ namespace PO.UI
 
         private void _OnTouchAccept(ButtonHandler touchButton)
         {
-            HeroRef mainHero = (HeroRef)World.Instance.getMainHero();
+            HeroRef mainHero = World.Instance.getMainHero();
             // In battle, accepting is refused: a notice is shown and the refuse action runs
             // instead.
             if( mainHero.get() != null && mainHero.get().getBattleStance() == BattleStance.Battle )

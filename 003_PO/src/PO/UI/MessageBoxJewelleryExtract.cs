@@ -45,7 +45,7 @@ namespace PO.UI
 					_costIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(Logic.Shop.getCurrencyIconName(priceType));
 				}
 
-				isButtonEnable = (int)Account.Instance.getCurrency(priceType) >= cost;
+				isButtonEnable = Account.Instance.getCurrency(priceType) >= cost;
 				_costLabel.color = isButtonEnable ? Utility.hexToColor("FFFFFF") : _costLabel.color = Utility.hexToColor("FE5D5DFF");
 
 				_table.Reposition();

@@ -72,7 +72,7 @@ namespace PO.UI
 					int currency = Singleton<Account>.Instance.getCurrency(currencyType);
 					// Total charged is amount plus commission; e.g. amount 500 and commission 50
 					// shows 550 and needs 550 currency.
-					int value = (int)(goodsInfo.ShopGoods.PriceInfo.Amount + commission);
+					int value = goodsInfo.ShopGoods.PriceInfo.Amount + commission;
 					bool flag = currency >= value;
 					if (flag)
 					{

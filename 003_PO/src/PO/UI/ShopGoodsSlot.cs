@@ -320,7 +320,7 @@ namespace PO.UI
                 var goodsImageSc = _imagePrefab.GetComponent<ShopGoodsImage>();
                 if (goodsImageSc != null)
                 {
-                    switch ((ShopGoodsImage.Type)goodsImageSc.GoodsIamgeType)
+                    switch (goodsImageSc.GoodsIamgeType)
                     {
                         case ShopGoodsImage.Type.Default:
                             // Default image prefabs take the goods image and then the background

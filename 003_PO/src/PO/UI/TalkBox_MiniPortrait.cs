@@ -165,7 +165,7 @@ namespace PO.UI
             }
 
 
-            Texture2D res = (Texture2D)SingletonMB<ResourceManager>.Instance.GetIcon(res_name);
+            Texture2D res = SingletonMB<ResourceManager>.Instance.GetIcon(res_name);
             texture_portrait.mainTexture = res;
         }
 

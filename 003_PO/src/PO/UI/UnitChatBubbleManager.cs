@@ -187,7 +187,7 @@ namespace PO.UI
             if (Options.TranslateLanguageType(recvInfo.languageType, out languageType))
             {
                 // For example, a language type of 3 gives a mask of 0b1000 (8).
-                languageMask = ((int)1 << (int)languageType);
+                languageMask = (1 << (int)languageType);
                 if ((userFilter & languageMask) == 0)
                 {
                     return;
@@ -250,7 +250,7 @@ namespace PO.UI
             PParam3.PParamData_One.LanguageType languageType = PParam3.PParamData_One.LanguageType.LT_English;
             if (Options.TranslateLanguageType(recvInfo.languageType, out languageType))
             {
-                languageMask = ((int)1 << (int)languageType);
+                languageMask = (1 << (int)languageType);
                 if ((userFilter & languageMask) == 0)
                 {
                     return;

@@ -93,7 +93,7 @@ namespace PO.UI
             // Every template must have as many slots as the first, e.g. 25 floors over 10 slots
             // gives 3 map items with 5 used in the last.
             var levelItemsPerMapItem = _stagePrefab[0].GetLevelItemList().Count;
-            var mapItemCount = (int)(levelItemCount / levelItemsPerMapItem);
+            var mapItemCount = levelItemCount / levelItemsPerMapItem;
             var modCount = levelItemCount % levelItemsPerMapItem;
             if (modCount > 0)
             {

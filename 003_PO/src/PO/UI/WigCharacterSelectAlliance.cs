@@ -268,7 +268,7 @@ namespace PO.UI
       // The old effect is destroyed first, so at most one select effect exists at a time.
       this._allianceSelectFX = FXUIHelper.GetFxUI(
         "FX/Prefabs/FXUI/FX_UI_Select_Alliance", this._allianceFXAnchor.gameObject.transform,
-        (UIWidget) this._allianceFXAnchor, 0, 1);
+        this._allianceFXAnchor, 0, 1);
       this._allianceSelectFX.SetActive(true);
       if ((UnityEngine.Object) this._arkandSelectFX != (UnityEngine.Object) null)
         UnityEngine.Object.DestroyImmediate((UnityEngine.Object) this._arkandSelectFX);
@@ -278,7 +278,7 @@ namespace PO.UI
         this._arkandSelectFX = FXUIHelper.GetFxUI(
           "FX/Prefabs/FXUI/FX_UI_Select_Hit_01",
           this._arkandSelectUIInfo.imgTexture.gameObject.transform,
-          (UIWidget) this._allianceFXAnchor, 0, 1);
+          this._allianceFXAnchor, 0, 1);
         this._arkandSelectFX.SetActive(true);
       }
       if ((UnityEngine.Object) this._belzabueSelectFX != (UnityEngine.Object) null)
@@ -288,7 +288,7 @@ namespace PO.UI
       this._belzabueSelectFX = FXUIHelper.GetFxUI(
         "FX/Prefabs/FXUI/FX_UI_Select_Hit_02",
         this._belzabueSelectUIInfo.imgTexture.gameObject.transform,
-        (UIWidget) this._allianceFXAnchor, 0, 1);
+        this._allianceFXAnchor, 0, 1);
       this._belzabueSelectFX.SetActive(true);
     }
 

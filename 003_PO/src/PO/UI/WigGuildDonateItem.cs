@@ -184,7 +184,7 @@ namespace PO.UI
 
             // Both steps truncate. For example, a base of 100, ratio 15000 and bonus 0.10 give
             // (int)150.0 = 150, then 150 + (int)15.0 = 165.
-            int totalWarPoint = (int)(defaultWarpoint + (int)(defaultWarpoint * chainBonus));
+            int totalWarPoint = defaultWarpoint + (int)(defaultWarpoint * chainBonus);
             _lblGuildWarPointValue.text = string.Format("+{0}", totalWarPoint.ToString());
         }
 

@@ -88,7 +88,7 @@ namespace PO.UI
             }
             Hero baseData = heroUnit.get();
             
-            SetBattlePower((long)baseData.GetBattlePower());
+            SetBattlePower(baseData.GetBattlePower());
 
             // Reset comes before InitHP so a hero switch does not animate from the previous hero's
             // HP.

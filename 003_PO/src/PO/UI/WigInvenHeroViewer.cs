@@ -434,7 +434,7 @@ namespace PO.UI
                     var itemDataList = new List<ItemData>();
                     for (int i = 0; i < equipItemList.Count; ++i)  // List<Item> 활용시 복사 오류 문제 해결을 위해 각각 N개로 복사할 것
                     {
-                        var item = equipItemList[i] as Item;
+                        var item = equipItemList[i];
                         var itemData = new ItemData();
                         item.copyTo(ref itemData);
                         itemDataList.Add(itemData);
@@ -453,7 +453,7 @@ namespace PO.UI
                 var itemDataList = new List<ItemData>();
                 for (int i = 0; i < equipItemList.Count; ++i)  // List<Item> 활용시 복사 오류 문제 해결을 위해 각각 N개로 복사할 것
                 {
-                    var item = equipItemList[i] as Item;
+                    var item = equipItemList[i];
                     var itemData = new ItemData();
                     item.copyTo(ref itemData);
                     itemDataList.Add(itemData);

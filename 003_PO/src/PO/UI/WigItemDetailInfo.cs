@@ -1519,7 +1519,7 @@ namespace PO.UI
 
             if(_currentItem != null)
             {
-                switch((PParamData_One.ItemMiddleCategory)_currentItem.MiddleCategory)
+                switch(_currentItem.MiddleCategory)
                 {
                     case PParamData_One.ItemMiddleCategory.IC_Middle_Weapon:
                         equipType = WinJewellery.eMenuTabCategory.Equip;

@@ -261,13 +261,13 @@ namespace PO.UI
                 slot.EmptySlot();
                 if (item.MainCategory == PParamData_One.ItemMainCategory.IC_Main_Equipment)
                 {
-                    slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, item.EnchantLV, (int)item.ExtraLevel, ItemHelper.IsEnchantMax(item), false);
+                    slot.SetInfo(item.Idx, item.SubGrade, item.Data, item.ItemStack, item.EnchantLV, (int)item.ExtraLevel, ItemHelper.IsEnchantMax(item), false);
                     slot.SetNowEquip(item.IsEquipped());
                     slot.SetSockets(item); //소켓 표시
                 }
                 else if ((int)item.Data.MiddleCategory == (int)PParamData_One.ItemMiddleCategory.IC_Middle_Pet)
                 {
-                    slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, item.EnchantLV, (int)item.ExtraLevel, false);
+                    slot.SetInfo(item.Idx, item.SubGrade, item.Data, item.ItemStack, item.EnchantLV, (int)item.ExtraLevel, false);
                     slot.SetLock(item.IsLock);
                     slot.SetClass(false, PParamData_One._ID_Hero.H_Empty);
                 }
@@ -278,12 +278,12 @@ namespace PO.UI
                     // Relics and stones show a level from GetImmortalDBEnchantLv instead of the
                     // item's own EnchantLV.
                     int EnchantLv = PO.Logic.Items.GetImmortalDBEnchantLv(item);
-                    slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, EnchantLv, (int)item.ExtraLevel, false);
+                    slot.SetInfo(item.Idx, item.SubGrade, item.Data, item.ItemStack, EnchantLv, (int)item.ExtraLevel, false);
                     slot.SetLock(item.IsLock);
                     slot.SetClass(false, PParamData_One._ID_Hero.H_Empty);
                 }
                 else
-                    slot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, item.ItemStack, 0, 0, false, false);
+                    slot.SetInfo(item.Idx, item.SubGrade, item.Data, item.ItemStack, 0, 0, false, false);
             }
         }
     }

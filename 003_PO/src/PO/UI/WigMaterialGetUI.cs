@@ -222,7 +222,7 @@ namespace PO.UI
                 }
 
                 int dungeon_type = data_dungeon_info.Type;
-                int main_hero_level = (int)SingletonMB<World>.Instance.getMainHero().get().getLevel();
+                int main_hero_level = SingletonMB<World>.Instance.getMainHero().get().getLevel();
 
                 if (dungeon_type == (int)PParamData_One.DungeonType.Daily)
                 {

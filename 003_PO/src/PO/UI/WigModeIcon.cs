@@ -161,7 +161,7 @@ namespace PO.UI
             // same as a bounds check followed by a direct index.
             for (int i = 0; i < _iconList.Length; ++i)
             {
-                var key = (int)i;
+                var key = i;
                 if (key == matchKey)
                 {
                     dstObject = _iconList[key];
@@ -189,7 +189,7 @@ namespace PO.UI
             GameObject dstObject = null;
             for (int i = 0; i < _iconList.Length; ++i)
             {
-                var key = (int)i;
+                var key = i;
                 if (key == matchKey)
                 {
                     dstObject = _iconList[key];

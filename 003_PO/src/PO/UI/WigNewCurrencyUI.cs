@@ -320,8 +320,8 @@ namespace PO.UI
 				{
 					Texture2D texture = SingletonMB<ResourceManager>.Instance.GetIcon(currencyTypeInfo.IconName);
 					// Assigns the texture only when it changed, to avoid needless reassignment.
-					if (texture != (this._currencyIcon as UITexture).mainTexture)
-						(this._currencyIcon as UITexture).mainTexture = texture;
+					if (texture != this._currencyIcon.mainTexture)
+						this._currencyIcon.mainTexture = texture;
 				}
 				else
 					Logger.error("인스펙터에 재화타입이 제대로 설정되어 있는지 확인하세요~ Type : {0}, ItemID : {1}", _currencyType.ToString(), itemID);
@@ -356,8 +356,8 @@ namespace PO.UI
 				if (currencyTypeInfo != null)
 				{
 					Texture2D texture = SingletonMB<ResourceManager>.Instance.GetIcon(currencyTypeInfo.Icon);
-					if (texture != (this._currencyIcon as UITexture).mainTexture)
-						(this._currencyIcon as UITexture).mainTexture = texture;
+					if (texture != this._currencyIcon.mainTexture)
+						this._currencyIcon.mainTexture = texture;
 					
 					// A ChargeCount of 0 marks a currency that does not recharge, so it uses the
 					// plain amount layout.

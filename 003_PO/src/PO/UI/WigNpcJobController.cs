@@ -124,8 +124,8 @@ namespace PO.UI
                     }
                     else
                     {
-                        isOpen = Singleton<ContentsVersionController>.Instance.IsOpenContents((ContentsVersionController.ContentsType)contentsID, false);
-                        contInfo = Singleton<ContentsVersionController>.Instance.contentsInfos[(ContentsVersionController.ContentsType)contentsID];
+                        isOpen = Singleton<ContentsVersionController>.Instance.IsOpenContents(contentsID, false);
+                        contInfo = Singleton<ContentsVersionController>.Instance.contentsInfos[contentsID];
                     }
 
 

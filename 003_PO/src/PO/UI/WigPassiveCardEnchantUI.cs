@@ -279,7 +279,7 @@ namespace PO.UI
 			_labelDesc.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_PASSIVE_CARD_ENCHANT_INFO, level, _maxLevel);
 			// Levels remaining to the cap. For example, level 3 with a cap of 10 gives 7 before
 			// the affordability clamp.
-			_enchantEnableCount = _maxLevel - (int)_initLevel;
+			_enchantEnableCount = _maxLevel - _initLevel;
 			// Order matters: _GetEnchantEnableCount loops up to the value just stored.
 			_enchantEnableCount = Math.Min(_GetEnchantEnableCount(), _enchantEnableCount);
 

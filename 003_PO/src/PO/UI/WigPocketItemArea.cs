@@ -92,7 +92,7 @@ namespace PO.UI
                     // owned.
                     if (item != null)
                     {
-                        useItemSlot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, itemCount);
+                        useItemSlot.SetInfo(item.Idx, item.SubGrade, item.Data, itemCount);
                         useItemSlot.StartCoolTime();
                     }
                 }
@@ -114,7 +114,7 @@ namespace PO.UI
                 {
                     var pocketItemIdx = _dicUseSlot[selectSlotType];
                     var itemPotionCount = Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(item.Data.ID);
-                    pocketItemIdx.SetInfo(item.Idx, (int)item.SubGrade, item.Data, itemPotionCount, 0, 0);
+                    pocketItemIdx.SetInfo(item.Idx, item.SubGrade, item.Data, itemPotionCount, 0, 0);
                     _changeItemQuickSlot(pocketItemIdx, item.PParamID);
 
                     // Assumes the owner window is WinBag; the cast throws otherwise.
@@ -132,7 +132,7 @@ namespace PO.UI
                 return;
 
             var itemCount = Singleton<Account>.Instance.ItemContainer.GetItemTotalCount(item.Data.ID);
-            useSlot.SetInfo(item.Idx, (int)item.SubGrade, item.Data, itemCount, 0, 0);
+            useSlot.SetInfo(item.Idx, item.SubGrade, item.Data, itemCount, 0, 0);
             _changeItemQuickSlot(useSlot, item.PParamID);
         }
 

@@ -706,9 +706,9 @@ namespace PO.UI
             }
             else
             {    
-                objectiveMapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)quest.GetTargetMapID());
+                objectiveMapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest.GetTargetMapID());
             }
-            var objectiveMapName_old=StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)quest.GetTargetMapID());
+            var objectiveMapName_old=StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest.GetTargetMapID());
             var sb = new System.Text.StringBuilder();
             sb.AppendFormat("{0}\n\n", quest.GetDescription());
             sb.AppendFormat("{0} [{1}]\n", objectiveText, objectiveMapName);

@@ -603,7 +603,7 @@ namespace PO.UI
 			this._victoryImg.spriteName = spriteName;
 			// The total is the sum of the four activity scores shown above it, for example 10 + 20
 			// + 5 + 3 = 38.
-			int num = (int)(myData.battlePoint + myData.occupyPoint + myData.supportPoint + myData.joinPoint);
+			int num = myData.battlePoint + myData.occupyPoint + myData.supportPoint + myData.joinPoint;
 			if(this._resultGroup1.activeInHierarchy == true)
 			{
 				this._labelBattleActivityScore_Group1.text = string.Format("+{0}", myData.battlePoint);
@@ -857,7 +857,7 @@ namespace PO.UI
 			{
 				lastExp = PParam.Instance.GetData_ExpTable(maxLvl).Exp;
 			}
-			int curExp = (int)preExp + gainExp;
+			int curExp = preExp + gainExp;
 
 			if (preLevel >= maxLvl)
 			{

@@ -532,7 +532,7 @@ namespace PO.UI
             int groupIndex = ItemHelper.GetTalismanLvGroupNumberZeroBase((TalismanLvGroup)_selectEnchantTalisman.TalismanLvGroup);
 
             _lblItemName.text = StringTable.GetString(14, 0, _selctEnchantDestItemData.ID);
-            _lblItemName.color = Utility.hexToColor(Config.TxtGradeColors[(int)groupIndex]);
+            _lblItemName.color = Utility.hexToColor(Config.TxtGradeColors[groupIndex]);
 
             // The shown probability is the enchant probability plus the enchant point
             // contribution. Both are scaled by DIVIDE_VALUE before the bucketing.

@@ -673,7 +673,7 @@ namespace PO
                 _searchBtnHandler.IsEnabled = enableBTN;
 
                 // Entry cost shown is always one ticket.
-                _enterCurrencyAmount.text = string.Format("X {0}", (int)1);
+                _enterCurrencyAmount.text = string.Format("X {0}", 1);
 
                 if (_isResetTime)
                 {

@@ -71,7 +71,7 @@ namespace PO.UI
             List<_ID_DungeonInfo> sortedDungeonIDList = new List<_ID_DungeonInfo>();
             foreach (var data in PParam.Instance.GetAllData_DungeonInfo())
             {
-                PParamData_One.Data_DungeonInfo dungeonInfo = data.Value as PParamData_One.Data_DungeonInfo;
+                PParamData_One.Data_DungeonInfo dungeonInfo = data.Value;
                 if (dungeonInfo.Type == (int)PParamData_One.DungeonType.Gold)
                 {
                     sortedDungeonIDList.Add((_ID_DungeonInfo)dungeonInfo.ID);

@@ -309,7 +309,7 @@ namespace PO.UI
                 {
                     var slideBit = (uint)(i + TAB_BIT_OFFSET);
                     var value = 1 << (int)(slideBit);
-                    bits += (int)value;
+                    bits += value;
                 }
             }
             var grades = _gradeGrid.GetComponentsInChildren<UIToggle>(true);
@@ -319,7 +319,7 @@ namespace PO.UI
                 {
                     var slideBit = (uint)(i+1);
                     var value = 1 << (int)(slideBit);
-                    bits += (int)value;
+                    bits += value;
                 }
             }
 

@@ -436,7 +436,7 @@ namespace PO.UI
                     // a single-game request goes to the server.
                     if (Main.PlayWithoutServer == true)
                     {
-                        Map.prepareEnterSingleDungeon((_ID_DungeonInfo)dungeonID,
+                        Map.prepareEnterSingleDungeon(dungeonID,
                             delegate ()
                             {
                                 //현재 열린창에서 해당 던전으로 바로 진입할 경우

@@ -445,7 +445,7 @@ namespace PO.UI
             UIReuseGrid reuseGridGoodsList = (_isShortCutMode ? _reuseGridGoodsList_Shortcut : _reuseGridGoodsList_Normal);
             GameObject emptyMessageOject = (_isShortCutMode ? _emptyMessageObject_Shortcut : _emptyMessageObject_Normal);
 
-            int tabID = (int)_tabIDs[_selectedTabIndex];
+            int tabID = _tabIDs[_selectedTabIndex];
             ShopTabInfo shopTabInfo = Singleton<Account>.Instance.ShopDataContainer.GetShopTabInfo(tabID);
             PParam3.PParamData_One.Data_ShopTab shopTabData = PParam.Instance.GetData_ShopTab(tabID);
 
@@ -485,7 +485,7 @@ namespace PO.UI
                 else
                 {
                     // 현재 낮/밤 상태 얻다.
-                    environmentType = (SingletonMB<World>.Instance.getGameMode<GameMode.OutLawField>() as GameMode.OutLawField).EnvironmentType;
+                    environmentType = SingletonMB<World>.Instance.getGameMode<GameMode.OutLawField>().EnvironmentType;
                     Logger.ToScreen(Line._1, string.Format("현재 낮/밤 = Environment.{0}", environmentType));
                 }
             }
@@ -556,7 +556,7 @@ namespace PO.UI
         {
             if (DisplayCostType != PParam3.PParamData_One.CostType.CT_None)
             {
-                CurrencyType displayCurrencyType = CurrencyContainer.ConvertToCurrencyType(DisplayCostType, (int)DisplayCostParam);
+                CurrencyType displayCurrencyType = CurrencyContainer.ConvertToCurrencyType(DisplayCostType, DisplayCostParam);
                 targetCurrencyUI.SetCurrencyType(displayCurrencyType, "");
                 targetCurrencyUI.gameObject.SetActive(true);
             }
@@ -600,7 +600,7 @@ namespace PO.UI
                 }
             }
 
-            int tabID = (int)_tabIDs[_selectedTabIndex];
+            int tabID = _tabIDs[_selectedTabIndex];
             PParam3.PParamData_One.Data_ShopTab targetShopTabData = PParam.Instance.GetData_ShopTab(tabID);
 
             if (targetShopTabData == null)
@@ -628,7 +628,7 @@ namespace PO.UI
         /// </summary>
         private void _UpdateBottomUI()              // 하단 UI 갱신, (RefreshAll, SelectedTabSlot에서 호출)
         {
-            int tabID = (int)_tabIDs[_selectedTabIndex];
+            int tabID = _tabIDs[_selectedTabIndex];
             PParam3.PParamData_One.Data_ShopTab targetShopTabData = PParam.Instance.GetData_ShopTab(tabID);
 
             if (targetShopTabData.IsCash == 1)

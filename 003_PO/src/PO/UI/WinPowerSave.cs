@@ -277,8 +277,8 @@ namespace PO.UI
                     Logic.Heroes.GetStartAndEndExp(data.Level, out start, out end);
                 else
                 {
-                    start = (int)heroUnit.get().getStartExp();
-                    end = (int)heroUnit.get().getEndExp();
+                    start = heroUnit.get().getStartExp();
+                    end = heroUnit.get().getEndExp();
                 }
 
                 var current = (float)heroUnit.get().getExp() - start;

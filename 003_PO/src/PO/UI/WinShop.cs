@@ -822,7 +822,7 @@ namespace PO.UI
             _UpdateBottomUI();
             _UpdateCloseUI();
 
-            var previewPackageWindow = World.Instance.getMainUI().GetUI<ShopPreviewPackage>(Manager.Layer.MIDDLE) as ShopPreviewPackage;
+            var previewPackageWindow = World.Instance.getMainUI().GetUI<ShopPreviewPackage>(Manager.Layer.MIDDLE);
             if(previewPackageWindow != null) {
                 previewPackageWindow.Close();
             }

@@ -405,7 +405,7 @@ namespace PO.UI
 			if (!cellData.unlocked) return;
 
 			// "가방" 슬롯은 2021.01.11기준으로 재화가 아님, 따라서 Inven 보유 수를 체크하지 않기 때문에 이렇게 예외처리해줘야한다.
-			if (0 == (int)cellData.pParamID && PO.Constants.INVALID_ITEM_IDX == (long)cellData.refItemIdx) return;
+			if (0 == (int)cellData.pParamID && PO.Constants.INVALID_ITEM_IDX == cellData.refItemIdx) return;
 			
 			PParam3.PParamData_One.Data_Item tempData = PParam.Instance.GetData_Item(slot.GetItemID());
 			// The slot is marked selected before the checks below, so every early exit after this
@@ -532,7 +532,7 @@ namespace PO.UI
 			if (!cellData.unlocked) return;
 
 			// "가방" 슬롯은 2021.01.11기준으로 재화가 아님, 따라서 Inven 보유 수를 체크하지 않기 때문에 이렇게 예외처리해줘야한다.
-			if (0 == (int)cellData.pParamID && PO.Constants.INVALID_ITEM_IDX == (long)cellData.refItemIdx) return;
+			if (0 == (int)cellData.pParamID && PO.Constants.INVALID_ITEM_IDX == cellData.refItemIdx) return;
 
 			slot.RefItemCellData.selected = true;
 			slot.SetSelected(slot.RefItemCellData.selected);
