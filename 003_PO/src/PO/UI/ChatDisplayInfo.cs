@@ -124,14 +124,14 @@ public class ChatDisplayInfo : MonoBehaviour
         {
             return;
         }
-        long num = 0L;
+        long heroIdx = 0L;
         if (urlAtPosition.Contains(ChatManager.heroIDXKey))
         {
-            num = Convert.ToInt64(urlAtPosition.Replace(ChatManager.heroIDXKey, ""));
+            heroIdx = Convert.ToInt64(urlAtPosition.Replace(ChatManager.heroIDXKey, ""));
         }
-        if (num != 0L && num != Account.Instance.CurrentHeroData.HIDX)
+        if (heroIdx != 0L && heroIdx != Account.Instance.CurrentHeroData.HIDX)
         {
-            Logic.RefreshUI.OtherHeroMenu(num, _currentRecvChatData.senderName, OtherHeroMenu.Pivot.Center);
+            Logic.RefreshUI.OtherHeroMenu(heroIdx, _currentRecvChatData.senderName, OtherHeroMenu.Pivot.Center);
         }
     }
 
@@ -145,176 +145,176 @@ public class ChatDisplayInfo : MonoBehaviour
             case ChatManager.UserChatMessageType.SpellPatternLink:
             case ChatManager.UserChatMessageType.PassiveCardLink:
                 {
-                    string text = _currentChatDisplayUIInfo.messageLabel.text;
+                    string displayedText = _currentChatDisplayUIInfo.messageLabel.text;
                     _currentChatDisplayUIInfo.messageLabel.text = _currentRecvChatData.srcMessage;
-                    string urlAtPosition2 = _currentChatDisplayUIInfo.messageLabel.GetUrlAtPosition(UICamera.lastWorldPosition);
-                    _currentChatDisplayUIInfo.messageLabel.text = text;
-                    if (urlAtPosition2.Contains(ChatManager.itemPParmIDKey))
+                    string linkUrl = _currentChatDisplayUIInfo.messageLabel.GetUrlAtPosition(UICamera.lastWorldPosition);
+                    _currentChatDisplayUIInfo.messageLabel.text = displayedText;
+                    if (linkUrl.Contains(ChatManager.itemPParmIDKey))
                     {
-                        string[] array2 = urlAtPosition2.Split('|');
-                        if (array2.Length < 3)
+                        string[] linkFields = linkUrl.Split('|');
+                        if (linkFields.Length < 3)
                         {
                             return;
                         }
-                        int itemID2 = Convert.ToInt32(array2[0].Replace(ChatManager.itemPParmIDKey, ""));
-                        int.TryParse(array2[1].Replace(ChatManager.itemEnchatnLevelKey, ""), out var result3);
-                        int result4 = 0;
-                        List<int> list3 = new List<int>();
-                        List<int> list4 = new List<int>();
-                        int result5 = 0;
-                        int result6 = 0;
-                        int result7 = 0;
-                        int extraSocketCount2 = 0;
-                        List<int> list5 = new List<int>();
-                        List<int> list6 = new List<int>();
-                        List<OptionSkillData> list7 = new List<OptionSkillData>();
-                        List<JewelLink> itemJewelLinkData2 = new List<JewelLink>();
-                        List<int> list8 = new List<int>();
-                        List<GrowthAttributeData> list9 = new List<GrowthAttributeData>();
-                        if (array2.Length > 56 && array2[2].Contains(ChatManager.itemBreakCountKey))
+                        int itemID = Convert.ToInt32(linkFields[0].Replace(ChatManager.itemPParmIDKey, ""));
+                        int.TryParse(linkFields[1].Replace(ChatManager.itemEnchatnLevelKey, ""), out var enchantLevel);
+                        int breakLimitCount = 0;
+                        List<int> optionIDs = new List<int>();
+                        List<int> optionRatios = new List<int>();
+                        int subGrade = 0;
+                        int acquireType = 0;
+                        int extraLevel = 0;
+                        int extraSocketCount = 0;
+                        List<int> uniqueOptionIDs = new List<int>();
+                        List<int> uniqueOptionRatios = new List<int>();
+                        List<OptionSkillData> optionSkills = new List<OptionSkillData>();
+                        List<JewelLink> jewelLinks = new List<JewelLink>();
+                        List<int> jewelEnchantLevels = new List<int>();
+                        List<GrowthAttributeData> growthAttributes = new List<GrowthAttributeData>();
+                        if (linkFields.Length > 56 && linkFields[2].Contains(ChatManager.itemBreakCountKey))
                         {
-                            int.TryParse(array2[2].Replace(ChatManager.itemBreakCountKey, ""), out result4);
-                            Action<string, string, bool> action = delegate (string optionPParamIDStr, string itemOptionRatioStr, bool isUniqueOption)
+                            int.TryParse(linkFields[2].Replace(ChatManager.itemBreakCountKey, ""), out breakLimitCount);
+                            Action<string, string, bool> addOption = delegate (string optionPParamIDStr, string itemOptionRatioStr, bool isUniqueOption)
                             {
-                                int result = 0;
-                                int.TryParse(optionPParamIDStr, out result);
-                                int result2 = 0;
-                                int.TryParse(itemOptionRatioStr, out result2);
-                                if (result != 0)
+                                int optionID = 0;
+                                int.TryParse(optionPParamIDStr, out optionID);
+                                int optionRatio = 0;
+                                int.TryParse(itemOptionRatioStr, out optionRatio);
+                                if (optionID != 0)
                                 {
                                     if (isUniqueOption)
                                     {
-                                        list5.Add(result);
-                                        list6.Add(result2);
+                                        uniqueOptionIDs.Add(optionID);
+                                        uniqueOptionRatios.Add(optionRatio);
                                     }
                                     else
                                     {
-                                        list3.Add(result);
-                                        list4.Add(result2);
+                                        optionIDs.Add(optionID);
+                                        optionRatios.Add(optionRatio);
                                     }
                                 }
                             };
-                            action(array2[3].Replace(ChatManager.itemOptionPParamIDKey_1, ""), array2[4].Replace(ChatManager.itemOptionRatioKey_1, ""), arg3: false);
-                            action(array2[5].Replace(ChatManager.itemOptionPParamIDKey_2, ""), array2[6].Replace(ChatManager.itemOptionRatioKey_2, ""), arg3: false);
-                            action(array2[7].Replace(ChatManager.itemOptionPParamIDKey_3, ""), array2[8].Replace(ChatManager.itemOptionRatioKey_3, ""), arg3: false);
-                            action(array2[9].Replace(ChatManager.itemOptionPParamIDKey_4, ""), array2[10].Replace(ChatManager.itemOptionRatioKey_4, ""), arg3: false);
-                            action(array2[11].Replace(ChatManager.itemOptionPParamIDKey_5, ""), array2[12].Replace(ChatManager.itemOptionRatioKey_5, ""), arg3: false);
-                            action(array2[13].Replace(ChatManager.itemOptionPParamIDKey_6, ""), array2[14].Replace(ChatManager.itemOptionRatioKey_6, ""), arg3: false);
-                            action(array2[15].Replace(ChatManager.itemOptionPParamIDKey_7, ""), array2[16].Replace(ChatManager.itemOptionRatioKey_7, ""), arg3: false);
-                            int.TryParse(array2[17].Replace(ChatManager.itemSubGrade, ""), out result5);
-                            int.TryParse(array2[18].Replace(ChatManager.itemAcquireType, ""), out result6);
-                            int.TryParse(array2[19].Replace(ChatManager.itemExtraLevel, ""), out result7);
-                            int.TryParse(array2[20].Replace(ChatManager.itemExtraSocketCount, ""), out extraSocketCount2);
-                            action(array2[21].Replace(ChatManager.itemUniqueOptionPParamIDKey_1, ""), array2[22].Replace(ChatManager.itemUniqueOptionRatioKey_1, ""), arg3: true);
-                            action(array2[23].Replace(ChatManager.itemUniqueOptionPParamIDKey_2, ""), array2[24].Replace(ChatManager.itemUniqueOptionRatioKey_2, ""), arg3: true);
-                            action(array2[25].Replace(ChatManager.itemUniqueOptionPParamIDKey_3, ""), array2[26].Replace(ChatManager.itemUniqueOptionRatioKey_3, ""), arg3: true);
-                            action(array2[27].Replace(ChatManager.itemUniqueOptionPParamIDKey_4, ""), array2[28].Replace(ChatManager.itemUniqueOptionRatioKey_4, ""), arg3: true);
-                            action(array2[29].Replace(ChatManager.itemUniqueOptionPParamIDKey_5, ""), array2[30].Replace(ChatManager.itemUniqueOptionRatioKey_5, ""), arg3: true);
-                            action(array2[31].Replace(ChatManager.itemUniqueOptionPParamIDKey_6, ""), array2[32].Replace(ChatManager.itemUniqueOptionRatioKey_6, ""), arg3: true);
-                            if (array2[33].Contains(ChatManager.itemUniqueSkillPParmIDKey))
+                            addOption(linkFields[3].Replace(ChatManager.itemOptionPParamIDKey_1, ""), linkFields[4].Replace(ChatManager.itemOptionRatioKey_1, ""), arg3: false);
+                            addOption(linkFields[5].Replace(ChatManager.itemOptionPParamIDKey_2, ""), linkFields[6].Replace(ChatManager.itemOptionRatioKey_2, ""), arg3: false);
+                            addOption(linkFields[7].Replace(ChatManager.itemOptionPParamIDKey_3, ""), linkFields[8].Replace(ChatManager.itemOptionRatioKey_3, ""), arg3: false);
+                            addOption(linkFields[9].Replace(ChatManager.itemOptionPParamIDKey_4, ""), linkFields[10].Replace(ChatManager.itemOptionRatioKey_4, ""), arg3: false);
+                            addOption(linkFields[11].Replace(ChatManager.itemOptionPParamIDKey_5, ""), linkFields[12].Replace(ChatManager.itemOptionRatioKey_5, ""), arg3: false);
+                            addOption(linkFields[13].Replace(ChatManager.itemOptionPParamIDKey_6, ""), linkFields[14].Replace(ChatManager.itemOptionRatioKey_6, ""), arg3: false);
+                            addOption(linkFields[15].Replace(ChatManager.itemOptionPParamIDKey_7, ""), linkFields[16].Replace(ChatManager.itemOptionRatioKey_7, ""), arg3: false);
+                            int.TryParse(linkFields[17].Replace(ChatManager.itemSubGrade, ""), out subGrade);
+                            int.TryParse(linkFields[18].Replace(ChatManager.itemAcquireType, ""), out acquireType);
+                            int.TryParse(linkFields[19].Replace(ChatManager.itemExtraLevel, ""), out extraLevel);
+                            int.TryParse(linkFields[20].Replace(ChatManager.itemExtraSocketCount, ""), out extraSocketCount);
+                            addOption(linkFields[21].Replace(ChatManager.itemUniqueOptionPParamIDKey_1, ""), linkFields[22].Replace(ChatManager.itemUniqueOptionRatioKey_1, ""), arg3: true);
+                            addOption(linkFields[23].Replace(ChatManager.itemUniqueOptionPParamIDKey_2, ""), linkFields[24].Replace(ChatManager.itemUniqueOptionRatioKey_2, ""), arg3: true);
+                            addOption(linkFields[25].Replace(ChatManager.itemUniqueOptionPParamIDKey_3, ""), linkFields[26].Replace(ChatManager.itemUniqueOptionRatioKey_3, ""), arg3: true);
+                            addOption(linkFields[27].Replace(ChatManager.itemUniqueOptionPParamIDKey_4, ""), linkFields[28].Replace(ChatManager.itemUniqueOptionRatioKey_4, ""), arg3: true);
+                            addOption(linkFields[29].Replace(ChatManager.itemUniqueOptionPParamIDKey_5, ""), linkFields[30].Replace(ChatManager.itemUniqueOptionRatioKey_5, ""), arg3: true);
+                            addOption(linkFields[31].Replace(ChatManager.itemUniqueOptionPParamIDKey_6, ""), linkFields[32].Replace(ChatManager.itemUniqueOptionRatioKey_6, ""), arg3: true);
+                            if (linkFields[33].Contains(ChatManager.itemUniqueSkillPParmIDKey))
                             {
                                 OptionSkillData optionSkillData = new OptionSkillData();
-                                optionSkillData.PParamID = int.Parse(array2[33].Replace(ChatManager.itemUniqueSkillPParmIDKey, ""));
-                                optionSkillData.Prop = int.Parse(array2[34].Replace(ChatManager.itemUniqueSkillProb, ""));
-                                optionSkillData.Level = (byte)int.Parse(array2[35].Replace(ChatManager.itemUniqueSkillLevel, ""));
-                                optionSkillData.elememtal = (byte)int.Parse(array2[36].Replace(ChatManager.itemUniqueSkillElemental, ""));
-                                Action<int, string> action2 = delegate (int index, string skillValuesStr)
+                                optionSkillData.PParamID = int.Parse(linkFields[33].Replace(ChatManager.itemUniqueSkillPParmIDKey, ""));
+                                optionSkillData.Prop = int.Parse(linkFields[34].Replace(ChatManager.itemUniqueSkillProb, ""));
+                                optionSkillData.Level = (byte)int.Parse(linkFields[35].Replace(ChatManager.itemUniqueSkillLevel, ""));
+                                optionSkillData.elememtal = (byte)int.Parse(linkFields[36].Replace(ChatManager.itemUniqueSkillElemental, ""));
+                                Action<int, string> addSkillValue = delegate (int index, string skillValuesStr)
                                 {
-                                    int.TryParse(skillValuesStr, out var result) ;
-                                    if (result > 0)
+                                    int.TryParse(skillValuesStr, out var skillValue) ;
+                                    if (skillValue > 0)
                                     {
-                                        optionSkillData.EffectValues.Add(result);
+                                        optionSkillData.EffectValues.Add(skillValue);
                                     }
                                 };
-                                action2(0, array2[37].Replace(ChatManager.itemUniqueSkillValue_1, ""));
-                                action2(1, array2[38].Replace(ChatManager.itemUniqueSkillValue_2, ""));
-                                action2(2, array2[39].Replace(ChatManager.itemUniqueSkillValue_3, ""));
-                                action2(3, array2[40].Replace(ChatManager.itemUniqueSkillValue_4, ""));
-                                list7.Add(optionSkillData);
+                                addSkillValue(0, linkFields[37].Replace(ChatManager.itemUniqueSkillValue_1, ""));
+                                addSkillValue(1, linkFields[38].Replace(ChatManager.itemUniqueSkillValue_2, ""));
+                                addSkillValue(2, linkFields[39].Replace(ChatManager.itemUniqueSkillValue_3, ""));
+                                addSkillValue(3, linkFields[40].Replace(ChatManager.itemUniqueSkillValue_4, ""));
+                                optionSkills.Add(optionSkillData);
                             }
-                            int num2 = 41;
-                            for (int j3 = 0; j3 < 4; j3++)
+                            int fieldIndex = 41;
+                            for (int jewelSlot = 0; jewelSlot < 4; jewelSlot++)
                             {
-                                int.TryParse(array2[num2++].Replace(ChatManager.itemJewelSocketKey + (j3 + 1) + ":", ""), out var result8);
-                                int.TryParse(array2[num2++].Replace(ChatManager.itemJewelPParamIDKey + (j3 + 1) + ":", ""), out var result9);
-                                int.TryParse(array2[num2++].Replace(ChatManager.itemJewelSocketTypeKey + (j3 + 1) + ":", ""), out var result10);
-                                int.TryParse(array2[num2++].Replace(ChatManager.itemJewelEnchantLevelKey + (j3 + 1) + ":", ""), out var result11);
-                                if (result8 != 0)
+                                int.TryParse(linkFields[fieldIndex++].Replace(ChatManager.itemJewelSocketKey + (jewelSlot + 1) + ":", ""), out var jewelSocket);
+                                int.TryParse(linkFields[fieldIndex++].Replace(ChatManager.itemJewelPParamIDKey + (jewelSlot + 1) + ":", ""), out var jewelItemIdx);
+                                int.TryParse(linkFields[fieldIndex++].Replace(ChatManager.itemJewelSocketTypeKey + (jewelSlot + 1) + ":", ""), out var jewelSocketType);
+                                int.TryParse(linkFields[fieldIndex++].Replace(ChatManager.itemJewelEnchantLevelKey + (jewelSlot + 1) + ":", ""), out var jewelEnchantLevel);
+                                if (jewelSocket != 0)
                                 {
                                     JewelLink item = new JewelLink
                                     {
-                                        Socket = (byte)result8,
-                                        ItemIdx = result9,
-                                        SocketType = result10
+                                        Socket = (byte)jewelSocket,
+                                        ItemIdx = jewelItemIdx,
+                                        SocketType = jewelSocketType
                                     };
-                                    itemJewelLinkData2.Add(item);
-                                    list8.Add(result11);
+                                    jewelLinks.Add(item);
+                                    jewelEnchantLevels.Add(jewelEnchantLevel);
                                 }
                             }
-                            if (array2.Length > 57 && array2[57].Contains(ChatManager.growthAttributePParamCountKey))
+                            if (linkFields.Length > 57 && linkFields[57].Contains(ChatManager.growthAttributePParamCountKey))
                             {
-                                int.TryParse(Regex.Replace(array2[57], ChatManager.growthAttributePParamCountKey, ""), out var result12);
-                                int num3 = 58;
-                                for (int k = 0; k < result12 && num3 + 2 < array2.Length; k++)
+                                int.TryParse(Regex.Replace(linkFields[57], ChatManager.growthAttributePParamCountKey, ""), out var growthAttributeCount);
+                                int growthFieldIndex = 58;
+                                for (int k = 0; k < growthAttributeCount && growthFieldIndex + 2 < linkFields.Length; k++)
                                 {
-                                    GrowthAttributeData growthAttributeData2 = new GrowthAttributeData();
-                                    int.TryParse(Regex.Replace(array2[num3], ChatManager.growthAttributePParamIDKey, ""), out var result13);
-                                    growthAttributeData2.AttrPParamID = result13;
-                                    int.TryParse(Regex.Replace(array2[++num3], ChatManager.growthAttributePParamLevelKey, ""), out var result14);
-                                    growthAttributeData2.GrowthLevel = (short)result14;
-                                    int.TryParse(Regex.Replace(array2[++num3], ChatManager.growthAttributePParamExpKey, ""), out var result15);
-                                    growthAttributeData2.GrowthExp = result15;
-                                    list9.Add(growthAttributeData2);
-                                    num3++;
+                                    GrowthAttributeData growthAttribute = new GrowthAttributeData();
+                                    int.TryParse(Regex.Replace(linkFields[growthFieldIndex], ChatManager.growthAttributePParamIDKey, ""), out var attrPParamID);
+                                    growthAttribute.AttrPParamID = attrPParamID;
+                                    int.TryParse(Regex.Replace(linkFields[++growthFieldIndex], ChatManager.growthAttributePParamLevelKey, ""), out var growthLevel);
+                                    growthAttribute.GrowthLevel = (short)growthLevel;
+                                    int.TryParse(Regex.Replace(linkFields[++growthFieldIndex], ChatManager.growthAttributePParamExpKey, ""), out var growthExp);
+                                    growthAttribute.GrowthExp = growthExp;
+                                    growthAttributes.Add(growthAttribute);
+                                    growthFieldIndex++;
                                 }
                             }
                         }
-                        ShowItemTooltip(itemID2, (byte)result5, (byte)result6, (short)result3, (byte)result4, (short)result7, extraSocketCount2, list3, list4, list5, list6, list7, itemJewelLinkData2, list8, list9);
+                        ShowItemTooltip(itemID, (byte)subGrade, (byte)acquireType, (short)enchantLevel, (byte)breakLimitCount, (short)extraLevel, extraSocketCount, optionIDs, optionRatios, uniqueOptionIDs, uniqueOptionRatios, optionSkills, jewelLinks, jewelEnchantLevels, growthAttributes);
                     }
-                    else if (urlAtPosition2.Contains(ChatManager.spellPatternPParmIDKey))
+                    else if (linkUrl.Contains(ChatManager.spellPatternPParmIDKey))
                     {
-                        string text2 = urlAtPosition2.Split('|')[0].Replace(ChatManager.spellPatternPParmIDKey, "");
-                        int result2 = Convert.ToInt32(text2);
-                        int.TryParse(text2, out result2);
-                        ShowSpellPatternTooltip(result2);
+                        string spellPatternIDText = linkUrl.Split('|')[0].Replace(ChatManager.spellPatternPParmIDKey, "");
+                        int spellPatternID = Convert.ToInt32(spellPatternIDText);
+                        int.TryParse(spellPatternIDText, out spellPatternID);
+                        ShowSpellPatternTooltip(spellPatternID);
                     }
-                    else if (urlAtPosition2.Contains(ChatManager.passiveCardPParmIDKey))
+                    else if (linkUrl.Contains(ChatManager.passiveCardPParmIDKey))
                     {
-                        string[] array = urlAtPosition2.Split('|');
-                        if (array.Length < 4)
+                        string[] passiveCardFields = linkUrl.Split('|');
+                        if (passiveCardFields.Length < 4)
                         {
                             return;
                         }
-                        string text3 = array[0].Replace(ChatManager.passiveCardPParmIDKey, "");
-                        int result16 = Convert.ToInt32(text3);
-                        int.TryParse(text3, out result16);
-                        string value20 = array[1].Replace(ChatManager.passiveCardPercentage, "");
-                        string value21 = array[2].Replace(ChatManager.passiveStatValue1, "");
-                        string value22 = array[3].Replace(ChatManager.passiveStatValue2, "");
-                        ShowPassiveCardToolTip(result16, value20, value21, value22);
+                        string passiveCardIDText = passiveCardFields[0].Replace(ChatManager.passiveCardPParmIDKey, "");
+                        int passiveCardID = Convert.ToInt32(passiveCardIDText);
+                        int.TryParse(passiveCardIDText, out passiveCardID);
+                        string percentage = passiveCardFields[1].Replace(ChatManager.passiveCardPercentage, "");
+                        string statValue1 = passiveCardFields[2].Replace(ChatManager.passiveStatValue1, "");
+                        string statValue2 = passiveCardFields[3].Replace(ChatManager.passiveStatValue2, "");
+                        ShowPassiveCardToolTip(passiveCardID, percentage, statValue1, statValue2);
                     }
-                    else if (urlAtPosition2.Contains(ChatManager.userChatMessageTypeKey))
+                    else if (linkUrl.Contains(ChatManager.userChatMessageTypeKey))
                     {
-                        string[] array3 = urlAtPosition2.Split('|');
-                        int.TryParse(array3[0].Replace(ChatManager.userChatMessageTypeKey + ":", ""), out var result19);
-                        ChatManager.UserChatMessageType userChatMessageType2 = (ChatManager.UserChatMessageType)result19;
-                        if (userChatMessageType2 != ChatManager.UserChatMessageType.ItemLink)
+                        string[] linkFields = linkUrl.Split('|');
+                        int.TryParse(linkFields[0].Replace(ChatManager.userChatMessageTypeKey + ":", ""), out var linkTypeValue);
+                        ChatManager.UserChatMessageType linkType = (ChatManager.UserChatMessageType)linkTypeValue;
+                        if (linkType != ChatManager.UserChatMessageType.ItemLink)
                         {
-                            if (userChatMessageType2 == ChatManager.UserChatMessageType.PositionLink)
+                            if (linkType == ChatManager.UserChatMessageType.PositionLink)
                             {
-                                if (array3.Length < 5)
+                                if (linkFields.Length < 5)
                                 {
                                     return;
                                 }
                                 Vector3 position = default(Vector3);
-                                int.TryParse(array3[1].Replace(ChatManager.positionLinkMapIDKey + ":", ""), out var result27);
-                                float.TryParse(array3[2].Replace(ChatManager.positionLinkXKey + ":", ""), out position.x);
-                                float.TryParse(array3[3].Replace(ChatManager.positionLinkYKey + ":", ""), out position.y);
-                                float.TryParse(array3[4].Replace(ChatManager.positionLinkZKey + ":", ""), out position.z);
-                                string text4 = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, result27);
-                                if (!World.Instance.AutoPlayManager.IsEnabledNavMove() || result27 != (int)World.Instance.AutoPlayManager.GetAutoPlay().GetDestNavPointInfo().MapID)
+                                int.TryParse(linkFields[1].Replace(ChatManager.positionLinkMapIDKey + ":", ""), out var mapID);
+                                float.TryParse(linkFields[2].Replace(ChatManager.positionLinkXKey + ":", ""), out position.x);
+                                float.TryParse(linkFields[3].Replace(ChatManager.positionLinkYKey + ":", ""), out position.y);
+                                float.TryParse(linkFields[4].Replace(ChatManager.positionLinkZKey + ":", ""), out position.z);
+                                string mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapID);
+                                if (!World.Instance.AutoPlayManager.IsEnabledNavMove() || mapID != (int)World.Instance.AutoPlayManager.GetAutoPlay().GetDestNavPointInfo().MapID)
                                 {
-                                    if (result27 == 325600 || result27 == 738312)
+                                    if (mapID == 325600 || mapID == 738312)
                                     {
                                         if (_currentRecvChatData != null)
                                         {
@@ -329,7 +329,7 @@ public class ChatDisplayInfo : MonoBehaviour
                                             }
                                             if (Logic.Map.IsValidGuildTerritory(targetHIdx))
                                             {
-                                                Logic.Map.SetNavigator((PParamData_One._ID_Map)result27, position, text4);
+                                                Logic.Map.SetNavigator((PParamData_One._ID_Map)mapID, position, mapName);
                                                 return;
                                             }
                                             World.Instance.SystemMsgDeliverer.PushMessage(98994);
@@ -337,109 +337,109 @@ public class ChatDisplayInfo : MonoBehaviour
                                     }
                                     else
                                     {
-                                        Logic.Map.SetNavigator((PParamData_One._ID_Map)result27, position, text4);
+                                        Logic.Map.SetNavigator((PParamData_One._ID_Map)mapID, position, mapName);
                                     }
                                 }
                             }
-                            else if (userChatMessageType2 == ChatManager.UserChatMessageType.SpellPatternLink)
+                            else if (linkType == ChatManager.UserChatMessageType.SpellPatternLink)
                             {
-                                int.TryParse(_GetLinkField(array3, 1).Replace(ChatManager.itemLinkPParmKey + ":", ""), out var result24);
-                                ShowSpellPatternTooltip(result24);
+                                int.TryParse(_GetLinkField(linkFields, 1).Replace(ChatManager.itemLinkPParmKey + ":", ""), out var spellPatternID);
+                                ShowSpellPatternTooltip(spellPatternID);
                             }
-                            else if (userChatMessageType2 == ChatManager.UserChatMessageType.PassiveCardLink)
+                            else if (linkType == ChatManager.UserChatMessageType.PassiveCardLink)
                             {
-                                if (array3.Length < 5)
+                                if (linkFields.Length < 5)
                                 {
                                     return;
                                 }
-                                string text5 = array3[1].Replace(ChatManager.passiveCardPParmIDKey, "");
-                                int result18 = 0;
-                                int.TryParse(text5, out result18);
-                                string value = array3[2].Replace(ChatManager.passiveCardPercentage, "");
-                                string value2 = array3[3].Replace(ChatManager.passiveStatValue1, "");
-                                string value3 = array3[4].Replace(ChatManager.passiveStatValue2, "");
-                                ShowPassiveCardToolTip(result18, value, value2, value3);
+                                string passiveCardIDText = linkFields[1].Replace(ChatManager.passiveCardPParmIDKey, "");
+                                int passiveCardID = 0;
+                                int.TryParse(passiveCardIDText, out passiveCardID);
+                                string percentage = linkFields[2].Replace(ChatManager.passiveCardPercentage, "");
+                                string statValue1 = linkFields[3].Replace(ChatManager.passiveStatValue1, "");
+                                string statValue2 = linkFields[4].Replace(ChatManager.passiveStatValue2, "");
+                                ShowPassiveCardToolTip(passiveCardID, percentage, statValue1, statValue2);
                             }
                         }
                         else
                         {
-                            int result13 = 1;
-                            int result16 = default(int);
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkPParmKey + ":", ""), out result16);
-                            short.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkEnchantLVKey + ":", ""), out var result17);
-                            byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkBreakLimitCountKey + ":", ""), out var result18);
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkOptionCountKey + ":", ""), out var optionCount);
-                            List<int> list = new List<int>();
-                            List<int> list2 = new List<int>();
-                            for (int l = 0; l < optionCount && result13 < array3.Length; l++)
+                            int fieldIndex = 1;
+                            int itemID = default(int);
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkPParmKey + ":", ""), out itemID);
+                            short.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkEnchantLVKey + ":", ""), out var enchantLevel);
+                            byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkBreakLimitCountKey + ":", ""), out var breakLimitCount);
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkOptionCountKey + ":", ""), out var optionCount);
+                            List<int> optionIDs = new List<int>();
+                            List<int> optionRatios = new List<int>();
+                            for (int l = 0; l < optionCount && fieldIndex < linkFields.Length; l++)
                             {
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkOptionLinkIDKey + l + ":", ""), out var result20);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkOptionRatioKey + l + ":", ""), out var result21);
-                                list.Add(result20);
-                                list2.Add(result21);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkOptionLinkIDKey + l + ":", ""), out var optionID);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkOptionRatioKey + l + ":", ""), out var optionRatio);
+                                optionIDs.Add(optionID);
+                                optionRatios.Add(optionRatio);
                             }
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueOptionCountKey + ":", ""), out var result22);
-                            List<int> list3 = new List<int>();
-                            List<int> list4 = new List<int>();
-                            for (int m = 0; m < result22 && result13 < array3.Length; m++)
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueOptionCountKey + ":", ""), out var uniqueOptionCount);
+                            List<int> uniqueOptionIDs = new List<int>();
+                            List<int> uniqueOptionRatios = new List<int>();
+                            for (int m = 0; m < uniqueOptionCount && fieldIndex < linkFields.Length; m++)
                             {
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueOptionIDKey + m + ":", ""), out var result23);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueOptionRatioKey + m + ":", ""), out var result24);
-                                list3.Add(result23);
-                                list4.Add(result24);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueOptionIDKey + m + ":", ""), out var uniqueOptionID);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueOptionRatioKey + m + ":", ""), out var uniqueOptionRatio);
+                                uniqueOptionIDs.Add(uniqueOptionID);
+                                uniqueOptionRatios.Add(uniqueOptionRatio);
                             }
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillCountKey + ":", ""), out var result25);
-                            List<OptionSkillData> list5 = new List<OptionSkillData>();
-                            for (int n = 0; n < result25 && result13 < array3.Length; n++)
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillCountKey + ":", ""), out var optionSkillCount);
+                            List<OptionSkillData> optionSkills = new List<OptionSkillData>();
+                            for (int n = 0; n < optionSkillCount && fieldIndex < linkFields.Length; n++)
                             {
-                                OptionSkillData optionSkillData2 = new OptionSkillData();
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillIDKey + n + ":", ""), out optionSkillData2.PParamID);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillProbKey + n + ":", ""), out optionSkillData2.Prop);
-                                byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillLevelKey + n + ":", ""), out optionSkillData2.Level);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillValueCountKey + n + ":", ""), out var result26);
-                                for (int num = 0; num < result26 && result13 < array3.Length; num++)
+                                OptionSkillData optionSkillData = new OptionSkillData();
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillIDKey + n + ":", ""), out optionSkillData.PParamID);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillProbKey + n + ":", ""), out optionSkillData.Prop);
+                                byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillLevelKey + n + ":", ""), out optionSkillData.Level);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillValueCountKey + n + ":", ""), out var skillValueCount);
+                                for (int valueIndex = 0; valueIndex < skillValueCount && fieldIndex < linkFields.Length; valueIndex++)
                                 {
-                                    int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillValueKey + n + "_" + num + ":", ""), out var result27);
-                                    optionSkillData2.EffectValues.Add(result27);
+                                    int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillValueKey + n + "_" + valueIndex + ":", ""), out var skillValue);
+                                    optionSkillData.EffectValues.Add(skillValue);
                                 }
-                                byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillElementalKey + n + ":", ""), out optionSkillData2.elememtal);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkUniqueSkillCoolTimeKey + n + ":", ""), out optionSkillData2.CoolTime);
-                                list5.Add(optionSkillData2);
+                                byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillElementalKey + n + ":", ""), out optionSkillData.elememtal);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkUniqueSkillCoolTimeKey + n + ":", ""), out optionSkillData.CoolTime);
+                                optionSkills.Add(optionSkillData);
                             }
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkExtraSocketCountKey + ":", ""), out var result28);
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkJewelCountKey + ":", ""), out var result29);
-                            List<JewelLink> list6 = new List<JewelLink>();
-                            List<int> list7 = new List<int>();
-                            for (int num2 = 0; num2 < result29 && result13 < array3.Length; num2++)
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkExtraSocketCountKey + ":", ""), out var extraSocketCount);
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkJewelCountKey + ":", ""), out var jewelCount);
+                            List<JewelLink> jewelLinks = new List<JewelLink>();
+                            List<int> jewelEnchantLevels = new List<int>();
+                            for (int jewelIndex = 0; jewelIndex < jewelCount && fieldIndex < linkFields.Length; jewelIndex++)
                             {
-                                JewelLink item2 = new JewelLink();
-                                byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkJewelSocketKey + num2 + ":", ""), out var result30);
-                                item2.Socket = result30;
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkJewelPParamIDKey + num2 + ":", ""), out var result31);
-                                item2.ItemIdx = result31;
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkJewelSocketTypeKey + num2 + ":", ""), out var result32);
-                                item2.SocketType = result32;
-                                list6.Add(item2);
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkJewelEnchantLevelKey + num2 + ":", ""), out var result33);
-                                list7.Add(result33);
+                                JewelLink jewelLink = new JewelLink();
+                                byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkJewelSocketKey + jewelIndex + ":", ""), out var jewelSocket);
+                                jewelLink.Socket = jewelSocket;
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkJewelPParamIDKey + jewelIndex + ":", ""), out var jewelItemIdx);
+                                jewelLink.ItemIdx = jewelItemIdx;
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkJewelSocketTypeKey + jewelIndex + ":", ""), out var jewelSocketType);
+                                jewelLink.SocketType = jewelSocketType;
+                                jewelLinks.Add(jewelLink);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkJewelEnchantLevelKey + jewelIndex + ":", ""), out var jewelEnchantLevel);
+                                jewelEnchantLevels.Add(jewelEnchantLevel);
                             }
-                            int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkGrowthAttributeCountKey + ":", ""), out var result34);
-                            List<GrowthAttributeData> list8 = new List<GrowthAttributeData>();
-                            for (int num3 = 0; num3 < result34 && result13 < array3.Length; num3++)
+                            int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkGrowthAttributeCountKey + ":", ""), out var growthAttributeCount);
+                            List<GrowthAttributeData> growthAttributes = new List<GrowthAttributeData>();
+                            for (int attributeIndex = 0; attributeIndex < growthAttributeCount && fieldIndex < linkFields.Length; attributeIndex++)
                             {
                                 GrowthAttributeData growthAttributeData = new GrowthAttributeData();
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkGrowthAttributeIDKey + num3 + ":", ""), out growthAttributeData.AttrPParamID);
-                                string s = _GetLinkField(array3, result13++).Replace(ChatManager.itemLinkGrowthAttributeLevelKey + num3 + ":", "");
-                                int num4 = Convert.ToInt32(growthAttributeData.GrowthLevel);
-                                int.TryParse(s, out num4);
-                                growthAttributeData.GrowthLevel = (short)num4;
-                                int.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkGrowthAttributeExpKey + num3 + ":", ""), out growthAttributeData.GrowthExp);
-                                list8.Add(growthAttributeData);
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkGrowthAttributeIDKey + attributeIndex + ":", ""), out growthAttributeData.AttrPParamID);
+                                string growthLevelText = _GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkGrowthAttributeLevelKey + attributeIndex + ":", "");
+                                int growthLevel = Convert.ToInt32(growthAttributeData.GrowthLevel);
+                                int.TryParse(growthLevelText, out growthLevel);
+                                growthAttributeData.GrowthLevel = (short)growthLevel;
+                                int.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkGrowthAttributeExpKey + attributeIndex + ":", ""), out growthAttributeData.GrowthExp);
+                                growthAttributes.Add(growthAttributeData);
                             }
-                            byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkSubgradeKey + ":", ""), out var result35);
-                            byte.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkAcquireTypeKey + ":", ""), out var result36);
-                            short.TryParse(_GetLinkField(array3, result13++).Replace(ChatManager.itemLinkExtraLevelKey + ":", ""), out var result37);
-                            ShowItemTooltip(result16, result35, result36, result17, result18, result37, result28, list, list2, list3, list4, list5, list6, list7, list8);
+                            byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkSubgradeKey + ":", ""), out var subGrade);
+                            byte.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkAcquireTypeKey + ":", ""), out var acquireType);
+                            short.TryParse(_GetLinkField(linkFields, fieldIndex++).Replace(ChatManager.itemLinkExtraLevelKey + ":", ""), out var extraLevel);
+                            ShowItemTooltip(itemID, subGrade, acquireType, enchantLevel, breakLimitCount, extraLevel, extraSocketCount, optionIDs, optionRatios, uniqueOptionIDs, uniqueOptionRatios, optionSkills, jewelLinks, jewelEnchantLevels, growthAttributes);
                         }
                     }
                     break;
@@ -447,44 +447,44 @@ public class ChatDisplayInfo : MonoBehaviour
             case ChatManager.UserChatMessageType.TalismanLink:
                 {
                     TalismanData talismanData = new TalismanData();
-                    List<TalismanOptionData> list9 = new List<TalismanOptionData>();
-                    string[] array4 = _currentChatDisplayUIInfo.messageLabel.text.Split('|');
-                    if (array4.Length < 6)
+                    List<TalismanOptionData> talismanOptions = new List<TalismanOptionData>();
+                    string[] linkFields = _currentChatDisplayUIInfo.messageLabel.text.Split('|');
+                    if (linkFields.Length < 6)
                     {
                         return;
                     }
-                    int.TryParse(array4[1].Replace(ChatManager.itemLinkPParmKey + ":", ""), out var result16);
-                    short.TryParse(array4[2].Replace(ChatManager.itemLinkEnchantLVKey + ":", ""), out var result17);
-                    byte.TryParse(array4[3].Replace(ChatManager.itemLinkSubgradeKey + ":", ""), out var result18);
-                    int.TryParse(array4[4].Replace(ChatManager.itemIdxKey + ":", ""), out var result20);
-                    int.TryParse(array4[5].Replace(ChatManager.itemLinkOptionCountKey + ":", ""), out var result21);
-                    for (int j = 6; j + 1 < array4.Length && j < 6 + result21 * 2; j += 2)
+                    int.TryParse(linkFields[1].Replace(ChatManager.itemLinkPParmKey + ":", ""), out var itemID);
+                    short.TryParse(linkFields[2].Replace(ChatManager.itemLinkEnchantLVKey + ":", ""), out var enchantLevel);
+                    byte.TryParse(linkFields[3].Replace(ChatManager.itemLinkSubgradeKey + ":", ""), out var talismanLvGroup);
+                    int.TryParse(linkFields[4].Replace(ChatManager.itemIdxKey + ":", ""), out var talismanIndex);
+                    int.TryParse(linkFields[5].Replace(ChatManager.itemLinkOptionCountKey + ":", ""), out var optionCount);
+                    for (int j = 6; j + 1 < linkFields.Length && j < 6 + optionCount * 2; j += 2)
                     {
                         TalismanOptionData talismanOptionData = new TalismanOptionData();
-                        int result22 = 0;
-                        int result23 = 0;
-                        string value18 = array4[j].Replace(ChatManager.itemLinkOptionLinkIDKey + ":", "");
-                        string value19 = array4[j + 1].Replace(ChatManager.itemLinkOptionRatioKey + ":", "");
-                        int.TryParse(value18, out result22);
-                        int.TryParse(value19, out result23);
-                        talismanOptionData.OptionIndex = result22;
+                        int optionIndex = 0;
+                        int optionRatio = 0;
+                        string optionIndexText = linkFields[j].Replace(ChatManager.itemLinkOptionLinkIDKey + ":", "");
+                        string optionRatioText = linkFields[j + 1].Replace(ChatManager.itemLinkOptionRatioKey + ":", "");
+                        int.TryParse(optionIndexText, out optionIndex);
+                        int.TryParse(optionRatioText, out optionRatio);
+                        talismanOptionData.OptionIndex = optionIndex;
                         talismanOptionData.PParamID = 0;
-                        talismanOptionData.Ratio = result23;
-                        list9.Add(talismanOptionData);
+                        talismanOptionData.Ratio = optionRatio;
+                        talismanOptions.Add(talismanOptionData);
                     }
                     talismanData.ItemIdx = 0;
                     talismanData.StackCount = 1;
-                    talismanData.PParamID = result16;
-                    talismanData.TalismanIndex = result20;
-                    talismanData.EnchantLevel = result17;
-                    talismanData.TalismanLvGroup = result18;
-                    talismanData.TalismanOptionDataList = list9;
-                    TalismanDetailInfo uI = Manager.Instance.GetUIBase<WorldMainUI>().CreateUI<TalismanDetailInfo>("UIPrefab_TalismanDetailInfo", Manager.Layer.MIDDLE, 0, "TalismanDetailInfo");
+                    talismanData.PParamID = itemID;
+                    talismanData.TalismanIndex = talismanIndex;
+                    talismanData.EnchantLevel = enchantLevel;
+                    talismanData.TalismanLvGroup = talismanLvGroup;
+                    talismanData.TalismanOptionDataList = talismanOptions;
+                    TalismanDetailInfo talismanDetailInfo = Manager.Instance.GetUIBase<WorldMainUI>().CreateUI<TalismanDetailInfo>("UIPrefab_TalismanDetailInfo", Manager.Layer.MIDDLE, 0, "TalismanDetailInfo");
                     PParamData_One.Data_Item data_Item = PParam.Instance.GetData_Item(talismanData.PParamID);
-                    uI.SetModeBeforeSetting(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
-                    uI.SetTalismanInfo(data_Item, talismanData);
-                    uI.SetMode(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
-                    uI.SetForcePosition(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
+                    talismanDetailInfo.SetModeBeforeSetting(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
+                    talismanDetailInfo.SetTalismanInfo(data_Item, talismanData);
+                    talismanDetailInfo.SetMode(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
+                    talismanDetailInfo.SetForcePosition(TalismanDetailInfo.DISPLAY_MODE.DM_NONE);
                     break;
                 }
         }
@@ -555,44 +555,44 @@ public class ChatDisplayInfo : MonoBehaviour
         {
             for (int j = 0; j < uniqueOptionIDs.Count; j++)
             {
-                ItemOptionData itemOptionData2 = new ItemOptionData();
-                itemOptionData2.PParamID = uniqueOptionIDs[j];
-                itemOptionData2.Ratio = uniqueOptionRatios[j];
-                itemData.UniqueOptionDataList.Add(itemOptionData2);
+                ItemOptionData uniqueOptionData = new ItemOptionData();
+                uniqueOptionData.PParamID = uniqueOptionIDs[j];
+                uniqueOptionData.Ratio = uniqueOptionRatios[j];
+                itemData.UniqueOptionDataList.Add(uniqueOptionData);
             }
         }
         if (optionSkillData.Count > 0)
         {
             itemData.OptionSkillDataList = optionSkillData;
         }
-        List<RemoteSocketInfo> list = new List<RemoteSocketInfo>();
+        List<RemoteSocketInfo> socketInfos = new List<RemoteSocketInfo>();
         if (itemJewelLinkData != null)
         {
             itemData.JewelLinkList = itemJewelLinkData;
             for (int k = 0; k < itemJewelLinkData.Count; k++)
             {
-                RemoteSocketInfo item = new RemoteSocketInfo
+                RemoteSocketInfo socketInfo = new RemoteSocketInfo
                 {
                     Socket = itemJewelLinkData[k].Socket,
                     JewelPParamID = (int)itemJewelLinkData[k].ItemIdx,
                     SocketType = itemJewelLinkData[k].SocketType,
                     EnchantLevel = jewelLevelData[k]
                 };
-                list.Add(item);
+                socketInfos.Add(socketInfo);
             }
         }
         if (growthAttributeData.Count > 0)
         {
             itemData.GrowthAttributeDataList = growthAttributeData;
         }
-        Item item2 = new Item(itemData);
-        ItemPeriodInfo peridoInfo = item2.GetPeridoInfo();
+        Item tooltipItem = new Item(itemData);
+        ItemPeriodInfo peridoInfo = tooltipItem.GetPeridoInfo();
         if (peridoInfo != null)
         {
             peridoInfo.ForTooltip = true;
         }
-        item2.SetRemoteItemDataList(list);
-        ItemHelper.ShowItemDetailView(item2, null, WinID.NONE, 955, null);
+        tooltipItem.SetRemoteItemDataList(socketInfos);
+        ItemHelper.ShowItemDetailView(tooltipItem, null, WinID.NONE, 955, null);
         Manager.Instance.GetUIBase<WorldMainUI>();
     }
 
@@ -625,10 +625,10 @@ public class ChatDisplayInfo : MonoBehaviour
 
     private ChatManager.UserChatMessageType _GetUserChatMessageType()
     {
-        string text = _currentChatDisplayUIInfo.messageLabel.text;
+        string displayedText = _currentChatDisplayUIInfo.messageLabel.text;
         _currentChatDisplayUIInfo.messageLabel.text = _currentRecvChatData.srcMessage;
         string urlAtPosition = _currentChatDisplayUIInfo.messageLabel.GetUrlAtPosition(UICamera.lastWorldPosition);
-        _currentChatDisplayUIInfo.messageLabel.text = text;
+        _currentChatDisplayUIInfo.messageLabel.text = displayedText;
         if (string.IsNullOrEmpty(urlAtPosition))
         {
             return ChatManager.UserChatMessageType.Noraml;
