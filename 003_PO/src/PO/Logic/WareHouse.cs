@@ -66,17 +66,17 @@ namespace PO.Logic
 				// The list is set to null after Clear so the next load starts a new list instead
 				// of adding onto old chunks.
 				Singleton<PO.Account>.Instance.WareHouseContainer.TemporaryList = null;
-				List<Item> list2 = Singleton<PO.Account>.Instance.WareHouseContainer.GetHaveItemList();
-				if (list2 != null)
+				List<Item> wareHouseItems = Singleton<PO.Account>.Instance.WareHouseContainer.GetHaveItemList();
+				if (wareHouseItems != null)
 				{
-					int count = list2.Count;
+					int count = wareHouseItems.Count;
 					// Items loaded with the initial list are marked old, so only later inserts
 					// show the new badge.
 					for (int i = 0; i < count; i++)
 					{
-						if (list2[i].IsNewItem())
+						if (wareHouseItems[i].IsNewItem())
 						{
-							list2[i].SetOldItem();
+							wareHouseItems[i].SetOldItem();
 						}
 					}
 				}
@@ -172,7 +172,7 @@ namespace PO.Logic
 			WinWareHouse wareHouse = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.WareHouse) as WinWareHouse;
 			wareHouse.UnLock();
 			bool refreshWindowPosition = false;
-			bool flag2 = false;
+			bool focusWareHouse = false;
 			// Any state other than the four storage states counts as a move into the bag or jewel
 			// box. Only the matching flag is passed on, so the other list does not get a refresh
 			// request.
@@ -182,17 +182,17 @@ namespace PO.Logic
 			}
 			else
 			{
-				flag2 = _isNewItemInsertedInWareHouse;
+				focusWareHouse = _isNewItemInsertedInWareHouse;
 			}
-			wareHouse.Refresh(refreshWindowPosition, flag2);
+			wareHouse.Refresh(refreshWindowPosition, focusWareHouse);
 		}
 
 		public static void RequestMoveItem_Stackable(Shared.ItemState in_item_state, Shared.ItemState out_item_state, Item selectItem, int move_stack)
 		{
 			_currentInState = in_item_state;
 			_currentOutState = out_item_state;
-			bool flag = false;
-			int num = 0;
+			bool fitsInStack = false;
+			int remainStorageCount = 0;
 			int value = move_stack;
 			List<Item> itemList = null;
 			if ((in_item_state == Shared.ItemState.Warehouse) || (in_item_state == Shared.ItemState.AcountWarehouse) || (in_item_state == Shared.ItemState.AcountJewelWarehouse) || (in_item_state == Shared.ItemState.JewelWarehouse))
@@ -200,7 +200,7 @@ namespace PO.Logic
 				// Passing false here gives a different count from the true used by
 				// RequestMoveItem. The stack check below decides together with it whether the
 				// request is sent.
-				num = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, false);
+				remainStorageCount = Singleton<PO.Account>.Instance.WareHouseContainer.GetRemainStorageCountbyState(in_item_state, false);
 				_ = selectItem.Data.MaxStack;
 				// FindItemByState leaves out equipped copies and copies in other states, so only
 				// stacks that can take the moved amount are counted.
@@ -208,7 +208,7 @@ namespace PO.Logic
 			}
 			else if ((in_item_state == Shared.ItemState.Inven) || (in_item_state == Shared.ItemState.JewelBox))
 			{
-				num = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, false);
+				remainStorageCount = Singleton<PO.Account>.Instance.ItemContainer.GetRemainStorageCountbyState(in_item_state, false);
 				_ = selectItem.Data.MaxStack;
 				itemList = FindItemByState(Singleton<PO.Account>.Instance.ItemContainer.GetAllItemByPParam(selectItem.PParamID), in_item_state);
 			}
@@ -218,27 +218,27 @@ namespace PO.Logic
 				// level, so the other copies are dropped before room is counted.
 				if (selectItem.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_jewellery)
 				{
-					List<Item> list3 = new List<Item>();
+					List<Item> sameGradeItems = new List<Item>();
 					for (int i = 0; i < itemList.Count; i++)
 					{
 						if ((itemList[i].DBData.BreakCount == selectItem.DBData.BreakCount) && (itemList[i].EnchantLV == selectItem.EnchantLV))
 						{
-							list3.Add(itemList[i]);
+							sameGradeItems.Add(itemList[i]);
 						}
 					}
-					itemList = list3;
+					itemList = sameGradeItems;
 				}
-				int num2 = itemList.Count;
+				int itemCount = itemList.Count;
 				// Walks matching stacks in list order and carries the overflow forward. Example:
 				// stacks of 95 and 90 with a max of 99, moving 10: the first takes 4 and leaves 6,
-				// then 90 + 6 fits, so flag becomes true.
-				for (int j = 0; j < num2; j++)
+				// then 90 + 6 fits, so fitsInStack becomes true.
+				for (int j = 0; j < itemCount; j++)
 				{
 					int itemStack = itemList[j].ItemStack;
 					int maxStackCount = itemList[j].MaxStackCount;
 					if ((itemStack + value) <= maxStackCount)
 					{
-						flag = true;
+						fitsInStack = true;
 						break;
 					}
 					// The carried amount assumes each earlier stack is filled to its maximum
@@ -249,7 +249,7 @@ namespace PO.Logic
 			// The warning branch is taken only for the combinations of remaining slot count and
 			// stack fit that this condition admits; any other result sends the stackable move
 			// request.
-			if (((num < 0) || (flag == false)) && ((num <= 0) || (flag != false)))
+			if (((remainStorageCount < 0) || (fitsInStack == false)) && ((remainStorageCount <= 0) || (fitsInStack != false)))
 			{
 				string szTitle = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_MB_TITLE);
 				string str = string.Empty;
@@ -316,7 +316,7 @@ namespace PO.Logic
 			WinWareHouse wareHouse = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.WareHouse) as WinWareHouse;
 			wareHouse.UnLock();
 			bool refreshWindowPosition = false;
-			bool flag2 = false;
+			bool focusWareHouse = false;
 			// Uses the same split as ReceivedMoveItem. It relies on _currentInState still holding
 			// the value set by the request that is now being answered.
 			if (((_currentInState != Shared.ItemState.Warehouse) && (_currentInState != Shared.ItemState.AcountWarehouse)) && ((_currentInState != Shared.ItemState.AcountJewelWarehouse) && (_currentInState != Shared.ItemState.JewelWarehouse)))
@@ -325,9 +325,9 @@ namespace PO.Logic
 			}
 			else
 			{
-				flag2 = _isNewItemInsertedInWareHouse;
+				focusWareHouse = _isNewItemInsertedInWareHouse;
 			}
-			wareHouse.Refresh(refreshWindowPosition, flag2);
+			wareHouse.Refresh(refreshWindowPosition, focusWareHouse);
 		}
 
 		/// <summary>
@@ -386,8 +386,8 @@ namespace PO.Logic
 			// this call, so they always describe the latest result only.
 			_isNewItemInsertedInWareHouse = false;
 			_isNewItemInsertedInInven = false;
-			int num2 = item_list.Count;
-			for (int i = 0; i < num2; i++)
+			int itemCount = item_list.Count;
+			for (int i = 0; i < itemCount; i++)
 			{
 				// The server returns each changed item with its new state, and that state decides
 				// which container now owns the entry.
@@ -449,15 +449,15 @@ namespace PO.Logic
 			}
 			List<Item> list = Singleton<PO.Account>.Instance.ItemContainer.GetHaveItemList();
 			List<Item> _warehouse = Singleton<PO.Account>.Instance.WareHouseContainer.GetHaveItemList();
-			bool flag = false;
+			bool hasNewItem = false;
 			// The badge shows New if either the bag or the storage has at least one new item. Both
 			// lists must be non-null here.
 			if (list.Exists(v => v.IsNewItem()) || _warehouse.Exists(v => v.IsNewItem()))
 			{
-				flag = true;
+				hasNewItem = true;
 			}
 			BadgeState state = BadgeState.Hide;
-			if (flag)
+			if (hasNewItem)
 			{
 				state = BadgeState.New;
 			}
@@ -469,8 +469,8 @@ namespace PO.Logic
 			// Returns a new list, so callers can filter or replace it without changing the
 			// container.
 			List<Item> list = new List<Item>();
-			int num = ContainerItem.Count;
-			for (int i = 0; i < num; i++)
+			int itemCount = ContainerItem.Count;
+			for (int i = 0; i < itemCount; i++)
 			{
 				if ((ContainerItem[i].DBData.ItemState == state) && !ContainerItem[i].DBData.IsEquipped)
 				{
@@ -485,29 +485,29 @@ namespace PO.Logic
 		/// </summary>
 		public static int GetWareHouseSizeByState(Shared.ItemState state)
 		{
-			int num = 0;
+			int size = 0;
 			switch (state)
 			{
 				case Shared.ItemState.AcountJewelWarehouse:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountJewelBoxSize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountJewelBoxSize);
 					break;
 				case Shared.ItemState.JewelWarehouse:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseJewelBoxSize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseJewelBoxSize);
 					break;
 				case Shared.ItemState.AcountWarehouse:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountWarehouseBoxSize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.AccountWarehouseBoxSize);
 					break;
 				case Shared.ItemState.Warehouse:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseSize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.WarehouseSize);
 					break;
 				case Shared.ItemState.Inven:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.InventorySize);
 					break;
 				case Shared.ItemState.JewelBox:
-					num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.JewelBoxSize);
+					size = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(CurrencyType.JewelBoxSize);
 					break;
 			}
-			return num;
+			return size;
 		}
 	}
 }

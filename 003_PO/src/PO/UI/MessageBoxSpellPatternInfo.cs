@@ -42,71 +42,64 @@ namespace PO.UI
 			// With no data row only the slot icon is shown; labels keep whatever they held before.
 			if (data_SpellPattern != null)
 			{
-				string @string = StringTable.GetString(70, 0, data_SpellPattern.ID);
+				string title = StringTable.GetString(70, 0, data_SpellPattern.ID);
 				// Colour table is indexed by grade / 2, so grades 4 and 5 share entry 2; the table
 				// must cover the highest grade divided by two.
 				Color color = Utility.hexToColor(Config.TxtGradeColors[data_SpellPattern.Grade / 2]);
-				base.setTitle(@string);
+				base.setTitle(title);
 				base.setTitleColor(color);
 				this._gradeLabel.color = color;
 				this._gradeNumber.color = color;
 				this._gradeNumber.text = string.Format("{0}", data_SpellPattern.Grade);
 				Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon("Pattern/" + data_SpellPattern.Icon);
-				bool flag = icon != null;
-				if (flag)
+				if (icon != null)
 				{
 					this._slotIcon.mainTexture = icon;
 				}
 				// Grade icon name is zero padded to two digits, e.g. grade 7 loads
 				// "Pattern/grade_pattern_07".
-				Texture icon2 = SingletonMB<ResourceManager>.Instance.GetIcon("Pattern/grade_pattern_" + data_SpellPattern.Grade.ToString("00"));
-				bool flag2 = icon2 != null;
-				if (flag2)
+				Texture gradeIcon = SingletonMB<ResourceManager>.Instance.GetIcon("Pattern/grade_pattern_" + data_SpellPattern.Grade.ToString("00"));
+				if (gradeIcon != null)
 				{
-					this._gradeIcon.mainTexture = icon2;
+					this._gradeIcon.mainTexture = gradeIcon;
 				}
-				bool flag3 = !string.IsNullOrEmpty(data_SpellPattern.FX);
-				if (flag3)
+				if (!string.IsNullOrEmpty(data_SpellPattern.FX))
 				{
-					string text = "FX/Prefabs/FXUI/" + data_SpellPattern.FX + "_Slot";
+					string fxPath = "FX/Prefabs/FXUI/" + data_SpellPattern.FX + "_Slot";
 					// The spawned FX is kept so ClaerFX can destroy it; calling Init again without
 					// ClaerFX leaves the earlier FX in place.
-					this._gradeFXGO = FXUIHelper.GetFxUI(text, this._slotIcon.transform, this._slotIcon, 0, 0);
-					bool flag4 = this._gradeFXGO != null;
-					if (flag4)
+					this._gradeFXGO = FXUIHelper.GetFxUI(fxPath, this._slotIcon.transform, this._slotIcon, 0, 0);
+					if (this._gradeFXGO != null)
 					{
 						this._gradeFXGO.SetActive(true);
 					}
 				}
-				string empty = string.Empty;
-				string empty2 = string.Empty;
-				string text2 = "";
-				string text3 = "";
+				string statName = string.Empty;
+				string statValue = string.Empty;
+				string statNames = "";
+				string statValues = "";
 				// Stats with value 0 are skipped. Later stats are joined with a blank line, so if
 				// stat 1 is zero the text starts with "\n\n".
-				bool flag5 = data_SpellPattern.StatValue_01 != 0;
-				if (flag5)
+				if (data_SpellPattern.StatValue_01 != 0)
 				{
-					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_01, data_SpellPattern.StatValue_01, out empty, out empty2);
-					text2 = empty;
-					text3 = empty2;
+					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_01, data_SpellPattern.StatValue_01, out statName, out statValue);
+					statNames = statName;
+					statValues = statValue;
 				}
-				bool flag6 = data_SpellPattern.StatValue_02 != 0;
-				if (flag6)
+				if (data_SpellPattern.StatValue_02 != 0)
 				{
-					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_02, data_SpellPattern.StatValue_02, out empty, out empty2);
-					text2 = text2 + "\n\n" + empty;
-					text3 = text3 + "\n\n" + empty2;
+					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_02, data_SpellPattern.StatValue_02, out statName, out statValue);
+					statNames = statNames + "\n\n" + statName;
+					statValues = statValues + "\n\n" + statValue;
 				}
-				bool flag7 = data_SpellPattern.StatValue_03 != 0;
-				if (flag7)
+				if (data_SpellPattern.StatValue_03 != 0)
 				{
-					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_03, data_SpellPattern.StatValue_03, out empty, out empty2);
-					text2 = text2 + "\n\n" + empty;
-					text3 = text3 + "\n\n" + empty2;
+					Utility.GetStatNameAndValueToString((PParam3.PParamData_One._ID_StatInfo)data_SpellPattern.StatID_03, data_SpellPattern.StatValue_03, out statName, out statValue);
+					statNames = statNames + "\n\n" + statName;
+					statValues = statValues + "\n\n" + statValue;
 				}
-				this._statName.text = text2;
-				this._statLabel.text = text3;
+				this._statName.text = statNames;
+				this._statLabel.text = statValues;
 				this._slotPin.gameObject.SetActive(patternData.IsLock);
 			}
 			this._slotIcon.gameObject.SetActive(true);
@@ -120,8 +113,7 @@ namespace PO.UI
 		/// </summary>
 		public void ClaerFX()
 		{
-			bool flag = this._gradeFXGO != null;
-			if (flag)
+			if (this._gradeFXGO != null)
 			{
 				UnityEngine.Object.DestroyImmediate(this._gradeFXGO);
 				this._gradeFXGO = null;
