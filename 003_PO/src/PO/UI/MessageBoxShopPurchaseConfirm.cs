@@ -73,8 +73,7 @@ namespace PO.UI
 					// Total charged is amount plus commission; e.g. amount 500 and commission 50
 					// shows 550 and needs 550 currency.
 					int value = goodsInfo.ShopGoods.PriceInfo.Amount + commission;
-					bool flag = currency >= value;
-					if (flag)
+					if (currency >= value)
 					{
 						this._costLabel.color = Color.white;
 					}
@@ -97,8 +96,7 @@ namespace PO.UI
 			{
 				// Price type 2 with param 1 always enables the buy button, even when the balance
 				// check failed.
-				bool flag2 = goodsInfo.ShopGoods.PriceInfo.Type == 2 && goodsInfo.ShopGoods.PriceInfo.Param == 1;
-				if (flag2)
+				if (goodsInfo.ShopGoods.PriceInfo.Type == 2 && goodsInfo.ShopGoods.PriceInfo.Param == 1)
 				{
 					base.setButtonEnabledWithColor(PO.UI.MessageBox.ButtonType._1, true);
 				}

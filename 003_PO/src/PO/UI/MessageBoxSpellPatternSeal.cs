@@ -33,8 +33,7 @@ namespace PO.UI
 			this._table.Reposition();
 			// Item-priced seals take their icon from the item row; other currencies use the shop
 			// currency icon.
-			bool flag = priceType == CurrencyType.Item;
-			if (flag)
+			if (priceType == CurrencyType.Item)
 			{
 				PParam3.PParamData_One.Data_Item data_Item = PParam.Instance.GetData_Item(itemID);
 				Texture2D icon = SingletonMB<ResourceManager>.Instance.GetIcon(data_Item.IconName);
@@ -45,8 +44,7 @@ namespace PO.UI
 			{
 				this._costIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(PO.Logic.Shop.getCurrencyIconName(priceType));
 			}
-			bool flag2 = priceType == CurrencyType.Dia;
-			if (flag2)
+			if (priceType == CurrencyType.Dia)
 			{
 				this._mileageIcon.gameObject.SetActive(true);
 				this._mileageLabel.gameObject.SetActive(true);

@@ -90,8 +90,7 @@ namespace PO.UI
 			this._maxLabel.text = max.ToString();
 			PParam3.PParamData_One.Data_CostTypeInfo costTypeInfo = CurrencyContainer.GetCostTypeInfo(cost_type);
 			Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon(costTypeInfo.Icon);
-			bool flag = icon != null;
-			if (flag)
+			if (icon != null)
 			{
 				this._costIcon.mainTexture = icon;
 			}
@@ -138,8 +137,7 @@ namespace PO.UI
 			Utility.SetColorAtButtonSpriteAndLabel(this._buttons[PO.UI.MessageBox.ButtonType._1].gameObject, true, true, "button_1_3", "button_1_2");
 			base.setButtonEnabledWithColor(PO.UI.MessageBox.ButtonType._1, true);
 			// Button stays enabled even when unaffordable; only the label turns red.
-			bool flag = !(Singleton<Account>.Instance.getCurrency(this._costType) < this._curr_cost);
-			if (flag)
+			if (!(Singleton<Account>.Instance.getCurrency(this._costType) < this._curr_cost))
 			{
 				this._costLabel.color = Utility.hexToColor("FFFFFF");
 			}

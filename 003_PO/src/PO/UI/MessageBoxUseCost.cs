@@ -35,19 +35,16 @@ namespace PO.UI
 		{
 			PParam3.PParamData_One.Data_CostTypeInfo costTypeInfo = CurrencyContainer.GetCostTypeInfo(currencyType);
 			Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon(costTypeInfo.Icon);
-			bool flag = icon != null;
-			if (flag)
+			if (icon != null)
 			{
 				this.costIcon.mainTexture = icon;
 			}
 			this.costLabel.text = string.Format("{0}", amount.ToString("n0", Utility.GetCultureInfo()));
-			bool flag2 = costCheck;
-			if (flag2)
+			if (costCheck)
 			{
 				// Label turns red when the balance is below amount; with costCheck false its
 				// colour is left unchanged.
-				bool flag3 = !(Singleton<Account>.Instance.getCurrency(currencyType) < amount);
-				if (flag3)
+				if (!(Singleton<Account>.Instance.getCurrency(currencyType) < amount))
 				{
 					this.costLabel.color = Utility.hexToColor("FFFFFF");
 				}
@@ -57,8 +54,7 @@ namespace PO.UI
 				}
 			}
 			base.setDesc(string.Format(desc, StringTable.GetString(costTypeInfo.Name)));
-			bool flag4 = !string.IsNullOrEmpty(subText);
-			if (flag4)
+			if (!string.IsNullOrEmpty(subText))
 			{
 				this.subLabel.gameObject.SetActive(true);
 				this.subLabel.text = subText;
@@ -76,15 +72,13 @@ namespace PO.UI
 		public void init(string textureName, int amount, string desc, string subText = "")
 		{
 			Texture icon = SingletonMB<ResourceManager>.Instance.GetIcon(textureName);
-			bool flag = icon != null;
-			if (flag)
+			if (icon != null)
 			{
 				this.costIcon.mainTexture = icon;
 			}
 			this.costLabel.text = string.Format("{0}", amount.ToString("n0", Utility.GetCultureInfo()));
 			base.setDesc(desc);
-			bool flag2 = !string.IsNullOrEmpty(subText);
-			if (flag2)
+			if (!string.IsNullOrEmpty(subText))
 			{
 				this.subLabel.gameObject.SetActive(true);
 				this.subLabel.text = subText;
@@ -107,8 +101,7 @@ namespace PO.UI
 		{
 			this.warning.SetActive(active);
 			UIWidget component = this.objectDesc.GetComponent<UIWidget>();
-			bool flag = !active;
-			if (flag)
+			if (!active)
 			{
 				this.objectDesc.transform.SetLocalPositionY(57f);
 				component.height = 200;

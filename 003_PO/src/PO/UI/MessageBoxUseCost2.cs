@@ -26,8 +26,7 @@ namespace PO.UI
 		}
 		public void SetButtonState(bool tributeButtonState, bool diaButtonState)
 		{
-			bool flag = tributeButtonState;
-			if (flag)
+			if (tributeButtonState)
 			{
 				this._tributeButton.SetActive(true);
 			}
@@ -35,8 +34,7 @@ namespace PO.UI
 			{
 				this._tributeButton.SetActive(false);
 			}
-			bool flag2 = diaButtonState;
-			if (flag2)
+			if (diaButtonState)
 			{
 				this._diaButton.SetActive(true);
 			}

@@ -13,8 +13,7 @@ namespace PO.UI
 			for (int i = 0; i < this._list.Count; i++)
 			{
 				// Removed entries stay in the list but are skipped until lateUpdate prunes them.
-				bool flag = !this._list[i].IsRemoved;
-				if (flag)
+				if (!this._list[i].IsRemoved)
 				{
 					this._list[i].fixedUpdate(elapsed_time);
 				}
@@ -24,8 +23,7 @@ namespace PO.UI
 		{
 			for (int i = 0; i < this._list.Count; i++)
 			{
-				bool flag = !this._list[i].IsRemoved;
-				if (flag)
+				if (!this._list[i].IsRemoved)
 				{
 					this._list[i].update(elapsed_time);
 				}
@@ -36,8 +34,7 @@ namespace PO.UI
 			// Runs backwards so RemoveAt does not shift entries still to be visited.
 			for (int i = this._list.Count - 1; i >= 0; i--)
 			{
-				bool flag = !this._list[i].IsRemoved;
-				if (flag)
+				if (!this._list[i].IsRemoved)
 				{
 					this._list[i].lateUpdate(elapsed_time);
 				}

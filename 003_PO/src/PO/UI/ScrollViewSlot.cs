@@ -50,12 +50,10 @@ namespace PO.UI
 			// Waits for end of frame so the parent panel exists and its depth is settled.
 			yield return new WaitForEndOfFrame();
 			UIPanel rootPanel = Utility.GetParentComponent<UIPanel>(base.transform) as UIPanel;
-			bool flag = rootPanel != null;
-			if (flag)
+			if (rootPanel != null)
 			{
 				UIPanel panel = base.GetComponent<UIPanel>();
-				bool flag2 = panel != null;
-				if (flag2)
+				if (panel != null)
 				{
 					// Keeps the cell's own panel 5 above the enclosing panel so it draws over it.
 					panel.depth = rootPanel.depth + 5;
@@ -80,8 +78,7 @@ namespace PO.UI
 		}
 		private void OnTouch(ButtonHandler touchedButton)
 		{
-			bool flag = this._callbackClick != null;
-			if (flag)
+			if (this._callbackClick != null)
 			{
 				this._callbackClick(this, this._data);
 			}
@@ -91,8 +88,7 @@ namespace PO.UI
 		/// </summary>
 		public override void SetSelected(bool select)
 		{
-			bool flag = this._data != null;
-			if (flag)
+			if (this._data != null)
 			{
 				this._data.selected = select;
 			}
