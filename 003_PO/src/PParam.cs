@@ -757,7 +757,7 @@ public static class PParam
 
     /// <summary>
     /// The tables whose text StringTable reads by table, column and id, numbered in the order of its
-    /// switch: callers pass the numbers directly (14 is Item, 17 Map, 34 TextTable).
+    /// switch (14 is Item, 17 Map, 34 TextTable).
     /// </summary>
     public enum _Table_ID
     {

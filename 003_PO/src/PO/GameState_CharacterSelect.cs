@@ -1069,7 +1069,7 @@ namespace PO
             {
                 _selectedNotOwnHero(hero_id);
                 PParamData_One.Data_Hero heroData = PParam.Instance.GetData_Hero((int)hero_id);
-                heroNameText = StringTable.GetString(13, 2, (int)hero_id);
+                heroNameText = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, (int)hero_id);
                 _state = State.Select_Closed;
             }
 
@@ -1868,7 +1868,7 @@ namespace PO
             {
 
                 hero_id = PParamData_One._ID_Hero.H_Warrior;
-                heroNameText = StringTable.GetString(13, 2, (int)hero_id);
+                heroNameText = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, (int)hero_id);
                 _state = State.Select_Closed;
             }
 
@@ -1895,7 +1895,7 @@ namespace PO
                 }
                 else
                 {
-                    serverName = StringTable.GetString(21, 0, serverListInfo.Index);
+                    serverName = StringTable.GetString((int)PParam._Table_ID.ServerListInfo, 0, serverListInfo.Index);
                 }
 
                 _character_ui.SetAccountSelectorServerName(serverName);
@@ -1982,7 +1982,7 @@ namespace PO
             else
             {
                 hero_id = PParamData_One._ID_Hero.H_Warrior;
-                heroNameText = StringTable.GetString(13, 2, (int)hero_id);
+                heroNameText = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, (int)hero_id);
                 _state = State.Select_Closed;
             }
 
@@ -2385,7 +2385,7 @@ namespace PO
             
             if (serverListInfo != null)
             {
-                string serverName = StringTable.GetString(21, 0, serverListInfo.Index);
+                string serverName = StringTable.GetString((int)PParam._Table_ID.ServerListInfo, 0, serverListInfo.Index);
 
                 MessageBox msb = SingletonMB<MessageBoxManager>.Instance.Show(
                     StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE),

@@ -231,9 +231,9 @@ namespace PO {
 				return;
 			}
 			
-			string text = StringTable.GetString(50, 1, pushId);
+			string text = StringTable.GetString((int)PParam._Table_ID.PushInfo, 1, pushId);
 
-			string text_detail = StringTable.GetString(50, 2, pushId);
+			string text_detail = StringTable.GetString((int)PParam._Table_ID.PushInfo, 2, pushId);
 		}
 		
 		public static void ClearLocalPush(int pushId) {

@@ -1533,8 +1533,8 @@ namespace PO
                         (a, b) =>
                         {
                             // Items are compared by their display name from text table 14.
-                            string first = StringTable.GetString(14, 0, a.Data.ID);
-                            string second = StringTable.GetString(14, 0, b.Data.ID);
+                            string first = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, a.Data.ID);
+                            string second = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, b.Data.ID);
 
                             if (first.CompareTo(second) == 0)
                                 return GetSortByItemType(a, b);

@@ -494,7 +494,7 @@ namespace PO {
 
 			var mapInfo = new ChangeMapInfo();
 			mapInfo.ResourceID = mapParam.ID;
-			mapInfo.MapName = StringTable.GetString(17, 0, mapParam.ID);
+			mapInfo.MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapParam.ID);
 			mapInfo.SceneFileName = mapParam.SceneName;
 			mapInfo.GimmickPrefabName = mapParam.GimmickPrefab;
 			mapInfo.EventSystemFileName = mapParam.EventSystem;
@@ -4477,7 +4477,7 @@ namespace PO {
 			
 			LastestFieldMapInfo = new ChangeMapInfo();
 			LastestFieldMapInfo.ResourceID = (int)mapResID;
-			LastestFieldMapInfo.MapName = StringTable.GetString(17, 0, (int)mapResID);
+			LastestFieldMapInfo.MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)mapResID);
 			LastestFieldMapInfo.SceneFileName = mapData.SceneName;
 			LastestFieldMapInfo.GimmickPrefabName = mapData.GimmickPrefab;
 			LastestFieldMapInfo.EventSystemFileName = mapData.EventSystem;

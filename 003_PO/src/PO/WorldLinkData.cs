@@ -105,7 +105,7 @@ namespace PO
                             portalData.Index = ++_portalIdx;
                             // Every portal of a map takes that map's own name and open level, not
                             // the linked map's.
-                            portalData.PortalName = StringTable.GetString(17, 0, mapData.ID); // 맵 이름 갖고 옴
+                            portalData.PortalName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapData.ID); // 맵 이름 갖고 옴
                             portalData.OpenLevel = mapData.OpenLevel;
 
                             while (dict.MoveNext())

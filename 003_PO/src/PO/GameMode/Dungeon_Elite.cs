@@ -391,7 +391,7 @@ namespace PO.GameMode
 				Vector3 vector = new Vector3(center.x - size.x / 2f, 0f, center.z + size.z / 2f);
 				Vector3 vector2 = new Vector3(center.x + size.x / 2f, 0f, center.z - size.z / 2f);
 				PParam3.PParamData_One.Data_Map data_Map2 = PParam.Instance.GetData_Map(SingletonMB<World>.Instance.CurrentMapResourceID);
-				widget.Init(StringTable.GetString(17, 0, data_Map2.ID), data_Map2.MiniMapNormal, data_Map2.MiniMapLarge, vector, vector2, data_Map2.MapRoateAngle);
+				widget.Init(StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, data_Map2.ID), data_Map2.MiniMapNormal, data_Map2.MiniMapLarge, vector, vector2, data_Map2.MapRoateAngle);
 				// The collider is hidden once its bounds have been read for the minimap.
 				mapCollider.gameObject.SetActive(false);
 				List<Area_TriggerPortal> areas = Singleton<AreaManager>.Instance.getAreas<Area_TriggerPortal>();

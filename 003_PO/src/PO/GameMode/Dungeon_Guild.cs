@@ -144,7 +144,7 @@ namespace PO.GameMode
                 Vector3 upperleft = new Vector3(mapcenter.x - mapsize.x / 2.0f, 0, mapcenter.z + mapsize.z / 2.0f);
                 Vector3 lowerright = new Vector3(mapcenter.x + mapsize.x / 2.0f, 0, mapcenter.z - mapsize.z / 2.0f);
 
-                minimap.Init(StringTable.GetString(17, 0, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, upperleft, lowerright, mapData.MapRoateAngle);
+                minimap.Init(StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, upperleft, lowerright, mapData.MapRoateAngle);
                 // The collider is only needed for the bounds above, so it is hidden once the
                 // minimap has them.
                 mapcollider.gameObject.SetActive(false);

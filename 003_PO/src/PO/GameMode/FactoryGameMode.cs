@@ -154,7 +154,7 @@ namespace PO.GameMode
 				var topLeft = new UnityEngine.Vector3(mapCenterPos.x - mapSize.x / 2f, 0, mapCenterPos.z + mapSize.z / 2f);
 				var bottomRight = new UnityEngine.Vector3(mapCenterPos.x + mapSize.x / 2f, 0, mapCenterPos.z - mapSize.z / 2f);
 
-				widget.Init(StringTable.GetString(17, 0, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, topLeft, bottomRight, mapData.MapRoateAngle);
+				widget.Init(StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, topLeft, bottomRight, mapData.MapRoateAngle);
 				
 				// mapCollider는 이제 꺼두자
 				collider.gameObject.SetActive(false);
@@ -525,7 +525,7 @@ namespace PO.GameMode
 				var topLeft = new UnityEngine.Vector3(mapCenterPos.x - mapSize.x / 2f, 0, mapCenterPos.z + mapSize.z / 2f);
 				var bottomRight = new UnityEngine.Vector3(mapCenterPos.x + mapSize.x / 2f, 0, mapCenterPos.z - mapSize.z / 2f);
 
-				widget.Init(StringTable.GetString(17, 0, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, topLeft, bottomRight, mapData.MapRoateAngle);
+				widget.Init(StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapData.ID), mapData.MiniMapNormal, mapData.MiniMapLarge, topLeft, bottomRight, mapData.MapRoateAngle);
 
 				// mapCollider는 이제 꺼두자
 				collider.gameObject.SetActive(false);

@@ -322,10 +322,10 @@ namespace PO.Logic
 
 				// Table 76 holds the class name at index 0 and the description at index 1, keyed
 				// by the second-class ID.
-				string stringSecondClassName = StringTable.GetString(76, 0, secondClassData.ID);
+				string stringSecondClassName = StringTable.GetString((int)PParam._Table_ID.SecondClass, 0, secondClassData.ID);
 				classChangeFrontUI.SetName(stringSecondClassName);
 
-				string stringSecondClassDesc = StringTable.GetString(76, 1, secondClassData.ID);
+				string stringSecondClassDesc = StringTable.GetString((int)PParam._Table_ID.SecondClass, 1, secondClassData.ID);
 				classChangeFrontUI.SetDesc(stringSecondClassDesc);
 			}
 			else

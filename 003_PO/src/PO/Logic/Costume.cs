@@ -1501,7 +1501,7 @@ namespace PO.Logic
             if (_costumeInfo != null)
             {
                 // The costume's display name is looked up in string category 5 by costume ID.
-                string name = StringTable.GetString(5, 0, _costumeInfo.ID);
+                string name = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, _costumeInfo.ID);
                 
                 string title = StringTable.GetString(_ID_TextTable.T_ALARM_ACQUIRE_CONTENTS_COSTUME);
 

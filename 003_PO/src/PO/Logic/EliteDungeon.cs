@@ -66,7 +66,7 @@ namespace PO.Logic
 
                     case DungeonManager.ResultCantEnter.HaveNotItem:
                         PParam.Instance.GetData_Item(dungeonInfo.EnterCost);
-                        string ItemName = StringTable.GetString(14, 0, dungeonInfo.EnterCost);
+                        string ItemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, dungeonInfo.EnterCost);
                         subTitle = StringTable.GetString(182428, ItemName);
                         break;
 
@@ -734,7 +734,7 @@ namespace PO.Logic
 
                     case DungeonManager.ResultCantEnter.HaveNotItem:
                         PParam.Instance.GetData_Item(dungeonInfo.EnterCost);
-                        string ItemName = StringTable.GetString(14, 0, dungeonInfo.EnterCost);
+                        string ItemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, dungeonInfo.EnterCost);
                         subTitle = StringTable.GetString(182428, ItemName);
                         break;
 

@@ -96,8 +96,8 @@ namespace PO.Logic
         public static void ExecuteBossEvent(BossEventInfo info, bool showEndMessage, bool bossDead)
         {
             Data_BossEventInfo bossEventPParam = info.PParamData;
-            string mapText = StringTable.GetString(17, 0, info.MapPParamID);
-            string monsterText = StringTable.GetString(18, 0, info.MonsterPParamID);
+            string mapText = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, info.MapPParamID);
+            string monsterText = StringTable.GetString((int)PParam._Table_ID.Monster, 0, info.MonsterPParamID);
 
             BossEventInfo ev;
 
@@ -203,8 +203,8 @@ namespace PO.Logic
             if (bossEventPParam.Type == 1) {
                 return;
             }
-            string mapText = StringTable.GetString(17, 0, bossEventPParam.MapID);
-            string monsterText = StringTable.GetString(18, 0, bossEventPParam.MonsterID);
+            string mapText = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, bossEventPParam.MapID);
+            string monsterText = StringTable.GetString((int)PParam._Table_ID.Monster, 0, bossEventPParam.MonsterID);
             // The division is integer division on ints, so it already rounds down before Floor
             // runs; adding 29 rounds the seconds to the nearest minute, with exactly 30 seconds
             // past a minute rounding down. For example, 89 seconds gives 118/60 = 1, 90 gives
@@ -248,7 +248,7 @@ namespace PO.Logic
             // Union raid bosses show threshold messages in place of the widget's own remaining-HP
             // text, so that text is turned off for them.
             if (ev.EventType == BossEventType.BET_FIELD_UNIONRAID) {
-                string monsterText = StringTable.GetString(18, 0, ev.MonsterPParamID);
+                string monsterText = StringTable.GetString((int)PParam._Table_ID.Monster, 0, ev.MonsterPParamID);
                 _Process_UnionRaidBoss_RemainHPDisplay(ev, curHP, monsterText);
                 widget.SetDisplayRemainHPMessage(false);
             }
@@ -278,7 +278,7 @@ namespace PO.Logic
 
             PO.UI.WigTargetInfo widget = SingletonMB<World>.Instance.getMainUI().GetWidget<PO.UI.WigTargetInfo>();
             if (ev.EventType == BossEventType.BET_FIELD_UNIONRAID) {
-                string monsterText = StringTable.GetString(18, 0, ev.MonsterPParamID);
+                string monsterText = StringTable.GetString((int)PParam._Table_ID.Monster, 0, ev.MonsterPParamID);
                 _Process_UnionRaidBoss_RemainHPDisplay(ev, curHP, monsterText);
                 widget.SetDisplayRemainHPMessage(false);
             }
@@ -390,7 +390,7 @@ namespace PO.Logic
                         if (result.isClear)
                         {
                             Data_Monster monster = PParam.Instance.GetData_Monster(raidInfo.MonsterPParamID);
-                            string monsterText = StringTable.GetString(18, 0, monster.ID);
+                            string monsterText = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monster.ID);
                             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(56201, monsterText);
                         }
 

@@ -1679,14 +1679,14 @@ namespace PO.Logic
                         if (nation == AllianceType.Arkand)
                         {
                             var temp_PParam = PParam.Instance.GetData_GuildQuest_Arkand(value);
-                            strReward = StringTable.GetString(82, 0, value);
-                            strTargetMap = temp_PParam.TargetMapID > 0 ? "[" + StringTable.GetString(17, 0, temp_PParam.TargetMapID) + "]" : string.Empty;
+                            strReward = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Arkand, (int)PParam_GuildQuest_Arkand._Column.Title, value);
+                            strTargetMap = temp_PParam.TargetMapID > 0 ? "[" + StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, temp_PParam.TargetMapID) + "]" : string.Empty;
                         }
                         else if (nation == AllianceType.Belzabue)
                         {
                             var temp_PParam = PParam.Instance.GetData_GuildQuest_Belzebue(value);
-                            strReward = StringTable.GetString(83, 0, value);
-                            strTargetMap = temp_PParam.TargetMapID > 0 ? "[" + StringTable.GetString(17, 0, temp_PParam.TargetMapID) + "]" : string.Empty;
+                            strReward = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Belzebue, (int)PParam_GuildQuest_Belzebue._Column.Title, value);
+                            strTargetMap = temp_PParam.TargetMapID > 0 ? "[" + StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, temp_PParam.TargetMapID) + "]" : string.Empty;
                         }
 
                         string strDescTitle = string.Format(strReward + strTargetMap);
@@ -1703,11 +1703,11 @@ namespace PO.Logic
 
                         if (nation == AllianceType.Arkand)
                         {
-                            strReward = StringTable.GetString(82, 0, value);
+                            strReward = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Arkand, (int)PParam_GuildQuest_Arkand._Column.Title, value);
                         }
                         else if (nation == AllianceType.Belzabue)
                         {
-                            strReward = StringTable.GetString(83, 0, value);
+                            strReward = StringTable.GetString((int)PParam._Table_ID.GuildQuest_Belzebue, (int)PParam_GuildQuest_Belzebue._Column.Title, value);
                         }
 
                         strMessage = StringTable.GetString(T_POPUP_DESC_GUILD_QUEST_RECALL_03, strReward);

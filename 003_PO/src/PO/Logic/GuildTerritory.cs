@@ -149,13 +149,13 @@ using GuildRaidBossInfo = Shared.GuildRaidBossInfo;
             {
                 if (guildRaidState == GuildRaidState.Battle)
                 {
-                    string monsterName = StringTable.GetString(18, 0, data.ID);
+                    string monsterName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, data.ID);
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(739567, monsterName);
                     return;
                 }
                 else if (guildRaidState == GuildRaidState.Dead)
                 {
-                    string monsterName = StringTable.GetString(18, 0, data.ID);
+                    string monsterName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, data.ID);
                     SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(739568, monsterName);
                     return;
                 }

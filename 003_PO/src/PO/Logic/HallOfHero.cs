@@ -72,7 +72,7 @@ namespace PO.Logic
                                 return;
                             }
 
-                            title = StringTable.GetString(14, 0, itemD.ID);
+                            title = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemD.ID);
                         }
                         if ( high > 0 )
                         {
@@ -83,7 +83,7 @@ namespace PO.Logic
                                 return;
                             }
 
-                            title = StringTable.GetString(14, 0, itemD.ID);
+                            title = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemD.ID);
                         }
                         // The result popup is shown before currency and inventory are updated.
                         _ShowHallOfHeroResult(title, itemDataList, costDataList);

@@ -2380,7 +2380,7 @@ namespace PO.Logic
             var table = PParam.Instance.GetData_SecondClass(secondClassID);
             if (table != null)
             {
-                return StringTable.GetString(76, 0, table.ID);
+                return StringTable.GetString((int)PParam._Table_ID.SecondClass, 0, table.ID);
             }
 
             switch (heroID)

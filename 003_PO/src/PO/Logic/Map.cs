@@ -36,7 +36,7 @@ namespace PO.Logic
                 new ChangeMapInfo()
                 {
                     ResourceID = (int)field_id,
-                    MapName = StringTable.GetString(17, 0, map_data.ID),
+                    MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                     SceneFileName = map_data.SceneName,
                     GimmickPrefabName = map_data.GimmickPrefab,
                     EventSystemFileName = map_data.EventSystem,
@@ -64,7 +64,7 @@ namespace PO.Logic
                 new ChangeMapInfo()
                 {
                     ResourceID = (int)field_id,
-                    MapName = StringTable.GetString(17, 0, map_data.ID),
+                    MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                     SceneFileName = map_data.SceneName,
                     GimmickPrefabName = map_data.GimmickPrefab,
                     EventSystemFileName = map_data.EventSystem,
@@ -94,7 +94,7 @@ namespace PO.Logic
                        new ChangeMapInfo()
                        {
                            ResourceID = (int)field_id,
-                           MapName = StringTable.GetString(17, 0, map_data.ID),
+                           MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                            SceneFileName = map_data.SceneName,
                            GimmickPrefabName = map_data.GimmickPrefab,
                            EventSystemFileName = map_data.EventSystem,
@@ -145,7 +145,7 @@ namespace PO.Logic
                        new ChangeMapInfo()
                        {
                            ResourceID = (int)field_id,
-                           MapName = StringTable.GetString(17, 0, map_data.ID),
+                           MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                            SceneFileName = map_data.SceneName,
                            GimmickPrefabName = map_data.GimmickPrefab,
                            EventSystemFileName = map_data.EventSystem,
@@ -191,7 +191,7 @@ namespace PO.Logic
                         new ChangeMapInfo()
                         {
                             ResourceID = (int)field_id,
-                            MapName = StringTable.GetString(17, 0, map_data.ID),
+                            MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                             SceneFileName = map_data.SceneName,
                             GimmickPrefabName = map_data.GimmickPrefab,
                             EventSystemFileName = map_data.EventSystem,
@@ -251,7 +251,7 @@ namespace PO.Logic
                        new ChangeMapInfo()
                        {
                            ResourceID = (int)field_id,
-                           MapName = StringTable.GetString(17, 0, map_data.ID),
+                           MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID),
                            SceneFileName = map_data.SceneName,
                            GimmickPrefabName = map_data.GimmickPrefab,
                            EventSystemFileName = map_data.EventSystem,
@@ -753,7 +753,7 @@ namespace PO.Logic
             // 추후 통합을 한다 하더라도 이 값들은 파라미터로 반드시 받아야 한다
             change_map_info.ResourceID = (int)mapID;
 
-            change_map_info.MapName = StringTable.GetString(17, 0, map_data.ID);
+            change_map_info.MapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID);
             change_map_info.SceneFileName = map_data.SceneName;
             change_map_info.GimmickPrefabName = map_data.GimmickPrefab;
             change_map_info.EventSystemFileName = map_data.EventSystem;
@@ -1419,7 +1419,7 @@ namespace PO.Logic
                         break;
 
                     case DungeonManager.ResultCantEnter.HaveNotItem:
-                        string needItem = StringTable.GetString(14, 0, dungeonData.EnterCost);
+                        string needItem = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, dungeonData.EnterCost);
                         strMessage = StringTable.GetString(182428, needItem);
                         break;
 
@@ -1570,7 +1570,7 @@ namespace PO.Logic
                         break;
                     case DungeonManager.ReasonCantSuppression.HaveNotItem:
                         PParamData_One.Data_DungeonInfo dungeoninfo2 = PParam.Instance.GetData_DungeonInfo((int)dungeonID);
-                        string needItem = StringTable.GetString(14, 0, dungeoninfo2.EnterCost);
+                        string needItem = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, dungeoninfo2.EnterCost);
                         strMessage = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_MESSAGE_NEED_ITEM, needItem);
                         break;
                     case DungeonManager.ReasonCantSuppression.HaveNotEnterCount:
@@ -1960,7 +1960,7 @@ namespace PO.Logic
                 }
 
                 _win_map.WigAreaMap.OpenedMapID = mapID;
-                string mapName = StringTable.GetString(17, 0, map_data.ID);
+                string mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, map_data.ID);
                 _win_map.WigAreaMap.SetMap(mapName, map_data.MiniMapNormal, mapCollider.GetCenter(), mapCollider.GetSize(), map_data.MapRoateAngle);
             }
 
@@ -2017,7 +2017,7 @@ namespace PO.Logic
                 if (monster != null)
                 {
                     // Navigator Name...
-                    string navigator_name = StringTable.GetString(18, 0, monster.ID);
+                    string navigator_name = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monster.ID);
                     string show_level = string.Format(StringTable.GetString(300500), monster.ShowLevel);
                     string objectName = string.Format("[{0}] {1}", show_level, navigator_name);
 
@@ -2089,10 +2089,10 @@ namespace PO.Logic
                 // 중요 시설만 등록하고 나머지는 지형에 표시합니다.
                 if (npc_data.Important == 1)
                 {
-                    string npcName = StringTable.GetString(19, 0, npc_data.ID);
+                    string npcName = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Name, npc_data.ID);
                     if (npc_data.Title != string.Empty)
                     {
-                        string title = StringTable.GetString(19, 1, npc_data.ID);
+                        string title = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Title, npc_data.ID);
                         npcName = string.Format("{0} {1}", title, npcName);
                     }
 
@@ -2130,7 +2130,7 @@ namespace PO.Logic
                 if (GetContentHidePortalOpend(portal_infos[i]) == false)
                     continue;
 
-                string map_name = StringTable.GetString(17, 0, linkedMapdata.ID);
+                string map_name = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, linkedMapdata.ID);
                 map_name = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_MAP_PORTAL, map_name);
                 _win_map.WigAreaMap.AddObject(eMapObjectType.Portal, string.Empty, "minimap_worldportal", map_name
                                                               , portal_infos[i].PortalPosition, portal_infos[i].InfoLocation

@@ -1926,12 +1926,12 @@ namespace PO.Logic
             if (Account.Instance.CurrentAlliance == AllianceType.Arkand)
             {
                 questNumText = PParam.Instance.GetData_QuestMain_Arkand(mainQuestPParamId).QuestNum;
-                titleText = StringTable.GetString(78, 1, mainQuestPParamId);
+                titleText = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, mainQuestPParamId);
             }
             else if (Account.Instance.CurrentAlliance == AllianceType.Belzabue)
             {
                 questNumText = PParam.Instance.GetData_QuestMain_Belzebue(mainQuestPParamId).QuestNum;
-                titleText = StringTable.GetString(79, 1, mainQuestPParamId);
+                titleText = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, mainQuestPParamId);
             }
             SingletonMB<World>.Instance.SystemMsgDeliverer.PushMessage(100659, string.Format("{0} {1}", questNumText, titleText));
         }

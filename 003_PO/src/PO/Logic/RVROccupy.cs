@@ -1146,7 +1146,7 @@ namespace PO.Logic
                 return;
             }
 
-            string gimmickName = StringTable.GetString(8, 0, nGimmickPParamID);
+            string gimmickName = StringTable.GetString((int)PParam._Table_ID.Gimmick, 0, nGimmickPParamID);
             int sentenceStrID = 0;
             switch (order)
             {

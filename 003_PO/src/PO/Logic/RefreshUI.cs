@@ -508,7 +508,7 @@ namespace PO.Logic
             string title = string.Empty;
             PParamData_One.Data_TitleData titleData = PParam.Instance.GetData_TitleData(titlePParamID);
             if (titleData != null)
-                title = StringTable.GetString(36, 0, titleData.ID);
+                title = StringTable.GetString((int)PParam._Table_ID.TitleData, 0, titleData.ID);
 
             info.UpdateLabel(UI.LabelType.Title, title);
             info.UpdateLabel(UI.LabelType.Name, unit.get().Name);

@@ -1598,11 +1598,11 @@ namespace PO.Logic
 
             if (string.IsNullOrEmpty(shopGoods.ProductID))
             {
-                goods = StringTable.GetString(25, 0, shopGoods.Index);
+                goods = StringTable.GetString((int)PParam._Table_ID.ShopGoods, 0, shopGoods.Index);
             }
             else
             {
-                goods = StringTable.GetString(29, 0, shopGoods.Index);
+                goods = StringTable.GetString((int)PParam._Table_ID.InAppPurchaseGoods, 0, shopGoods.Index);
             }
             if (shopGoods.Index == 22236 && _ContainsKorean(goods))
                 return "神秘方块";
@@ -1615,11 +1615,11 @@ namespace PO.Logic
 
             if (string.IsNullOrEmpty(shopGoods.ProductID))
             {
-                goods = StringTable.GetString(25, 1, shopGoods.Index);
+                goods = StringTable.GetString((int)PParam._Table_ID.ShopGoods, 1, shopGoods.Index);
             }
             else
             {
-                goods = StringTable.GetString(29, 1, shopGoods.Index);
+                goods = StringTable.GetString((int)PParam._Table_ID.InAppPurchaseGoods, 1, shopGoods.Index);
             }
             if (shopGoods.Index == 22236 && _ContainsKorean(goods))
                 return "法师武器时装 神秘方块";

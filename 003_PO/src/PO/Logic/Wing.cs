@@ -1115,7 +1115,7 @@ namespace PO.Logic
                     // 먼저 날개 리스트 그룹 ID로 갱신 한다.
                     if (preUpdateWingData != null && !preUpdateWingData.HasItem)
                     {
-                        string wingNameStr = StringTable.GetString(37, 0, wingDataList[i].PParamID);
+                        string wingNameStr = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, wingDataList[i].PParamID);
                         string wingNameColorStr = string.Format("[FFFFFF]{0}[-]", wingNameStr);
                         string desc = StringTable.GetString(PParamData_One._ID_TextTable.T_WING_NEW_WING_ARRIVAL);
 

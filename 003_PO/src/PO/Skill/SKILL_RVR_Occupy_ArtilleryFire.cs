@@ -98,7 +98,7 @@ namespace PO.Skill
             if (SingletonMB<World>.Instance.isMyHero(_caster))
             {
                 PO.UI.WigCastingBar progress = SingletonMB<World>.Instance.getMainUI().GetWidget<PO.UI.WigCastingBar>();
-                string text = StringTable.GetString(32, 0, (int)Property.ID); // "전략 공격 준비"
+                string text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, (int)Property.ID); // "전략 공격 준비"
                 progress.Enable(text, "gauge_bar_3", Property.CastingTime, true);
 
                 SoundHelper.startSound("Snd_Gimmick_Catapult_Aim", null, _caster.get().getPosition());

@@ -28,7 +28,7 @@ namespace PO.UI
 			// Level color is computed once in Awake, so it does not follow later level-ups while
 			// this object lives.
 			PParam3.PParamData_One.Data_Map data = PParam.Instance.GetData_Map((int)this.mapID);
-			var mapName = StringTable.GetString(17, 0, (int)data.ID);
+			var mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)data.ID);
 			this.nameLabel.text = mapName;
 			ButtonHandler.Click(base.gameObject, delegate (ButtonHandler e)
 			{

@@ -58,7 +58,7 @@ namespace PO.UI
                 ToolTip.SetPotionSimpleInfo(reward_item_data);
                 ToolTip.SetMode();
             });
-            RewardItemName.text = StringTable.GetString(14, 0, reward_post_data.ItemID);
+            RewardItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, reward_post_data.ItemID);
         }
 
         public void SetOpenUICallback(Action _open_ui_callback)

@@ -50,7 +50,7 @@ namespace PO.UI
       }
 
       // 이름
-      string levelFormat = StringTable.GetString(34, 0, 757292);
+      string levelFormat = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
       // Displayed level is Level plus BeyondLevel, followed by the hero name.
       string levelText = string.Format(TEXT_FORMAT, string.Format(levelFormat, playerInfo.Level + playerInfo.BeyondLevel) , playerInfo.HeroName);
       _levelAndName.text = levelText;

@@ -40,9 +40,9 @@ namespace PO.UI
                 break;
             }
             portrait.spriteName = msprite;
-            titleLabel.text = StringTable.GetString(13, 1, hero_data.ID);
-            nameLabel.text = StringTable.GetString(13, 2, hero_data.ID);
-            descLabel.text = StringTable.GetString(13, 0, hero_data.ID);
+            titleLabel.text = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Title, hero_data.ID);
+            nameLabel.text = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, hero_data.ID);
+            descLabel.text = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Desc, hero_data.ID);
             UnitStat unitStat = new UnitStat();
             // Stats are computed at level 1, so the panel always shows the starting stats for the
             // class.

@@ -55,7 +55,7 @@ public class CharacterUIHeroSlot : MonoBehaviour
 		}
 		else
 		{
-			var zoneLevelFormat = StringTable.GetString(34, 0, 757292); // 캐릭터슬롯목록_레벨_Lv.{0} 
+			var zoneLevelFormat = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292); // 캐릭터슬롯목록_레벨_Lv.{0} 
 			openedLevelLabel.text = string.Format(zoneLevelFormat, level);
 
 			openedGO.SetActive(true);

@@ -93,7 +93,7 @@ namespace PO.UI
         _imgAlliance.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon("ETC/Item_belzabub_1");
       }
       // 레벨
-      string levelFormat = StringTable.GetString(34, 0, 757292);
+      string levelFormat = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
       // Displayed level is Level plus BeyondLevel.
       _lblLevel.text = string.Format(levelFormat, data.Level + data.BeyondLevel);
       // 이름

@@ -88,7 +88,7 @@ namespace PO.UI
 		private void InitMapData(PParamData_One._ID_Map map_id)
 		{
 			_currMapData = PParam.Instance.GetData_Map((int)map_id);
-			string _mapName = StringTable.GetString(17, 0, _currMapData.ID);
+			string _mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, _currMapData.ID);
 			nameLabel.text = _mapName;
 
 			//맵 레벨 받아오기(임시값)

@@ -40,7 +40,7 @@ namespace PO.UI
 
             // The rank label keeps its own colour; only the other five labels follow the
             // highlight.
-            var _msgLevel = StringTable.GetString(34, 0, 757292);
+            var _msgLevel = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
 
             _labelRank.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_RANKING, rank.ToString());
             _labelLevel.text = string.Format(_msgLevel, level);

@@ -104,7 +104,7 @@ namespace PO.UI
             }
 
             //물품 이름
-            _nameLabel.text = StringTable.GetString(14, 0, itemData.ID);
+            _nameLabel.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID);
             // Grade is 1-based while the colour table is 0-based, so grade 1 reads entry 0. A
             // grade of 0 or above the table length throws an index exception.
             _nameLabel.color = Utility.hexToColor(Config.TxtGradeColors[itemData.Grade - 1]);
@@ -311,7 +311,7 @@ namespace PO.UI
 
                     if (_nameLabel != null && _valueLabel != null)
                     {
-                        _nameLabel.text = StringTable.GetString(14, 0, curTargetItemData.pparamData.ItemID);
+                        _nameLabel.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, curTargetItemData.pparamData.ItemID);
                         // This uses the same 1-based grade into 0-based colour lookup as the
                         // material cell.
                         _nameLabel.color = Utility.hexToColor(Config.TxtGradeColors[data.Grade - 1]);

@@ -134,7 +134,7 @@ namespace PO.UI {
 
             PParamData_One.Data_Monster monsterInfo = PParam.Instance.GetData_Monster(_eventInfo.MonsterPParamID);
 
-            _name.text = StringTable.GetString(18, 0, monsterInfo.ID);
+            _name.text = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monsterInfo.ID);
             _level.text = string.Format(StringTable.GetString(300500), monsterInfo.ShowLevel);
 
             // fix for holiday smoke test: update Boss Selections timers

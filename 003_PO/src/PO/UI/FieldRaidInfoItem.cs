@@ -102,7 +102,7 @@ namespace PO.UI
 
             PParam3.PParamData_One.Data_Monster monster_pparam = PParam.Instance.GetData_Monster(_info.MonsterPParamID);
 
-            _name.text = StringTable.GetString(18, 0, monster_pparam.ID);
+            _name.text = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monster_pparam.ID);
             _level.text = string.Format(StringTable.GetString(300500), monster_pparam.Level);
 
             if (item_data.Info.EventType == PParam3.PParamData_One.BossEventType.BET_FIELD_RAID)

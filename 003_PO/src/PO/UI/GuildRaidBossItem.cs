@@ -127,7 +127,7 @@ namespace PO.UI
 
             PParam3.PParamData_One.Data_Monster infoMonster = PParam.Instance.GetData_Monster(_bossInfo.Data.RaidBossID);
 
-            _name.text = StringTable.GetString(18, 0, infoMonster.ID);
+            _name.text = StringTable.GetString((int)PParam._Table_ID.Monster, 0, infoMonster.ID);
             _level.text = string.Format(StringTable.GetString(300500), infoMonster.Level);  // "Lv. {0}"
             _diaPrice = reset.DiaPrice;
             _resetCount.text = StringTable.GetString(756101, _bossInfo.Data.ResetCount);      //"{0}회 재설정 가능"

@@ -83,7 +83,7 @@ namespace PO.UI
                 if (item != null)
                 {
                     PO.Logic.Items.SetReward(this._itemSlot, (PParam3.PParamData_One.CostType) rewardGroupInfo.RewardType, rewardGroupInfo.RewardParam, 0, false, -1);
-                    this._itemName.text = StringTable.GetString(14, 0, item.ID);
+                    this._itemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.ID);
                 }
                 else
                 {

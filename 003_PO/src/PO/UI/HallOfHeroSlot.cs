@@ -108,7 +108,7 @@ namespace PO.UI
                     _objBonusStatGroup.gameObject.SetActive(false);
                 }
                 
-                string str = StringTable.GetString(34, 0, 757292);
+                string str = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                 // The label shows the raw level, not the clamped one.
                 _labelLevel.text = string.Format(str, level);
 

@@ -593,7 +593,7 @@ namespace PO.UI
 				_winJewellery.RefreshInvenInfos();
 			});
 			
-			_itemName.text = StringTable.GetString(14, 0, _selectedItem.Data.ID);
+			_itemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, _selectedItem.Data.ID);
 			int targetItemGrade = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)_selectedItem.Data.Grade);
 			_itemName.color = Utility.hexToColor(Config.TxtGradeColors[targetItemGrade]);
 			

@@ -160,7 +160,7 @@ namespace PO.UI
 			string zoneName = string.Empty;
 			if (data_Map != null)
 			{
-				zoneName = StringTable.GetString(17, 0, data_Map.ID);
+				zoneName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, data_Map.ID);
 			}
 			else
 			{

@@ -95,7 +95,7 @@ namespace PO.UI
 			}
 			this.SetHeroPortrait(partyData.heroType, partyData.heroLv, partyData.partyInfo.OwnerHeroSecondClassID);
 			PParamData_One.Data_Map data_Map = PParam.Instance.GetData_Map(partyData.zonePParamID);
-			string zoneName = StringTable.GetString(17, 0, data_Map.ID);
+			string zoneName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, data_Map.ID);
 			this.SetHeroInfo(partyData.heroName, zoneName, partyData.battlePower);
 			this.RefHeroIdx = partyData.heroIdx;
 			this._Active(!partyData.inviteOrJoinRequested);

@@ -327,15 +327,15 @@ namespace PO.UI
 			// Param; ride names come from ride data; other currencies use their cost-type name.
 			if (currencyType == CurrencyType.Item)
 			{
-				text = StringTable.GetString(14, 0, num2);
+				text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, num2);
 			}
 			else if (currencyType == CurrencyType.Wing)
 			{
-				text = StringTable.GetString(37, 0, num2);
+				text = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, num2);
 			}
 			else if (currencyType == CurrencyType.Costume)
 			{
-				text = StringTable.GetString(5, 0, num2);
+				text = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, num2);
 			}
 			else if (currencyType == CurrencyType.Ride)
 			{
@@ -343,7 +343,7 @@ namespace PO.UI
 			}
 			else if (currencyType == CurrencyType.Fairy)
 			{
-				text = StringTable.GetString(45, 0, num2);
+				text = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, num2);
 			}
 			else
 			{

@@ -291,7 +291,7 @@ namespace PO.UI
                 {
                     if(Utility.IntParse(tabid) == shop_tab_index)
                     {
-                        shopName = StringTable.GetString(24, 0, shop_base.ID); // Localization
+                        shopName = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, shop_base.ID); // Localization
                         break;
                     }
                 }
@@ -312,7 +312,7 @@ namespace PO.UI
                 return shopName;
             }
 
-            tabName = StringTable.GetString(27, 0, shop_tab_index);
+            tabName = StringTable.GetString((int)PParam._Table_ID.ShopTab, 0, shop_tab_index);
 
             return string.Format(SHOP_NAME_FORMAT, shopName, tabName);
         }

@@ -21,7 +21,7 @@ namespace PO.UI
 		public void SetupEventShopGoods(EventShopGoods eventShopGoods)
 		{
 			// 구매한 상품 이름 표시
-			_goodsName.text = StringTable.GetString(55, 0, eventShopGoods.Index);
+			_goodsName.text = StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 0, eventShopGoods.Index);
 
 			PParam3.PParamData_One.Data_EventShopGoods eventShopGoodsData = PParam.Instance.GetData_EventShopGoods(eventShopGoods.Index);
 			
@@ -29,7 +29,7 @@ namespace PO.UI
 			_goodsIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(eventShopGoodsData.GoodsImage);
 
 			// 구매한 상품 정보 표시
-			_goodsInfoLabel.text = StringTable.GetString(55, 1, eventShopGoods.Index);
+			_goodsInfoLabel.text = StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 1, eventShopGoods.Index);
 		}
 	}
 }

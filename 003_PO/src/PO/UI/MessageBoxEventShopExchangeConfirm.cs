@@ -29,10 +29,10 @@ namespace PO.UI
 		{
 			// Group 55 row 0 holds the name and row 1 holds the info. The info is followed by a
 			// fixed exchange description line.
-			string goodsName = StringTable.GetString(55, 0, eventShopGoods.Index);
+			string goodsName = StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 0, eventShopGoods.Index);
 			string goodsInfo = string.Empty;
 			goodsInfo = string.Format("{0}\n{1}", 
-				StringTable.GetString(55, 1, eventShopGoods.Index), 
+				StringTable.GetString((int)PParam._Table_ID.EventShopGoods, 1, eventShopGoods.Index), 
 				StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_ITEMCHANGE_DESC));
 
 			_goodsName.text = goodsName;

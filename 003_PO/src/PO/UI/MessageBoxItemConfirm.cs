@@ -20,13 +20,13 @@ namespace PO.UI
 				PParam3.PParamData_One.Data_Item data_Item = PParam.Instance.GetData_Item(pparamId);
 				// Item names come from string table 14 keyed by the item ID; the other kinds use
 				// their own tables.
-				string name = StringTable.GetString(14, 0, (int)data_Item.ID);
+				string name = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, (int)data_Item.ID);
 				this.SetSlot(name, data_Item.IconName, data_Item.Grade, amount);
 			}
 			else if (costType == CurrencyType.Wing)
 			{
 				PParam3.PParamData_One.Data_WingInfo data_WingInfo = PParam.Instance.GetData_WingInfo(pparamId);
-				string name2 = StringTable.GetString(37, 0, (int)data_WingInfo.ID);
+				string name2 = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, (int)data_WingInfo.ID);
 				this.SetSlot(name2, data_WingInfo.IconName, data_WingInfo.Grade, amount);
 			}
 			else if (costType == CurrencyType.Ride)
@@ -38,7 +38,7 @@ namespace PO.UI
 			else if (costType == CurrencyType.Costume)
 			{
 				PParam3.PParamData_One.Data_CostumeInfo data_CostumeInfo = PParam.Instance.GetData_CostumeInfo(pparamId);
-				string name4 = StringTable.GetString(5, 0, (int)data_CostumeInfo.ID);
+				string name4 = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, (int)data_CostumeInfo.ID);
 				// Costumes, fairies and plain currencies have no grade in their data, so grade 1
 				// is passed for colouring.
 				this.SetSlot(name4, data_CostumeInfo.IconName, 1, amount);
@@ -46,7 +46,7 @@ namespace PO.UI
 			else if (costType == CurrencyType.Fairy)
 			{
 				PParam3.PParamData_One.Data_Fairy data_Fairy = PParam.Instance.GetData_Fairy(pparamId);
-				string name5 = StringTable.GetString(45, 0, (int)data_Fairy.ID);
+				string name5 = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, (int)data_Fairy.ID);
 				this.SetSlot(name5, data_Fairy.IconName, 1, amount);
 			}
 			else
@@ -68,7 +68,7 @@ namespace PO.UI
 			{
 				this._itemSlot = ItemHelper.CreateItemSlot(this._itemSlotTrans, 1f);
 			}
-			string text = StringTable.GetString(14, 0, (int)itemData.ID);
+			string text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, (int)itemData.ID);
 			this._itemSlot.SetInfo(0L, 0, itemData, amount, enchantLv, extraLevel, enchantMax, false);
 			this._costName.text = text;
 			// Grade is used as a 1-based index into the colour table, so grade 1 maps to entry 0.

@@ -87,7 +87,7 @@ namespace PO.UI
 				Texture2D materialIcon = SingletonMB<ResourceManager>.Instance.GetIcon(materialData.IconName);
 				_materialIcon.mainTexture = materialIcon;
 				_materialIcon.enabled = true;
-				_itemName.text = StringTable.GetString(14, 0, materialData.ID);
+				_itemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, materialData.ID);
 
 				// An unowned material counts as zero held.
 				currency = 0;

@@ -37,10 +37,10 @@ namespace PO.UI
 		{
 			// String table group 14 holds item texts: column 0 is the name, column 1 the
 			// description, both keyed by item ID.
-			_goodsName.text = StringTable.GetString(14, 0, item.ID);
+			_goodsName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.ID);
 			_goodsIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(item.IconName);
 			string text = string.Empty;
-			text = StringTable.GetString(14, 1, item.ID);
+			text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, item.ID);
 			_goodsInfoLabel.text = text;
 		}
 	}

@@ -42,7 +42,7 @@ namespace PO.UI
 			// With no data row only the slot icon is shown; labels keep whatever they held before.
 			if (data_SpellPattern != null)
 			{
-				string title = StringTable.GetString(70, 0, data_SpellPattern.ID);
+				string title = StringTable.GetString((int)PParam._Table_ID.SpellPattern, 0, data_SpellPattern.ID);
 				// Colour table is indexed by grade / 2, so grades 4 and 5 share entry 2; the table
 				// must cover the highest grade divided by two.
 				Color color = Utility.hexToColor(Config.TxtGradeColors[data_SpellPattern.Grade / 2]);

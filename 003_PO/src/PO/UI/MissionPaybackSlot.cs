@@ -52,15 +52,15 @@ namespace PO.UI
 		/// </summary>
 		public void UpdateData()
 		{
-			this._title.text = StringTable.GetString(31, 0, this._currentMissionData.Index);
-			this._desc.text = StringTable.GetString(31, 1, this._currentMissionData.Index);
+			this._title.text = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 0, this._currentMissionData.Index);
+			this._desc.text = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 1, this._currentMissionData.Index);
 			this._icon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(this._currentMissionData.GoodsImage);
 			ShopMissionData shopMissionsData = Singleton<Account>.Instance.ShopDataContainer.GetShopMissionsData(this._currentMissionData.Index);
 			// Server data may be missing for a mission; the slot then shows as not received and
 			// logs the title.
 			if (shopMissionsData == null)
 			{
-				string str = StringTable.GetString(31, 0, this._currentMissionData.Index);
+				string str = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 0, this._currentMissionData.Index);
 				Debug.LogFormat("상점로그 - UI 업데이트시 서버에 데이터가 존재하지 샵미션 : {0}", new object[]
 				{
 					str

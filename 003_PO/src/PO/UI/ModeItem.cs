@@ -393,13 +393,13 @@ namespace PO.UI
 					{
 						PParamData_One.Data_QuestMain_Arkand data_QuestMain_Arkand = PParam.Instance.GetData_QuestMain_Arkand(contentsInfo.RequireQuestID);
 						arg = data_QuestMain_Arkand.QuestNum;
-						text2 = StringTable.GetString(78, 1, data_QuestMain_Arkand.ID);
+						text2 = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, data_QuestMain_Arkand.ID);
 					}
 					else if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
 					{
 						PParamData_One.Data_QuestMain_Belzebue data_QuestMain_Belzebue = PParam.Instance.GetData_QuestMain_Belzebue(contentsInfo.RequireQuestID);
 						arg = data_QuestMain_Belzebue.QuestNum;
-						text2 = StringTable.GetString(79, 1, data_QuestMain_Belzebue.ID);
+						text2 = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, data_QuestMain_Belzebue.ID);
 					}
 					// With a quest number, the number goes on the first label and the condition
 					// sentence on the second; otherwise the sentence alone goes on the first

@@ -97,8 +97,8 @@ namespace PO
                     return v.OptionType == (int)_type;
                 });
                     
-                var ok = StringTable.GetString(43, 0, data.ID);
-                var message = StringTable.GetString(43, 6, data.ID);
+                var ok = StringTable.GetString((int)PParam._Table_ID.Options, 0, data.ID);
+                var message = StringTable.GetString((int)PParam._Table_ID.Options, 6, data.ID);
 
                 SingletonMB<MessageBoxManager>.Instance.Show(ok, message, eMessageBox.OK, "SndUI_Popup_01");
             }

@@ -292,7 +292,7 @@ namespace PO.UI
 		{
 			int index = this._cellData.Direction - 1;
 			int cardIndex = cellData.PassiveCardInfoList[index].Index;
-			this._labelName.text = StringTable.GetString(74, 0, cardIndex);
+			this._labelName.text = StringTable.GetString((int)PParam._Table_ID.PassiveCardInfo, 0, cardIndex);
 		}
 
 		private void _SetLevelAndValuation(PassiveCardItemCellData cellData)

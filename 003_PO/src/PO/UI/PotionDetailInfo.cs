@@ -839,7 +839,7 @@ namespace PO
                 _itemInfoSlot.SetNowEquip(destItem.IsEquipped());
 
                 // 이름/
-                string strName = StringTable.GetString(14, 0, potionDataItem.ID);
+                string strName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, potionDataItem.ID);
                 SetPotionName(strName, potionDataItem.Grade);
 
                 // 카테고리/
@@ -855,7 +855,7 @@ namespace PO
                 }
 
                 // 설명/
-                string strDesc = StringTable.GetString(14, 1, potionDataItem.ID);
+                string strDesc = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, potionDataItem.ID);
                 SetPotionDescription(strDesc);
 
                 // 등급 설정
@@ -926,8 +926,8 @@ namespace PO
 				{
 					if(PParam.Instance.GetData_Skill(skillId) != null)
 					{
-						var material_name = string.Format("[FFD908]{0}[-]", PO.StringTable.GetString(32, 0, skillId));
-						var material_info = PO.StringTable.GetString(32, 1, skillId);
+						var material_name = string.Format("[FFD908]{0}[-]", PO.StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillId));
+						var material_info = PO.StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, skillId);
 
 						SetUniqueOrImmortalDBMaterial(material_name, material_info);
 					}
@@ -943,13 +943,13 @@ namespace PO
 	            _itemInfoSlot.SetInfo(itemData);
 
                 // 이름
-                string strName = StringTable.GetString(14, 0, itemData.ID);
+                string strName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID);
                 SetPotionName(strName, itemData.Grade);
 
                 SetPotionAmount(0);
 
                 // 설명
-                string strDesc = StringTable.GetString(14, 1, itemData.ID);
+                string strDesc = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, itemData.ID);
                 SetPotionDescription(strDesc);
                 SetPotionGrade(itemData.Grade);
                 _setSubCategoryName((PParam3.PParamData_One.ItemSubCategory)itemData.SubCategory);
@@ -1085,7 +1085,7 @@ namespace PO
 				_itemInfoSlot.SetCountLabel(0, "FFFFFFFF", false);
 
 				// 이름
-				string strName = PO.StringTable.GetString(36, 0, titleData.ID);
+				string strName = PO.StringTable.GetString((int)PParam._Table_ID.TitleData, 0, titleData.ID);
 				SetPotionName(strName, 0);
 				SetPotionDescription(titleData.Desc);
 				SetPotionCooltime(0);
@@ -1098,7 +1098,7 @@ namespace PO
 				{
 					PParam3.PParamData_One.Data_TitleBonus titleBonus = PParam.FindData<int, PParam3.PParamData_One.Data_TitleBonus>(
 						PParam.Instance.GetAllData_TitleBonus(), (v) => v.Category == titleInfo.Category);
-					labelAppliedContentsGrade.text = StringTable.GetString(35, 0, titleBonus.Index);
+					labelAppliedContentsGrade.text = StringTable.GetString((int)PParam._Table_ID.TitleBonus, 0, titleBonus.Index);
 				}
 
 				_labelSubCategory.text = string.Format("{0}\n{1}", StringTable.GetString(_ID_TextTable.T_WIDGET_POTION_DETAIL_INFO_ACHIEVEMENT), achievementInfo.Title);
@@ -1290,7 +1290,7 @@ namespace PO
                 if (isBigPrice || IsRelicBox || isEnchantJewel)
                 {
                     int gardeIndex = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)currentItem.Data.Grade);
-                    string itemName = PO.StringTable.GetString(14, 0, currentItem.Data.ID);
+                    string itemName = PO.StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, currentItem.Data.ID);
                     string name = string.Format("[{0}]{1}[-]", Config.TxtGradeColors[gardeIndex], itemName);
                     message = PO.StringTable.GetString(_ID_TextTable.T_WINDOW_BAG_MESSAGE_SELL_ITEM_INFO, name);
                 }
@@ -1755,7 +1755,7 @@ namespace PO
 
 				// 메시지 박스 오픈
 				var msg_box = SingletonMB<MessageBoxManager>.Instance.Show<MessageBoxScrollCollectionProgress>(eMessageBox.CollectionProgress, "SndUI_Popup_01", 6, true);
-				msg_box.setTitle(StringTable.GetString(14, 0, destItem.PParamID));
+				msg_box.setTitle(StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, destItem.PParamID));
 
 				// 클릭시
 				msg_box.Input_Datas(CollectProgressInfoList, (slot) =>
@@ -1808,7 +1808,7 @@ namespace PO
 				if (destItem.IsLock == true)
 				{
 					// 해지 메세지 출력.
-					string item_name = StringTable.GetString(14, 0, destItem.PParamID);
+					string item_name = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, destItem.PParamID);
 					string title_msg = StringTable.GetString(165698); // "아이템 잠금 해제"
 					string desc_msg = string.Format(StringTable.GetString(165699), ItemHelper.GetItemGradeToColorHex(destItem.Data.Grade), item_name);
 					SingletonMB<MessageBoxManager>.Instance.Show(title_msg, desc_msg, eMessageBox.YesNo).setButtonInfo(MessageBox.ButtonType._1, delegate ()

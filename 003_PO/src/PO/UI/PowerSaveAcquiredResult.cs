@@ -112,7 +112,7 @@ namespace PO.UI {
             // icon.
             if (data_Item != null) {
                 component.mainTexture = ItemHelper.GetCurrencyOrItemIcon(data_Item.ID);
-                component2.text = StringTable.GetString(14, 0, data_Item.ID);
+                component2.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, data_Item.ID);
                 // Grades start at 1, so grade 1 uses colour index 0.
                 component2.color = Utility.hexToColor(Config.TxtGradeColors[data_Item.Grade - 1]);
                 component3.text = string.Format("X {0}", item.ItemStack.ToString("#,##0", Utility.GetCultureInfo()));

@@ -134,8 +134,8 @@ namespace PO.UI
         {
             // Table 32 holds perk text by skill id: column 0 is the title, column 1 the
             // description.
-            string title = StringTable.GetString(32, 0, (int)id);
-            string desc = StringTable.GetString(32, 1, (int)id);
+            string title = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, (int)id);
+            string desc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, (int)id);
 
             Vector3 pos = Vector3.zero;
 

@@ -86,7 +86,7 @@ namespace PO.UI
 
                 if (mapPparamData != null)
                 {
-                    _location.text = StringTable.GetString(17, 0, mapPparamData.ID);
+                    _location.text = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapPparamData.ID);
                 }
             }
 

@@ -80,14 +80,14 @@ public class RecommendRewardToolTip : MonoBehaviour, IBackShieldHelper
 		_itemInfoSlot.SetInfo(itemData, 0, 0, 0, false);
 
         //아이템 명 세팅
-        string _itemName = StringTable.GetString(14, 0, itemData.ID);
+        string _itemName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemData.ID);
         SetPotionName(_itemName, itemData.Grade);
 
         // 수량세팅
         SetPotionAmount(0);
 
         //아이템 설명 세팅
-        string _itemDesc = StringTable.GetString(14, 1, itemData.ID);
+        string _itemDesc = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, itemData.ID);
         SetPotionDescription(_itemDesc);
 
         //등급 세팅

@@ -76,16 +76,16 @@ namespace PO.UI
 			if (this.IsADBanner)
 			{
 				PParamData_One.Data_ShopADBase data_ShopADBase = PParam.Instance.GetData_ShopADBase(this._currentCellData.shopBaseID);
-				text = StringTable.GetString(28, 0, data_ShopADBase.ID);
+				text = StringTable.GetString((int)PParam._Table_ID.ShopADBase, 0, data_ShopADBase.ID);
 				text2 = data_ShopADBase.Image;
-				descText = StringTable.GetString(24, 1, data_ShopADBase.ID);
+				descText = StringTable.GetString((int)PParam._Table_ID.ShopBase, 1, data_ShopADBase.ID);
 			}
 			else
 			{
 				PParamData_One.Data_ShopBase data_ShopBase = PParam.Instance.GetData_ShopBase(this._currentCellData.shopBaseID);
-				text = StringTable.GetString(24, 0, data_ShopBase.ID);
+				text = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, data_ShopBase.ID);
 				text2 = data_ShopBase.Image;
-				descText = StringTable.GetString(24, 1, data_ShopBase.ID);
+				descText = StringTable.GetString((int)PParam._Table_ID.ShopBase, 1, data_ShopBase.ID);
 			}
 			this._nameLabel.text = text;
 			this._imageTexture.mainTexture = SingletonMB<ResourceManager>.Instance.GetUITexture(text2);

@@ -44,7 +44,7 @@ namespace PO.UI
             // 이름 설정
             if (isSummoned)
             {
-                var enchantText = StringTable.GetString(34, 0, 757292);
+                var enchantText = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                 // A summoned essence's name carries its enchant level plus one, coloured by star
                 // grade.
                 _name.text = string.Format(TEXT_FORMAT, grade, string.Format(enchantText, rideEssenceInfo.DataRideEssence.EssenceEnchant + 1), StringTable.GetString(rideEssenceInfo.DataRideEssence.EssenceName));

@@ -40,7 +40,7 @@ namespace PO.UI
             // The cast throws if the scroll view hands this cell any other cell data type.
             _currentCellData = (WinShop.ShopMissionSlotCellData)CellData;
 
-            _title.text = StringTable.GetString(31, 0, _currentCellData.pparamData.Index);
+            _title.text = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 0, _currentCellData.pparamData.Index);
 
             // Fills one reward slot, with index 0 to 2 addressing _rewardItemSlotInstantiaters, so
             // that list needs at least three entries. Each reward kind returns early after its own
@@ -150,7 +150,7 @@ namespace PO.UI
                 _complete.SetActive(false);
                 _rewardItemGrid.gameObject.SetActive(true);
 
-                var key = StringTable.GetString(31, 0, _currentCellData.pparamData.Index);
+                var key = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 0, _currentCellData.pparamData.Index);
 
                 Debug.LogFormat("상점로그 - UI 업데이트시 서버에 데이터가 존재하지 샵미션 : {0}", key);
                 return;
@@ -175,7 +175,7 @@ namespace PO.UI
                     break;
             }
 
-            var shopMissionKey = StringTable.GetString(31, 0, data.Index);
+            var shopMissionKey = StringTable.GetString((int)PParam._Table_ID.PrimiumShopMissionList, 0, data.Index);
             Debug.LogFormat("상점로그 - UI 업데이트시 최종 샵 미션 상태 : {0} - {1}", shopMissionKey, data.State.ToString());
         }
     }

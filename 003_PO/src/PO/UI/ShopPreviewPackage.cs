@@ -97,7 +97,7 @@ namespace PO.UI
                 Utility.findChildComponent<UITexture>(obj, "TextureProduct").mainTexture = ItemHelper.GetCurrencyOrItemIcon(data.ID);
 
                 UILabel itemLabel = Utility.findChildComponent<UILabel>(obj, "LabelName");
-                itemLabel.text = StringTable.GetString(14, 0, data.ID);
+                itemLabel.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, data.ID);
                 // Grade is 1-based against TxtGradeColors, so grade 1 uses entry 0. A grade of 0,
                 // or one past the array, throws.
                 itemLabel.color = Utility.hexToColor(Config.TxtGradeColors[data.Grade - 1]);

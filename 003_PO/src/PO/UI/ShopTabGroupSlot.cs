@@ -67,7 +67,7 @@ namespace PO.UI
         #region Method
         private void _UpdateUI()
         {
-            _tabGroupLabel.text = StringTable.GetString(26, 0, _currentCellData.tabGroupID);
+            _tabGroupLabel.text = StringTable.GetString((int)PParam._Table_ID.ShopTabGroup, 0, _currentCellData.tabGroupID);
 
             _selectedObject.SetActive(_currentCellData.Selected);
             _unSelectedObject.SetActive(!_currentCellData.Selected);

@@ -75,9 +75,9 @@ namespace PO.UI
         #region Method
         private void _UpdateUI()
         {
-            _enableTitle.text = StringTable.GetString(27, 0, _currentDataShopTab.Index);
+            _enableTitle.text = StringTable.GetString((int)PParam._Table_ID.ShopTab, 0, _currentDataShopTab.Index);
             _enableTitle.gameObject.SetActive(!_currentCellData.isDisable);
-            _disableTitle.text = StringTable.GetString(27, 0, _currentDataShopTab.Index);
+            _disableTitle.text = StringTable.GetString((int)PParam._Table_ID.ShopTab, 0, _currentDataShopTab.Index);
             _disableTitle.gameObject.SetActive(_currentCellData.isDisable);
 
             // A ContentsControllID of 0 means the tab is never locked. Otherwise it is gray and

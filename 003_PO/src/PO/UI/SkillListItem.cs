@@ -203,7 +203,7 @@ namespace PO.UI {
                 _currentlevel.color = Color.white;
             }
 
-            string format = StringTable.GetString(34, 0, 14973);
+            string format = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 14973);
             _currentlevel.text = string.Format(format, level + bonusLevel);
         }
 
@@ -218,7 +218,7 @@ namespace PO.UI {
                 }
             }
 
-            string format = StringTable.GetString(34, 0, 14973);
+            string format = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 14973);
             _learnlevel.text = string.Format(format, level);
 
             _learnlevel.gameObject.SetActive(true);

@@ -209,7 +209,7 @@ namespace PO.UI
              {
                  if (PParam.Instance.GetData_QuestMain_Arkand(arkand_questID) != null)
                  {
-                    mainquestname = StringTable.GetString(78, 1, arkand_questID);
+                    mainquestname = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, arkand_questID);
                  }
 
              }
@@ -217,7 +217,7 @@ namespace PO.UI
              {
                  if (PParam.Instance.GetData_QuestMain_Belzebue(belzabue_questID) != null)
                  {
-                     mainquestname = StringTable.GetString(79,1, belzabue_questID);
+                     mainquestname = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue,(int)PParam_QuestMain_Belzebue._Column.Title, belzabue_questID);
                  }
              }
 

@@ -95,18 +95,18 @@ namespace PO.UI
         /// </summary>
         public TalkInfo(Data_Talk data, int unitIdx = int.MaxValue, SimpleQuestInfo simpleInfo = null, _ID_Talk prevTalkId = default(_ID_Talk), bool isMute = false)
         {
-            this.Desc = StringTable.GetString(85, 2, data.ID);
-            this.RandomDesc1 = StringTable.GetString(85, 3, data.ID);
-            this.RandomDesc2 = StringTable.GetString(85, 4, data.ID);
-            this.RandomDesc3 = StringTable.GetString(85, 5, data.ID);
-            this.RandomDesc4 = StringTable.GetString(85, 6, data.ID);
+            this.Desc = StringTable.GetString((int)PParam._Table_ID.Talk, 2, data.ID);
+            this.RandomDesc1 = StringTable.GetString((int)PParam._Table_ID.Talk, 3, data.ID);
+            this.RandomDesc2 = StringTable.GetString((int)PParam._Table_ID.Talk, 4, data.ID);
+            this.RandomDesc3 = StringTable.GetString((int)PParam._Table_ID.Talk, 5, data.ID);
+            this.RandomDesc4 = StringTable.GetString((int)PParam._Table_ID.Talk, 6, data.ID);
             this.BgPrefabPath = data.BgPrefabPath;
             this.BoxType = (eTalkBoxType)data.TalkBoxType;
             
             this.TalkID = (_ID_Talk)data.ID;
             this.NextTalkID = (_ID_Talk)data.NextTalkID;
-            this.TalkerName1 = StringTable.GetString(85, 0, data.ID);
-            this.TalkerName2 = StringTable.GetString(85, 1, data.ID);
+            this.TalkerName1 = StringTable.GetString((int)PParam._Table_ID.Talk, 0, data.ID);
+            this.TalkerName2 = StringTable.GetString((int)PParam._Table_ID.Talk, 1, data.ID);
             
 
             this.SpeakerName1 = data.SpeakerName1;

@@ -478,7 +478,7 @@ namespace PO.UI
 				{
 					// When the region has a name, the localized string keyed by the region ID is
 					// shown, not the raw Name; the IP is only the fallback.
-					text = StringTable.GetString(22, 0, data_LoginServerRegion.ID);
+					text = StringTable.GetString((int)PParam._Table_ID.LoginServerRegion, (int)PParam_LoginServerRegion._Column.Name, data_LoginServerRegion.ID);
 				}
 				else
 				{

@@ -286,8 +286,8 @@ namespace PO.UI {
 
                     // String table 32 holds the name at column 0 and the description at column 1,
                     // keyed by skill ID.
-                    string skilllName = StringTable.GetString(32, 0, result.BonusSkill);
-                    string skillDesc = StringTable.GetString(32, 1, result.BonusSkill);
+                    string skilllName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, result.BonusSkill);
+                    string skillDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, result.BonusSkill);
                     _bonusSkillInfoLabel.text = string.Format("{0}\n{1}", skilllName, skillDesc);
                 }
                 else

@@ -211,8 +211,8 @@ namespace PO.UI {
 
                     if (data != null)
                     {
-                       skilllName = StringTable.GetString(32, 0, data.BonusSkill);
-                       skillDesc = StringTable.GetString(32, 1, data.BonusSkill);
+                       skilllName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, data.BonusSkill);
+                       skillDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, data.BonusSkill);
                     }
 
                     // When the group is unknown, both strings stay empty and the label shows only

@@ -161,7 +161,7 @@ namespace PO.UI
         {
             base.Start();
 
-            SecondarySkillTitle.text = StringTable.GetString(34, 0, 173509);
+            SecondarySkillTitle.text = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 173509);
 
             // The open button is destroyed at start; later code never references it.
             UnityEngine.Object.Destroy(openSecondButton);

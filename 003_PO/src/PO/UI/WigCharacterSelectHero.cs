@@ -150,7 +150,7 @@ namespace PO.UI
         string map = string.Empty;
         if (mapData != null)
         {
-          map = StringTable.GetString(17, 0, mapData.ID);
+          map = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapData.ID);
         }
         else
         {
@@ -264,9 +264,9 @@ namespace PO.UI
         }
         _wigCharacterClassInfo.Init(hero_id,
                                     heroData.HeroInfoMovieName,
-                                    StringTable.GetString(13, 0, heroData.ID),
-                                    StringTable.GetString(13, 3, heroData.ID),
-                                    StringTable.GetString(13, 4, heroData.ID));
+                                    StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Desc, heroData.ID),
+                                    StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Difficulty, heroData.ID),
+                                    StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Talent, heroData.ID));
         _wigCharacterSelectHeroInfo.Hide();
         _btnShapeChange.SetActive(false);
         _btnNameChange.SetActive(false);
@@ -337,7 +337,7 @@ namespace PO.UI
 
       if (serverListInfo != null)
       {
-        _lblServerName.text = StringTable.GetString(21, 0, serverListInfo.Index);
+        _lblServerName.text = StringTable.GetString((int)PParam._Table_ID.ServerListInfo, 0, serverListInfo.Index);
       }
       else
       {

@@ -554,7 +554,7 @@ namespace PO.UI
                 // table and is not yet completed.
                 if (!PO.Logic.Quest.IsCompletedMainQuest(dungeonInfo.OpenQuestID_Arkand) && PParam.Instance.GetData_QuestMain_Arkand(dungeonInfo.OpenQuestID_Arkand) != null)
                 {
-                    string questTitle = StringTable.GetString(78, 1, dungeonInfo.OpenQuestID_Arkand);
+                    string questTitle = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, dungeonInfo.OpenQuestID_Arkand);
                     return string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DUNGEON_OPEN_CONDITION_QUEST), questTitle);
                 }
             }
@@ -562,7 +562,7 @@ namespace PO.UI
             {
                 if (!PO.Logic.Quest.IsCompletedMainQuest(dungeonInfo.OpenQuestID_Belzebue) && PParam.Instance.GetData_QuestMain_Belzebue(dungeonInfo.OpenQuestID_Belzebue) != null)
                 {
-                    string questTitle = StringTable.GetString(79, 1, dungeonInfo.OpenQuestID_Belzebue);
+                    string questTitle = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, dungeonInfo.OpenQuestID_Belzebue);
                     return string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_DUNGEON_OPEN_CONDITION_QUEST), questTitle);
                 }
             }            

@@ -105,8 +105,8 @@ namespace PO.UI
 
             if (isDB)
             {
-                _title.text = StringTable.GetString(34, 0, 871407);
-                string str = StringTable.GetString(14, 1, resultItem.PParamID);
+                _title.text = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 871407);
+                string str = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Desc, resultItem.PParamID);
                 //불멸 무기일 경우
                 if (resultItem.MiddleCategory == PParam3.PParamData_One.ItemMiddleCategory.IC_Middle_Unique_Immortal_Wea)
                 {
@@ -118,9 +118,9 @@ namespace PO.UI
 
                     if(tbDBImmortalWeaResult != null)
                     {
-                        str += StringTable.GetString(32, 0, tbDBImmortalWeaResult.Skill) + "\n";
+                        str += StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, tbDBImmortalWeaResult.Skill) + "\n";
 
-                        str += StringTable.GetString(32, 1, tbDBImmortalWeaResult.Skill);
+                        str += StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, tbDBImmortalWeaResult.Skill);
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace PO.UI
             }
             else
             {
-                _title.text = StringTable.GetString(34, 0, 826069);
+                _title.text = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 826069);
                 _desc.enabled = false;
 
                 // Base stats come first and bonus stats are appended after them, so the base count

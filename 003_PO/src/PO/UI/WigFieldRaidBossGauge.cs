@@ -187,7 +187,7 @@ namespace PO.UI
 
 			var data = PParam.Instance.GetData_Monster(info.MonsterPParamID);
 
-			var raidName = StringTable.GetString(18, 0, data.ID);
+			var raidName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, data.ID);
 			_setInfo(BossType.FieldRaid, data.ShowLevel, raidName);
 		}
 
@@ -280,7 +280,7 @@ namespace PO.UI
 				break;
 			}
 
-			var levelText = StringTable.GetString(34, 0, 757292);
+			var levelText = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
 			// The level text is a format string that takes the level as {0}. The result is then
 			// joined to the name with a space.
 			_bossLvAndName.text = string.Format(TEXT_FORMAT, string.Format(levelText, level), name);

@@ -26,8 +26,8 @@ namespace PO.UI
         /// </summary>
         public void SetContents(int index)
         {
-            string title = StringTable.GetString(67, 0, index);
-            string desc = StringTable.GetString(67, 1, index);
+            string title = StringTable.GetString((int)PParam._Table_ID.GuideList, 0, index);
+            string desc = StringTable.GetString((int)PParam._Table_ID.GuideList, 1, index);
 
             List<PParam3.PParamData_One.Data_GuideParagraph> contentsList = PParam.FindDataList<int, PParam3.PParamData_One.Data_GuideParagraph>(PParam.Instance.GetAllData_GuideParagraph(),(PParam3.PParamData_One.Data_GuideParagraph v) => { return (v.GuideParagraphGroup == index); });
 
@@ -55,9 +55,9 @@ namespace PO.UI
 
                 // Paragraph text comes from string table 68, keyed by each paragraph row's own
                 // Index, with column 0 for the name and column 1 for the desc.
-                string paraName = StringTable.GetString(68, 0, contentsList[i].Index);
+                string paraName = StringTable.GetString((int)PParam._Table_ID.GuideParagraph, 0, contentsList[i].Index);
                 string paraImage = contentsList[i].GuideParagraphImage;
-                string paraDesc = StringTable.GetString(68, 1, contentsList[i].Index);
+                string paraDesc = StringTable.GetString((int)PParam._Table_ID.GuideParagraph, 1, contentsList[i].Index);
 
                 paragraph.GetComponent<GuideParagragh>().Init(paraName, paraImage, paraDesc);
             }

@@ -91,7 +91,7 @@ namespace PO.UI
                     if (current.CurGAEnchantPParamID != 0)
                     {
                         Data_GuildActiveEnchant data_guildActiveEnchant = PParam.Instance.GetData_GuildActiveEnchant(current.CurGAEnchantPParamID);
-                        string message = StringTable.GetString(12, 0, data_guildActiveEnchant.Id);
+                        string message = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, data_guildActiveEnchant.Id);
                         World.Instance.SystemMsgDeliverer.PushMessage(0xd9eba, new object[] { message });
                     }
                 }

@@ -57,13 +57,13 @@ namespace PO.UI
                 {
                     string pTitle = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string pMessage = string.Empty;
-                    string str3 = StringTable.GetString(12, 0, this.cur_new_enchantItemInfo.data_guildActiveEnchant.Id);
+                    string str3 = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, this.cur_new_enchantItemInfo.data_guildActiveEnchant.Id);
                     Shared.GuildActiveEnchantData cur_type_GAE_data = PO.Account.Instance.GuildContainer.GetGuildActiveEnchantDatas().Find(v => v.enchantType == (byte) this.cur_new_enchant_type);
                     // A level that is already lifted means the prompt is a rollback from the
                     // current enchant to this one; any other level gets the activation prompt.
                     if (this.cur_new_enchantItemInfo.isLifted)
                     {
-                        string str4 = StringTable.GetString(12, 0, cur_type_GAE_data.CurGAEnchantPParamID);
+                        string str4 = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, cur_type_GAE_data.CurGAEnchantPParamID);
                         pMessage = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_GUILD_ACTIVE_ENCHANT_ROLLBACK_DESC_01, new object[] { str4, str3 });
                     }
                     else
@@ -138,11 +138,11 @@ namespace PO.UI
         private void _SelectEnchant(WigGuildActiveEnchant.GuildActiveEnchantItemInfo enchantItemInfo)
         {
             this.cur_new_enchantItemInfo = enchantItemInfo;
-            this._lblEnchantName.text = StringTable.GetString(12, 0, enchantItemInfo.data_guildActiveEnchant.Id);
+            this._lblEnchantName.text = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, enchantItemInfo.data_guildActiveEnchant.Id);
             this._imgEnchantIcon.gameObject.SetActive(true);
             this._imgEnchantIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(enchantItemInfo.data_guildActiveEnchant.IconName);
-            this._lblEnchantEffectDesc.text = StringTable.GetString(12, 2, enchantItemInfo.data_guildActiveEnchant.Id);
-            this._lblEnchantDesc.text = StringTable.GetString(12, 1, enchantItemInfo.data_guildActiveEnchant.Id);
+            this._lblEnchantEffectDesc.text = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 2, enchantItemInfo.data_guildActiveEnchant.Id);
+            this._lblEnchantDesc.text = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 1, enchantItemInfo.data_guildActiveEnchant.Id);
             string format = string.Empty;
             // Red cost text marks an enchant the guild cannot yet afford; the button is not
             // disabled by cost.

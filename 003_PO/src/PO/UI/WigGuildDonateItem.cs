@@ -133,7 +133,7 @@ namespace PO.UI
                 _imgCostTop.mainTexture = donateIconTexture;
                 _imgCostBottom.mainTexture = costIconTexture;
             }
-            _lblName.text = StringTable.GetString(10, 0, info.ID);
+            _lblName.text = StringTable.GetString((int)PParam._Table_ID.GuildDonationInfo, 0, info.ID);
             _lblGuildPowerValue.text = string.Format("+{0}", info.AddGuildPower.ToString());
             _lblGuildCoinValue.text = string.Format("+{0}", info.AddGuildCoin.ToString());
 

@@ -92,11 +92,11 @@ namespace PO.UI
 
 		void _SelectSkill(WigGuildLab.GuildSkillInfo skillInfo)
 		{
-			_lblSkillName.text = StringTable.GetString(9, 0, skillInfo.guildSkillInfo.ID);
+			_lblSkillName.text = StringTable.GetString((int)PParam._Table_ID.GuildSkillInfo, 0, skillInfo.guildSkillInfo.ID);
 			_imgSkillIcon.gameObject.SetActive(true);
 			_imgSkillIcon.mainTexture = SingletonMB<ResourceManager>.Instance.GetIcon(skillInfo.guildSkillInfo.SkillIconName);
-			_lblSkilEffectDesc.text = StringTable.GetString(9, 2, skillInfo.guildSkillInfo.ID);
-			string skilDesc = StringTable.GetString(9, 1, skillInfo.guildSkillInfo.ID);
+			_lblSkilEffectDesc.text = StringTable.GetString((int)PParam._Table_ID.GuildSkillInfo, 2, skillInfo.guildSkillInfo.ID);
+			string skilDesc = StringTable.GetString((int)PParam._Table_ID.GuildSkillInfo, 1, skillInfo.guildSkillInfo.ID);
 			// Keep time is stored in minutes and shown in whole hours by integer division, so 90
 			// becomes 1.
 			_lblSkilDesc.text = string.Format(skilDesc, skillInfo.guildSkillInfo.KeepTimeMinute / 60);

@@ -66,7 +66,7 @@ namespace PO.UI
                 Logger.error("각성 레벨 보상이 없는 아이템이다 : {0}", SharedConstants.AWAKEN_REWARD_LOW_ITEM);
                 return;
             }
-            _labelRewards[0].text = StringTable.GetString(14, 0, itemRewardLow.ID);
+            _labelRewards[0].text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemRewardLow.ID);
 
             var itemRewardHigh = PParam.Instance.GetData_Item(SharedConstants.AWAKEN_REWARD_HIGH_ITEM);
             if (itemRewardHigh == null)
@@ -74,7 +74,7 @@ namespace PO.UI
                 Logger.error("각성 레벨 보상이 없는 아이템이다 : {0}", SharedConstants.AWAKEN_REWARD_HIGH_ITEM);
                 return;
             }
-            _labelRewards[1].text = StringTable.GetString(14, 0, itemRewardHigh.ID);
+            _labelRewards[1].text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, itemRewardHigh.ID);
         }
 
         /// <summary>

@@ -85,7 +85,7 @@ namespace PO.UI
                     {
                         // Heroes the account does not own show a string-table name, level 0 and no
                         // account data.
-                        var notReleaseNameText = StringTable.GetString(13, 2, (int)_hallOfHeroSlots[i].getHeroID());
+                        var notReleaseNameText = StringTable.GetString((int)PParam._Table_ID.Hero, (int)PParam_Hero._Column.Name, (int)_hallOfHeroSlots[i].getHeroID());
 
                         _hallOfHeroSlots[i].UpdateUI(0, notReleaseNameText, seletedHeroID, null);
                     }                    

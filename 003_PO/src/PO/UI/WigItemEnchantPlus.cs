@@ -304,7 +304,7 @@ namespace PO.UI {
 
 		private void _SetEnchantLabel( Item registerDestItem, Data_PlusEnchantInfo plusEnchantInfo )
 		{	
-			_lblItemName.text = StringTable.GetString(14, 0, registerDestItem.PParamID);
+			_lblItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, registerDestItem.PParamID);
 			int gradeNumber = ItemHelper.GetItemGradeNumberZeroBase((PParam3.PParamData_One.ItemGrade)registerDestItem.Data.Grade);
 			_lblItemName.color = Utility.hexToColor(Config.TxtGradeColors[gradeNumber]);
 
@@ -403,13 +403,13 @@ namespace PO.UI {
 			int scrollItemId = ItemHelper.GetMatchEnchantPlusScrollItemID(plusEnchantInfo.Scroll_ItemMiddleCategory, registerDestItem);
 			int scrollItemCount = Account.Instance.ItemContainer.GetItemTotalCount(scrollItemId);
 			_isEnoughScroll = (scrollItemCount >= plusEnchantInfo.Cost_NeedScroll);
-			_costItemList[0].SetInfo(scrollItemId, StringTable.GetString(14, 0, scrollItemId), _GetCostValueFormat(_isEnoughScroll, scrollItemCount, plusEnchantInfo.Cost_NeedScroll));
+			_costItemList[0].SetInfo(scrollItemId, StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, scrollItemId), _GetCostValueFormat(_isEnoughScroll, scrollItemCount, plusEnchantInfo.Cost_NeedScroll));
 
 			//강화석
 			int stoneItemId = ItemHelper.GetMatchEnchantStone(registerDestItem, (ItemMiddleCategory)plusEnchantInfo.ItemMiddleCategory);
 			int stoneCount = Account.Instance.ItemContainer.GetItemTotalCount(stoneItemId);
 			_isEnoughEnchantStone = (stoneCount >= plusEnchantInfo.Cost_EnchantStone);
-			_costItemList[1].SetInfo(stoneItemId, StringTable.GetString(14, 0, stoneItemId), _GetCostValueFormat( _isEnoughEnchantStone, stoneCount, plusEnchantInfo.Cost_EnchantStone));
+			_costItemList[1].SetInfo(stoneItemId, StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, stoneItemId), _GetCostValueFormat( _isEnoughEnchantStone, stoneCount, plusEnchantInfo.Cost_EnchantStone));
 
 			//골드
 			int currentGold = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold);

@@ -57,9 +57,9 @@ namespace PO.UI
 			
 			_finishCallback = finishCallback;
 
-			_chapter.text = StringTable.GetString(84, 0, data.ID);
-			_mainTitle.text = StringTable.GetString(84, 1, data.ID);
-			_subTitle.text = StringTable.GetString(84, 2, data.ID);
+			_chapter.text = StringTable.GetString((int)PParam._Table_ID.QuestChapter, 0, data.ID);
+			_mainTitle.text = StringTable.GetString((int)PParam._Table_ID.QuestChapter, 1, data.ID);
+			_subTitle.text = StringTable.GetString((int)PParam._Table_ID.QuestChapter, 2, data.ID);
 						
 			_Animation(true);
 

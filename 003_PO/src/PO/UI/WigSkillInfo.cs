@@ -176,7 +176,7 @@ namespace PO.UI
 
 			var container = SingletonMB<World>.Instance.getSkillPropertyContainer(_ID_Hero.H_Empty);
 			var skill = container.getProperty(skillId);
-			var t_ID = StringTable.GetString(32, 0, skillData.ID);
+			var t_ID = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, skillData.ID);
 
 			// A skill the hero has not learned has no property, so it is shown at level 1 with no
 			// bonus.
@@ -206,7 +206,7 @@ namespace PO.UI
 			
 			var t_Name = StringTable.GetString(_ID_TextTable.T_WINDOW_SKILL_INFO_NAME, t_ID, t_level, learnData.MaxLevelup);
 			
-			var t_DescData = StringTable.GetString(32, 1, skillData.ID);
+			var t_DescData = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, skillData.ID);
 			var t_Desc = string.Format("{0}", t_DescData);
 			
 			// Equipped means present in the main-slot list of the slot editor. Locked slots report
@@ -327,10 +327,10 @@ namespace PO.UI
 				int curDamage = skillData.DamageTooltipBase + (skillLevel + bonusLevel - 1) * skillData.DamageTooltipAdd;
 				int nextDamage = skillData.DamageTooltipBase + (skillLevel + bonusLevel) * skillData.DamageTooltipAdd;
 				
-				var t_curStat = StringTable.GetString(32, 2, skillData.ID);
+				var t_curStat = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.DamageTooltipFormat, skillData.ID);
 				t_curStat = string.Format(t_curStat, curDamage);
 				
-				var t_nextStat = StringTable.GetString(32, 2, skillData.ID);
+				var t_nextStat = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.DamageTooltipFormat, skillData.ID);
 				t_nextStat = string.Format(t_nextStat, nextDamage);
 				
 				_setEnchantStat(t_curStat, t_nextStat);

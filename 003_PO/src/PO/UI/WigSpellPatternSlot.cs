@@ -89,7 +89,7 @@ namespace PO.UI
 
                 if (experience_data != null)
                 {
-                    string LockString = StringTable.GetString(34, 0, 757292);
+                    string LockString = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                     string text = string.Format(LockString, experience_data.Level);
                     _nameLabel.text = text;
                     _nameLabel.color = Utility.hexToColor(LockedColor);
@@ -258,7 +258,7 @@ namespace PO.UI
 
         void _setTextAndIcon(PParamData.Data_SpellPattern pparamData)
         {
-            _nameLabel.text = StringTable.GetString(70, 0, pparamData.ID);
+            _nameLabel.text = StringTable.GetString((int)PParam._Table_ID.SpellPattern, 0, pparamData.ID);
             // The grade is halved to index the colour table, so grades 6 and 7 both use entry 3;
             // the table needs Grade/2+1 entries.
             _nameLabel.color = Utility.hexToColor(Config.TxtGradeColors[pparamData.Grade / 2]);

@@ -245,7 +245,7 @@ namespace PO.UI
 				{
 					// The skill name starts from the plain text entry for the skill ID and is
 					// replaced when a second-class replacement for that ID exists.
-					option = StringTable.GetString(32, 0, learnData.SkillID);
+					option = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, learnData.SkillID);
 
 					if (second_class_id > 0)
 					{
@@ -304,7 +304,7 @@ namespace PO.UI
 
 				if (skill != null)
 				{
-					option = StringTable.GetString(32, 0, optionSkillDatas[skillIndex].PParamID);
+					option = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, optionSkillDatas[skillIndex].PParamID);
 
 					if (second_class_id > 0)
 					{
@@ -385,7 +385,7 @@ namespace PO.UI
 			if (target_skill != null)
 			{
 				ret = true;
-				replace_2nd_skill_name = StringTable.GetString(32, 0, target_skill.RelaceID);
+				replace_2nd_skill_name = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, target_skill.RelaceID);
 			}
 
 			return ret;

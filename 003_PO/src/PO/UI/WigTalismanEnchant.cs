@@ -397,7 +397,7 @@ namespace PO.UI
                 bool isThatCostItemEnough = _CheckEnoughTalisman(_materialTalisman.ItemIdx);
                 // With a material registered, the owned count is always shown as 1 against the
                 // required count.
-                _costItemList[0].SetInfo(_materialTalisman.PParamID, StringTable.GetString(14, 0, _materialTalisman.PParamID), _GetCostValueFormat(isThatCostItemEnough, costConstantValue, _requireTalismanCount));
+                _costItemList[0].SetInfo(_materialTalisman.PParamID, StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, _materialTalisman.PParamID), _GetCostValueFormat(isThatCostItemEnough, costConstantValue, _requireTalismanCount));
             }
             else
             {
@@ -416,7 +416,7 @@ namespace PO.UI
             // red when it is short.
             int currentStoneItemCount = Account.Instance.ItemContainer.GetItemTotalCount(_requireStoneItemID);
             bool thatIsEnough = _CheckEnoughItem(_requireStoneItemID, _requireItemCount);
-            _costItemList[1].SetInfo(_requireStoneItemID, StringTable.GetString(14, 0, _requireStoneItemID), _GetCostValueFormat(thatIsEnough, currentStoneItemCount, _requireItemCount));
+            _costItemList[1].SetInfo(_requireStoneItemID, StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, _requireStoneItemID), _GetCostValueFormat(thatIsEnough, currentStoneItemCount, _requireItemCount));
 
             int currency = Account.Instance.CurrencyContainer.GetCurrency(CurrencyType.Gold);
             thatIsEnough = _CheckEnoughGold(_requireGold);
@@ -531,7 +531,7 @@ namespace PO.UI
         {
             int groupIndex = ItemHelper.GetTalismanLvGroupNumberZeroBase((TalismanLvGroup)_selectEnchantTalisman.TalismanLvGroup);
 
-            _lblItemName.text = StringTable.GetString(14, 0, _selctEnchantDestItemData.ID);
+            _lblItemName.text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, _selctEnchantDestItemData.ID);
             _lblItemName.color = Utility.hexToColor(Config.TxtGradeColors[groupIndex]);
 
             // The shown probability is the enchant probability plus the enchant point

@@ -471,7 +471,7 @@ namespace PO.UI
             // Uses _targetTalismanData, so Set_Rsc_Target_Talisman_Label must have been called
             // first.
             PParam3.PParamData_One.Data_Item item = PParam.Instance.GetData_Item(_targetTalismanData.PParamID);
-            string subName = StringTable.GetString(14, 0, item.ID);
+            string subName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.ID);
 
             this._result_intent_target_talismanNameLabel.text = subName;
 
@@ -609,8 +609,8 @@ namespace PO.UI
             PParam3.PParamData_One.Data_Item item_0 = PParam.Instance.GetData_Item(rsc_talisman_data.PParamID);
             PParam3.PParamData_One.Data_Item item_1 = PParam.Instance.GetData_Item(target_talisman_data.PParamID);
 
-            string rscName = StringTable.GetString(14, 0, item_0.ID);
-            string targetName = StringTable.GetString(14, 0, item_1.ID);
+            string rscName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item_0.ID);
+            string targetName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item_1.ID);
 
             this._rsc_talismanNameLabel.text = rscName;
             this._target_talismanNameLabel.text = targetName;

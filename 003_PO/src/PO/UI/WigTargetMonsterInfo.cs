@@ -125,7 +125,7 @@ namespace PO.UI
             {
                 // Heroes can level up while selected, so their name label is rebuilt every frame.
                 // Monster names are set only once.
-                string format = StringTable.GetString(34, 0, 757292);
+                string format = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                 labelName.text = string.Format(TEXT_FORMAT, string.Format(format, unit.getLevel()), unit.Name);
             }
             
@@ -293,7 +293,7 @@ namespace PO.UI
         {
             PParamData_One.Data_Monster data = monster.get().getMonsterData();
 
-            string format = StringTable.GetString(34, 0, 757292);
+            string format = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
             labelName.text = string.Format(TEXT_FORMAT, string.Format(format, monster.get().getMonsterData().ShowLevel), monster.get().Name);
 
             // For NPC monsters the icon follows faction groups: 4/6/8, 5/7/9, 10, or any other
@@ -347,10 +347,10 @@ namespace PO.UI
             // A title, if present, is put before the name in the same "{0} {1}" format.
             PParamData_One.Data_Npc data = PParam.Instance.GetData_Npc((int)npc.get().GetPParamID());
 
-            string buffer = StringTable.GetString(19, 0, data.ID);
+            string buffer = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Name, data.ID);
             if (data.Title != string.Empty)
             {
-                string title = StringTable.GetString(19, 1, data.ID);
+                string title = StringTable.GetString((int)PParam._Table_ID.Npc, (int)PParam_Npc._Column.Title, data.ID);
                 buffer = string.Format(TEXT_FORMAT, title, buffer);
             }
 
@@ -391,7 +391,7 @@ namespace PO.UI
         /// </summary>
         void _setHeroUnit(HeroRef mainHero, HeroRef target, bool isEnemy)
         {
-            string format = StringTable.GetString(34, 0, 757292);
+            string format = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
             labelName.text = string.Format(TEXT_FORMAT, string.Format(format, target.get().getLevel()), target.get().Name);
 
             var iconName = Logic.Heroes.GetHeroPortraitIconName((PParamData_One._ID_Hero)target.get().PParamID, target.get().SecondClassID);

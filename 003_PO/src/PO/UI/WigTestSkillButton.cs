@@ -52,7 +52,7 @@ namespace PO.UI
 					ButtonHandler.Click(buttons[i], _OnTouchButton);
 
 					Property prop = SingletonMB<World>.Instance.getSkillPropertyContainer(0).testSkillProperties[i];
-					labels[i].text = StringTable.GetString(32, 0, prop.getRawSkillData().ID);
+					labels[i].text = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, prop.getRawSkillData().ID);
 				}
 			}
 		}

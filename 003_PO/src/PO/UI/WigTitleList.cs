@@ -97,8 +97,8 @@ namespace PO.UI
 			if (data == null)
 				return;
 			
-			string strName = StringTable.GetString(1, 0, data.ID);
-			string strDesc = StringTable.GetString(1, 1, data.ID);
+			string strName = StringTable.GetString((int)PParam._Table_ID.Achievement, 0, data.ID);
+			string strDesc = StringTable.GetString((int)PParam._Table_ID.Achievement, 1, data.ID);
 			int conditionAmount = data.ConditionAmount;
 
 			UILabel resultTxt = Utility.findChildComponent<UILabel>(this._popup, "Title");

@@ -270,7 +270,7 @@ namespace PO.UI
 				return;
 			}
 
-            string titleName = StringTable.GetString(35, 0, bonusList[0].Index);
+            string titleName = StringTable.GetString((int)PParam._Table_ID.TitleBonus, 0, bonusList[0].Index);
 			this.PopupName.text = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_TITLE_POPUP_NAME, titleName);
 			
 			int calcBonus = 0;

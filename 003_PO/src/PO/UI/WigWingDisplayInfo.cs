@@ -91,7 +91,7 @@ namespace PO.UI
 			
 			string enchantLevelStr = string.Format(StringTable.GetString(300500), _wingData.EnchantLevel);
 
-			_wingName.text = string.Format("[{0}]{1} {2}[-]", Config.TxtGradeColors[grade], enchantLevelStr, StringTable.GetString(37, 0, _wingData.PParamID));
+			_wingName.text = string.Format("[{0}]{1} {2}[-]", Config.TxtGradeColors[grade], enchantLevelStr, StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, _wingData.PParamID));
 		}
 
 		private void _setWingGrade()

@@ -360,7 +360,7 @@ namespace PO.UI
 					itemStack = 0;
 				}
 
-				string descFormat = StringTable.GetString(14, 0, periodEndItem.Data.ID);
+				string descFormat = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, periodEndItem.Data.ID);
 				messageBox.SetSlot(descFormat, periodEndItem.Data.IconName, periodEndItem.Data.Grade, itemStack );
 
 				messageBox.setButtonInfo( MessageBox.ButtonType._1, ()=> {

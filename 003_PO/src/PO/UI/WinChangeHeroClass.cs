@@ -99,10 +99,10 @@ namespace PO.UI
                 }
 
                 _changeClassTypeInfoList[i].Action_OnTouchType = new Action<WigChangeClassTypeInfo>(Action_OnTouchSubClassType);
-                string classname = StringTable.GetString(76, 0, secondClassData.ID);
+                string classname = StringTable.GetString((int)PParam._Table_ID.SecondClass, 0, secondClassData.ID);
                 _changeClassTypeInfoList[i].SetClassName(classname);
 
-                string comment = StringTable.GetString(76, 2, secondClassData.ID);
+                string comment = StringTable.GetString((int)PParam._Table_ID.SecondClass, 2, secondClassData.ID);
                 _changeClassTypeInfoList[i].SetClassComment(comment);
 
                 // The illustration comes from the first class that resolves; later classes do not
@@ -292,11 +292,11 @@ namespace PO.UI
                 Utility.findChildComponent<UITexture>(obj_newSkillInfo, "TextureIcon").mainTexture = texture;
 
                 // 스킬 이름 표시
-                string skillName = StringTable.GetString(32, 0, (int)skillIDList[i]);
+                string skillName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, (int)skillIDList[i]);
                 Utility.findChildComponent<UILabel>(obj_newSkillInfo, "LabelName").text = skillName;
 
                 // 스킬 설명 표시
-                string skillDesc = StringTable.GetString(32, 1, (int)skillIDList[i]);
+                string skillDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, (int)skillIDList[i]);
                 Utility.findChildComponent<UILabel>(obj_newSkillInfo, "LabelDesc").text = skillDesc;
             }
             // The table is repositioned right away so reused and new rows are laid out in the same
@@ -341,8 +341,8 @@ namespace PO.UI
                 return;
             }
 
-            string name = StringTable.GetString(76, 0, secondClassData.ID);
-            string desc = StringTable.GetString(76, 1, secondClassData.ID);
+            string name = StringTable.GetString((int)PParam._Table_ID.SecondClass, 0, secondClassData.ID);
+            string desc = StringTable.GetString((int)PParam._Table_ID.SecondClass, 1, secondClassData.ID);
 
             SetSecondClassDescription(name, desc);
 

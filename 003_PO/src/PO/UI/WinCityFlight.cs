@@ -227,14 +227,14 @@ namespace PO.UI
         {
             this._grid.InitData(null);
             this._grid.ClearItem(false);
-            string pointName = StringTable.GetString(4, 0, this._listCurrNpcPathData[0].ID);
+            string pointName = StringTable.GetString((int)PParam._Table_ID.CityFlightPathInfo, 0, this._listCurrNpcPathData[0].ID);
             this._lblCurrPoint.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CITY_FLIGHT_CURRENT_POSITION, new object[] { pointName });
             for (int i = 0; i < this._listCurrNpcPathData.Count; i++)
             {
                 CityFlightSlotInfo slotInfo = new CityFlightSlotInfo();
                 slotInfo.Index = i;
-                slotInfo.startPointName = StringTable.GetString(4, 0, this._listCurrNpcPathData[i].ID);
-                slotInfo.destPointName = StringTable.GetString(4, 1, this._listCurrNpcPathData[i].ID);
+                slotInfo.startPointName = StringTable.GetString((int)PParam._Table_ID.CityFlightPathInfo, 0, this._listCurrNpcPathData[i].ID);
+                slotInfo.destPointName = StringTable.GetString((int)PParam._Table_ID.CityFlightPathInfo, 1, this._listCurrNpcPathData[i].ID);
                 slotInfo.costType = this._listCurrNpcPathData[i].CostType;
                 slotInfo.costParam = this._listCurrNpcPathData[i].CostParam;
                 slotInfo.costValue = this._listCurrNpcPathData[i].CostValue;
@@ -354,7 +354,7 @@ namespace PO.UI
             }
             else
             {
-                string pointName = StringTable.GetString(4, 1, this._listCurrNpcPathData[this._selctIndex].ID);
+                string pointName = StringTable.GetString((int)PParam._Table_ID.CityFlightPathInfo, 1, this._listCurrNpcPathData[this._selctIndex].ID);
                 MessageBox box = SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_BOX_CITY_FLIGHT_TITLE), StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_BOX_CITY_FLIGHT_TRANSPORT, new object[] { pointName }), eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
                 box.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_YES), delegate
                 {

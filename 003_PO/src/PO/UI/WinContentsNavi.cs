@@ -174,7 +174,7 @@ namespace PO.UI
             }
             else
             {
-                _title.text = paramContentsControll == null ? string.Empty : StringTable.GetString(38, 0, paramContentsControll.ID);
+                _title.text = paramContentsControll == null ? string.Empty : StringTable.GetString((int)PParam._Table_ID.ContentsControll, 0, paramContentsControll.ID);
 
                 _rewardItemSlotPrefabInstantiater.gameObject.SetActive(false);
                 _contentsObject.SetActive(true);
@@ -337,7 +337,7 @@ namespace PO.UI
 
             _currentDataOpenCondition = PParam.Instance.GetData_OpenCondition(_currentCellData.tabIndex);
 
-            _title.text = StringTable.GetString(72, 0, _currentCellData.tabIndex);
+            _title.text = StringTable.GetString((int)PParam._Table_ID.OpenCondition, 0, _currentCellData.tabIndex);
 
             _UpdateSelectedUI();
             _UpdateBadge();
@@ -723,11 +723,11 @@ namespace PO.UI
             {
                 var paramContentsControll = PParam.Instance.GetData_ContentsControll(contentsNaviBlockInfo.pparam.ContentsBlockID);
 
-                string contentsName = StringTable.GetString(38, 0, paramContentsControll.ID);
+                string contentsName = StringTable.GetString((int)PParam._Table_ID.ContentsControll, 0, paramContentsControll.ID);
                 string contentsBody = string.Format("{0}. {1}", contentsNaviBlockInfo.pparam.ContentsBlockIndex, contentsName);
 
                 _selectBlockTitle.text = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_CONTENTSVIEW_BLOCK_STEP), contentsBody);
-                _selectBlockDesc.text = StringTable.GetString(73, 0, contentsNaviBlockInfo.pparam.Index);
+                _selectBlockDesc.text = StringTable.GetString((int)PParam._Table_ID.ContentsBlockInfo, 0, contentsNaviBlockInfo.pparam.Index);
 
                 // The open quest depends on the player's alliance. A quest id of 0 means that the
                 // block opens by level only.
@@ -745,19 +745,19 @@ namespace PO.UI
                     int recommadLv;
                     if (Account.Instance.CurrentAlliance == AllianceType.Arkand)
                     {
-                        string questName = StringTable.GetString(78, 1, questId);
+                        string questName = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, questId);
                         var paramQuestMain = PParam.Instance.GetData_QuestMain_Arkand(questId);
                         questBody = string.Format("[{0} {1}]", paramQuestMain.QuestNum, questName);
                         recommadLv = paramQuestMain.RecommandLv;
-                        mapName = StringTable.GetString(17, 0, paramQuestMain.StartMapID);
+                        mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, paramQuestMain.StartMapID);
                     }
                     else
                     {
-                        string questName = StringTable.GetString(79, 1, questId);
+                        string questName = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, questId);
                         var paramQuestMain = PParam.Instance.GetData_QuestMain_Belzebue(questId);
                         questBody = string.Format("[{0} {1}]", paramQuestMain.QuestNum, questName);
                         recommadLv = paramQuestMain.RecommandLv;
-                        mapName = StringTable.GetString(17, 0, paramQuestMain.StartMapID);
+                        mapName = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, paramQuestMain.StartMapID);
                     }
 
 

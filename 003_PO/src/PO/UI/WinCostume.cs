@@ -743,7 +743,7 @@ namespace PO.UI
 			{
 				// An active outfit's name is prefixed with its enchant level from a format string;
 				// an inactive one shows the name alone.
-				string costumeName = StringTable.GetString(5, 0, costumeCardItemData.pparamData.ID);
+				string costumeName = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, costumeCardItemData.pparamData.ID);
 				if (costumeCardItemData.isActive == true)
 				{
 					string enchant = string.Format(StringTable.GetString(300500), costumeCardItemData.costumeData.EnchantLevel);

@@ -430,8 +430,8 @@ namespace PO.UI
                     {
                         isSuccess = true;
 
-                        string mosnterName = StringTable.GetString(18, 0, monsterPParamData.ID);
-                        string monsterLvString = StringTable.GetString(34, 0, 757292);
+                        string mosnterName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monsterPParamData.ID);
+                        string monsterLvString = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                         string monsterLabel = string.Format(MONSTER_NAME_INFO_FORMAT, string.Format(monsterLvString, monsterPParamData.Level), mosnterName);
 
                         SingletonMB<World>.Instance.AutoPlayManager.CreateNavMove((_ID_Map)mapPparamData.ID, areaRaidBoss.getPosition(), monsterLabel, 2.0f, false, null);
@@ -462,8 +462,8 @@ namespace PO.UI
                     {
                         isSuccess = true;
 
-                        string mosnterName = StringTable.GetString(18, 0, monsterPParamData.ID);
-                        string monsterLvString = StringTable.GetString(34, 0, 757292);
+                        string mosnterName = StringTable.GetString((int)PParam._Table_ID.Monster, 0, monsterPParamData.ID);
+                        string monsterLvString = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
                         string monsterLabel = string.Format(MONSTER_NAME_INFO_FORMAT, string.Format(monsterLvString, monsterPParamData.Level), mosnterName);
 
                         SingletonMB<World>.Instance.AutoPlayManager.CreateNavMove((_ID_Map)mapPparamData.ID, areaRaidBoss.getPosition(), monsterLabel, 2.0f, false, null);
@@ -534,7 +534,7 @@ namespace PO.UI
             }
             
             string teleportTitle = StringTable.GetString(877211);
-            string teleportDesc = StringTable.GetString(877209, StringTable.GetString(17, 0, mapPParamId));
+            string teleportDesc = StringTable.GetString(877209, StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, mapPParamId));
 
             var msgBox = SingletonMB<MessageBoxManager>.Instance.Show(teleportTitle, teleportDesc, eMessageBox.YesNo);
             msgBox.setButtonInfo(MessageBox.ButtonType._1, () =>

@@ -39,7 +39,7 @@ namespace PO.UI
         {
             _isInitialized = true;
             // 타이틀.
-            _labelTitle.text = StringTable.GetString(66, 0, (int)guideInfoID);
+            _labelTitle.text = StringTable.GetString((int)PParam._Table_ID.GuideInfo, 0, (int)guideInfoID);
 
             // 가이드 리스트.
             List<PParam3.PParamData_One.Data_GuideList> guideList = PParam.FindDataList<int,PParam3.PParamData_One.Data_GuideList>(PParam.Instance.GetAllData_GuideList(),(PParam3.PParamData_One.Data_GuideList v)=> { return (v.GuideListGroup == (int)guideInfoID); });
@@ -75,7 +75,7 @@ namespace PO.UI
                 WigGuideMainTab goWigGuideMainTab = goTab.GetComponent<WigGuideMainTab>();
 
                 // 타이틀.
-                string title = StringTable.GetString(67, 0, guide.Index);
+                string title = StringTable.GetString((int)PParam._Table_ID.GuideList, 0, guide.Index);
 
                 // 탭 아이콘.
                 string tabIcon = guide.GuideListIcon;

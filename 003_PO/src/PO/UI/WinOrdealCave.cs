@@ -290,7 +290,7 @@ namespace PO.UI
             }
 
             Data_Monster dataMonster  = PParam.Instance.GetData_Monster(dungeonInfo.RepresentMonster);
-            string MonsterName  = StringTable.GetString(18, 0, dataMonster.ID);
+            string MonsterName  = StringTable.GetString((int)PParam._Table_ID.Monster, 0, dataMonster.ID);
             string monsterLevel = string.Format(StringTable.GetString(300500), dataMonster.Level);
             _bossInfo.text = string.Format("{0} {1}", monsterLevel, MonsterName);
 

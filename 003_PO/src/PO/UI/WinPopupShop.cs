@@ -208,7 +208,7 @@ namespace PO.UI
 
             // String table 24 is looked up by the shop's ID, so the title follows the shop rather
             // than the group.
-            _titleLabel.text = StringTable.GetString(24, 0, _currentDataShopBase.ID);
+            _titleLabel.text = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, _currentDataShopBase.ID);
 
             PParam3.PParamData_One.Data_ShopGroup shopGroupData = PParam.Instance.GetData_ShopGroup(shopGroupIndex);
             // The advice ID is read through a closure each time it is needed. It captures this
@@ -775,7 +775,7 @@ namespace PO.UI
                     //sale_goods_preview_desc = 보유 재화를 차감하고 획득하는 상태이며, 구매시 아래의 확률로 보상을 획득합니다.
                     ShopPreviewPackage packageInfo = SingletonMB<World>.Instance.getMainUI().CreateUI<ShopPreviewPackage>("UIPrefab_ShopPreviewPackage", Manager.Layer.MIDDLE, 0, "");
                     int idx = (int)itemParam;
-                    string packName = StringTable.GetString(14, 0, item.ID);
+                    string packName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.ID);
                     string desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_GOODS_PREVIEW_DESC);
 
                     CurrencyType cType = CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam);

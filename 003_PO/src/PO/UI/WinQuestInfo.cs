@@ -577,7 +577,7 @@ namespace PO.UI
             }
             else
             {
-                mapTitle = StringTable.GetString(17, 0, quest.GetTargetMapID());
+                mapTitle = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, quest.GetTargetMapID());
             }
 
             var txt = new System.Text.StringBuilder();

@@ -132,7 +132,7 @@ namespace PO.UI
                 _winFrame.SetHelpAdviceIDSetter(() => (PParam3.PParamData_One._ID_Advice)_dataShopGroup.Advice);
            
             // 開啟後的初始化
-            _titleLabel.text         = StringTable.GetString(23, 0, _dataShopGroup.Index);
+            _titleLabel.text         = StringTable.GetString((int)PParam._Table_ID.ShopGroup, 0, _dataShopGroup.Index);
             // The index must be stored before the cells are built, because each cell copies it.
             _currentShopGroupIndex   = shopGroupIndex;
             // The purchase flag is cleared on each Init so an earlier purchase does not trigger

@@ -414,7 +414,7 @@ namespace PO.UI
                     else
                     {
                         _shortCutTabInfos[i].buttonObject.SetActive(true);
-                        _shortCutTabInfos[i].title.text = StringTable.GetString(24, 0, shortcutShopIDs[i]);
+                        _shortCutTabInfos[i].title.text = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, shortcutShopIDs[i]);
                         _shortCutTabInfos[i].shopID = shortcutShopIDs[i];
                         _shortCutTabInfos[i].activeObject.SetActive(shortcutShopIDs[i] == shopID);
                         _shortCutTabInfos[i].deactiveObject.SetActive(shortcutShopIDs[i] != shopID);
@@ -450,7 +450,7 @@ namespace PO.UI
             {
                 iosStr = "Google";                
             }
-            _titleLabel.text = string.Format("{0}({1})", StringTable.GetString(24, 0, _currentDataShopBase.ID), iosStr);
+            _titleLabel.text = string.Format("{0}({1})", StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, _currentDataShopBase.ID), iosStr);
 
             //도움말
             var shopGroupData = PParam.Instance.GetData_ShopGroup(shopGroupIndex);
@@ -1028,12 +1028,12 @@ namespace PO.UI
                 if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)
                 {
                     closeReason_00 = PParam.Instance.GetData_QuestMain_Arkand(contentsInfo.RequireQuestID).QuestNum;
-                    storyTypeStr = StringTable.GetString(78, 1, contentsInfo.RequireQuestID);
+                    storyTypeStr = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, contentsInfo.RequireQuestID);
                 }
                 else if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
                 {
                     closeReason_00 = PParam.Instance.GetData_QuestMain_Belzebue(contentsInfo.RequireQuestID).QuestNum;
-                    storyTypeStr = StringTable.GetString(79, 1, contentsInfo.RequireQuestID);
+                    storyTypeStr = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, contentsInfo.RequireQuestID);
                 }
 
                 closeReason_01 = string.Format(StringTable.GetString(209706), contentsInfo.RequireOpenLevel, storyTypeStr);
@@ -1045,11 +1045,11 @@ namespace PO.UI
                 string storyTypeStr = string.Empty;
                 if(Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand) {
                     closeReason_00 = PParam.Instance.GetData_QuestMain_Arkand(contentsInfo.RequireQuestID).QuestNum;
-                    storyTypeStr = StringTable.GetString(78, 1, contentsInfo.RequireQuestID);
+                    storyTypeStr = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, contentsInfo.RequireQuestID);
                 }
                 else if(Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue) {
                     closeReason_00 = PParam.Instance.GetData_QuestMain_Belzebue(contentsInfo.RequireQuestID).QuestNum;
-                    storyTypeStr = StringTable.GetString(79, 1, contentsInfo.RequireQuestID);
+                    storyTypeStr = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, contentsInfo.RequireQuestID);
                 }
 
                 closeReason_01 = string.Format(StringTable.GetString(113634), storyTypeStr);
@@ -1707,7 +1707,7 @@ namespace PO.UI
                 {
                     var shopPreviewPackage = World.Instance.getMainUI().CreateUI<ShopPreviewPackage>("UIPrefab_ShopPreviewPackage", Manager.Layer.MIDDLE);
                     var itemid = (int)itemId;
-                    var title = StringTable.GetString(14, 0, item.ID);
+                    var title = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, item.ID);
                     var desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_SHOP_GOODS_PREVIEW_DESC);
                     CurrencyType curType = CurrencyContainer.ConvertToCurrencyType(goodsType, goodsParam);
 

@@ -828,7 +828,7 @@ namespace PO.UI
 
 		private void _setProgressRate()
 		{
-			var strLV = StringTable.GetString(34, 0, 757292);
+			var strLV = StringTable.GetString((int)PParam._Table_ID.TextTable, (int)PParam_TextTable._Column.Desc, 757292);
 			_progressLv.text = string.Format(strLV, _imprintLevel);
 			// For the max level, _imprintMAXEXP is set to 1 by the table, and the slider is forced
 			// to full below whatever the ratio gives. A _imprintMAXEXP of 0 would give a

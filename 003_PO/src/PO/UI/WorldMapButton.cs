@@ -40,7 +40,7 @@ namespace PO.UI
         {
             // The label comes from string table 17, indexed by the map id, so it uses the alliance
             // at the time of Awake.
-            nameLabel.text = StringTable.GetString(17, 0, (int)MapID);
+            nameLabel.text = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)MapID);
         }
 
         /// <summary>
