@@ -851,22 +851,22 @@ namespace PO
 			// The ratio stat is in units of 1/10000, so a ratio of 1500 adds 15%. Example: str 200
 			// with ratio 1500 gives 200 + (long)(200 * 0.15) = 230, and the fractional part is
 			// dropped.
-			var str_r = str + (long)((str) * (getStat(PParamData_One._ID_StatInfo.STAT_StrengthRatio) * 0.0001f));
+			var str_r = str + (long)((str) * (getStat(PParamData_One._ID_StatInfo.STAT_StrengthRatio) * Constants.DIVIDE_VALUE));
 			setStat(PParamData_One._ID_StatInfo.STAT_Strength, str_r);
 
 			var dex_pl = getStat(PParamData_One._ID_StatInfo.STAT_DexterityPerLevel);
 			var dex = (getStat(PParamData_One._ID_StatInfo.STAT_DexterityBase) + (dex_pl * (level - 1)) + getStat(PParamData_One._ID_StatInfo.STAT_DexterityAdd));
-			var dex_r = dex + (long)((dex) * (getStat(PParamData_One._ID_StatInfo.STAT_DexterityRatio) * 0.0001f));
+			var dex_r = dex + (long)((dex) * (getStat(PParamData_One._ID_StatInfo.STAT_DexterityRatio) * Constants.DIVIDE_VALUE));
 			setStat(PParamData_One._ID_StatInfo.STAT_Dexterity, dex_r);
 
 			var vit_pl = getStat(PParamData_One._ID_StatInfo.STAT_VitalityPerLevel);
 			var vit = (getStat(PParamData_One._ID_StatInfo.STAT_VitalityBase) + (vit_pl * (level - 1)) + getStat(PParamData_One._ID_StatInfo.STAT_VitalityAdd));
-			var vit_r = vit + (long)((vit) * (getStat(PParamData_One._ID_StatInfo.STAT_VitalityRatio) * 0.0001f));
+			var vit_r = vit + (long)((vit) * (getStat(PParamData_One._ID_StatInfo.STAT_VitalityRatio) * Constants.DIVIDE_VALUE));
 			setStat(PParamData_One._ID_StatInfo.STAT_Vitality, vit_r);
 			
 			var int_pl = getStat(PParamData_One._ID_StatInfo.STAT_IntelligencePerLevel);
 			var intelligence = (getStat(PParamData_One._ID_StatInfo.STAT_IntelligenceBase) + (int_pl * (level - 1)) + getStat(PParamData_One._ID_StatInfo.STAT_IntelligenceAdd));
-			var intelligence_r = intelligence + (long)((intelligence) * (getStat(PParamData_One._ID_StatInfo.STAT_IntelligenceRatio) * 0.0001f));
+			var intelligence_r = intelligence + (long)((intelligence) * (getStat(PParamData_One._ID_StatInfo.STAT_IntelligenceRatio) * Constants.DIVIDE_VALUE));
 			setStat(PParamData_One._ID_StatInfo.STAT_Intelligence, intelligence_r);
 		}
 		
@@ -876,7 +876,7 @@ namespace PO
 			// (ratio + correction of ratio) / 10000). Example: base 1000, add 200, ratio 2500 and
 			// no corrections give 1200 * 1.25 = 1500. The product is computed in float and
 			// truncated toward zero when cast to long.
-			var result = (long)((getStat(base_stat) + _getCV(base_stat) + getStat(add_stat) + _getCV(add_stat)) * (1.0f + (getStat(ratio_stat) + _getCV(ratio_stat)) * 0.0001f));
+			var result = (long)((getStat(base_stat) + _getCV(base_stat) + getStat(add_stat) + _getCV(add_stat)) * (1.0f + (getStat(ratio_stat) + _getCV(ratio_stat)) * Constants.DIVIDE_VALUE));
 			setStat(target_stat, result);
 		}
 

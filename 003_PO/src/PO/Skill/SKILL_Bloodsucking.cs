@@ -11,7 +11,7 @@ namespace PO.Skill
         {
             var skillData = skill_property.getRawSkillData();
             // CustomParam_1 is scaled by 0.0001, e.g. 20000 gives 2.0 units of back step.
-            _moveToBackDist = skillData.CustomParam_1 * 0.0001f;
+            _moveToBackDist = skillData.CustomParam_1 * Constants.DIVIDE_VALUE;
         }
 
         protected override void _updateInstant(float elapsed_time)

@@ -23,12 +23,12 @@ namespace PO.Skill
         {
             PParam3.PParamData_One.Data_Skill skillData = skill_property.getRawSkillData();
 
-            _moveDist = (float)skillData.CustomParam_1 * 0.0001f;
-            float dontMoveDist = skillData.CustomParam_2 * 0.0001f;
+            _moveDist = (float)skillData.CustomParam_1 * Constants.DIVIDE_VALUE;
+            float dontMoveDist = skillData.CustomParam_2 * Constants.DIVIDE_VALUE;
 
             // A CustomParam_3 of 0 keeps the 0.3 s default move time.
             if(skillData.CustomParam_3 != 0)
-                _moveTime = (float)skillData.CustomParam_3 * 0.0001f;
+                _moveTime = (float)skillData.CustomParam_3 * Constants.DIVIDE_VALUE;
 
             // The distance is kept squared so it can be compared with sqrMagnitude without a
             // square root.

@@ -23,7 +23,7 @@ namespace PO.Skill
             : base(caster, casting_info, skill_property)
         {
             PParam3.PParamData_One.Data_Skill skillData = skill_property.getRawSkillData();
-            _moveToBackDist = (float)skillData.CustomParam_1 * 0.0001f;
+            _moveToBackDist = (float)skillData.CustomParam_1 * Constants.DIVIDE_VALUE;
             _explosionFXName = skillData.CustomStringParam_1;
         }
 

@@ -13,7 +13,7 @@ namespace PO.Skill
             PParam3.PParamData_One.Data_Skill skill_data = skill_property.getRawSkillData();
             // The table value is stored in units of 1/10000, so 20000 becomes 2. This replaces the
             // default of 2.
-            _distToHalfPosition = skill_data.CustomParam_1 * 0.0001f;
+            _distToHalfPosition = skill_data.CustomParam_1 * Constants.DIVIDE_VALUE;
         }
         #endregion // CONSTRUCTOR
 

@@ -14,7 +14,7 @@ namespace PO.Skill
             PParam3.PParamData_One.Data_Skill skill_data = skill_property.getRawSkillData();
             // The table value is in units of 1/10000 per second, so 20000 becomes 2 units per
             // second.
-            _moveDistPerSec = skill_data.CustomParam_1 * 0.0001f;
+            _moveDistPerSec = skill_data.CustomParam_1 * Constants.DIVIDE_VALUE;
             // The direction is captured once, so turning mid-skill does not change the drift.
             dir = _caster.get().getDirection();
         }

@@ -192,7 +192,7 @@ namespace PO.UI
 
             // Boss damage scores one point per 10000 damage, rounded down; for example 123456
             // damage gives 12.
-            float bossScore = resultInfo.myPoint.BossDamage * 0.0001f;
+            float bossScore = resultInfo.myPoint.BossDamage * Constants.DIVIDE_VALUE;
             bossScore = Mathf.Floor(bossScore);
 
             // Summed as float because boss score is a float; the result is shown as the total

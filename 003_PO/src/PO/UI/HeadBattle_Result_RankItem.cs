@@ -37,7 +37,7 @@ namespace PO.UI
             int fNpcAssistScore = _boardRankData.Point.NpcAssist * SharedConstants.RVR_GREATBATTLE_ELITE_ASSIST_POINT;
             // Boss damage counts one point per 10000 damage, rounded down: 25999 damage gives
             // 2.5999, floored to 2.
-            float _daemageScore = _boardRankData.Point.BossDamage * 0.0001f;
+            float _daemageScore = _boardRankData.Point.BossDamage * Constants.DIVIDE_VALUE;
             _daemageScore = Mathf.Floor(_daemageScore);
 
             // The int terms are promoted to float here, so very large totals can lose precision
