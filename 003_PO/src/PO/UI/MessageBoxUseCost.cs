@@ -110,13 +110,13 @@ namespace PO.UI
 			{
 				this.objectDesc.transform.SetLocalPositionY(87f);
 				component.height = 111;
-				UILabel componentInChildren = this.warning.GetComponentInChildren<UILabel>(true);
-				UISprite componentInChildren2 = this.warning.GetComponentInChildren<UISprite>(true);
+				UILabel warningLabel = this.warning.GetComponentInChildren<UILabel>(true);
+				UISprite warningIcon = this.warning.GetComponentInChildren<UISprite>(true);
 				// The warning icon is hidden here, and the computed offsets are not applied.
-				componentInChildren2.gameObject.SetActive(false);
-				componentInChildren.text = warningDesc;
-				float num = (componentInChildren.printedSize.x + (float)componentInChildren2.width + 10f) / 2f;
-				float num2 = (float)componentInChildren.spacingY / 2f;
+				warningIcon.gameObject.SetActive(false);
+				warningLabel.text = warningDesc;
+				float centerOffsetX = (warningLabel.printedSize.x + (float)warningIcon.width + 10f) / 2f;
+				float halfSpacingY = (float)warningLabel.spacingY / 2f;
 			}
 		}
 	}

@@ -261,25 +261,25 @@ namespace PO.UI
 			{
 				state = ModeItem.State.Close;
 			}
-			string text = string.Empty;
+			string signalSpriteName = string.Empty;
 			UITexture uITexture = Utility.findChildComponent<UITexture>(base.gameObject, "TexBG", true);
 			this._labelOpenCondtion_2.gameObject.SetActive(false);
 			if (state == ModeItem.State.Open)
 			{
-				text = "icon_entry_on";
+				signalSpriteName = "icon_entry_on";
 				uITexture.SetGray(false);
-				bool flag = BadgeManager.Contain(BadgeType.Contents, (int)this.contentsType);
-				bool flag2 = this._getActiveBadge();
+				bool hasNewContents = BadgeManager.Contain(BadgeType.Contents, (int)this.contentsType);
+				bool hasActiveBadge = this._getActiveBadge();
 				// A "new" badge beats the ticket badge: New if any new content is flagged,
 				// otherwise Always if the player holds this mode's ticket.
-				bool flag3 = flag || flag2;
-				bool flag4 = this._checkTicketByMode(this._modeType);
+				bool showNewBadge = hasNewContents || hasActiveBadge;
+				bool hasTicket = this._checkTicketByMode(this._modeType);
 				BadgeState badgeState = BadgeState.Hide;
-				if (flag3)
+				if (showNewBadge)
 				{
 					badgeState = BadgeState.New;
 				}
-				else if (flag4)
+				else if (hasTicket)
 				{
 					badgeState = BadgeState.Always;
 				}
@@ -356,10 +356,10 @@ namespace PO.UI
 						// With no live event, fall back to the static schedule table for this
 						// event type to find when it next starts.
 						List<PParamData_One.Data_OpenEventInfo> list = PParam.FindDataList<int, PParamData_One.Data_OpenEventInfo>(PParam.GetAllData_OpenEventInfo(), (PParamData_One.Data_OpenEventInfo v) => v.Type == (int)openEventType);
-						bool flag5 = list != null && 0 < list.Count;
+						bool hasScheduledEvents = list != null && 0 < list.Count;
 						// The non-short-circuit & means the list lookup has already run whether or
 						// not the type is OET_NoneType.
-						if (openEventType != PParamData_One.OpenEventType.OET_NoneType & flag5)
+						if (openEventType != PParamData_One.OpenEventType.OET_NoneType & hasScheduledEvents)
 						{
 							DateTime nextEventTime = Singleton<Account>.Instance.OpenEventContainer.GetNextEventTime(list);
 							this._timerModeRemainTimeSec = (int)((nextEventTime - utcNow).TotalSeconds);
@@ -379,7 +379,7 @@ namespace PO.UI
 			}
 			else if (state == ModeItem.State.Close)
 			{
-				text = "icon_entry_off";
+				signalSpriteName = "icon_entry_off";
 				uITexture.SetGray(true);
 				this._badge.SetBadge(BadgeState.Hide);
 				this._labelName.color = new UnityEngine.Color(0.5f, 0.5f, 0.5f);
@@ -388,31 +388,31 @@ namespace PO.UI
 				if (!contentsInfo.IsCheckQuest)
 				{
 					string arg = string.Empty;
-					string text2 = string.Empty;
+					string questTitle = string.Empty;
 					if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Arkand)
 					{
 						PParamData_One.Data_QuestMain_Arkand data_QuestMain_Arkand = PParam.Instance.GetData_QuestMain_Arkand(contentsInfo.RequireQuestID);
 						arg = data_QuestMain_Arkand.QuestNum;
-						text2 = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, data_QuestMain_Arkand.ID);
+						questTitle = StringTable.GetString((int)PParam._Table_ID.QuestMain_Arkand, (int)PParam_QuestMain_Arkand._Column.Title, data_QuestMain_Arkand.ID);
 					}
 					else if (Singleton<Account>.Instance.CurrentAlliance == AllianceType.Belzabue)
 					{
 						PParamData_One.Data_QuestMain_Belzebue data_QuestMain_Belzebue = PParam.Instance.GetData_QuestMain_Belzebue(contentsInfo.RequireQuestID);
 						arg = data_QuestMain_Belzebue.QuestNum;
-						text2 = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, data_QuestMain_Belzebue.ID);
+						questTitle = StringTable.GetString((int)PParam._Table_ID.QuestMain_Belzebue, (int)PParam_QuestMain_Belzebue._Column.Title, data_QuestMain_Belzebue.ID);
 					}
 					// With a quest number, the number goes on the first label and the condition
 					// sentence on the second; otherwise the sentence alone goes on the first
 					// label.
-					string text3 = string.Format(StringTable.GetString(113634), text2);
+					string openCondition = string.Format(StringTable.GetString(113634), questTitle);
 					if (string.IsNullOrEmpty(arg))
 					{
-						this._labelOpenCondtion.text = text3;
+						this._labelOpenCondtion.text = openCondition;
 					}
 					else
 					{
 						this._labelOpenCondtion.text = arg;
-						this._labelOpenCondtion_2.text = text3;
+						this._labelOpenCondtion_2.text = openCondition;
 						this._labelOpenCondtion_2.gameObject.SetActive(true);
 					}
 					this._labelOpenCondtion.enabled = true;
@@ -421,8 +421,8 @@ namespace PO.UI
 				{
 					if (this._modeType == ModeItem.ModeItemType.GuildDungeon)
 					{
-						string @string = StringTable.GetString(PParamData_One._ID_TextTable.T_BUTTON_GUILD_DUNGEON_CONDITION_DISCORD);
-						this._labelOpenCondtion.text = @string;
+						string conditionText = StringTable.GetString(PParamData_One._ID_TextTable.T_BUTTON_GUILD_DUNGEON_CONDITION_DISCORD);
+						this._labelOpenCondtion.text = conditionText;
 					}
 					else if (this._modeType == ModeItem.ModeItemType.Infinity_Tower)
 					{
@@ -430,20 +430,20 @@ namespace PO.UI
 					}
 					else
 					{
-						string text4 = string.Format(StringTable.GetString(PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), contentsInfo.RequireOpenLevel);
-						this._labelOpenCondtion.text = text4;
+						string openCondition = string.Format(StringTable.GetString(PParamData_One._ID_TextTable.T_CONTENTS_OPEN_CONDITION_LEVEL), contentsInfo.RequireOpenLevel);
+						this._labelOpenCondtion.text = openCondition;
 					}
 					this._labelOpenCondtion.enabled = true;
 				}
 			}
 			else
 			{
-				text = "icon_entry_off";
+				signalSpriteName = "icon_entry_off";
 				uITexture.SetGray(true);
 				this._badge.SetBadge(BadgeState.Hide);
 				this._labelName.color = new UnityEngine.Color(0.5f, 0.5f, 0.5f);
 			}
-			this._spriteEnterableSignal.spriteName = text;
+			this._spriteEnterableSignal.spriteName = signalSpriteName;
 			// Exactly one of the three state roots is active, and GetState reads the state back
 			// from these flags.
 			this._objOpenState.SetActive(ModeItem.State.Open == state);

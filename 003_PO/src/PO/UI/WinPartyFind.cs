@@ -169,18 +169,18 @@ namespace PO.UI
             {
                 if (Utility.CheckString(this._inputForFind.value, CheckValidString.CHECK_SPECIAL_CHARACTER, false) == CheckValidString.CHECK_SPECIAL_CHARACTER)
                 {
-                    int num = 0;
+                    int noticeTextID = 0;
                     if (this._currentDisplay == PO.UI.WinPartyFind.DisplayCategory.RecommandHero)
                     {
-                        num = 0x1a3aa;
+                        noticeTextID = 0x1a3aa;
                     }
                     else
                     {
-                        num = 0x1b68a;
+                        noticeTextID = 0x1b68a;
                     }
                     string mainMsg = StringTable.GetString(0x39f3);
-                    string str3 = StringTable.GetString(num);
-                    SingletonMB<MessageBoxManager>.Instance.Show(mainMsg, str3, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+                    string noticeMessage = StringTable.GetString(noticeTextID);
+                    SingletonMB<MessageBoxManager>.Instance.Show(mainMsg, noticeMessage, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
                 }
                 else
                 {
@@ -467,8 +467,8 @@ namespace PO.UI
                 return -1;
             });
             this._uiReuseGridRecommandHero.ClearItem(false);
-            int num = (partyDataList.Count <= SHOW_LIST_COUNT) ? partyDataList.Count : SHOW_LIST_COUNT;
-            for (int i = 0; i < num; i++)
+            int showCount = (partyDataList.Count <= SHOW_LIST_COUNT) ? partyDataList.Count : SHOW_LIST_COUNT;
+            for (int i = 0; i < showCount; i++)
             {
                 PartyListCellData udata = new PartyListCellData();
                 udata.Index = i;
@@ -500,8 +500,8 @@ namespace PO.UI
                 return -1;
             });
             this._uiReuseGridRecommandParty.ClearItem(false);
-            int num = (list.Count <= SHOW_LIST_COUNT) ? list.Count : SHOW_LIST_COUNT;
-            for (int i = 0; i < num; i++)
+            int showCount = (list.Count <= SHOW_LIST_COUNT) ? list.Count : SHOW_LIST_COUNT;
+            for (int i = 0; i < showCount; i++)
             {
                 PartyListCellData udata = new PartyListCellData();
                 udata.Index = i;
@@ -585,14 +585,14 @@ namespace PO.UI
             }
             else if (this._currentDisplay == PO.UI.WinPartyFind.DisplayCategory.RecommandParty)
             {
-                List<PartyData> list2 = Singleton<Account>.Instance.PartyDataContainer.GetRecommandPartyListDataList();
-                this.BuildRecommandPartyList(list2, this._selectFilterType);
+                List<PartyData> recommendedParties = Singleton<Account>.Instance.PartyDataContainer.GetRecommandPartyListDataList();
+                this.BuildRecommandPartyList(recommendedParties, this._selectFilterType);
                 this._controller_Filter.gameObject.SetActive(true);
             }
             else
             {
-                List<PartyData> list3 = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList();
-                this.BuildManagementPartyList(list3);
+                List<PartyData> partyMembers = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList();
+                this.BuildManagementPartyList(partyMembers);
                 this.RefreshPartySettingInfo();
                 this._controller_Filter.gameObject.SetActive(false);
             }
@@ -606,10 +606,10 @@ namespace PO.UI
         public void RefreshPartySettingInfo()
         {
             List<PartyData> memberDataList = Singleton<Account>.Instance.PartyDataContainer.GetMemberDataList();
-            bool flag = (memberDataList != null) && (1 < memberDataList.Count);
-            bool flag2 = Singleton<Account>.Instance.PartyDataContainer.IsPartyLeader();
-            this._objBtnPartySetting.GetComponent<ButtonHandler>().IsEnabledWithColor = flag && flag2;
-            if (!flag)
+            bool hasParty = (memberDataList != null) && (1 < memberDataList.Count);
+            bool isLeader = Singleton<Account>.Instance.PartyDataContainer.IsPartyLeader();
+            this._objBtnPartySetting.GetComponent<ButtonHandler>().IsEnabledWithColor = hasParty && isLeader;
+            if (!hasParty)
             {
                 this._labelLvLimit.text = "- - -";
                 this._labelExposure.text = "- - -";
