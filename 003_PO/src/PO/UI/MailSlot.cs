@@ -318,36 +318,36 @@ namespace PO.UI
 		/// </summary>
 		private void _setDesc(int desc)
 		{
-			int num = 0;
-			string text = string.Empty;
-			byte type = this._refMailCellData.isServerMail ? this._serverMailData.Data.Rewards[num].Type : this._mailData.Data.Rewards[num].Type;
-			int num2 = this._refMailCellData.isServerMail ? this._serverMailData.Data.Rewards[num].Param : this._mailData.Data.Rewards[num].Param;
-			CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)type, num2);
+			int rewardIndex = 0;
+			string rewardName = string.Empty;
+			byte type = this._refMailCellData.isServerMail ? this._serverMailData.Data.Rewards[rewardIndex].Type : this._mailData.Data.Rewards[rewardIndex].Type;
+			int rewardParam = this._refMailCellData.isServerMail ? this._serverMailData.Data.Rewards[rewardIndex].Param : this._mailData.Data.Rewards[rewardIndex].Param;
+			CurrencyType currencyType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)type, rewardParam);
 			// Item, wing, costume and fairy names come from string tables keyed by the reward's
 			// Param; ride names come from ride data; other currencies use their cost-type name.
 			if (currencyType == CurrencyType.Item)
 			{
-				text = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, num2);
+				rewardName = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, rewardParam);
 			}
 			else if (currencyType == CurrencyType.Wing)
 			{
-				text = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, num2);
+				rewardName = StringTable.GetString((int)PParam._Table_ID.WingInfo, (int)PParam_WingInfo._Column.Name, rewardParam);
 			}
 			else if (currencyType == CurrencyType.Costume)
 			{
-				text = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, num2);
+				rewardName = StringTable.GetString((int)PParam._Table_ID.CostumeInfo, (int)PParam_CostumeInfo._Column.Name, rewardParam);
 			}
 			else if (currencyType == CurrencyType.Ride)
 			{
-				text = StringTable.GetString(PParam.Instance.GetData_RideInfo(num2).Name);
+				rewardName = StringTable.GetString(PParam.Instance.GetData_RideInfo(rewardParam).Name);
 			}
 			else if (currencyType == CurrencyType.Fairy)
 			{
-				text = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, num2);
+				rewardName = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, rewardParam);
 			}
 			else
 			{
-				text = StringTable.GetString(CurrencyContainer.GetCostTypeInfo(currencyType).Name);
+				rewardName = StringTable.GetString(CurrencyContainer.GetCostTypeInfo(currencyType).Name);
 			}
 			if (this._refMailCellData.isServerMail)
 			{
@@ -358,8 +358,8 @@ namespace PO.UI
 				}
 				this.CostInfoLabel.text = StringTable.GetString(desc, new object[]
 				{
-					text,
-					this._serverMailData.Data.Rewards[num].Amount.ToString("N0", Utility.GetCultureInfo())
+					rewardName,
+					this._serverMailData.Data.Rewards[rewardIndex].Amount.ToString("N0", Utility.GetCultureInfo())
 				});
 				return;
 			}
@@ -372,8 +372,8 @@ namespace PO.UI
 				}
 				this.CostInfoLabel.text = StringTable.GetString(desc, new object[]
 				{
-					text,
-					this._mailData.Data.Rewards[num].Amount.ToString("N0", Utility.GetCultureInfo())
+					rewardName,
+					this._mailData.Data.Rewards[rewardIndex].Amount.ToString("N0", Utility.GetCultureInfo())
 				});
 				return;
 			}

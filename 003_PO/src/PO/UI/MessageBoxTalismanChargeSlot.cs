@@ -116,22 +116,22 @@ namespace PO.UI
 		/// </summary>
 		private void _updateCost()
 		{
-			int value = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_001).Value;
-			int value2 = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_002).Value;
-			int num = 0;
+			int boxOpenCount001 = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_001).Value;
+			int boxOpenCount002 = PParam.Instance.GetData_ShareConstant((int)PParam3.PParamData_One._ID_ShareConstant.ONE_BOX_OPEN_CNT_002).Value;
+			int nextValue = 0;
 			int cost = this._cost;
 			for (int i = 1; i <= this._count; i++)
 			{
-				num = this._currentValue + i;
+				nextValue = this._currentValue + i;
 				// Slot index adjusted by earlier pages (constant 001 × constant 002 slots each)
 				// minus 20, then grouped by fives for the price tier.
-				int num2 = num + (this._page - 1) * (value * value2) - 20;
+				int slotIndex = nextValue + (this._page - 1) * (boxOpenCount001 * boxOpenCount002) - 20;
 				// Ceiling division by 5, e.g. 7 gives tier 2 and 10 gives tier 2.
-				int num3 = (num2 % 5 != 0) ? (num2 / 5 + 1) : (num2 / 5);
-				PParam3.PParamData_One.Data_EquipInvenPlusPrice data_EquipInvenPlusPrice = PParam.Instance.GetData_EquipInvenPlusPrice(num3);
+				int priceTier = (slotIndex % 5 != 0) ? (slotIndex / 5 + 1) : (slotIndex / 5);
+				PParam3.PParamData_One.Data_EquipInvenPlusPrice data_EquipInvenPlusPrice = PParam.Instance.GetData_EquipInvenPlusPrice(priceTier);
 				cost += data_EquipInvenPlusPrice.DiaPrice;
 			}
-			this._nextValueLabel.text = num.ToString();
+			this._nextValueLabel.text = nextValue.ToString();
 			this._curr_cost = cost;
 			this._costLabel.text = this._curr_cost.ToString("#,##0", Utility.GetCultureInfo());
 			Utility.SetColorAtButtonSpriteAndLabel(this._buttons[PO.UI.MessageBox.ButtonType._1].gameObject, true, true, "button_1_3", "button_1_2");
