@@ -294,9 +294,9 @@ namespace PO.UI
 					if (typeof(T) == typeof(PParam3.PParamData_One.FaceDNAType))
 					{
 						PParam3.PParamData_One.FaceDNAType faceDNAType = (PParam3.PParamData_One.FaceDNAType) Enum.Parse(typeof(PParam3.PParamData_One.FaceDNAType), names[i]);
-						float num2 = presetDNADescription.GetEachDNA(faceDNAType);
-						float num3 = this._customizing.GetEachDNA(faceDNAType);
-						if (num2 != num3)
+						float presetValue = presetDNADescription.GetEachDNA(faceDNAType);
+						float currentValue = this._customizing.GetEachDNA(faceDNAType);
+						if (presetValue != currentValue)
 						{
 							return true;
 						}
@@ -304,9 +304,9 @@ namespace PO.UI
 					if (typeof(T) == typeof(PParam3.PParamData_One.BodyDNAType))
 					{
 						PParam3.PParamData_One.BodyDNAType bodyDNAType = (PParam3.PParamData_One.BodyDNAType) Enum.Parse(typeof(PParam3.PParamData_One.BodyDNAType), names[i]);
-						float num4 = presetDNADescription.GetEachDNA(bodyDNAType);
-						float num5 = this._customizing.GetEachDNA(bodyDNAType);
-						if (num4 != num5)
+						float presetValue = presetDNADescription.GetEachDNA(bodyDNAType);
+						float currentValue = this._customizing.GetEachDNA(bodyDNAType);
+						if (presetValue != currentValue)
 						{
 							return true;
 						}
@@ -326,8 +326,8 @@ namespace PO.UI
 						else if (names[i].Contains("Index"))
 						{
 							float makeUpDNAIndex = presetDNADescription.GetMakeUpDNAIndex(makeupDNAType);
-							float num7 = this._customizing.GetMakeupDNAIndex(makeupDNAType);
-							if (makeUpDNAIndex != num7)
+							float currentMakeupDNAIndex = this._customizing.GetMakeupDNAIndex(makeupDNAType);
+							if (makeUpDNAIndex != currentMakeupDNAIndex)
 							{
 								return true;
 							}
@@ -505,16 +505,16 @@ namespace PO.UI
 
 		private void _OnClickAction_PreReserve(ButtonHandler buttonHandler)
 		{
-			float f = ((float) Screen.width) * 1f;
-			float num2 = ((float) Screen.height) * 1f;
-			float num3 = f / num2;
-			float num4 = 720f * num3;
+			float screenWidth = ((float) Screen.width) * 1f;
+			float screenHeight = ((float) Screen.height) * 1f;
+			float aspectRatio = screenWidth / screenHeight;
+			float scaledWidth = 720f * aspectRatio;
 			Vector3 localPosition = this._vecPreReserveCameraPos;
-			localPosition.x += (1280f - num4) * 0.25f;
+			localPosition.x += (1280f - scaledWidth) * 0.25f;
 			this._preReserveCameraPos.transform.localPosition = localPosition;
 			Vector3 position = this._preReserveCameraPos.transform.position;
-			float num5 = -(1f - (UICamera.mainCamera.WorldToViewportPoint(position).x * 2f));
-			Camera.main.pixelRect = new Rect(((float) Screen.width) * num5, 0f, f, num2);
+			float viewportOffsetX = -(1f - (UICamera.mainCamera.WorldToViewportPoint(position).x * 2f));
+			Camera.main.pixelRect = new Rect(((float) Screen.width) * viewportOffsetX, 0f, screenWidth, screenHeight);
 			if (this._fx_BG_Ember_Select != null)
 			{
 				this._fx_BG_Ember_Select.SetActive(false);
@@ -676,47 +676,47 @@ namespace PO.UI
 
 		private void _SetMode(GameState_Character.CustomizingMode mode)
 		{
-			string str = string.Empty;
+			string title = string.Empty;
 			string desc = string.Empty;
-			string str3 = string.Empty;
+			string actionLabel = string.Empty;
 			ButtonHandler.listener listener = null;
 			switch (mode)
 			{
 				case GameState_Character.CustomizingMode.Create:
-					str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE);
+					title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE);
 					desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTOMIZING_MOVEBACK);
-					str3 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CHARACTER_CREATE);
+					actionLabel = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CHARACTER_CREATE);
 					listener = new ButtonHandler.listener(this._OnClickAction_Create);
 					break;
 
 				case GameState_Character.CustomizingMode.Change:
 					Dirty = true;
-					str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COSTUME_POPUP_NOTICE);
+					title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COSTUME_POPUP_NOTICE);
 					desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ITEM_CUSTOMTICKET_POPUP_CHOICE_CANCEL);
-					str3 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CUSTOMIZING_CHOICE);
+					actionLabel = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CUSTOMIZING_CHOICE);
 					listener = new ButtonHandler.listener(this._OnClickAction_Change);
 					break;
 
 				case GameState_Character.CustomizingMode.PreReserve:
-					str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE);
+					title = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_TITLE_NOTICE);
 					desc = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_CUSTOMIZING_MOVEBACK);
-					str3 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CUSTOMIZING_BUTTON_4);
+					actionLabel = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_LOBBY_CUSTOMIZING_BUTTON_4);
 					listener = new ButtonHandler.listener(this._OnClickAction_PreReserve);
 					break;
 			}
-			this._actionBackButton = this._GetActionBackButton(mode, str, desc);
-			ButtonHandler.listener listener2 = delegate (ButtonHandler x) {
+			this._actionBackButton = this._GetActionBackButton(mode, title, desc);
+			ButtonHandler.listener backListener = delegate (ButtonHandler x) {
 				if (this._actionBackButton != null)
 				{
 					this._actionBackButton();
 				}
 			};
-			UILabel componentInChildren = this._btnAction.GetComponentInChildren<UILabel>();
-			if (componentInChildren != null)
+			UILabel actionButtonLabel = this._btnAction.GetComponentInChildren<UILabel>();
+			if (actionButtonLabel != null)
 			{
-				componentInChildren.text = str3;
+				actionButtonLabel.text = actionLabel;
 			}
-			ButtonHandler.Click(this._btnBack, listener2, string.Empty, true);
+			ButtonHandler.Click(this._btnBack, backListener, string.Empty, true);
 			ButtonHandler.Click(this._btnAction, listener, string.Empty, true);
 			CharacterSelectUI.OnTouchEscapeKey = delegate {
 				if (this._actionBackButton != null)

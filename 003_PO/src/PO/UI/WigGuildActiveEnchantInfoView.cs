@@ -57,18 +57,18 @@ namespace PO.UI
                 {
                     string pTitle = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_NOTICE);
                     string pMessage = string.Empty;
-                    string str3 = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, this.cur_new_enchantItemInfo.data_guildActiveEnchant.Id);
+                    string targetEnchantName = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, this.cur_new_enchantItemInfo.data_guildActiveEnchant.Id);
                     Shared.GuildActiveEnchantData cur_type_GAE_data = PO.Account.Instance.GuildContainer.GetGuildActiveEnchantDatas().Find(v => v.enchantType == (byte) this.cur_new_enchant_type);
                     // A level that is already lifted means the prompt is a rollback from the
                     // current enchant to this one; any other level gets the activation prompt.
                     if (this.cur_new_enchantItemInfo.isLifted)
                     {
-                        string str4 = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, cur_type_GAE_data.CurGAEnchantPParamID);
-                        pMessage = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_GUILD_ACTIVE_ENCHANT_ROLLBACK_DESC_01, new object[] { str4, str3 });
+                        string currentEnchantName = StringTable.GetString((int)PParam._Table_ID.GuildActiveEnchant, 0, cur_type_GAE_data.CurGAEnchantPParamID);
+                        pMessage = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_GUILD_ACTIVE_ENCHANT_ROLLBACK_DESC_01, new object[] { currentEnchantName, targetEnchantName });
                     }
                     else
                     {
-                        pMessage = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_GUILD_ACTIVE_ENCHANT_SHOP_DESC_01, new object[] { str3 });
+                        pMessage = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POPUP_GUILD_ACTIVE_ENCHANT_SHOP_DESC_01, new object[] { targetEnchantName });
                     }
                     SingletonMB<MessageBoxManager>.Instance.Show(pTitle, pMessage, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 0x3d4).setButtonInfo(MessageBox.ButtonType._1, delegate {
                         if (this._onClickActiveCallback != null)
@@ -157,8 +157,8 @@ namespace PO.UI
             this._lblCost.text = string.Format(Utility.GetCultureInfo(), format, enchantItemInfo.data_guildActiveEnchant.CostPoint);
             // Only level 1, levels already lifted, or the level right after the current max, e.g.
             // 3 when the max is 2, can be activated.
-            bool flag = (enchantItemInfo.data_guildActiveEnchant.EnchantLevel == 1) || enchantItemInfo.isLifted;
-            if (!flag)
+            bool canActivateLevel = (enchantItemInfo.data_guildActiveEnchant.EnchantLevel == 1) || enchantItemInfo.isLifted;
+            if (!canActivateLevel)
             {
                 Shared.GuildActiveEnchantData data = PO.Account.Instance.GuildContainer.GetGuildActiveEnchantDatas().Find(x => x.enchantType == (byte) enchantItemInfo.type);
                 if (data != null)
@@ -166,12 +166,12 @@ namespace PO.UI
                     Data_GuildActiveEnchant data_guildActiveEnchant = PParam.Instance.GetData_GuildActiveEnchant(data.MaxGAEnchantPParamID);
                     if (enchantItemInfo.data_guildActiveEnchant.EnchantLevel == (data_guildActiveEnchant.EnchantLevel + 1))
                     {
-                        flag = true;
+                        canActivateLevel = true;
                     }
                 }
             }
             // Already activated levels are never offered for activation.
-            bool isEnabled = !enchantItemInfo.isActivated & flag;
+            bool isEnabled = !enchantItemInfo.isActivated & canActivateLevel;
             UILabel component = this._btnActive.GetComponent<UILabel>();
             if (component == null)
             {
@@ -184,9 +184,9 @@ namespace PO.UI
             if (!enchantItemInfo.isActivated)
             {
                 // Only the guild master gets the activate button enabled.
-                bool flag4 = PO.Account.Instance.GuildContainer.MyGuildData.MasterHIDX == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX;
-                this._btnActive.GetComponent<ButtonHandler>().IsEnabledWithColor = flag4 & isEnabled;
-                Utility.SetColorAtButtonSpriteAndLabel(this._btnActive, flag4 & isEnabled, true, "button_1_1", "button_1_2");
+                bool isGuildMaster = PO.Account.Instance.GuildContainer.MyGuildData.MasterHIDX == Singleton<PO.Account>.Instance.CurrentHeroData.HIDX;
+                this._btnActive.GetComponent<ButtonHandler>().IsEnabledWithColor = isGuildMaster & isEnabled;
+                Utility.SetColorAtButtonSpriteAndLabel(this._btnActive, isGuildMaster & isEnabled, true, "button_1_1", "button_1_2");
                 component.text = StringTable.GetString(0x31f99);
             }
             else
@@ -197,8 +197,8 @@ namespace PO.UI
                 Data_GuildActiveEnchant data_guildActiveEnchant = PParam.Instance.GetData_GuildActiveEnchant(data2.CurGAEnchantPParamID);
                 // Rollback is offered only for levels below the current one whose table row has
                 // RollBack set to 1.
-                bool flag5 = (enchantItemInfo.data_guildActiveEnchant.EnchantLevel < data_guildActiveEnchant.EnchantLevel) && (enchantItemInfo.data_guildActiveEnchant.RollBack == 1);
-                this._btnActive.GetComponent<ButtonHandler>().IsEnabled = flag5;
+                bool canRollBack = (enchantItemInfo.data_guildActiveEnchant.EnchantLevel < data_guildActiveEnchant.EnchantLevel) && (enchantItemInfo.data_guildActiveEnchant.RollBack == 1);
+                this._btnActive.GetComponent<ButtonHandler>().IsEnabled = canRollBack;
                 UISprite sprite = this._btnActive.GetComponent<UISprite>();
                 if (sprite == null)
                 {

@@ -189,20 +189,20 @@ namespace PO.UI
 		/// </summary>
 		private void _InitButtonState()
 		{
-			bool flag = false;
-			bool flag2 = false;
-			int currency = Singleton<Account>.Instance.getCurrency(CurrencyType.Dia);
-			int currency2 = Singleton<Account>.Instance.getCurrency(CurrencyType.Gold);
-			if (currency >= _chargeRequiredDia)
+			bool canDonateDia = false;
+			bool canDonateGold = false;
+			int diaAmount = Singleton<Account>.Instance.getCurrency(CurrencyType.Dia);
+			int goldAmount = Singleton<Account>.Instance.getCurrency(CurrencyType.Gold);
+			if (diaAmount >= _chargeRequiredDia)
 			{
-				flag = true;
+				canDonateDia = true;
 			}
-			if (currency2 >= _chargeRequiredGold)
+			if (goldAmount >= _chargeRequiredGold)
 			{
-				flag2 = true;
+				canDonateGold = true;
 			}
-			_diaDonationButtonHandler.IsEnabledWithColor = flag;
-			_goldDonationButtonHandler.IsEnabledWithColor = flag2;
+			_diaDonationButtonHandler.IsEnabledWithColor = canDonateDia;
+			_goldDonationButtonHandler.IsEnabledWithColor = canDonateGold;
 		}
 
 		private void _Refresh()
@@ -212,20 +212,20 @@ namespace PO.UI
 
 		private void _ClickDiaDonationButton(ButtonHandler handler)
 		{
-			string @string = StringTable.GetString(15292);
-			string empty = string.Empty;
+			string title = StringTable.GetString(15292);
+			string message = string.Empty;
 			// The order of checks decides which message shows. A full pool is refused outright. A
 			// donation that would pass the cap gets a separate confirm prompt but still sends the
 			// same request.
 			if (_currentGuildTributePoint >= SharedConstants.GUILD_TRIBUTE_POINT_MAX)
 			{
-				empty = StringTable.GetString(874186);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				message = StringTable.GetString(874186);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 			}
 			else if (_currentGuildTributePoint + _diaChargeTributePoint > SharedConstants.GUILD_TRIBUTE_POINT_MAX)
 			{
-				empty = StringTable.GetString(872566);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
+				message = StringTable.GetString(872566);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
 				{
 					PO.Logic.Guild.Req_GuildTributeDonationPoint(Shared.TributeCostType.Dia, new List<TributeItemData>(), delegate
 					{
@@ -238,8 +238,8 @@ namespace PO.UI
 			}
 			else
 			{
-				empty = string.Format(_diaDonationTextFormat, _chargeRequiredDia, _diaChargeTributePoint);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
+				message = string.Format(_diaDonationTextFormat, _chargeRequiredDia, _diaChargeTributePoint);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
 				{
 					PO.Logic.Guild.Req_GuildTributeDonationPoint(Shared.TributeCostType.Dia, new List<TributeItemData>(), delegate
 					{
@@ -254,24 +254,24 @@ namespace PO.UI
 
 		private void _ClickGoldDonationButton(ButtonHandler handler)
 		{
-			string @string = StringTable.GetString(15292);
-			string empty = string.Empty;
+			string title = StringTable.GetString(15292);
+			string message = string.Empty;
 			// The daily limit is checked before the cap, so a member who has used up the limit
 			// sees the limit message even when the pool is full.
 			if (_goldDonationCount >= _limitCountTributeDonationGold)
 			{
-				empty = StringTable.GetString(872565);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				message = StringTable.GetString(872565);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 			}
 			else if (_currentGuildTributePoint >= SharedConstants.GUILD_TRIBUTE_POINT_MAX)
 			{
-				empty = StringTable.GetString(874186);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				message = StringTable.GetString(874186);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 			}
 			else if (_currentGuildTributePoint + _goldChargeTributePoint > SharedConstants.GUILD_TRIBUTE_POINT_MAX)
 			{
-				empty = StringTable.GetString(872566);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
+				message = StringTable.GetString(872566);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
 				{
 					PO.Logic.Guild.Req_GuildTributeDonationPoint(Shared.TributeCostType.Gold, new List<TributeItemData>(), delegate
 					{
@@ -286,8 +286,8 @@ namespace PO.UI
 			{
 				// The format receives four values: cost, points gained, donations so far and daily
 				// limit.
-				empty = string.Format(_goldDonationTextFormat, _chargeRequiredGold, _goldChargeTributePoint, _goldDonationCount, _limitCountTributeDonationGold);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
+				message = string.Format(_goldDonationTextFormat, _chargeRequiredGold, _goldChargeTributePoint, _goldDonationCount, _limitCountTributeDonationGold);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980).setButtonInfo(MessageBox.ButtonType._1, delegate
 				{
 					PO.Logic.Guild.Req_GuildTributeDonationPoint(Shared.TributeCostType.Gold, new List<TributeItemData>(), delegate
 					{
@@ -302,19 +302,19 @@ namespace PO.UI
 
 		private void _ClickItemDonationButton(ButtonHandler handler)
 		{
-			string @string = StringTable.GetString(15292);
-			string empty = string.Empty;
+			string title = StringTable.GetString(15292);
+			string message = string.Empty;
 			// Item donation only opens the selection window through the callback. If no callback
 			// is set, passing both checks does nothing.
 			if (_itemDonationCount >= _limitCountTributeDonationItem)
 			{
-				empty = StringTable.GetString(873467);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				message = StringTable.GetString(873467);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 			}
 			else if (_currentGuildTributePoint >= SharedConstants.GUILD_TRIBUTE_POINT_MAX)
 			{
-				empty = StringTable.GetString(874186);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, empty, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				message = StringTable.GetString(874186);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 			}
 			else if (_openTributeDonationCallback != null)
 			{
