@@ -67,15 +67,15 @@ namespace PO.AI
 		{
 			// Jitter of plus or minus 10 percent, e.g. delay 5 gives a timer between 4.5 and 5.5,
 			// so units do not all search on the same frame.
-			float num = this.Property.SearchingDelay * 0.1f;
-			this._searching_timer = this.Property.SearchingDelay + UnityEngine.Random.Range(-num, num);
+			float jitter = this.Property.SearchingDelay * 0.1f;
+			this._searching_timer = this.Property.SearchingDelay + UnityEngine.Random.Range(-jitter, jitter);
 		}
 		private void _resetPatrolTimer()
 		{
 			// Jitter of plus or minus 30 percent, e.g. delay 10 gives 7 to 13 seconds between
 			// wander moves.
-			float num = this.Property.PatrolDelay * 0.3f;
-			this._patrol_timer = this.Property.PatrolDelay + UnityEngine.Random.Range(-num, num);
+			float jitter = this.Property.PatrolDelay * 0.3f;
+			this._patrol_timer = this.Property.PatrolDelay + UnityEngine.Random.Range(-jitter, jitter);
 		}
 		private bool _searchingEnemy()
 		{
@@ -121,7 +121,7 @@ namespace PO.AI
 			List<UnitRef> list;
 			Scanner.circle(position, this.Property.SearchingDist, 2147483648f, allUnits, out list);
 			// Start at float max so the first hero in range always becomes the candidate.
-			float num = 3.40282347E+38f;
+			float nearestSqrDistance = float.MaxValue;
 			UnitRef unitRef = null;
 			for (int i = 0; i < list.Count; i++)
 			{
@@ -129,10 +129,10 @@ namespace PO.AI
 				{
 					UnityEngine.Vector3 position2 = list[i].get().getPosition();
 					// Squared distance is enough to compare and skips the square root.
-					float num2 = UnityEngine.Vector3.SqrMagnitude(position - position2);
-					if (num > num2)
+					float sqrDistance = UnityEngine.Vector3.SqrMagnitude(position - position2);
+					if (nearestSqrDistance > sqrDistance)
 					{
-						num = num2;
+						nearestSqrDistance = sqrDistance;
 						unitRef = list[i];
 					}
 				}

@@ -76,8 +76,8 @@ namespace PO.UI
 			{
 				// Only whole seconds are consumed, so the fraction carries over; 2.3s elapsed
 				// refreshes once and leaves 0.3s.
-				int num = (int)this._time;
-				this._time -= (float)num;
+				int wholeSeconds = (int)this._time;
+				this._time -= (float)wholeSeconds;
 				this._UpdateAdvertiseLabelAndButton();
 			}
 		}
@@ -200,11 +200,11 @@ namespace PO.UI
 				return;
 			}
 			// Remaining views, e.g. maxCount 5 and curCount 3 give 2.
-			int num = this._currentActiveAdvertiseBMPopupInfo.advertiseData.maxCount - this._currentActiveAdvertiseBMPopupInfo.advertiseData.curCount;
+			int remainViewCount = this._currentActiveAdvertiseBMPopupInfo.advertiseData.maxCount - this._currentActiveAdvertiseBMPopupInfo.advertiseData.curCount;
 			// A negative remainTime counts as cooldown over; zero still blocks.
-			bool flag = this._currentActiveAdvertiseBMPopupInfo.advertiseData.remainTime < 0;
-			bool flag2 = SingletonMB<AdManager>.Instance.IsLoadedAd();
-			if (!flag2)
+			bool cooldownOver = this._currentActiveAdvertiseBMPopupInfo.advertiseData.remainTime < 0;
+			bool isAdLoaded = SingletonMB<AdManager>.Instance.IsLoadedAd();
+			if (!isAdLoaded)
 			{
 				// Asks for an ad load on each refresh until one is ready, about once a second from
 				// Update.
@@ -213,7 +213,7 @@ namespace PO.UI
 			ButtonHandler component = this._buyButton.GetComponent<ButtonHandler>();
 			// Enabled only when views remain, the cooldown is over and an ad is loaded; otherwise
 			// the price label shows the preparing text.
-			if (num > 0 && flag && flag2)
+			if (remainViewCount > 0 && cooldownOver && isAdLoaded)
 			{
 				component.IsEnabledWithColor = true;
 				this._advertiseIcon.SetActive(true);

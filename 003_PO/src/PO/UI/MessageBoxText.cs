@@ -11,14 +11,14 @@ namespace PO.UI
 		private GameObject warning;
 		public void SetWarning(string warningDesc)
 		{
-			UILabel componentInChildren = this.warning.GetComponentInChildren<UILabel>(true);
-			UISprite componentInChildren2 = this.warning.GetComponentInChildren<UISprite>(true);
-			componentInChildren.text = warningDesc;
+			UILabel warningLabel = this.warning.GetComponentInChildren<UILabel>(true);
+			UISprite warningIcon = this.warning.GetComponentInChildren<UISprite>(true);
+			warningLabel.text = warningDesc;
 			// Half the label width plus icon width plus 10 px spacing, so the icon lands left of
 			// the centred text.
-			float num = (componentInChildren.printedSize.x + (float)componentInChildren2.width + 10f) / 2f;
-			float num2 = (float)componentInChildren.spacingY / 2f;
-			componentInChildren2.transform.localPosition = new Vector3(-num, num2);
+			float iconOffsetX = (warningLabel.printedSize.x + (float)warningIcon.width + 10f) / 2f;
+			float halfSpacingY = (float)warningLabel.spacingY / 2f;
+			warningIcon.transform.localPosition = new Vector3(-iconOffsetX, halfSpacingY);
 		}
 	}
 }

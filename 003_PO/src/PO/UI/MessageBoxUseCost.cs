@@ -115,7 +115,7 @@ namespace PO.UI
 				// The warning icon is hidden here, and the computed offsets are not applied.
 				warningIcon.gameObject.SetActive(false);
 				warningLabel.text = warningDesc;
-				float centerOffsetX = (warningLabel.printedSize.x + (float)warningIcon.width + 10f) / 2f;
+				float iconOffsetX = (warningLabel.printedSize.x + (float)warningIcon.width + 10f) / 2f;
 				float halfSpacingY = (float)warningLabel.spacingY / 2f;
 			}
 		}

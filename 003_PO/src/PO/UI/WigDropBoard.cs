@@ -80,9 +80,9 @@ namespace PO.UI
                 BoardSlot boardSlot = this._list_slot[i];
                 // Row and column both come from the column size, matching row-major order (5
                 // columns: slot 7 gives x 2, y 1).
-                int num = i / this._column_size;
-                int num1 = i % this._column_size;
-                boardSlot.SetXY(num1, num);
+                int row = i / this._column_size;
+                int column = i % this._column_size;
+                boardSlot.SetXY(column, row);
                 ButtonHandler.Click(boardSlot.gameObject, new ButtonHandler.listener(this.OnClick));
                 ButtonHandler.LongPress(boardSlot.gameObject, new ButtonHandler.listener(this.OnLongPress), "");
             }
@@ -348,12 +348,12 @@ namespace PO.UI
                 {
                     for (int k = x; k < x + width; k++)
                     {
-                        int num = j * this._column_size + k;
-                        this._list_slot[num].SetDrgInfo(dragUIBaseInfo[i]);
+                        int slotIndex = j * this._column_size + k;
+                        this._list_slot[slotIndex].SetDrgInfo(dragUIBaseInfo[i]);
                     }
                 }
-                int num1 = y * this._column_size + x;
-                this._CreateBlockByDrop(this._list_slot[num1], dragUIBaseInfo[i]);
+                int originIndex = y * this._column_size + x;
+                this._CreateBlockByDrop(this._list_slot[originIndex], dragUIBaseInfo[i]);
             }
         }
 

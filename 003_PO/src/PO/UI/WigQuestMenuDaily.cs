@@ -20,7 +20,7 @@ namespace PO.UI
         private UIReuseGrid reuseGrid;
         private double _remainder_time;
         private float _startResetTimer;
-        private int _old_time = 2147483647;
+        private int _old_time = int.MaxValue;
         private WinQuestMenu.TabType registTabType = WinQuestMenu.TabType.Daily;
         [SerializeField]
         private UILabel noticeMessage;
