@@ -185,20 +185,20 @@ namespace PO
 
         public bool RemainQuickMsg()
         {
-            bool flag;
-            int count = this._inviteList.Count;
-            int num2 = this._joinList.Count;
+            bool remains;
+            int inviteCount = this._inviteList.Count;
+            int joinCount = this._joinList.Count;
             // True once invites and joins together reach the alarm stack limit, e.g. 3 invites
             // plus 2 joins against a limit of 5.
-            if ((count + num2) >= SharedConstants.PARTY_ALARM_STACK_COUNT)
+            if ((inviteCount + joinCount) >= SharedConstants.PARTY_ALARM_STACK_COUNT)
             {
-                flag = true;
+                remains = true;
             }
             else
             {
-                flag = false;
+                remains = false;
             }
-            return flag;
+            return remains;
         }
 
         public void RemoveInviteData(long heroIdx)

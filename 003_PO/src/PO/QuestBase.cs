@@ -39,8 +39,8 @@ namespace PO
                 // UIPortal quest is played in a place that is not our alliance's field map.
                 if (this._info.CompleteNpcID == PParamData_One._ID_Npc.NONE)
                 {
-                    bool flag = !Logic.Map.IsOurAllianceMap() || (SingletonMB<World>.Instance.getCurrentGameModeType() != GameMode.Type.Field);
-                    if ((this._info.TargetMoveType != QuestMoveType.UIPortal) || !flag)
+                    bool outsideOwnAllianceField = !Logic.Map.IsOurAllianceMap() || (SingletonMB<World>.Instance.getCurrentGameModeType() != GameMode.Type.Field);
+                    if ((this._info.TargetMoveType != QuestMoveType.UIPortal) || !outsideOwnAllianceField)
                     {
                         // The quest container either plays this completion now or holds it for
                         // later. If the talk box cannot be shown (it returns null), the hold is

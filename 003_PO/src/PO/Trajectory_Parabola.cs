@@ -65,7 +65,7 @@ namespace PO
             Vector3 lhs = Vector3.Cross(this._flying_direction, Vector3.up);
             this._up = Vector3.Cross(lhs, this._flying_direction);
             this._up.Normalize();
-            this._radian = this._data.Angle * 0.017453292f;
+            this._radian = this._data.Angle * Mathf.Deg2Rad;
             // An empty speed curve gets a flat curve at 1 from 0 to 1.
             if (this._data.SpeedCurve.keys.Length == 0)
             {

@@ -61,25 +61,25 @@ namespace PO.AI
 			Vector3 direction = this.Property.Owner.get().getDirection();
 			// Angle in degrees between facing and target, clamped so rounding beyond plus or minus
 			// 1 cannot give NaN from Acos.
-			float num = Mathf.Acos(Mathf.Clamp(Vector3.Dot(direction, targetDir), -1f, 1f)) * 57.29578f;
+			float angleToTarget = Mathf.Acos(Mathf.Clamp(Vector3.Dot(direction, targetDir), -1f, 1f)) * Mathf.Rad2Deg;
 			if (this._rotate_type != LowState_Idle.RotateType.None)
 			{
-				bool flag = false;
+				bool turnFinished = false;
 				if (this._rotate_type == LowState_Idle.RotateType.Left)
 				{
-					flag = this.Property.Owner.get().isAnimationFinished("TURN_left");
+					turnFinished = this.Property.Owner.get().isAnimationFinished("TURN_left");
 				}
 				else
 				{
-					flag = this.Property.Owner.get().isAnimationFinished("TURN_right");
+					turnFinished = this.Property.Owner.get().isAnimationFinished("TURN_right");
 				}
 				// A turn ends when its clip finishes or the remaining angle drops under 1 degree.
-				if (flag || num < 1f)
+				if (turnFinished || angleToTarget < 1f)
 				{
 					this._playIdleAni();
 				}
 			}
-			if (num > 1f)
+			if (angleToTarget > 1f)
 			{
 				Vector3 lhs = Vector3.Cross(direction, targetDir);
 				// The sign of the cross product's y picks the side; exactly 0 with an angle over 1

@@ -245,7 +245,7 @@ namespace PO.Logic
         {
             // The research cancel and complete steps below run only when the action belongs to the
             // local player's own unit.
-            bool flag = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
+            bool isMyHero = unitIdx == Singleton<PO.Account>.Instance.CurrentUnitIdx;
             Gimmick_Strategy gimmick = Singleton<GimmickManager>.Instance.FindGimmick<Gimmick_Strategy>(gimmickIdx, gimmickPParamId);
             // The gimmick shows every action, whoever performed it; START needs nothing more from
             // the local hero.
@@ -254,12 +254,12 @@ namespace PO.Logic
             {
                 if (actionType == Obj_Handing_Action.CANCEL)
                 {
-                    if (flag)
+                    if (isMyHero)
                     {
                         Singleton<HeroController>.Instance.CancelResearch();
                     }
                 }
-                else if ((actionType == Obj_Handing_Action.COMPLATE) && flag)
+                else if ((actionType == Obj_Handing_Action.COMPLATE) && isMyHero)
                 {
                     Singleton<HeroController>.Instance.CompleteResearch();
                 }

@@ -365,16 +365,16 @@ namespace PO.Network
             CoroutineDelegate.Instance.nextFrame(delegate ()
             {
                 List<PParamData_One.Data_PrimiumShopMissionList> dataList = PParam.FindDataList<int, PParamData_One.Data_PrimiumShopMissionList>(PParam.Instance.GetAllData_PrimiumShopMissionList(), (PParamData_One.Data_PrimiumShopMissionList v) => {
-                    bool flag = false;
+                    bool inShopGoodsGroup = false;
                     for (int i = 0; i < shopGoodsGroupIndices.Count; i++)
                     {
                         if (v.InAppPurchaseGoodsGroupIndex == shopGoodsGroupIndices[i])
                         {
-                            flag = true;
+                            inShopGoodsGroup = true;
                             break;
                         }
                     }
-                    return flag;
+                    return inShopGoodsGroup;
                 });
                 List<ShopMissionData> shopMissionDatas = new List<ShopMissionData>();
                 for (int i = 0; i < dataList.Count; i++)

@@ -29,11 +29,11 @@ namespace PO.UI
 			// 5 with the second entry's other fields.
 			for (int i = 0; i < itemDataList.Count; i++)
 			{
-				bool flag = false;
+				bool merged = false;
 				if (i == 0)
 				{
 					list.Add(itemDataList[i]);
-					flag = true;
+					merged = true;
 				}
 				else
 				{
@@ -46,11 +46,11 @@ namespace PO.UI
 							// This changes the stack on the caller's object, since the entry
 							// placed in the list is the caller's own.
 							list[j].ItemStack += itemStack;
-							flag = true;
+							merged = true;
 						}
 					}
 				}
-				if (!flag)
+				if (!merged)
 				{
 					list.Add(itemDataList[i]);
 				}

@@ -154,8 +154,8 @@ namespace PO.UI
 		private void _touchedPlusButton(ButtonHandler touched)
 		{
 			// Stops once current value plus bought steps reaches max.
-			bool flag = this._currentValue + this._measurement * this._count >= this._max;
-			if (!flag)
+			bool atMax = this._currentValue + this._measurement * this._count >= this._max;
+			if (!atMax)
 			{
 				this._count++;
 				this._updateCost();
@@ -165,8 +165,8 @@ namespace PO.UI
 		private void _touchedMinusButton(ButtonHandler touched)
 		{
 			// Count never drops below 1.
-			bool flag = this._count <= 1;
-			if (!flag)
+			bool atMin = this._count <= 1;
+			if (!atMin)
 			{
 				this._count--;
 				this._updateCost();

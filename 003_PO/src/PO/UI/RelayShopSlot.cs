@@ -154,22 +154,22 @@ namespace PO.UI
 			}
 			if (badgeGoodsList.Exists(delegate(BadgeShopGoods v)
 			{
-				bool flag = false;
-				string[] array = data_ShopBase.TabIDs.Split(new char[]
+				bool inBannerTab = false;
+				string[] tabIDs = data_ShopBase.TabIDs.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < tabIDs.Length; i++)
 				{
-					string s = array[i];
+					string s = tabIDs[i];
 					if (Utility.IntParse(s) == v.Goods.TabIndex)
 					{
-						flag = true;
+						inBannerTab = true;
 						break;
 					}
 				}
 				// Goods count only when flagged Show and their tab is one of this banner's tabs.
-				return v.Show && flag;
+				return v.Show && inBannerTab;
 			}))
 			{
 				state = BadgeState.Always;

@@ -70,10 +70,10 @@ namespace PO.UI
                             // Entries up to the current level count as activated and up to the max
                             // level as lifted; e.g. current 2 and max 4 make level 3 lifted but
                             // not activated.
-                            bool flag = current.data_guildActiveEnchant.EnchantLevel <= PParam.Instance.GetData_GuildActiveEnchant(gaeData.CurGAEnchantPParamID).EnchantLevel;
-                            bool flag2 = current.data_guildActiveEnchant.EnchantLevel <= PParam.Instance.GetData_GuildActiveEnchant(gaeData.MaxGAEnchantPParamID).EnchantLevel;
-                            current.isActivated = flag;
-                            current.isLifted = flag2;
+                            bool isActivated = current.data_guildActiveEnchant.EnchantLevel <= PParam.Instance.GetData_GuildActiveEnchant(gaeData.CurGAEnchantPParamID).EnchantLevel;
+                            bool isLifted = current.data_guildActiveEnchant.EnchantLevel <= PParam.Instance.GetData_GuildActiveEnchant(gaeData.MaxGAEnchantPParamID).EnchantLevel;
+                            current.isActivated = isActivated;
+                            current.isLifted = isLifted;
                         }
                     }
                 }
@@ -176,11 +176,11 @@ namespace PO.UI
                     if (data2 != null)
                     {
                         Data_GuildActiveEnchant data_guildActiveEnchant = PParam.Instance.GetData_GuildActiveEnchant(data2.MaxGAEnchantPParamID);
-                        bool flag = data.Value.EnchantLevel <= data_guildActiveEnchant.EnchantLevel;
-                        item.isLifted = flag;
+                        bool withinLevel = data.Value.EnchantLevel <= data_guildActiveEnchant.EnchantLevel;
+                        item.isLifted = withinLevel;
                         Data_GuildActiveEnchant data_guildActiveEnchant2 = PParam.Instance.GetData_GuildActiveEnchant(data2.CurGAEnchantPParamID);
-                        flag = data.Value.EnchantLevel <= data_guildActiveEnchant2.EnchantLevel;
-                        item.isActivated = flag;
+                        withinLevel = data.Value.EnchantLevel <= data_guildActiveEnchant2.EnchantLevel;
+                        item.isActivated = withinLevel;
                     }
                     else
                     {

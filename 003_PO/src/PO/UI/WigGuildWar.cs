@@ -158,41 +158,41 @@ namespace PO.UI
 			{
 				_applyOrEnterBtnLabel.text = StringTable.GetString(734864);
 			}
-			bool flag = true;
+			bool canApplyOrEnter = true;
 			if (isOpenRegister && !isOpenGame)
 			{
 				if (!Singleton<Account>.Instance.GuildContainer.IsAdministrator)
 				{
-					flag = false;
+					canApplyOrEnter = false;
 				}
 				if (info.State == GuildMatchType.Failed)
 				{
-					flag = false;
+					canApplyOrEnter = false;
 				}
 			}
 			else if (isOpenRegister || !isOpenGame)
 			{
-				flag = false;
+				canApplyOrEnter = false;
 			}
 			else if (info.State != GuildMatchType.Playing)
 			{
-				flag = false;
+				canApplyOrEnter = false;
 			}
-			Utility.SetColorAtButtonSpriteAndLabels(_applyOrEnterBtn, flag, true, "button_1_3", "button_1_2");
+			Utility.SetColorAtButtonSpriteAndLabels(_applyOrEnterBtn, canApplyOrEnter, true, "button_1_3", "button_1_2");
 			// The label turns black when enabled and white when disabled, to stand out against the
 			// two button sprites.
-			_applyOrEnterBtnLabel.color = ((!flag) ? UnityEngine.Color.white : UnityEngine.Color.black);
-			_applyOrEnterBtnHandler.IsEnabled = flag;
+			_applyOrEnterBtnLabel.color = ((!canApplyOrEnter) ? UnityEngine.Color.white : UnityEngine.Color.black);
+			_applyOrEnterBtnHandler.IsEnabled = canApplyOrEnter;
 		}
 
 		public void Refresh()
 		{
 			GuildOccupyData guildWarOccupyData = Singleton<Account>.Instance.GuildWarContainer.GuildWarOccupyData;
-			bool flag = Singleton<Account>.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
+			bool isOpenRegister = Singleton<Account>.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_GuildOccupy_Noty);
 			bool isOpenGame = Singleton<Account>.Instance.OpenEventContainer.IsOpendContents(PParam3.PParamData_One.OpenEventType.OET_GuldOccupy_MatchStart);
 			_wigGuildWarMatching.Refresh(guildWarOccupyData);
 			_wigGuildWarInfo.Refresh(guildWarOccupyData);
-			_refreshBtnState(guildWarOccupyData, flag, isOpenGame);
+			_refreshBtnState(guildWarOccupyData, isOpenRegister, isOpenGame);
 		}
 	}
 }

@@ -189,12 +189,12 @@ namespace PO.UI {
         /// </summary>
         private bool _checkOption(GameOptionType type, int value)
         {
-            bool flag = true;
+            bool isSupported = true;
             if (type == GameOptionType.Option_Graphic_Resolution) {
-                flag = Options.isSupportedResolution((Options.OptionQuality)value);
+                isSupported = Options.isSupportedResolution((Options.OptionQuality)value);
             }
 
-            return flag;
+            return isSupported;
         }
 
         private void _setOption(GameOptionType type, int value)

@@ -102,15 +102,15 @@ namespace PO.UI
             }
             _resetTimeContainer.SetActive(tabType == WinQuestMenu.TabType.Daily);
             this.noticeMessage.gameObject.SetActive(simpleInfoList.Count == 0);
-            bool flag = false;
-            Vector3 zero = Vector3.zero;
+            bool hadCells = false;
+            Vector3 savedScrollPosition = Vector3.zero;
             List<IReuseCellData> allCellData = this.reuseGrid.GetAllCellData();
             // The scroll offset is saved only when cells already exist. It is restored at the end,
             // so rebuilding or updating the cells does not jump the view.
             if ((allCellData != null) && (allCellData.Count > 0))
             {
-                zero = this._scrollView.transform.localPosition;
-                flag = true;
+                savedScrollPosition = this._scrollView.transform.localPosition;
+                hadCells = true;
             }
             if (tabType == WinQuestMenu.TabType.Daily)
             {
@@ -177,10 +177,10 @@ namespace PO.UI
                 }
                 this.reuseGrid.UpdateAllCellData(false);
             }
-            if (flag)
+            if (hadCells)
             {
                 Vector3 localPosition = this._scrollView.transform.localPosition;
-                this._scrollView.MoveRelative(zero - localPosition);
+                this._scrollView.MoveRelative(savedScrollPosition - localPosition);
             }
             // The stored list and tab let OnEnable redraw the same view and the auto progress
             // window receive the same quests.

@@ -67,10 +67,10 @@ namespace PO.UI
             this._runButton = ButtonHandler.Click(this._button_Decompose, (ButtonHandler buttonHandler) => {
                 // Enchanted talismans, or talismans above level group 1, get the alternate warning
                 // text in the confirmation box.
-                bool flag = Singleton<Account>.Instance.TalismanContainer.GetSelectTalisman().Find((TalismanData v) => v.EnchantLevel > 0) != null;
-                bool flag1 = Singleton<Account>.Instance.TalismanContainer.GetSelectTalisman().Find((TalismanData v) => v.TalismanLvGroup > 1) != null;
+                bool hasEnchanted = Singleton<Account>.Instance.TalismanContainer.GetSelectTalisman().Find((TalismanData v) => v.EnchantLevel > 0) != null;
+                bool hasHigherLvGroup = Singleton<Account>.Instance.TalismanContainer.GetSelectTalisman().Find((TalismanData v) => v.TalismanLvGroup > 1) != null;
                 string stringTable = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_TITLE_TALISMAN_DECOMPOSE_01, new object[0]);
-                string str = ((flag || flag1) ? StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_TALISMAN_DECOMPOSE_02, new object[0]) : StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_TALISMAN_DECOMPOSE_01, new object[0]));
+                string str = ((hasEnchanted || hasHigherLvGroup) ? StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_TALISMAN_DECOMPOSE_02, new object[0]) : StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_DESC_TALISMAN_DECOMPOSE_01, new object[0]));
                 MessageBox messageBox = SingletonMB<MessageBoxManager>.Instance.Show(stringTable, str, eMessageBox.YesNo, "SndUI_Popup_01", 6, true, 980);
                 messageBox.setButtonInfo(MessageBox.ButtonType._1, StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_CONFIRM, new object[0]), () => {
                     // The network indicator is shown before the request. The result callback

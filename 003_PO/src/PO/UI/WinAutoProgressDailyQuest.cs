@@ -258,15 +258,15 @@ namespace PO
 				_remainder_time = closestRemainTime_TimeOfDay.TotalSeconds;
 				_ResetTimer((float)_remainder_time);
 				_resetTimeContainer.SetActive(true);
-				bool flag3 = false;
-				Vector3 zero = Vector3.zero;
+				bool hadCells = false;
+				Vector3 savedScrollPosition = Vector3.zero;
 				// If the grid already had cells, the scroll position is saved and restored after
 				// rebuilding, so a refresh does not jump to the top.
 				List<IReuseCellData> allCellData = reuseGrid.GetAllCellData();
 				if (allCellData != null && allCellData.Count > 0)
 				{
-					zero = _scrollView.transform.localPosition;
-					flag3 = true;
+					savedScrollPosition = _scrollView.transform.localPosition;
+					hadCells = true;
 				}
 				noticeMessage.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_NO_DAILY_QUEST);
 				Clear();
@@ -334,10 +334,10 @@ namespace PO
 					}
 					reuseGrid.AddItem(questAutoProgressCellData);
 				}
-				if (flag3)
+				if (hadCells)
 				{
 					Vector3 localPosition = _scrollView.transform.localPosition;
-					_scrollView.MoveRelative(zero - localPosition);
+					_scrollView.MoveRelative(savedScrollPosition - localPosition);
 				}
 				reuseGrid.UpdateAllCellData();
 				// The notice shows when no daily quests exist or every one was filtered out.
