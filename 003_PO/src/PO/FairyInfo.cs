@@ -482,9 +482,9 @@ namespace PO
         public Dictionary<PParam3.PParamData_One._ID_StatInfo, int> CalcFairyStat()
         {
             int grade = !IsObtained ? 1 : _dbData.grade;
-            int num = !IsObtained ? 1 : _dbData.EnchantLevel;
+            int enchantLevel = !IsObtained ? 1 : _dbData.EnchantLevel;
 
-            var pdLevelInfo = _gradeInfos[grade - 1].PParamLevelDatas[num - 1];
+            var pdLevelInfo = _gradeInfos[grade - 1].PParamLevelDatas[enchantLevel - 1];
             var stats = new Dictionary<PParam3.PParamData_One._ID_StatInfo, int>(Comparer.StatInfoIDComparer.Instance);
 
             Action<int, int> addStat = (type, value) =>

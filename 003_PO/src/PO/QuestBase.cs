@@ -337,10 +337,10 @@ namespace PO
             {
                 // The effective level is the base level plus the beyond level, e.g. 50 + 3 = 53,
                 // which is checked against OpenLevel.
-                int num = Singleton<Account>.Instance.CurrentHeroData.Level + Singleton<Account>.Instance.CurrentHeroData.BeyondLevel;
+                int totalLevel = Singleton<Account>.Instance.CurrentHeroData.Level + Singleton<Account>.Instance.CurrentHeroData.BeyondLevel;
                 // Category 1 quests whose open level is above the hero's stay registered but not
                 // ready, and are not auto-accepted.
-                if ((data.QuestCategory == 1) && (num < this._info.OpenLevel))
+                if ((data.QuestCategory == 1) && (totalLevel < this._info.OpenLevel))
                 {
                     this._simpleInfo.QuestState = QuestState.MainRegister;
                 }

@@ -51,30 +51,30 @@ namespace PO.AI
 		}
 		private Vector3 _getAvoidDirection(PParamData_One.AvoidanceMethod avoidMethod)
 		{
-			float num = 0f;
+			float angle = 0f;
 			switch (avoidMethod)
 			{
 			case PParamData_One.AvoidanceMethod.AM_Front:
-				num = 0f;
+				angle = 0f;
 				break;
 			case PParamData_One.AvoidanceMethod.AM_Rear:
-				num = 180f;
+				angle = 180f;
 				break;
 			case PParamData_One.AvoidanceMethod.AM_Side:
-				num = 90f;
+				angle = 90f;
 				break;
 			case PParamData_One.AvoidanceMethod.AM_DiagonalFront:
-				num = 45f;
+				angle = 45f;
 				break;
 			case PParamData_One.AvoidanceMethod.AM_DiagonalRear:
-				num = 135f;
+				angle = 135f;
 				break;
 			}
 			// Random sign mirrors the angle, e.g. Side gives plus or minus 90 degrees from the
 			// target direction; Front and unknown methods give 0.
-			int num2 = UnityEngine.Random.Range(0, 2);
-			num *= ((num2 == 0) ? 1f : -1f);
-			return (Quaternion.AngleAxis(num, Vector3.up) * this.Property.Owner.get().getTargetDirection()).normalized;
+			int side = UnityEngine.Random.Range(0, 2);
+			angle *= ((side == 0) ? 1f : -1f);
+			return (Quaternion.AngleAxis(angle, Vector3.up) * this.Property.Owner.get().getTargetDirection()).normalized;
 		}
 	}
 }

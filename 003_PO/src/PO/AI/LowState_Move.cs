@@ -73,28 +73,28 @@ namespace PO.AI
 				NavMeshPath navMeshPath = moveAgent.calculatePath(this.Property.ReservedData_Move.MovePoint);
 				if (navMeshPath != null)
 				{
-					float num = 0f;
+					float moveSpeed = 0f;
 					if (this.Property.Owner.get().getBattleStance() == BattleStance.Battle)
 					{
-						num = this.Property.Owner.get().getBaseMoveSpeed();
+						moveSpeed = this.Property.Owner.get().getBaseMoveSpeed();
 					}
 					else
 					{
-						num = this.Property.WalkSpeed;
+						moveSpeed = this.Property.WalkSpeed;
 					}
-					float num2 = Utility.calculatePathLength(navMeshPath);
+					float pathLength = Utility.calculatePathLength(navMeshPath);
 					// A zero path length skips moving, which also avoids dividing by zero below.
-					if (num2 > 0f)
+					if (pathLength > 0f)
 					{
 						float d = (float)this.Property.ReservedData_Move.TimeMS / 1000f;
 						// Speed equals path length over time, e.g. 12 units in 3000 ms gives 4 per
 						// second.
-						float num3 = num2 / d;
-						moveAgent.setSpeed(num3);
+						float pathSpeed = pathLength / d;
+						moveAgent.setSpeed(pathSpeed);
 						moveAgent.moveFrom(navMeshPath);
 						// Animation speed follows the ratio to base speed, e.g. 4 against a base
 						// of 2 plays at double speed; resetGlobalAniSpeed in leave undoes it.
-						float globalAniSpeed = num3 / num;
+						float globalAniSpeed = pathSpeed / moveSpeed;
 						this.Property.Owner.get().setGlobalAniSpeed(globalAniSpeed);
 					}
 				}

@@ -255,12 +255,12 @@ namespace PO.GameMode
 				{
 					// Later reports carry the absolute stack count, so only the increase since the
 					// last report is added to the diff, e.g. total 5 then report 8 adds 3.
-					int num = dropItem.ItemStack - itemData.ItemStack;
+					int gainedStack = dropItem.ItemStack - itemData.ItemStack;
 					itemData.ItemStack = dropItem.ItemStack;
 					Shared.ItemData itemData2 = this._itemGainAtDungeon_diff.Find((Shared.ItemData x) => x.PParamID == dropItem.PParamID);
 					if (itemData2 != null)
 					{
-						itemData2.ItemStack += num;
+						itemData2.ItemStack += gainedStack;
 					}
 					else
 					{

@@ -92,22 +92,22 @@ namespace PO.Logic
 			CurrencyType costType = CurrencyContainer.ConvertToCurrencyType((PParam3.PParamData_One.CostType)path_info.CostType, path_info.CostParam);
 			HeroRef heroRef = SingletonMB<World>.Instance.getMainHero();
 
-			int num = 0;
+			int ownedAmount = 0;
 			if (costType == CurrencyType.Item)
 			{
 				// 아이템 타입 - 필요갯수
 				PParam3.PParamData_One.Data_Item item_data = PParam.Instance.GetData_Item(path_info.CostParam);
-				num = Singleton<PO.Account>.Instance.ItemContainer.GetItemTotalCount(item_data.ID);
+				ownedAmount = Singleton<PO.Account>.Instance.ItemContainer.GetItemTotalCount(item_data.ID);
 			}
 			else
 			{
 				// 재화 타입 - 필요갯수
-				num = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(costType);
+				ownedAmount = Singleton<PO.Account>.Instance.CurrencyContainer.GetCurrency(costType);
 			}
 
 			// Quest flights skip the cost check. Normal flights need at least CostValue of the
 			// item or currency.
-			if (is_quest_flight == false && num < path_info.CostValue)
+			if (is_quest_flight == false && ownedAmount < path_info.CostValue)
 			{
 				SingletonMB<MessageBoxManager>.Instance.Show(StringTable.GetString(14835),
 															StringTable.GetString(204616),

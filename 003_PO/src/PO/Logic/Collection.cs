@@ -118,14 +118,14 @@ namespace PO.Logic
                 // once and a repeat refresh does not add it again.
                 if (!dBPrvCollectionList.Exists((Shared.Collection t) => t.index == current.index && t.complete && current.complete))
                 {
-                    int num = current.index;
-                    PParamData_One.Data_CollectionInfo data_CollectionInfo = PParam.Instance.GetData_CollectionInfo(num);
+                    int collectionIndex = current.index;
+                    PParamData_One.Data_CollectionInfo data_CollectionInfo = PParam.Instance.GetData_CollectionInfo(collectionIndex);
                     // Entries with a zero stat ID give no bonus.
                     if ((long)data_CollectionInfo.StatID != 0L && current.complete)
                     {
                         PParamData_One._ID_StatInfo statID = (PParamData_One._ID_StatInfo)data_CollectionInfo.StatID;
                         int statValue = data_CollectionInfo.StatValue;
-                        Collection._CheckStatType(num, statID);
+                        Collection._CheckStatType(collectionIndex, statID);
                         stat.increase(statID, statValue);
                         statForBattlePower.increase(statID, statValue);
                     }

@@ -252,37 +252,37 @@ namespace PO.Logic
 			if (((remainStorageCount < 0) || (fitsInStack == false)) && ((remainStorageCount <= 0) || (fitsInStack != false)))
 			{
 				string szTitle = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_MB_TITLE);
-				string str = string.Empty;
-				string str2 = string.Empty;
+				string message = string.Empty;
+				string storageName = string.Empty;
 				WinWareHouse wareHouse3 = SingletonMB<World>.Instance.getMainUI().GetWindow(WinID.WareHouse) as WinWareHouse;
 				switch (in_item_state)
 				{
 					case Shared.ItemState.Warehouse:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_TITLE);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_TITLE);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 						break;
 					case Shared.ItemState.AcountWarehouse:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE_TITLE);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 						break;
 					case Shared.ItemState.JewelWarehouse:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_JEWELLERY_TITLE);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WAREHOUSE_JEWELLERY_TITLE);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 						break;
 					case Shared.ItemState.AcountJewelWarehouse:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE__JEWELLERY_TITLE);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_ACCOUNTWAREHOUSE__JEWELLERY_TITLE);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 						break;
 					case Shared.ItemState.Inven:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_BAG);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_COMMON_BAG);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_WAREHOUSE_EXPAND, new object[] { storageName });
 						break;
 					case Shared.ItemState.JewelBox:
-						str2 = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_BAG_JEWELLERY);
-						str = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { str2 });
+						storageName = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_BAG_JEWELLERY);
+						message = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MB_MESSAGE_LACK_WAREHOUSESLOT, new object[] { storageName });
 						break;
 				}
-				SingletonMB<MessageBoxManager>.Instance.Show(szTitle, str, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				SingletonMB<MessageBoxManager>.Instance.Show(szTitle, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 				// This branch checks the window for null, while the non-stackable path assumes the
 				// window exists.
 				if (wareHouse3 != null)

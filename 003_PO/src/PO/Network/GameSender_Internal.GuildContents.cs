@@ -192,17 +192,17 @@ namespace PO.Network
 			{
 				GameReceiver.Res_Guild_Occupy_RankPageCallback = callback;
 				List<GuildOccupyRankData> list = new List<GuildOccupyRankData>();
-				int num = 0;
-				int num2 = 0;
+				int emblemSymbol = 0;
+				int emblemBackground = 0;
 				for (int i = 0; i < 4; i++)
 				{
 					GuildOccupyRankData guildOccupyRankData = new GuildOccupyRankData();
 					// The symbol id is 40385 to 40400 and the background id is 40400 to 40415,
 					// because Range(1, 17) yields 1 to 16.
-					num = 40384 + UnityEngine.Random.Range(1, 17);
-					num2 = 40399 + UnityEngine.Random.Range(1, 17);
-					guildOccupyRankData.EmblemSymbol = num;
-					guildOccupyRankData.EmblemBackground = num2;
+					emblemSymbol = 40384 + UnityEngine.Random.Range(1, 17);
+					emblemBackground = 40399 + UnityEngine.Random.Range(1, 17);
+					guildOccupyRankData.EmblemSymbol = emblemSymbol;
+					guildOccupyRankData.EmblemBackground = emblemBackground;
 					guildOccupyRankData.GuildLevel = UnityEngine.Random.Range(1, 10);
 					guildOccupyRankData.GuildName = string.Format("임시길드:{0}", i);
 					// Ranks are 1 to 4 in list order, but points are random, so a lower rank can
@@ -599,10 +599,10 @@ namespace PO.Network
 				if (World.Instance.CurrentInifinityTower() && Account.Instance.SelectInfinityTowerFloor == selectFloor)
 				{
 					Account.Instance.CurrentInfinityTowerFloor++;
-					int num = PParam.FindLastFloor_InifintyTower();
-					if (num < Account.Instance.CurrentInfinityTowerFloor)
+					int lastFloor = PParam.FindLastFloor_InifintyTower();
+					if (lastFloor < Account.Instance.CurrentInfinityTowerFloor)
 					{
-						Account.Instance.CurrentInfinityTowerFloor = num;
+						Account.Instance.CurrentInfinityTowerFloor = lastFloor;
 					}
 				}
 				this._receiver.ResClearSingleGame(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, gameResult);
@@ -650,7 +650,7 @@ namespace PO.Network
 				ItemData item2 = _createItem(selectItem);
 				list.Add(item2);
 				gameResult.UpdateItems = list;
-				List<QuickClearReward> list2 = new List<QuickClearReward>();
+				List<QuickClearReward> quickClearRewards = new List<QuickClearReward>();
 				for (int i = 0; i < round; i++)
 				{
 					QuickClearReward quickClearReward = new QuickClearReward();
@@ -669,9 +669,9 @@ namespace PO.Network
 						Amount = 1
 					};
 					quickClearReward.Rewards.Add(item4);
-					list2.Add(quickClearReward);
+					quickClearRewards.Add(quickClearReward);
 				}
-				this._receiver.ResQuickClearSingleGame(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, gameResult, list2);
+				this._receiver.ResQuickClearSingleGame(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, gameResult, quickClearRewards);
 			});
 		}
 	}

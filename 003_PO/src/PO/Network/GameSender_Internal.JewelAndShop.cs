@@ -77,8 +77,8 @@ namespace PO.Network
                     };
                     list.Add(itemData);
                 }
-                List<CostData> list2 = new List<CostData>();
-                this._receiver.Res_JewelSynthesis(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Error_Jewel.SUCCESS, list, list2, list);
+                List<CostData> costs = new List<CostData>();
+                this._receiver.Res_JewelSynthesis(HostID.HostID_None, RmiContext.FastEncryptedReliableSend, Error_Jewel.SUCCESS, list, costs, list);
             });
         }
         public void ReqJewelleryBoxData(Action<List<JewellerySlotData>, int> callback)
@@ -216,15 +216,15 @@ namespace PO.Network
             CoroutineDelegate.Instance.nextFrame(delegate ()
             {
                 PParamData_One.Data_ShopGroup data_ShopGroup = PParam.Instance.GetData_ShopGroup(shopGroup);
-                int num = 0;
+                int deliveryCost = 0;
                 if (data_ShopGroup != null)
                 {
-                    num = data_ShopGroup.DeliveryValue;
+                    deliveryCost = data_ShopGroup.DeliveryValue;
                 }
-                num = (int) Math.Truncate((double) ( (float) shopGoods.PriceInfo.Amount * (float) num / 100f / 100f));
+                deliveryCost = (int) Math.Truncate((double) ( (float) shopGoods.PriceInfo.Amount * (float) deliveryCost / 100f / 100f));
                 List<CostData> list = new List<CostData>();
                 List<ItemData> list2 = new List<ItemData>();
-                _buyItem(shopGoods, num, ref list, ref list2);
+                _buyItem(shopGoods, deliveryCost, ref list, ref list2);
                 switch ((PParamData_One.SellLimitType) shopGoods.SellLimitType)
                 {
                     case PParamData_One.SellLimitType.SLT_Server:
@@ -297,8 +297,8 @@ namespace PO.Network
                 }
                 else
                 {
-                    int num2 = Singleton<Account>.Instance.getCurrency(type2);
-                    cost_data_list.Add(new CostData { CostSet = new CostSet { Type = set.Type, Param = set.Param, Amount = num2 - set.Amount } });
+                    int currentAmount = Singleton<Account>.Instance.getCurrency(type2);
+                    cost_data_list.Add(new CostData { CostSet = new CostSet { Type = set.Type, Param = set.Param, Amount = currentAmount - set.Amount } });
                 }
             }
         }
@@ -337,8 +337,8 @@ namespace PO.Network
             }
             else
             {
-                int num2 = Singleton<Account>.Instance.getCurrency(type2);
-                cost_data_list.Add(new CostData { CostSet = new CostSet { Type = shopGoods.PriceInfo.Type, Param = shopGoods.PriceInfo.Param, Amount = num2 - (shopGoods.PriceInfo.Amount + deliveryValue) } });
+                int currentAmount = Singleton<Account>.Instance.getCurrency(type2);
+                cost_data_list.Add(new CostData { CostSet = new CostSet { Type = shopGoods.PriceInfo.Type, Param = shopGoods.PriceInfo.Param, Amount = currentAmount - (shopGoods.PriceInfo.Amount + deliveryValue) } });
             }
         }
 

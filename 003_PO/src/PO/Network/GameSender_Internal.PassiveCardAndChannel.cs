@@ -543,7 +543,7 @@ namespace PO.Network
 		{
 			List<PartyMemberData> list = new List<PartyMemberData>();
 			// Every dummy party member is placed in this same zone ID.
-			short num = 1478;
+			short zoneID = 1478;
 			PartyMemberData partyMemberData = new PartyMemberData
 			{
 				IsOwner = true,
@@ -559,7 +559,7 @@ namespace PO.Network
 				Level = Singleton<Account>.Instance.CurrentHeroData.Level
 			};
 			partyMemberData.HeroZoneData.HeroPParamID = Singleton<Account>.Instance.CurrentHeroData.PParamID;
-			partyMemberData.HeroZoneData.ZonePParamID = num;
+			partyMemberData.HeroZoneData.ZonePParamID = zoneID;
 			list.Add(partyMemberData);
 			partyMemberData = new PartyMemberData
 			{
@@ -574,7 +574,7 @@ namespace PO.Network
 				Level = 25
 			};
 			partyMemberData.HeroZoneData.HeroPParamID = 1920;
-			partyMemberData.HeroZoneData.ZonePParamID = num;
+			partyMemberData.HeroZoneData.ZonePParamID = zoneID;
 			list.Add(partyMemberData);
 			partyMemberData = new PartyMemberData
 			{
@@ -589,7 +589,7 @@ namespace PO.Network
 				Level = 30
 			};
 			partyMemberData.HeroZoneData.HeroPParamID = 1919;
-			partyMemberData.HeroZoneData.ZonePParamID = num;
+			partyMemberData.HeroZoneData.ZonePParamID = zoneID;
 			list.Add(partyMemberData);
 			partyMemberData = new PartyMemberData
 			{
@@ -604,7 +604,7 @@ namespace PO.Network
 				Level = 30
 			};
 			partyMemberData.HeroZoneData.HeroPParamID = 1918;
-			partyMemberData.HeroZoneData.ZonePParamID = num;
+			partyMemberData.HeroZoneData.ZonePParamID = zoneID;
 			list.Add(partyMemberData);
 			return list;
 		}

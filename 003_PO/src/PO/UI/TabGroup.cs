@@ -36,10 +36,10 @@ namespace PO.UI
 		{
 			// Numbering starts at 1 and stops at the first gap, so Label_Tab_3 is never found if
 			// Label_Tab_2 is missing.
-			int num = 1;
+			int tabNumber = 1;
 			while (true)
 			{
-				string tab_str = string.Format("Label_Tab_{0}", num++);
+				string tab_str = string.Format("Label_Tab_{0}", tabNumber++);
 				GameObject go_tab = Utility.findChild(this.gameObject, tab_str, true, false);
 				if(go_tab == null)
 				{

@@ -299,9 +299,9 @@ namespace PO.UI
 			PlayerPrefs.SetInt("lobby_region_id", this._selectRegionId);
 			if (string.IsNullOrEmpty(Main.LoginServerIP))
 			{
-				string @string = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
-				string string2 = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_SERVER_LOGIN_NOT_REGION_PLEASE_SELECT);
-				SingletonMB<MessageBoxManager>.Instance.Show(@string, string2, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
+				string title = StringTable.GetString(PParamData_One._ID_TextTable.T_COMMON_NOTICE);
+				string message = StringTable.GetString(PParamData_One._ID_TextTable.T_MB_SERVER_LOGIN_NOT_REGION_PLEASE_SELECT);
+				SingletonMB<MessageBoxManager>.Instance.Show(title, message, eMessageBox.OK, "SndUI_Popup_01", 6, true, 980);
 				return;
 			}
 
@@ -545,8 +545,8 @@ namespace PO.UI
 			// The touch guard blocks input until the webview reports it opened; on failure the
 			// terms window is closed at once.
 			this._btnTouchGuard.SetActive(true);
-			string @string = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_OPTIONS_ACCOUNT_PRIVACY_FEATURES);
-			WebviewManager.ShowUrlPopupMargins(this.acceptTermsURL, @string, 0.1f, 0.1f, 0f, 0.3f, false, "#1E140C");
+			string title = StringTable.GetString(PParamData_One._ID_TextTable.T_WINDOW_OPTIONS_ACCOUNT_PRIVACY_FEATURES);
+			WebviewManager.ShowUrlPopupMargins(this.acceptTermsURL, title, 0.1f, 0.1f, 0f, 0.3f, false, "#1E140C");
 			WebviewManager.OpenCallback = delegate(bool success)
 			{
 				if (success)

@@ -188,23 +188,23 @@ namespace PO.UI
 
 		public void RefreshRemainCount()
 		{
-			int num = 0;
+			int totalCount = 0;
 			// A tab outside these three shows a count of 0.
 			switch (this._current_Tab)
 			{
 				case MailType.Hero:
-					num = Singleton<Account>.Instance.MailContainer.HeroTotalCount;
+					totalCount = Singleton<Account>.Instance.MailContainer.HeroTotalCount;
 					break;
 				case MailType.Account:
-					num = Singleton<Account>.Instance.MailContainer.AccountTotalCount;
+					totalCount = Singleton<Account>.Instance.MailContainer.AccountTotalCount;
 					break;
 				case MailType.Server:
-					num = Singleton<Account>.Instance.MailContainer.ServerTotalCount;
+					totalCount = Singleton<Account>.Instance.MailContainer.ServerTotalCount;
 					break;
 			}
 			LabelCount.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_POST_DESC_KEEP_GUIDE, new object[]
 			{
-				num
+				totalCount
 			});
 		}
 
