@@ -1532,7 +1532,7 @@ namespace PO
                     list.Sort(
                         (a, b) =>
                         {
-                            // Items are compared by their display name from text table 14.
+                            // Items are compared by their display name from the Item text table.
                             string first = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, a.Data.ID);
                             string second = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, b.Data.ID);
 

@@ -23,15 +23,15 @@ namespace PO
             {
                 return;
             }
-            float num = 1f;
-            float num2 = this._data.Speed * num;
-            this._dist += num2 * elapsed_time;
+            float speedRate = 1f;
+            float speed = this._data.Speed * speedRate;
+            this._dist += speed * elapsed_time;
             base._current = this._start_pos + (this._flying_direction * this._dist);
             this._gravity_t += elapsed_time;
             // 4.905 is half of 9.81, the gravity term 0.5*g*t^2; for example, at t = 1 with Power
             // 10 and Angle 30 the offset is 5 - 4.905 = 0.095.
-            float num3 = (this._data.Power * (Mathf.Sin(this._radian) * this._gravity_t)) - ((4.905f * this._gravity_t) * this._gravity_t);
-            base._current += this._up * num3;
+            float height = (this._data.Power * (Mathf.Sin(this._radian) * this._gravity_t)) - ((4.905f * this._gravity_t) * this._gravity_t);
+            base._current += this._up * height;
             // The facing comes from the frame-to-frame movement, so it follows the arc as it rises
             // and falls.
             base._direction = base._current - this._last_pos;

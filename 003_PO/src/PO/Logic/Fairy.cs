@@ -637,7 +637,7 @@ namespace PO.Logic
 
             if (null != fairyData)
             {
-                // The name is looked up in string table 45, keyed by the fairy ID.
+                // The name is looked up in the Fairy string table, keyed by the fairy ID.
                 string _name = StringTable.GetString((int)PParam._Table_ID.Fairy, (int)PParam_Fairy._Column.Name, fairyData.ID);
                 string _grade = StringTable.GetString(PParamData_One._ID_TextTable.T_ALARM_ACQUIRE_CONTENTS_FAIRY);
 

@@ -18,7 +18,7 @@ namespace PO.UI
 			if (costType == CurrencyType.Item)
 			{
 				PParam3.PParamData_One.Data_Item data_Item = PParam.Instance.GetData_Item(pparamId);
-				// Item names come from string table 14 keyed by the item ID; the other kinds use
+				// Item names come from the Item string table keyed by the item ID; the other kinds use
 				// their own tables.
 				string name = StringTable.GetString((int)PParam._Table_ID.Item, (int)PParam_Item._Column.Name, (int)data_Item.ID);
 				this.SetSlot(name, data_Item.IconName, data_Item.Grade, amount);

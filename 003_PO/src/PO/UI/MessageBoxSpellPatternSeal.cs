@@ -49,8 +49,8 @@ namespace PO.UI
 				this._mileageIcon.gameObject.SetActive(true);
 				this._mileageLabel.gameObject.SetActive(true);
 				// Mileage is 5% of the cost rounded down, e.g. cost 250 gives +12.
-				double num = Math.Truncate((double)((float)cost * 0.05f));
-				this._mileageLabel.text = string.Format(Utility.GetCultureInfo(), "+ {0}", num);
+				double mileage = Math.Truncate((double)((float)cost * 0.05f));
+				this._mileageLabel.text = string.Format(Utility.GetCultureInfo(), "+ {0}", mileage);
 			}
 			else
 			{

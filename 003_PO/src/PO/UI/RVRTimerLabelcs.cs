@@ -193,8 +193,8 @@ namespace PO.UI
 				{
 					// Converts the server-time gap into a local realtime deadline once, so later
 					// frames need no server clock.
-					float num = (float)((int)(openEventInfo.NextDestTime - utcNow).TotalSeconds);
-					if (num <= 0f)
+					float remainSeconds = (float)((int)(openEventInfo.NextDestTime - utcNow).TotalSeconds);
+					if (remainSeconds <= 0f)
 					{
 						this.gameObject.SetActive(false);
 						this._labelTimer.text = string.Empty;
@@ -204,16 +204,16 @@ namespace PO.UI
 						}
 						return;
 					}
-					this._targetTime = Time.realtimeSinceStartup + num;
-					num = (float)((int)(num / 60f));
+					this._targetTime = Time.realtimeSinceStartup + remainSeconds;
+					remainSeconds = (float)((int)(remainSeconds / 60f));
 					// Resetting the cached minute makes the next update rewrite the label even
 					// when the minute value is unchanged.
 					this._preRemainMinute = -1f;
-					if (num < 1f)
+					if (remainSeconds < 1f)
 					{
-						num = 1f;
+						remainSeconds = 1f;
 					}
-					text = Utility.GetRemainTime(num * 60f);
+					text = Utility.GetRemainTime(remainSeconds * 60f);
 					this._isEnable = true;
 					this.gameObject.SetActive(true);
 				}

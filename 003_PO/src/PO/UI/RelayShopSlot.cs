@@ -68,27 +68,27 @@ namespace PO.UI
 
 		private void _UpdateUI()
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
+			string title = string.Empty;
+			string imageName = string.Empty;
 			string descText = string.Empty;
-			// Ad banners read their description from table 24 like shop bases, not from table 28
+			// Ad banners read their description from the ShopBase table like shop bases, not from the ShopADBase table
 			// used for the title.
 			if (this.IsADBanner)
 			{
 				PParamData_One.Data_ShopADBase data_ShopADBase = PParam.Instance.GetData_ShopADBase(this._currentCellData.shopBaseID);
-				text = StringTable.GetString((int)PParam._Table_ID.ShopADBase, 0, data_ShopADBase.ID);
-				text2 = data_ShopADBase.Image;
+				title = StringTable.GetString((int)PParam._Table_ID.ShopADBase, 0, data_ShopADBase.ID);
+				imageName = data_ShopADBase.Image;
 				descText = StringTable.GetString((int)PParam._Table_ID.ShopBase, 1, data_ShopADBase.ID);
 			}
 			else
 			{
 				PParamData_One.Data_ShopBase data_ShopBase = PParam.Instance.GetData_ShopBase(this._currentCellData.shopBaseID);
-				text = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, data_ShopBase.ID);
-				text2 = data_ShopBase.Image;
+				title = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, data_ShopBase.ID);
+				imageName = data_ShopBase.Image;
 				descText = StringTable.GetString((int)PParam._Table_ID.ShopBase, 1, data_ShopBase.ID);
 			}
-			this._nameLabel.text = text;
-			this._imageTexture.mainTexture = SingletonMB<ResourceManager>.Instance.GetUITexture(text2);
+			this._nameLabel.text = title;
+			this._imageTexture.mainTexture = SingletonMB<ResourceManager>.Instance.GetUITexture(imageName);
 			// An empty description hides the label.
 			this._descLabel.gameObject.SetActive(!string.IsNullOrEmpty(descText));
 			this._descLabel.text = descText;

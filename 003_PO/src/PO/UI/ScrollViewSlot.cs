@@ -96,8 +96,8 @@ namespace PO.UI
 		}
 		public bool IsSelected()
 		{
-			bool flag = this._data == null;
-			return !flag && this._data.selected;
+			bool noData = this._data == null;
+			return !noData && this._data.selected;
 		}
 		protected virtual void DoUpdateSelect(bool select)
 		{

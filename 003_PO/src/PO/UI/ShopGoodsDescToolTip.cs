@@ -38,30 +38,30 @@ namespace PO.UI
 			this._frame.update(0f);
 			UnityEngine.Vector3 vector = Singleton<Manager>.Instance.UICamera.WorldToViewportPoint(position);
 			UnityEngine.Vector2 localSize = this._frame.localSize;
-			float num = 0f;
-			float num2 = 0f;
+			float offsetX = 0f;
+			float offsetY = 0f;
 			// A point right of centre moves the box left by half its width plus offset.x, keeping
 			// it on screen; the same applies vertically.
 			if (vector.x > 0.5f)
 			{
-				num -= offset.x + localSize.x / 2f;
+				offsetX -= offset.x + localSize.x / 2f;
 			}
 			else
 			{
-				num += offset.x + localSize.x / 2f;
+				offsetX += offset.x + localSize.x / 2f;
 			}
 			if (vector.y > 0.5f)
 			{
-				num2 -= offset.y + localSize.y / 2f;
+				offsetY -= offset.y + localSize.y / 2f;
 			}
 			else
 			{
-				num2 += offset.y + localSize.y / 2f;
+				offsetY += offset.y + localSize.y / 2f;
 			}
 			// Set in world space first, then shifted in local units, since the frame size is in
 			// local units.
 			this._tooltipBoxRoot.transform.position = position;
-			this._tooltipBoxRoot.transform.localPosition += new UnityEngine.Vector3(num, num2, 0f);
+			this._tooltipBoxRoot.transform.localPosition += new UnityEngine.Vector3(offsetX, offsetY, 0f);
 		}
 
 		private void _Close()

@@ -89,7 +89,7 @@ namespace PO.UI
 
 
         /// <summary>
-        /// Builds from table data. Text comes from string table 85, keyed by the talk ID: column
+        /// Builds from table data. Text comes from the Talk string table, keyed by the talk ID: column
         /// 0-1 are the talker names, column 2 is the description, and columns 3-6 are the random
         /// descriptions.
         /// </summary>

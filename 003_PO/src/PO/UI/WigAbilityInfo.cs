@@ -284,7 +284,7 @@ namespace PO.UI {
                 {
                     targetIconString = data.Icon;
 
-                    // String table 32 holds the name at column 0 and the description at column 1,
+                    // The Skill string table holds the name at column 0 and the description at column 1,
                     // keyed by skill ID.
                     string skilllName = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Name, result.BonusSkill);
                     string skillDesc = StringTable.GetString((int)PParam._Table_ID.Skill, (int)PParam_Skill._Column.Desc, result.BonusSkill);

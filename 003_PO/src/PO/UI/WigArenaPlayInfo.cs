@@ -189,11 +189,11 @@ namespace PO.UI
                     this._timer -= elasped_time;
                     // Truncation redraws the label once per whole second. For example, 59.7 shows
                     // as 59.
-                    int num = (int) this._timer;
-                    if(this._preTime != num)
+                    int wholeSeconds = (int) this._timer;
+                    if(this._preTime != wholeSeconds)
                     {
-                        this._preTime = num;
-                        this._setTimeUI(num);
+                        this._preTime = wholeSeconds;
+                        this._setTimeUI(wholeSeconds);
                     }
                 }
             }

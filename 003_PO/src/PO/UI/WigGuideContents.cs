@@ -21,7 +21,7 @@ namespace PO.UI
         public WigGuideContents() : base(UpdateType.None) { }
 
         /// <summary>
-        /// String table 67 holds the section title (column 0) and desc (column 1). Paragraphs are
+        /// The GuideList string table holds the section title (column 0) and desc (column 1). Paragraphs are
         /// the GuideParagraph rows whose group equals index.
         /// </summary>
         public void SetContents(int index)
@@ -53,7 +53,7 @@ namespace PO.UI
                 paragraph.transform.localScale = Vector3.one;
                 paragraph.SetActive(true);
 
-                // Paragraph text comes from string table 68, keyed by each paragraph row's own
+                // Paragraph text comes from the GuideParagraph string table, keyed by each paragraph row's own
                 // Index, with column 0 for the name and column 1 for the desc.
                 string paraName = StringTable.GetString((int)PParam._Table_ID.GuideParagraph, 0, contentsList[i].Index);
                 string paraImage = contentsList[i].GuideParagraphImage;

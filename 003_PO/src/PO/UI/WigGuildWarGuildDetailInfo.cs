@@ -63,13 +63,13 @@ namespace PO.UI
 				Logger.error("길드전에 참가한 길드아이콘(뒤) 로드실패 - path : {0}", guildIcon_back);
 			}
 			_guildWarPoint.text = guildWarPoint.ToString("N0", Utility.GetCultureInfo());
-			int num = winCount + loseCount + drawCount;
+			int totalCount = winCount + loseCount + drawCount;
 			// The win rate is 0 when no games have been played, which avoids dividing by zero.
 			// Example: 3 wins, 1 loss, 1 draw gives 3/5 = 60.00% under "P" formatting.
-			float num2 = ((num != 0) ? ((float)winCount / (float)num) : 0f);
-			string text = string.Format("{0:P}\n", num2);
-			string text2 = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_GUILDBATTLE_RECORD), num, winCount, loseCount, drawCount);
-			_guildWarRecord.text = text + text2;
+			float winRate = ((totalCount != 0) ? ((float)winCount / (float)totalCount) : 0f);
+			string winRateText = string.Format("{0:P}\n", winRate);
+			string recordText = string.Format(StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_WINDOW_GUILDBATTLE_RECORD), totalCount, winCount, loseCount, drawCount);
+			_guildWarRecord.text = winRateText + recordText;
 		}
 
 		public void ShowOnlyGuildInfo()

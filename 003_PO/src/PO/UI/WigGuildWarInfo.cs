@@ -93,25 +93,25 @@ namespace PO.UI
 		/// </summary>
 		private void _setGuildInfo(bool isOurGuild, string name, int guildIcon_front, int guildIcon_back, int point, int winCount, int loseCount, int drawCount)
 		{
-			string empty = string.Empty;
-			string empty2 = string.Empty;
+			string frontEmblemImage = string.Empty;
+			string backEmblemImage = string.Empty;
 			PParam3.PParamData_One.Data_GuildEmblemInfo data_GuildEmblemInfo = PParam.Instance.GetData_GuildEmblemInfo(guildIcon_front);
 			if (data_GuildEmblemInfo != null)
 			{
-				empty = data_GuildEmblemInfo.EmblemImage;
+				frontEmblemImage = data_GuildEmblemInfo.EmblemImage;
 			}
 			PParam3.PParamData_One.Data_GuildEmblemInfo data_GuildEmblemInfo2 = PParam.Instance.GetData_GuildEmblemInfo(guildIcon_back);
 			if (data_GuildEmblemInfo2 != null)
 			{
-				empty2 = data_GuildEmblemInfo2.EmblemImage;
+				backEmblemImage = data_GuildEmblemInfo2.EmblemImage;
 			}
 			if (isOurGuild)
 			{
-				_myGuildInfo.SetGuildInfo(name, empty, empty2, point, winCount, loseCount, drawCount);
+				_myGuildInfo.SetGuildInfo(name, frontEmblemImage, backEmblemImage, point, winCount, loseCount, drawCount);
 			}
 			else
 			{
-				_enemyGuildInfo.SetGuildInfo(name, empty, empty2, point, winCount, loseCount, drawCount);
+				_enemyGuildInfo.SetGuildInfo(name, frontEmblemImage, backEmblemImage, point, winCount, loseCount, drawCount);
 			}
 		}
 

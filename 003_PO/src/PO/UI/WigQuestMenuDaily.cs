@@ -122,14 +122,14 @@ namespace PO.UI
                 this._autoProgressButton.SetActive(false);
                 this.noticeMessage.text = StringTable.GetString(PParam3.PParamData_One._ID_TextTable.T_MESSAGE_NO_REPEAT_QUEST);
             }
-            List<IReuseCellData> list2 = this.reuseGrid.GetAllCellData();
+            List<IReuseCellData> cellDatas = this.reuseGrid.GetAllCellData();
             // With the same number of quests, the existing cells are rewritten in place instead of
             // being cleared and rebuilt.
-            if (list2.Count == simpleInfoList.Count)
+            if (cellDatas.Count == simpleInfoList.Count)
             {
                 for (int j = 0; j < simpleInfoList.Count; j++)
                 {
-                    QuestMenuDailyCellData data3 = list2[j] as QuestMenuDailyCellData;
+                    QuestMenuDailyCellData data3 = cellDatas[j] as QuestMenuDailyCellData;
                     data3.Index = j;
                     data3.SimpleInfo = simpleInfoList[j];
                     data3.TabType = tabType;
@@ -219,23 +219,23 @@ namespace PO.UI
             // The cast truncates, so 90.7 seconds left becomes 90 and the label only changes when
             // a whole second passes. _old_time starts at int.MaxValue, so the first tick always
             // differs and draws the label.
-            int num = (int) this._remainder_time;
-            // Because _remainder_time is clamped at zero, num stays 0 after it first reaches zero.
+            int remainSeconds = (int) this._remainder_time;
+            // Because _remainder_time is clamped at zero, remainSeconds stays 0 after it first reaches zero.
             // This branch then stops running, so the daily refresh below is requested only once
             // per countdown.
-            if (this._old_time != num)
+            if (this._old_time != remainSeconds)
             {
                 // Reaching zero holds the label at zero for 2 seconds before asking for new daily
                 // quests.
-                if (num == 0)
+                if (remainSeconds == 0)
                 {
                     this._startResetTimer = 2f;
                 }
-                else if (this._old_time < num)
+                else if (this._old_time < remainSeconds)
                 {
                     this._startResetTimer = 0.5f;
                 }
-                this._old_time = num;
+                this._old_time = remainSeconds;
                 this._ResetTimer(this._old_time);
             }
             // While the hold runs, the label is forced to zero regardless of the countdown. The

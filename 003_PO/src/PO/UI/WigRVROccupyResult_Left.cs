@@ -603,14 +603,14 @@ namespace PO.UI
 			this._victoryImg.spriteName = spriteName;
 			// The total is the sum of the four activity scores shown above it, for example 10 + 20
 			// + 5 + 3 = 38.
-			int num = myData.battlePoint + myData.occupyPoint + myData.supportPoint + myData.joinPoint;
+			int totalPoint = myData.battlePoint + myData.occupyPoint + myData.supportPoint + myData.joinPoint;
 			if(this._resultGroup1.activeInHierarchy == true)
 			{
 				this._labelBattleActivityScore_Group1.text = string.Format("+{0}", myData.battlePoint);
 				this._labelBaseStruggleScore_Group1.text = string.Format("+{0}", myData.occupyPoint);
 				this._labelSupportScore_Group1.text = string.Format("+{0}", myData.supportPoint);
 				this._labelJoinScore_Group1.text = string.Format("+{0}", myData.joinPoint);
-				this._labelAllActivityScore_Group1.text = string.Format("+{0}", num);
+				this._labelAllActivityScore_Group1.text = string.Format("+{0}", totalPoint);
 				this._labelGainMedal_Group1.text = string.Format("{0}", myData.allianceCoin);
 				this._labelGainGuildWarPoint_Group1.text = string.Format("{0}", myData.WarPoint);				
 			}
@@ -620,7 +620,7 @@ namespace PO.UI
 				this._labelBaseStruggleScore_Group2.text = string.Format("+{0}", myData.occupyPoint);
 				this._labelSupportScore_Group2.text = string.Format("+{0}", myData.supportPoint);
 				this._labelJoinScore_Group2.text = string.Format("+{0}", myData.joinPoint);
-				this._labelAllActivityScore_Group2.text = string.Format("+{0}", num);
+				this._labelAllActivityScore_Group2.text = string.Format("+{0}", totalPoint);
 				this._labelGainMedal_Group2.text = string.Format("{0}", myData.allianceCoin);
 				this._labelGainGuildWarPoint_Group2.text = string.Format("{0}", myData.WarPoint);
 			}

@@ -36,13 +36,13 @@ namespace PO.UI
 
 			// Buttons beyond the number of test skills in container 0 are hidden. Each remaining
 			// button is labelled with its skill's name.
-			int num = SingletonMB<World>.Instance.getSkillPropertyContainer(0).testSkillProperties.Count;
+			int testSkillCount = SingletonMB<World>.Instance.getSkillPropertyContainer(0).testSkillProperties.Count;
 
 			// 버튼 갯수가 모자랄 경우 예외처림
 			for (int i = 0; i < buttons.Count; i++)
 			{
 				// 구현부가 모자라는 경우
-				if (i >= num)
+				if (i >= testSkillCount)
 				{
 					buttons[i].SetActive(false);
 				}

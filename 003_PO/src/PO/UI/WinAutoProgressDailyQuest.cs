@@ -197,14 +197,14 @@ namespace PO
 				{
 					_remainder_time = 0.0;
 				}
-				int num = (int)_remainder_time;
-				if (_old_time != num)
+				int remainSeconds = (int)_remainder_time;
+				if (_old_time != remainSeconds)
 				{
-					if (num == 0)
+					if (remainSeconds == 0)
 					{
 						_startResetTimer = 2f;
 					}
-					_old_time = num;
+					_old_time = remainSeconds;
 					_ResetTimer(_old_time);
 				}
 				if (_startResetTimer > 0f)
@@ -311,10 +311,10 @@ namespace PO
 						// matched by QuestPParamID because list positions may have changed.
 						if (_autoProcessingQuestCellInfo != null)
 						{
-							int num = FindSameSimpleQuestInfoIndex(simpleInfoList[i]);
-							if (num != -1)
+							int sameInfoIndex = FindSameSimpleQuestInfoIndex(simpleInfoList[i]);
+							if (sameInfoIndex != -1)
 							{
-								questAutoProgressCellData.IsAutoProgress = (questState == QuestState.Progress && _autoProcessingQuestCellInfo[num].IsAutoProgress);
+								questAutoProgressCellData.IsAutoProgress = (questState == QuestState.Progress && _autoProcessingQuestCellInfo[sameInfoIndex].IsAutoProgress);
 							}
 							else
 							{

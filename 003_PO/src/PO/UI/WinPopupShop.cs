@@ -206,7 +206,7 @@ namespace PO.UI
             _currentShopID = shopID;
             _selectedTabIndex = tabIndex;
 
-            // String table 24 is looked up by the shop's ID, so the title follows the shop rather
+            // The ShopBase string table is looked up by the shop's ID, so the title follows the shop rather
             // than the group.
             _titleLabel.text = StringTable.GetString((int)PParam._Table_ID.ShopBase, 0, _currentDataShopBase.ID);
 

@@ -38,7 +38,7 @@ namespace PO.UI
         // Use this for initialization
         void Awake()
         {
-            // The label comes from string table 17, indexed by the map id, so it uses the alliance
+            // The label comes from the Map string table, indexed by the map id, so it uses the alliance
             // at the time of Awake.
             nameLabel.text = StringTable.GetString((int)PParam._Table_ID.Map, (int)PParam_Map._Column.Name, (int)MapID);
         }
