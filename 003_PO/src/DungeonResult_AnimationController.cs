@@ -177,15 +177,19 @@ public class DungeonResult_AnimationController : MonoBehaviour
     /// <param name="action"></param>
     public  void        AddAniStepEndCallback( int index = -1, System.Action action = null )
     {
-        // Indices at or beyond the step count are ignored. With -1 the callback is appended after
-        // the padded slots, so it sits at index step-count or later.
+        // Indices at or beyond the step count are ignored. With -1 the callback takes the first
+        // step, in time order, that has none yet; when every step has one it is ignored.
         if( _aniStepEvents.Count <= index )
         {
             return;
         }
         if( index == -1 )
         {
-            _aniStepEvents.Add( action );
+            index = _aniStepEvents.IndexOf( null );
+            if( index != -1 )
+            {
+                _aniStepEvents[index] = action;
+            }
         }
         else
         {

@@ -123,6 +123,15 @@ namespace Tests
                 Assert.Equal(100f, effect.Probability);
                 Assert.Equal(50f, Property.getEffects((_ID_Skill)Stab, 0)[0].Probability, 3);
 
+                // A knockback on the spot at animation speed 2 in a 2-second buff: the push takes 0.5 s, the stun the rest.
+                var knockback = new PO.Buff.Feature.Knockback((_ID_Buff)1, 2f, goblin.asUnit(), knight, PO.Skill.Object.EffectProcessType.Server);
+                knockback.enable(goblin.get().getPosition(), new List<float> { 0f, 2f });
+                knockback.update(0.1f);
+                knockback.update(1f);
+                Assert.Equal(UnitState.Type.Abnormal, goblin.get().getStateType());
+                knockback.update(1f);
+                Assert.Equal(UnitState.Type.Idle, goblin.get().getStateType());
+
                 // The goblin hits a hero of the other faction.
                 var hero = UnitCreator.createRemoteHero(new Shared.ZoneHeroData { UnitIdx = UnitCreator.GET_INSTANT_HANDLE, PParamID = Warrior, Level = 1,
                     FactionGroupType = PC, GuildSimpleData = new Shared.GuildSimpleData(), HeroVisibleData = new Shared.HeroVisibleData() }, false, false, false, null);

@@ -189,6 +189,8 @@ namespace Tests
             var skills = PO.Skill.PropertyContainer.Create(PParamData_One._ID_Hero.H_Warrior, new List<Shared.SkillData>(), new List<int>());
             SetField(World.Instance, "_main_skill_property_container", skills);
             Assert.Equal(new[] { Slash }, skills.getNormalAttackList().ConvertAll(p => (int)p.ID));
+            // A skill the hero does not hold leaves its quick slot as it was.
+            skills.UpdateQuickSlot(PO.UI.QuickslotID._1, (PParamData_One._ID_Skill)7999);
 
             PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
             Assert.True(skills.UseableSecondarySkill());
@@ -198,6 +200,49 @@ namespace Tests
             PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
             dungeon.clear();
             Assert.False(skills.UseableSecondarySkill());
+        }
+
+        // The world's initial server data: each answer is stored before the request's callback reads it.
+        [Fact]
+        public void TitlesCostumesAndCollaboEventsAreStoredBeforeTheirCallbacksRun()
+        {
+            const int Costume = 61;
+            StartOffline(Table("TitleData", new[] { "ID" }, 1, 2), Table("EventCollabo", new[] { "Index" }, 5), Table("Costume", new[] { "ID" }, Costume));
+            EnterWorldState();
+            IGameSender sender = Interface.sender<IGameSender>();
+            List<bool> titles = null;
+            List<int> events = null;
+            sender.ReqGetHeroTitleList(() => titles = Account.Instance.TitleContainer.GetTitleList().ConvertAll(t => t.IsAcquired));
+            sender.Req_CollaboEvents(() => events = Account.Instance.CollaboEventContainer.GetCollaboEventList().ConvertAll(e => e.EventIdx));
+            Frames(2);
+            Assert.Equal(new[] { true, true }, titles);
+            Assert.Equal(new[] { 5 }, events);
+
+            int costumes = -1;
+            GameReceiver.ResGetCostumeListCallback = () => costumes = Account.Instance.CostumeContainer.GetHaveCostumeList().Count;
+            new GameReceiver().ResGetCostumeList(HostID.HostID_Server, RmiContext.ReliableSend, new List<Shared.CostumeData> { new Shared.CostumeData { CostumeIdx = 1, PParamID = Costume } });
+            Assert.Equal(1, costumes);
+        }
+
+        // The bags: a box of items asks for room in the full inventory, not the jewel box; a talisman taken off
+        // (the talisman window's move answer) leaves the equipped list for the stored one.
+        [Fact]
+        public void AnItemBoxNeedsInventoryRoomAndAnUnequippedTalismanMovesList()
+        {
+            StartOffline();
+            EnterWorldState();
+            Account account = Account.Instance;
+            account.CurrencyContainer.SetCurrency(CurrencyType.InventorySize, 0);
+            account.CurrencyContainer.SetCurrency(CurrencyType.JewelBoxSize, 5);
+            bool full;
+            string message;
+            PO.Logic.Items.CheckBoxOpenData(new PParamData_One.Data_Item { BoxOpenCheck = (int)PParamData_One.MailItemBoxOpenCheckType.Item }, out full, out message);
+            Assert.True(full);
+
+            account.TalismanContainer.AddData(TalismanStorageType.Equip, new TalismanData { ItemIdx = 5, StorageType = TalismanStorageType.Equip });
+            account.TalismanContainer.ChangeData(new TalismanData { ItemIdx = 5, StorageType = TalismanStorageType.Inven });
+            Assert.Empty(account.TalismanContainer.GetEquipList());
+            Assert.Equal(5, Assert.Single(account.TalismanContainer.GetInvenList()).ItemIdx);
         }
 
         // The screens the jobs open: a window with an open tween is shown, then grows back to its size.
@@ -228,6 +273,44 @@ namespace Tests
                 PO.UI.Manager.Instance?.OnShieldHelperDisappear(window);
                 UnityEngine.Object.Destroy(go);
             }
+        }
+
+        // The world's pop-ups: a buff's tooltip, where a wide title widens the description and the background fits the
+        // description as it wraps then; an alert whose popup prefab did not load is dropped and its lane goes on; a
+        // result screen's step callback added in time order runs when its step's clip event ends it.
+        [Fact]
+        public void PopupsFitTheirTextDropAnAlertWithoutItsPopupAndRunAResultStepCallback()
+        {
+            var tooltip = new GameObject("BuffTooltip").AddComponent<PO.UI.BuffTooltipUI>();
+            var title = new GameObject("Title").AddComponent<UILabel>();
+            title.overflowMethod = UILabel.Overflow.ResizeFreely;
+            var desc = new GameObject("Desc").AddComponent<UILabel>();
+            desc.overflowMethod = UILabel.Overflow.ResizeHeight;
+            desc.width = 230;
+            SetField(tooltip, "_title", title);
+            SetField(tooltip, "_desc", desc);
+            SetField(tooltip, "_time", new GameObject("Time").AddComponent<UILabel>());
+            var back = new GameObject("Back").AddComponent<UISprite>();
+            SetField(tooltip, "_back", back);
+
+            tooltip.SetInfo(new string('T', 40), new string('d', 60), "10s");
+            Assert.Equal(320, desc.width);
+            Assert.Equal(desc.height + 80, back.height);
+
+            var alarms = new GameObject("AlarmPopupManager").AddComponent<PO.UI.AlarmPopupManager>();
+            alarms.AddEnemyAreaAlert(AllianceType.Belzabue);
+            alarms.update(0.1f);
+            // The lane is back to waiting: the next update reads no popup that was never shown.
+            alarms.update(0.1f);
+
+            var animation = new GameObject("Result").AddComponent<Animation>();
+            animation.AddClip(new AnimationClip { length = 2f }, "Clear");
+            var result = animation.gameObject.AddComponent<DungeonResult_AnimationController>();
+            result.InitAniData(animation);
+            bool stepEnded = false;
+            result.AddAniStepEndCallback(action: () => stepEnded = true);
+            result.CallbackAniStepEnd();
+            Assert.True(stepEnded);
         }
 
         [Fact]

@@ -111,6 +111,8 @@ namespace PO
             sourceData.Source.rolloffMode = _volumeRolloff;
             sourceData.Source.minDistance = _minDistance;
             sourceData.Source.maxDistance = _maxDistance;
+            // The zone's volume scales the ambient volume that getSound set.
+            sourceData.Source.volume *= _volume;
 
             if (_loop)
             {

@@ -131,22 +131,20 @@ namespace PO
 
         public void ChangeData(Shared.TalismanData talismanData)
         {
-            // Both lookups run whatever the storage type is, but only the one matching
-            // talismanData.StorageType is used. If that list has no entry with this ItemIdx, the
-            // lookup gives null and reading its ItemIdx throws.
+            // Both lookups run whatever the storage type is. The old entry is taken out of the list
+            // that holds it, so a talisman that moved between lists leaves the other list, and the
+            // new data goes into the list named by its StorageType.
             Shared.TalismanData oldTalisman_inven = _list_db_data_inven.Find(x => x.ItemIdx == talismanData.ItemIdx);
             Shared.TalismanData oldTalisman_equip = _list_db_data_equip.Find(x => x.ItemIdx == talismanData.ItemIdx);
 
-            // The old entry is replaced in the list named by the new data's StorageType. A
-            // talisman that moved between lists keeps its old entry in the other list.
             if(talismanData.StorageType == Shared.TalismanStorageType.Equip) 
             {
-                RemoveData(Shared.TalismanStorageType.Equip, oldTalisman_equip.ItemIdx);
+                RemoveData(oldTalisman_equip != null ? Shared.TalismanStorageType.Equip : Shared.TalismanStorageType.Inven, talismanData.ItemIdx);
                 AddData(Shared.TalismanStorageType.Equip, talismanData);
             }
             else if (talismanData.StorageType == Shared.TalismanStorageType.Inven)
             {
-                RemoveData(Shared.TalismanStorageType.Inven, oldTalisman_inven.ItemIdx);
+                RemoveData(oldTalisman_inven != null ? Shared.TalismanStorageType.Inven : Shared.TalismanStorageType.Equip, talismanData.ItemIdx);
                 AddData(Shared.TalismanStorageType.Inven, talismanData);
             }
         }

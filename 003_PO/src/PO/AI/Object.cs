@@ -224,7 +224,7 @@ namespace PO.AI
             {
                 // The skill is not cast here. The current high state is asked to reserve it and
                 // handles it in its own flow.
-                _current_state.message(new Message_ReserveSkill { SkillID = selected_skill_data.ID });
+                _current_state.message(new Message_ReserveSkill { SkillID = selected_skill_data.ID, ForceExecute = force });
             }
         }
 

@@ -310,6 +310,8 @@ namespace PO.Event
 										{
 											if(error_result == Error_Party.Sucess )
 												Map.prepareChangeFieldByPortal(_target_map_id, _portalInfo.PortalID, _spawn_point_name, PO.GameMode.Type.OutLawField);
+											else
+												Singleton<HeroController>.Instance.enable();
 										});
 									}
 									else

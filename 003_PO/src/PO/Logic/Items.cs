@@ -4076,17 +4076,16 @@ namespace PO.Logic
 				{
 					// 받을 가방, 우편
 					case (int)PParamData_One.MailItemBoxOpenCheckType.NotCheck:
+					case (int)PParamData_One.MailItemBoxOpenCheckType.Item:
 						{
 							CheckPopup = (inventorySizeRemain <= 0);
 							msg = StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_BOX_FULLINVENTORY);
 							break;
 						}
 					// 받을 보석함
+					// Box opening checks the talisman bag for TimeAccItem. This differs from
+					// CheckMailOpenData. Any other value leaves CheckPopup false.
 					case (int)PParamData_One.MailItemBoxOpenCheckType.Jewelry:
-					// Box opening checks the jewel box for Item and the talisman bag for
-					// TimeAccItem. This differs from CheckMailOpenData. Any other value leaves
-					// CheckPopup false.
-					case (int)PParamData_One.MailItemBoxOpenCheckType.Item:
 						{
 							CheckPopup = (jewelSizeRemain <= 0);
 							msg = StringTable.GetString(PParamData_One._ID_TextTable.T_MESSAGE_BOX_FULLINVENTORY_JEWELLERY);

@@ -404,15 +404,14 @@ namespace PO.Network
 
         public bool ResGetCostumeList(HostID remote, RmiContext rmiContext, List<CostumeData> costume_data_list)
         {
-            // The lock is released and the callback runs before the new list is passed to Costume.
-            // Code inside the callback therefore still sees the costume data from before this
-            // reply.
+            // The new list is passed to Costume before the callback runs, so code inside the
+            // callback sees the costume data from this reply.
             ResponseLock.Unlock(GameS2C.Common.Res_GetCostumeList, true);
+
+            PO.Logic.Costume.Send_CostumeList(costume_data_list);
 
             ResGetCostumeListCallback();
             ResGetCostumeListCallback = null;
-
-            PO.Logic.Costume.Send_CostumeList(costume_data_list);
 
             return true;
         }

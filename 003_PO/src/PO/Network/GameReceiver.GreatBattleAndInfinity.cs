@@ -53,8 +53,12 @@ namespace PO.Network
             // request again is not blocked by its own pending lock.
             ResponseLock.Unlock(GameS2C.Common.Res_CollaboEvents);
 
-            // This callback is optional. Unlike most handlers here, it runs before the event list
-            // is stored, so inside the callback the container still holds the previous list.
+            // The list is stored even when no callback was registered, for example when the server
+            // answers a request made without one.
+            Account.Instance.CollaboEventContainer.SetCollaboEventList(eventIDs);
+
+            // This callback is optional. As in most handlers here, it runs after the event list is
+            // stored, so inside the callback the container holds the new list.
             if (ResCollaboEventCallback != null)
             {
                 ResCollaboEventCallback.Invoke();
@@ -62,10 +66,6 @@ namespace PO.Network
                 // Cleared after invoking so the callback runs at most once per request.
                 ResCollaboEventCallback = null;
             }
-
-            // The list is stored even when no callback was registered, for example when the server
-            // answers a request made without one.
-            Account.Instance.CollaboEventContainer.SetCollaboEventList(eventIDs);
 
             return true;
         }

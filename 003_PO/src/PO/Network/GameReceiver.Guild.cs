@@ -296,12 +296,12 @@ namespace PO.Network
 		public bool ResGetHeroTitleList(HostID remote, RmiContext rmiContext, List<int> titlePParamIDs, int selectedPParamID)
 		{
 			ResponseLock.Unlock(GameS2C.Common.Res_GetHeroTitleList, true);
-			// The UI callback runs before the title list is stored. A callback that reads title
-			// state at this point still sees the previous list.
+			// The title list is stored before the UI callback runs, so the callback reads the new
+			// titles.
+			PO.Logic.Title.ReceiveTitleList(titlePParamIDs, selectedPParamID);
+
 			ResGetHeroTitleListCallback();
 			ResGetHeroTitleListCallback = null;
-
-			PO.Logic.Title.ReceiveTitleList(titlePParamIDs, selectedPParamID);
 			return true;
 		}
 		public bool ResSelectTitle(HostID remote, RmiContext rmiContext)

@@ -227,9 +227,10 @@ namespace PO
             /// </summary>
             public void UpdateQuickSlot(QuickslotID quickSlotID, PParamData_One._ID_Skill skillID)
             {
-                // Assigns whatever getProperty returns, so an unknown skill ID stores null in the
-                // slot. Later loops over slots then read that null value.
+                // A skill ID the hero does not hold leaves the slot as it is.
                 Property p = getProperty(skillID);
+                if (p == null)
+                    return;
                 if (_skill_properties_by_slot_id.ContainsKey(quickSlotID))
                     _skill_properties_by_slot_id[quickSlotID] = p;
                 else

@@ -49,6 +49,11 @@ namespace PO.Skill
 
 			_currentAttackStep = AttackStep.CHARGE;
 
+			// The big jump's hit uses the table's first scope again; an earlier cast left the
+			// second one in the shared effect data.
+			EffectPParamData effect = this.Property.getEffects(0)[0];
+			effect.ApplyScopeParams[0] = PParam.Instance.GetData_SkillEffect((int)effect.ID).ApplyScopeParam_1 / Constants.DIVIDE_VALUE_INT;
+
 			// 애니메이션 1
 			int ani_index = _ANI_INDEX_CHARGE;
 			string ani_name = _getAniName(ani_index);
@@ -152,8 +157,8 @@ namespace PO.Skill
 
 			// 1타 이펙트 적용 범위를 두 번째 값으로 교체
 			EffectPParamData effect = this.Property.getEffects(0)[0];
-			// This overwrites the shared effect data permanently, so later casts also use the
-			// second scope.
+			// This overwrites the shared effect data; startInstant puts the first scope back for
+			// the next cast.
 			effect.ApplyScopeParams[0] = effect.ApplyScopeParams[1];
 		}
 

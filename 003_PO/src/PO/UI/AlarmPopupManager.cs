@@ -489,12 +489,12 @@ namespace PO.UI
 		/// <param name="panel"></param>
 		void _showPopup( PopupData popupData, ref State state, ref AlarmPopupBase currentPopup, TweenAlpha tween, UIPanel panel )
 		{
-			// The state becomes FadeIn before the type lookup, so an unknown type leaves the lane
-			// in FadeIn with no current popup, and the caller's update then reads a null popup.
+			// An unknown type is dropped before the state changes, so the lane stays in None and
+			// can take the next alert.
 			if( state != State.None ) return;
-			state = State.FadeIn;
-
 			if( ! _popupObjectDic.ContainsKey( popupData.Type ) ) return;
+
+			state = State.FadeIn;
 
 			currentPopup = _popupObjectDic[popupData.Type];
 			currentPopup.Show( popupData.Params );

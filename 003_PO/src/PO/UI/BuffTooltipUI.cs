@@ -32,7 +32,6 @@ namespace PO.UI
             _time.text = time;
 
             int title_Width = _title.width;
-            int desc_Height = _desc.height;
 
             // Titles wider than 230 widen the background by 30 and make the description match the
             // title width. Otherwise widths are fixed at 260 and 230.
@@ -47,6 +46,8 @@ namespace PO.UI
                 _desc.width = 230;
             }
 
+            // Read after the width is set, since the description rewraps to it.
+            int desc_Height = _desc.height;
             // The height grows with the description. For example, a 40-pixel description gives a
             // background 120 high.
             _back.height = desc_Height + BACK_SPRITE_HEIGHT;

@@ -244,13 +244,12 @@ namespace PO.UI
             //TalkBox Instantiate. Type에 따라 구분됨.
             var newBox = _CreateTalkBox(info.BoxType);
 
-            // Open runs before ClosedCallback is assigned. A box that closes inside Open, such as
-            // a bubble whose unit is gone, therefore does not reach _ClosedBoxCallback, and that
-            // bubble stays in _bubbleBoxList.
-            newBox.Open(info);
-
             //callback 처리
+            // Assigned before Open, so a box that closes inside Open, such as a bubble whose unit
+            // is gone, still reaches _ClosedBoxCallback and leaves _bubbleBoxList.
             newBox.ClosedCallback = _ClosedBoxCallback;
+
+            newBox.Open(info);
 
             return newBox;
         }

@@ -25,8 +25,7 @@ namespace PO.UI
             const float DEPTH_VALUE_OTHER_HERO_ADD_BY_DIST = 100.0f;
 
             UnitRef unit = Singleton<UnitManager>.Instance.getUnit(info.UnitIDX);
-            // A bubble with no owning unit closes at once. Because ClosedCallback is not set yet,
-            // this close does not notify.
+            // A bubble with no owning unit closes at once.
             if(!Ref.check(unit))
             {
                 Logger.error("말풍선의 소유 Unit을 알 수 없다.");

@@ -31,12 +31,11 @@ namespace PO.UI
             _scrollView.ResetPosition();
         }
         /// <summary>
-        /// Throws when the grid has no children. It also reads a different component type than the
-        /// one SetData fills.
+        /// Throws when the grid has no children.
         /// </summary>
         public UIWidget GetUIWidget()
         {
-            return _grid.GetChildList()[0].GetComponent<WigEnchantResultListItem>().GetUIWidget();
+            return _grid.GetChildList()[0].GetComponent<JewelEnchantResultListItem>().GetUIWidget();
         }
         /// <summary>
         /// DestroyImmediate empties the grid at once, so the Reposition that follows sees only the

@@ -199,10 +199,10 @@ namespace PO.UI
 		
 		public void ExitDuelMode()
 		{
-            // Restored before the flag clears, so while the flag is still set this call is a
-            // no-op. Town and NPC changes made during the duel are not applied here.
-            _ChangeState( _prev_state );
+            // The flag clears first, since _ChangeState refuses changes while it is set. Town and
+            // NPC changes made during the duel are not applied here.
             _isDuelmode = false;
+            _ChangeState( _prev_state );
 		}
         
         private void _ChangeState(State change_state)

@@ -353,11 +353,12 @@ namespace PO
             private void _SetTargetItem()
             {
                 PParam3.PParamData_One.Data_Item pparam_data_item = PParam.Instance.GetData_Item(_composition_target_item_id);
-                // A missing table entry is only logged; the lines that follow still read
-                // pparam_data_item.
+                // A missing table entry is logged and leaves the target item's name, icon and
+                // grade as they were.
                 if (pparam_data_item == null)
                 {
                     Logger.error("Item 테이블에 없는 재료 ID : {0}", _composition_target_item_id);
+                    return;
                 }
 
                 // 아이템 정보 설정

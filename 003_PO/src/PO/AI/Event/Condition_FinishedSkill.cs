@@ -26,7 +26,14 @@ namespace PO.AI.Event
                 }, 
                 delegate(object sender, Message_FinishedSkill msg)
                 {
-                    // Only the skill ID is compared. The filter does not look at the sender.
+                    // The sender is the low state that cast the skill, so skills finished by
+                    // other units are skipped.
+                    var state = sender as LowState;
+                    if (state == null || state.Property.Owner.get() != _ai_object.Property.Owner.get())
+                    {
+                        return false;
+                    }
+
                     if (msg.SkillID == _skill_id)
                     {
                         return true;

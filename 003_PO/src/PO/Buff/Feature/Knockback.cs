@@ -92,9 +92,9 @@ public sealed class Knockback : Base
 		float velocity  = values[0];
 		float ani_speed = values[1];
 		float ani_time  = 1.0f / ani_speed;
-		// ani_speed is taken off the duration here, not ani_time. Example: duration 2, ani_speed 2
-		// gives 0 stun.
-		_stun_reminder = _duration - ani_speed;
+		// The push takes ani_time, and the stun lasts for the rest of the duration. Example:
+		// duration 2, ani_speed 2 gives a 1.5 s stun.
+		_stun_reminder = _duration - ani_time;
 		if (_stun_reminder < 0.0f) { _stun_reminder = 0.0f; }
 
 		Vector3 center = _owner.get().getPosition();

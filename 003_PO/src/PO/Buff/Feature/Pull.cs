@@ -109,9 +109,9 @@ public sealed class Pull : Base
 		}
 
 		float ani_time = 1.0f / ani_speed;
-		// ani_speed is taken off here, as in Knockback. Example: duration 3, ani_speed 1 gives a 2
-		// s stun.
-		_stun_reminder = _duration - ani_speed;
+		// The pull takes ani_time, as in Knockback. Example: duration 3, ani_speed 2 gives a 2.5 s
+		// stun.
+		_stun_reminder = _duration - ani_time;
 		if (_stun_reminder < 0.0f) { _stun_reminder = 0.0f; }
 
 		// The height difference is counted in _remain_dist, but y is dropped from the direction.
