@@ -313,6 +313,28 @@ namespace Tests
             Assert.True(stepEnded);
         }
 
+        // The main controls, as their prefab holds them: a duel started beside an NPC shows the battle set, and its end
+        // gives back the NPC's set.
+        [Fact]
+        public void TheMainControlsGoBackToTheNpcSetAfterADuel()
+        {
+            var holder = new GameObject("WigMainController");
+            holder.SetActive(false);
+            var controls = holder.AddComponent<PO.UI.WigMainController>();
+            var npcJob = new GameObject("WigNpcJobController").AddComponent<PO.UI.WigNpcJobController>();
+            SetField(controls, "_wig_battleController", new GameObject("WigBattleController").AddComponent<PO.UI.WigBattleController>());
+            SetField(controls, "_wig_npcJobController", npcJob);
+            SetField(controls, "_wig_townControlPad", new GameObject("WigTownControlPad").AddComponent<PO.UI.WigTownControlPad>());
+            SetField(controls, "_btnTalk", new GameObject("Talk"));
+            SetField(controls, "_talkButton", new GameObject("Talk").AddComponent<PO.UI.ButtonHandler>());
+
+            controls.EnterNpc();
+            controls.EnterDuelMode();
+            Assert.False(npcJob.IsEnabled());
+            controls.ExitDuelMode();
+            Assert.True(npcJob.IsEnabled());
+        }
+
         [Fact]
         public void DayAchievementsAreRewardedAndPurchasesEnchantsAndWarehouseExpansionsArePaid()
         {
