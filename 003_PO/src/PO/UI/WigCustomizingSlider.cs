@@ -44,8 +44,8 @@ namespace PO.UI
         {
             base.Awake();
 
-            // Awake runs before SetData can set this field, so it is null here unless it was
-            // assigned earlier. In that case the widget is hidden and no handlers are attached.
+            // Awake runs when the copy is first activated, which WigCustomizingSubMenu does after
+            // SetData; a slider whose group was not found is hidden here with no handlers.
             if (_sliderGroupInfo == null)
             {
                 gameObject.SetActive(false);
