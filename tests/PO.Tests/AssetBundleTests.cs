@@ -127,6 +127,20 @@ namespace Tests
             Assert.EndsWith("bend", File.ReadAllText("BundleDatas/second/b.txt"));
             Assert.Equal(versionInfo, File.ReadAllText("BundleDatas/" + AssetBundleDownloader.VersionInfoFileName));
 
+            // A new minor bundle that does not unzip fails the download.
+            byte[] broken = Encoding.UTF8.GetBytes("not a zip");
+            _files["/Shipping/" + AssetBundleDownloader.VersionInfoFileName] = Encoding.UTF8.GetBytes(versionInfo + string.Format("3,third.zip,1,{0},7,\n", broken.Length));
+            _files["/Shipping/Test/Major_1/Minor_1/" + platform + "/third.zip"] = broken;
+            downloader = new GameObject("AssetBundleDownloader").AddComponent<AssetBundleDownloader_Rel>();
+            infoDone = allDone = false;
+            downloader.Start_BundleInfos_Download(www => infoDone = true, error => failed = error);
+            Pump(() => infoDone);
+            downloader.StartBundleFilesDownload(group => { }, () => allDone = true, error => failed = error);
+            Pump(() => failed != null || allDone);
+            UnityEngine.Object.Destroy(downloader.gameObject);
+            Assert.False(allDone);
+            Assert.Contains("UnZip", failed);
+
             SingletonMB<ResourceManager>._createSingleton();
             var greeting = SingletonMB<ResourceManager>.Instance.Load("GameData", "Greeting") as TextAsset;
             Assert.Equal("hello", greeting.text);

@@ -274,6 +274,19 @@ namespace Tests
                 Assert.Equal(mode, account.Mode_GUID);
                 Assert.Equal(("Ria", PParamData_One._ID_Hero.H_Warrior), (account.CurrentHeroData.HeroName, account.CurrentHeroID));
                 Assert.True(Interface.client<IGame>().isConnected());
+
+                // The talisman storage, one of the world's first requests: its callback runs once the answer has filled it.
+                c2s.Req_TalismanListInStorage = (remote, ctx) => { got.Add("talismans"); return true; };
+                PO.Logic.Talisman.prepare();
+                int stored = -1;
+                PO.Logic.Talisman.Req_TalismanListInStorage(() => stored = account.TalismanContainer.GetInvenList().Count);
+                server.Read(c2s, () => got.Count == 3);
+                Assert.Equal(-1, stored);
+                var talisman = new Shared.TalismanData { ItemIdx = 5, StorageType = Shared.TalismanStorageType.Inven };
+                server.Send(server.Written(s2c, p => p.Res_TalismanListInStorage(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend,
+                    Shared.TalismanMessage.TALISMAN_SUCCESS, new List<Shared.TalismanData>(), new List<Shared.TalismanData> { talisman }, 25, 500)));
+                Pump(() => stored >= 0);
+                Assert.Equal(1, stored);
             }
         }
     }

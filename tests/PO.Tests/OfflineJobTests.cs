@@ -176,21 +176,35 @@ namespace Tests
         [Fact]
         public void TheServersSkillGaugeReachesTheOwnHeroAndASingleDungeonResetsIt()
         {
-            // The hero's rows as the game data holds them: its normal attack (attack type 1) and its dodge skill (type 0).
-            const int Slash = 7001;
+            // The hero's rows as the game data holds them: its normal attack (attack type 1), its dodge skill (type 0) and a
+            // secondary skill that needs 30 charges; a mage's infinity tower skill.
+            const int Slash = 7001, Second = 7002, Tower = 7003;
             StartOffline(Table("Skill", new[] { "ID", "OwnerHero", "AttackType" },
-                Slash, Warrior, 1, (int)PParamData_One._ID_Skill.SKILL_ImmuneDodge1, Warrior, 0));
+                Slash, Warrior, 1, (int)PParamData_One._ID_Skill.SKILL_ImmuneDodge1, Warrior, 0, Second, Warrior, 0, Tower, Mage, 0),
+                Table("SkillLearnData", new[] { "ID", "SkillID", "Type", "RequireChargeCount" }, 1, Second, (int)PParamData_One.SkillLearnType.SLT_Secondary, 30));
             EnterWorldState();
-            // What World.Prepare creates before the map's game mode prepares: the message center and the own hero's skills.
+            // What World.Prepare creates before the map's game mode prepares: the message center, the learn data and the own
+            // hero's skills.
             Singleton<MessageCenter>._createSingleton();
             PO.Skill.Property.clearAllInitData();
             PO.Skill.Property.initSkillEffectParams();
             PO.Skill.Property.initSkillParams();
-            var skills = PO.Skill.PropertyContainer.Create(PParamData_One._ID_Hero.H_Warrior, new List<Shared.SkillData>(), new List<int>());
+            SkillLearnData.setup(0, true);
+            var skills = PO.Skill.PropertyContainer.Create(PParamData_One._ID_Hero.H_Warrior, new List<Shared.SkillData> { new Shared.SkillData { PParamID = Second, Level = 1 } }, new List<int>());
             SetField(World.Instance, "_main_skill_property_container", skills);
             Assert.Equal(new[] { Slash }, skills.getNormalAttackList().ConvertAll(p => (int)p.ID));
             // A skill the hero does not hold leaves its quick slot as it was.
             skills.UpdateQuickSlot(PO.UI.QuickslotID._1, (PParamData_One._ID_Skill)7999);
+            // The max charge counts the slotted secondary skill, not a slotted tower skill, which has no learn entry;
+            // the tower skill leaves its slot with the tower, and a cleared secondary slot leaves the max.
+            skills.UpdateQuickSlot(PO.UI.QuickslotID._10, (PParamData_One._ID_Skill)Second);
+            skills.Set_InfinityTower_Skills(PParamData_One._ID_Hero.H_Mage, new List<PParamData_One._ID_Skill> { (PParamData_One._ID_Skill)Tower });
+            skills.UpdateQuickSlot(PO.UI.QuickslotID._10, (PParamData_One._ID_Skill)Second);
+            Assert.Equal(30, skills.GetMaxChargeCount());
+            skills.ClearInfinitySkill();
+            Assert.Null(skills.getProperty(PO.UI.QuickslotID._24));
+            skills.ClearQuickSlot(PO.UI.QuickslotID._10);
+            Assert.Equal(0, skills.GetMaxChargeCount());
 
             PO.Logic.Heroes.Receive_SecondSkillGaugeRatio(50f, true, 2);
             Assert.True(skills.UseableSecondarySkill());
@@ -204,10 +218,12 @@ namespace Tests
 
         // The world's initial server data: each answer is stored before the request's callback reads it.
         [Fact]
-        public void TitlesCostumesAndCollaboEventsAreStoredBeforeTheirCallbacksRun()
+        public void TitlesCostumesRidesAndCollaboEventsAreStoredBeforeTheirCallbacksRun()
         {
-            const int Costume = 61;
-            StartOffline(Table("TitleData", new[] { "ID" }, 1, 2), Table("EventCollabo", new[] { "Index" }, 5), Table("Costume", new[] { "ID" }, Costume));
+            const int Costume = 61, Horse = 71, Essence = 81;
+            StartOffline(Table("TitleData", new[] { "ID" }, 1, 2), Table("EventCollabo", new[] { "Index" }, 5), Table("Costume", new[] { "ID" }, Costume),
+                Table("RideInfo", new[] { "ID", "RideStar", "StartEssenceID1", "StartEssenceID2", "StartEssenceID3" }, Horse, 1, Essence, Essence, Essence),
+                Table("RideEssence", new[] { "ID" }, Essence));
             EnterWorldState();
             IGameSender sender = Interface.sender<IGameSender>();
             List<bool> titles = null;
@@ -222,6 +238,12 @@ namespace Tests
             GameReceiver.ResGetCostumeListCallback = () => costumes = Account.Instance.CostumeContainer.GetHaveCostumeList().Count;
             new GameReceiver().ResGetCostumeList(HostID.HostID_Server, RmiContext.ReliableSend, new List<Shared.CostumeData> { new Shared.CostumeData { CostumeIdx = 1, PParamID = Costume } });
             Assert.Equal(1, costumes);
+
+            PO.Logic.Ride.prepare();
+            RideData ride = null;
+            GameReceiver.ResGetRideListCallback = () => ride = Account.Instance.RideContainer.RideInfos[0].rideData;
+            new GameReceiver().ResRideList(HostID.HostID_Server, RmiContext.ReliableSend, new List<RideData> { new RideData { PParamID = Horse, RideEssencePParamIDs = new List<int>() } });
+            Assert.Equal(Horse, ride.PParamID);
         }
 
         // The bags: a box of items asks for room in the full inventory, not the jewel box; a talisman taken off

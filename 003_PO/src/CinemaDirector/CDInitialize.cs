@@ -55,8 +55,7 @@ namespace CinemaDirector
 
 			world_main_ui.GetWindowManager().CloseWindowAll(WinID.PowerSave);
 
-			// Closing an open main menu returns here, so the detail windows, labels, markers,
-			// fading cover, damage text and popups below are left unchanged.
+			// An open main menu is closed, and the setup below goes on.
 			if (WigMainMenu.IsMenuOpen)
 			{
 				WigMainMenu wigMainMenu = world_main_ui.WigMainMenu;
@@ -64,7 +63,6 @@ namespace CinemaDirector
 				if (wigMainMenu != null)
 				{
 					wigMainMenu.CloseMainMenu();
-					return;
 				}
 			}
 

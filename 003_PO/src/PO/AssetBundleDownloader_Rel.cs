@@ -407,6 +407,8 @@ namespace PO
                 else
                 {
                     Logger.error("파일 Unzip 처리 중 에러발생:{0} {1}", unzipErrorMsg, currentFileInfo.FileName);
+                    _downloadErrorOccur = true;
+                    _errorMessage = unzipErrorMsg;
                     yield break;
                 }
 

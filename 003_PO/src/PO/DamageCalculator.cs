@@ -421,37 +421,38 @@ namespace PO
 
 			float fire_fore_damage        = fire_attack * ((SharedConstants.DAMAGE_CONST1) - ((fire_attack) / ((fire_attack) + (SharedConstants.DAMAGE_CONST2) + potential))) / SharedConstants.DAMAGE_CONST3 - (fire_defence) / SharedConstants.DAMAGE_CONST4;
 			float fire_back_damage        = 1f - fire_defence / (fire_defence + SharedConstants.DAMAGE_CONST5) * SharedConstants.DAMAGE_CONST6;
-			float fire_damage             = fire_fore_damage * fire_back_damage;
+			float fire_damage             = Mathf.Max(0f, fire_fore_damage * fire_back_damage);
 
 			float water_attack            = attacker_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_WaterAttack) + attack_all;				// 속성 수
 			float water_defence           = defender_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_WaterDefence) + defence_all;				// 속성 수
 
 			float water_fore_damage       = water_attack * ((SharedConstants.DAMAGE_CONST1) - (water_attack / (water_attack + (SharedConstants.DAMAGE_CONST2) + potential))) / SharedConstants.DAMAGE_CONST3 - (water_defence) / SharedConstants.DAMAGE_CONST4;
 			float water_back_damage       = 1f - water_defence / (water_defence + SharedConstants.DAMAGE_CONST5) * SharedConstants.DAMAGE_CONST6;
-			float water_damage            = water_fore_damage * water_back_damage;
+			float water_damage            = Mathf.Max(0f, water_fore_damage * water_back_damage);
 
 			float earth_attack            = attacker_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_EarthAttack) + attack_all;				// 속성 지
 			float earth_defence           = defender_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_EarthDefence) + defence_all;				// 속성 지
 
 			float earth_fore_damage       = earth_attack * ((SharedConstants.DAMAGE_CONST1) - (earth_attack / (earth_attack + (SharedConstants.DAMAGE_CONST2) + potential))) / SharedConstants.DAMAGE_CONST3 - (earth_defence) / SharedConstants.DAMAGE_CONST4;
 			float earth_back_damage       = 1f - earth_defence / (earth_defence + SharedConstants.DAMAGE_CONST5) * SharedConstants.DAMAGE_CONST6;
-			float earth_damage            = earth_fore_damage * earth_back_damage;
+			float earth_damage            = Mathf.Max(0f, earth_fore_damage * earth_back_damage);
 
 			float wind_attack             = attacker_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_WindAttack) + attack_all;				// 속성 풍
 			float wind_defence            = defender_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_WindDefence) + defence_all;				// 속성 풍
 
 			float wind_fore_damage        = wind_attack * ((SharedConstants.DAMAGE_CONST1) - (wind_attack / (wind_attack + (SharedConstants.DAMAGE_CONST2) + potential))) / SharedConstants.DAMAGE_CONST3 - (wind_defence) / SharedConstants.DAMAGE_CONST4;
 			float wind_back_damage        = 1f - wind_defence / (wind_defence + SharedConstants.DAMAGE_CONST5) * SharedConstants.DAMAGE_CONST6;
-			float wind_damage             = wind_fore_damage * wind_back_damage;
+			float wind_damage             = Mathf.Max(0f, wind_fore_damage * wind_back_damage);
 
 			float poison_attack           = attacker_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_PoisonAttack) + attack_all;
 			float poison_defence          = defender_stat.getStat(PParam3.PParamData_One._ID_StatInfo.STAT_PoisonDefence) + defence_all;
 
 			float poison_fore_damage      = poison_attack * ((SharedConstants.DAMAGE_CONST1) - (poison_attack / (poison_attack + (SharedConstants.DAMAGE_CONST2) + potential))) / SharedConstants.DAMAGE_CONST3 - (poison_defence) / SharedConstants.DAMAGE_CONST4;
 			float poison_back_damage      = 1f - poison_defence / (poison_defence + SharedConstants.DAMAGE_CONST5) * SharedConstants.DAMAGE_CONST6;
-			float poison_damage           = poison_fore_damage * poison_back_damage;
+			float poison_damage           = Mathf.Max(0f, poison_fore_damage * poison_back_damage);
 
-			// Elemental parts are added to physical damage and are not affected by critical, ratio
+			// Elemental parts, each at least 0 (an element's defence without its attack takes
+			// nothing off), are added to physical damage and are not affected by critical, ratio
 			// or flat bonus.
 			float sum_damage              = damage + (fire_damage + water_damage + earth_damage + wind_damage + poison_damage) * att_alt;
 

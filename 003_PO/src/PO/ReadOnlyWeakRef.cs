@@ -76,9 +76,13 @@ namespace PO
 			return res;
 		}
 
+		/// <summary>
+		/// The target's hash, as Equals counts the target equal to this wrapper; 0 once it is gone.
+		/// </summary>
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			T target = this.get ();
+			return target != null ? target.GetHashCode () : 0;
 		} 
 
 		public override string ToString ()

@@ -384,8 +384,10 @@ namespace PParam3
 		}
 
 		/// <summary>
-		/// The members up to IC_Sub_Enchant_Trans_Grade3_1_Acc take implicit values counted from
-		/// IC_Sub_None = 0. Adding or removing one there shifts all of them.
+		/// The members up to IC_Sub_Enchant_Trans_Grade3_Acc take implicit values counted from
+		/// IC_Sub_None = 0. Adding or removing one there shifts all of them. The three
+		/// Enchant_Trans_Grade3_1 members that follow are pinned past the enum's last member, so
+		/// they share no code with ADSkip and the change stones.
 		/// </summary>
 		public enum ItemSubCategory
 		{
@@ -519,9 +521,9 @@ namespace PParam3
 			IC_Sub_Enchant_Trans_Grade3_Weapon,
 			IC_Sub_Enchant_Trans_Grade3_Armor,
 			IC_Sub_Enchant_Trans_Grade3_Acc,
-			IC_Sub_Enchant_Trans_Grade3_1_Weapon,
-			IC_Sub_Enchant_Trans_Grade3_1_Armor,
-			IC_Sub_Enchant_Trans_Grade3_1_Acc,
+			IC_Sub_Enchant_Trans_Grade3_1_Weapon = 183,
+			IC_Sub_Enchant_Trans_Grade3_1_Armor = 184,
+			IC_Sub_Enchant_Trans_Grade3_1_Acc = 185,
 			/// <summary>
 			/// From here on, each value is pinned explicitly. These codes do not move when members
 			/// above them change. Any new member needs its own explicit number that is not already

@@ -68,8 +68,7 @@ namespace PO.Logic
                 return;
             }
 
-            // The response is applied asynchronously, so the containers may still hold old data
-            // when callback below runs.
+            // The callback runs in the response handler, once the storage is filled.
             _game_sender.Req_TalismanListInStorage((message, list_equip, list_inven, equipInvenSize, invenSize) =>
             {
                 // Argument order here is (equip, inven); the UITest branch above passes (inven,
@@ -77,11 +76,8 @@ namespace PO.Logic
                 Account.Instance.TalismanContainer.Input_Data(list_equip, list_inven);
                 Account.Instance.TalismanContainer.EquipSize = equipInvenSize;
                 Account.Instance.TalismanContainer.InvenSize = invenSize;
+                callback();
             });
-
-            // Called right after sending, not inside the response handler; callers cannot rely on
-            // the storage being filled yet.
-            callback();
         }
 
         public static void ApplyStatAfterMapLoading()

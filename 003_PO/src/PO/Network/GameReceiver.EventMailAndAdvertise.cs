@@ -606,14 +606,14 @@ namespace PO.Network
 
         public bool ResRideList(HostID remote, RmiContext rmiContext, List<RideData> ride_list)
         {
-            // As with the costume list, the callback runs before Ride.UpdateRideDataList. Ride
-            // data read inside the callback is not yet updated from this reply.
+            // As with the costume list, Ride.UpdateRideDataList runs before the callback, so code
+            // inside the callback sees the ride data from this reply.
             ResponseLock.Unlock(GameS2C.Common.Res_RideList, true);
+
+            Ride.UpdateRideDataList(ride_list);
 
             ResGetRideListCallback();
             ResGetRideListCallback = null;
-
-            Ride.UpdateRideDataList(ride_list);
 
             return true;
         }

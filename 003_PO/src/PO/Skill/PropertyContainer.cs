@@ -246,6 +246,7 @@ namespace PO
                     return;
                 }
                 _skill_properties_by_slot_id.Remove(quickSlotID);
+                RefreshMaxChargeCount();
             }
             public void UpdateQuickSlotList(List<int> skillPParamList)
             {
@@ -536,6 +537,8 @@ namespace PO
                 {
                     _skill_properties.Remove(_infinityTower_skill_property_list[i].ID);
                 }
+                foreach (var slot in _skill_properties_by_slot_id.Where(v => _infinityTower_skill_property_list.Contains(v.Value)).ToList())
+                    _skill_properties_by_slot_id.Remove(slot.Key);
                 _infinityTower_skill_property_list.Clear();
             }
 
@@ -729,10 +732,10 @@ namespace PO
                     if (IsPartySkill(skillID))
                         continue;
 
-                        // getData is used without a null check here, unlike the lookups in
-                        // GetFirstSkillIDList.
+                        // A slotted skill with no learn entry for this hero, such as an infinity
+                        // tower skill, adds nothing.
                         SkillLearnData.SkillData skillData = SkillLearnData.AllData[_bindingHeroID].getData(skillID);
-                        if (skillData.LearnType == PParamData_One.SkillLearnType.SLT_Secondary)
+                        if (skillData != null && skillData.LearnType == PParamData_One.SkillLearnType.SLT_Secondary)
                             _skillMaxChargeCount += skillData.RequireChargeCount;
                 }
             }

@@ -38,7 +38,7 @@ namespace PO.Skill
 		public override void startInstant()
 		{
 			base.startInstant();
-			// Dash speed is hard-coded and this class never restores it.
+			// Dash speed is hard-coded; finishProc restores the normal move speed.
 			_caster.get().getMoveAgent().setSpeed(16f);
 		}
 
@@ -149,7 +149,8 @@ namespace PO.Skill
 		public override void finishProc()
 		{
 			base.finishProc();
-			// This also stops movement when the skill is cut short from outside.
+			// This also restores the speed and stops movement when the skill is cut short from outside.
+			_caster.get().getMoveAgent().setSpeed(_caster.get().getMoveSpeed());
 			_caster.get().getMoveAgent().stop();
 		}
 		#endregion

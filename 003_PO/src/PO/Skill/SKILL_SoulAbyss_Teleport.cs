@@ -35,8 +35,8 @@ namespace PO.Skill
             _currentStep = Step.DISAPPEAR;
 
             _caster.get().getMoveAgent().stop();
-            // The caster stays out of searching for the whole teleport and is put back only once
-            // the appear animation ends.
+            // The caster stays out of searching for the whole teleport and is put back once the
+            // appear animation ends, or by finishProc when the skill ends early.
             _caster.get().excludeSearching(UnitExcludeKey.SKILL_SoulAbyss_Teleport, false);     
         }
 
@@ -61,6 +61,16 @@ namespace PO.Skill
                     _cur_ani_name = _playAni(1, ani_name, false, 1f);
                 }
             }
+		}
+
+		public override void finishProc()
+		{
+			if (Ref.check(_caster))
+			{
+				_caster.get().show(UnitVisibleKey.SKILL_SoulAbyss_Teleport);
+				_caster.get().includeSearching(UnitExcludeKey.SKILL_SoulAbyss_Teleport);
+			}
+			base.finishProc();
 		}
 
 		public override bool isFinished()

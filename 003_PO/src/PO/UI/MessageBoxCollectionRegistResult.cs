@@ -69,7 +69,7 @@ namespace PO.UI
 			if ( data_collection_info.RewardType1 > 0 )
 			{
 				// A nonzero param is read as an item id; when it is zero, the line is labelled
-				// with the gold text whatever the reward type is.
+				// with the currency of the reward type (1: gold, 2: diamonds).
 				if (data_collection_info.RewardParam1 != 0 )
 				{
 					var data_reward_item = PParam.Instance.GetData_Item( data_collection_info.RewardParam1 );
@@ -87,7 +87,7 @@ namespace PO.UI
 				{
 					info = string.Format( "[{0}]{1} {2}[-]", 
 					                     Utility.colorToHex( Color.magenta ), 
-					                     StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GOLD ),
+					                     data_collection_info.RewardType1 == 1 ? StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GOLD ) : Utility.GetCostName( CurrencyType.Dia, 0 ),
 					                     data_collection_info.RewardValue1 );
 
 					_string_builder.Append( info );
@@ -115,7 +115,7 @@ namespace PO.UI
 				{
 					info = string.Format( "[{0}]{1} {2}[-]", 
 					                     Utility.colorToHex( Color.magenta ), 
-					                     StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GOLD ),
+					                     data_collection_info.RewardType2 == 1 ? StringTable.GetString( PParam3.PParamData_One._ID_TextTable.T_COMMON_GOLD ) : Utility.GetCostName( CurrencyType.Dia, 0 ),
 					                     data_collection_info.RewardValue2 );
 
 					_string_builder.Append( info );

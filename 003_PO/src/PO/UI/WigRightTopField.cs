@@ -263,6 +263,8 @@ namespace PO.UI
 		{
 			base.OnDestroy();
             BadgeManager.Action_EventProb_Change -= _Action_EventProbChange;
+            if (_escapeInfo != null)
+                _escapeInfo.Release();
 		}
 
         /// <summary>

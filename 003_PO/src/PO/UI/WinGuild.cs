@@ -86,12 +86,12 @@ namespace PO.UI
 
 			_isApplicant = Account.Instance.GuildContainer.IsApplicant;
 
-			// Captured before the request, while _currTab still reflects the page shown when the
-			// window was last open.
-			bool isNeedChangePage = _CheckChangePage();
-
 			Logic.Guild.ReqGetMyGuildInfo((Error_Guild errorResult) =>
 			{
+				// Checked on the answer, so a membership change made on the server while the
+				// window was closed counts too.
+				bool isNeedChangePage = _CheckChangePage();
+
 				// A membership change since the last open, or a first open, rebuilds the page;
 				// otherwise only the current tab is re-initialised.
 				if (_currTab == GuildTabType.None || isNeedChangePage == true)

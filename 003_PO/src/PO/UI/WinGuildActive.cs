@@ -301,7 +301,7 @@ namespace PO.UI
         /// <returns></returns>
         private bool _GetContentHideCheckGQ()
         {
-            return Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_GuildDungeon);
+            return Singleton<ContentsHideInfo>.Instance.GetContentHideInfo(PParam3.PParamData_One.ContentName.CN_GuildQuest);
         }
 
 
