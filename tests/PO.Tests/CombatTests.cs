@@ -20,7 +20,7 @@ namespace Tests
     {
         const int Stat = 500, Knight = 3001, Goblin = 3002, AiRow = 40, Slash = 7001, Stab = 7002, SlashHit = 7101, Damage = 120, MaxHP = 1000;
         const int Warrior = (int)_ID_Hero.H_Warrior;
-        const int Sword = 9001, EnchantLevel = 3, Grade = 2, ModelName = 1, AiClassName = 2;
+        const int Sword = 9001, EnchantLevel = 3, Grade = 2, ModelName = 1, AiClassName = 2, StabAnimation = 3;
         const int PC = (int)FactionGroupType.FGT_PC_1, MOB = (int)FactionGroupType.FGT_MOB_1;
         static readonly string[] Factions = { "FGT_PC_1", "FGT_PC_2", "FGT_NPC_1", "FGT_NPC_2", "FGT_NPC_3", "FGT_NPC_4", "FGT_NPC_5", "FGT_NPC_6",
             "FGT_NPC_7", "FGT_MOB_1", "FGT_MOB_2", "FGT_PC_3", "FGT_PC_4", "FGT_Non_PvP_1", "FGT_Non_PvP_2" };
@@ -52,7 +52,7 @@ namespace Tests
                     Table("Hero", new[] { "ID", "BaseStatID", "BaseModel" }, Warrior, Stat, ModelName),
                     Table("AIData", new[] { "ID", "AIClass" }, AiRow, AiClassName),
                     FactionTable(),
-                    Table("Skill", new[] { "ID", "Effect_1_1", "Effect_1_1_P" }, Slash, SlashHit, 0, Stab, SlashHit, 500000),
+                    Table("Skill", new[] { "ID", "Effect_1_1", "Effect_1_1_P", "AniName_1" }, Slash, SlashHit, 0, 0, Stab, SlashHit, 500000, StabAnimation),
                     Table("SkillEffect", new[] { "ID", "EffectType", "EffectParam_1", "EffectParam_2" },
                         SlashHit, (int)SkillEffectType.SET_DamageHP, (int)SkillDamageType.SDT_Const, Damage * 10000),
                     Table("Item", new[] { "ID", "MiddleCategory", "Grade" }, Sword, (int)ItemMiddleCategory.IC_Middle_Weapon, Grade),
@@ -63,6 +63,7 @@ namespace Tests
                 {
                     new ResourceDTO { id = ModelName, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Monster_01" },
                     new ResourceDTO { id = AiClassName, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Range" },
+                    new ResourceDTO { id = StabAnimation, value_type = PParamDTO.ValueType.VT_ResString, raw_data = "Stab" },
                 },
             };
             var stream = new MemoryStream();
@@ -111,6 +112,8 @@ namespace Tests
                 var (relation, party, alliance) = (FactionRelationType.FRT_None, FactionRelationType.FRT_None, FactionRelationType.FRT_None);
                 Target.checkRelations(knight, goblin.asUnit(), ref relation, ref party, ref alliance);
                 Assert.Equal(FactionRelationType.FRT_Enemy, relation);
+                // A unit's handle counts as the unit itself, in a hashed set as well.
+                Assert.True(new HashSet<object> { goblin }.Contains(goblin.get()));
 
                 // The skill's first effect row, calculated and applied by Skill.Object's hit code (the damage, then the hit sound
                 // the target's skin picks).
@@ -132,6 +135,20 @@ namespace Tests
                 knockback.update(1f);
                 Assert.Equal(UnitState.Type.Idle, goblin.get().getStateType());
 
+                // Skills cut short give their caster back: a rush its move speed, a teleport its place among the targets.
+                var property = new Property(PParam.Instance.GetData_Skill(Slash));
+                var rush = new SKILL_Cob_RushAttack(knight, CastingInfo.create(knight, Vector3.forward, 10f, 10f), property);
+                var navigation = (UnityEngine.AI.NavMeshAgent)typeof(MoveAgent).GetField("_navi_agent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(knight.get().getMoveAgent());
+                rush.startInstant();
+                Assert.Equal(16f, navigation.speed);
+                rush.finishProc();
+                Assert.Equal(knight.get().getMoveSpeed(), navigation.speed);
+                var teleport = new SKILL_SoulAbyss_Teleport(knight, CastingInfo.create(knight, Vector3.forward, 10f, 10f), new Property(PParam.Instance.GetData_Skill(Stab)));
+                teleport.startCustom();
+                Assert.True(knight.get().isExcludedSearching());
+                teleport.finishProc();
+                Assert.False(knight.get().isExcludedSearching());
+
                 // The goblin hits a hero of the other faction.
                 var hero = UnitCreator.createRemoteHero(new Shared.ZoneHeroData { UnitIdx = UnitCreator.GET_INSTANT_HANDLE, PParamID = Warrior, Level = 1,
                     FactionGroupType = PC, GuildSimpleData = new Shared.GuildSimpleData(), HeroVisibleData = new Shared.HeroVisibleData() }, false, false, false, null);
@@ -143,6 +160,33 @@ namespace Tests
                 Singleton<MonsterManager>._destroySingleton();
                 Singleton<UnitManager>._destroySingleton();
                 SingletonMB<World>._destroySingleton();
+                PParam.Destroy();
+            }
+        }
+
+        // The damage formula: an element's defence without the attacker's attack of that element takes nothing off.
+        [Fact]
+        public void AnElementsDefenceWithoutItsAttackTakesNothingOffTheDamage()
+        {
+            LoadGameData();
+            try
+            {
+                var attacker = new UnitStat();
+                attacker.SetupEmptyStat();
+                attacker.setStat(_ID_StatInfo.STAT_IgnoreAttack, 1000);
+                int Hit(long elementDefence)
+                {
+                    var defender = new UnitStat();
+                    defender.SetupEmptyStat();
+                    defender.setStat(_ID_StatInfo.STAT_AllAttributeDefence, elementDefence);
+                    bool critical = false, evade = false;
+                    return DamageCalculator.damage(attacker, defender, SkillDamageType.SDT_AttackAdd, 0, 0, 0f, 0, 1, 0, 0, 0, 0, 1, 0, 1,
+                        false, true, new DamageCalcData(), ref critical, ref evade);
+                }
+                Assert.Equal(Hit(0), Hit(1));
+            }
+            finally
+            {
                 PParam.Destroy();
             }
         }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using PParam3;
 using PParamDTO;
 using Xunit;
@@ -63,6 +65,9 @@ namespace Tests
                 Assert.Null(PParam.Instance.GetData_DungeonInfo(MissingDungeon));
                 Assert.Equal(StoryList, PParam.GetStoryDungeonListByDungeonInfoID(StoryDungeon).Index);
                 Assert.Null(PParam.GetStoryDungeonListByDungeonInfoID(DailyDungeon));
+                // The tables' item codes: each sub category code names one kind of item.
+                var codes = Enum.GetValues(typeof(PParamData_One.ItemSubCategory)).Cast<int>();
+                Assert.Equal(codes.Count(), codes.Distinct().Count());
 
                 var loaded = PParam.Instance;
                 PParam.InitByBytes(Package(3));

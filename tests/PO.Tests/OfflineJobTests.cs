@@ -267,9 +267,10 @@ namespace Tests
             Assert.Equal(5, Assert.Single(account.TalismanContainer.GetInvenList()).ItemIdx);
         }
 
-        // The screens the jobs open: a window with an open tween is shown, then grows back to its size.
+        // The screens the jobs open: a window with an open tween is shown, then grows back to its size; the guild
+        // activity window shows each tab as the game data turns its content on or off.
         [Fact]
-        public void AWindowThatOpensWithATweenShowsAndFinishesOpening()
+        public void AWindowThatOpensWithATweenShowsAndFinishesOpeningAndAGuildActivityTabFollowsItsContent()
         {
             Boot();
             // The engine's part: the window prefab, loaded active and put away hidden as WindowManager prepares it.
@@ -295,6 +296,19 @@ namespace Tests
                 PO.UI.Manager.Instance?.OnShieldHelperDisappear(window);
                 UnityEngine.Object.Destroy(go);
             }
+
+            LoadGameData(Table("ContentHide", new[] { "ID", "ContentName", "ContentOnOff" },
+                1, (int)PParamData_One.ContentName.CN_GuildDungeon, (int)ContentHideOption.ON, 2, (int)PParamData_One.ContentName.CN_GuildQuest, (int)ContentHideOption.OFF));
+            Singleton<ContentsHideInfo>._destroySingleton();
+            Singleton<ContentsHideInfo>._createSingleton();
+            Singleton<ContentsHideInfo>.Instance.SetDicContentHideInfo();
+            var guild = new GameObject("WinGuildActive");
+            guild.SetActive(false);
+            var activity = (PO.UI.WindowBase)guild.AddComponent(typeof(PO.UI.WindowBase).Assembly.GetType("PO.UI.WinGuildActive"));
+            var tabs = new List<GameObject> { new GameObject("GuildWar"), new GameObject("Quest"), new GameObject("Tribute") };
+            SetField(activity, "_listTabButton", tabs);
+            activity.update(0f);
+            Assert.Equal(new[] { true, false, true }, tabs.ConvertAll(tab => tab.activeSelf));
         }
 
         // The world's pop-ups: a buff's tooltip, where a wide title widens the description and the background fits the
@@ -336,9 +350,9 @@ namespace Tests
         }
 
         // The main controls, as their prefab holds them: a duel started beside an NPC shows the battle set, and its end
-        // gives back the NPC's set.
+        // gives back the NPC's set; the field's top bar, destroyed with its field, no longer takes the escape key.
         [Fact]
-        public void TheMainControlsGoBackToTheNpcSetAfterADuel()
+        public void TheMainControlsGoBackToTheNpcSetAfterADuelAndALeftFieldsTopBarLetsGoOfTheEscapeKey()
         {
             var holder = new GameObject("WigMainController");
             holder.SetActive(false);
@@ -355,6 +369,22 @@ namespace Tests
             Assert.False(npcJob.IsEnabled());
             controls.ExitDuelMode();
             Assert.True(npcJob.IsEnabled());
+
+            StartOffline();
+            EnterWorldState();
+            var escape = new EscapeListenerManager();
+            typeof(World).GetProperty("EscapeManager").SetValue(World.Instance, escape);
+            var bar = new GameObject("WigRightTopField");
+            bar.SetActive(false);
+            var topField = bar.AddComponent<PO.UI.WigRightTopField>();
+            var badge = new GameObject("Badge").AddComponent<PO.UI.BadgeItem>();
+            SetField(badge, "_newBadge", new GameObject("New"));
+            SetField(topField, "_badgeMainMenu", badge);
+            SetField(topField, "_buttonContentsView", new GameObject("ContentsView"));
+            bar.SetActive(true);
+            UnityEngine.Object.Destroy(bar);
+            Frames(1);
+            Assert.Empty((System.Collections.IList)typeof(EscapeListenerManager).GetField("_listnerGroupList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(escape));
         }
 
         [Fact]
