@@ -273,7 +273,10 @@ namespace Tests
         public void AWindowThatOpensWithATweenShowsAndFinishesOpeningAndAGuildActivityTabFollowsItsContent()
         {
             Boot();
-            // The engine's part: the window prefab, loaded active and put away hidden as WindowManager prepares it.
+            // The engine's part: the UI root's back shield, and the window prefab, loaded active and put away hidden as
+            // WindowManager prepares it.
+            LoadingCircle();
+            SetField(PO.UI.Manager.Instance, "_backShieldObj", new GameObject("UIBackShield"));
             var go = new GameObject("WinGuildRaidBoss");
             go.SetActive(false);
             go.AddComponent<UIPanel>();
